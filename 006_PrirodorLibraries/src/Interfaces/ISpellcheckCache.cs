@@ -1,0 +1,10 @@
+namespace Prirodor.Libraries.Interfaces
+{
+    /// <summary>
+    /// Answers whether a word counts as correctly spelled.
+    /// </summary>
+    public interface ISpellcheckCache
+    {
+        bool IsValid(string word);
+    }
+}

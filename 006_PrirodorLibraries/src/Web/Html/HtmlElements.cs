@@ -1,0 +1,80 @@
+namespace Prirodor.Libraries.Web.Html {
+
+    /// <summary>
+    /// Helper class with HTML elements.
+    /// </summary>
+    public static class HtmlElements {
+        #region Long List Most Common Tags
+
+        /// <summary>
+        /// HTML tag "script".
+        /// </summary>
+        public static readonly string Script = "script";
+
+        /// <summary>
+        /// HTML tag "link".
+        /// </summary>
+        public static readonly string Link = "link";
+
+        /// <summary>
+        /// HTML tag "style".
+        /// </summary>
+        public static readonly string Style = "style";
+
+        /// <summary>
+        /// HTML tag "img".
+        /// </summary>
+        public static readonly string Img = "img";
+
+        /// <summary>
+        /// HTML tag "Form".
+        /// </summary>
+        public static readonly string Form = "form";
+
+        /// <summary>
+        /// HTML tag "meta".
+        /// </summary>
+        public static readonly string Meta = "meta";
+
+        /// <summary>
+        /// HTML tag "iframe".
+        /// </summary>
+        public static readonly string Iframe = "iframe";
+
+        /// <summary>
+        /// HTML tag "object".
+        /// </summary>
+        public static readonly string Object = "object";
+
+        /// <summary>
+        /// HTML tag "embed".
+        /// </summary>
+        public static readonly string Embed = "embed";
+
+        /// <summary>
+        /// HTML tag "video".
+        /// </summary>
+        public static readonly string Video = "video";
+
+        /// <summary>
+        /// HTML tag "audio".
+        /// </summary>
+        public static readonly string Audio = "audio";
+
+        /// <summary>
+        /// HTML tag "textarea".
+        /// </summary>
+        public static readonly string Textarea = "textarea";
+
+        /// <summary>
+        /// HTML tag "body".
+        /// </summary>
+        public static readonly string Body = "body";
+
+        /// <summary>
+        /// HTML tag "head".
+        /// </summary>
+        public static readonly string Head = "head";
+        #endregion
+    }
+}

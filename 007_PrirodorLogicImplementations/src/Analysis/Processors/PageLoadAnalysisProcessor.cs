@@ -1,0 +1,191 @@
+/* Prirodor :: Logic :: Implementations :: Analysis :: Processors :: PageLoadAnalysisProcessor
+ * Architecture:
+ *  - Logic Layer (C#)
+ *      - Namespace: Prirodor.Logic
+ */
+
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Security.Cryptography;
+
+using Common.Res;
+
+using Prirodor.API.Load;
+using Prirodor.Libraries;
+using Prirodor.Libraries.Analysis;
+using Prirodor.Libraries.Interfaces;
+using Prirodor.Libraries.Load;
+using Prirodor.Libraries.Warnings;
+using Prirodor.Libraries.Web.Minification;
+
+
+namespace Prirodor.Logic.Implementations.Analysis.Processors
+{
+	[LicenseProvider(typeof(Common.LicenseHelper))]
+	public class PageLoadAnalysisProcessor : BaseAnalysisProcessor, Libraries.Interfaces.Processors.IPageLoadAnalysisProcessor
+	{
+		private PageLoad LOAD;
+		private readonly ICodeMinifier CODEMINIFIER;
+
+
+		//
+		// Constructors
+		//
+
+		static PageLoadAnalysisProcessor()
+		{
+			LicenseManager.Validate(typeof(PageLoadAnalysisProcessor));
+		}
+
+
+		public PageLoadAnalysisProcessor(ICodeMinifier codeMinifier) : base()
+		{
+			CODEMINIFIER = codeMinifier ?? throw new ArgumentNullException(nameof(codeMinifier));
+		}
+
+
+		//
+		// Methods
+		//
+
+		public void Analyze(PageLoad target, IAnalysisContext context)
+		{
+			if (LOAD != null) {
+				throw new InvalidOperationException("[target] is already set.");
+			}
+
+			// As with the HTTP processor, the target is kept before the context is validated, so a
+			// null context still uses up the instance.
+			LOAD = target ?? throw new ArgumentNullException(nameof(target));
+			if (context == null) {
+				throw new ArgumentNullException(nameof(context));
+			}
+
+			// Minification must run before StartLoadAnalysis, which reads LOAD.Minification for
+			// its warning.
+			StartContentSizeAnalysis(context);
+			StartLoadTimeAnalysis(context);
+			StartChecksumAnalysis(context);
+			StartMinificationAnalysis(context);
+			StartLoadAnalysis(context);
+		}
+
+
+		//
+		// Minification Analysis
+		//
+
+		private void StartMinificationAnalysis(IAnalysisContext context)
+		{
+			if (context.Settings.IncludeMinification && context.Page.IsHtml && (!string.IsNullOrEmpty(context.Page.SourceCode))) {
+				LOAD.Minification = AnalysisHelper.CreateMinificationResult(CODEMINIFIER, context.Page.Url, context.Page.SourceCode, CodeMinifyLanguage.Html, context.Page.Encoding);
+			}
+		}
+
+
+		//
+		// Load Analysis
+		//
+
+		private void StartContentSizeAnalysis(IAnalysisContext context)
+		{
+			if (!context.Settings.IncludeContentSize) {
+				return;
+			}
+			LOAD.ContentSize = new PageContentSize();
+			LOAD.ContentSize.SourceCode = context.Page.DownloadedContentLength;
+			LOAD.ContentSize.Total = context.Page.DownloadedContentLength;
+			// With the links checker on, the size holds only the page source so far and is marked
+			// Incomplete.
+			LOAD.ContentSize.State = context.Settings.IncludeLinksChecker ? ContentSizeState.Incomplete : ContentSizeState.Complete;
+		}
+
+
+		private void StartLoadTimeAnalysis(IAnalysisContext context)
+		{
+			if (!context.Settings.IncludeLoadingTime) {
+				return;
+			}
+			// An unset load time is treated as an error rather than skipped, since a completed
+			// loading time depends on it.
+			if (context.Page.LoadTime == TimeSpan.Zero) {
+				throw new Common.InitializationException($"{nameof(Prirodor.API.Load.LoadTimeState)}.Complete requires {nameof(context.Page.LoadTime)}.");
+			}
+			// An empty download records no loading times and leaves LoadingTime unset.
+			if (context.Page.DownloadedContentLength == 0) {
+				return;
+			}
+
+			var SPEEDS = new List<PageLoadingTime>();
+			foreach (InternetSpeed JAVA in InternetSpeed.Speeds) {
+				var SPEED = new PageLoadingTime();
+				SPEED.SpeedBytesPerSecond = JAVA.BytesPerSecond;
+				// Time is size divided by speed; 500,000 bytes at 125,000 bytes per second gives 4
+				// seconds.
+				SPEED.SourceDownloadTime = TimeSpan.FromSeconds((double)context.Page.DownloadedContentLength / (double)JAVA.BytesPerSecond);
+				SPEEDS.Add(SPEED);
+			}
+			LOAD.LoadingTime = SPEEDS.ToArray();
+		}
+
+
+		private void StartChecksumAnalysis(IAnalysisContext context)
+		{
+			if (!context.Settings.IncludeChecksum) {
+				return;
+			}
+			// Null and empty content both produce no checksums.
+			if ((context.Page.ContentBytes == null) || (context.Page.ContentBytes.Length == 0)) {
+				return;
+			}
+
+			var CHECKSUMS = new List<PageChecksum>();
+			foreach (Tuple<string, HashAlgorithm> JAVA in Common.HashAlgorithms.Algorithms) {
+				var CHECKSUM = new PageChecksum();
+				CHECKSUM.Algorithm = JAVA.Item1;
+				CHECKSUM.Checksum = Common.SecurityHelper.CreateChecksum(context.Page.ContentBytes, JAVA.Item2);
+				CHECKSUMS.Add(CHECKSUM);
+			}
+			LOAD.Checksum = CHECKSUMS.ToArray();
+		}
+
+
+		//
+		// Load Warnings
+		//
+
+		private void StartLoadAnalysis(IAnalysisContext context)
+		{
+			if (!context.Settings.IncludeWarnings) {
+				return;
+			}
+
+			if (context.Settings.IsEnabled(WarningCode.LoadingTime)) {
+				// The limit is in milliseconds and inclusive; the warning reports seconds to three
+				// decimals, so 2345 ms shows as 2.345.
+				if (context.Page.LoadTime.TotalMilliseconds >= context.Settings.GetLimit(WarningCode.LoadingTime)) {
+					context.OnWarning(new AnalysisWarning(WarningCode.LoadingTime,
+						CommonResources.WarningText_LongLoadingTime, Math.Round(context.Page.LoadTime.TotalSeconds, 3)));
+				}
+			}
+
+			if (context.Settings.IsEnabled(WarningCode.MinificationDisabled)) {
+				// No warning is raised when minification was not run or gave no verdict.
+				if (LOAD.Minification?.IsMinified.HasValue == true) {
+					if (!LOAD.Minification.IsMinified.Value) {
+						context.OnWarning(new AnalysisWarning(WarningCode.MinificationDisabled));
+					}
+				}
+			}
+
+			// The warning only fires when a landing page redirects to a page that is not a landing
+			// page.
+			if (context.Settings.IsEnabled(WarningCode.RedirectFromLandingPage) && context.Page.IsRedirect) {
+				if (AnalysisHelper.IsLandingPage(context.Page.Http.RequestUrl) && !AnalysisHelper.IsLandingPage(context.Page.Http.ResponseUrl)) {
+					context.OnWarning(new AnalysisWarning(WarningCode.RedirectFromLandingPage, CommonResources.WarningText_RedirectFromLandingPage, context.Page.Http.RequestUrl, context.Page.Http.ResponseUrl));
+				}
+			}
+		}
+	}
+}

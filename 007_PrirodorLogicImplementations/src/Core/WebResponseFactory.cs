@@ -1,0 +1,27 @@
+using Prirodor.API.Http;
+using Prirodor.Base.Net;
+using System.Net;
+
+namespace Prirodor.Logic.Implementations.Core
+{
+    public class WebResponseFactory : IWebResponseFactory
+    {
+        /// <summary>
+        /// Every response is assumed to be HTTP, so the cast throws InvalidCastException for other
+        /// schemes.
+        /// </summary>
+        public IWebResponse GetResponse(WebRequest request)
+        {
+            try
+            {
+                return new Prirodor.Base.Net.WebResponse((HttpWebResponse)request.GetResponse());
+            }
+            catch(WebException we)
+            {
+                // Only WebException is wrapped, so callers can read the failed response's status
+                // code; other exceptions pass through.
+                throw new WebResponseException(we);
+            }
+        }
+    }
+}

@@ -1,0 +1,225 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Cache;
+using System.Runtime.CompilerServices;
+using Prirodor.API.Http;
+using Prirodor.Base.Net;
+using Prirodor.Libraries.Analysis;
+using Prirodor.Libraries.Interfaces;
+using Prirodor.Libraries.Web.Minification;
+using btFy13pd5uf4WC4h18;
+using Common;
+using Common.Res;
+using Microsoft.Ajax.Utilities;
+using ZetaProducerHtmlCompressor.Internal;
+
+namespace Prirodor.Logic.Implementations.Html
+{
+  /// <summary>
+  /// Turns HTML, JavaScript or CSS text into a smaller form and reports result, timing and any
+  /// error instead of throwing for content problems.
+  /// </summary>
+  [LicenseProvider(typeof (sBfdEd01py3mQ0EETQn.ReVPW0zfUerpV9b3l8))]
+  public class CodeMinifier : ICodeMinifier
+  {
+    /// <summary>
+    /// Both minifiers are shared by every instance and created once in the static constructor, so
+    /// concurrent calls use the same objects.
+    /// </summary>
+    private static readonly Minifier minifier;
+    private static readonly HtmlCompressor htmlCompressor;
+    private readonly INetProvider netProvider;
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public CodeMinifier(INetProvider netProvider)
+    {
+      this.netProvider = netProvider ?? throw new ArgumentNullException(kgbOBx7BanbFa22Hp9.ol99ukmDA(8022));
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public CodeMinifierResult Minify(
+      string location,
+      CodeMinifierSourceType type,
+      string fileName,
+      string source,
+      CodeMinifyLanguage language)
+    {
+      // Null and None are caller errors and throw; blank text is reported through the result
+      // instead.
+      if (source == null)
+        throw new ArgumentNullException(kgbOBx7BanbFa22Hp9.ol99ukmDA(7256));
+      if (language == CodeMinifyLanguage.None)
+        throw new ArgumentOutOfRangeException(kgbOBx7BanbFa22Hp9.ol99ukmDA(8048));
+      CodeMinifierResult codeMinifierResult = new CodeMinifierResult();
+      codeMinifierResult.Location = location;
+      codeMinifierResult.SourceType = type;
+      codeMinifierResult.FileName = fileName;
+      codeMinifierResult.Original = source;
+      codeMinifierResult.Language = language;
+      // Timing starts after validation, so ExecutionTime covers only the minify attempt and result
+      // checks.
+      Stopwatch stopwatch = Stopwatch.StartNew();
+      try
+      {
+        if (string.IsNullOrWhiteSpace(source))
+        {
+          codeMinifierResult.Result = (string) null;
+          codeMinifierResult.Error = CommonResources.CodeMinifier_Text_Empty;
+        }
+        else
+        {
+          string minifiedSource;
+          switch (language)
+          {
+            case CodeMinifyLanguage.Html:
+              minifiedSource = CodeMinifier.htmlCompressor.compress(source);
+              break;
+            case CodeMinifyLanguage.JavaScript:
+              minifiedSource = CodeMinifier.minifier.MinifyJavaScript(source);
+              break;
+            case CodeMinifyLanguage.Css:
+              minifiedSource = CodeMinifier.minifier.MinifyStyleSheet(source);
+              break;
+            default:
+              throw new ArgumentOutOfRangeException(kgbOBx7BanbFa22Hp9.ol99ukmDA(8048));
+          }
+          // Output counts as success only if strictly shorter; a 100 character input giving 100
+          // characters is reported as already minified.
+          if (!string.IsNullOrEmpty(minifiedSource) && minifiedSource.Length < source.Length)
+          {
+            codeMinifierResult.Success = true;
+            codeMinifierResult.Result = minifiedSource;
+          }
+          else
+          {
+            codeMinifierResult.Result = (string) null;
+            // An error set earlier is kept, and the already-minified flag is raised only when no
+            // error exists.
+            if (string.IsNullOrEmpty(codeMinifierResult.Error))
+            {
+              codeMinifierResult.IsAlreadyMinified = true;
+              codeMinifierResult.Error = CommonResources.CodeMinifier_Text_AlreadyMinified;
+            }
+          }
+        }
+      }
+      catch (Exception ex)
+      {
+        // Any minifier exception becomes the result's error text; timing still completes below.
+        codeMinifierResult.Error = ex.Message;
+      }
+      stopwatch.Stop();
+      codeMinifierResult.ExecutionTime = stopwatch.Elapsed;
+      return codeMinifierResult;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public CodeMinifierResult Minify(string urlOrFile)
+    {
+      if (string.IsNullOrWhiteSpace(urlOrFile))
+        throw new ArgumentNullOrWhiteSpaceException(kgbOBx7BanbFa22Hp9.ol99ukmDA(8068));
+      // Addresses are checked before file paths, so input that qualifies as both is fetched over
+      // the network.
+      if (urlOrFile.IsUrl())
+      {
+        Uri uri = new Uri(urlOrFile);
+        // The cache is bypassed so the current remote content is minified.
+        HttpWebRequest webRequest = this.netProvider.CreateWebRequest(uri, RequestCacheLevel.BypassCache);
+        string sourceCode = (string) null;
+        IWebResponse webResponse = (IWebResponse) null;
+        string str = "";
+        CodeMinifyLanguage language = CodeMinifyLanguage.None;
+        try
+        {
+          webResponse = this.netProvider.GetWebResponse(UrlLogSource.Retriever, (WebRequest) webRequest);
+          str = webResponse.ContentType;
+          // Language comes from the response content type, not the address extension.
+          language = AnalysisHelper.ParseContentType(str).GetLanguageByContentType(true);
+          TextData textData = AnalysisHelper.GetTextData(webResponse);
+          // When text extraction fails, null is passed on and the inner Minify throws, which lands
+          // in the catch below.
+          if (textData.Success)
+            sourceCode = textData.SourceCode;
+          return this.Minify(urlOrFile, CodeMinifierSourceType.Url, uri.GetFileName(), sourceCode, language);
+        }
+        catch (Exception ex)
+        {
+          // The failure result has no ExecutionTime and keeps whatever source and language were
+          // read before the exception.
+          return new CodeMinifierResult()
+          {
+            Location = urlOrFile,
+            SourceType = CodeMinifierSourceType.Url,
+            FileName = uri.GetFileName(),
+            Original = sourceCode,
+            Language = language,
+            Error = ex.Message,
+            WebResponseException = ex as WebResponseException
+          };
+        }
+        finally
+        {
+          // The response is disposed on every path, including after the return above.
+          webResponse?.Dispose();
+        }
+      }
+      else
+      {
+        if (urlOrFile.IsFilePath(false))
+        {
+          string sourceCode = (string) null;
+          CodeMinifyLanguage language = CodeMinifyLanguage.None;
+          try
+          {
+            // An unknown extension throws before the file is read, so Original stays null in the
+            // error result.
+            language = CodeMinifier.GetLanguageByExtension(System.IO.Path.GetExtension(urlOrFile));
+            sourceCode = File.ReadAllText(urlOrFile);
+            return this.Minify(urlOrFile, CodeMinifierSourceType.File, System.IO.Path.GetFileName(urlOrFile), sourceCode, language);
+          }
+          catch (Exception ex)
+          {
+            return new CodeMinifierResult()
+            {
+              Location = urlOrFile,
+              SourceType = CodeMinifierSourceType.File,
+              FileName = System.IO.Path.GetFileName(urlOrFile),
+              Original = sourceCode,
+              Language = language,
+              Error = ex.Message
+            };
+          }
+        }
+        else
+          throw new NotSupportedException(kgbOBx7BanbFa22Hp9.ol99ukmDA(8090) + urlOrFile);
+      }
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private static CodeMinifyLanguage GetLanguageByExtension(
+      string extension)
+    {
+      // Comparison is case-insensitive, so upper and lower case extensions match alike.
+      extension = extension.ToLowerInvariant();
+      if (extension == kgbOBx7BanbFa22Hp9.ol99ukmDA(8136))
+        return CodeMinifyLanguage.JavaScript;
+      if (extension == kgbOBx7BanbFa22Hp9.ol99ukmDA(8146))
+        return CodeMinifyLanguage.Css;
+      // Two extensions map to HTML.
+      if (extension == kgbOBx7BanbFa22Hp9.ol99ukmDA(8158) || extension == kgbOBx7BanbFa22Hp9.ol99ukmDA(8170))
+        return CodeMinifyLanguage.Html;
+      throw new NotSupportedException(string.Format(kgbOBx7BanbFa22Hp9.ol99ukmDA(8184), (object) extension));
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    static CodeMinifier()
+    {
+      LicenseManager.Validate(typeof (CodeMinifier));
+      minifier = new Minifier();
+      htmlCompressor = new HtmlCompressor();
+    }
+  }
+}

@@ -1,0 +1,36 @@
+using Prirodor.Libraries.Interfaces.Html;
+
+namespace Prirodor.Logic.Implementations.Html
+{
+	/// <summary>
+	/// Attribute wrapper; Value is copied once on construction, so later changes to the source
+	/// attribute are not seen.
+	/// </summary>
+	public class HtmlAttribute : BaseHtmlNode, IHtmlAttribute
+	{
+		#region Fields -> Private
+
+		private readonly string mValue;
+
+		#endregion
+
+		#region Constructors
+
+		public HtmlAttribute(Common.Html.HtmlAttribute attribute)
+			: base(attribute)
+		{
+			mValue = attribute.Value;
+		}
+
+		#endregion
+
+		#region Properties -> Public
+
+		public string Value
+		{
+			get { return mValue; }
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,56 @@
+using Prirodor.API.Content;
+using Prirodor.API.LinksChecking;
+using Prirodor.Base;
+using Prirodor.Libraries.Analysis;
+using Prirodor.Libraries.LinksChecking;
+using Common;
+using Common.Res;
+
+namespace Prirodor.UI.ProjectSettingsControls
+{
+    public partial class LinksCheckerSettingsPane : SettingsPane
+    {
+        public LinksCheckerSettingsPane()
+        {
+            InitializeComponent();
+
+            // The default ResourceType value is passed in, presumably to keep it out of the
+            // checkbox choices.
+            _checkResourceTypesBoxList.ItemsSource = EnumDescription<ResourceType>.Generate(
+                new ResourceType[]
+                {
+                    default(ResourceType)
+                });
+
+            // The default DestinationType value is passed in the same way for the destination
+            // list.
+            _checkDestinationTypesBoxList.ItemsSource = EnumDescription<DestinationType>.Generate(
+                new DestinationType[]
+                {
+                    default(DestinationType)
+                });
+
+            // applyDefaultOptions is false here, unlike the checkbox lists, so the mode combo box
+            // gets no excluded values.
+            _linkCheckingModeComboBox.ItemsSource =
+                EnumDescription<LinksCheckerMode>.Generate(applyDefaultOptions: false);
+        }
+
+        /// <summary>
+        /// Refreshes both checkbox lists when a project is loaded so their checks match its
+        /// settings.
+        /// </summary>
+        protected override void InitializeProject()
+        {
+            _checkDestinationTypesBoxList.Refresh();
+            _checkResourceTypesBoxList.Refresh();
+        }
+
+        private void ExclusionsTIC_OnSort(object sender, System.EventArgs e)
+        {
+            AnalysisHelper.SortAlphabetically(SiteAnalyzer.Project.Settings.LinksCheckerExclusions);
+
+            AppHub.ShowNotification(CommonResources.Notification_ItemsWereSorted);
+        }
+    }
+}

@@ -1,0 +1,56 @@
+using System.Windows;
+using Prirodor.Base.Options;
+using Prirodor.Base.UI;
+using Prirodor.Libraries.Projects;
+using Prirodor.Libraries.Warnings;
+using Common;
+using Common.Res;
+using Prirodor.UI.Dialogs;
+
+namespace Prirodor.UI.ProjectSettingsControls
+{
+    /// <summary>
+    /// Interaction logic for WarningExceptionItemControl.xaml
+    /// </summary>
+    public partial class WarningExceptionItemControl : System.Windows.Controls.UserControl
+    {
+        public event System.EventHandler Remove;
+
+        public WarningExceptionItemControl()
+        {
+            InitializeComponent();
+        }
+
+        private void ImageButton_MouseClick(object sender, RoutedEventArgs e)
+        {
+            
+            // Remove is raised only after the user answers yes; the control does not change the
+            // list itself.
+            if (Locator.Instance.GetInstance<IDialogHelper>().ShowYesNo(CommonResources.DialogText_RemoveWarningException, CommonResources.Title_RemoveException))
+                Remove?.Invoke(this, System.EventArgs.Empty);
+        }
+    }
+
+    /// <summary>
+    /// Interaction logic for WarningExceptionsControl.xaml
+    /// </summary>
+    public partial class WarningExceptionsControl : System.Windows.Controls.UserControl
+    {
+        private BasicAnalysisWarningSetting Item => DataContext as BasicAnalysisWarningSetting;
+
+        public WarningExceptionsControl()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// The sender's DataContext must be an AnalysisWarningException, and this control's
+        /// DataContext must be a BasicAnalysisWarningSetting, or Item is null and this throws.
+        /// </summary>
+        private void Item_OnRemove(object sender, System.EventArgs e)
+        {
+            var item = (AnalysisWarningException)((WarningExceptionItemControl)sender).DataContext;
+            Item.Exceptions.Remove(item);
+        }
+    }
+}

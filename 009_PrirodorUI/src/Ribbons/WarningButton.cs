@@ -1,0 +1,85 @@
+using System.Windows;
+using Prirodor.Base.App;
+using Prirodor.Base.UI;
+using Prirodor.Libraries;
+using Prirodor.Libraries.Interfaces;
+using Prirodor.Libraries.Warnings;
+using Common;
+using Common.Res;
+using DevComponents.WpfRibbon;
+
+namespace Prirodor.UI.Ribbons
+{
+	public partial class WarningButton : ButtonDropDown
+	{
+        /// <summary>
+        /// A change of code refreshes the caption, tooltip and icon for that warning's current
+        /// state.
+        /// </summary>
+        public static readonly DependencyProperty WarningCodeProperty = DependencyProperty.Register("WarningCode", typeof(WarningCode?), typeof(WarningButton), new PropertyMetadata(OnWarningCodeChanged));
+
+        private readonly IAppHub _appHub;
+        private readonly ISiteAnalyzer _siteAnalyzer;
+
+        public WarningCode? WarningCode
+        {
+            get { return GetValue(WarningCodeProperty) as WarningCode?; }
+            set { SetValue(WarningCodeProperty, value); }
+        }
+
+        private ISiteAnalyzer SiteAnalyzer
+        {
+            get { return _siteAnalyzer; }
+        }
+
+		public WarningButton()
+		{
+		    _appHub = Locator.Instance.GetInstance<IAppHub>();
+            _siteAnalyzer = Locator.Instance.GetInstance<ISiteAnalyzer>();
+
+			InitializeComponent();
+		    Click += OnButtonClick;
+		}
+
+        private static void OnWarningCodeChanged(DependencyObject a, DependencyPropertyChangedEventArgs d)
+        {
+            ((WarningButton)a).UpdateButton();
+        }
+
+        /// <summary>
+        /// With no code set, the button keeps whatever it last displayed.
+        /// </summary>
+        private void UpdateButton()
+        {
+            if (WarningCode != null)
+            {
+                // The labels describe the action: an enabled warning shows "disable" with the
+                // closed-eye icon, and a disabled one shows "enable" with the open eye.
+                bool e = _siteAnalyzer.Project.Settings.IsEnabled(WarningCode.Value);
+                string f = e ? CommonResources.Title_DisableWarning : CommonResources.Title_EnableWarning;
+
+                Header = f;
+                _toolTip.Header = f;
+                _toolTip.Text = e ? CommonResources.Help_DisableWarning : CommonResources.Help_EnableWarning;
+                Image = (e ? VectorIcon.EyeClose : VectorIcon.Eye).ToImage(VectorIconSize.Size32);
+            }
+        }
+
+        private void OnButtonClick(object a, RoutedEventArgs d)
+        {
+            if (WarningCode == null)
+            {
+                return;
+            }
+
+            // Flips the stored state; e is the new value, so the notification reports what the
+            // click just did.
+            bool e = !_siteAnalyzer.Project.Settings.IsEnabled(WarningCode.Value);
+
+            _siteAnalyzer.Project.Settings.SetEnabled(WarningCode.Value, e);
+            // Called by hand because changing the setting does not raise OnWarningCodeChanged.
+            UpdateButton();
+            _appHub.ShowNotification(e ? CommonResources.Notification_WarningEnabled : CommonResources.Notification_WarningDisabled);
+        }
+	}
+}

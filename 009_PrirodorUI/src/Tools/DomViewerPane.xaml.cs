@@ -1,0 +1,25 @@
+using Prirodor.Base.Model;
+using Prirodor.Libraries.Interfaces;
+using System.Windows;
+
+namespace Prirodor.UI.Tools
+{
+    /// <summary>
+    /// Interaction logic for DomViewerPane.xaml
+    /// </summary>
+    public partial class DomViewerPane : ContentPane
+    {
+        private readonly IDomViewerWorker _pnl;
+
+        public DomViewerPane()
+        {
+            // The worker becomes the DataContext before InitializeComponent so bindings find it.
+            _pnl = Common.Locator.Instance.GetInstance<IDomViewerWorker>();
+            DataContext = _pnl;
+            InitializeComponent();
+            // This needs _urlTextBox, which InitializeComponent creates.
+            _pnl.Connect(_urlTextBox);
+            Padding = new Thickness(0);
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using JetBrains.Annotations;
+using Microsoft.Practices.ServiceLocation;
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.Serialization;
+
+namespace Common
+{
+    /// <summary>
+    /// Carries both a message and the offending parameter name, which tooling checks against the
+    /// caller's parameters.
+    /// </summary>
+    public class ArgumentNotValidException : ArgumentException
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ArgumentNotValidException(string message, [InvokerParameterName] string paramName) : base(message, paramName)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected ArgumentNotValidException(SerializationInfo info, StreamingContext context) : base(info, context)
+        {
+        }
+    }
+}

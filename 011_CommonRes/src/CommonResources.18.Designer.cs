@@ -1,0 +1,551 @@
+namespace Common.Res {
+    /// <summary>
+    ///   Eine stark typisierte Ressourcenklasse zum Suchen von lokalisierten Zeichenfolgen usw.
+    /// </summary>
+    // Diese Klasse wurde von der StronglyTypedResourceBuilder automatisch generiert
+    // -Klasse über ein Tool wie ResGen oder Visual Studio automatisch generiert.
+    // Um Änderungen hinzuzufügen oder zu entfernen, bearbeiten Sie die ResX-Datei und führen Sie dann ResGen
+    // mit der /str-Option erneut aus, oder Sie erstellen Ihr VS-Projekt neu.
+    public partial class CommonResources {
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_Start ähnelt.
+        /// </summary>
+        public static string Help_Start {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(65426), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_Stop ähnelt.
+        /// </summary>
+        public static string Help_Stop {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(65450), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_StopWorker ähnelt.
+        /// </summary>
+        public static string Help_StopWorker {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(65472), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_Templates ähnelt.
+        /// </summary>
+        public static string Help_Templates {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(65506), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_TextUrlSource_LoadUrls ähnelt.
+        /// </summary>
+        public static string Help_TextUrlSource_LoadUrls {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(65538), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_TimeoutForPluginExecution ähnelt.
+        /// </summary>
+        public static string Help_TimeoutForPluginExecution {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(65596), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_TokenItemsControl_AddNewItem ähnelt.
+        /// </summary>
+        public static string Help_TokenItemsControl_AddNewItem {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(65660), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_TokenItemsControl_ClearItems ähnelt.
+        /// </summary>
+        public static string Help_TokenItemsControl_ClearItems {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(65730), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_TokenItemsControl_Export ähnelt.
+        /// </summary>
+        public static string Help_TokenItemsControl_Export {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(65800), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_TokenItemsControl_Import ähnelt.
+        /// </summary>
+        public static string Help_TokenItemsControl_Import {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(65862), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_TokenItemsControl_SortAlphabetically ähnelt.
+        /// </summary>
+        public static string Help_TokenItemsControl_SortAlphabetically {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(65924), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_Traceroute ähnelt.
+        /// </summary>
+        public static string Help_Traceroute {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(66010), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_TraceroutePane_Stop ähnelt.
+        /// </summary>
+        public static string Help_TraceroutePane_Stop {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(66044), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_TraceroutePane_Trace ähnelt.
+        /// </summary>
+        public static string Help_TraceroutePane_Trace {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(66096), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_TransformToTextInput ähnelt.
+        /// </summary>
+        public static string Help_TransformToTextInput {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(66150), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_TwoPages ähnelt.
+        /// </summary>
+        public static string Help_TwoPages {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(66204), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_Undo ähnelt.
+        /// </summary>
+        public static string Help_Undo {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(66234), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_UpdateCheck ähnelt.
+        /// </summary>
+        public static string Help_UpdateCheck {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(66256), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_UrlInfo ähnelt.
+        /// </summary>
+        public static string Help_UrlInfo {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(66292), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_UrlInfo_Authority ähnelt.
+        /// </summary>
+        public static string Help_UrlInfo_Authority {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(66320), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_UrlInfo_DomainName ähnelt.
+        /// </summary>
+        public static string Help_UrlInfo_DomainName {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(66368), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_UrlInfo_Fragment ähnelt.
+        /// </summary>
+        public static string Help_UrlInfo_Fragment {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(66418), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_UrlInfo_Host ähnelt.
+        /// </summary>
+        public static string Help_UrlInfo_Host {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(66464), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_UrlInfo_Parameters ähnelt.
+        /// </summary>
+        public static string Help_UrlInfo_Parameters {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(66502), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_UrlInfo_Path ähnelt.
+        /// </summary>
+        public static string Help_UrlInfo_Path {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(66552), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_UrlInfo_PathAndQuery ähnelt.
+        /// </summary>
+        public static string Help_UrlInfo_PathAndQuery {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(66590), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_UrlInfo_Port ähnelt.
+        /// </summary>
+        public static string Help_UrlInfo_Port {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(66644), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_UrlInfo_Query ähnelt.
+        /// </summary>
+        public static string Help_UrlInfo_Query {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(66682), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_UrlInfo_Scheme ähnelt.
+        /// </summary>
+        public static string Help_UrlInfo_Scheme {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(66722), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_UrlInfo_Suffix ähnelt.
+        /// </summary>
+        public static string Help_UrlInfo_Suffix {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(66764), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_UrlInfo_UserInfo ähnelt.
+        /// </summary>
+        public static string Help_UrlInfo_UserInfo {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(66806), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_UrlInfoPanel_Go ähnelt.
+        /// </summary>
+        public static string Help_UrlInfoPanel_Go {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(66852), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_UrlNormalizer ähnelt.
+        /// </summary>
+        public static string Help_UrlNormalizer {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(66896), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_UrlNormalizerPanel_Normalize ähnelt.
+        /// </summary>
+        public static string Help_UrlNormalizerPanel_Normalize {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(66936), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_UrlsControl_AddUrl ähnelt.
+        /// </summary>
+        public static string Help_UrlsControl_AddUrl {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(67006), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_UrlsControl_Export ähnelt.
+        /// </summary>
+        public static string Help_UrlsControl_Export {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(67056), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_UrlsControl_Find ähnelt.
+        /// </summary>
+        public static string Help_UrlsControl_Find {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(67106), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_UrlsControl_Remove ähnelt.
+        /// </summary>
+        public static string Help_UrlsControl_Remove {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(67152), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_UrlsLog ähnelt.
+        /// </summary>
+        public static string Help_UrlsLog {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(67202), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_ViewBrowser ähnelt.
+        /// </summary>
+        public static string Help_ViewBrowser {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(67230), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_ViewDom ähnelt.
+        /// </summary>
+        public static string Help_ViewDom {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(67266), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_ViewHex ähnelt.
+        /// </summary>
+        public static string Help_ViewHex {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(67294), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_ViewSource ähnelt.
+        /// </summary>
+        public static string Help_ViewSource {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(67322), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_WhatMimeTypes ähnelt.
+        /// </summary>
+        public static string Help_WhatMimeTypes {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(67356), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_WhatPartToExtract ähnelt.
+        /// </summary>
+        public static string Help_WhatPartToExtract {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(67396), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_Whois ähnelt.
+        /// </summary>
+        public static string Help_Whois {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(67444), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_WhoisPanel_SaveAs ähnelt.
+        /// </summary>
+        public static string Help_WhoisPanel_SaveAs {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(67468), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_WhoisPanel_SendQuery ähnelt.
+        /// </summary>
+        public static string Help_WhoisPanel_SendQuery {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(67516), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_WholePage ähnelt.
+        /// </summary>
+        public static string Help_WholePage {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(67570), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_Windows ähnelt.
+        /// </summary>
+        public static string Help_Windows {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(67602), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Help_WorkerIsRunning ähnelt.
+        /// </summary>
+        public static string Help_WorkerIsRunning {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(67630), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Helper_Text_ContentCouldNotBeLoaded ähnelt.
+        /// </summary>
+        public static string Helper_Text_ContentCouldNotBeLoaded {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(67674), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die HexEditorNumberSystem_Decimal ähnelt.
+        /// </summary>
+        public static string HexEditorNumberSystem_Decimal {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(67748), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die HexEditorNumberSystem_Hexadecimal ähnelt.
+        /// </summary>
+        public static string HexEditorNumberSystem_Hexadecimal {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.StringDecoder.Decode(67810), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+    }
+}

@@ -1,0 +1,452 @@
+namespace Common.Res {
+    public partial class CommonResources {
+        
+        /// <summary>
+        /// Each getter looks the text up again on every read and caches nothing, so a change of
+        /// display language shows on the next read. The key passed to ResourceManager.GetString is
+        /// not written here as a literal. It comes from EncryptedStrings.Instance.Get with a
+        /// numeric id, so renaming this property does not change which resource entry it reads. The
+        /// id must stay paired with the entry this property is meant to show.
+        /// </summary>
+        public static string UnsupportedContentTypeUrl_Text_Reason {
+            // NoInlining keeps this getter as its own method, so callers never receive a copy of
+            // its body. Every getter in this class carries the same attribute, and new accessors
+            // should follow that pattern.
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                // The second argument goes where ResourceManager.GetString takes a culture. When
+                // that value is null, the manager uses the thread's current UI culture. If the key
+                // is missing from that culture and from every fallback culture, GetString returns
+                // null rather than throwing, so callers may receive null.
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149114), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        /// This text is shown when an update is offered.
+        /// </summary>
+        public static string UpdateDialog_Text_NewVersionAvailable {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                // Every accessor here uses a different numeric id, and the ids rise in the same
+                // order as the property names. Copying an accessor without changing its id makes
+                // two labels show the same text.
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149192), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        /// This text is shown while an update download begins.
+        /// </summary>
+        public static string UpdateDownloadDialog_Text_Starting {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149270), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        /// This text is shown when an update fails. Because GetString can return null for a missing
+        /// entry, the failure dialog may show nothing here if the entry is absent.
+        /// </summary>
+        public static string UpdateFailedDialog_Text_UpdateFailed {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149342), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        /// The UrlInfo_ group holds labels for the parts of a web address shown in the address
+        /// details.
+        /// </summary>
+        public static string UrlInfo_Authority {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149418), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlInfo_DomainName {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149456), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlInfo_Fragment {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149496), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlInfo_Host {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149532), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        /// This label names a yes/no property. Only the label text comes from resources; the value
+        /// shown beside it does not.
+        /// </summary>
+        public static string UrlInfo_IsLocalhost {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149560), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlInfo_IsSecured {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149602), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlInfo_Parameters {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149640), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlInfo_Path {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149680), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        /// PathAndQuery is a separate label from Path and Query, so all three can be shown at the
+        /// same time.
+        /// </summary>
+        public static string UrlInfo_PathAndQuery {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149708), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlInfo_Port {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149752), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlInfo_Query {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149780), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlInfo_Scheme {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149810), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlInfo_Suffix {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149842), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlInfo_Url {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149874), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlInfo_UserInfo {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149900), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        /// The request address and the response address have separate labels, so both can appear
+        /// together when they differ.
+        /// </summary>
+        public static string UrlInfoPageControl_Text_RequestUrl {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149936), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlInfoPageControl_Text_ResponseUrl {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150008), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        /// The UrlKeywordDensity_ group holds column captions for the keyword-density grid.
+        /// </summary>
+        public static string UrlKeywordDensity_Count {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150082), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlKeywordDensity_Density {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150132), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlKeywordDensity_Url {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150186), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        /// The UrlLogItem_ group holds column captions for the address log. The UrlLogSource_
+        /// entries below name the values shown in its Source column.
+        /// </summary>
+        public static string UrlLogItem_Created {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150232), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlLogItem_Source {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150272), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlLogItem_Url {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150310), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlLogSource_Analyzer {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150342), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlLogSource_Browser {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150388), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlLogSource_Internal {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150432), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlLogSource_Utilization {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150478), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        /// The UrlNormalization_Text_ group holds headings that sort the normalization options by
+        /// whether they keep an address's meaning.
+        /// </summary>
+        public static string UrlNormalization_Text_ChangeSemantics {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150530), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlNormalization_Text_DefaultNormalization {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150608), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlNormalization_Text_FinalNormalizedUrl {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150696), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlNormalization_Text_UsuallyPreserveSemantics {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150780), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        /// The UrlNormalizationSettings_ group holds one caption for each normalization option.
+        /// Each caption is looked up on its own, so an option whose entry is missing shows no text
+        /// while the others still show theirs.
+        /// </summary>
+        public static string UrlNormalizationSettings_AddTrailingSlash {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150876), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlNormalizationSettings_AddWwwAsTheFirstDomainLabel {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150962), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlNormalizationSettings_CapitalizeLettersInEscapeSequences {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(151070), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlNormalizationSettings_DecodePercentEncodedOctetsOfUnreservedCharacters {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(151192), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlNormalizationSettings_LimitProtocols {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(151342), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlNormalizationSettings_RemoveDirectoryIndex {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(151424), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlNormalizationSettings_RemoveDuplicateSlashes {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(151518), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlNormalizationSettings_RemoveTheFragment {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(151616), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        /// This caption is for the option that drops a bare question mark when the query is empty;
+        /// it does not affect a query that has content.
+        /// </summary>
+        public static string UrlNormalizationSettings_RemoveTheQuestionMarkWhenTheQueryIsEmpty {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(151704), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlNormalizationSettings_RemoveUnusedQueryVariables {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(151838), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlNormalizationSettings_ReplaceIpWithDomainName {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(151944), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlNormalizationSettings_SortTheQueryParameters {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(152044), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        /// This text is shown for a normalization step that leaves the address unchanged.
+        /// </summary>
+        public static string UrlNormalizationStepControl_Text_NoChange {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(152142), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        /// The UrlNormalizerSettingsControl_ captions label the lists of directory-index names and
+        /// excluded parameters. Those lists feed the directory-index and unused-query-variable
+        /// options above.
+        /// </summary>
+        public static string UrlNormalizerSettingsControl_Text_DirectoryIndexes {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(152228), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlNormalizerSettingsControl_Text_ExcludedParameters {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(152332), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        /// Name and Value are the column captions for query parameters.
+        /// </summary>
+        public static string UrlParameter_Name {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(152440), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        public static string UrlParameter_Value {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(152478), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        /// This is the caption of the Add command in the address list editor.
+        /// </summary>
+        public static string UrlsControl_Text_Add {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString(EncryptedStrings.Instance.Get(152518), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+    }
+}

@@ -1,0 +1,76 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Windows.Data;
+
+namespace DevComponents.WPF.Controls
+{
+    /// <summary>
+    /// Represents a multi value converter that subtracts the entire collection of values.
+    /// </summary>
+    public class MultiSubtractionConverter : IMultiValueConverter
+    {
+        #region Static
+
+        /// <summary>
+        /// Gets the <see cref="MultiSubtractionConverter"/> default instance.
+        /// </summary>
+        public static readonly MultiSubtractionConverter Default = new MultiSubtractionConverter();
+
+        #endregion
+
+        #region IMultiValueConverter
+
+        /// <summary>
+        /// Converts source values to a value for the binding target.
+        /// </summary>
+        /// <param name="values">Collection array of values.</param>
+        /// <param name="targetType">The type of the binding target property.</param>
+        /// <param name="parameter">The converter parameter to use.</param>
+        /// <param name="culture">The culture to use in the converter.</param>
+        /// <returns>
+        /// A converted value.If the method returns null, the valid null value is used.
+        /// </returns>
+        public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
+        {
+            if (targetType == typeof(Double))
+            {
+                // Negates the sum of all values, e.g. 3, 4 gives -7; it is not the first value
+                // minus the rest.
+                return values.Cast<double>().Sum() * -1;
+            }
+            if (targetType == typeof(Decimal))
+            {
+                return values.Cast<decimal>().Sum() * -1;
+            }
+            if (targetType == typeof(Int32))
+            {
+                return values.Cast<int>().Sum() * -1;
+            }
+            if (targetType == typeof(Int64))
+            {
+                return values.Cast<long>().Sum() * -1;
+            }
+
+            // For any other target type the first value passes through unchanged; an empty array
+            // throws here.
+            return values[0];
+        }
+
+        /// <summary>
+        /// Not supported.
+        /// </summary>
+        /// <param name="value"></param>
+        /// <param name="targetTypes"></param>
+        /// <param name="parameter"></param>
+        /// <param name="culture"></param>
+        /// <returns></returns>
+        /// <exception cref="System.NotImplementedException"></exception>
+        public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)
+        {
+            throw new NotImplementedException();
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,273 @@
+using System;
+using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Input;
+using System.Windows.Markup;
+
+namespace DevComponents.WPF.Controls
+{
+    /// <summary>
+    /// Serves as the base class for text editing control custom key pressed and text input handlers. 
+    /// </summary>
+    public abstract class PreviewTextChangeHandler
+    {
+        /// <summary>
+        /// Invoked when key commiting a text changing action.
+        /// </summary>
+        /// <param name="pressedKey">The key pressed</param>
+        /// <param name="currentText">Current text in the text editing control</param>
+        /// <param name="caretIndex">The current caret position</param>
+        /// <param name="selectionLength">The current selection length</param>
+        /// <returns>The response arguments.</returns>
+        public virtual PreviewTextChangeResponse PreviewKeyPress(Key pressedKey, string currentText, int caretIndex, int selectionLength)
+        {
+            return PreviewTextChangeResponse.Default;
+        }
+
+        /// <summary>
+        /// Invoked when preview text change via the supplied text manipulation methods.
+        /// </summary>
+        /// <param name="inputText"></param>
+        /// <param name="currentText"></param>
+        /// <param name="caretIndex"></param>
+        /// <param name="selectionLength"></param>
+        /// <returns></returns>
+        public virtual PreviewTextChangeResponse PreviewTextInput(string inputText, string currentText, int caretIndex, int selectionLength)
+        {
+            return PreviewTextChangeResponse.Default;
+        }
+
+        /// <summary>
+        /// Invoked when the text set programmatically.
+        /// </summary>
+        /// <param name="text">The text that is to be set.</param>
+        /// <returns>Returns the properly coerced text.</returns>
+        public virtual PreviewTextChangeResponse PreviewTextSet(string text)
+        {
+            return PreviewTextChangeResponse.Default;
+        }
+
+        /// <summary>
+        /// Invoked when the underlying text editing control visual elements are rebuilt (i.e. re-style, refresh).
+        /// </summary>
+        /// <param name="currentText">Current text</param>
+        /// <param name="caretIndex">Current caret index</param>
+        /// <param name="selectionLength">Current selection length</param>
+        public virtual PreviewTextChangeResponse Refresh(string currentText, int caretIndex, int selectionLength)
+        {
+            return PreviewTextChangeResponse.Default;
+        }
+    }
+
+    /// <summary>
+    /// Group multiple PreviewTextChangeHandlers to behave as one.
+    /// </summary>
+    [ContentProperty("Handlers")]
+    public class PreviewTextChangeHandlerGroup : PreviewTextChangeHandler
+    {
+        private readonly List<PreviewTextChangeHandler> _Handlers = new List<PreviewTextChangeHandler>();
+
+        public List<PreviewTextChangeHandler> Handlers
+        {
+            get { return _Handlers; }
+        }
+
+        /// <summary>
+        /// Handlers run in list order, and each one sees the text, caret and selection as coerced
+        /// by the ones before it. The first Reject stops the chain, and the last response is what
+        /// gets returned.
+        /// </summary>
+        public override PreviewTextChangeResponse PreviewKeyPress(Key pressedKey, string currentText, int caretIndex, int selectionLength)
+        {
+            PreviewTextChangeResponse res = PreviewTextChangeResponse.Default;
+
+            foreach (PreviewTextChangeHandler h in Handlers)
+            {
+                res = h.PreviewKeyPress(pressedKey, currentText, caretIndex, selectionLength);
+                if (res.Action == PreviewTextChangeAction.Reject)
+                {
+                    break;
+                }
+                if (res.Action != PreviewTextChangeAction.Default)
+                {
+                    // A Coerce response must carry CoerceTextInfo; a null value throws here. A
+                    // null caret or selection keeps the previous value.
+                    currentText = res.CoerceTextInfo.Text;
+                    caretIndex = res.CoerceTextInfo.CaretIndex ?? caretIndex;
+                    selectionLength = res.CoerceTextInfo.SelectionLength ?? selectionLength;
+                }
+            }
+
+            // Returns only the last handler's response, so if a later handler returns Default, an
+            // earlier Coerce is not reported to the caller.
+            return res;
+        }
+
+        public override PreviewTextChangeResponse PreviewTextSet(string text)
+        {
+            PreviewTextChangeResponse res = PreviewTextChangeResponse.Default;
+
+            foreach (PreviewTextChangeHandler h in Handlers)
+            {
+                res = h.PreviewTextSet(text);
+                if (res.Action == PreviewTextChangeAction.Reject)
+                {
+                    break;
+                }
+                if (res.Action != PreviewTextChangeAction.Default)
+                {
+                    // Only the text flows on to the next handler; caret and selection play no part
+                    // in a programmatic set.
+                    text = res.CoerceTextInfo.Text;
+                }
+            }
+
+            return res;
+        }
+
+        public override PreviewTextChangeResponse PreviewTextInput(string inputText, string currentText, int caretIndex, int selectionLength)
+        {
+            PreviewTextChangeResponse res = PreviewTextChangeResponse.Default;
+
+            foreach (PreviewTextChangeHandler h in Handlers)
+            {
+                // Each handler receives the same inputText; only the current text, caret and
+                // selection carry forward from earlier coercions.
+                res = h.PreviewTextInput(inputText, currentText, caretIndex, selectionLength);
+                if (res.Action == PreviewTextChangeAction.Reject)
+                {
+                    break;
+                }
+                if (res.Action != PreviewTextChangeAction.Default)
+                {
+                    currentText = res.CoerceTextInfo.Text;
+                    caretIndex = res.CoerceTextInfo.CaretIndex ?? caretIndex;
+                    selectionLength = res.CoerceTextInfo.SelectionLength ?? selectionLength;
+                }
+            }
+
+            return res;
+        }
+
+        public override PreviewTextChangeResponse Refresh(string currentText, int caretIndex, int selectionLength)
+        {
+            PreviewTextChangeResponse res = PreviewTextChangeResponse.Default;
+
+            foreach (PreviewTextChangeHandler h in Handlers)
+            {
+                res = h.Refresh(currentText, caretIndex, selectionLength);
+                if (res.Action == PreviewTextChangeAction.Reject)
+                {
+                    break;
+                }
+                if (res.Action != PreviewTextChangeAction.Default)
+                {
+                    currentText = res.CoerceTextInfo.Text;
+                    caretIndex = res.CoerceTextInfo.CaretIndex ?? caretIndex;
+                    selectionLength = res.CoerceTextInfo.SelectionLength ?? selectionLength;
+                }
+            }
+
+            return res;
+        }
+
+    }
+
+    /// <summary>
+    /// Encapsulates information used to coerce text.
+    /// </summary>
+    public class CoerceTextInfo
+    {
+        /// <summary>
+        /// Text to use to coerce text.
+        /// </summary>
+        public string Text { get; set; }
+
+        /// <summary>
+        /// New selection length.
+        /// </summary>
+        public int? SelectionLength { get; set; }
+
+        /// <summary>
+        /// New caret index.
+        /// </summary>
+        public int? CaretIndex { get; set; }
+    }
+
+    /// <summary>
+    /// Represents the enumerator values for the PreviewTextChanged behavior
+    /// </summary>
+    public enum PreviewTextChangeAction
+    {
+        /// <summary>
+        /// Default value, let DoubleUpDown handle it internally
+        /// </summary>
+        Default,
+        /// <summary>
+        /// The Handle sets a new value, but it can still be further filtered, rejected or coerced
+        /// </summary>
+        Coerce,
+        /// <summary>
+        /// Reject the value entered
+        /// </summary>
+        Reject
+    }
+
+    /// <summary>
+    /// Encapsulates the response of the PreviewTextChanged behavior
+    /// </summary>
+    public class PreviewTextChangeResponse
+    {
+        private static PreviewTextChangeResponse _Default;
+
+        public static PreviewTextChangeResponse Default
+        {
+            // A single shared instance; its properties are settable, so changing it would affect
+            // every caller that receives Default.
+            get { return _Default ?? (_Default = new PreviewTextChangeResponse(PreviewTextChangeAction.Default)); }
+        }
+
+        /// <summary>
+        /// Defaults to true, so a message is shown unless ShowMessage is turned off.
+        /// </summary>
+        private bool _ShowMessage = true;
+
+        public PreviewTextChangeResponse(PreviewTextChangeAction action)
+        {
+            Action = action;
+        }
+
+        public PreviewTextChangeResponse(PreviewTextChangeAction action, CoerceTextInfo coerceTextTextInfo)
+            : this(action)
+        {
+            CoerceTextInfo = coerceTextTextInfo;
+        }
+
+        /// <summary>
+        /// The action the DoubleUpDown performs. If set to Reject, the value will be rejected, if set to Coerce the new value will be applied, 
+        /// but it can be further filtered, but if set to Default, the UpDown will handle the entered value
+        /// </summary>
+        public PreviewTextChangeAction Action { set; get; }
+
+        /// <summary>
+        /// The text the DoubleUpDown will use instead of original entered value if the Action is set to Coerce.
+        /// </summary>
+        public CoerceTextInfo CoerceTextInfo { set; get; }
+
+        /// <summary>
+        /// The Message parameter will be displayed with MessageBox.Show
+        /// </summary>
+        public object Message { set; get; }
+
+        /// <summary>
+        /// By default message is displayed as a convenience
+        /// If you set, that the message should not be shown set this to false
+        /// </summary>
+        public bool ShowMessage
+        {
+            get { return _ShowMessage; }
+            set { _ShowMessage = value; }
+        }
+    }
+
+}
