@@ -21,7 +21,7 @@ namespace Common
     static FileSystemHelper()
     {
       ModuleRuntime.Loader.Initialize();
-      LastDirectoryNameRegex = new Regex(StringTable.Protected.Get(3302), RegexOptions.Compiled);
+      LastDirectoryNameRegex = new Regex(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3302), RegexOptions.Compiled);
       ReservedCharacters = new char[] { '\\', '/', ':', '*', '?', '"', '<', '>', '|' };
       MimeTypeExtensionCache = new ConcurrentDictionary<string, string>();
     }
@@ -33,14 +33,14 @@ namespace Common
     {
       if (string.IsNullOrWhiteSpace(path))
       {
-        throw new ArgumentNullOrWhiteSpaceException(StringTable.Protected.Get(582));
+        throw new ArgumentNullOrWhiteSpaceException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(582));
       }
       if (!File.Exists(path) && !Directory.Exists(path))
       {
-        throw new FileNotFoundException(StringTable.Protected.Get(2418), path);
+        throw new FileNotFoundException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2418), path);
       }
-      string arguments = string.Format(StringTable.Protected.Get(2486), path);
-      Process.Start(new ProcessStartInfo(StringTable.Protected.Get(2514), arguments));
+      string arguments = string.Format(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2486), path);
+      Process.Start(new ProcessStartInfo(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2514), arguments));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -48,13 +48,13 @@ namespace Common
     {
       if (string.IsNullOrWhiteSpace(directory))
       {
-        throw new ArgumentNullOrWhiteSpaceException(StringTable.Protected.Get(2542));
+        throw new ArgumentNullOrWhiteSpaceException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2542));
       }
       if (!Directory.Exists(directory))
       {
-        throw new DirectoryNotFoundException(string.Format(StringTable.Protected.Get(2564), directory));
+        throw new DirectoryNotFoundException(string.Format(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2564), directory));
       }
-      Process.Start(new ProcessStartInfo(StringTable.Protected.Get(2514), directory));
+      Process.Start(new ProcessStartInfo(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2514), directory));
     }
 
     [DllImport("urlmon.dll", EntryPoint = "FindMimeFromData", CharSet=CharSet.Unicode, ExactSpelling=true)]
@@ -65,16 +65,16 @@ namespace Common
     {
       if (string.IsNullOrWhiteSpace(mimeType))
       {
-        throw new ArgumentNullOrWhiteSpaceException(StringTable.Protected.Get(2628));
+        throw new ArgumentNullOrWhiteSpaceException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2628));
       }
-      string key = string.Format(StringTable.Protected.Get(2648), mimeType);
+      string key = string.Format(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2648), mimeType);
       string result;
       // Lookups are cached per registry key, including misses stored as an empty string, so a
       // missing mapping returns empty without touching the registry again.
       if (!FileSystemHelper.MimeTypeExtensionCache.TryGetValue(key, out result))
       {
         // A missing key or value gives an empty string rather than null.
-        result = (Registry.ClassesRoot.OpenSubKey(key, false)?.GetValue(StringTable.Protected.Get(2712), null)?.ToString() ?? string.Empty);
+        result = (Registry.ClassesRoot.OpenSubKey(key, false)?.GetValue(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2712), null)?.ToString() ?? string.Empty);
         FileSystemHelper.MimeTypeExtensionCache[key] = result;
       }
       return result;
@@ -85,11 +85,11 @@ namespace Common
     {
       if (string.IsNullOrWhiteSpace(file))
       {
-        throw new ArgumentNullOrWhiteSpaceException(StringTable.Protected.Get(2734));
+        throw new ArgumentNullOrWhiteSpaceException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2734));
       }
       if (!File.Exists(file))
       {
-        throw new FileNotFoundException(StringTable.Protected.Get(2746), file);
+        throw new FileNotFoundException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2746), file);
       }
       // Only the first 4096 bytes are read; a file larger than int.MaxValue bytes would wrap the
       // cast, so the length is not checked against that.
@@ -124,11 +124,11 @@ namespace Common
     {
       if (data == null)
       {
-        throw new ArgumentNullException(StringTable.Protected.Get(1098));
+        throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1098));
       }
       if (data.Length == 0)
       {
-        throw new ArgumentEmptyException(StringTable.Protected.Get(1098));
+        throw new ArgumentEmptyException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1098));
       }
       int num = data.Length;
       if (num > 4096)
@@ -162,10 +162,10 @@ namespace Common
         RegistryKey classesRoot = Registry.ClassesRoot;
         // Unlike ConvertMimeTypeToExtension, this lookup is not cached, and any registry failure
         // is swallowed and yields null.
-        classesRoot = classesRoot.OpenSubKey(new StringBuilder(StringTable.Protected.Get(2778)).Append(contentType).ToString(), false);
+        classesRoot = classesRoot.OpenSubKey(new StringBuilder(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2778)).Append(contentType).ToString(), false);
         if (classesRoot != null)
         {
-          return (string)classesRoot.GetValue(StringTable.Protected.Get(2712), null);
+          return (string)classesRoot.GetValue(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2712), null);
         }
       }
       catch
@@ -179,7 +179,7 @@ namespace Common
     {
       if (string.IsNullOrWhiteSpace(path))
       {
-        throw new ArgumentNullOrWhiteSpaceException(StringTable.Protected.Get(582));
+        throw new ArgumentNullOrWhiteSpaceException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(582));
       }
       try
       {
@@ -200,7 +200,7 @@ namespace Common
     {
       if (string.IsNullOrWhiteSpace(path))
       {
-        throw new ArgumentNullOrWhiteSpaceException(StringTable.Protected.Get(582));
+        throw new ArgumentNullOrWhiteSpaceException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(582));
       }
       try
       {
@@ -221,7 +221,7 @@ namespace Common
     {
       if (string.IsNullOrWhiteSpace(directoryPath))
       {
-        throw new ArgumentNullOrWhiteSpaceException(StringTable.Protected.Get(2836));
+        throw new ArgumentNullOrWhiteSpaceException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2836));
       }
       if (!Directory.Exists(directoryPath))
       {
@@ -252,7 +252,7 @@ namespace Common
     {
       if (string.IsNullOrWhiteSpace(directoryPath))
       {
-        throw new ArgumentNullOrWhiteSpaceException(StringTable.Protected.Get(2836));
+        throw new ArgumentNullOrWhiteSpaceException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2836));
       }
       if (!Directory.Exists(directoryPath))
       {
@@ -293,12 +293,12 @@ namespace Common
     {
       if (string.IsNullOrWhiteSpace(directoryPath))
       {
-        throw new ArgumentNullOrWhiteSpaceException(StringTable.Protected.Get(2836));
+        throw new ArgumentNullOrWhiteSpaceException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2836));
       }
       Match match = LastDirectoryNameRegex.Match(directoryPath);
       if (match.Success)
       {
-        return match.Groups[StringTable.Protected.Get(2866)].Value;
+        return match.Groups[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2866)].Value;
       }
       return null;
     }
@@ -308,11 +308,11 @@ namespace Common
     {
       if (string.IsNullOrWhiteSpace(name))
       {
-        throw new ArgumentNullOrWhiteSpaceException(StringTable.Protected.Get(2866));
+        throw new ArgumentNullOrWhiteSpaceException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2866));
       }
       if (extensions.Length == 0)
       {
-        throw new ArgumentEmptyException(StringTable.Protected.Get(2878));
+        throw new ArgumentEmptyException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2878));
       }
       int i = 0;
       while (i < extensions.Length)
@@ -320,9 +320,9 @@ namespace Common
         string text = extensions[i];
         if (string.IsNullOrWhiteSpace(text))
         {
-          throw new ArgumentNullOrWhiteSpaceException(StringTable.Protected.Get(2878));
+          throw new ArgumentNullOrWhiteSpaceException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2878));
         }
-        if (text.StartsWith(StringTable.Protected.Get(2902)))
+        if (text.StartsWith(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2902)))
         {
           // A leading marker character is stripped so that extensions given with or without it
           // give the same pattern.
@@ -330,11 +330,11 @@ namespace Common
         }
         // The array passed in is rewritten in place, so a caller reusing its own array sees the
         // prefixed values afterwards.
-        extensions[i] = StringTable.Protected.Get(2908) + extensions[i];
+        extensions[i] = MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2908) + extensions[i];
         i++;
       }
-      string arg = string.Join(StringTable.Protected.Get(2916), extensions);
-      return string.Format(StringTable.Protected.Get(2922), name, arg);
+      string arg = string.Join(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2916), extensions);
+      return string.Format(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2922), name, arg);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -342,9 +342,9 @@ namespace Common
     {
       if (filters.Length == 0)
       {
-        throw new ArgumentEmptyException(StringTable.Protected.Get(2952));
+        throw new ArgumentEmptyException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2952));
       }
-      return string.Join(StringTable.Protected.Get(2970), filters);
+      return string.Join(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2970), filters);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -352,11 +352,11 @@ namespace Common
     {
       if (string.IsNullOrWhiteSpace(desiredName))
       {
-        throw new ArgumentNullOrWhiteSpaceException(StringTable.Protected.Get(2976));
+        throw new ArgumentNullOrWhiteSpaceException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2976));
       }
       if (names == null)
       {
-        throw new ArgumentNullException(StringTable.Protected.Get(3002));
+        throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3002));
       }
       desiredName = desiredName.Trim();
       string text = desiredName;
@@ -370,7 +370,7 @@ namespace Common
         text = string.Concat(new object[]
         {
           fileNameWithoutExtension,
-          StringTable.Protected.Get(3016),
+          MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3016),
           i,
           extension
         });
@@ -387,7 +387,7 @@ namespace Common
     {
       if (string.IsNullOrWhiteSpace(directoryPath))
       {
-        throw new ArgumentNullOrWhiteSpaceException(StringTable.Protected.Get(2836));
+        throw new ArgumentNullOrWhiteSpaceException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2836));
       }
       if (!Directory.Exists(directoryPath))
       {
@@ -395,7 +395,7 @@ namespace Common
       }
       if (filters.Length == 0)
       {
-        throw new ArgumentEmptyException(StringTable.Protected.Get(2952));
+        throw new ArgumentEmptyException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2952));
       }
       List<string> list = new List<string>();
       string[] array = filters;
@@ -414,7 +414,7 @@ namespace Common
     {
       if (string.IsNullOrWhiteSpace(directoryPath))
       {
-        throw new ArgumentNullOrWhiteSpaceException(StringTable.Protected.Get(2836));
+        throw new ArgumentNullOrWhiteSpaceException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2836));
       }
       if (!Directory.Exists(directoryPath))
       {
@@ -444,15 +444,15 @@ namespace Common
     {
       if (string.IsNullOrWhiteSpace(source))
       {
-        throw new ArgumentNullOrWhiteSpaceException(StringTable.Protected.Get(1182));
+        throw new ArgumentNullOrWhiteSpaceException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1182));
       }
       if (!Directory.Exists(source))
       {
-        throw new DirectoryNotFoundException(string.Format(StringTable.Protected.Get(3022), source));
+        throw new DirectoryNotFoundException(string.Format(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3022), source));
       }
       if (string.IsNullOrWhiteSpace(destination))
       {
-        throw new ArgumentNullOrWhiteSpaceException(StringTable.Protected.Get(3098));
+        throw new ArgumentNullOrWhiteSpaceException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3098));
       }
       // A trailing separator is ensured before Path.Combine; the existing check avoids adding a
       // second one.
@@ -499,17 +499,17 @@ namespace Common
     {
       if (uri == null)
       {
-        throw new ArgumentNullException(StringTable.Protected.Get(3124));
+        throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3124));
       }
       if (uri.IsFile)
       {
-        throw new ArgumentException(StringTable.Protected.Get(3134));
+        throw new ArgumentException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3134));
       }
       if (string.IsNullOrWhiteSpace(extension))
       {
-        throw new ArgumentNullOrWhiteSpaceException(StringTable.Protected.Get(3172));
+        throw new ArgumentNullOrWhiteSpaceException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3172));
       }
-      if (extension.StartsWith(StringTable.Protected.Get(2902)))
+      if (extension.StartsWith(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2902)))
       {
         extension = extension.Substring(1, extension.Length - 1);
       }
@@ -517,7 +517,7 @@ namespace Common
       string leftPart2 = uri.GetLeftPart(UriPartial.Query);
       // Takes the part of the address after the scheme up to and including the query, lowercased,
       // with the fragment left out.
-      string text = uri.Scheme + StringTable.Protected.Get(3016) + leftPart2.Substring(leftPart.Length, leftPart2.Length - leftPart.Length).ToLowerInvariant();
+      string text = uri.Scheme + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3016) + leftPart2.Substring(leftPart.Length, leftPart2.Length - leftPart.Length).ToLowerInvariant();
       // Dots and slashes are replaced first so dots become underscores and path separators become
       // dashes before the remaining reserved characters are cleared.
       text = text.Replace('.', '_');
@@ -535,7 +535,7 @@ namespace Common
       {
         text = text.Substring(0, text.Length - 1);
       }
-      return string.Format(StringTable.Protected.Get(3194), text, extension);
+      return string.Format(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3194), text, extension);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -543,11 +543,11 @@ namespace Common
     {
       if (string.IsNullOrWhiteSpace(path))
       {
-        throw new ArgumentNullOrWhiteSpaceException(StringTable.Protected.Get(582));
+        throw new ArgumentNullOrWhiteSpaceException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(582));
       }
       if (!File.Exists(path))
       {
-        throw new FileNotFoundException(StringTable.Protected.Get(2746), path);
+        throw new FileNotFoundException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2746), path);
       }
       byte[] array;
       using (FileStream fileStream = File.Open(path, FileMode.Open))
@@ -569,7 +569,7 @@ namespace Common
     {
       if (string.IsNullOrWhiteSpace(filter))
       {
-        throw new ArgumentNullOrWhiteSpaceException(StringTable.Protected.Get(3212));
+        throw new ArgumentNullOrWhiteSpaceException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3212));
       }
       // Returns the text from the last dot to the end; with no dot, LastIndexOf gives -1 and
       // Substring throws.
@@ -582,15 +582,15 @@ namespace Common
     {
       if (zip == null)
       {
-        throw new ArgumentNullException(StringTable.Protected.Get(3228));
+        throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3228));
       }
       if (string.IsNullOrWhiteSpace(entryName))
       {
-        throw new ArgumentNullOrWhiteSpaceException(StringTable.Protected.Get(3238));
+        throw new ArgumentNullOrWhiteSpaceException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3238));
       }
       if (stream == null)
       {
-        throw new ArgumentNullException(StringTable.Protected.Get(3260));
+        throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3260));
       }
       // The entry stream is disposed before returning, which completes the entry; the source
       // stream is left open and read from its current position.
@@ -605,15 +605,15 @@ namespace Common
     {
       if (zip == null)
       {
-        throw new ArgumentNullException(StringTable.Protected.Get(3228));
+        throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3228));
       }
       if (string.IsNullOrWhiteSpace(entryName))
       {
-        throw new ArgumentNullOrWhiteSpaceException(StringTable.Protected.Get(3238));
+        throw new ArgumentNullOrWhiteSpaceException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3238));
       }
       if (data == null)
       {
-        throw new ArgumentNullException(StringTable.Protected.Get(1098));
+        throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1098));
       }
       // The MemoryStream wraps the array without copying and is left for the garbage collector.
       zip.CreateEntry(entryName, new MemoryStream(data));
@@ -624,15 +624,15 @@ namespace Common
     {
       if (zip == null)
       {
-        throw new ArgumentNullException(StringTable.Protected.Get(3228));
+        throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3228));
       }
       if (string.IsNullOrWhiteSpace(entryName))
       {
-        throw new ArgumentNullOrWhiteSpaceException(StringTable.Protected.Get(3238));
+        throw new ArgumentNullOrWhiteSpaceException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3238));
       }
       if (text == null)
       {
-        throw new ArgumentNullException(StringTable.Protected.Get(3276));
+        throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3276));
       }
       // Text defaults to UTF-8 when no encoding is given.
       encoding = (encoding ?? Encoding.UTF8);
@@ -644,11 +644,11 @@ namespace Common
     {
       if (entry == null)
       {
-        throw new ArgumentNullException(StringTable.Protected.Get(3288));
+        throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3288));
       }
       if (stream == null)
       {
-        throw new ArgumentNullException(StringTable.Protected.Get(3260));
+        throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3260));
       }
       // The entry stream is not disposed here; after the copy the target stream is reset so
       // callers can read it from the start.

@@ -17,7 +17,7 @@ namespace Common {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static System.Security.IPermission[] GetRequiredPermissions(System.Type type) {
 			if (type == (System.Type)null) {
-				throw new System.ArgumentNullException(ProtectedStrings.Table.Get(656));
+				throw new System.ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(656));
 			}
 			object[] attributes = type.GetCustomAttributes(System.Type.GetTypeFromHandle(TypeTokens.Resolver.GetTypeHandle(16777464)), true);
 			System.Collections.Generic.List<System.Security.IPermission> permissions = new System.Collections.Generic.List<System.Security.IPermission>();
@@ -31,7 +31,7 @@ namespace Common {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static System.Collections.Generic.IDictionary<string, string> GetPermissionDescription(System.Security.IPermission permission) {
 			if ((object)permission == null) {
-				throw new System.ArgumentNullException(ProtectedStrings.Table.Get(9184));
+				throw new System.ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(9184));
 			}
 			string xml = permission.ToString();
 			System.Xml.XmlDocument document = new System.Xml.XmlDocument();
@@ -39,7 +39,7 @@ namespace Common {
 			// entities.
 			document.XmlResolver = null;
 			document.LoadXml(xml);
-			System.Xml.XmlElement root = document[ProtectedStrings.Table.Get(9208)];
+			System.Xml.XmlElement root = document[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(9208)];
 			System.Collections.Generic.Dictionary<string, string> result = new System.Collections.Generic.Dictionary<string, string>();
 			foreach (System.Xml.XmlAttribute attribute in root.Attributes) {
 				// Attributes whose names are in ExcludedAttributeNames are dropped; the match is
@@ -55,17 +55,17 @@ namespace Common {
 		public static string CreateChecksum(System.IO.Stream inputStream, System.Security.Cryptography.HashAlgorithm algorithm)
 {
 			if (inputStream == null) {
-				throw new ArgumentNullException(ProtectedStrings.Table.Get(9234));
+				throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(9234));
 			}
 			if (algorithm == null) {
-				throw new ArgumentNullException(ProtectedStrings.Table.Get(9260));
+				throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(9260));
 			}
 			// HashAlgorithm instances keep internal state, so this lock serialises every checksum,
 			// even across different algorithm objects.
 			lock (SyncRoot) {
 				// ComputeHash reads from the stream's current position to its end and does not
 				// rewind it.
-				return BitConverter.ToString(algorithm.ComputeHash(inputStream)).Replace(ProtectedStrings.Table.Get(1534), string.Empty);
+				return BitConverter.ToString(algorithm.ComputeHash(inputStream)).Replace(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1534), string.Empty);
 			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -73,48 +73,48 @@ namespace Common {
 {
 			// An empty array is accepted and hashed, unlike an empty string in the text overload.
 			if (bytes == null) {
-				throw new ArgumentNullException(ProtectedStrings.Table.Get(4378));
+				throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(4378));
 			}
 			if (algorithm == null) {
-				throw new ArgumentNullException(ProtectedStrings.Table.Get(9260));
+				throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(9260));
 			}
 			lock (SyncRoot) {
-				return BitConverter.ToString(algorithm.ComputeHash(bytes)).Replace(ProtectedStrings.Table.Get(1534), string.Empty);
+				return BitConverter.ToString(algorithm.ComputeHash(bytes)).Replace(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1534), string.Empty);
 			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string CreateChecksum(string content, System.Security.Cryptography.HashAlgorithm algorithm) {
 			if (string.IsNullOrEmpty(content)) {
-				throw new ArgumentNullOrEmptyException(ProtectedStrings.Table.Get(9282));
+				throw new ArgumentNullOrEmptyException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(9282));
 			}
 			if (algorithm == null) {
-				throw new ArgumentNullException(ProtectedStrings.Table.Get(9260));
+				throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(9260));
 			}
 			lock (SyncRoot) {
 				// ASCII turns each non-ASCII character into '?', so texts differing only in those
 				// characters give the same checksum.
 				using (var stream = new MemoryStream(System.Text.Encoding.ASCII.GetBytes(content))) {
-					return BitConverter.ToString(algorithm.ComputeHash(stream)).Replace(ProtectedStrings.Table.Get(1534), string.Empty);
+					return BitConverter.ToString(algorithm.ComputeHash(stream)).Replace(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1534), string.Empty);
 				}
 			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string CreateFileChecksum(string filePath, System.Security.Cryptography.HashAlgorithm algorithm) {
 			if (string.IsNullOrWhiteSpace(filePath)) {
-				throw new ArgumentNullOrWhiteSpaceException(ProtectedStrings.Table.Get(9300));
+				throw new ArgumentNullOrWhiteSpaceException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(9300));
 			}
 			// This check runs before the algorithm check, so a missing file is reported even when
 			// algorithm is null.
 			if (!System.IO.File.Exists(filePath)) {
-				throw new System.IO.FileNotFoundException(ProtectedStrings.Table.Get(2746), filePath);
+				throw new System.IO.FileNotFoundException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2746), filePath);
 			}
 			if (algorithm == null) {
-				throw new ArgumentNullException(ProtectedStrings.Table.Get(9260));
+				throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(9260));
 			}
 			lock (SyncRoot) {
 				// Disposing the BufferedStream also closes the file handle opened by OpenRead.
 				using (System.IO.BufferedStream stream = new System.IO.BufferedStream(System.IO.File.OpenRead(filePath), 100000)) {
-					return BitConverter.ToString(algorithm.ComputeHash(stream)).Replace(ProtectedStrings.Table.Get(1534), string.Empty);
+					return BitConverter.ToString(algorithm.ComputeHash(stream)).Replace(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1534), string.Empty);
 				}
 			}
 		}
@@ -134,7 +134,7 @@ namespace Common {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string SecureToString(this System.Security.SecureString secureString) {
 			if (secureString == null) {
-				throw new ArgumentNullException(ProtectedStrings.Table.Get(9320));
+				throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(9320));
 			}
 			// The BSTR holds the plain text in unmanaged memory; the finally frees it even if
 			// conversion throws.
@@ -150,8 +150,8 @@ namespace Common {
 {
 			RuntimeProtection.Loader.Initialize();
 			ExcludedAttributeNames = new System.String[] {
-				ProtectedStrings.Table.Get(9348),
-				ProtectedStrings.Table.Get(9362)
+				MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(9348),
+				MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(9362)
 			};
 			SyncRoot = new object();
 		}

@@ -17,7 +17,7 @@ namespace Common.Res {
         public static string ProjectSettings_IncludeSpellcheck {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(104028), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(104028), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -27,7 +27,7 @@ namespace Common.Res {
         public static string ProjectSettings_IncludeStyles {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(104098), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(104098), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -37,7 +37,7 @@ namespace Common.Res {
         public static string ProjectSettings_IncludeTagDataExtraction {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(104160), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(104160), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -47,7 +47,7 @@ namespace Common.Res {
         public static string ProjectSettings_IncludeTargetKeywords {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(104244), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(104244), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -57,7 +57,7 @@ namespace Common.Res {
         public static string ProjectSettings_IncludeWarnings {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(104322), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(104322), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -67,7 +67,7 @@ namespace Common.Res {
         public static string ProjectSettings_IncludeWhois {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(104388), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(104388), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -77,7 +77,7 @@ namespace Common.Res {
         public static string ProjectSettings_IncludeXPathDataExtraction {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(104448), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(104448), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -87,7 +87,7 @@ namespace Common.Res {
         public static string ProjectSettings_LinksCheckerDestinationTypes {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(104536), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(104536), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -97,7 +97,7 @@ namespace Common.Res {
         public static string ProjectSettings_LinksCheckerExcludeNoFollowLinks {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(104628), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(104628), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -107,7 +107,7 @@ namespace Common.Res {
         public static string ProjectSettings_LinksCheckerExclusions {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(104728), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(104728), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -117,7 +117,7 @@ namespace Common.Res {
         public static string ProjectSettings_LinksCheckerIdleTime {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(104808), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(104808), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -127,7 +127,7 @@ namespace Common.Res {
         public static string ProjectSettings_LinksCheckerMode {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(104884), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(104884), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -137,7 +137,7 @@ namespace Common.Res {
         public static string ProjectSettings_LinksCheckerRepeatCount {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(104952), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(104952), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -147,7 +147,7 @@ namespace Common.Res {
         public static string ProjectSettings_LinksCheckerRequestTimeout {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(105034), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(105034), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -157,7 +157,7 @@ namespace Common.Res {
         public static string ProjectSettings_LinksCheckerResourceTypes {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(105122), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(105122), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -167,7 +167,7 @@ namespace Common.Res {
         public static string ProjectSettings_LinksCheckerSkipSourceUrls {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(105208), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(105208), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -177,7 +177,7 @@ namespace Common.Res {
         public static string ProjectSettings_MaxH1Length {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(105296), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(105296), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -187,7 +187,7 @@ namespace Common.Res {
         public static string ProjectSettings_MaxH2Length {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(105354), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(105354), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -197,7 +197,7 @@ namespace Common.Res {
         public static string ProjectSettings_MaxH3Length {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(105412), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(105412), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -207,7 +207,7 @@ namespace Common.Res {
         public static string ProjectSettings_MaximumAutomaticRedirections {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(105470), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(105470), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -217,7 +217,7 @@ namespace Common.Res {
         public static string ProjectSettings_MaxMetaDescriptionLength {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(105562), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(105562), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -227,7 +227,7 @@ namespace Common.Res {
         public static string ProjectSettings_MaxTitleLength {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(105646), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(105646), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -237,7 +237,7 @@ namespace Common.Res {
         public static string ProjectSettings_MaxUrlLength {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(105710), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(105710), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -247,7 +247,7 @@ namespace Common.Res {
         public static string ProjectSettings_MinH1Length {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(105770), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(105770), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -257,7 +257,7 @@ namespace Common.Res {
         public static string ProjectSettings_MinH2Length {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(105828), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(105828), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -267,7 +267,7 @@ namespace Common.Res {
         public static string ProjectSettings_MinH3Length {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(105886), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(105886), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -277,7 +277,7 @@ namespace Common.Res {
         public static string ProjectSettings_MinMetaDescriptionLength {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(105944), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(105944), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -287,7 +287,7 @@ namespace Common.Res {
         public static string ProjectSettings_MinTitleLength {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(106028), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(106028), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -297,7 +297,7 @@ namespace Common.Res {
         public static string ProjectSettings_PluginExecutionTimeout {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(106092), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(106092), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -307,7 +307,7 @@ namespace Common.Res {
         public static string ProjectSettings_Plugins {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(106172), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(106172), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -317,7 +317,7 @@ namespace Common.Res {
         public static string ProjectSettings_QueryString {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(106222), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(106222), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -327,7 +327,7 @@ namespace Common.Res {
         public static string ProjectSettings_ReadWriteTimeout {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(106280), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(106280), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -337,7 +337,7 @@ namespace Common.Res {
         public static string ProjectSettings_RefererUrl {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(106348), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(106348), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -347,7 +347,7 @@ namespace Common.Res {
         public static string ProjectSettings_RemoveDuplicates {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(106404), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(106404), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -357,7 +357,7 @@ namespace Common.Res {
         public static string ProjectSettings_RequestContentType {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(106472), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(106472), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -367,7 +367,7 @@ namespace Common.Res {
         public static string ProjectSettings_RequestMethod {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(106544), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(106544), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -377,7 +377,7 @@ namespace Common.Res {
         public static string ProjectSettings_RequestTimeout {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(106606), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(106606), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -387,7 +387,7 @@ namespace Common.Res {
         public static string ProjectSettings_SchemeType {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(106670), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(106670), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -397,7 +397,7 @@ namespace Common.Res {
         public static string ProjectSettings_SemanticUrlDisallowedStatements {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(106726), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(106726), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -407,7 +407,7 @@ namespace Common.Res {
         public static string ProjectSettings_SemanticUrlDisallowUpperCase {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(106824), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(106824), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -417,7 +417,7 @@ namespace Common.Res {
         public static string ProjectSettings_SemanticUrlMaxDirectoryLevels {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(106916), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(106916), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -427,7 +427,7 @@ namespace Common.Res {
         public static string ProjectSettings_SemanticUrlValidCharacters {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(107010), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(107010), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -437,7 +437,7 @@ namespace Common.Res {
         public static string ProjectSettings_SendChunked {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(107098), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(107098), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -447,7 +447,7 @@ namespace Common.Res {
         public static string ProjectSettings_SentData {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(107156), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(107156), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -457,7 +457,7 @@ namespace Common.Res {
         public static string ProjectSettings_SeoTips {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(107208), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(107208), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -467,7 +467,7 @@ namespace Common.Res {
         public static string ProjectSettings_SerializeHtml {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(107258), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(107258), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -477,7 +477,7 @@ namespace Common.Res {
         public static string ProjectSettings_SerializeNonHtml {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(107320), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(107320), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -487,7 +487,7 @@ namespace Common.Res {
         public static string ProjectSettings_SerializeXPaths {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(107388), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(107388), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -497,7 +497,7 @@ namespace Common.Res {
         public static string ProjectSettings_SkipAnalysisForDuplicates {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(107454), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(107454), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -507,7 +507,7 @@ namespace Common.Res {
         public static string ProjectSettings_SkipAnalysisForErrorPages {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(107540), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(107540), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -517,7 +517,7 @@ namespace Common.Res {
         public static string ProjectSettings_SkipAnalysisForOutsideRedirects {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(107626), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(107626), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -527,7 +527,7 @@ namespace Common.Res {
         public static string ProjectSettings_SkipAnalysisForUnsupportedContentTypes {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(107724), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(107724), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -537,7 +537,7 @@ namespace Common.Res {
         public static string ProjectSettings_SkipWarningsForLinksFromDifferentDomains {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(StringProtection.StringDecoder.Decode(107836), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(107836), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
     }

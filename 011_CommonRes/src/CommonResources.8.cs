@@ -18,7 +18,7 @@ namespace Common.Res {
                 // that value is null, the manager uses the thread's current UI culture. If the key
                 // is missing from that culture and from every fallback culture, GetString returns
                 // null rather than throwing, so callers may receive null.
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149114), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(149114), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -31,7 +31,7 @@ namespace Common.Res {
                 // Every accessor here uses a different numeric id, and the ids rise in the same
                 // order as the property names. Copying an accessor without changing its id makes
                 // two labels show the same text.
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149192), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(149192), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -41,7 +41,7 @@ namespace Common.Res {
         public static string UpdateDownloadDialog_Text_Starting {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149270), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(149270), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -52,7 +52,7 @@ namespace Common.Res {
         public static string UpdateFailedDialog_Text_UpdateFailed {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149342), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(149342), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -63,28 +63,28 @@ namespace Common.Res {
         public static string UrlInfo_Authority {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149418), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(149418), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlInfo_DomainName {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149456), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(149456), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlInfo_Fragment {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149496), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(149496), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlInfo_Host {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149532), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(149532), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -95,28 +95,28 @@ namespace Common.Res {
         public static string UrlInfo_IsLocalhost {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149560), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(149560), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlInfo_IsSecured {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149602), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(149602), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlInfo_Parameters {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149640), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(149640), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlInfo_Path {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149680), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(149680), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -127,49 +127,49 @@ namespace Common.Res {
         public static string UrlInfo_PathAndQuery {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149708), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(149708), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlInfo_Port {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149752), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(149752), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlInfo_Query {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149780), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(149780), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlInfo_Scheme {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149810), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(149810), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlInfo_Suffix {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149842), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(149842), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlInfo_Url {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149874), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(149874), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlInfo_UserInfo {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149900), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(149900), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -180,14 +180,14 @@ namespace Common.Res {
         public static string UrlInfoPageControl_Text_RequestUrl {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(149936), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(149936), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlInfoPageControl_Text_ResponseUrl {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150008), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(150008), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -197,21 +197,21 @@ namespace Common.Res {
         public static string UrlKeywordDensity_Count {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150082), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(150082), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlKeywordDensity_Density {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150132), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(150132), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlKeywordDensity_Url {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150186), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(150186), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -222,49 +222,49 @@ namespace Common.Res {
         public static string UrlLogItem_Created {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150232), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(150232), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlLogItem_Source {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150272), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(150272), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlLogItem_Url {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150310), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(150310), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlLogSource_Analyzer {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150342), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(150342), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlLogSource_Browser {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150388), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(150388), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlLogSource_Internal {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150432), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(150432), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlLogSource_Utilization {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150478), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(150478), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -275,28 +275,28 @@ namespace Common.Res {
         public static string UrlNormalization_Text_ChangeSemantics {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150530), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(150530), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlNormalization_Text_DefaultNormalization {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150608), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(150608), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlNormalization_Text_FinalNormalizedUrl {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150696), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(150696), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlNormalization_Text_UsuallyPreserveSemantics {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150780), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(150780), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -308,56 +308,56 @@ namespace Common.Res {
         public static string UrlNormalizationSettings_AddTrailingSlash {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150876), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(150876), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlNormalizationSettings_AddWwwAsTheFirstDomainLabel {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(150962), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(150962), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlNormalizationSettings_CapitalizeLettersInEscapeSequences {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(151070), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(151070), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlNormalizationSettings_DecodePercentEncodedOctetsOfUnreservedCharacters {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(151192), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(151192), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlNormalizationSettings_LimitProtocols {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(151342), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(151342), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlNormalizationSettings_RemoveDirectoryIndex {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(151424), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(151424), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlNormalizationSettings_RemoveDuplicateSlashes {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(151518), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(151518), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlNormalizationSettings_RemoveTheFragment {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(151616), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(151616), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -368,28 +368,28 @@ namespace Common.Res {
         public static string UrlNormalizationSettings_RemoveTheQuestionMarkWhenTheQueryIsEmpty {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(151704), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(151704), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlNormalizationSettings_RemoveUnusedQueryVariables {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(151838), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(151838), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlNormalizationSettings_ReplaceIpWithDomainName {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(151944), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(151944), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlNormalizationSettings_SortTheQueryParameters {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(152044), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(152044), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -399,7 +399,7 @@ namespace Common.Res {
         public static string UrlNormalizationStepControl_Text_NoChange {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(152142), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(152142), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -411,14 +411,14 @@ namespace Common.Res {
         public static string UrlNormalizerSettingsControl_Text_DirectoryIndexes {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(152228), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(152228), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlNormalizerSettingsControl_Text_ExcludedParameters {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(152332), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(152332), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -428,14 +428,14 @@ namespace Common.Res {
         public static string UrlParameter_Name {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(152440), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(152440), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string UrlParameter_Value {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(152478), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(152478), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -445,7 +445,7 @@ namespace Common.Res {
         public static string UrlsControl_Text_Add {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString(EncryptedStrings.Instance.Get(152518), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(152518), IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
     }

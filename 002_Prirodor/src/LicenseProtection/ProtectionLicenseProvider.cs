@@ -89,8 +89,8 @@ namespace LicenseProtection
 				// their type when restored.
 				string value = source.GetValue(valueName).ToString();
 				// The separator goes only between entries, so an empty key yields an empty string.
-				if (data.Length > 0) data += StringStore.Get(3256);
-				data += valueName + StringStore.Get(3256) + value;
+				if (data.Length > 0) data += MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3256);
+				data += valueName + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3256) + value;
 			}
 
 			LicenseEngine o = new LicenseEngine();
@@ -148,7 +148,7 @@ namespace LicenseProtection
 					ConstructorInfo constructor = serverType.GetConstructor(new Type[0]);
 					object serverInstance = constructor.Invoke(new object[0]);
 					serverType
-						.InvokeMember(StringStore.Get(13868),
+						.InvokeMember(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(13868),
 						(BindingFlags.DeclaredOnly |
 						BindingFlags.Public |
 						BindingFlags.NonPublic |
@@ -160,7 +160,7 @@ namespace LicenseProtection
 							Settings.ServerSetting1
 						});
 					serverType
-						.InvokeMember(StringStore.Get(13906),
+						.InvokeMember(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(13906),
 						(BindingFlags.DeclaredOnly |
 						BindingFlags.Public |
 						BindingFlags.NonPublic |
@@ -172,7 +172,7 @@ namespace LicenseProtection
 							Settings.ServerSetting2
 						});
 					serverType
-						.InvokeMember(StringStore.Get(13956),
+						.InvokeMember(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(13956),
 						(BindingFlags.DeclaredOnly |
 						BindingFlags.Public |
 						BindingFlags.NonPublic |
@@ -185,13 +185,13 @@ namespace LicenseProtection
 						});
 					string script = Settings.ScriptTemplate;
 					// Two different placeholders both take limitValue1.
-					script = script.Replace(StringStore.Get(14002), limitValue1.ToString());
-					script = script.Replace(StringStore.Get(14160), limitValue1.ToString());
-					script = script.Replace(StringStore.Get(14200), limitValue2.ToString());
-					script = script.Replace(StringStore.Get(14224), limitValue3.ToString());
-					script = script.Replace(StringStore.Get(14258), limitValue4.ToString());
+					script = script.Replace(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(14002), limitValue1.ToString());
+					script = script.Replace(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(14160), limitValue1.ToString());
+					script = script.Replace(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(14200), limitValue2.ToString());
+					script = script.Replace(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(14224), limitValue3.ToString());
+					script = script.Replace(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(14258), limitValue4.ToString());
 					serverType
-						.InvokeMember(StringStore.Get(14290),
+						.InvokeMember(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(14290),
 						(BindingFlags.DeclaredOnly |
 						BindingFlags.Public |
 						BindingFlags.NonPublic |
@@ -206,7 +206,7 @@ namespace LicenseProtection
 					{
 						// The member is invoked after all properties and the script are set; its
 						// failure is swallowed so the run and exit steps still happen.
-						serverType.InvokeMember(StringStore.Get(14322), BindingFlags.InvokeMethod, null, serverInstance, new object[0]);
+						serverType.InvokeMember(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(14322), BindingFlags.InvokeMethod, null, serverInstance, new object[0]);
 					}
 					catch { }
 
@@ -221,7 +221,7 @@ namespace LicenseProtection
 				string args = "";
 				try
 				{
-					int argsIndex = file.ToUpper().IndexOf(StringStore.Get(14346));
+					int argsIndex = file.ToUpper().IndexOf(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(14346));
 					// A match at position 0 is ignored as well as no match, so the whole trimmed
 					// string is then used as the file name.
 					if (argsIndex > 0)
@@ -243,9 +243,9 @@ namespace LicenseProtection
 					{
 						file = Path.GetFullPath(file);
 					}
-					else if (File.Exists(Path.GetDirectoryName(Application.ExecutablePath) + StringStore.Get(13066) + Path.GetFileName(file)))
+					else if (File.Exists(Path.GetDirectoryName(Application.ExecutablePath) + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(13066) + Path.GetFileName(file)))
 					{
-						file = Path.GetDirectoryName(Application.ExecutablePath) + StringStore.Get(13066) + Path.GetFileName(file);
+						file = Path.GetDirectoryName(Application.ExecutablePath) + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(13066) + Path.GetFileName(file);
 					}
 				}
 				catch { }

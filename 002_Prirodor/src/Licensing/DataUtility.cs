@@ -26,20 +26,20 @@ namespace Licensing
                 // Encoding.Unicode is UTF-16LE. Changing the encoding or the chosen byte indices
                 // changes every key this produces, so existing licences would stop matching.
                 var diskData = ProtectionHelper.ComputeHash(Encoding.Unicode.GetBytes(GetSystemInfo()));
-                salt += diskData[3].ToString(ProtectionHelper.GetString(1792)) + diskData[11].ToString(ProtectionHelper.GetString(1792)) + ProtectionHelper.GetString(1786);
+                salt += diskData[3].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792)) + diskData[11].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792)) + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1786);
             }
             else
             {
                 // This assignment replaces the string, but it is still empty at this point, so it
                 // acts the same as an append.
-                salt = ProtectionHelper.GetString(1800);
+                salt = MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1800);
             }
 
             //; Add Memory Info
             if (memoryBytes)
             {
                 var memoryData = ProtectionHelper.ComputeHash(Encoding.Unicode.GetBytes(GetMemoryInfo()));
-                salt += memoryData[3].ToString(ProtectionHelper.GetString(1792)) + memoryData[11].ToString(ProtectionHelper.GetString(1792)) + ProtectionHelper.GetString(1786);
+                salt += memoryData[3].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792)) + memoryData[11].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792)) + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1786);
             }
             else
             {
@@ -48,21 +48,21 @@ namespace Licensing
                 // reordered without changing the keys. The hash must be at least 16 bytes, because
                 // index 15 is read.
                 var diskData = ProtectionHelper.ComputeHash(Encoding.Unicode.GetBytes(salt));
-                salt += diskData[15].ToString(ProtectionHelper.GetString(1792)) + diskData[7].ToString(ProtectionHelper.GetString(1792)) + ProtectionHelper.GetString(1786);
+                salt += diskData[15].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792)) + diskData[7].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792)) + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1786);
             }
 
             //; Add Disk Info
             if (diskDrives)
             {
                 var diskData = ProtectionHelper.ComputeHash(Encoding.Unicode.GetBytes(GetDiskInfo()));
-                salt += diskData[3].ToString(ProtectionHelper.GetString(1792)) + diskData[11].ToString(ProtectionHelper.GetString(1792)) + ProtectionHelper.GetString(1786);
+                salt += diskData[3].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792)) + diskData[11].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792)) + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1786);
             }
             else
             {
                 var diskData = ProtectionHelper.ComputeHash(Encoding.Unicode.GetBytes(salt));
                 // These filler indices differ from the memory step's indices, so two disabled
                 // sources do not repeat the same byte pair.
-                salt += diskData[2].ToString(ProtectionHelper.GetString(1792)) + diskData[14].ToString(ProtectionHelper.GetString(1792)) + ProtectionHelper.GetString(1786);
+                salt += diskData[2].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792)) + diskData[14].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792)) + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1786);
             }
 
             //; Add Network Info
@@ -70,21 +70,21 @@ namespace Licensing
             {
                 var networkData = ProtectionHelper.ComputeHash(Encoding.Unicode.GetBytes(GetNetworkInfo()));
                 // Splitting this over two appends gives the same text as a single concatenation.
-                salt += networkData[3].ToString(ProtectionHelper.GetString(1792));
-                salt += networkData[11].ToString(ProtectionHelper.GetString(1792)) + ProtectionHelper.GetString(1786);
+                salt += networkData[3].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792));
+                salt += networkData[11].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792)) + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1786);
             }
             else
             {
                 var diskData = ProtectionHelper.ComputeHash(Encoding.Unicode.GetBytes(salt));
-                salt += diskData[1].ToString(ProtectionHelper.GetString(1792));
-                salt += diskData[9].ToString(ProtectionHelper.GetString(1792)) + ProtectionHelper.GetString(1786);
+                salt += diskData[1].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792));
+                salt += diskData[9].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792)) + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1786);
             }
 
             // These closing bytes hash the whole key, so they change whenever any earlier section
             // changes.
             var randomData = ProtectionHelper.ComputeHash(Encoding.Unicode.GetBytes(salt));
-            salt += randomData[1].ToString(ProtectionHelper.GetString(1792));
-            salt += randomData[9].ToString(ProtectionHelper.GetString(1792));
+            salt += randomData[1].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792));
+            salt += randomData[9].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792));
 
             return salt;
         }
@@ -101,38 +101,38 @@ namespace Licensing
             if (system)
             {
                 var diskData = ProtectionHelper.ComputeHash(Encoding.Unicode.GetBytes(GetSystemInfo()));
-                sa += diskData[3].ToString(ProtectionHelper.GetString(1792)) + diskData[11].ToString(ProtectionHelper.GetString(1792)) + ProtectionHelper.GetString(1786);
+                sa += diskData[3].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792)) + diskData[11].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792)) + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1786);
             }
             else
             {
                 // As in the first variant, this replaces an empty string.
-                sa = ProtectionHelper.GetString(1800);
+                sa = MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1800);
             }
 
             //; Add Memory Info
             if (memoryBytes)
             {
                 var memoryData = ProtectionHelper.ComputeHash(Encoding.Unicode.GetBytes(GetMemoryInfo()));
-                sa += memoryData[3].ToString(ProtectionHelper.GetString(1792)) + memoryData[11].ToString(ProtectionHelper.GetString(1792)) + ProtectionHelper.GetString(1786);
+                sa += memoryData[3].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792)) + memoryData[11].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792)) + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1786);
             }
             else
             {
                 // Filler bytes here also depend on the text already in sa, so the order of the
                 // steps is part of the key format.
                 var diskData = ProtectionHelper.ComputeHash(Encoding.Unicode.GetBytes(sa));
-                sa += diskData[15].ToString(ProtectionHelper.GetString(1792)) + diskData[7].ToString(ProtectionHelper.GetString(1792)) + ProtectionHelper.GetString(1786);
+                sa += diskData[15].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792)) + diskData[7].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792)) + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1786);
             }
 
             //; Add Disk Info
             if (diskDrives)
             {
                 var diskData = ProtectionHelper.ComputeHash(Encoding.Unicode.GetBytes(GetDiskInfo()));
-                sa += diskData[3].ToString(ProtectionHelper.GetString(1792)) + diskData[11].ToString(ProtectionHelper.GetString(1792)) + ProtectionHelper.GetString(1786);
+                sa += diskData[3].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792)) + diskData[11].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792)) + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1786);
             }
             else
             {
                 var diskData = ProtectionHelper.ComputeHash(Encoding.Unicode.GetBytes(sa));
-                sa += diskData[2].ToString(ProtectionHelper.GetString(1792)) + diskData[14].ToString(ProtectionHelper.GetString(1792)) + ProtectionHelper.GetString(1786);
+                sa += diskData[2].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792)) + diskData[14].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792)) + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1786);
             }
 
             //; Add Network Info
@@ -141,20 +141,20 @@ namespace Licensing
                 // This is the only source that differs from GetHardwareSalt. Keys built by one
                 // variant will not match keys built by the other.
                 var networkData = ProtectionHelper.ComputeHash(Encoding.Unicode.GetBytes(GetNetworkAddressInfo()));
-                sa += networkData[3].ToString(ProtectionHelper.GetString(1792));
-                sa += networkData[11].ToString(ProtectionHelper.GetString(1792)) + ProtectionHelper.GetString(1786);
+                sa += networkData[3].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792));
+                sa += networkData[11].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792)) + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1786);
             }
             else
             {
                 var diskData = ProtectionHelper.ComputeHash(Encoding.Unicode.GetBytes(sa));
-                sa += diskData[1].ToString(ProtectionHelper.GetString(1792));
-                sa += diskData[9].ToString(ProtectionHelper.GetString(1792)) + ProtectionHelper.GetString(1786);
+                sa += diskData[1].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792));
+                sa += diskData[9].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792)) + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1786);
             }
 
             // This final pair covers every preceding section, including any filler sections.
             var randomData = ProtectionHelper.ComputeHash(Encoding.Unicode.GetBytes(sa));
-            sa += randomData[1].ToString(ProtectionHelper.GetString(1792));
-            sa += randomData[9].ToString(ProtectionHelper.GetString(1792));
+            sa += randomData[1].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792));
+            sa += randomData[9].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792));
 
             return sa;
         }

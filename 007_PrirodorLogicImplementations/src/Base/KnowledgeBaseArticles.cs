@@ -21,10 +21,10 @@ namespace Prirodor.Logic.Implementations.Base
 
         public KnowledgeBaseArticles(ISoftwareDefaults softwareDefaults, IRegistrySettings registrySettings, Prirodor.Base.IO.IStorageProvider storageProvider, INetProvider netProvider)
         {
-            _softwareDefaults = softwareDefaults ?? throw new ArgumentNullException(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(5506));
-            _registrySettings = registrySettings ?? throw new ArgumentNullException(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(24876));
-            _netProvider = netProvider ?? throw new ArgumentNullException(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(8022));
-            _articlesFilePath = storageProvider?.GetFilePath(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(27380), btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(27408)) ?? throw new ArgumentNullException(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(4208));
+            _softwareDefaults = softwareDefaults ?? throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(5506));
+            _registrySettings = registrySettings ?? throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(24876));
+            _netProvider = netProvider ?? throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(8022));
+            _articlesFilePath = storageProvider?.GetFilePath(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(27380), MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(27408)) ?? throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(4208));
         }
 
         /// <summary>
@@ -118,9 +118,9 @@ namespace Prirodor.Logic.Implementations.Base
             }
         }
 
-        private void SaveLastUpdate() => _registrySettings.SetKey(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(27428), DateTime.Now);
+        private void SaveLastUpdate() => _registrySettings.SetKey(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(27428), DateTime.Now);
 
-        private DateTime? GetLastUpdate() => _registrySettings.GetDateTime(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(27428));
+        private DateTime? GetLastUpdate() => _registrySettings.GetDateTime(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(27428));
 
         private void UpdateInBackground()
         {

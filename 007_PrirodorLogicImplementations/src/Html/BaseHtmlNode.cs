@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using Prirodor.Libraries.Html;
 using Prirodor.Libraries.Interfaces.Html;
-using btFy13pd5uf4WC4h18;
 using Common.Html;
 
 namespace Prirodor.Logic.Implementations.Html

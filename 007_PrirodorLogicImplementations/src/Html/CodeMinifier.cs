@@ -10,7 +10,6 @@ using Prirodor.Base.Net;
 using Prirodor.Libraries.Analysis;
 using Prirodor.Libraries.Interfaces;
 using Prirodor.Libraries.Web.Minification;
-using btFy13pd5uf4WC4h18;
 using Common;
 using Common.Res;
 using Microsoft.Ajax.Utilities;

@@ -24,9 +24,9 @@ namespace UvctWdoJZUtpcVp33W
                 // again, then the formatted value, so the same decoded piece surrounds the
                 // separator on both sides.
                 this.WriteLineInternal(name
-                    + btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(6126)
+                    + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(6126)
                     + this.DHAINPNAIPLAAKEBAMNIIEJODDOEGNMAJAHA
-                    + btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(6126)
+                    + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(6126)
                     + this.FormatValue(value));
             }
 
@@ -42,9 +42,9 @@ namespace UvctWdoJZUtpcVp33W
                 // Same layout as the two-argument overload, with the trailing comment added after
                 // the value; a null comment adds nothing.
                 this.WriteLineInternal(name
-                    + btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(6126)
+                    + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(6126)
                     + this.DHAINPNAIPLAAKEBAMNIIEJODDOEGNMAJAHA
-                    + btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(6126)
+                    + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(6126)
                     + this.FormatValue(value)
                     + this.FormatComment(comment));
             }
@@ -87,7 +87,7 @@ namespace UvctWdoJZUtpcVp33W
                 // A comment line is the comment marker field, the decoded separator piece, then
                 // the text.
                 this.WriteLineInternal(this.HCLMIMPOKIGLOIGBNJFFKCIBEBOJJMCEEDKD
-                    + btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(6126)
+                    + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(6126)
                     + comment);
             }
 
@@ -157,9 +157,9 @@ namespace UvctWdoJZUtpcVp33W
                     case biFTLKMsITwEsQcGQ8.Header:
                         // Start and Header both reject options with the same message; options are
                         // allowed only once a section has begun.
-                        throw new InvalidOperationException(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(41804));
+                        throw new InvalidOperationException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(41804));
                     case biFTLKMsITwEsQcGQ8.Closed:
-                        throw new InvalidOperationException(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(41866));
+                        throw new InvalidOperationException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(41866));
                     case biFTLKMsITwEsQcGQ8.Section:
                         return;
                     default:
@@ -177,7 +177,7 @@ namespace UvctWdoJZUtpcVp33W
                 // state change.
                 if (this.NNFNEAMGFCHPDHFBFKNIOIILEAIGEGENDFOC == biFTLKMsITwEsQcGQ8.Closed)
                 {
-                    throw new InvalidOperationException(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(41866));
+                    throw new InvalidOperationException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(41866));
                 }
             }
 
@@ -190,9 +190,9 @@ namespace UvctWdoJZUtpcVp33W
                 // adds nothing.
                 if (comment != null)
                 {
-                    return btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(6126)
+                    return MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(6126)
                         + this.HCLMIMPOKIGLOIGBNJFFKCIBEBOJJMCEEDKD
-                        + btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(6126)
+                        + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(6126)
                         + comment;
                 }
                 return "";
@@ -226,7 +226,7 @@ namespace UvctWdoJZUtpcVp33W
             {
                 // Every occurrence of the decoded text is removed, not just the first; a null
                 // value throws here when quoting is off.
-                return value.Replace(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(6120), "");
+                return value.Replace(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(6120), "");
             }
             #endregion
         }

@@ -18,7 +18,7 @@ namespace UvctWdoJZUtpcVp33W {
                 try {
                     string serialNumber = string.Empty;
                     string s = string.Empty;
-                    System.Management.ManagementClass dsks = new System.Management.ManagementClass(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39540));
+                    System.Management.ManagementClass dsks = new System.Management.ManagementClass(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39540));
                     System.Management.ManagementObjectCollection number = dsks.GetInstances();
                     foreach (System.Management.ManagementObject dsev in number) {
                         try {
@@ -26,24 +26,24 @@ namespace UvctWdoJZUtpcVp33W {
                             // every check below is used. An instance that fails a check resets the
                             // serial to empty, and the loop moves on to the next one.
                             if (serialNumber == string.Empty &&
-                                dsev.Properties[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39574)] != null &&
-                                dsev.Properties[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39574)].Value != null) {
-                                serialNumber = dsev.Properties[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39574)].Value.ToString();
+                                dsev.Properties[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39574)] != null &&
+                                dsev.Properties[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39574)].Value != null) {
+                                serialNumber = dsev.Properties[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39574)].Value.ToString();
                                 // A serial that contains the given marker text is discarded, not
                                 // trimmed.
-                                if (serialNumber.Length > 0 && serialNumber.IndexOf(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39600)) >= 0) serialNumber = "";
+                                if (serialNumber.Length > 0 && serialNumber.IndexOf(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39600)) >= 0) serialNumber = "";
                                 // The second property is compared after ToUpper, so this check
                                 // ignores case. The property checks at the two lines below are
                                 // exact, case-sensitive matches.
-                                if (dsev.Properties[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39618)] != null &&
-                                   dsev.Properties[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39618)].Value != null &&
-                                    dsev.Properties[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39618)].Value.ToString().ToUpper().IndexOf(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39640)) >= 0) serialNumber = "";
-                                if (dsev.Properties[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39662)] != null &&
-                                    dsev.Properties[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39662)].Value != null) {
+                                if (dsev.Properties[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39618)] != null &&
+                                   dsev.Properties[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39618)].Value != null &&
+                                    dsev.Properties[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39618)].Value.ToString().ToUpper().IndexOf(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39640)) >= 0) serialNumber = "";
+                                if (dsev.Properties[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39662)] != null &&
+                                    dsev.Properties[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39662)].Value != null) {
                                     // Either of the two listed values in this property
                                     // disqualifies the instance, whatever its serial is.
-                                    if (dsev.Properties[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39662)].Value.ToString() == btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39692)) serialNumber = "";
-                                    if (dsev.Properties[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39662)].Value.ToString() == btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39702)) serialNumber = "";
+                                    if (dsev.Properties[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39662)].Value.ToString() == MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39692)) serialNumber = "";
+                                    if (dsev.Properties[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39662)].Value.ToString() == MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39702)) serialNumber = "";
                                     
                                 }
                                 // An empty or disqualified serial keeps the loop going. The first
@@ -80,7 +80,7 @@ namespace UvctWdoJZUtpcVp33W {
                 try {
                     string serialNumber = string.Empty;
                     string s = string.Empty;
-                    System.Management.ManagementClass dsks = new System.Management.ManagementClass(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39540));
+                    System.Management.ManagementClass dsks = new System.Management.ManagementClass(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39540));
                     System.Management.ManagementObjectCollection number = dsks.GetInstances();
 
                         // The first instance that passes the checks wins, exactly as in the method
@@ -88,14 +88,14 @@ namespace UvctWdoJZUtpcVp33W {
                         foreach (System.Management.ManagementObject dsev in number) {
                             try {
                                 if (serialNumber == string.Empty &&
-                                    dsev.Properties[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39574)] != null &&
-                                    dsev.Properties[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39574)].Value != null) {
-                                    serialNumber = dsev.Properties[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39574)].Value.ToString();
-                                    if (serialNumber.Length > 0 && serialNumber.IndexOf(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39600)) >= 0) serialNumber = "";
-                                    if (dsev.Properties[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39662)] != null &&
-                                        dsev.Properties[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39662)].Value != null) {
-                                        if (dsev.Properties[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39662)].Value.ToString() == btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39692)) serialNumber = "";
-                                        if (dsev.Properties[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39662)].Value.ToString() == btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39702)) serialNumber = "";
+                                    dsev.Properties[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39574)] != null &&
+                                    dsev.Properties[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39574)].Value != null) {
+                                    serialNumber = dsev.Properties[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39574)].Value.ToString();
+                                    if (serialNumber.Length > 0 && serialNumber.IndexOf(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39600)) >= 0) serialNumber = "";
+                                    if (dsev.Properties[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39662)] != null &&
+                                        dsev.Properties[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39662)].Value != null) {
+                                        if (dsev.Properties[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39662)].Value.ToString() == MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39692)) serialNumber = "";
+                                        if (dsev.Properties[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39662)].Value.ToString() == MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39702)) serialNumber = "";
                                     }
                                     if (serialNumber.Length == 0)
                                         serialNumber = string.Empty;
@@ -133,21 +133,21 @@ namespace UvctWdoJZUtpcVp33W {
             NBBBCEBMLBOLLNBDJBNEEFLKIJLMDMBDJJNL = true;
             try {
                 System.Collections.ArrayList devices = new System.Collections.ArrayList();
-                System.Management.ManagementObjectSearcher disks = new System.Management.ManagementObjectSearcher(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39714));
+                System.Management.ManagementObjectSearcher disks = new System.Management.ManagementObjectSearcher(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39714));
                 foreach (System.Management.ManagementObject disk in disks.Get()) {
                     // A disk is considered only if it has an ID and its type property is present
                     // and not one of the two excluded values.
-                    if (disk[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39776)] != null &&
-                        disk[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39662)] != null &&
-                         disk[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39662)].ToString() != btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39692) &&
-                        disk[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39662)].ToString() != btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39702)) {
+                    if (disk[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39776)] != null &&
+                        disk[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39662)] != null &&
+                         disk[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39662)].ToString() != MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39692) &&
+                        disk[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39662)].ToString() != MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39702)) {
                         bool vol = true;
                         // Disks whose second property equals the given value are skipped entirely.
                         // They are also not queued for the second lookup.
-                        if (disk[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39618)] != null && disk[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39618)].ToString() == btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39796)) vol = false;
+                        if (disk[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39618)] != null && disk[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39618)].ToString() == MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39796)) vol = false;
                         if (vol) {
-                            if (disk[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39830)] != null) {
-                                object val = disk[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39830)];
+                            if (disk[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39830)] != null) {
+                                object val = disk[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39830)];
                                 // A serial that is blank after trimming, or that starts with
                                 // control character 31, is rejected. Any other value returns at
                                 // once, trimmed.
@@ -158,28 +158,28 @@ namespace UvctWdoJZUtpcVp33W {
                             }
                             // Only disks without a usable serial of their own are queued for the
                             // second lookup. The queue keeps the order of the first query.
-                            devices.Add(disk[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39776)].ToString());
+                            devices.Add(disk[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39776)].ToString());
                         }
                     }
                 }
                 // The second collection is fetched once and scanned once for each queued ID.
-                disks = new System.Management.ManagementObjectSearcher(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39858));
+                disks = new System.Management.ManagementObjectSearcher(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39858));
                 System.Management.ManagementObjectCollection coll = disks.Get();
                 foreach (string str in devices) {
                     // The match is an exact, case-sensitive string comparison of the device IDs.
                     foreach (System.Management.ManagementObject diskp in coll) {
-                        if (diskp[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39928)] != null) {
-                            string devid = diskp[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39928)].ToString();
+                        if (diskp[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39928)] != null) {
+                            string devid = diskp[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39928)].ToString();
                             if (devid == str) {
-                                if (diskp[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39830)] != null) {
-                                    object val = diskp[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39830)];
+                                if (diskp[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39830)] != null) {
+                                    object val = diskp[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39830)];
                                     // Unlike the first pass, the emptiness test here runs before
                                     // trimming. A value of spaces alone passes and trims to an
                                     // empty string.
                                     if (val != null && val.ToString() != string.Empty && val.ToString()[0] != Convert.ToChar(31)) {
                                         // After trimming, every occurrence of the given text is
                                         // removed from the serial.
-                                        PCOGPEJANAGBFLMIAJIKHPIGMPBGPDCPDNLN = val.ToString().Trim().Replace(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(6126), "");
+                                        PCOGPEJANAGBFLMIAJIKHPIGMPBGPDCPDNLN = val.ToString().Trim().Replace(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(6126), "");
                                         return PCOGPEJANAGBFLMIAJIKHPIGMPBGPDCPDNLN;
                                     }
                                     else break;
@@ -207,7 +207,7 @@ namespace UvctWdoJZUtpcVp33W {
                 try {
                     JMEDNBPMEFKBCBJEKOEEEPGOAOKNAGABHCAG = jhWuqa56irHX3WgVSb.tNjHsWbuJSf1GMGFvC.l2sp2GeQSZ();
                 }
-                catch { JMEDNBPMEFKBCBJEKOEEEPGOAOKNAGABHCAG = btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39938); }
+                catch { JMEDNBPMEFKBCBJEKOEEEPGOAOKNAGABHCAG = MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39938); }
             }
             return JMEDNBPMEFKBCBJEKOEEEPGOAOKNAGABHCAG;
         }
@@ -224,25 +224,25 @@ namespace UvctWdoJZUtpcVp33W {
             JPBDGOCKCBMIAELMAACENFBGAJNNDGDNHCBI = true;
             try {
                 System.Collections.ArrayList devices = new System.Collections.ArrayList();
-                System.Management.ManagementObjectSearcher disks = new System.Management.ManagementObjectSearcher(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39714));
+                System.Management.ManagementObjectSearcher disks = new System.Management.ManagementObjectSearcher(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39714));
                 foreach (System.Management.ManagementObject disk in disks.Get()) {
-                    if (disk[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39776)] != null &&
-                        disk[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39662)] != null &&
-                         disk[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39662)].ToString() != btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39692) &&
-                        disk[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39662)].ToString() != btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39702)) {
+                    if (disk[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39776)] != null &&
+                        disk[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39662)] != null &&
+                         disk[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39662)].ToString() != MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39692) &&
+                        disk[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39662)].ToString() != MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39702)) {
                         // Every disk that passes the type checks is queued, whether or not it has
                         // its own serial.
-                        devices.Add(disk[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39776)].ToString());
+                        devices.Add(disk[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39776)].ToString());
                     }
                 }
-                disks = new System.Management.ManagementObjectSearcher(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39858));
+                disks = new System.Management.ManagementObjectSearcher(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39858));
                 System.Management.ManagementObjectCollection coll = disks.Get();
                 foreach (string str in devices) {
                     foreach (System.Management.ManagementObject diskp in coll) {
                         // Device IDs are compared exactly, as in the method above.
-                        if (diskp[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39928)] != null && diskp[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39928)].ToString() == str) {
-                            if (diskp[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39830)] != null) {
-                                object val = diskp[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39830)];
+                        if (diskp[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39928)] != null && diskp[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39928)].ToString() == str) {
+                            if (diskp[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39830)] != null) {
+                                object val = diskp[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39830)];
                                 if (val != null && val.ToString() != string.Empty && val.ToString()[0] != Convert.ToChar(31)) {
                                     CJLCDPAMFIDBEECCHKFHADGKGIAIHCPAJBOI = val.ToString().Trim();
                                     return CJLCDPAMFIDBEECCHKFHADGKGIAIHCPAJBOI;
@@ -268,14 +268,14 @@ namespace UvctWdoJZUtpcVp33W {
                     string serialNumber = string.Empty;
                     string s = string.Empty;
                     System.Management.ManagementClass dsks = new
-                      System.Management.ManagementClass(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39436));
+                      System.Management.ManagementClass(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39436));
                     System.Management.ManagementObjectCollection number = dsks.GetInstances();
                     foreach (System.Management.ManagementObject dsev in number) {
                         if (serialNumber == string.Empty) {
                             try {
                                 // A missing property or null value throws and is caught per
                                 // instance. That instance is then skipped.
-                                serialNumber = dsev.Properties[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39492)].
+                                serialNumber = dsev.Properties[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39492)].
                                   Value.ToString();
                                 if (serialNumber.Length == 0)
                                     serialNumber = string.Empty;
@@ -305,13 +305,13 @@ namespace UvctWdoJZUtpcVp33W {
                 try {
                     if (serialNumber == string.Empty) {
                         System.Management.ManagementClass lprtru = new
-                          System.Management.ManagementClass(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39972));
+                          System.Management.ManagementClass(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39972));
                         // Any property failure on one instance only skips it.
                         System.Management.ManagementObjectCollection math = lprtru.GetInstances(); string s = string.Empty;
                         foreach (System.Management.ManagementObject mo in math) {
                             if (serialNumber == string.Empty) {
                                 try {
-                                    s = mo.Properties[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39830)].Value.ToString();
+                                    s = mo.Properties[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39830)].Value.ToString();
                                     serialNumber = s;
                                     if (serialNumber.Length == 0)
                                         serialNumber = string.Empty;
@@ -340,7 +340,7 @@ namespace UvctWdoJZUtpcVp33W {
             if (!NLFAOICMGNCMDNEBHJBCLCNKFPCOCDBPANDB) {
                 try {
                     string address = string.Empty;
-                    System.Management.ManagementClass mc = new System.Management.ManagementClass(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(40014));
+                    System.Management.ManagementClass mc = new System.Management.ManagementClass(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(40014));
                     System.Management.ManagementObjectCollection moc = mc.GetInstances();
 
                     foreach (System.Management.ManagementObject mo in moc) {
@@ -350,13 +350,13 @@ namespace UvctWdoJZUtpcVp33W {
                         try {
                             // The flag value is cast to bool. A non-bool value throws, and only
                             // that adapter is skipped.
-                            if (mo[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(40084)] != null && (bool)mo[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(40084)]) {
-                                if (mo[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(40106)] != null) {
+                            if (mo[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(40084)] != null && (bool)mo[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(40084)]) {
+                                if (mo[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(40106)] != null) {
                                     // The case of the address is kept here. The method below
                                     // upper-cases it, so the two results can differ in letter
                                     // case.
-                                    address = mo[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(40106)].ToString();
-                                    address = address.Replace(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(40130), "");
+                                    address = mo[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(40106)].ToString();
+                                    address = address.Replace(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(40130), "");
                                 }
                             }
                         }
@@ -382,22 +382,22 @@ namespace UvctWdoJZUtpcVp33W {
                     string address = jhWuqa56irHX3WgVSb.z2456imrXh1WIKjrtq.xLo7QZqL0W();
                     if (address.Length == 0) {
                         address = string.Empty;
-                        System.Management.ManagementClass mc = new System.Management.ManagementClass(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(40014));
+                        System.Management.ManagementClass mc = new System.Management.ManagementClass(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(40014));
                         System.Management.ManagementObjectCollection moc = mc.GetInstances();
 
                         foreach (System.Management.ManagementObject mo in moc) {
                             if (address != string.Empty)
                                 break;
                             try {
-                                if (mo[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(40084)] != null && (bool)mo[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(40084)]) {
+                                if (mo[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(40084)] != null && (bool)mo[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(40084)]) {
                                     // Addresses of length zero are skipped here, so a later
                                     // adapter can still supply one.
-                                    if (mo[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(40106)] != null && mo[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(40106)].ToString().Length > 0) {
+                                    if (mo[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(40106)] != null && mo[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(40106)].ToString().Length > 0) {
                                         // The address is upper-cased before the separator is
                                         // removed. For example, with separator ":", "0a:1b"
                                         // becomes "0A1B".
-                                        address = mo[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(40106)].ToString().ToUpper();
-                                        address = address.Replace(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(40130), "");
+                                        address = mo[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(40106)].ToString().ToUpper();
+                                        address = address.Replace(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(40130), "");
                                     }
                                 }
                             }
@@ -425,7 +425,7 @@ namespace UvctWdoJZUtpcVp33W {
                 try {
                     // Both parts are cached individually. The combined string is built once and
                     // then cached too.
-                    DKINGLJDAKKBCLAICHKCIAHEMLNIFNJINKGI = AECCBHNLKIMPPAMDLFNGEALFBBCBBOOGCDMM() + btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(24600) + NAMEBCOLLCLPMCBPAAAIBBKHJGNAAPCJMJGO();
+                    DKINGLJDAKKBCLAICHKCIAHEMLNIFNJINKGI = AECCBHNLKIMPPAMDLFNGEALFBBCBBOOGCDMM() + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(24600) + NAMEBCOLLCLPMCBPAAAIBBKHJGNAAPCJMJGO();
                 }
                 catch { }
                 OENJHNGOPHCJDIEMOFCECHDAFILIMHNCHPAD = true;
@@ -444,7 +444,7 @@ namespace UvctWdoJZUtpcVp33W {
                 try {
                     // If any part throws, the whole fingerprint keeps its prior field value. The
                     // flag is still set, so the fingerprint is not rebuilt.
-                    DHHEPPPMDGMJLOHAKGBCBFLLHJMGGGGEFBMO = AECCBHNLKIMPPAMDLFNGEALFBBCBBOOGCDMM() + btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(24600) + NAMEBCOLLCLPMCBPAAAIBBKHJGNAAPCJMJGO() + btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(24600) + MDBMMKMMMNKLDIIINBGKBAPPJCFLHPBOJFJD();
+                    DHHEPPPMDGMJLOHAKGBCBFLLHJMGGGGEFBMO = AECCBHNLKIMPPAMDLFNGEALFBBCBBOOGCDMM() + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(24600) + NAMEBCOLLCLPMCBPAAAIBBKHJGNAAPCJMJGO() + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(24600) + MDBMMKMMMNKLDIIINBGKBAPPJCFLHPBOJFJD();
                 }
                 catch { 
                 }
@@ -475,16 +475,16 @@ namespace UvctWdoJZUtpcVp33W {
             try {
                 string serialNumber = string.Empty;
                 string s = string.Empty;
-                System.Management.ManagementClass dsks = new System.Management.ManagementClass(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39388));
+                System.Management.ManagementClass dsks = new System.Management.ManagementClass(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39388));
                 System.Management.ManagementObjectCollection number = dsks.GetInstances();
                 foreach (System.Management.ManagementObject dsev in number) {
                     try {
                         // Instances where the property is missing or null are skipped. The first
                         // non-empty value ends the loop.
-                        if (dsev.Properties[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(40136)] != null &&
-                            dsev.Properties[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(40136)].Value != null) {
+                        if (dsev.Properties[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(40136)] != null &&
+                            dsev.Properties[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(40136)].Value != null) {
                             if (serialNumber == string.Empty) {
-                                serialNumber = dsev.Properties[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(40136)].Value.ToString();
+                                serialNumber = dsev.Properties[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(40136)].Value.ToString();
                                 if (serialNumber.Length == 0)
                                     serialNumber = string.Empty;
                                 else break;
@@ -520,15 +520,15 @@ namespace UvctWdoJZUtpcVp33W {
             try {
                 string serialNumber = string.Empty;
                 string s = string.Empty;
-                System.Management.ManagementClass dsks = new System.Management.ManagementClass(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39388));
+                System.Management.ManagementClass dsks = new System.Management.ManagementClass(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39388));
                 System.Management.ManagementObjectCollection number = dsks.GetInstances();
                 foreach (System.Management.ManagementObject dsev in number) {
                     try {
                         // An instance with a null value is passed over. The search continues with
                         // the next one.
-                        if (serialNumber == string.Empty && dsev.Properties[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39304)] != null &&
-                            dsev.Properties[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39304)].Value != null) {
-                            serialNumber = dsev.Properties[btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(39304)].Value.ToString();
+                        if (serialNumber == string.Empty && dsev.Properties[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39304)] != null &&
+                            dsev.Properties[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39304)].Value != null) {
+                            serialNumber = dsev.Properties[MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39304)].Value.ToString();
                             if (serialNumber.Length == 0)
                                 serialNumber = string.Empty;
                             else break;

@@ -33,9 +33,9 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
         {
             cJxwT5Abi5ieaPFhYb.VGBw0HDkD6ecRxNgrT.JDCPMDPGOJLCCBAHKKIFDNEEKBEGIAEIDFEE();
             _pages = new List<SitePage>();
-            _optionsManager = optionsManager == null ? throw new ArgumentNullException(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(26862)) : optionsManager;
-            _htmlDocumentService = htmlDocumentService == null ? throw new ArgumentNullException(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(6078)) : htmlDocumentService;
-            _appHub = appHub == null ? throw new ArgumentNullException(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(6872)) : appHub;
+            _optionsManager = optionsManager == null ? throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(26862)) : optionsManager;
+            _htmlDocumentService = htmlDocumentService == null ? throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(6078)) : htmlDocumentService;
+            _appHub = appHub == null ? throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(6872)) : appHub;
             _timer = new DispatcherTimer(DispatcherPriority.Background);
             _timer.Interval = TimeSpan.FromMilliseconds(100.0);
             _timer.Tick += new EventHandler(KBOGLPHCOAJKEJLGCPMJFFIBENCLIFIBDHGE);
@@ -46,9 +46,9 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
         {
             if (_summary != null)
             {
-                throw new InvalidOperationException(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(34814));
+                throw new InvalidOperationException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(34814));
             }
-            _summary = target == null ? throw new ArgumentNullException(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(34880)) : target;
+            _summary = target == null ? throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(34880)) : target;
             _invoke = invoke;
             var suspendNotifications = !_optionsManager.GetBool(ApplicationOptions.ContinuousSummarizedResultsSettingKey);
             _summary.ErrorsCollection.SuspendedNotifications = suspendNotifications;
@@ -56,7 +56,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
             _continuousCounts = _optionsManager.GetBool(ApplicationOptions.ContinuousSummarizedResultsCountsSettingKey);
             if (_timer.IsEnabled)
             {
-                throw new InvalidOperationException(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(35082));
+                throw new InvalidOperationException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(35082));
             }
             _timer.Start();
         }
@@ -66,7 +66,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
         {
             if (page == null)
             {
-                throw new ArgumentNullException(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(8264));
+                throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(8264));
             }
             _summary.UrlsCount++;
             _pages.Add(page);
@@ -112,7 +112,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
         {
             if (warning == null)
             {
-                throw new ArgumentNullException(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(30958));
+                throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(30958));
             }
             if (!_summary.Settings.IncludeWarnings)
             {
@@ -126,7 +126,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
         {
             if (domain == null)
             {
-                throw new ArgumentNullException(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(31892));
+                throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(31892));
             }
             _summary.DomainsInfoCollection.Add(domain);
         }
@@ -136,7 +136,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
         {
             if (linkCheck == null)
             {
-                throw new ArgumentNullException(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(32630));
+                throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(32630));
             }
             if (!_summary.Settings.IncludeLinksChecker)
             {
@@ -150,7 +150,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
         {
             if (item == null)
             {
-                throw new ArgumentNullException(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(5054));
+                throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(5054));
             }
             _summary.UrlsCount++;
             _summary.Empty = false;

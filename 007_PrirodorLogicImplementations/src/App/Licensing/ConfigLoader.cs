@@ -79,11 +79,11 @@ namespace App.Licensing
             public byte[] Encrypt(byte[] tmain) //supply self user data as binary data aling with binary data given.
             {
                 ConfigSource xmldoc = new ConfigSource();
-                LicenseSection xrootnode = new LicenseSection(StringTable.LookupTable.ol99ukmDA(50636));
+                LicenseSection xrootnode = new LicenseSection(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(50636));
                 // The payload and PublicKey are stored as Base64 text so that binary data fits
                 // inside a node value.
-                xrootnode.J0Q3RpuFpd(StringTable.LookupTable.ol99ukmDA(50684), Convert.ToBase64String(tmain), "");
-                xrootnode.J0Q3RpuFpd(StringTable.LookupTable.ol99ukmDA(50714), Convert.ToBase64String(PublicKey), "");
+                xrootnode.J0Q3RpuFpd(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(50684), Convert.ToBase64String(tmain), "");
+                xrootnode.J0Q3RpuFpd(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(50714), Convert.ToBase64String(PublicKey), "");
                 xmldoc.FZVBOdAhQa().G5k3jeK7WJ(xrootnode);
 
                 MemoryStream ms = new MemoryStream();
@@ -109,7 +109,7 @@ namespace App.Licensing
                     // marker occurs in the target's folder plus the same marker. Both sides are
                     // upper-cased, so the match ignores case. Any exception, such as a null path,
                     // returns the target unchanged.
-                    if ((Path.GetDirectoryName(tpath.Replace(StringTable.LookupTable.ol99ukmDA(32712), "").Replace(StringTable.LookupTable.ol99ukmDA(8388), "")).ToUpper() + StringTable.LookupTable.ol99ukmDA(50752)).IndexOf(("" + Path.GetDirectoryName(fpath) + StringTable.LookupTable.ol99ukmDA(50752)).ToUpper()) >= 0)
+                    if ((Path.GetDirectoryName(tpath.Replace(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(32712), "").Replace(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(8388), "")).ToUpper() + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(50752)).IndexOf(("" + Path.GetDirectoryName(fpath) + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(50752)).ToUpper()) >= 0)
                         return tpath.Substring(Path.GetDirectoryName(fpath).Length).Trim(new char[] { '\\' });
                     else
                         return tpath;
@@ -129,7 +129,7 @@ namespace App.Licensing
                         return tpath;
                     // The same two substrings are removed here as in MakeRelativePath before the
                     // rooted test, so both methods classify a path the same way.
-                    if (!Path.IsPathRooted(tpath.Replace(StringTable.LookupTable.ol99ukmDA(32712), "").Replace(StringTable.LookupTable.ol99ukmDA(8388), "")))
+                    if (!Path.IsPathRooted(tpath.Replace(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(32712), "").Replace(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(8388), "")))
                         return Path.GetDirectoryName(fpath) + '\\' + tpath;
                     else
                         return tpath;
@@ -185,36 +185,36 @@ namespace App.Licensing
             public ConfigSource BuildDocument()
             {
                 ConfigSource xmldoc = new ConfigSource();
-                LicenseSection xrootnode = new LicenseSection(StringTable.LookupTable.ol99ukmDA(50512));
+                LicenseSection xrootnode = new LicenseSection(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(50512));
                
                 string yy = "";
                 // The key bytes are formatted one by one with the same format that is used for the
                 // embedded document bytes further down.
                 for (int i = 0; i < Key.tmapPgbym2().Length; i++)
-                    yy += Key.tmapPgbym2()[i].ToString(StringTable.LookupTable.ol99ukmDA(40154));
-                xrootnode.J0Q3RpuFpd(StringTable.LookupTable.ol99ukmDA(47336), yy, "");
+                    yy += Key.tmapPgbym2()[i].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(40154));
+                xrootnode.J0Q3RpuFpd(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47336), yy, "");
 
-                xrootnode.J0Q3RpuFpd(StringTable.LookupTable.ol99ukmDA(48510), IsActivated.ToString(), "");
+                xrootnode.J0Q3RpuFpd(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48510), IsActivated.ToString(), "");
                 // The issue date is stored as year, month and day, each with a fixed format, and
                 // joined without separators.
-                xrootnode.J0Q3RpuFpd(StringTable.LookupTable.ol99ukmDA(48552), IssuedDate.Year.ToString(StringTable.LookupTable.ol99ukmDA(40162)) + IssuedDate.Month.ToString(StringTable.LookupTable.ol99ukmDA(40170)) + IssuedDate.Day.ToString(StringTable.LookupTable.ol99ukmDA(40170)), "");             
-                xrootnode.J0Q3RpuFpd(StringTable.LookupTable.ol99ukmDA(49564), IsFullVersion.ToString(), "");
-                xrootnode.J0Q3RpuFpd(StringTable.LookupTable.ol99ukmDA(48354), IsRegistered.ToString(), "");
-                xrootnode.J0Q3RpuFpd(StringTable.LookupTable.ol99ukmDA(48392), IsExpired.ToString(), "");
-                xrootnode.J0Q3RpuFpd(StringTable.LookupTable.ol99ukmDA(48430), IsNetworkEnabled.ToString(), "");
-                xrootnode.J0Q3RpuFpd(StringTable.LookupTable.ol99ukmDA(48472), IsLocked.ToString(), "");   
-                xrootnode.J0Q3RpuFpd(StringTable.LookupTable.ol99ukmDA(49614), IsUpgradable.ToString(), "");
-                xrootnode.J0Q3RpuFpd(StringTable.LookupTable.ol99ukmDA(49668), Evaluation.ToString(), "");
-                xrootnode.J0Q3RpuFpd(StringTable.LookupTable.ol99ukmDA(49718), LicenseCount.ToString(), "");
-                xrootnode.J0Q3RpuFpd(StringTable.LookupTable.ol99ukmDA(49350), IsDemo.ToString(), "");
+                xrootnode.J0Q3RpuFpd(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48552), IssuedDate.Year.ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(40162)) + IssuedDate.Month.ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(40170)) + IssuedDate.Day.ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(40170)), "");             
+                xrootnode.J0Q3RpuFpd(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(49564), IsFullVersion.ToString(), "");
+                xrootnode.J0Q3RpuFpd(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48354), IsRegistered.ToString(), "");
+                xrootnode.J0Q3RpuFpd(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48392), IsExpired.ToString(), "");
+                xrootnode.J0Q3RpuFpd(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48430), IsNetworkEnabled.ToString(), "");
+                xrootnode.J0Q3RpuFpd(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48472), IsLocked.ToString(), "");   
+                xrootnode.J0Q3RpuFpd(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(49614), IsUpgradable.ToString(), "");
+                xrootnode.J0Q3RpuFpd(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(49668), Evaluation.ToString(), "");
+                xrootnode.J0Q3RpuFpd(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(49718), LicenseCount.ToString(), "");
+                xrootnode.J0Q3RpuFpd(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(49350), IsDemo.ToString(), "");
                 // KeyData is replaced with fresh material every time the document is built.
                 // Building changes state, so two builds can differ in this field.
                 KeyData = new KeyMaterial().tmapPgbym2();
-                xrootnode.J0Q3RpuFpd(StringTable.LookupTable.ol99ukmDA(50548), Convert.ToBase64String(KeyData), "");
-                xrootnode.J0Q3RpuFpd(StringTable.LookupTable.ol99ukmDA(49412), IsSigned.ToString(), "");
-                xrootnode.J0Q3RpuFpd(StringTable.LookupTable.ol99ukmDA(49484), JKNEC4SXyS.ToString(), "");
-                xrootnode.J0Q3RpuFpd(StringTable.LookupTable.ol99ukmDA(49040), MaxUsers.ToString(), "");
-                xrootnode.J0Q3RpuFpd(StringTable.LookupTable.ol99ukmDA(49088), ExpireDays.ToString(), "");
+                xrootnode.J0Q3RpuFpd(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(50548), Convert.ToBase64String(KeyData), "");
+                xrootnode.J0Q3RpuFpd(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(49412), IsSigned.ToString(), "");
+                xrootnode.J0Q3RpuFpd(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(49484), JKNEC4SXyS.ToString(), "");
+                xrootnode.J0Q3RpuFpd(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(49040), MaxUsers.ToString(), "");
+                xrootnode.J0Q3RpuFpd(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(49088), ExpireDays.ToString(), "");
 
                 MemoryStream ms = new MemoryStream();
                 StreamWriter sw = new StreamWriter(ms);
@@ -227,22 +227,22 @@ namespace App.Licensing
                 // follows from the byte count.
                 string xx = "";
                 for (int i = 0; i < mira.Length; i++)
-                    xx += mira[i].ToString(StringTable.LookupTable.ol99ukmDA(40154));
+                    xx += mira[i].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(40154));
                 // The writer is closed only after ms.ToArray() has already been read.
                 sw.Close();
                 ms.Close();
-                xrootnode.J0Q3RpuFpd(StringTable.LookupTable.ol99ukmDA(50596), xx, "");
-                xrootnode.J0Q3RpuFpd(StringTable.LookupTable.ol99ukmDA(50468), Comment, "");
+                xrootnode.J0Q3RpuFpd(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(50596), xx, "");
+                xrootnode.J0Q3RpuFpd(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(50468), Comment, "");
                 string xaddinkeystatus = "";
 
                 // Each extra key state becomes key, separator, value, separator. Separator text
                 // inside keys and values is replaced first, so the pairs can be split apart again.
                 IDictionaryEnumerator IDE = Attributes.GetEnumerator();
                 while (IDE.MoveNext())
-                    xaddinkeystatus += IDE.Key.ToString().Replace(StringTable.LookupTable.ol99ukmDA(47500), StringTable.LookupTable.ol99ukmDA(47506)).Replace(StringTable.LookupTable.ol99ukmDA(40968), StringTable.LookupTable.ol99ukmDA(47522)) + StringTable.LookupTable.ol99ukmDA(40968) + IDE.Value.ToString().Replace(StringTable.LookupTable.ol99ukmDA(47500), StringTable.LookupTable.ol99ukmDA(47506)).Replace(StringTable.LookupTable.ol99ukmDA(40968), StringTable.LookupTable.ol99ukmDA(47522)) + StringTable.LookupTable.ol99ukmDA(40968);
+                    xaddinkeystatus += IDE.Key.ToString().Replace(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47500), MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47506)).Replace(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(40968), MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47522)) + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(40968) + IDE.Value.ToString().Replace(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47500), MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47506)).Replace(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(40968), MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47522)) + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(40968);
                 // A final replacement runs over the whole joined string after all pairs are built.
-                xaddinkeystatus = xaddinkeystatus.Replace(StringTable.LookupTable.ol99ukmDA(47538), StringTable.LookupTable.ol99ukmDA(47544));
-                xrootnode.J0Q3RpuFpd(StringTable.LookupTable.ol99ukmDA(47550), xaddinkeystatus, "");
+                xaddinkeystatus = xaddinkeystatus.Replace(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47538), MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47544));
+                xrootnode.J0Q3RpuFpd(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47550), xaddinkeystatus, "");
 
 
                 xmldoc.FZVBOdAhQa().G5k3jeK7WJ(xrootnode);

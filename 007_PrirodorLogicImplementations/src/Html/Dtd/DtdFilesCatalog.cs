@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using Prirodor.Logic.Resources.Dtd;
 using System.Text;
-using btFy13pd5uf4WC4h18;
 using cJxwT5Abi5ieaPFhYb;
 
 namespace Prirodor.Logic.Implementations.Html.Dtd
