@@ -5,12 +5,10 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Windows;
 using System.Xml.Serialization;
-using Prirodor.API.Properties;
 using Prirodor.API.Analysis;
 using Prirodor.API.Export;
 using Prirodor.API.Reports;
 using Prirodor.API.SEO;
-using Prirodor.API.Utils;
 
 namespace Prirodor.API
 {

@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using Prirodor.API.Properties;
 
 namespace Prirodor.API.Analysis
 {

@@ -1,12 +1,10 @@
 using System;
 using Prirodor.API.Content;
 using Prirodor.API.Domains;
-using Prirodor.API.General;
 using Prirodor.API.Html;
 using Prirodor.API.Http;
 using Prirodor.API.Load;
 using Prirodor.API.LinksChecking;
-using Prirodor.API.Models;
 using Prirodor.API.SEO;
 using Prirodor.API.Warnings;
 using System.ComponentModel.DataAnnotations;

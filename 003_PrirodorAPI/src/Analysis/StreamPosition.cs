@@ -3,7 +3,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Globalization;
 using System.Xml.Serialization;
 using Prirodor.API.Export;
-using Prirodor.API.Properties;
 
 namespace Prirodor.API.Analysis
 {

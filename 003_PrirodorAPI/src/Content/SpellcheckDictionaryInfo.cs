@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 using Prirodor.API.Export;
 using System.ComponentModel.DataAnnotations;
-using Prirodor.API.Properties;
 
 namespace Prirodor.API.Content
 {

@@ -7,6 +7,10 @@ namespace Prirodor.API.Export
     /// </summary>
     internal enum DownloadType
     {
-        Url = 0x0
+        Url = 0x0,
+        AbsoluteUrl = 0x1,
+        Txt = 0x2,
+        Check = 0x3,
+        Context = 0x4
     }
 }

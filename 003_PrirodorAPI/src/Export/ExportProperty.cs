@@ -9,7 +9,6 @@ using System.Text;
 using System.Windows.Data;
 using Prirodor.API.Domains;
 using Prirodor.API.Http;
-using Prirodor.API.Models;
 using System.Globalization;
 
 namespace Prirodor.API.Export

@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
-using Prirodor.API.Annotations;
-using Prirodor.API.Properties;
 using System.ComponentModel.DataAnnotations;
 using Prirodor.API.Export;
 
