@@ -52,7 +52,7 @@ namespace DevComponents.WPF.Controls
                 if (_PivotCell != null)
                     return false;
 
-                if (pivotCell.ParentRow == null || pivotCell.ParentRow.ParentTable == null || pivotCell.ParentRow.Pin != PinMode.None)
+                if (pivotCell.ParentRow == null || pivotCell.ParentRow.ParentTable == null || pivotCell.ParentRow.Pin != RowPin.NotPinned)
                     return false;
 
                 // A cell that is already selected is the anchor as it is. Otherwise the table must
@@ -135,7 +135,7 @@ namespace DevComponents.WPF.Controls
                 {
                     // Pinned rows are skipped so a drag that crosses them does not pull them into
                     // the selection.
-                    if (cell.ParentRow.Pin == PinMode.None)
+                    if (cell.ParentRow.Pin == RowPin.NotPinned)
                     {
                         _PivotCell.ParentRow.ParentTable.ExtendSelection(cell);
                     }

@@ -10,9 +10,7 @@ using System.Windows.Data;
 using System.Windows.Markup;
 using System.Windows.Media;
 using System.Windows.Threading;
-using DevComponents.WPF.Controls.Editors;
 using System.Windows.Documents;
-using DevComponents.WPF.Controls.Automation;
 using System.Windows.Automation.Peers;
 using System.Windows.Controls.Primitives;
 
@@ -652,7 +650,7 @@ namespace DevComponents.WPF.Controls
 			// Row selection must first pass the base rules. The cell overload below does not call
 			// its base first.
 			if (!base.CanAddtoCurrentSelection(selectedRow)) { return false; }
-			if (SelectionMode == AdvGridSelectionMode.None)
+			if (SelectionUnit == AdvGridSelectionUnit.None)
 			{
 				return false;
 			}
@@ -667,7 +665,7 @@ namespace DevComponents.WPF.Controls
 
 		protected override bool CanAddtoCurrentSelection(AdvCellControl selectedCell)
 		{
-			if (SelectionMode == AdvGridSelectionMode.None)
+			if (SelectionUnit == AdvGridSelectionUnit.None)
 			{
 				return false;
 			}

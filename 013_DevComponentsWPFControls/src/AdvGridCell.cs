@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows;
-using DevComponents.WPF.Core;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Collections.Generic;
@@ -116,7 +115,7 @@ namespace DevComponents.WPF.Controls
 
         protected bool IsVirtualizing
         {
-            get { return ParentRow != null && ParentRow.ParentTable != null && ParentRow.ParentTable.VirtualizingMode != ColumnVirtualizingMode.None && !ParentRow.ParentTable.SuppressCellVirtualization; }
+            get { return ParentRow != null && ParentRow.ParentTable != null && ParentRow.ParentTable.VirtualizingMode != VirtualizingMode.None && !ParentRow.ParentTable.SuppressCellVirtualization; }
         }
 
         protected bool IsFirstVisibleColumnRealized

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using DevComponents.WPF.Utilities;
 
 #pragma warning disable 108
 
@@ -55,7 +54,7 @@ namespace DevComponents.WPF.Controls
             // The whole selection is dragged only when the dragged row belongs to a table that
             // allows selection and more than one item is selected. Otherwise only the row's item
             // is dragged.
-            if (SourceRow != null && SourceRow.ParentTable.SelectionMode != AdvTreeSelectionMode.None 
+            if (SourceRow != null && SourceRow.ParentTable.SelectionMode != System.Windows.Controls.SelectionMode.Single 
                 && SourceRow.ParentTable.SelectedItems.Count > 1)
             {
                 return SourceRow.ParentTable.SelectedItems.ToList();

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
-using DevComponents.WPF.Windows;
 
 namespace DevComponents.WPF.Controls
 {
@@ -125,9 +124,9 @@ namespace DevComponents.WPF.Controls
         {
             base.OnMouseRightButtonDown(e);
 
-            // Right button selects unless mouse selection is off; the left button handlers skip
+            // Right button selects unless only left-button selection is allowed; the left button handlers skip
             // instead when only right-button selection is allowed.
-            if (Row.ClickMode != ClickMode.Press || Row.ParentTable.MouseSelectMode == MouseSelectMode.None)
+            if (Row.ClickMode != ClickMode.Press || Row.ParentTable.MouseSelectMode == MouseSelectMode.Left)
                 return;
             ProcessClick(e);
         }
@@ -149,7 +148,7 @@ namespace DevComponents.WPF.Controls
         {
             base.OnMouseRightButtonUp(e);
 
-            if (Row.ClickMode != ClickMode.Release || Row.ParentTable.MouseSelectMode == MouseSelectMode.None)
+            if (Row.ClickMode != ClickMode.Release || Row.ParentTable.MouseSelectMode == MouseSelectMode.Left)
                 return;
             ProcessClick(e);
         }

@@ -80,7 +80,7 @@ namespace DevComponents.WPF.Controls
                 // Any change to the item set can turn a bottom-level group into one with subgroups
                 // or the reverse, so the flags are refreshed and the cached indent is reset to be
                 // measured again.
-                _Items.CollectionChanged += delegate(object s, NotifyCollectionChangedEventArgs ea)
+                ((INotifyCollectionChanged)_Items).CollectionChanged += delegate(object s, NotifyCollectionChangedEventArgs ea)
                 {
                     this.HasItems = _Items.HasItems;
                     this.HasSubGroups = !Group.IsBottomLevel;

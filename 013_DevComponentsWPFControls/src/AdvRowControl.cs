@@ -1585,7 +1585,7 @@ namespace DevComponents.WPF.Controls
             }
         }
 
-        public virtual bool NavigateRight(KeyboardNavigationMode navigationMode, bool updateSelection, bool shouldDoExtendedSelection)
+        public virtual bool NavigateRight(KeyboardNavigationMode navigationMode, bool updateSelection, bool shouldDoExtendedSelection = false)
         {
             var moveToNextRow = true;
             if (AreCellsSelectable)
@@ -1642,7 +1642,7 @@ namespace DevComponents.WPF.Controls
             return nextRow != null;
         }
 
-        public virtual bool NavigateLeft(KeyboardNavigationMode navigationMode, bool updateSelection, bool shouldDoExtendedSelection)
+        public virtual bool NavigateLeft(KeyboardNavigationMode navigationMode, bool updateSelection, bool shouldDoExtendedSelection = false)
         {
             var moveToPreviousRow = true;
             if (AreCellsSelectable)
@@ -1692,7 +1692,7 @@ namespace DevComponents.WPF.Controls
             return previousRow != null;
         }
 
-        public virtual bool NavigateUp(KeyboardNavigationMode navigationMode, bool updateSelection, bool shouldDoExtendedSelection)
+        public virtual bool NavigateUp(KeyboardNavigationMode navigationMode, bool updateSelection, bool shouldDoExtendedSelection = false)
         {
             if (IsEditing)
                 CommitEdit(DataGridEditingUnit.Row, true);
@@ -1709,7 +1709,7 @@ namespace DevComponents.WPF.Controls
             return false;
         }
 
-        public virtual bool NavigateDown(KeyboardNavigationMode navigationMode, bool updateSelection, bool shouldDoExtendedSelection)
+        public virtual bool NavigateDown(KeyboardNavigationMode navigationMode, bool updateSelection, bool shouldDoExtendedSelection = false)
         {
             if (IsEditing)
                 CommitEdit(DataGridEditingUnit.Row, true);
@@ -1728,7 +1728,7 @@ namespace DevComponents.WPF.Controls
             return false;
         }
 
-        protected internal virtual void NavigateTo(NavigationDirection navigationDirection, bool updateSelection, bool shouldDoExtendedSelection)
+        protected internal virtual void NavigateTo(NavigationDirection navigationDirection, bool updateSelection, bool shouldDoExtendedSelection = false)
         {
             if (!AreCellsSelectable)
             {
@@ -2475,9 +2475,9 @@ namespace DevComponents.WPF.Controls
 
         internal static bool IsMouseSelectMode(MouseButtonEventArgs e, MouseSelectMode mode)
         {
-            // Any allows only the left button and Right allows only the right button. Every other
+            // Left allows only the left button and Right allows only the right button. Every other
             // mode accepts any button.
-            return (mode != MouseSelectMode.Any || e.ChangedButton == MouseButton.Left)
+            return (mode != MouseSelectMode.Left || e.ChangedButton == MouseButton.Left)
                    && (mode != MouseSelectMode.Right || e.ChangedButton == MouseButton.Right);
         }
 

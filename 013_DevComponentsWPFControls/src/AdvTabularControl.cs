@@ -694,7 +694,7 @@ namespace DevComponents.WPF.Controls
             /// <returns></returns>
             public bool ExtendSelection(AdvRowControl extendTo)
             {
-                if (extendTo.Pin != RowPin.None)
+                if (extendTo.Pin != RowPin.NotPinned)
                     return false;
 
                 if (!_Table.CanAddtoCurrentSelection(extendTo))
@@ -705,7 +705,7 @@ namespace DevComponents.WPF.Controls
                 else
                 {
                     var anchor = _Table.ContainerFromItem(_Table.SelectedItem);
-                    if (anchor != null && anchor.Pin != RowPin.None)
+                    if (anchor != null && anchor.Pin != RowPin.NotPinned)
                         return false;
                 }
 
@@ -1029,7 +1029,7 @@ namespace DevComponents.WPF.Controls
             /// <returns></returns>
             public bool ExtendSelection(AdvCellControl extendTo)
             {
-                if (extendTo.ParentRow.Pin != RowPin.None)
+                if (extendTo.ParentRow.Pin != RowPin.NotPinned)
                     return false;
 
                 var newSelectedCells = new AdvCellSelectionDataCollection();
@@ -1040,7 +1040,7 @@ namespace DevComponents.WPF.Controls
                 else
                 {
                     var anchor = _Table.ContainerFromItem(_Table.SelectedCell.RowItem);
-                    if (anchor != null && anchor.Pin != RowPin.None)
+                    if (anchor != null && anchor.Pin != RowPin.NotPinned)
                         return false;
                 }
 

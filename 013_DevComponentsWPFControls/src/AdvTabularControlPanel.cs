@@ -526,7 +526,7 @@ namespace DevComponents.WPF.Controls
             }
             if (distance == 0) return 0;
 
-            if (VerticalScrollDataUnit == LayoutUnit.Item)
+            if (VerticalScrollDataUnit == LayoutUnit.Logical)
             {
                 // In item units the pixel distance is turned into items by the items-per-pixel
                 // ratio of the viewport.
@@ -541,7 +541,7 @@ namespace DevComponents.WPF.Controls
 
         protected internal virtual double BringIntoView(ColumnDefinition column)
         {
-            if (column.Pin != ColumnPin.Unpinned) return 0;
+            if (column.Pin != ColumnPin.NotPinned) return 0;
             var sv = ((AdvTabularControl)Host).ScrollViewer;
             if (sv == null)
             {
@@ -558,7 +558,7 @@ namespace DevComponents.WPF.Controls
             double columnLeft = -presenterOffset;
             foreach (var c in column.ParentCollection)
             {
-                if (c.Pin == ColumnPin.Unpinned)
+                if (c.Pin == ColumnPin.NotPinned)
                 {
                     if (c == column) break;
                     if (c.Visibility != Visibility.Collapsed)
@@ -795,7 +795,7 @@ namespace DevComponents.WPF.Controls
             foreach (var column in _Table.ColumnDefinitions.InternalColumns.Where(c => c.Visibility == Visibility.Visible))
             {
                 hasStarredColumns |= column.Width.IsStar;
-                if (column.Pin == ColumnPin.Unpinned)
+                if (column.Pin == ColumnPin.NotPinned)
                     extentWidth += column.PixelWidth;
                 else
                 {
@@ -836,7 +836,7 @@ namespace DevComponents.WPF.Controls
         {
             var at = Host as AdvTabularControl;
             if (at == null || at.ColumnDefinitions == null) return;
-            if (at.VirtualizingMode == TabularVirtualizingMode.None ||
+            if (at.VirtualizingMode == VirtualizingMode.None ||
                 at.SuppressCellVirtualization) return;
 
             // Nothing is virtualized until some width is known.
@@ -859,7 +859,7 @@ namespace DevComponents.WPF.Controls
             for (int i = 0; i < columns.Count; i++)
             {
                 var c = columns[i];
-                if (c.Pin != ColumnPin.Unpinned || c.Visibility == Visibility.Collapsed) continue;
+                if (c.Pin != ColumnPin.NotPinned || c.Visibility == Visibility.Collapsed) continue;
                 if (measure <= 0)
                 {
                     measure += c.PixelWidth;
@@ -883,7 +883,7 @@ namespace DevComponents.WPF.Controls
                 for (int i = 0; i < columns.Count; i++)
                 {
                     var column = columns[i];
-                    column.IsColumnVirtualized = column.Pin == ColumnPin.Unpinned &&
+                    column.IsColumnVirtualized = column.Pin == ColumnPin.NotPinned &&
                         (i < firstVisible || i > lastVisible);
                 }
             }
@@ -1012,7 +1012,7 @@ namespace DevComponents.WPF.Controls
         public void LineUp()
         {
             double offset;
-            if (VerticalScrollDataUnit == LayoutUnit.Item)
+            if (VerticalScrollDataUnit == LayoutUnit.Logical)
             {
                 // Ceiling after the step lands on a whole item. Example: offset 3.4 gives 3.
                 offset = Math.Ceiling(VerticalOffset - 1);
@@ -1028,7 +1028,7 @@ namespace DevComponents.WPF.Controls
         public void LineDown()
         {
             double offset;
-            if (VerticalScrollDataUnit == LayoutUnit.Item)
+            if (VerticalScrollDataUnit == LayoutUnit.Logical)
             {
                 offset = VerticalOffset + 1;
                 // Outside Normal mode the step is kept on a whole item.
@@ -1045,7 +1045,7 @@ namespace DevComponents.WPF.Controls
         public void PageUp()
         {
             double offset;
-            if (VerticalScrollDataUnit == LayoutUnit.Item)
+            if (VerticalScrollDataUnit == LayoutUnit.Logical)
             {
                 offset = Math.Ceiling(VerticalOffset - ViewportHeight);
             }
@@ -1059,7 +1059,7 @@ namespace DevComponents.WPF.Controls
         public void PageDown()
         {
             double offset;
-            if (VerticalScrollDataUnit == LayoutUnit.Item)
+            if (VerticalScrollDataUnit == LayoutUnit.Logical)
             {
                 offset = Math.Ceiling(VerticalOffset + ViewportHeight);
             }

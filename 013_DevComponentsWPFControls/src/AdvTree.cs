@@ -753,7 +753,7 @@ namespace DevComponents.WPF.Controls
 
 		public AdvTreeNode FindNode(object item, AdvTreeNodeSearchMethod method, bool createIfUnrealized = true, bool? searchCollapsedNodes = null)
 		{
-			if (method == AdvTreeNodeSearchMethod.ItemTraversal)
+			if (method == AdvTreeNodeSearchMethod.DataTraversal)
 				return TreeTraversalHelper.FindNodeForItem(this, item, createIfUnrealized);
 
 			var manager = this.ItemContainerManager as AdvTreeItemContainerManager;
@@ -765,7 +765,7 @@ namespace DevComponents.WPF.Controls
 
 		public AdvTreeNode FindNode<T>(Predicate<T> itemMatch, AdvTreeNodeSearchMethod method, bool createIfUnrealized = true)
 		{
-			if(method==AdvTreeNodeSearchMethod.ItemTraversal)
+			if(method==AdvTreeNodeSearchMethod.DataTraversal)
 				return TreeTraversalHelper.FindNodeForItem(this, itemMatch, createIfUnrealized);
 
 			var manager = this.ItemContainerManager as AdvTreeItemContainerManager;
@@ -807,7 +807,7 @@ namespace DevComponents.WPF.Controls
 
 		public void EnsureAccurateExtent(AdvTreeNodeSearchMethod method, string itemsSourceBindingPath = null, string isExpandedBindingPath = null)
 		{
-			if (method == AdvTreeNodeSearchMethod.ItemTraversal)
+			if (method == AdvTreeNodeSearchMethod.DataTraversal)
 			{
 				if (IsGrouping)
 					throw new InvalidOperationException("Operation using Data traversal is not supported when grouping.");

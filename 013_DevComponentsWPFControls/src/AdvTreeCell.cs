@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.ComponentModel;
 using System.Windows.Automation.Peers;
-using DevComponents.WPF.Controls.Automation;
 using System.Windows.Input;
 
 #endregion
@@ -146,7 +145,7 @@ namespace DevComponents.WPF.Controls
             // Enter toggles only when all of these hold: the table is in CellSelect mode, the node
             // has children, and the user may collapse it. In any other case Enter falls through to
             // the base handler.
-            if (e.Key == Key.Return && ParentRow.ParentTable.SelectionMode == eTableSelectionMode.CellSelect &&
+            if (e.Key == Key.Return && ParentRow.ParentTable.CellSelectInternal &&
                 ParentNode.HasItems && ParentNode.CanUserCollapse)
             {
                 // Flips the current state, so an expanded node collapses and a collapsed one

@@ -1,9 +1,7 @@
 using System;
 using System.Windows;
 using System.ComponentModel;
-using DevComponents.WPF.Controls.Converters;
 using System.Windows.Controls;
-using DevComponents.WPF.Shared;
 using System.Windows.Media;
 using System.Linq;
 

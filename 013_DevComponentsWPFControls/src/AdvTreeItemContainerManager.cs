@@ -373,7 +373,7 @@ namespace DevComponents.WPF.Controls
       }
 
       internal AdvTreeNode ContainerFromItemInternal(object item, bool create, bool ensureConnected,
-         bool? searchCollapsed)
+         bool? searchCollapsed = null)
       {
          if (item == null)
          {
@@ -413,7 +413,7 @@ namespace DevComponents.WPF.Controls
          _SuspendLayout = true;
       }
 
-      internal void ResumeLayout(bool updateLayoutNow)
+      internal void ResumeLayout(bool updateLayoutNow = true)
       {
          _SuspendLayout = false;
 

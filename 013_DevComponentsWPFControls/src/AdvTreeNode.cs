@@ -2147,7 +2147,7 @@ namespace DevComponents.WPF.Controls
         // With a checkbox in cell-select mode, the checkbox acts as a column before the first
         // cell. Moving right, or arriving with no focused column, focuses it and clears the column
         // focus.
-        protected internal override void NavigateTo(NavigationDirection navigatingDirection, bool updateSelection, bool shouldDoExtendedSelection)
+        protected internal override void NavigateTo(NavigationDirection navigatingDirection, bool updateSelection, bool shouldDoExtendedSelection = false)
         {
             var doBaseNavigation = true;
             if (AreCellsSelectable && CheckBox != AdvTreeNodeCheckBoxType.None && _CheckBoxInstance != null &&
@@ -2168,7 +2168,7 @@ namespace DevComponents.WPF.Controls
 
         // Left from the checkbox goes to the row above. Left from the first cell goes to the
         // checkbox. Other cells move normally.
-        public override bool NavigateLeft(KeyboardNavigationMode navigationMode, bool updateSelection, bool shouldDoExtendedSelection)
+        public override bool NavigateLeft(KeyboardNavigationMode navigationMode, bool updateSelection, bool shouldDoExtendedSelection = false)
         {
             if (!AreCellsSelectable || CheckBox == AdvTreeNodeCheckBoxType.None || _CheckBoxInstance == null)
                 return base.NavigateLeft(navigationMode, updateSelection, shouldDoExtendedSelection);
@@ -3197,7 +3197,7 @@ namespace DevComponents.WPF.Controls
             //Generally this is overwritten, but if the user sets a child element in XAML
             //it will create/need the internal collection first.
             var items = new ItemsCollection(this);
-            items.CollectionChanged += HandleItemsChanged;
+            ((INotifyCollectionChanged)items).CollectionChanged += HandleItemsChanged;
             return items;
         }
 

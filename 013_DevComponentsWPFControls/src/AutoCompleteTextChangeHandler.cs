@@ -48,7 +48,7 @@ namespace DevComponents.WPF.Controls
         public override PreviewTextChangeResponse PreviewTextInput(
             string inputText, string currentText, int caretIndex, int selectionLength)
         {
-            if (AutoCompleteOption == AutoCompleteOptions.NoAutoComplete || AutoCompleteList == null)
+            if (AutoCompleteOption == AutoCompleteOptions.Off || AutoCompleteList == null)
             {
                 return base.PreviewTextInput(inputText, currentText, caretIndex, selectionLength);
             }
@@ -95,7 +95,7 @@ namespace DevComponents.WPF.Controls
 
         public override PreviewTextChangeResponse Refresh(string currentText, int caretIndex, int selectionLength)
         {
-            if (AutoCompleteOption == AutoCompleteOptions.NoAutoComplete || AutoCompleteList == null)
+            if (AutoCompleteOption == AutoCompleteOptions.Off || AutoCompleteList == null)
             {
                 return base.Refresh(currentText, caretIndex, selectionLength);
             }

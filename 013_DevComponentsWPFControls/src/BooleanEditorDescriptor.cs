@@ -32,7 +32,7 @@ namespace DevComponents.WPF.Controls
             // Auto-complete forces in-cell editing. A list that is already set is kept. A built
             // list holds the labels as they are at that moment, and later label changes do not
             // update it.
-            if (this.AutoComplete != AutoCompleteBehavior.None)
+            if (this.AutoComplete != AutoCompleteOptions.Off)
             {
                 this.EnableInCellEditing = true;
                 if (this.AutoCompleteList == null)

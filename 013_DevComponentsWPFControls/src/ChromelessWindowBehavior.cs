@@ -840,21 +840,21 @@ namespace DevComponents.WPF.Controls
 			var edge = GetTaskBarEdge(abd.rc);
 			switch (edge)
 			{
-				case (int)ABEdge.ABE_LEFT:
+				case (int)ABE.LEFT:
 					mmi.ptMaxPosition.x += 2;
 					mmi.ptMaxTrackSize.x -= 2;
 					mmi.ptMaxSize.x -= 2;
 					break;
-				case (int)ABEdge.ABE_RIGHT:
+				case (int)ABE.RIGHT:
 					mmi.ptMaxSize.x -= 2;
 					mmi.ptMaxTrackSize.x -= 2;
 					break;
-				case (int)ABEdge.ABE_TOP:
+				case (int)ABE.TOP:
 					mmi.ptMaxPosition.y += 2;
 					mmi.ptMaxTrackSize.y -= 2;
 					mmi.ptMaxSize.y -= 2;
 					break;
-				case (int)ABEdge.ABE_BOTTOM:
+				case (int)ABE.BOTTOM:
 					mmi.ptMaxSize.y -= 2;
 					mmi.ptMaxTrackSize.y -= 2;
 					break;
@@ -870,13 +870,13 @@ namespace DevComponents.WPF.Controls
 			// The edge is inferred from the rectangle's shape. Example: (0,0,40,1040) has Top ==
 			// Left and Bottom > Right, so it is the left edge; (0,0,1920,40) is the top edge.
 			if (rc.Top == rc.Left && rc.Bottom > rc.Right)
-				return (int)ABEdge.ABE_LEFT;
+				return (int)ABE.LEFT;
 			if (rc.Top == rc.Left && rc.Bottom < rc.Right)
-				return (int)ABEdge.ABE_TOP;
+				return (int)ABE.TOP;
 
 			// Otherwise the taskbar is off the origin. Top > Left means bottom, and anything else
 			// means right.
-			return rc.Top > rc.Left ? (int)ABEdge.ABE_BOTTOM : (int)ABEdge.ABE_RIGHT;
+			return rc.Top > rc.Left ? (int)ABE.BOTTOM : (int)ABE.RIGHT;
 		}
 
 		private static int HIWORD(int i)

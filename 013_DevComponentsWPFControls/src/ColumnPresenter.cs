@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media;
-using DevComponents.WPF.Input;
 
 namespace DevComponents.WPF.Controls
 {
@@ -279,7 +278,7 @@ namespace DevComponents.WPF.Controls
 
             // Pin changes that happened before the template was applied were ignored, so the pin
             // visual state is applied here.
-            if (this.Pin != ColumnPin.None)
+            if (this.Pin != ColumnPin.NotPinned)
                 HandlePinChanged(Pin);
 
             SetPropertiesFromDefinition(ColumnDefinition);
@@ -410,7 +409,7 @@ namespace DevComponents.WPF.Controls
 
             switch (ColumnDefinition.HeaderClickBehavior)
             {
-                case ColumnHeaderClickBehavior.None:
+                case ColumnHeaderClickBehavior.Nothing:
                     break;
 
                 case ColumnHeaderClickBehavior.SortByColumn:
@@ -583,7 +582,7 @@ namespace DevComponents.WPF.Controls
 
             // A column that was unpinned is not in any case of the loop below, so it is moved to
             // NotPinned here.
-            if (newPin == ColumnPin.None)
+            if (newPin == ColumnPin.NotPinned)
                 VisualStateManager.GoToState(this, "NotPinned", true);
 
             ColumnPresenter lastLeft = null;

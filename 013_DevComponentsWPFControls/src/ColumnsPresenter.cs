@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Media;
-using DevComponents.WPF.Shared;
 using System.ComponentModel;
 using System.Collections.Generic;
 

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Media;
 using System.Windows.Threading;
 using System.ComponentModel;
-using DevComponents.WPF.Input;
 
 namespace DevComponents.WPF.Controls
 {

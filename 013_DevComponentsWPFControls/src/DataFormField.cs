@@ -723,9 +723,9 @@ namespace DevComponents.WPF.Controls
             if (IsReadOnly)
                 return;
 
-            // Never means the field is always editing, so focus starts the edit. Any other trigger
+            // GotFocus means the field is always editing, so focus starts the edit. Any other trigger
             // only highlights and waits for that trigger.
-            if (BeginEditTrigger == DataFormFieldBeginEditTrigger.Never)
+            if (BeginEditTrigger == DataFormFieldBeginEditTrigger.GotFocus)
                 BeginEdit();
             else
                 IsHighlighted = true;
@@ -815,9 +815,9 @@ namespace DevComponents.WPF.Controls
             if (IsFocused || IsKeyboardFocusWithin)
             {
                 // The first click only focuses the field. A later click on the focused field
-                // begins editing when MouseDownFocused is set or the trigger is Never.
+                // begins editing when MouseDownFocused is set or the trigger is GotFocus.
                 if ((BeginEditTrigger & DataFormFieldBeginEditTrigger.MouseDownFocused) == DataFormFieldBeginEditTrigger.MouseDownFocused ||
-                    BeginEditTrigger == DataFormFieldBeginEditTrigger.Never)
+                    BeginEditTrigger == DataFormFieldBeginEditTrigger.GotFocus)
                     BeginEdit();
             }
             else
@@ -948,7 +948,7 @@ namespace DevComponents.WPF.Controls
             BindingOperations.ClearBinding(this, ValueProperty);
         }
 
-        internal static void EnsureHeaderColumnWidths(IList<DataFormField> fields, DataFormField parentField)
+        internal static void EnsureHeaderColumnWidths(IList<DataFormField> fields, DataFormField parentField = null)
         {
             // Give all fields the same header column width, the largest desired header width
             // (or the parent's current width, if larger).
@@ -1182,9 +1182,9 @@ namespace DevComponents.WPF.Controls
                 var popup = ((DependencyObject)e.OriginalSource).GetVisualParent<System.Windows.Controls.Primitives.Popup>();
                 if (popup == null)
                 {
-                    // With the Never trigger the field is always in edit mode, so Escape only
+                    // With the GotFocus trigger the field is always in edit mode, so Escape only
                     // reverts the pending value instead of leaving the edit.
-                    if (BeginEditTrigger == DataFormFieldBeginEditTrigger.Never)
+                    if (BeginEditTrigger == DataFormFieldBeginEditTrigger.GotFocus)
                         Editor.ClearPendingChanges();
                     else
                         Editor.EndEdit(EditEndingAction.Cancel);
@@ -1193,7 +1193,7 @@ namespace DevComponents.WPF.Controls
                 {
                     Dispatcher.BeginInvoke(new Action(() =>
                     {
-                        if (BeginEditTrigger == DataFormFieldBeginEditTrigger.Never)
+                        if (BeginEditTrigger == DataFormFieldBeginEditTrigger.GotFocus)
                         {
                             Editor.ClearPendingChanges();
                             // Reverting can move focus out of the editor; focus is restored while

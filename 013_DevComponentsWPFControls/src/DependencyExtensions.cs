@@ -61,5 +61,18 @@ namespace DevComponents.WPF.Controls
 
             return checkSources.Contains(source.BaseValueSource);
         }
+
+        /// <summary>
+        /// Sets a value as the local value of the property. A binding expression (as read by
+        /// ReadLocalValue) is set again as a binding.
+        /// </summary>
+        public static void SetLocalValue(this DependencyObject target, DependencyProperty dp, object value)
+        {
+            var expression = value as System.Windows.Data.BindingExpressionBase;
+            if (expression != null)
+                System.Windows.Data.BindingOperations.SetBinding(target, dp, expression.ParentBindingBase);
+            else
+                target.SetValue(dp, value);
+        }
     }
 }

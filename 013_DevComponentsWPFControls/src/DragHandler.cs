@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.ComponentModel;
 using System.Windows.Input;
 using System.Windows.Threading;
-using DevComponents.WPF.Utilities;
 using System.Windows.Controls.Primitives;
 
 namespace DevComponents.WPF.Controls

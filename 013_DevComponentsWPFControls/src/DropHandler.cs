@@ -4,7 +4,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
-using DevComponents.WPF.Utilities;
 using System.Windows.Media.Effects;
 
 namespace DevComponents.WPF.Controls

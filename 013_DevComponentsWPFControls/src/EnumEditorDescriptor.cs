@@ -128,7 +128,7 @@ namespace DevComponents.WPF.Controls
 		{
 			// Auto-complete needs typed text, so any mode other than None forces in-cell editing
 			// on; a list already supplied is kept.
-			if ( AutoComplete != AutoCompleteMode.None )
+			if ( AutoComplete != AutoCompleteOptions.Off )
 			{
 				EnableInCellEditing = true;
 				if ( AutoCompleteList == null )

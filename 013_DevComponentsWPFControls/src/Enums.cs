@@ -333,13 +333,6 @@ namespace DevComponents.WPF.Controls
         HeaderOnlyWhenGrouping,
     }
 
-    public enum PreviewTextChangeAction
-    {
-        Default,
-        Reject,
-        Coerce,
-    }
-
     /// <summary>
     /// Each state is its own bit so several states can hot-track at once, e.g. Started | Active =
     /// 10.
@@ -409,15 +402,6 @@ namespace DevComponents.WPF.Controls
         None = 0,
         OnFocused = 1,
         OnLoaded = 2,
-    }
-
-    public enum SlidingContentControlState
-    {
-        Normal,
-        DockedLeft,
-        DockedRight,
-        DockedTop,
-        DockedBottom,
     }
 
     public enum TextBoxFocusAction

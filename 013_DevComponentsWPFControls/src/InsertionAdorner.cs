@@ -264,7 +264,7 @@ namespace DevComponents.WPF.Controls
             }
 
 
-            if (Mode == InsertionAdornerMode.Insert || Mode == InsertionAdornerMode.InsertBefore)
+            if (Mode == InsertionAdornerMode.InsertAfter || Mode == InsertionAdornerMode.InsertBefore)
             {
                 _Rect.Fill = InsertionBrush;
 

@@ -364,7 +364,7 @@ namespace DevComponents.WPF.Controls
         /// <param name="item">The item for which to return the container.</param>
         /// <param name="create">Create new container if one doesn't exist.</param>
         /// <returns>The container for given item or null if not found.</returns>
-        public virtual FrameworkElement ContainerFromItem(object item, bool create)
+        public virtual FrameworkElement ContainerFromItem(object item, bool create = false)
         {
             bool newlyCreated;
             return ContainerFromItem(item, create, out newlyCreated);
@@ -644,7 +644,7 @@ namespace DevComponents.WPF.Controls
         /// Returns false if any realized container refused virtualizing; without force a handled
         /// ContainerVirtualizing event keeps that container.
         /// </summary>
-        internal bool Clear(bool keepAlive, bool force)
+        internal bool Clear(bool keepAlive, bool force = false)
         {
             if (this.Panel == null)
             {

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Threading;
-using DevComponents.WPF.Windows;
 
 namespace DevComponents.WPF.Controls
 {

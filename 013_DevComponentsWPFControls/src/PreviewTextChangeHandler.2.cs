@@ -7,59 +7,6 @@ using System.Windows.Markup;
 namespace DevComponents.WPF.Controls
 {
     /// <summary>
-    /// Serves as the base class for text editing control custom key pressed and text input handlers. 
-    /// </summary>
-    public abstract class PreviewTextChangeHandler
-    {
-        /// <summary>
-        /// Invoked when key commiting a text changing action.
-        /// </summary>
-        /// <param name="pressedKey">The key pressed</param>
-        /// <param name="currentText">Current text in the text editing control</param>
-        /// <param name="caretIndex">The current caret position</param>
-        /// <param name="selectionLength">The current selection length</param>
-        /// <returns>The response arguments.</returns>
-        public virtual PreviewTextChangeResponse PreviewKeyPress(Key pressedKey, string currentText, int caretIndex, int selectionLength)
-        {
-            return PreviewTextChangeResponse.Default;
-        }
-
-        /// <summary>
-        /// Invoked when preview text change via the supplied text manipulation methods.
-        /// </summary>
-        /// <param name="inputText"></param>
-        /// <param name="currentText"></param>
-        /// <param name="caretIndex"></param>
-        /// <param name="selectionLength"></param>
-        /// <returns></returns>
-        public virtual PreviewTextChangeResponse PreviewTextInput(string inputText, string currentText, int caretIndex, int selectionLength)
-        {
-            return PreviewTextChangeResponse.Default;
-        }
-
-        /// <summary>
-        /// Invoked when the text set programmatically.
-        /// </summary>
-        /// <param name="text">The text that is to be set.</param>
-        /// <returns>Returns the properly coerced text.</returns>
-        public virtual PreviewTextChangeResponse PreviewTextSet(string text)
-        {
-            return PreviewTextChangeResponse.Default;
-        }
-
-        /// <summary>
-        /// Invoked when the underlying text editing control visual elements are rebuilt (i.e. re-style, refresh).
-        /// </summary>
-        /// <param name="currentText">Current text</param>
-        /// <param name="caretIndex">Current caret index</param>
-        /// <param name="selectionLength">Current selection length</param>
-        public virtual PreviewTextChangeResponse Refresh(string currentText, int caretIndex, int selectionLength)
-        {
-            return PreviewTextChangeResponse.Default;
-        }
-    }
-
-    /// <summary>
     /// Group multiple PreviewTextChangeHandlers to behave as one.
     /// </summary>
     [ContentProperty("Handlers")]

@@ -1387,7 +1387,7 @@ namespace DevComponents.WPF.Controls {
                 return;
             }
             var editorVisualStyle = VisualStyleManager.GetEffectiveVisualStyle(this);
-            if (editorVisualStyle != VisualStyle.None) {
+            if (editorVisualStyle != VisualStyle.Default) {
                 VisualStyleManager.SetVisualStyle(window, editorVisualStyle);
             }
             window.DataContext = this.Property;

@@ -177,8 +177,8 @@ namespace DevComponents.WPF.Controls
             }
 
             // Bind the Width and Height properties of the whole RadialMenu to Radius property.
-            this.Bind(WidthProperty, this, RadiusProperty, mode: BindingMode.TwoWay, valueConverter: ValueConverterBase<MultiplicationConverter>.Default, converterParameter: 2);
-            this.Bind(HeightProperty, this, RadiusProperty, mode: BindingMode.TwoWay, valueConverter: ValueConverterBase<MultiplicationConverter>.Default, converterParameter: 2);
+            this.Bind(WidthProperty, this, RadiusProperty, mode: BindingMode.TwoWay, converter: ValueConverterBase<MultiplicationConverter>.Default, converterParameter: 2);
+            this.Bind(HeightProperty, this, RadiusProperty, mode: BindingMode.TwoWay, converter: ValueConverterBase<MultiplicationConverter>.Default, converterParameter: 2);
 
             // This runs after the template is applied because the fallback center button is a
             // template part.

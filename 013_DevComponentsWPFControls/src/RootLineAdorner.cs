@@ -119,7 +119,7 @@ namespace DevComponents.WPF.Controls
 
             if (_Node.HasCells)
             {
-                FrameworkElement element = _Node.CellsColumnsPresenter ?? _Node.ParentTable;
+                FrameworkElement element = (FrameworkElement)_Node.CellsColumnsPresenter ?? _Node.ParentTable;
                 // In cell mode the horizontal lines end at the first cell column, less the node's
                 // offset and the grid line width; when that limit is left of the vertical line,
                 // nothing is drawn.

@@ -28,10 +28,10 @@ namespace DevComponents.WPF.Controls
         public override DataTemplate SelectTemplate(object item, DependencyObject container)
         {
             // Assumes the container's templated parent is a ToggleSwitch; any other parent makes
-            // the cast throw. Every placement other than Inner uses the outer template, so only
-            // Inner selects InnerPlacementTemplate. Either template property may be null, and null
+            // the cast throw. Every placement other than Center uses the outer template, so only
+            // Center selects InnerPlacementTemplate. Either template property may be null, and null
             // is returned as is.
-            return ((ToggleSwitch)((FrameworkElement)container).TemplatedParent).ContentPlacement != ToggleSwitchContentPlacement.Inner
+            return ((ToggleSwitch)((FrameworkElement)container).TemplatedParent).ContentPlacement != ToggleSwitchContentPlacement.Center
                        ? OuterPlacementTemplate
                        : InnerPlacementTemplate;
         }

@@ -610,12 +610,12 @@ namespace DevComponents.WPF.Controls
                 return;
             }
 
-            // SuccessiveRepeat means the same item entered again; Initial means nothing entered
+            // SuccessiveRepeat means the same item entered again; FirstTime means nothing entered
             // before; otherwise None.
             TransitionAnimationProvider.TransitionAnimationFlags flags = (incomingItem == _LastSelectedItem) ?
                 TransitionAnimationProvider.TransitionAnimationFlags.SuccessiveRepeat :
                 (_LastSelectedItem == null) ?
-                    TransitionAnimationProvider.TransitionAnimationFlags.Initial :
+                    TransitionAnimationProvider.TransitionAnimationFlags.FirstTime :
                     TransitionAnimationProvider.TransitionAnimationFlags.None;
 
             // PrepareVisualForIncomingContent sets opacity to 0 so nothing flashes before the

@@ -27,7 +27,7 @@ namespace DevComponents.WPF.Controls {
             if (column.ParentCollection == tree.ColumnDefinitions) { return base.BringIntoView(column); }
 
             // Pinned columns do not scroll, so no offset is needed.
-            if (column.Pin != ColumnPinPosition.None) { return 0; }
+            if (column.Pin != ColumnPin.NotPinned) { return 0; }
 
             var scroller = ((AdvTabularControl)this.Host).ScrollViewer ?? this.ScrollOwner;
             if (scroller == null) { return 0; }
