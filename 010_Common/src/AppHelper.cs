@@ -1,5 +1,5 @@
 using JetBrains.Annotations;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Microsoft.VisualBasic.Devices;
 using Microsoft.Win32;
 using System;

@@ -1,4 +1,4 @@
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
@@ -14,6 +14,11 @@ namespace Common
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ArgumentEmptyException()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ArgumentEmptyException(string paramName) : base(null, paramName)
         {
         }
 

@@ -5,12 +5,17 @@ using System.Runtime.Serialization;
 namespace Common
 {
     /// <summary>
-    /// Raised without a message or parameter name, so callers get only the exception type.
+    /// Raised with the parameter name only, or without a message or parameter name.
     /// </summary>
     public class ArgumentNullOrEmptyException : ArgumentException
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ArgumentNullOrEmptyException()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ArgumentNullOrEmptyException(string paramName) : base(null, paramName)
         {
         }
 

@@ -1,5 +1,5 @@
 using JetBrains.Annotations;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
@@ -12,6 +12,11 @@ namespace Common
     /// </summary>
     public class ArgumentNullOrWhiteSpaceException : ArgumentException
     {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ArgumentNullOrWhiteSpaceException([InvokerParameterName] string paramName) : base(null, paramName)
+        {
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ArgumentNullOrWhiteSpaceException(string message, [InvokerParameterName] string paramName)
                    : base(message, paramName)

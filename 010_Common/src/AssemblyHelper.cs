@@ -5,8 +5,6 @@ namespace Common {
     using System.Linq;
     using System.Reflection;
     using System.Runtime.CompilerServices;
-    using Extensions;
-    using Exceptions;
 
     /// <summary>
     /// Класс, облегчающий работу со сборками.

@@ -68,7 +68,7 @@ namespace Common
             // Only zero is rejected here; a negative TimeSpan reaches Thread.Sleep, which accepts
             // only -1 ms (wait forever) and throws on any other negative value.
             if (buffer == TimeSpan.Zero)
-                throw new ArgumentNotValidException(DifferentResource_1.BufferMustBeGreaterZero);
+                throw new ArgumentNotValidException(Properties.Resources.BufferMustBeGreaterZero);
 
             this.buffer = buffer;
         }
@@ -81,7 +81,7 @@ namespace Common
         {
             this.ThreadSafeObject = new object();
             if (bufferMilliseconds <= 0)
-                throw new ArgumentOutOfRangeException(DifferentResource_1.BufferMillisecondsMustBeGreaterZero);
+                throw new ArgumentOutOfRangeException(Properties.Resources.BufferMillisecondsMustBeGreaterZero);
 
             this.buffer = TimeSpan.FromMilliseconds(bufferMilliseconds);
         }
@@ -94,7 +94,7 @@ namespace Common
             // The parameterless constructor leaves the buffer at zero, so such an instance can
             // never be started.
             if (this.Buffer == TimeSpan.Zero)
-                throw new InvalidOperationException(DifferentResource_1.BufferMustBeGreaterZero);
+                throw new InvalidOperationException(Properties.Resources.BufferMustBeGreaterZero);
 
             lock (this.ThreadSafeObject)
             {

@@ -55,7 +55,7 @@ namespace Common
             // FromHwnd returns null when the window has no source yet, which holds until the
             // window has been shown or its handle created.
             if (hsource == null)
-                throw new InvalidOperationException(DifferentResource_1.IntPtrDifferentToZero);
+                throw new InvalidOperationException(Properties.Resources.IntPtrDifferentToZero);
 
             // Call method OnWindowsMessage on messages
             hsource.AddHook(this.OnWindowsMessage);

@@ -20,7 +20,7 @@ namespace Common
             where T : ICloneable<T>
         {
             if (data is null)
-                throw new ArgumentNullException(DifferentResource_1.ArgumentEmpty);
+                throw new ArgumentNullException(Properties.Resources.ArgumentEmpty);
 
             // ToArray forces every Clone call to run immediately, so later changes to the source
             // do not affect the result; a null item throws NullReferenceException.

@@ -20,7 +20,6 @@ namespace Common
     [MethodImpl(MethodImplOptions.NoInlining)]
     static FileSystemHelper()
     {
-      ModuleRuntime.Loader.Initialize();
       LastDirectoryNameRegex = new Regex(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3302), RegexOptions.Compiled);
       ReservedCharacters = new char[] { '\\', '/', ':', '*', '?', '"', '<', '>', '|' };
       MimeTypeExtensionCache = new ConcurrentDictionary<string, string>();

@@ -19,7 +19,7 @@ namespace Common {
 			if (type == (System.Type)null) {
 				throw new System.ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(656));
 			}
-			object[] attributes = type.GetCustomAttributes(System.Type.GetTypeFromHandle(TypeTokens.Resolver.GetTypeHandle(16777464)), true);
+			object[] attributes = type.GetCustomAttributes(typeof(System.Security.Permissions.CodeAccessSecurityAttribute), true);
 			System.Collections.Generic.List<System.Security.IPermission> permissions = new System.Collections.Generic.List<System.Security.IPermission>();
 			// The foreach casts each attribute found, so any attribute of another type throws
 			// InvalidCastException here.
@@ -148,7 +148,6 @@ namespace Common {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static SecurityHelper()
 {
-			RuntimeProtection.Loader.Initialize();
 			ExcludedAttributeNames = new System.String[] {
 				MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(9348),
 				MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(9362)

@@ -1,4 +1,4 @@
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using SimpleInjector;
 using System.Collections.Generic;
 using System.Linq;

@@ -40,7 +40,7 @@ namespace Common
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static Stream CreateStream(byte[] content)
+    public static Stream CreateStream(this byte[] content)
     {
       // Null or empty input gives an empty expandable stream. Other input gives a fixed-size
       // stream over the caller's own array.
@@ -53,7 +53,7 @@ namespace Common
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static void CopyStream(Stream input, Stream output)
+    public static void CopyStream(this Stream input, Stream output)
     {
       if (input == null)
       {
@@ -121,7 +121,7 @@ namespace Common
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static void ResetStream(Stream stream)
+    public static void ResetStream(this Stream stream)
     {
       if (stream == null)
       {
@@ -134,7 +134,7 @@ namespace Common
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static byte[] ReadStream(Stream stream, int? length, int? bps)
+    public static byte[] ReadStream(this Stream stream, int? length, int? bps)
     {
       if (stream == null)
       {

@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
-using Common.Converters;
 using MethodInvoker = System.Windows.Forms.MethodInvoker;
 using Point = System.Windows.Point;
 

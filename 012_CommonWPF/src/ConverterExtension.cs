@@ -34,7 +34,6 @@ namespace Common.WPF
         [MethodImpl(MethodImplOptions.NoInlining)]
         static ConverterExtension()
         {
-            GIKFNJHBAJEAMHFHOLFIENCBONEGMKKDOHGO.DCJGEECJNPHHHAMBFLFCJNJPDHPNEJNNKOCA.CCDMINBBJDPBPHOKFACIBLLIPDPMIGELCLFI();
             converterResources = new ResourceDictionary
             {
                 Source = new Uri(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(98))
@@ -44,13 +43,11 @@ namespace Common.WPF
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ConverterExtension()
         {
-            GIKFNJHBAJEAMHFHOLFIENCBONEGMKKDOHGO.DCJGEECJNPHHHAMBFLFCJNJPDHPNEJNNKOCA.CCDMINBBJDPBPHOKFACIBLLIPDPMIGELCLFI();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ConverterExtension(CommonConverter converter)
         {
-            GIKFNJHBAJEAMHFHOLFIENCBONEGMKKDOHGO.DCJGEECJNPHHHAMBFLFCJNJPDHPNEJNNKOCA.CCDMINBBJDPBPHOKFACIBLLIPDPMIGELCLFI();
             this.converter = converter;
         }
 

@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using System.Windows.Input;
-using Common.Annotations;
+using JetBrains.Annotations;
 using Common.WPF.Converters;
 
 namespace Common.WPF

@@ -1,5 +1,5 @@
 using System;
-using Common.Annotations;
+using JetBrains.Annotations;
 
 namespace Common.WPF
 {

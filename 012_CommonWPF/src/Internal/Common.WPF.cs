@@ -10,7 +10,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media;
 using JetBrains.Annotations;
-using MPLNMHEMBFAAIGEMPPIINMKNDGGKGHOCHHGP.ANOPNHGDFIKJFKIEOMKEBOJEOCGCJJLMCIE;
 
 namespace Common.WPF.Internal
 {
