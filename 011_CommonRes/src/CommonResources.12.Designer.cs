@@ -1,6 +1,4 @@
 namespace Common.Res {
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public partial class CommonResources {
         
         public static string FileDialog_ExportSitemapIndex {

@@ -9,7 +9,7 @@ namespace Common.Res {
         /// </summary>
         public static string InputUrlsWizardPart_Text_File {
             get {
-                return ResourceManager.GetString("InputUrlsWizardPart_Text_File", resourceCulture);
+                return ResourceManager.GetString("InputUrlsWizardPart_Text_File", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -18,7 +18,7 @@ namespace Common.Res {
         /// </summary>
         public static string InputUrlsWizardPart_Text_LoadUrls {
             get {
-                return ResourceManager.GetString("InputUrlsWizardPart_Text_LoadUrls", resourceCulture);
+                return ResourceManager.GetString("InputUrlsWizardPart_Text_LoadUrls", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -27,7 +27,7 @@ namespace Common.Res {
         /// </summary>
         public static string InputUrlsWizardPart_Text_Robot {
             get {
-                return ResourceManager.GetString("InputUrlsWizardPart_Text_Robot", resourceCulture);
+                return ResourceManager.GetString("InputUrlsWizardPart_Text_Robot", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -36,7 +36,7 @@ namespace Common.Res {
         /// </summary>
         public static string InputUrlsWizardPart_Text_Sitemap {
             get {
-                return ResourceManager.GetString("InputUrlsWizardPart_Text_Sitemap", resourceCulture);
+                return ResourceManager.GetString("InputUrlsWizardPart_Text_Sitemap", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -45,7 +45,7 @@ namespace Common.Res {
         /// </summary>
         public static string InputUrlsWizardPart_Text_Text {
             get {
-                return ResourceManager.GetString("InputUrlsWizardPart_Text_Text", resourceCulture);
+                return ResourceManager.GetString("InputUrlsWizardPart_Text_Text", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -54,7 +54,7 @@ namespace Common.Res {
         /// </summary>
         public static string InternalBacklink_Count {
             get {
-                return ResourceManager.GetString("InternalBacklink_Count", resourceCulture);
+                return ResourceManager.GetString("InternalBacklink_Count", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -63,7 +63,7 @@ namespace Common.Res {
         /// </summary>
         public static string InternalBacklink_Url {
             get {
-                return ResourceManager.GetString("InternalBacklink_Url", resourceCulture);
+                return ResourceManager.GetString("InternalBacklink_Url", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -72,7 +72,7 @@ namespace Common.Res {
         /// </summary>
         public static string InternalBacklinksPageControl_Text_LinksAnalysisDisabled {
             get {
-                return ResourceManager.GetString("InternalBacklinksPageControl_Text_LinksAnalysisDisabled", resourceCulture);
+                return ResourceManager.GetString("InternalBacklinksPageControl_Text_LinksAnalysisDisabled", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -81,7 +81,7 @@ namespace Common.Res {
         /// </summary>
         public static string IPInfo_Notation {
             get {
-                return ResourceManager.GetString("IPInfo_Notation", resourceCulture);
+                return ResourceManager.GetString("IPInfo_Notation", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -90,7 +90,7 @@ namespace Common.Res {
         /// </summary>
         public static string IPInfo_ReverseName {
             get {
-                return ResourceManager.GetString("IPInfo_ReverseName", resourceCulture);
+                return ResourceManager.GetString("IPInfo_ReverseName", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -99,7 +99,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExport_SetupWindow_CantRun {
             get {
-                return ResourceManager.GetString("JsCssExport_SetupWindow_CantRun", resourceCulture);
+                return ResourceManager.GetString("JsCssExport_SetupWindow_CantRun", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -108,7 +108,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExport_SetupWindow_ExtractCssFrom {
             get {
-                return ResourceManager.GetString("JsCssExport_SetupWindow_ExtractCssFrom", resourceCulture);
+                return ResourceManager.GetString("JsCssExport_SetupWindow_ExtractCssFrom", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -117,7 +117,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExport_SetupWindow_ExtractJsFrom {
             get {
-                return ResourceManager.GetString("JsCssExport_SetupWindow_ExtractJsFrom", resourceCulture);
+                return ResourceManager.GetString("JsCssExport_SetupWindow_ExtractJsFrom", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -126,7 +126,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExport_SetupWindow_ImportedCss {
             get {
-                return ResourceManager.GetString("JsCssExport_SetupWindow_ImportedCss", resourceCulture);
+                return ResourceManager.GetString("JsCssExport_SetupWindow_ImportedCss", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -135,7 +135,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExport_SetupWindow_ImportedJs {
             get {
-                return ResourceManager.GetString("JsCssExport_SetupWindow_ImportedJs", resourceCulture);
+                return ResourceManager.GetString("JsCssExport_SetupWindow_ImportedJs", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -144,7 +144,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExport_SetupWindow_ScriptTags {
             get {
-                return ResourceManager.GetString("JsCssExport_SetupWindow_ScriptTags", resourceCulture);
+                return ResourceManager.GetString("JsCssExport_SetupWindow_ScriptTags", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -153,7 +153,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExport_SetupWindow_StyleTags {
             get {
-                return ResourceManager.GetString("JsCssExport_SetupWindow_StyleTags", resourceCulture);
+                return ResourceManager.GetString("JsCssExport_SetupWindow_StyleTags", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -162,7 +162,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExport_SetupWindow_Text_NoCss {
             get {
-                return ResourceManager.GetString("JsCssExport_SetupWindow_Text_NoCss", resourceCulture);
+                return ResourceManager.GetString("JsCssExport_SetupWindow_Text_NoCss", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -171,7 +171,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExport_SetupWindow_Text_NoJs {
             get {
-                return ResourceManager.GetString("JsCssExport_SetupWindow_Text_NoJs", resourceCulture);
+                return ResourceManager.GetString("JsCssExport_SetupWindow_Text_NoJs", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -180,7 +180,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExportExtension_Description {
             get {
-                return ResourceManager.GetString("JsCssExportExtension_Description", resourceCulture);
+                return ResourceManager.GetString("JsCssExportExtension_Description", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -189,7 +189,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExportExtension_Name {
             get {
-                return ResourceManager.GetString("JsCssExportExtension_Name", resourceCulture);
+                return ResourceManager.GetString("JsCssExportExtension_Name", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -198,7 +198,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExportResult_DisplayName {
             get {
-                return ResourceManager.GetString("JsCssExportResult_DisplayName", resourceCulture);
+                return ResourceManager.GetString("JsCssExportResult_DisplayName", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -207,7 +207,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExportResult_Size {
             get {
-                return ResourceManager.GetString("JsCssExportResult_Size", resourceCulture);
+                return ResourceManager.GetString("JsCssExportResult_Size", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -216,7 +216,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExportResult_Type {
             get {
-                return ResourceManager.GetString("JsCssExportResult_Type", resourceCulture);
+                return ResourceManager.GetString("JsCssExportResult_Type", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -225,7 +225,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExportResult_Url {
             get {
-                return ResourceManager.GetString("JsCssExportResult_Url", resourceCulture);
+                return ResourceManager.GetString("JsCssExportResult_Url", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -234,7 +234,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExportResultType_Css {
             get {
-                return ResourceManager.GetString("JsCssExportResultType_Css", resourceCulture);
+                return ResourceManager.GetString("JsCssExportResultType_Css", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -243,7 +243,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExportResultType_Js {
             get {
-                return ResourceManager.GetString("JsCssExportResultType_Js", resourceCulture);
+                return ResourceManager.GetString("JsCssExportResultType_Js", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -252,7 +252,7 @@ namespace Common.Res {
         /// </summary>
         public static string KeywordPosition_Attribute {
             get {
-                return ResourceManager.GetString("KeywordPosition_Attribute", resourceCulture);
+                return ResourceManager.GetString("KeywordPosition_Attribute", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -261,7 +261,7 @@ namespace Common.Res {
         /// </summary>
         public static string KeywordPosition_Context {
             get {
-                return ResourceManager.GetString("KeywordPosition_Context", resourceCulture);
+                return ResourceManager.GetString("KeywordPosition_Context", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -270,7 +270,7 @@ namespace Common.Res {
         /// </summary>
         public static string KeywordPosition_Source {
             get {
-                return ResourceManager.GetString("KeywordPosition_Source", resourceCulture);
+                return ResourceManager.GetString("KeywordPosition_Source", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -279,7 +279,7 @@ namespace Common.Res {
         /// </summary>
         public static string KeywordPosition_SourcePosition {
             get {
-                return ResourceManager.GetString("KeywordPosition_SourcePosition", resourceCulture);
+                return ResourceManager.GetString("KeywordPosition_SourcePosition", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -288,7 +288,7 @@ namespace Common.Res {
         /// </summary>
         public static string KeywordPosition_Tag {
             get {
-                return ResourceManager.GetString("KeywordPosition_Tag", resourceCulture);
+                return ResourceManager.GetString("KeywordPosition_Tag", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -297,7 +297,7 @@ namespace Common.Res {
         /// </summary>
         public static string KeywordsAnalyzerPane_Text_ExtractedPlainText {
             get {
-                return ResourceManager.GetString("KeywordsAnalyzerPane_Text_ExtractedPlainText", resourceCulture);
+                return ResourceManager.GetString("KeywordsAnalyzerPane_Text_ExtractedPlainText", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -306,7 +306,7 @@ namespace Common.Res {
         /// </summary>
         public static string KeywordsExcludeList {
             get {
-                return ResourceManager.GetString("KeywordsExcludeList", resourceCulture);
+                return ResourceManager.GetString("KeywordsExcludeList", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -315,7 +315,7 @@ namespace Common.Res {
         /// </summary>
         public static string KeywordsReport_Text_NoKeywords {
             get {
-                return ResourceManager.GetString("KeywordsReport_Text_NoKeywords", resourceCulture);
+                return ResourceManager.GetString("KeywordsReport_Text_NoKeywords", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -324,7 +324,7 @@ namespace Common.Res {
         /// </summary>
         public static string Label_AnalysisInProgress {
             get {
-                return ResourceManager.GetString("Label_AnalysisInProgress", resourceCulture);
+                return ResourceManager.GetString("Label_AnalysisInProgress", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -333,7 +333,7 @@ namespace Common.Res {
         /// </summary>
         public static string Label_EmptySelection {
             get {
-                return ResourceManager.GetString("Label_EmptySelection", resourceCulture);
+                return ResourceManager.GetString("Label_EmptySelection", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -342,7 +342,7 @@ namespace Common.Res {
         /// </summary>
         public static string Label_NoResults {
             get {
-                return ResourceManager.GetString("Label_NoResults", resourceCulture);
+                return ResourceManager.GetString("Label_NoResults", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -351,7 +351,7 @@ namespace Common.Res {
         /// </summary>
         public static string LicenseStatus_Free {
             get {
-                return ResourceManager.GetString("LicenseStatus_Free", resourceCulture);
+                return ResourceManager.GetString("LicenseStatus_Free", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -360,7 +360,7 @@ namespace Common.Res {
         /// </summary>
         public static string LicenseStatus_Premium {
             get {
-                return ResourceManager.GetString("LicenseStatus_Premium", resourceCulture);
+                return ResourceManager.GetString("LicenseStatus_Premium", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -369,7 +369,7 @@ namespace Common.Res {
         /// </summary>
         public static string LicenseStatus_Trial {
             get {
-                return ResourceManager.GetString("LicenseStatus_Trial", resourceCulture);
+                return ResourceManager.GetString("LicenseStatus_Trial", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -378,7 +378,7 @@ namespace Common.Res {
         /// </summary>
         public static string LicenseType_Commercial {
             get {
-                return ResourceManager.GetString("LicenseType_Commercial", resourceCulture);
+                return ResourceManager.GetString("LicenseType_Commercial", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -387,7 +387,7 @@ namespace Common.Res {
         /// </summary>
         public static string LicenseType_Free {
             get {
-                return ResourceManager.GetString("LicenseType_Free", resourceCulture);
+                return ResourceManager.GetString("LicenseType_Free", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -396,7 +396,7 @@ namespace Common.Res {
         /// </summary>
         public static string LicenseType_Personal {
             get {
-                return ResourceManager.GetString("LicenseType_Personal", resourceCulture);
+                return ResourceManager.GetString("LicenseType_Personal", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -405,7 +405,7 @@ namespace Common.Res {
         /// </summary>
         public static string LicenseType_Premium {
             get {
-                return ResourceManager.GetString("LicenseType_Premium", resourceCulture);
+                return ResourceManager.GetString("LicenseType_Premium", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -414,7 +414,7 @@ namespace Common.Res {
         /// </summary>
         public static string Link_AbsoluteUrl {
             get {
-                return ResourceManager.GetString("Link_AbsoluteUrl", resourceCulture);
+                return ResourceManager.GetString("Link_AbsoluteUrl", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -423,7 +423,7 @@ namespace Common.Res {
         /// </summary>
         public static string Link_ContentLength {
             get {
-                return ResourceManager.GetString("Link_ContentLength", resourceCulture);
+                return ResourceManager.GetString("Link_ContentLength", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -432,7 +432,7 @@ namespace Common.Res {
         /// </summary>
         public static string Link_DataUrl {
             get {
-                return ResourceManager.GetString("Link_DataUrl", resourceCulture);
+                return ResourceManager.GetString("Link_DataUrl", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -441,7 +441,7 @@ namespace Common.Res {
         /// </summary>
         public static string Link_DestinationType {
             get {
-                return ResourceManager.GetString("Link_DestinationType", resourceCulture);
+                return ResourceManager.GetString("Link_DestinationType", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -450,7 +450,7 @@ namespace Common.Res {
         /// </summary>
         public static string Link_LinkCheck {
             get {
-                return ResourceManager.GetString("Link_LinkCheck", resourceCulture);
+                return ResourceManager.GetString("Link_LinkCheck", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -459,7 +459,7 @@ namespace Common.Res {
         /// </summary>
         public static string Link_ResourceType {
             get {
-                return ResourceManager.GetString("Link_ResourceType", resourceCulture);
+                return ResourceManager.GetString("Link_ResourceType", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -468,7 +468,7 @@ namespace Common.Res {
         /// </summary>
         public static string Link_UnicodeAbsoluteUrl {
             get {
-                return ResourceManager.GetString("Link_UnicodeAbsoluteUrl", resourceCulture);
+                return ResourceManager.GetString("Link_UnicodeAbsoluteUrl", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -477,7 +477,7 @@ namespace Common.Res {
         /// </summary>
         public static string LinkCheck_CacheDuration {
             get {
-                return ResourceManager.GetString("LinkCheck_CacheDuration", resourceCulture);
+                return ResourceManager.GetString("LinkCheck_CacheDuration", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -486,7 +486,7 @@ namespace Common.Res {
         /// </summary>
         public static string LinkCheck_CheckDateTime {
             get {
-                return ResourceManager.GetString("LinkCheck_CheckDateTime", resourceCulture);
+                return ResourceManager.GetString("LinkCheck_CheckDateTime", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
     }

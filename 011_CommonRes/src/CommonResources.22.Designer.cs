@@ -14,7 +14,7 @@ namespace Common.Res {
         public static string MediaExport_SetupWindow_Text_SelectAllImages {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MediaExport_SetupWindow_Text_SelectAllImages", resourceCulture);
+                return ResourceManager.GetString("MediaExport_SetupWindow_Text_SelectAllImages", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -24,7 +24,7 @@ namespace Common.Res {
         public static string MediaExport_SetupWindow_Text_SelectAllSounds {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MediaExport_SetupWindow_Text_SelectAllSounds", resourceCulture);
+                return ResourceManager.GetString("MediaExport_SetupWindow_Text_SelectAllSounds", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -34,7 +34,7 @@ namespace Common.Res {
         public static string MediaExport_SetupWindow_Text_SelectAllVideos {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MediaExport_SetupWindow_Text_SelectAllVideos", resourceCulture);
+                return ResourceManager.GetString("MediaExport_SetupWindow_Text_SelectAllVideos", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -44,7 +44,7 @@ namespace Common.Res {
         public static string MediaExportExtension_Description {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MediaExportExtension_Description", resourceCulture);
+                return ResourceManager.GetString("MediaExportExtension_Description", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -54,7 +54,7 @@ namespace Common.Res {
         public static string MediaExportExtension_Name {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MediaExportExtension_Name", resourceCulture);
+                return ResourceManager.GetString("MediaExportExtension_Name", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -64,7 +64,7 @@ namespace Common.Res {
         public static string MediaExportResult_Type {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MediaExportResult_Type", resourceCulture);
+                return ResourceManager.GetString("MediaExportResult_Type", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -74,7 +74,7 @@ namespace Common.Res {
         public static string MediaExportResultType_Audio {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MediaExportResultType_Audio", resourceCulture);
+                return ResourceManager.GetString("MediaExportResultType_Audio", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -84,7 +84,7 @@ namespace Common.Res {
         public static string MediaExportResultType_Image {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MediaExportResultType_Image", resourceCulture);
+                return ResourceManager.GetString("MediaExportResultType_Image", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -94,7 +94,7 @@ namespace Common.Res {
         public static string MediaExportResultType_Video {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MediaExportResultType_Video", resourceCulture);
+                return ResourceManager.GetString("MediaExportResultType_Video", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -104,7 +104,7 @@ namespace Common.Res {
         public static string MediaPlayerControl_Text_CantLoad {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MediaPlayerControl_Text_CantLoad", resourceCulture);
+                return ResourceManager.GetString("MediaPlayerControl_Text_CantLoad", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -114,7 +114,7 @@ namespace Common.Res {
         public static string MetaDescriptionSeoTip_Name {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MetaDescriptionSeoTip_Name", resourceCulture);
+                return ResourceManager.GetString("MetaDescriptionSeoTip_Name", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -124,7 +124,7 @@ namespace Common.Res {
         public static string MigraDocReportGenerator_Text_GeneratedBy {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MigraDocReportGenerator_Text_GeneratedBy", resourceCulture);
+                return ResourceManager.GetString("MigraDocReportGenerator_Text_GeneratedBy", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -134,7 +134,7 @@ namespace Common.Res {
         public static string MinificationResult_IsMinified {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MinificationResult_IsMinified", resourceCulture);
+                return ResourceManager.GetString("MinificationResult_IsMinified", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -144,7 +144,7 @@ namespace Common.Res {
         public static string MinificationResult_MinifiedLength {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MinificationResult_MinifiedLength", resourceCulture);
+                return ResourceManager.GetString("MinificationResult_MinifiedLength", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -154,7 +154,7 @@ namespace Common.Res {
         public static string MinificationResult_MinifiedPercent {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MinificationResult_MinifiedPercent", resourceCulture);
+                return ResourceManager.GetString("MinificationResult_MinifiedPercent", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -164,7 +164,7 @@ namespace Common.Res {
         public static string MiscellaneousSettingsControl_Text_ApplicationErrors {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_ApplicationErrors", resourceCulture);
+                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_ApplicationErrors", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -174,7 +174,7 @@ namespace Common.Res {
         public static string MiscellaneousSettingsControl_Text_ClipboardChangeDetection {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_ClipboardChangeDetection", resourceCulture);
+                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_ClipboardChangeDetection", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -184,7 +184,7 @@ namespace Common.Res {
         public static string MiscellaneousSettingsControl_Text_DefaultView {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_DefaultView", resourceCulture);
+                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_DefaultView", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -194,7 +194,7 @@ namespace Common.Res {
         public static string MiscellaneousSettingsControl_Text_DefaultViewTarget {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_DefaultViewTarget", resourceCulture);
+                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_DefaultViewTarget", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -204,7 +204,7 @@ namespace Common.Res {
         public static string MiscellaneousSettingsControl_Text_NavigationPane {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_NavigationPane", resourceCulture);
+                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_NavigationPane", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -214,7 +214,7 @@ namespace Common.Res {
         public static string MiscellaneousSettingsControl_Text_NavigationPaneItemsAddition {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_NavigationPaneItemsAddition", resourceCulture);
+                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_NavigationPaneItemsAddition", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -224,7 +224,7 @@ namespace Common.Res {
         public static string MiscellaneousSettingsControl_Text_Notifications {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_Notifications", resourceCulture);
+                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_Notifications", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -235,7 +235,7 @@ namespace Common.Res {
         public static string MiscellaneousSettingsControl_Text_NotificationsDuration {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_NotificationsDuration", resourceCulture);
+                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_NotificationsDuration", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -245,7 +245,7 @@ namespace Common.Res {
         public static string MiscellaneousSettingsControl_Text_OpenDialogOnNewHandledErrors {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_OpenDialogOnNewHandledErrors", resourceCulture);
+                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_OpenDialogOnNewHandledErrors", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -255,7 +255,7 @@ namespace Common.Res {
         public static string MiscellaneousSettingsControl_Text_QuickAccessFeature {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_QuickAccessFeature", resourceCulture);
+                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_QuickAccessFeature", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -265,7 +265,7 @@ namespace Common.Res {
         public static string MiscellaneousSettingsControl_Text_QuickAccessSortingMethod {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_QuickAccessSortingMethod", resourceCulture);
+                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_QuickAccessSortingMethod", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -275,7 +275,7 @@ namespace Common.Res {
         public static string MiscellaneousSettingsControl_Text_ShowLineNumbers {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_ShowLineNumbers", resourceCulture);
+                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_ShowLineNumbers", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -285,7 +285,7 @@ namespace Common.Res {
         public static string MiscellaneousSettingsControl_Text_SourceCode {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_SourceCode", resourceCulture);
+                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_SourceCode", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -295,7 +295,7 @@ namespace Common.Res {
         public static string MiscellaneousSettingsControl_Text_SuggestUrlFromClipboard {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_SuggestUrlFromClipboard", resourceCulture);
+                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_SuggestUrlFromClipboard", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -305,7 +305,7 @@ namespace Common.Res {
         public static string MiscellaneousSettingsControl_Text_SuggestUrlFromClipboardOverwriteExisting {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_SuggestUrlFromClipboardOverwriteExisting", resourceCulture);
+                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_SuggestUrlFromClipboardOverwriteExisting", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -315,7 +315,7 @@ namespace Common.Res {
         public static string NavigationPaneItemsAddition_Bottom {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("NavigationPaneItemsAddition_Bottom", resourceCulture);
+                return ResourceManager.GetString("NavigationPaneItemsAddition_Bottom", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -325,7 +325,7 @@ namespace Common.Res {
         public static string NavigationPaneItemsAddition_Top {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("NavigationPaneItemsAddition_Top", resourceCulture);
+                return ResourceManager.GetString("NavigationPaneItemsAddition_Top", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -335,7 +335,7 @@ namespace Common.Res {
         public static string NoFilter_Text_PropertyCantBeFiltered {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("NoFilter_Text_PropertyCantBeFiltered", resourceCulture);
+                return ResourceManager.GetString("NoFilter_Text_PropertyCantBeFiltered", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -345,7 +345,7 @@ namespace Common.Res {
         public static string Notification_AddedTargetKeyword {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_AddedTargetKeyword", resourceCulture);
+                return ResourceManager.GetString("Notification_AddedTargetKeyword", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -355,7 +355,7 @@ namespace Common.Res {
         public static string Notification_ChangesCanceled {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_ChangesCanceled", resourceCulture);
+                return ResourceManager.GetString("Notification_ChangesCanceled", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -365,7 +365,7 @@ namespace Common.Res {
         public static string Notification_ChangesSaved {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_ChangesSaved", resourceCulture);
+                return ResourceManager.GetString("Notification_ChangesSaved", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -375,7 +375,7 @@ namespace Common.Res {
         public static string Notification_CodeCopiedToClipboard {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_CodeCopiedToClipboard", resourceCulture);
+                return ResourceManager.GetString("Notification_CodeCopiedToClipboard", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -385,7 +385,7 @@ namespace Common.Res {
         public static string Notification_DataExport {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_DataExport", resourceCulture);
+                return ResourceManager.GetString("Notification_DataExport", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -395,7 +395,7 @@ namespace Common.Res {
         public static string Notification_DataImported {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_DataImported", resourceCulture);
+                return ResourceManager.GetString("Notification_DataImported", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -405,7 +405,7 @@ namespace Common.Res {
         public static string Notification_ExportingData {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_ExportingData", resourceCulture);
+                return ResourceManager.GetString("Notification_ExportingData", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -415,7 +415,7 @@ namespace Common.Res {
         public static string Notification_ExportingReport {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_ExportingReport", resourceCulture);
+                return ResourceManager.GetString("Notification_ExportingReport", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -425,7 +425,7 @@ namespace Common.Res {
         public static string Notification_ExportingUrls {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_ExportingUrls", resourceCulture);
+                return ResourceManager.GetString("Notification_ExportingUrls", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -435,7 +435,7 @@ namespace Common.Res {
         public static string Notification_FilterDeleted {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_FilterDeleted", resourceCulture);
+                return ResourceManager.GetString("Notification_FilterDeleted", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -445,7 +445,7 @@ namespace Common.Res {
         public static string Notification_Filtering {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_Filtering", resourceCulture);
+                return ResourceManager.GetString("Notification_Filtering", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -455,7 +455,7 @@ namespace Common.Res {
         public static string Notification_FilterSaved {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_FilterSaved", resourceCulture);
+                return ResourceManager.GetString("Notification_FilterSaved", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -465,7 +465,7 @@ namespace Common.Res {
         public static string Notification_GeneratingReport {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_GeneratingReport", resourceCulture);
+                return ResourceManager.GetString("Notification_GeneratingReport", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -475,7 +475,7 @@ namespace Common.Res {
         public static string Notification_ImportError {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_ImportError", resourceCulture);
+                return ResourceManager.GetString("Notification_ImportError", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -485,7 +485,7 @@ namespace Common.Res {
         public static string Notification_ImportingData {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_ImportingData", resourceCulture);
+                return ResourceManager.GetString("Notification_ImportingData", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -495,7 +495,7 @@ namespace Common.Res {
         public static string Notification_InstallationCanceled {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_InstallationCanceled", resourceCulture);
+                return ResourceManager.GetString("Notification_InstallationCanceled", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -505,7 +505,7 @@ namespace Common.Res {
         public static string Notification_ItemsRestored {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_ItemsRestored", resourceCulture);
+                return ResourceManager.GetString("Notification_ItemsRestored", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -515,7 +515,7 @@ namespace Common.Res {
         public static string Notification_ItemsWereSorted {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_ItemsWereSorted", resourceCulture);
+                return ResourceManager.GetString("Notification_ItemsWereSorted", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -525,7 +525,7 @@ namespace Common.Res {
         public static string Notification_KBLinksError {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_KBLinksError", resourceCulture);
+                return ResourceManager.GetString("Notification_KBLinksError", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -535,7 +535,7 @@ namespace Common.Res {
         public static string Notification_KBLinksUpdated {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_KBLinksUpdated", resourceCulture);
+                return ResourceManager.GetString("Notification_KBLinksUpdated", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
     }

@@ -3,331 +3,331 @@ namespace Common.Res {
         
         public static string Title_CopyCodeToClipboard {
             get {
-                return ResourceManager.GetString("Title_CopyCodeToClipboard", resourceCulture);
+                return ResourceManager.GetString("Title_CopyCodeToClipboard", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_CopyDecodedHtml {
             get {
-                return ResourceManager.GetString("Title_CopyDecodedHtml", resourceCulture);
+                return ResourceManager.GetString("Title_CopyDecodedHtml", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_CopyDoctypeToClipboard {
             get {
-                return ResourceManager.GetString("Title_CopyDoctypeToClipboard", resourceCulture);
+                return ResourceManager.GetString("Title_CopyDoctypeToClipboard", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_CopyEmailToClipboard {
             get {
-                return ResourceManager.GetString("Title_CopyEmailToClipboard", resourceCulture);
+                return ResourceManager.GetString("Title_CopyEmailToClipboard", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_CopyEncodedHtml {
             get {
-                return ResourceManager.GetString("Title_CopyEncodedHtml", resourceCulture);
+                return ResourceManager.GetString("Title_CopyEncodedHtml", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_CopyKeyToClipboard {
             get {
-                return ResourceManager.GetString("Title_CopyKeyToClipboard", resourceCulture);
+                return ResourceManager.GetString("Title_CopyKeyToClipboard", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_CopyKeywordToClipboard {
             get {
-                return ResourceManager.GetString("Title_CopyKeywordToClipboard", resourceCulture);
+                return ResourceManager.GetString("Title_CopyKeywordToClipboard", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_CopyMessageToClipboard {
             get {
-                return ResourceManager.GetString("Title_CopyMessageToClipboard", resourceCulture);
+                return ResourceManager.GetString("Title_CopyMessageToClipboard", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_CopyNameToClipboard {
             get {
-                return ResourceManager.GetString("Title_CopyNameToClipboard", resourceCulture);
+                return ResourceManager.GetString("Title_CopyNameToClipboard", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_CopyRecursively {
             get {
-                return ResourceManager.GetString("Title_CopyRecursively", resourceCulture);
+                return ResourceManager.GetString("Title_CopyRecursively", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_CopySelectionToClipboard {
             get {
-                return ResourceManager.GetString("Title_CopySelectionToClipboard", resourceCulture);
+                return ResourceManager.GetString("Title_CopySelectionToClipboard", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_CopyTextToClipboard {
             get {
-                return ResourceManager.GetString("Title_CopyTextToClipboard", resourceCulture);
+                return ResourceManager.GetString("Title_CopyTextToClipboard", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_CopyToClipboard {
             get {
-                return ResourceManager.GetString("Title_CopyToClipboard", resourceCulture);
+                return ResourceManager.GetString("Title_CopyToClipboard", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_CopyTypeToClipboard {
             get {
-                return ResourceManager.GetString("Title_CopyTypeToClipboard", resourceCulture);
+                return ResourceManager.GetString("Title_CopyTypeToClipboard", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_CopyUrlToClipboard {
             get {
-                return ResourceManager.GetString("Title_CopyUrlToClipboard", resourceCulture);
+                return ResourceManager.GetString("Title_CopyUrlToClipboard", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_CopyXPath {
             get {
-                return ResourceManager.GetString("Title_CopyXPath", resourceCulture);
+                return ResourceManager.GetString("Title_CopyXPath", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_Count {
             get {
-                return ResourceManager.GetString("Title_Count", resourceCulture);
+                return ResourceManager.GetString("Title_Count", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_Created {
             get {
-                return ResourceManager.GetString("Title_Created", resourceCulture);
+                return ResourceManager.GetString("Title_Created", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_CreateFilter {
             get {
-                return ResourceManager.GetString("Title_CreateFilter", resourceCulture);
+                return ResourceManager.GetString("Title_CreateFilter", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_CreateMinVersion {
             get {
-                return ResourceManager.GetString("Title_CreateMinVersion", resourceCulture);
+                return ResourceManager.GetString("Title_CreateMinVersion", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_CreateNewProject {
             get {
-                return ResourceManager.GetString("Title_CreateNewProject", resourceCulture);
+                return ResourceManager.GetString("Title_CreateNewProject", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_Css {
             get {
-                return ResourceManager.GetString("Title_Css", resourceCulture);
+                return ResourceManager.GetString("Title_Css", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_CurrentPane {
             get {
-                return ResourceManager.GetString("Title_CurrentPane", resourceCulture);
+                return ResourceManager.GetString("Title_CurrentPane", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_Cut {
             get {
-                return ResourceManager.GetString("Title_Cut", resourceCulture);
+                return ResourceManager.GetString("Title_Cut", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_Data {
             get {
-                return ResourceManager.GetString("Title_Data", resourceCulture);
+                return ResourceManager.GetString("Title_Data", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_DataExport {
             get {
-                return ResourceManager.GetString("Title_DataExport", resourceCulture);
+                return ResourceManager.GetString("Title_DataExport", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_DataExtraction {
             get {
-                return ResourceManager.GetString("Title_DataExtraction", resourceCulture);
+                return ResourceManager.GetString("Title_DataExtraction", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_DataFilter {
             get {
-                return ResourceManager.GetString("Title_DataFilter", resourceCulture);
+                return ResourceManager.GetString("Title_DataFilter", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_DataRecovery {
             get {
-                return ResourceManager.GetString("Title_DataRecovery", resourceCulture);
+                return ResourceManager.GetString("Title_DataRecovery", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_DataUrlMaker {
             get {
-                return ResourceManager.GetString("Title_DataUrlMaker", resourceCulture);
+                return ResourceManager.GetString("Title_DataUrlMaker", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_DateTime {
             get {
-                return ResourceManager.GetString("Title_DateTime", resourceCulture);
+                return ResourceManager.GetString("Title_DateTime", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_Days {
             get {
-                return ResourceManager.GetString("Title_Days", resourceCulture);
+                return ResourceManager.GetString("Title_Days", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_Definition {
             get {
-                return ResourceManager.GetString("Title_Definition", resourceCulture);
+                return ResourceManager.GetString("Title_Definition", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_Delete {
             get {
-                return ResourceManager.GetString("Title_Delete", resourceCulture);
+                return ResourceManager.GetString("Title_Delete", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_DeleteFilter {
             get {
-                return ResourceManager.GetString("Title_DeleteFilter", resourceCulture);
+                return ResourceManager.GetString("Title_DeleteFilter", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_DeleteTemplate {
             get {
-                return ResourceManager.GetString("Title_DeleteTemplate", resourceCulture);
+                return ResourceManager.GetString("Title_DeleteTemplate", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_Density {
             get {
-                return ResourceManager.GetString("Title_Density", resourceCulture);
+                return ResourceManager.GetString("Title_Density", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_Description {
             get {
-                return ResourceManager.GetString("Title_Description", resourceCulture);
+                return ResourceManager.GetString("Title_Description", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_DetailedResults {
             get {
-                return ResourceManager.GetString("Title_DetailedResults", resourceCulture);
+                return ResourceManager.GetString("Title_DetailedResults", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_Details {
             get {
-                return ResourceManager.GetString("Title_Details", resourceCulture);
+                return ResourceManager.GetString("Title_Details", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_DictionaryInstallation {
             get {
-                return ResourceManager.GetString("Title_DictionaryInstallation", resourceCulture);
+                return ResourceManager.GetString("Title_DictionaryInstallation", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_DictionaryNotInstalled {
             get {
-                return ResourceManager.GetString("Title_DictionaryNotInstalled", resourceCulture);
+                return ResourceManager.GetString("Title_DictionaryNotInstalled", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_DictionaryUninstallation {
             get {
-                return ResourceManager.GetString("Title_DictionaryUninstallation", resourceCulture);
+                return ResourceManager.GetString("Title_DictionaryUninstallation", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_DisableWarning {
             get {
-                return ResourceManager.GetString("Title_DisableWarning", resourceCulture);
+                return ResourceManager.GetString("Title_DisableWarning", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_Dns {
             get {
-                return ResourceManager.GetString("Title_Dns", resourceCulture);
+                return ResourceManager.GetString("Title_Dns", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_DnsList {
             get {
-                return ResourceManager.GetString("Title_DnsList", resourceCulture);
+                return ResourceManager.GetString("Title_DnsList", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_DnsListLookup {
             get {
-                return ResourceManager.GetString("Title_DnsListLookup", resourceCulture);
+                return ResourceManager.GetString("Title_DnsListLookup", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_DnsLists {
             get {
-                return ResourceManager.GetString("Title_DnsLists", resourceCulture);
+                return ResourceManager.GetString("Title_DnsLists", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_DnsLog {
             get {
-                return ResourceManager.GetString("Title_DnsLog", resourceCulture);
+                return ResourceManager.GetString("Title_DnsLog", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_DnsLookup {
             get {
-                return ResourceManager.GetString("Title_DnsLookup", resourceCulture);
+                return ResourceManager.GetString("Title_DnsLookup", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_DockWindow {
             get {
-                return ResourceManager.GetString("Title_DockWindow", resourceCulture);
+                return ResourceManager.GetString("Title_DockWindow", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_Document {
             get {
-                return ResourceManager.GetString("Title_Document", resourceCulture);
+                return ResourceManager.GetString("Title_Document", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_Domain {
             get {
-                return ResourceManager.GetString("Title_Domain", resourceCulture);
+                return ResourceManager.GetString("Title_Domain", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_DomViewer {
             get {
-                return ResourceManager.GetString("Title_DomViewer", resourceCulture);
+                return ResourceManager.GetString("Title_DomViewer", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
         public static string Title_Download {
             get {
-                return ResourceManager.GetString("Title_Download", resourceCulture);
+                return ResourceManager.GetString("Title_Download", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
     }

@@ -6,7 +6,7 @@ namespace Common.Res {
         
         private static global::System.Resources.ResourceManager resourceMan;
         
-        private static global::System.Globalization.CultureInfo resourceCulture;
+        private static global::System.Globalization.CultureInfo IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM;
 
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
         internal CommonResources() {
@@ -26,10 +26,10 @@ namespace Common.Res {
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         public static global::System.Globalization.CultureInfo Culture {
             get {
-                return resourceCulture;
+                return IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM;
             }
             set {
-                resourceCulture = value;
+                IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM = value;
             }
         }
         
@@ -38,7 +38,7 @@ namespace Common.Res {
         /// </summary>
         public static string AboutWindow_Text_AllRightsReserved {
             get {
-                return ResourceManager.GetString("AboutWindow_Text_AllRightsReserved", resourceCulture);
+                return ResourceManager.GetString("AboutWindow_Text_AllRightsReserved", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -47,7 +47,7 @@ namespace Common.Res {
         /// </summary>
         public static string AboutWindow_Text_Copyright {
             get {
-                return ResourceManager.GetString("AboutWindow_Text_Copyright", resourceCulture);
+                return ResourceManager.GetString("AboutWindow_Text_Copyright", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -56,7 +56,7 @@ namespace Common.Res {
         /// </summary>
         public static string AboutWindow_Text_LastUpdate {
             get {
-                return ResourceManager.GetString("AboutWindow_Text_LastUpdate", resourceCulture);
+                return ResourceManager.GetString("AboutWindow_Text_LastUpdate", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -65,7 +65,7 @@ namespace Common.Res {
         /// </summary>
         public static string AboutWindow_Text_LicensedTo {
             get {
-                return ResourceManager.GetString("AboutWindow_Text_LicensedTo", resourceCulture);
+                return ResourceManager.GetString("AboutWindow_Text_LicensedTo", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -74,7 +74,7 @@ namespace Common.Res {
         /// </summary>
         public static string AboutWindow_Text_PluginsInstalled {
             get {
-                return ResourceManager.GetString("AboutWindow_Text_PluginsInstalled", resourceCulture);
+                return ResourceManager.GetString("AboutWindow_Text_PluginsInstalled", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -83,7 +83,7 @@ namespace Common.Res {
         /// </summary>
         public static string AboutWindow_Text_RunsOn {
             get {
-                return ResourceManager.GetString("AboutWindow_Text_RunsOn", resourceCulture);
+                return ResourceManager.GetString("AboutWindow_Text_RunsOn", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -92,7 +92,7 @@ namespace Common.Res {
         /// </summary>
         public static string AboutWindow_Text_Unlicensed {
             get {
-                return ResourceManager.GetString("AboutWindow_Text_Unlicensed", resourceCulture);
+                return ResourceManager.GetString("AboutWindow_Text_Unlicensed", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -101,7 +101,7 @@ namespace Common.Res {
         /// </summary>
         public static string AboutWindow_Text_Version {
             get {
-                return ResourceManager.GetString("AboutWindow_Text_Version", resourceCulture);
+                return ResourceManager.GetString("AboutWindow_Text_Version", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -110,7 +110,7 @@ namespace Common.Res {
         /// </summary>
         public static string AdvancedSettingsPanel_Text_AdvancedSettings {
             get {
-                return ResourceManager.GetString("AdvancedSettingsPanel_Text_AdvancedSettings", resourceCulture);
+                return ResourceManager.GetString("AdvancedSettingsPanel_Text_AdvancedSettings", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -119,7 +119,7 @@ namespace Common.Res {
         /// </summary>
         public static string AdvancedSettingsPanel_Text_UrlModification {
             get {
-                return ResourceManager.GetString("AdvancedSettingsPanel_Text_UrlModification", resourceCulture);
+                return ResourceManager.GetString("AdvancedSettingsPanel_Text_UrlModification", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -128,7 +128,7 @@ namespace Common.Res {
         /// </summary>
         public static string AfterExportOption_DoNothing {
             get {
-                return ResourceManager.GetString("AfterExportOption_DoNothing", resourceCulture);
+                return ResourceManager.GetString("AfterExportOption_DoNothing", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -137,7 +137,7 @@ namespace Common.Res {
         /// </summary>
         public static string AfterExportOption_OpenFile {
             get {
-                return ResourceManager.GetString("AfterExportOption_OpenFile", resourceCulture);
+                return ResourceManager.GetString("AfterExportOption_OpenFile", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -146,7 +146,7 @@ namespace Common.Res {
         /// </summary>
         public static string AfterExportOption_OpenFileExplorer {
             get {
-                return ResourceManager.GetString("AfterExportOption_OpenFileExplorer", resourceCulture);
+                return ResourceManager.GetString("AfterExportOption_OpenFileExplorer", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -155,7 +155,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_AverageSizeKb {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_AverageSizeKb", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_AverageSizeKb", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -164,7 +164,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_AverageSpeed {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_AverageSpeed", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_AverageSpeed", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -173,7 +173,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Certificates {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Certificates", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_Certificates", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -182,7 +182,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_ContentSize {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_ContentSize", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_ContentSize", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -191,7 +191,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_ContentSizeByPage {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_ContentSizeByPage", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_ContentSizeByPage", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -200,7 +200,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_ContentTypes {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_ContentTypes", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_ContentTypes", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -209,7 +209,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Cookies {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Cookies", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_Cookies", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -218,7 +218,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_DataExtraction {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_DataExtraction", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_DataExtraction", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -227,7 +227,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_DataUrls {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_DataUrls", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_DataUrls", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -236,7 +236,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Doctypes {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Doctypes", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_Doctypes", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -245,7 +245,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_DomainsInfo {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_DomainsInfo", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_DomainsInfo", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -254,7 +254,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Downloaded {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Downloaded", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_Downloaded", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -263,7 +263,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_DownloadedBytes {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_DownloadedBytes", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_DownloadedBytes", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -272,7 +272,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Dtd {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Dtd", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_Dtd", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -281,7 +281,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_DuplicateContent {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_DuplicateContent", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_DuplicateContent", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -290,7 +290,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_ElapsedTime {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_ElapsedTime", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_ElapsedTime", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -299,7 +299,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Emails {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Emails", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_Emails", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -308,7 +308,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_EmbeddedContent {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_EmbeddedContent", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_EmbeddedContent", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -317,7 +317,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Errors {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Errors", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_Errors", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -326,7 +326,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Forms {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Forms", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_Forms", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -335,7 +335,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Headers {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Headers", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_Headers", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -344,7 +344,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Headings {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Headings", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_Headings", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -353,7 +353,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Images {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Images", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_Images", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -362,7 +362,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Keywords {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Keywords", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_Keywords", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -371,7 +371,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Links {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Links", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_Links", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -380,7 +380,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_LinksChecker {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_LinksChecker", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_LinksChecker", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -389,7 +389,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_MetaTags {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_MetaTags", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_MetaTags", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -398,7 +398,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_ResourceLinks {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_ResourceLinks", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_ResourceLinks", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -407,7 +407,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Scripts {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Scripts", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_Scripts", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -416,7 +416,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_SeoTips {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_SeoTips", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_SeoTips", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -425,7 +425,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_SkippedUrls {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_SkippedUrls", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_SkippedUrls", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -434,7 +434,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Spellcheck {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Spellcheck", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_Spellcheck", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -443,7 +443,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_StatusCodes {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_StatusCodes", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_StatusCodes", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -452,7 +452,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Styles {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Styles", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_Styles", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -461,7 +461,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Text_AllTypes {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Text_AllTypes", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_Text_AllTypes", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
         
@@ -470,7 +470,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_UrlsCount {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_UrlsCount", resourceCulture);
+                return ResourceManager.GetString("AnalysisDataSummary_UrlsCount", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
             }
         }
     }

@@ -1,7 +1,7 @@
 using System;
 using System.Reflection;
 using System.Runtime.CompilerServices;
-using CFJHKEAEFBAMNECACBCDONAKCBAEICAFJPEJ;
+using Common.Res.Runtime;
 
 namespace Common.Res.Internal
 {
@@ -28,14 +28,14 @@ namespace Common.Res.Internal
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static DelegateProxyBinder()
 		{
-			GIKFNJHBAJEAMHFHOLFIENCBONEGMKKDOHGO.DCJGEECJNPHHHAMBFLFCJNJPDHPNEJNNKOCA.MJJKBDNFOGOHNFKMCBPDPMJDLDBIAAJPNAGG();
-			ManifestModule = Type.GetTypeFromHandle(BCHCEJPMLONOGNCJOEEGHKPABFGJEHLOOBAD.GLNBLCABBMAPAPEINOPAGGAIDABEILAKHBLD(0x2000005)).Assembly.ManifestModule;
+			ResourceAnchor.Initialize();
+			ManifestModule = Type.GetTypeFromHandle(MetadataTokenResolver.GetTypeHandle(0x2000005)).Assembly.ManifestModule;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public DelegateProxyBinder()
 		{
-			GIKFNJHBAJEAMHFHOLFIENCBONEGMKKDOHGO.DCJGEECJNPHHHAMBFLFCJNJPDHPNEJNNKOCA.MJJKBDNFOGOHNFKMCBPDPMJDLDBIAAJPNAGG();
+			ResourceAnchor.Initialize();
 		}
 
 		internal delegate void ObjectHandler(object o);
