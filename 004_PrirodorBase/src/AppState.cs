@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Data;
 using Common.WPF;
-using static Prirodor.Base.AnalysisBase;
+using Prirodor.Base.AnalysisBase;
 // ReSharper disable ExplicitCallerInfoArgument
 // ReSharper disable InconsistentNaming
 namespace Prirodor.Base;

@@ -100,9 +100,9 @@ namespace Prirodor.Base
       image.Source=CreateImageSource(outerBrush);
       image.Style=UIHelper.GetStyle(AppStyle.Image);
 
-      // Size's numeric value is taken as a pixel count, so Size 16 yields a 16×16 image. Default
+      // Size's numeric value is taken as a pixel count, so Size 16 yields a 16×16 image. Undefined
       // leaves sizing to the style.
-      if(Size!=VectorIconSize.Default)
+      if(Size!=VectorIconSize.Undefined)
       {
         int sz=(int)Size;
         image.Width=sz;

@@ -423,6 +423,11 @@ namespace DevComponents.WPF.Controls
         Yellow,
         Teal,
         None,
+        Black,
+        Gray,
+        Silver,
+        Cyan,
+        Magenta,
     }
 
     public enum ToggleSwitchContentPlacement

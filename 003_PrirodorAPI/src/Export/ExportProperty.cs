@@ -22,7 +22,7 @@ namespace Prirodor.API.Export
 		/// The cache is static and shared by all instances, so each converter type is created once
 		/// and reused with its state.
 		/// </summary>
-		private static readonly Dictionary<Type, IValueConverter> ConvertersCache = new Dictionary<Type, IValueConverter>();
+		private static readonly Dictionary<Type, object> ConvertersCache = new Dictionary<Type, object>();
 		private readonly List<ExportProperty> _children = new List<ExportProperty>();
 
 		#region Public properties
@@ -273,7 +273,7 @@ namespace Prirodor.API.Export
 			string str;
 			if ((this.ExportAttribute != null) && (this.ExportAttribute.ConverterType != null))
 			{
-				str = GetConverter(this.ExportAttribute.ConverterType).Convert(value, null, this.ExportAttribute.ConverterParameter, null).ToString();
+				str = ConvertWithConverter(value);
 			}
 			else
 			{
@@ -284,6 +284,11 @@ namespace Prirodor.API.Export
 			return str;
 		}
 
+		private string ConvertWithConverter(object value)
+		{
+			return GetConverter(this.ExportAttribute.ConverterType).Convert(value, null, this.ExportAttribute.ConverterParameter, null).ToString();
+		}
+
 		private static IValueConverter GetConverter(Type converterType)
 		{
 			if (converterType == null)
@@ -291,14 +296,14 @@ namespace Prirodor.API.Export
 				throw new ArgumentNullException("converterType");
 			}
 
-			IValueConverter converter;
+			object converter;
 			if (!ConvertersCache.TryGetValue(converterType, out converter))
 			{
 				converter = (IValueConverter)Activator.CreateInstance(converterType);
 				ConvertersCache.Add(converterType, converter);
 			}
 
-			return converter;
+			return (IValueConverter)converter;
 		}
 
 		internal void AddChildren(ExportProperty[] properties)

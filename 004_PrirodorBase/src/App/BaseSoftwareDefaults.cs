@@ -46,6 +46,11 @@ namespace Prirodor.Base.App
         /// </summary>
         public virtual string ApplicationDataFolder => AppHelper.GetApplicationDataFolder(ProductName, MajorVersion);
 
+        /// <summary>
+        /// Folder, under the application's storage, that holds the autosaved analysis data.
+        /// </summary>
+        public virtual string DataRecoveryPath => "DataRecovery";
+
         public virtual int DefaultRequestTimeout => 10000;
 
         public virtual Version MinVersion => new Version(2, 0, 0);

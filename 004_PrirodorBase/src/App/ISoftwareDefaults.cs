@@ -19,6 +19,7 @@ namespace Prirodor.Base.App
         string GetProductTitle(ILicensesManager licensesManager);
         int MajorVersion { get; }
         string ApplicationDataFolder { get; }
+        string DataRecoveryPath { get; }
         int DefaultRequestTimeout { get; }
         Version MinVersion { get; }
         Version ProjectsMinVersion { get; }

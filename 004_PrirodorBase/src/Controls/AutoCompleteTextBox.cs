@@ -15,6 +15,7 @@ using Common;
 using Common.Res;
 using Common.WPF;
 using DevComponents.WPF.Controls;
+using CommonResources = Common.Res.CommonResources;
 
 namespace Prirodor.Base.Controls
 {
@@ -534,7 +535,7 @@ namespace Prirodor.Base.Controls
                             }
                             // A single suggestion equal to the typed text leaves the popup as it
                             // is, so it does not reopen on an entry that is already complete.
-                            if (args.Result != null && args.Result.Count() == 1)
+                            if (args.Result != null && CollectionsHelper.Count(args.Result) == 1)
                             {
                                 if (string.Equals(args.Result.GetObjectAt(0)?.ToString(), text, comparison))
                                 {
@@ -545,7 +546,7 @@ namespace Prirodor.Base.Controls
                             // The popup opens only when the filter found items and closes on an
                             // empty result. Clearing the selection means Return does nothing until
                             // an item is picked with the keys or mouse.
-                            _popup.IsOpen = args.Result.HasItems();
+                            _popup.IsOpen = CollectionsHelper.HasItems(args.Result);
                             _listBox.SelectedIndex = -1;
                             FocusTextBox();
                         })

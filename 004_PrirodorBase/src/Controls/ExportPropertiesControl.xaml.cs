@@ -17,6 +17,7 @@ using Prirodor.Base.UI;
 using Common;
 using Common.WPF;
 using Common.WPF.Converters;
+using JetBrains.Annotations;
 
 namespace Prirodor.Base.Controls
 {

@@ -135,10 +135,10 @@ namespace Prirodor.Base.Controls
                                   {
                                       var url = new Uri(source);
                                       _currentFileName = url.GetFileName();
-                                      var ext = Path.GetExtension(_currentFileName);
+                                      var extension = Path.GetExtension(_currentFileName);
                                       // The temporary file keeps the source's extension. For
                                       // example, ".png" yields a temporary path ending in ".png".
-                                      _currentPath = _appTemp.GetFileName(ext);
+                                      _currentPath = _appTemp.GetFileName(extension);
                                       File.WriteAllBytes(_currentPath, bytes.ToArray());
                                       // For example, 2048 supplied bytes give a content length of
                                       // 2048.

@@ -4,7 +4,7 @@ using Common.WPF;
 using Prirodor.API.Analysis;
 using Prirodor.Base.Converters;
 using Prirodor.Base.UI;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using MoreLinq;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using Prirodor.Base.IO;
 using Common;
-using Common.Lambda;
 using System;
 using System.IO;
 using System.Windows;

@@ -7,7 +7,6 @@ using System.Windows.Threading;
 using Prirodor.Base.Options;
 using Common;
 using DevComponents.WPF.Controls;
-using Common.Res.Interface;
 
 namespace Prirodor.Base.Controls
 {
@@ -331,8 +330,8 @@ namespace Prirodor.Base.Controls
                 case ToastNotificationGlowColor.Yellow:
                     colorString = "#faff00";
                     break;
-                case ToastNotificationGlowColor.DoNotShow:
-                    // DoNotShow returns null, which leaves the border with no brush.
+                case ToastNotificationGlowColor.None:
+                    // None returns null, which leaves the border with no brush.
                     return null;
                 default:
                     // A new enum member without a case here throws when GlowColor is set to it.

@@ -13,8 +13,9 @@ using Prirodor.Base.Model;
 using Prirodor.Base.UI;
 using Common;
 using DevComponents.WPF.Controls;
+using CommonResources = Common.Res.CommonResources;
 using ICSharpCode.AvalonEdit.Search;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Common.Res;
 
 namespace Prirodor.Base.Controls

@@ -4,7 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Prirodor.Base.UI;
 using Common.Res;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Prirodor.Base.Controls {
   [TemplatePart(Name = "PART_EditPresenter", Type = typeof(ContentPresenter))]

@@ -17,6 +17,7 @@ using Common;
 using Common.WPF;
 using Common.Res;
 using DevComponents.WPF.Controls;
+using CommonResources = Common.Res.CommonResources;
 using MoreLinq;
 
 namespace Prirodor.Base.Controls
@@ -967,7 +968,7 @@ namespace Prirodor.Base.Controls
 			if (_lastAutoCompleteText == text)
 			{
 				// item selection has changed, just make selection visible
-				if (!_popup.IsOpen && FilteredItemsSource.HasItems()) _popup.IsOpen = true;
+				if (!_popup.IsOpen && CollectionsHelper.HasItems(FilteredItemsSource)) _popup.IsOpen = true;
 				return;
 			}
 			_lastAutoCompleteText = text;
@@ -1009,7 +1010,7 @@ namespace Prirodor.Base.Controls
 						// A single match equal to the typed text adds nothing, so the popup is
 						// left as it is. A click into the textbox otherwise reopens it showing
 						// only the current entry.
-						if (args.Result.Count() == 1)
+						if (CollectionsHelper.Count(args.Result) == 1)
 						{
 							if (string.Equals(args.Result.GetObjectAt(0)?.ToString(), text, comparison)) return;
 						}
@@ -1017,7 +1018,7 @@ namespace Prirodor.Base.Controls
 					FilteredItemsSource = args.Result;
 					// The popup opens only when there are matches; with no match it is closed
 					// rather than shown empty.
-					_popup.IsOpen = args.Result.HasItems();
+					_popup.IsOpen = CollectionsHelper.HasItems(args.Result);
 					// Selection is cleared so that Enter with no item chosen closes the popup
 					// instead of replacing the text.
 					_autoCompleteListBox.SelectedIndex = -1;

@@ -18,6 +18,7 @@ using Common.Res;
 using Common.WPF;
 using Prirodor.API.Export;
 using DevComponents.WPF.Controls;
+using CommonResources = Common.Res.CommonResources;
 
 namespace Prirodor.Base.DataFilters
 {

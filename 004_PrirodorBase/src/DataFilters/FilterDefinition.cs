@@ -9,6 +9,7 @@ using Prirodor.Base.Export;
 using Common;
 using Common.WPF;
 using DevComponents.WPF.Controls;
+using RelayCommand = Common.WPF.RelayCommand;
 using MoreLinq;
 
 namespace Prirodor.Base.DataFilters

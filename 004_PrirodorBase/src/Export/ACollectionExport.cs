@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Runtime.CompilerServices;
 using Common;
-using Common.Extensions;
 
 namespace Prirodor.Base.Export
 {

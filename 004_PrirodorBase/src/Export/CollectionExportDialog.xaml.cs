@@ -328,7 +328,7 @@ namespace Prirodor.Base.Export
 
         protected void OnPropertyChanged<T>(Expression<Func<T>> selectorExpression)
         {
-            this.OnPropertyChanged(selectorExpression.GetPropertyName());
+            this.OnPropertyChanged(ReflectionHelper.GetPropertyName(selectorExpression));
         }
 
         /// <summary>

@@ -248,7 +248,7 @@ namespace Prirodor.Base.Export
 		private static readonly Dictionary<Type, ExportProperty[]> propertiesStore = new Dictionary<Type, ExportProperty[]>();
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static ExportProperty[] GetByType(Type type)
+		public static ExportProperty[] GetByType(this Type type)
 		{
 			if (type == null)
 			{
@@ -429,7 +429,7 @@ namespace Prirodor.Base.Export
 					var expBrowsable = ReflectionHelper.GetAttribute<DisplayAttribute>(property);
 					var att = atts.Cast<ExportPropertyAttribute>().First();
 					var download = ReflectionHelper.GetAttribute<DownloadAttribute>(property);
-					var item = new ExportProperty(property, expBrowsable.GetName(), att, property.GetXmlName(false), parent, download);
+					var item = new ExportProperty(property, expBrowsable.GetName(), att, ReflectionHelper.GetXmlName(property, false), parent, download);
 
 					// Identifiers must be unique within one level, ignoring case; a clash fails
 					// the whole type scan, and that type is not cached.

@@ -107,7 +107,7 @@ namespace Prirodor.Base.Export
             if (item == null)
                 return;
             Type type = item.GetType();
-            if (type.IsNonStringEnumerable())
+            if (ReflectionHelper.IsNonStringEnumerable(type))
                 throw new ArgumentException(CommonResources.ObjectExcelExport_Exception_CouldNotInitialize);
             if (type.IsValueType || type == typeof(string))
                 throw new ArgumentException(CommonResources.ObjectExcelExport_Exception_CouldNotSerializeRoot);
@@ -186,7 +186,7 @@ namespace Prirodor.Base.Export
         {
             if (collection == null)
                 return;
-            if (!collection.GetType().IsNonStringEnumerable())
+            if (!ReflectionHelper.IsNonStringEnumerable(collection.GetType()))
                 throw new ArgumentException(CommonResources.ObjectExcelExport_Exception_CouldNotInitialize);
             if (Settings.GenerateHeaders && properties.Length > 0)
             {
@@ -211,7 +211,7 @@ namespace Prirodor.Base.Export
             if (item == null)
                 return column;
             Type type = item.GetType();
-            if (!type.IsNonStringEnumerable())
+            if (!ReflectionHelper.IsNonStringEnumerable(type))
             {
                 if (properties.Length > 0)
                 {

@@ -59,7 +59,7 @@ namespace Prirodor.Base.Export
          ExportProperty[] cp = properties.Where(i => i.IsCollection).ToArray();
 
          Type type = o.GetType();
-         if (!type.IsNonStringEnumerable())
+         if (!ReflectionHelper.IsNonStringEnumerable(type))
          {
             // With no child properties, only a value type or string is written, as plain text; any
             // other object is skipped.

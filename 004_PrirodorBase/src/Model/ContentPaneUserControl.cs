@@ -1,5 +1,4 @@
 using Prirodor.Base;
-using Prirodor.API.Model;
 using Prirodor.Base.DataFilters;
 using Prirodor.Base.UI;
 using Common.Res;

@@ -15,7 +15,20 @@ namespace Prirodor.Base.Model
         Export,
         
         [Display(Name = "TaskWorkerAction_Import", ResourceType = typeof(CommonResources))]
-        Import
+        Import,
+
+        PreBlock,
+        WorkerThread,
+        Work,
+        Process,
+        Custom,
+        Execute,
+        ShowProgress,
+        LoadAndPreview,
+        Open,
+        Save,
+        SaveFile,
+        Saving
     }
 
     /// <summary>

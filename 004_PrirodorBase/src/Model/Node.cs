@@ -725,11 +725,11 @@ namespace Prirodor.Base.Model
             {
                 return false;
             }
-            // Selecting an undocked node activates its opened NavigationPane instead. The node
+            // Selecting an undocked node activates its opened ChildWindow instead. The node
             // itself stays unselected.
             if (!node.IsDocked)
             {
-                Locator.Instance.GetInstance<IAppHub>().ActivateOpened(typeof(NavigationPane), node);
+                Locator.Instance.GetInstance<IAppHub>().ActivateOpened(typeof(Dialogs.ChildWindow), node);
                 return false;
             }
             return value;
@@ -803,7 +803,7 @@ namespace Prirodor.Base.Model
             Brush = new SolidColorBrush(Color);
             // The highlight is the node colour with its alpha changed through ChangeAlpha with 10.
             // Its brush is rebuilt from that colour.
-            HighlightColor = Color.ChangeAlpha(10);
+            HighlightColor = ColorsHelper.ChangeAlpha(Color, 10);
             HighlightBrush = new SolidColorBrush(HighlightColor);
         }
         /// <summary>Expands ancestors</summary>

@@ -7,7 +7,6 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Prirodor.API.Model;
 using Common;
 using Common.Res;
 using Common.WPF;
@@ -15,7 +14,6 @@ using Prirodor.Base.App;
 using Prirodor.Base.Dialogs;
 using Prirodor.Base.IO;
 using Prirodor.Base.Model;
-using Prirodor.Base.Plugin;
 using Prirodor.Base.UI;
 
 namespace Prirodor.Base.Options

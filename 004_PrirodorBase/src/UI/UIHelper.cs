@@ -1,6 +1,4 @@
 using Prirodor.API.Analysis;
-using Prirodor.API.Annot;
-using Prirodor.Base.Annot;
 using Prirodor.Base.App;
 using Prirodor.Base.Controls;
 using Prirodor.Base.DataFilters;
@@ -10,14 +8,15 @@ using Prirodor.Base.Model;
 using Prirodor.Base.Net;
 using Prirodor.Base.Options;
 using Common;
-using Common.CommandLine;
 using Common.Res;
 using Common.WPF;
 using DevComponents.WPF.Controls;
+using CommonResources = Common.Res.CommonResources;
 using DevComponents.WpfEditors;
 using DevComponents.WpfRibbon;
 using Microsoft.CSharp.RuntimeBinder;
 using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
+using JetBrains.Annotations;
 using MoreLinq;
 using System;
 using System.Collections.Generic;
@@ -70,7 +69,7 @@ namespace Prirodor.Base.UI
                 ok = true;
             else if (type.HasFlag(UrlInputType.Path) && parameter.IsFilePath(false))
                 ok = true;
-            else if (type.HasFlag(UrlInputType.HostnameOrIp) && parameter.IsHostnameOrIpAddress())
+            else if (type.HasFlag(UrlInputType.HostnameOrIp) && NetHelper.IsHostnameOrIpAddress(parameter))
                 ok = true;
 
             if (!ok)
@@ -242,22 +241,22 @@ namespace Prirodor.Base.UI
 			// matching by tag.
 			var menuItems = tabularControl.ContextMenu.Items.GetItems().Select(i => i as MenuItem).Where(i => i != null).ToArray();
 
-			var exportTable = menuItems.FirstOrDefault(i => i.GetTag() == MenuItemTag.ExportTable);
+			var exportTable = menuItems.FirstOrDefault(i => MenuItems.GetTag(i) == MenuItemTag.ExportTable);
 			if (exportTable != null)
 				exportTable.IsEnabled = tabularControl.HasItems;
 
-			var itemContext = menuItems.Where(i => i.GetTag() == MenuItemTag.SelectedItem).ToArray();
+			var itemContext = menuItems.Where(i => MenuItems.GetTag(i) == MenuItemTag.SelectedItem).ToArray();
 			if (itemContext.Length > 0)
 				itemContext.ForEach(i => i.IsEnabled = item != null);
 
-			var dataFilter = menuItems.FirstOrDefault(i => i.GetTag() == MenuItemTag.FilterDataGrid);
+			var dataFilter = menuItems.FirstOrDefault(i => MenuItems.GetTag(i) == MenuItemTag.FilterDataGrid);
 			if (dataFilter != null)
 			{
 				// The filter item toggles: with a filter open it offers removal, otherwise
 				// creation, and its icon follows the same state.
-				var open = tabularControl.GetIsOpen();
+				var open = DataFiltering.GetIsOpen(tabularControl);
 				dataFilter.Header = open ? CommonResources.Title_RemoveFilter : CommonResources.Title_CreateFilter;
-				dataFilter.Icon = (open ? VectorIcon.Delete : VectorIcon.Code).ToImage(VectorIconSize.S16);
+				dataFilter.Icon = (open ? VectorIcon.Remove : VectorIcon.Filter).ToImage(VectorIconSize.S16);
 			}
 
 			bool enabled = false;
@@ -276,19 +275,19 @@ namespace Prirodor.Base.UI
 			{
 				// This runs in finally so the four view items are always set, even after the check
 				// above throws, and never keep the state they had for a previously selected row.
-				var viewSource = menuItems.FirstOrDefault(i => i.GetTag() == MenuItemTag.ViewSource);
+				var viewSource = menuItems.FirstOrDefault(i => MenuItems.GetTag(i) == MenuItemTag.ViewSource);
 				if (viewSource != null)
 					viewSource.IsEnabled = enabled;
 
-				var viewDom = menuItems.FirstOrDefault(i => i.GetTag() == MenuItemTag.ViewDom);
+				var viewDom = menuItems.FirstOrDefault(i => MenuItems.GetTag(i) == MenuItemTag.ViewDom);
 				if (viewDom != null)
 					viewDom.IsEnabled = enabled;
 
-				var viewBrowser = menuItems.FirstOrDefault(i => i.GetTag() == MenuItemTag.ViewBrowser);
+				var viewBrowser = menuItems.FirstOrDefault(i => MenuItems.GetTag(i) == MenuItemTag.ViewBrowser);
 				if (viewBrowser != null)
 					viewBrowser.IsEnabled = enabled;
 
-				var viewHex = menuItems.FirstOrDefault(i => i.GetTag() == MenuItemTag.ViewHex);
+				var viewHex = menuItems.FirstOrDefault(i => MenuItems.GetTag(i) == MenuItemTag.ViewHex);
 				if (viewHex != null)
 					viewHex.IsEnabled = enabled;
 			}
