@@ -15,20 +15,7 @@ namespace Prirodor.Base.Model
         Export,
         
         [Display(Name = "TaskWorkerAction_Import", ResourceType = typeof(CommonResources))]
-        Import,
-
-        PreBlock,
-        WorkerThread,
-        Work,
-        Process,
-        Custom,
-        Execute,
-        ShowProgress,
-        LoadAndPreview,
-        Open,
-        Save,
-        SaveFile,
-        Saving
+        Import
     }
 
     /// <summary>
