@@ -1,5 +1,4 @@
 using Prirodor.Base.AnalysisBase;
-using Prirodor.Base.Extensions;
 using Prirodor.Base.Model;
 using Prirodor.Libraries.Analysis;
 using Prirodor.Libraries.Interfaces;
@@ -8,7 +7,6 @@ using Prirodor.Libraries.Projects;
 using Common;
 using Common.WPF;
 using Common.WPF.Converters;
-using Common.WPF.Extensions;
 using System;
 using System.Linq.Expressions;
 using System.Reflection;

@@ -8,5 +8,10 @@ namespace MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL
         {
             return string.Empty;
         }
+
+        public static string DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(string id)
+        {
+            return string.Empty;
+        }
     }
 }

@@ -1155,7 +1155,7 @@ namespace Prirodor.Libraries.Analysis
                // Notifications fire only when the value actually changes, so a setter called
                // repeatedly with the same number raises no events. The event name comes from an
                // encoded string rather than nameof, so renaming the property will not update it.
-               this.OnPropertyChanged(DeepEnigma._b._d._f_("paSeU"));
+               this.OnPropertyChanged(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG("paSeU"));
             }
          }
       }
@@ -1176,7 +1176,7 @@ namespace Prirodor.Libraries.Analysis
             if (value != this.downloadedBytes)
             {
                this.downloadedBytes = value;
-               this.OnPropertyChanged(DeepEnigma._b._d._f_("cLTek"));
+               this.OnPropertyChanged(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG("cLTek"));
             }
          }
       }
@@ -1199,7 +1199,7 @@ namespace Prirodor.Libraries.Analysis
             if (value != this.downloaded)
             {
                this.downloaded = value;
-               this.OnPropertyChanged(DeepEnigma._b._d._f_("yQWh9eZ"));
+               this.OnPropertyChanged(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG("yQWh9eZ"));
             }
          }
       }
@@ -1220,7 +1220,7 @@ namespace Prirodor.Libraries.Analysis
             if (value != this.urlsCount)
             {
                this.urlsCount = value;
-               this.OnPropertyChanged(DeepEnigma._b._d._f_("HwX89KIa0"));
+               this.OnPropertyChanged(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG("HwX89KIa0"));
             }
          }
       }
@@ -1241,7 +1241,7 @@ namespace Prirodor.Libraries.Analysis
             if (value != this.urlsTotalCount)
             {
                this.urlsTotalCount = value;
-               this.OnPropertyChanged(DeepEnigma._b._d._f_("z0QEz6da7Ty1G"));
+               this.OnPropertyChanged(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG("z0QEz6da7Ty1G"));
             }
          }
       }
@@ -1262,7 +1262,7 @@ namespace Prirodor.Libraries.Analysis
             if (value != this.averageSpeed)
             {
                this.averageSpeed = value;
-               this.OnPropertyChanged(DeepEnigma._b._d._f_("5awWSt0OzLfN"));
+               this.OnPropertyChanged(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG("5awWSt0OzLfN"));
             }
          }
       }
@@ -1283,7 +1283,7 @@ namespace Prirodor.Libraries.Analysis
             if (value != this.settings)
             {
                this.settings = value;
-               this.OnPropertyChanged(DeepEnigma._b._d._f_("8DrbdbkC8z"));
+               this.OnPropertyChanged(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG("8DrbdbkC8z"));
             }
          }
       }
@@ -1304,7 +1304,7 @@ namespace Prirodor.Libraries.Analysis
             if (value != this.stopwatch)
             {
                this.stopwatch = value;
-               this.OnPropertyChanged(DeepEnigma._b._d._f_("nPb6XR4NsCW08"));
+               this.OnPropertyChanged(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG("nPb6XR4NsCW08"));
             }
          }
       }
@@ -1323,7 +1323,7 @@ namespace Prirodor.Libraries.Analysis
             if (value != this.created)
             {
                this.created = value;
-               this.OnPropertyChanged(DeepEnigma._b._d._f_("kMhe7BMm2Oa07"));
+               this.OnPropertyChanged(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG("kMhe7BMm2Oa07"));
             }
          }
       }
@@ -1342,7 +1342,7 @@ namespace Prirodor.Libraries.Analysis
             if (value != this.empty)
             {
                this.empty = value;
-               this.OnPropertyChanged(DeepEnigma._b._d._f_("WrzhPmMxWT"));
+               this.OnPropertyChanged(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG("WrzhPmMxWT"));
             }
          }
       }
@@ -1514,7 +1514,7 @@ namespace Prirodor.Libraries.Analysis
          // A new summary starts out marked empty, and the crawl code clears that flag once results
          // arrive. Assigning fields directly in the constructor raises no change notifications.
          this.empty = true;
-         this.downloaded = DeepEnigma._b._d._f_("917u64E2vpo1x");
+         this.downloaded = MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG("917u64E2vpo1x");
          // DashboardSummary is created once and exposed read-only, so its identity stays the same
          // for this object's whole lifetime.
          this.dashboardSummary = new DashboardSummary();

@@ -30,7 +30,6 @@ using Prirodor.Libraries.Interfaces.Html;
 using Prirodor.Libraries.Interfaces;
 using Prirodor.Libraries.Load;
 using Prirodor.Libraries.LinksChecking;
-using Prirodor.Libraries.Models;
 using Prirodor.Libraries.Parsing;
 using Prirodor.Libraries.Projects;
 using Prirodor.Libraries.SEO;
@@ -51,6 +50,7 @@ using LocationGroup = Prirodor.Base.IO.LocationGroup;
 using UrlSourceType = Prirodor.Base.AnalysisBase.UrlSourceType;
 using IResourcesCache = Prirodor.Base.AnalysisBase.IResourcesCache;
 using Prirodor.Libraries.Web;
+using Prirodor.Libraries.Properties;
 
 namespace Prirodor.Libraries.Analysis
 {
@@ -112,20 +112,20 @@ namespace Prirodor.Libraries.Analysis
 		{
 			ExcludedInlineTextElements = new[]
 				{
-					Res.String(Resources.Guid_Empty),
+					Resources.Guid_Empty,
 					HtmlElements.Style,
 					HtmlElements.Script
 				};
 			SubtagRegex = new Regex(@"<\S+", RegexOptions.IgnoreCase);
 			RobotsBotContentRegex = new Regex(@"(?<key>(\S+?)):(?<content>(.*))", RegexOptions.IgnoreCase);
-			InlineHtmlTags = Enum.GetNames(typeof(HtmlElementType));
+			InlineHtmlTags = Enum.GetNames(typeof(InlineElements));
 			UrlProtocols = new[]
 				{
-					HtmlElements.P,
-					HtmlElements.Link
+					Uri.UriSchemeHttp,
+					Uri.UriSchemeHttps
 				};
-			TagAttributeRegex = new Regex(@"<(?<tagName>[\w-]+)((?:\s+(?<attributeName>[\w-]+)(\s*=\s*(?:"".*?""|'.*?'|[^'"">\s]+))?)+\s*|\s*)/?>", RegexOptions.Compiled | RegexOptions.IgnoreCase | RegexOptions.CultureInvariant);
-			var protocols = Res.String(Resources.RegEx_UrlProtocols).Replace(Resources.RegEx_Text, string.Join(Resources.RegEx_Or, UrlProtocols));
+			TagAttributeRegex = new Regex(@"<(?<tag>[\w-]+)((?:\s+(?<attribute>[\w-]+)(\s*=\s*(?:"".*?""|'.*?'|[^'"">\s]+))?)+\s*|\s*)/?>", RegexOptions.Compiled | RegexOptions.IgnoreCase | RegexOptions.CultureInvariant);
+			var protocols = Resources.RegEx_UrlProtocols.Replace(Resources.RegEx_Text, string.Join(Resources.RegEx_Or, UrlProtocols));
 			UrlRegex = new Regex(Resources.RegEx_NegativeLookBehind + protocols + Resources.RegEx_NegativeLookAhead, RegexOptions.IgnoreCase);
 			UrlMatchRegex = new Regex(protocols, RegexOptions.IgnoreCase);
 		}
@@ -337,12 +337,12 @@ namespace Prirodor.Libraries.Analysis
 					// unrestricted, even if later entries say noindex.
 					if (key.Equals(Resources.RobotContent_NoYdir) || key.Equals(Resources.RobotContent_NoOdp))
 					{
-						return IndexRestriction.None;
+						return IndexRestriction.NoRestriction;
 					}
 					RobotContent val;
 					if (RobotsDictionary.TryGetValue(key, out val) && val.HasFlag(RobotContent.NoIndex))
 					{
-						return IndexRestriction.BotNoIndex;
+						return IndexRestriction.HttpHeaderThis;
 					}
 				}
 			}
@@ -356,11 +356,11 @@ namespace Prirodor.Libraries.Analysis
 					var result = ParseRobotsContent(robotsContent, out date);
 					if (result.HasFlag(RobotContent.NoIndex))
 					{
-						return IndexRestriction.HeaderNoIndex;
+						return IndexRestriction.HttpHeaderAll;
 					}
 				}
 			}
-			return IndexRestriction.None;
+			return IndexRestriction.NoRestriction;
 		}
 
 		/// <summary>
@@ -475,16 +475,16 @@ namespace Prirodor.Libraries.Analysis
 				{
 					if (!contentUserAgent.Value.HasFlag(RobotContent.NoIndex))
 					{
-						return IndexRestriction.None;
+						return IndexRestriction.NoRestriction;
 					}
-					return IndexRestriction.AgentNoIndex;
+					return IndexRestriction.MetaThis;
 				}
 				if (contentSource.HasValue && contentSource.Value.HasFlag(RobotContent.NoIndex))
 				{
-					return IndexRestriction.SourceNoIndex;
+					return IndexRestriction.MetaAll;
 				}
 			}
-			return IndexRestriction.None;
+			return IndexRestriction.NoRestriction;
 		}
 
 		/// <summary>
@@ -531,13 +531,13 @@ namespace Prirodor.Libraries.Analysis
 			}
 			if (contentType == ContentType.Css)
 			{
-				return SourceCodeLanguage.Css;
+				return SourceCodeLanguage.CSS;
 			}
 			if (contentType == ContentType.JavaScriptApplication || contentType == ContentType.JavaScript || contentType == ContentType.XJavaScript)
 			{
 				return SourceCodeLanguage.JavaScript;
 			}
-			return SourceCodeLanguage.Text;
+			return SourceCodeLanguage.None;
 		}
 
 		/// <summary>
@@ -945,7 +945,7 @@ namespace Prirodor.Libraries.Analysis
 			{
 				if (!resourcesCache.GetMimeType(url, out mimeType))
 				{
-					mimeType = netProvider.TryGetMimeType(UrlLogSource.Content, new Uri(url));
+					mimeType = netProvider.TryGetMimeType(UrlLogSource.Analyzer, new Uri(url));
 					resourcesCache.AddMimeType(url, mimeType);
 				}
 			}
@@ -1202,11 +1202,7 @@ namespace Prirodor.Libraries.Analysis
 			{
 				throw new ArgumentNullException("linkCheck");
 			}
-			if (linkCheck.ResourceType == ResourceType.Form)
-			{
-				return false;
-			}
-			if (linkCheck.ResourceType == ResourceType.InlineFrame && ContentTypesHelper.IsHtml(linkCheck.ContentType))
+			if (linkCheck.ResourceType == ResourceType.Embedded && ContentTypesHelper.IsHtml(linkCheck.ContentType))
 			{
 				return false;
 			}
@@ -1778,7 +1774,7 @@ namespace Prirodor.Libraries.Analysis
 		{
 			// Redirects count as success. So do codes below 100, since everything non-zero under
 			// 300 falls in Success.
-			return StatusCodeToType(statusCode).In(StatusCodeCategory.Success, StatusCodeCategory.Redirection);
+			return StatusCodeToType(statusCode).In(StatusCodeCategory.Success, StatusCodeCategory.Redirect);
 		}
 
 		/// <summary>
@@ -1791,7 +1787,7 @@ namespace Prirodor.Libraries.Analysis
 			var code = (int)statusCode;
 			if (code == 0)
 			{
-				return StatusCodeCategory.Undefined;
+				return StatusCodeCategory.NoResponse;
 			}
 			if (code < 300)
 			{
@@ -1799,15 +1795,15 @@ namespace Prirodor.Libraries.Analysis
 			}
 			if (code >= 300 && code < 400)
 			{
-				return StatusCodeCategory.Redirection;
+				return StatusCodeCategory.Redirect;
 			}
 			if (code >= 400 && code < 500)
 			{
-				return StatusCodeCategory.ClientProblem;
+				return StatusCodeCategory.ClientError;
 			}
 			if (code >= 500 && code < 600)
 			{
-				return StatusCodeCategory.ServerProblem;
+				return StatusCodeCategory.ServerError;
 			}
 			return StatusCodeCategory.Unknown;
 		}
@@ -2038,7 +2034,7 @@ namespace Prirodor.Libraries.Analysis
 			}
 			// The certificate is fetched on a worker; the dialog opens in OnFinish and only when a
 			// certificate was obtained. Failures are silent.
-			var worker = taskWorkerFactory.Create<X509Certificate>(CommonResources.Title_Certificate, TaskWorkerAction.Process).SetQuiet().DoWork((w, p) => GetCertificate(netProvider, url, settings)).OnFinish(args =>
+			var worker = taskWorkerFactory.Create<X509Certificate>(CommonResources.Title_Certificate, TaskWorkerAction.None).SetQuiet().DoWork((w, p) => GetCertificate(netProvider, url, settings)).OnFinish(args =>
 				{
 					if (args.Result != null)
 					{
@@ -2107,7 +2103,7 @@ namespace Prirodor.Libraries.Analysis
 			{
 				throw new ArgumentNullException("settings");
 			}
-			var worker = taskWorkerFactory.Create<X509Certificate>(CommonResources.Title_Certificate, TaskWorkerAction.Custom).DoWork((w, p) =>
+			var worker = taskWorkerFactory.Create<X509Certificate>(CommonResources.Title_Certificate, TaskWorkerAction.None).DoWork((w, p) =>
 				{
 					var cert = GetCertificate(netProvider, url, settings);
 					if (cert == null)
@@ -2166,7 +2162,7 @@ namespace Prirodor.Libraries.Analysis
 				var filter = FileSystemHelper.CombineDialogFilters(DialogFilters.SavePfx, DialogFilters.SaveCer, DialogFilters.SaveP12);
 				string fileName;
 				int filterIndex;
-				if (!fileManager.SaveFile(LocationGroup.Design, CommonResources.FileDialog_ExportCertificate, filter, null, out fileName, out filterIndex))
+				if (!fileManager.SaveFile(LocationGroup.Certificate, CommonResources.FileDialog_ExportCertificate, filter, null, out fileName, out filterIndex))
 				{
 					return;
 				}
@@ -2237,7 +2233,7 @@ namespace Prirodor.Libraries.Analysis
 			try
 			{
 				var req = netProvider.CreateWebRequest(url, RequestCacheLevel.BypassCache);
-				var resp = netProvider.GetWebResponse(UrlLogSource.Content, req);
+				var resp = netProvider.GetWebResponse(UrlLogSource.Analyzer, req);
 				// Reading up to 10 bytes makes the TLS handshake finish, so the ServicePoint then
 				// holds the server certificate.
 				GetBytesData(resp, 10, settings.DownloadSpeedLimit);
@@ -2350,13 +2346,13 @@ namespace Prirodor.Libraries.Analysis
 			switch (language)
 			{
 				case CodeMinifyLanguage.Unknown:
-					return SourceCodeLanguage.Text;
+					return SourceCodeLanguage.None;
 				case CodeMinifyLanguage.Html:
 					return SourceCodeLanguage.Html;
 				case CodeMinifyLanguage.JavaScript:
 					return SourceCodeLanguage.JavaScript;
 				case CodeMinifyLanguage.Css:
-					return SourceCodeLanguage.Css;
+					return SourceCodeLanguage.CSS;
 				default:
 					throw new ArgumentOutOfRangeException("language");
 			}

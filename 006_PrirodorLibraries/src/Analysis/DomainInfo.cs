@@ -3,7 +3,6 @@ namespace Prirodor.Libraries.Analysis
 	using Prirodor.API;
 	using Prirodor.API.Domains;
 	using Prirodor.API.Export;
-	using Prirodor.API.Projects.Investigations;
 	using Prirodor.Libraries.Web;
 	using Prirodor.Libraries.Web.Dns;
 	using Prirodor.Libraries.Web.Whois;

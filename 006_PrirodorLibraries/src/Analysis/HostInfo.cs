@@ -9,8 +9,8 @@ using Prirodor.API.Domains;
 using Prirodor.API.Export;
 using Prirodor.Libraries.Web;
 using Prirodor.Libraries.Web.Dns;
+using Prirodor.Net.Domains;
 using Common;
-using Common.IO;
 using Common.Res;
 
 namespace Prirodor.Libraries.Analysis

@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using System.Windows.Threading;
 using Prirodor.Base;
+using AnalysisBase = Prirodor.Base.AnalysisBase;
 using Prirodor.Base.App;
 using Prirodor.Libraries.Content;
 using Prirodor.Libraries.Html;

@@ -1305,7 +1305,7 @@ namespace Prirodor.Libraries.Analysis
 				// A page is parseable when its type is recognised or at least textual, and only if
 				// the download was not cut off by the size limit; the exact type check means
 				// subclasses of PageSizeLimitExceededError do not block parsing.
-				return (SupportedContentType != SupportedContentType.Unknown || IsTextType) && Errors.All(i => i.GetType() != typeof(PageSizeLimitExceededError));
+				return (SupportedContentType != SupportedContentType.None || IsTextType) && Errors.All(i => i.GetType() != typeof(PageSizeLimitExceededError));
 			}
 		}
 
@@ -1515,7 +1515,7 @@ namespace Prirodor.Libraries.Analysis
 
 			// A recognised content type decides the extension; otherwise the MIME type is mapped,
 			// and an unmapped type falls back to the all-files filter.
-			if (SupportedContentType != SupportedContentType.Unknown)
+			if (SupportedContentType != SupportedContentType.None)
 			{
 				extension = ContentTypesHelper.GetExtension(SupportedContentType);
 			}

@@ -63,8 +63,8 @@ namespace Prirodor.Libraries.Content
 		protected SgmlDataExtractionDefinition(DataExtractionType type)
 			: base(type)
 		{
-			// Defaults to the inner text plus child elements; DataFormat keeps its enum default.
-			_targets = SgmlDataExtractionTargets.InnerText | SgmlDataExtractionTargets.Children;
+			// Defaults to both HTML and XML pages; DataFormat keeps its enum default.
+			_targets = SgmlDataExtractionTargets.Html | SgmlDataExtractionTargets.Xml;
 		}
 
 		#endregion

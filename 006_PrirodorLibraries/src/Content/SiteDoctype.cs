@@ -9,7 +9,6 @@ namespace Prirodor.Libraries.Content
   using Prirodor.API;
   using Prirodor.API.Content;
   using Prirodor.API.Export;
-  using Prirodor.API.Properties;
   using Prirodor.Libraries.Analysis;
   using Common.Res;
 

@@ -7,7 +7,6 @@ namespace Prirodor.Libraries.Content
   using System.Runtime.CompilerServices;
   using System.Xml.Serialization;
   using Prirodor.API.Content;
-  using Prirodor.API.Properties;
   using Prirodor.Base.Controls;
   using Prirodor.Libraries.Analysis;
   using Common;
@@ -98,7 +97,7 @@ namespace Prirodor.Libraries.Content
     /// Initializes a new instance of the <see cref="TagDataExtractionDefinition"/> class.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public TagDataExtractionDefinition() : base(DataExtractionType.Tag) { }
+    public TagDataExtractionDefinition() : base(DataExtractionType.TagAttribute) { }
 
     #endregion
 

@@ -15,7 +15,7 @@ namespace Prirodor.Libraries.Content
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public XPathDataExtractionDefinition()
-			: base(DataExtractionType.XPathSelector)
+			: base(DataExtractionType.XPath)
 		{
 		}
 		#endregion

@@ -7,6 +7,21 @@ using System.Linq;
 namespace Prirodor.Libraries.Extensions
 {
     /// <summary>
+    /// Which pages of the analysis an extension works on.
+    /// </summary>
+    public enum DataOption
+    {
+        [Display(Name = nameof(Common.Res.CommonResources.DataOption_All), ResourceType = typeof(Common.Res.CommonResources))]
+        All,
+        [Display(Name = nameof(Common.Res.CommonResources.DataOption_Filtered), ResourceType = typeof(Common.Res.CommonResources))]
+        Filtered,
+        [Display(Name = nameof(Common.Res.CommonResources.DataOption_Success), ResourceType = typeof(Common.Res.CommonResources))]
+        Success,
+        [Display(Name = nameof(Common.Res.CommonResources.DataOption_Errors), ResourceType = typeof(Common.Res.CommonResources))]
+        Errors
+    }
+
+    /// <summary>
     /// One entry per data option, with the number of pages that option covers, for a selection
     /// list.
     /// </summary>
@@ -60,11 +75,11 @@ namespace Prirodor.Libraries.Extensions
                 case DataOption.Success:
                     // Informational and Success status codes count as successful pages; redirects
                     // fall in neither this option nor Errors.
-                    return data.Items.Where(i => i.StatusCodeCategory.In(new[] { API.Http.StatusCodeCategory.Informational, API.Http.StatusCodeCategory.Success })).ToArray();
+                    return data.Items.Where(i => i.StatusCodeCategory.In(new[] { API.Http.StatusCodeCategory.Success })).ToArray();
                 case DataOption.Errors:
                     // Undefined status, such as a page that never got a response, is treated as an
                     // error.
-                    return data.Items.Where(i => i.StatusCodeCategory.In(new[] { API.Http.StatusCodeCategory.Undefined, API.Http.StatusCodeCategory.ClientError, API.Http.StatusCodeCategory.ServerError })).ToArray();
+                    return data.Items.Where(i => i.StatusCodeCategory.In(new[] { API.Http.StatusCodeCategory.NoResponse, API.Http.StatusCodeCategory.ClientError, API.Http.StatusCodeCategory.ServerError })).ToArray();
                 default:
                     // Thrown when a DataOption value has no case here, so a new option must be
                     // added to this switch.

@@ -59,7 +59,7 @@ namespace Prirodor.Libraries.Html
     ISourcePosition[] IHasSourcePositions.SourcePositions { get { return AnalysisHelper.GetPositions(this); } }
 
     [ExportProperty]
-    [Download]
+    [Download(DownloadType.Check)]
     [XmlArray("links")]
     [XmlArrayItem("i")]
     [Display(Name = "PageEmbeddedContent_Links", ResourceType = typeof(Common.Res.CommonResources))]

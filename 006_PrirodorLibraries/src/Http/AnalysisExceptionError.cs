@@ -23,7 +23,7 @@ namespace Prirodor.Libraries.Http
 		/// Creates a new instance of the AnalysisExceptionError class.
 		/// </summary>
 		public AnalysisExceptionError()
-			: base(ErrorType.Internal)
+			: base(ErrorType.Analysis)
 		{
 		}
 		/// <summary>
@@ -32,7 +32,7 @@ namespace Prirodor.Libraries.Http
 		/// <param name="page">The page to create the error on.</param>
 		/// <param name="exception">The exception that caused the error.</param>
 		public AnalysisExceptionError(SitePage page, Exception exception)
-			: base(ErrorType.Internal, page)
+			: base(ErrorType.Analysis, page)
 		{
 			// The text is a fixed resource string and does not include the exception's message.
 			ErrorText = Common.Res.CommonResources.AnalysisExceptionError_Text_UnexpectedError;

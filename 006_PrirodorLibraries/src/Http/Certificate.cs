@@ -10,6 +10,7 @@ namespace Prirodor.Libraries.Http
   using Prirodor.API.Http;
   using Prirodor.Libraries.Analysis;
   using Common.Res;
+  using Prirodor.Libraries.Properties;
 
   /// <summary>
   /// A class representing an X.509 certificate.
@@ -132,7 +133,7 @@ namespace Prirodor.Libraries.Http
     /// The issued by.
     /// </value>
     [XmlIgnore]
-    [ExportProperty("issued-by-parsed")]
+    [ExportProperty(Identifier = "issued-by-parsed")]
     [Display(ResourceType = typeof(CommonResources), Name = "Certificate_IssuedBy")]
     public CertificateName IssuedBy
     {
@@ -195,7 +196,7 @@ namespace Prirodor.Libraries.Http
     /// The subject.
     /// </value>
     [XmlIgnore]
-    [ExportProperty("subject-parsed")]
+    [ExportProperty(Identifier = "subject-parsed")]
     [Display(ResourceType = typeof(CommonResources), Name = "Certificate_Subject")]
     public CertificateName Subject
     {

@@ -83,7 +83,7 @@ namespace Prirodor.Libraries.Http
     /// </value>
     [XmlIgnore]
     [Display(ResourceType = typeof (CommonResources), Name = "SiteHeader_UniqueCount")]
-    [ExportProperty("unique-count")]
+    [ExportProperty(Identifier = "unique-count")]
     public int UniqueCount
     {
       // This is the distinct-value count because AddValue rejects duplicates. For example, adding

@@ -17,6 +17,7 @@ namespace Prirodor.Libraries.Http
     [XmlInclude(typeof(SitePageWebError))]
     [XmlInclude(typeof(SitePageParsingError))]
     [XmlInclude(typeof(AnalysisExceptionError))]
+    [XmlInclude(typeof(PageSizeLimitExceededError))]
     public abstract class SitePageError : PageItem, ISitePageError
     {
         #region Members

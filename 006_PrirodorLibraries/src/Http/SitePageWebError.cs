@@ -33,7 +33,7 @@ namespace Prirodor.Libraries.Http
 				// the raw number stays in StatusCode.
 				if (!Enum.IsDefined(typeof(StatusCode), (object)StatusCode))
 				{
-					return Prirodor.API.Http.StatusCode.UNKNOWN;
+					return Prirodor.API.Http.StatusCode.Undefined;
 				}
 				return (StatusCode)StatusCode;
 			}
@@ -81,13 +81,13 @@ namespace Prirodor.Libraries.Http
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public SitePageWebError()
-			: base(ErrorType.Error)
+			: base(ErrorType.Web)
 		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public SitePageWebError(SitePage page, Exception exception)
-			: base(ErrorType.Error, page)
+			: base(ErrorType.Web, page)
 		{
 			// The exception message wins; when the exception is null the page load's own error
 			// message is used, so page.Load must not be null.
@@ -98,7 +98,7 @@ namespace Prirodor.Libraries.Http
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public SitePageWebError(SitePage page, string errorText, StatusCode statusCode)
-			: base(ErrorType.Error, page)
+			: base(ErrorType.Web, page)
 		{
 			ErrorText = errorText;
 			// ExceptionStatus is left at its default value here.

@@ -42,7 +42,7 @@ namespace Prirodor.Libraries.Http
                 // undefined enum value. For example, if the enum defines 200, then 200 maps to
                 // that member, while 299 maps to Unknown when 299 is not defined.
                 return Enum.IsDefined(typeof(StatusCode), StatusCode) ? 
-                       (Prirodor.API.Http.StatusCode) StatusCode : Prirodor.API.Http.StatusCode.Unknown;
+                       (Prirodor.API.Http.StatusCode) StatusCode : Prirodor.API.Http.StatusCode.Undefined;
             }
 
             set

@@ -1,5 +1,6 @@
 using Prirodor.API;
 using Prirodor.Base;
+using AnalysisBase = Prirodor.Base.AnalysisBase;
 using Prirodor.Base.Model;
 using Prirodor.Libraries.Analysis;
 using Prirodor.Libraries.Interfaces.Processors;

@@ -1,4 +1,5 @@
 using Prirodor.Base;
+using AnalysisBase = Prirodor.Base.AnalysisBase;
 
 namespace Prirodor.Libraries.Interfaces
 {

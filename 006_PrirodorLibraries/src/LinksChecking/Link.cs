@@ -17,8 +17,6 @@ using Prirodor.Libraries.Urls;
 
 using Common;
 
-using Headers = Common.Res.CommonResources.Header;
-using Links = Common.Res.CommonResources.Links;
 
 namespace Prirodor.Libraries.LinksChecking
 {
@@ -358,7 +356,7 @@ namespace Prirodor.Libraries.LinksChecking
         private void OnLinkCheckStatusChanged(Object sender, EventArgs e)
         {
             var linkCheck = (LinkCheck)sender;
-            if (CollectionsHelper.In(linkCheck.Status, LinkCheckStatus.Success, LinkCheckStatus.Redirect))
+            if (CollectionsHelper.In(linkCheck.Status, LinkCheckStatus.Finished))
             {
                 OnPropertyChanged(() => ContentLength);
                 linkCheck.StatusChanged -= OnLinkCheckStatusChanged;
@@ -397,22 +395,22 @@ namespace Prirodor.Libraries.LinksChecking
                 {
                     if (String.Equals(Uri.Host, baseHost, StringComparison.OrdinalIgnoreCase))
                     {
-                        DestinationType = DestinationType.Internal;
+                        DestinationType = DestinationType.SameHost;
                     }
                     else if (StringComparer.Ordinal.Equals(domainHelper.GetDomainName(baseHost), domainHelper.GetDomainName(uri)))
                     {
-                        DestinationType = DestinationType.InternalDomain;
+                        DestinationType = DestinationType.SameDomain;
                     }
                     else
                     {
-                        DestinationType = DestinationType.External;
+                        DestinationType = DestinationType.DifferentDomain;
                     }
                 }
                 else
                 {
                     // A relative address has no host of its own, so it points into the page's
                     // site.
-                    DestinationType = DestinationType.Internal;
+                    DestinationType = DestinationType.SameHost;
                 }
             }
         }

@@ -158,7 +158,7 @@ namespace Prirodor.Libraries.LinksChecking
 			{
 				// Valid stays null until the check has finished, so a link still pending is shown
 				// as unknown rather than broken.
-				if (Status != LinkCheckStatus.Checked)
+				if (Status != LinkCheckStatus.Finished)
 					return null;
 
 				return AC.IsStatusCodeSuccess(StatusDescription);

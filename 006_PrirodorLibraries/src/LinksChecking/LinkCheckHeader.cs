@@ -10,7 +10,6 @@ using Prirodor.Libraries.Http;
 
 using Common;
 
-using Headers = Common.Res.CommonResources.Header;
 
 namespace Prirodor.Libraries.LinksChecking
 {

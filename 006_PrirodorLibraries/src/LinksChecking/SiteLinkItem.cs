@@ -8,7 +8,6 @@ using Common.Res;
 using Prirodor.API.LinksChecking;
 using Prirodor.Base.AnalysisBase;
 using Prirodor.Base.Export;
-using Prirodor.Base.Serialization;
 
 namespace Prirodor.Libraries.LinksChecking
 {

@@ -1,22 +1,46 @@
 using System;
+using System.ComponentModel.DataAnnotations;
+using System.Xml.Serialization;
+using Prirodor.API;
+using Prirodor.API.Export;
 using Prirodor.API.Load;
+using Common.Res;
 
 namespace Prirodor.Libraries.Load
 {
-    public class SkippedUrl : ISkippedUrl
+    [XmlInclude(typeof(SiteRestriction))]
+    [XmlInclude(typeof(SiteSkippedRedirect))]
+    public class SkippedUrl : ISkippedUrl, IExportable
     {
-        public Uri Url { get; private set; }
-        public string SkipReason { get; private set; }
+        [Display(Name = nameof(CommonResources.SkippedUrl_Url), ResourceType = typeof(CommonResources))]
+        [ExportProperty(Identifier = "url")]
+        [XmlElement("url")]
+        public string Url { get; set; }
 
-        public SkippedUrl(Uri url, string skipReason)
+        [Display(Name = nameof(CommonResources.SkippedUrl_Reason), ResourceType = typeof(CommonResources))]
+        [ExportProperty(Identifier = "reason")]
+        [XmlElement("reason")]
+        public string Reason { get; set; }
+
+        [Display(Name = nameof(CommonResources.SkippedUrl_Type), ResourceType = typeof(CommonResources))]
+        [ExportProperty(Identifier = "type")]
+        [XmlElement("type")]
+        public SkippedUrlType Type { get; set; }
+
+        public SkippedUrl()
+        {
+        }
+
+        public SkippedUrl(string url, SkippedUrlType type, string reason)
         {
             Url = url;
-            SkipReason = skipReason;
+            Type = type;
+            Reason = reason;
         }
 
         public override string ToString()
         {
-            return string.Format("Source: {0}, Reason: {1}", Url, SkipReason);
+            return string.Format("Source: {0}, Reason: {1}", Url, Reason);
         }
     }
 }

@@ -8,6 +8,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Xml;
+using Prirodor.Libraries.Properties;
 
 namespace Prirodor.Libraries.Parsing
 {
@@ -403,5 +404,16 @@ namespace Prirodor.Libraries.Parsing
                 return findRegular.Length > 0 ? findRegular[0] : SupportedContentType.None;
             }
         }
+    }
+
+    /// <summary>
+    /// MIME types the analysis tells apart by name.
+    /// </summary>
+    public static class ContentType
+    {
+        public const string Css = "text/css";
+        public const string JavaScript = "text/javascript";
+        public const string JavaScriptApplication = "application/javascript";
+        public const string XJavaScript = "application/x-javascript";
     }
 }

@@ -3,6 +3,7 @@ using Prirodor.Libraries.Interfaces.Html;
 using Prirodor.Libraries.Parsing;
 using System;
 using System.Runtime.CompilerServices;
+using Prirodor.Libraries.Properties;
 
 namespace Prirodor.Libraries.Parsing
 {

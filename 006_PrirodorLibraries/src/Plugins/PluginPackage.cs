@@ -39,6 +39,11 @@ namespace Prirodor.Libraries.Plugins
         /// </summary>
         private static readonly Regex regularExpressionTester = new Regex(@"^[a-z]+(?:[\._]?[a-z0-9]+)*$", RegexOptions.Compiled);
 
+        /// <summary>
+        /// File name of a generated package, with the extension the install dialog opens.
+        /// </summary>
+        public const string PackageFileName = "package." + Prirodor.Base.IO.DialogFilters.PluginPackagesExt;
+
         public event PropertyChangedEventHandler? PropertyChanged;
 
         public string Title

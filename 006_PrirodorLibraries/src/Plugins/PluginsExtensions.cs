@@ -1,4 +1,7 @@
 using Prirodor.API;
+using Prirodor.API.Analysis;
+using Prirodor.API.Reports;
+using Prirodor.API.SEO;
 using Common;
 using System;
 using System.IO;
@@ -32,38 +35,37 @@ namespace Prirodor.Libraries.Plugins
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static PluginType GetPluginType(Type type)
         {
-            // The checks run in a fixed order and the first match wins. A type that implements
-            // both IAnalysisPlugin and IValidationPlugin is classed as Analysis, so reordering
-            // these checks changes how such types are classed.
-            if (ReflectionHelper.Implements(type, typeof(IAnalysisPlugin)))
+            // The checks run in a fixed order and the first match wins, as in
+            // PluginMetadata.Create: Analysis before SeoTip before Report.
+            if (ReflectionHelper.Implements(type, typeof(AnalysisPlugin)))
             {
                 return PluginType.Analysis;
             }
 
-            if (ReflectionHelper.Implements(type, typeof(IBaseUrlPlugin)))
+            if (ReflectionHelper.Implements(type, typeof(SeoTipPlugin)))
             {
-                return PluginType.BaseUrls;
+                return PluginType.SeoTip;
             }
 
-            if (ReflectionHelper.Implements(type, typeof(IValidationPlugin)))
+            if (ReflectionHelper.Implements(type, typeof(ReportPlugin)))
             {
-                return PluginType.Validation;
+                return PluginType.Report;
             }
 
-            // A type that implements none of the three interfaces yields Unknown instead of an
-            // exception, so callers must handle that value.
-            return PluginType.Unknown;
+            // A type of no known plugin kind yields None instead of an exception, so callers must
+            // handle that value.
+            return PluginType.None;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string ToDataFormat(this EulaFormat format)
         {
-            // Only PlainText and RichText have a clipboard format. Any other EulaFormat value
+            // Only Text and Rtf have a clipboard format. Any other EulaFormat value
             // throws ArgumentOutOfRangeException, so each new member needs its own arm here.
             return format switch
             {
-                EulaFormat.PlainText => DataFormats.Text,
-                EulaFormat.RichText => DataFormats.Rtf,
+                EulaFormat.Text => DataFormats.Text,
+                EulaFormat.Rtf => DataFormats.Rtf,
                 _ => throw new ArgumentOutOfRangeException(nameof(format))
             };
         }

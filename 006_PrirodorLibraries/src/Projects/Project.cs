@@ -5,11 +5,8 @@ using System.Xml.Serialization;
 using Prirodor.Base.Model;
 using Prirodor.Libraries.Interfaces;
 using Prirodor.Libraries.Urls;
-using Common.IO;
-using Common.Logging;
 using Common.Properties;
 using Common.Res;
-using Common.Security;
 
 namespace Prirodor.Libraries.Projects
 {

@@ -19,18 +19,80 @@ using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Collections.ObjectModel;
-using Prirodor.API.WPF;
 
 namespace Prirodor.Libraries.Projects
 {
     public partial class ProjectSettings : AChangeTracker, INotifyPropertyChanged, IDataErrorInfo
     {
+        private ProjectSettingsError[] _errors;
+
+        // Set by the constructor below; no property of this class reads them.
+        private bool _detectDuplicatePages;
+        private bool _scanJavaScript;
+        private int _connectionsPerServer;
+        private int _interRequestDelay;
+        private int _intraRequestDelay;
+        private int _timeout;
+        private bool _detectExcludedPagesNotExplicitlyDisallowedInRobotsTxt;
+        private bool _restrictToInternalPages;
+        private bool _scanPlainTextFiles;
+        private bool _scanCascadingStyleSheets;
+        private bool _checkExternalResourceLinks;
+        private bool _treatRedirectsAsLinkErrors;
+        private bool _checkSemanticUrlCasing;
+        private bool _spellCheckUrls;
+        private bool _spellCheckMetaNames;
+        private bool _spellCheckMetaDescription;
+        private bool _spellCheckPageTitle;
+        private bool _spellCheckImageAlt;
+        private bool _spellCheckArticleParagraphs;
+        private bool _spellCheckArticleHeadings;
+        private bool _checkH1;
+        private bool _checkH2;
+        private bool _checkH3;
+        private bool _checkH4;
+        private bool _checkH5;
+        private bool _checkH6;
+        private bool _checkTitle;
+        private bool _checkMetaDescription;
+        private bool _checkMetaKeywords;
+        private bool _checkCanonical;
+        private bool _checkImageAlt;
+        private bool _checkBrokenImages;
+        private bool _checkDuplicateTitles;
+        private bool _checkDuplicateDescriptions;
+        private bool _checkDuplicateContent;
+        private bool _checkMixedContent;
+        private bool _checkHreflang;
+        private bool _checkStructuredData;
+        private bool _checkRobotsMeta;
+        private bool _checkNoFollowLinks;
+        private bool _checkSitemap;
+        private bool _checkUrlLength;
+        private bool _checkPageSize;
+        private bool _checkWordCount;
+        private bool _checkInlineStyles;
+        private bool _checkInlineScripts;
+        private bool _checkDeprecatedTags;
+        private bool _checkAccessibility;
+        private bool _applyHttpCompression;
+        private bool _allowMultipleHttpRequestsPerTask;
+        private bool _exportReportsRelPath;
+        private bool _exportLinkReferencesReportsRelPath;
+        private bool _exportToRawRelPath;
+        private int _maxRedirectsPerUrl;
+        private int _collectLimit;
+        private int _imagePreviewSize;
+        private bool _checkPerformance;
+        private bool _checkMobileAdaptation;
+        private bool _checkOpenGraph;
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ProjectSettings()
 		{ 
-			this._dataExtractionTags = new ObservableCollection<TagDataExtractionDefinition>();
-			this._dataExtractionXPaths = new ObservableCollection<XPathDataExtractionDefinition>();
-			this._dataExtractionRegexes = new ObservableCollection<RegexDataExtractionDefinition>();
+			this.dataExtractionTagDefinitions = new ObservableCollection<TagDataExtractionDefinition>();
+			this.dataExtractionXPathDefinitions = new ObservableCollection<XPathDataExtractionDefinition>();
+			this.dataExtractionRegexDefinitions = new ObservableCollection<RegexDataExtractionDefinition>();
 			this._detectDuplicatePages = true;
 			this._scanJavaScript = true;
 			this._connectionsPerServer = 50;
@@ -38,8 +100,8 @@ namespace Prirodor.Libraries.Projects
 			this._intraRequestDelay = 5000;
 			// The code page number of UTF-8 is stored rather than an Encoding object, which keeps
 			// the value a plain serializable integer.
-			this._uploadDataCharSet = System.Text.Encoding.UTF8.CodePage;
-			this._cacheLevel = CacheLevel.BypassCache;
+			this.IKDJKECLFLGCMEHHHNNINPKMKNEMMGIKFOLD = System.Text.Encoding.UTF8.CodePage;
+			this.DAHDAAKKPJGEBDAJCNLOKEFMJIJMPNEEGMDB = CacheLevel.BypassCache;
 			this._timeout = 300;
 			this._detectExcludedPagesNotExplicitlyDisallowedInRobotsTxt = true;
 			this._restrictToInternalPages = true;
@@ -48,9 +110,9 @@ namespace Prirodor.Libraries.Projects
 			this._checkExternalResourceLinks = true;
 			this._treatRedirectsAsLinkErrors = true;
 			this._checkSemanticUrlCasing = true;
-			this._spellCheckMainDictionaries = new ObservableCollection<SpellcheckDictionaryInfo>();
-			this._spellCheckDictionary = new ObservableCollection<StringItem>();
-			this._spellCheckTagExclusions = new ObservableCollection<SpellCheckTagExclusion>();
+			this.OBEBBGEICOKFGFCIKAMHLIGLFPDHMLIJODDA = new ObservableCollection<SpellcheckDictionaryInfo>();
+			this.DPPAEJDBBLEPHGLHIPMLIKFMDEEIFJMKLFLA = new ObservableCollection<StringItem>();
+			this.FKNKNEMNHGAGEOCBNMPBGGDAMFJCPJLGAPOB = new ObservableCollection<SpellCheckTagExclusion>();
 			this._spellCheckUrls = true;
 			this._spellCheckMetaNames = true;
 			this._spellCheckMetaDescription = true;
@@ -88,44 +150,44 @@ namespace Prirodor.Libraries.Projects
 			this._checkAccessibility = true;
 			this._applyHttpCompression = true;
 			this._allowMultipleHttpRequestsPerTask = true;
-			this._exportReports = new ObservableCollection<SupportedContentType>();
+			this.EGHJDHIBEIMBDAEDIFIHGPJEMHBGCJJKKIKB = new ObservableCollection<SupportedContentType>();
 			this._exportReportsRelPath = true;
-			this._exportLinkReferencesReports = new ObservableCollection<SupportedContentType>();
+			this.BPKNGMKDCMOPPPFIOFJMMKBIPDDHOFEBLBJC = new ObservableCollection<SupportedContentType>();
 			this._exportLinkReferencesReportsRelPath = true;
-			this._exportToRaw = new ObservableCollection<SupportedContentType>();
+			this.EBCLEMOLKJIJBKGBBKGIMKIPCLFHMNBNINIO = new ObservableCollection<SupportedContentType>();
 			this._exportToRawRelPath = true;
-			this._formatSupportedContentTypes = new ObservableCollection<SupportedContentType>();
-			this._customFields = new ObservableCollection<StringItem>();
-			this._urlNormalizationDirectoryIndexes = new ObservableCollection<StringItem>();
-			this._customHeaders = new ObservableCollection<CustomHeader>();
-			this._ignoredExtensions = new ObservableCollection<DestinationType>();
-			this._errorCodesToIgnore = new ObservableCollection<ResourceType>();
+			this.GGEKLJBNOPBFBFDLPJBJIJHIKGPNMJNAMOHM = new ObservableCollection<SupportedContentType>();
+			this.NAFGLKLHDHGMJGLPDADFDJBPOBPKHDNNEJED = new ObservableCollection<StringItem>();
+			this.KCLGFCEBIBMODLMOCEEJCJCBIFHIOPJHCBJE = new ObservableCollection<StringItem>();
+			this.EPLLAJNLFLCAPJMCEKBNCJOMCALJDNGEBFIM = new ObservableCollection<CustomHeader>();
+			this.LHNCNBGCOPHDIDDDGMIDLHEIEOPKBEJBGGHN = new ObservableCollection<DestinationType>();
+			this.AEAGEDMOPDOPJAFPKJIODHBLCBOGKMFPNBIK = new ObservableCollection<ResourceType>();
 			this._maxRedirectsPerUrl = 2;
 			this._collectLimit = 5000;
             this._imagePreviewSize = 300;
 			this._checkPerformance = true;
 			this._checkMobileAdaptation = true;
 			this._checkOpenGraph = true;
-			this._functionalFolders = new ObservableCollection<StringItem>();
-			this._openGraphTags = new ObservableCollection<PluginMetadata>();
-			this._requiredPageAreas = new ObservableCollection<StringItem>();
-			this._mandatoryKeywords = new ObservableCollection<TargetKeyword>();
-			this._seoAnalysisPlugins = new ObservableCollection<PluginMetadata>();
-			this._registeredCustomPageAreas = new ObservableCollection<PageArea>();
-			this._customAreaTags = new ObservableCollection<StringItem>();
-			this._customMetaNames = new ObservableCollection<StringItem>();
-			this._customOpenGraphTags = new ObservableCollection<StringItem>();
+			this.BNDONMIOFFOIAGCAPPFDIALFCFMALCBOEKFE = new ObservableCollection<StringItem>();
+			this.ILLBFFCFPCCJMKDLJLPNJEEFHFDEKDCCAAIP = new ObservableCollection<PluginMetadata>();
+			this.AJMBEOOKEFPBCEBOCHLKMBHJLMGJCEIBOLIK = new ObservableCollection<StringItem>();
+			this.IPEPFHMKAKIPFOMMAPLEKGGOGMMHCMHGFAAC = new ObservableCollection<TargetKeyword>();
+			this.ANHAFHOFOJJAPIOLGJGBNLLFDCIEBLKLHNCN = new ObservableCollection<PluginMetadata>();
+			this.OBINKBAFBMOLDFLJEBIPOJBMAEJDGLKAHPLL = new ObservableCollection<PageArea>();
+			this.OOHIDHGBCOJMDIBCPMOLOHLAFMODMKIGGAAJ = new ObservableCollection<StringItem>();
+			this.NOMOICBDKFIHCIDPGEJDHHEAONPNPMHBFLKB = new ObservableCollection<StringItem>();
+			this.EBCDFDNMBDBAFILHGCDNLENNOMFEFBJNEJFJ = new ObservableCollection<StringItem>();
 			// Errors starts as an empty array rather than null, so readers can enumerate it
 			// without a null check.
 			this._errors = new ProjectSettingsError[0];
 			// This must run after every collection field above has been assigned, because the
 			// subscriptions attach to those instances. Collections replaced later are not covered
 			// by this call.
-			this.SubscribeToCollectionChanges();
+			this.AttachCollectionHandlers();
 			// Warnings are computed once at construction, so a fresh instance already exposes a
 			// current list.
 			this.OnWarningsRelatedStateChanged();
-			this.Warnings = this.CollectWarnings();
+			this.Warnings = GetDefaultWarnings();
 		}
         
         /// <summary>
@@ -138,9 +200,9 @@ namespace Prirodor.Libraries.Projects
 			this.TrackCollectionChange(e.OldItems, e.NewItems, ReflectionHelper.GetPropertyName<ObservableCollection<StringItem>>(() => this.UrlNormalizationDirectoryIndexes));
 			// Added items are tracked and subscribed here, so later edits inside an item are also
 			// recorded and raise warning updates.
-			this.TrackCollectionItems(e);
-			this.SubscribeToItemValueChanges(e, new ValueChangeTrackerEventHandler(this.OnCollectionItemValueChanged));
-			this.RaisePropertyChanged(() => this.UrlNormalizationDirectoryIndexes);
+			this.AttachChangeTrackers(e);
+			this.AttachValueChangeTrackers(e, new ValueChangeTrackerEventHandler(this.OnItemValueChanged));
+			this.OnPropertyChanged(() => this.UrlNormalizationDirectoryIndexes);
 			this.OnWarningsRelatedStateChanged();
 		}
         
@@ -183,7 +245,7 @@ namespace Prirodor.Libraries.Projects
                     // everything below 'A', above 'z', and the gap between 'Z' and 'a', so
                     // "X-Foo_1" fails on '_' and '1'. Null names are skipped, and only the first
                     // offending name is put into the message.
-                    string duplicateCustomHeader = this.CustomHeaders.SelectMany(customHeader => new[] { customHeader.Name }).FirstOrDefault(headerName => headerName != null && headerName.Any(customHeaderCharacter => customHeaderCharacter != '-' && (customHeaderCharacter < 'A' || customHeaderCharacter > 'z' || customHeaderCharacter > 'Z' && customHeaderCharacter < 'a')));
+                    string duplicateCustomHeader = this.CustomHeaders.SelectMany(customHeader => new[] { customHeader.Key }).FirstOrDefault(headerName => headerName != null && headerName.Any(customHeaderCharacter => customHeaderCharacter != '-' && (customHeaderCharacter < 'A' || customHeaderCharacter > 'z' || customHeaderCharacter > 'Z' && customHeaderCharacter < 'a')));
                     if (duplicateCustomHeader != null)
                         return string.Format(CommonResources.ProjectSettings_Error_CustomHeaders, duplicateCustomHeader);
                 }
@@ -216,7 +278,7 @@ namespace Prirodor.Libraries.Projects
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => this._errors;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { if (value != this._errors) { this._errors = value; this.RaisePropertyChanged(() => this.Errors); } }
+            set { if (value != this._errors) { this._errors = value; this.OnPropertyChanged(() => this.Errors); } }
         }
 
         /// <summary>

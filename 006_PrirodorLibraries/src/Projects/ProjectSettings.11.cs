@@ -32,6 +32,8 @@ namespace Prirodor.Libraries.Projects
     /// </summary>
     public partial class ProjectSettings : AChangeTracker, IDataErrorInfo
     {
+        private bool KDJCGLCDLANLLKDFDKLAHMFIAAHMLGOHMBDL;
+
         #region Static Methods
 
         #region Public Methods
@@ -63,7 +65,7 @@ namespace Prirodor.Libraries.Projects
             // defaults also pass H2 and H3 for duplicate-content areas.
             result.LinksCheckerDestinationTypes.AddRange(EnumHelper.GetAllValues<DestinationType>(default(DestinationType)));
             result.LinksCheckerResourceTypes.AddRange(EnumHelper.GetAllValues<ResourceType>(default(ResourceType)));
-            result.DuplicateContentAreas.AddRange(EnumHelper.GetAllValues<PageArea>(default(PageArea), PageArea.H2, PageArea.H3));
+            result.DuplicateContentAreas.AddRange(EnumHelper.GetAllValues<PageArea>(default(PageArea), PageArea.Heading2, PageArea.Heading3));
             result.ContentTypes.AddRange(EnumHelper.GetAllValues<SupportedContentType>(default(SupportedContentType)));
             result.CollectLinksContentTypes.AddRange(EnumHelper.GetAllValues<SupportedContentType>(default(SupportedContentType)));
             result.CollectKeywordsContentTypes.AddRange(EnumHelper.GetAllValues<SupportedContentType>(default(SupportedContentType)));
@@ -100,7 +102,7 @@ namespace Prirodor.Libraries.Projects
             result.UrlNormalizationRemovedVariables.AddRange(CreateRemoveVariablesUrlNormalizations());
             result.UrlNormalizationDirectoryIndexes.AddRange(CreateDirectoryIndexUrlNormalizations());
             // Every built-in SEO tip plugin is added by id and starts enabled.
-            result.SeoTips.AddRange(pluginsManager.GetBuildinPlugins<SeoTipPlugin>(true).Select(p => new PluginMetadata(p.Id, true)));
+            result.SeoTips.AddRange(pluginsManager.GetBuildinPlugins<SeoTipPlugin>(true).Select(p => p.Metadata));
             result.SpellcheckTagExclusions.Add(new SpellCheckTagExclusion("SCRIPT"));
 
             // Warnings are initialized last, after every default above has been assigned.
@@ -232,7 +234,7 @@ namespace Prirodor.Libraries.Projects
                     // Raising PropertyChanged for each invalid property makes bound controls query
                     // the indexer again and show the error.
                     this.OnPropertyChanged(property.Name);
-                    errors.Add(new ProjectSettingsError(property, errorMessage));
+                    errors.Add(CreateError(property, errorMessage));
                 }
             }
 
@@ -257,18 +259,18 @@ namespace Prirodor.Libraries.Projects
             // The shallow copy still carries this instance's collection event hooks. Unhooking
             // them first keeps changes made while the lists are rebuilt from reaching the source's
             // handlers.
-            result.UnhookObservableCollectionEvents();
+            result.ClearEventHandlers();
 
             result.EPLLAJNLFLCAPJMCEKBNCJOMCALJDNGEBFIM = new ObservableCollection<CustomHeader>();
             result.ILLBFFCFPCCJMKDLJLPNJEEFHFDEKDCCAAIP = new ObservableCollection<PluginMetadata>();
             result.IPEPFHMKAKIPFOMMAPLEKGGOGMMHCMHGFAAC = new ObservableCollection<TargetKeyword>();
             result.ANHAFHOFOJJAPIOLGJGBNLLFDCIEBLKLHNCN = new ObservableCollection<PluginMetadata>();
-            result.AAMCEFMIALINIJJOMNAOPFOOEJEEPHNNOKOE = new ObservableCollection<RegexDataExtractionDefinition>();
+            result.dataExtractionRegexDefinitions = new ObservableCollection<RegexDataExtractionDefinition>();
             result.OBEBBGEICOKFGFCIKAMHLIGLFPDHMLIJODDA = new ObservableCollection<SpellcheckDictionaryInfo>();
             result.DPPAEJDBBLEPHGLHIPMLIKFMDEEIFJMKLFLA = new ObservableCollection<StringItem>();
             result.EGHJDHIBEIMBDAEDIFIHGPJEMHBGCJJKKIKB = new ObservableCollection<SupportedContentType>();
-            result.ICDHPIEOPKBGFEEOPFBOOOLMKHPEIGFDHAAH = new ObservableCollection<TagDataExtractionDefinition>();
-            result.NMEDGGOKLEGCMKGILIOACCJGFHBFFONGFGGD = new ObservableCollection<XPathDataExtractionDefinition>();
+            result.dataExtractionTagDefinitions = new ObservableCollection<TagDataExtractionDefinition>();
+            result.dataExtractionXPathDefinitions = new ObservableCollection<XPathDataExtractionDefinition>();
             result.LHNCNBGCOPHDIDDDGMIDLHEIEOPKBEJBGGHN = new ObservableCollection<DestinationType>();
             result.AEAGEDMOPDOPJAFPKJIODHBLCBOGKMFPNBIK = new ObservableCollection<ResourceType>();
             result.OBINKBAFBMOLDFLJEBIPOJBMAEJDGLKAHPLL = new ObservableCollection<PageArea>();
@@ -288,7 +290,7 @@ namespace Prirodor.Libraries.Projects
             result.CopyCollections(this);
             // Hooking comes last, after the collections are filled. This way the copying itself
             // raises no change notifications through the new hooks.
-            result.HookObservableCollectionEvents();
+            result.AttachCollectionHandlers();
 
             return result;
         }

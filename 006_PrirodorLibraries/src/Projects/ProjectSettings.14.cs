@@ -40,9 +40,9 @@ namespace Prirodor.Libraries.Projects
 		{
 			// The backing delegates are read into locals first so each check and unsubscribe works
 			// on one snapshot of the handler.
-			PropertyChangedEventHandler propertyHandler = FCLDKFBIIDGBCKOMMEKIMMFKJFALBIAKCMIA;
+			PropertyChangedEventHandler propertyHandler = PropertyChanged;
 			if (propertyHandler != null) { PropertyChanged -= propertyHandler; }
-			EventHandler warningsHandler = FMGNJOJOOLCFOJGFMDGEOHAHPONPOKBGHMBB;
+			EventHandler warningsHandler = WarningsRelatedPropertyChanged;
 			if (warningsHandler != null) { WarningsRelatedPropertyChanged -= warningsHandler; }
 		}
 
@@ -51,30 +51,30 @@ namespace Prirodor.Libraries.Projects
 		{
 			// Each list gets its own handler; a list left out of this method reports no added,
 			// removed or edited items.
-			EPLLAJNLFLCAPJMCEKBNCJOMCALJDNGEBFIM.CollectionChanged += new NotifyCollectionChangedEventHandler(DCKCDNCHNBCBBJCBKLPJMDFKKENLOAICMHID);
-			ILLBFFCFPCCJMKDLJLPNJEEFHFDEKDCCAAIP.CollectionChanged += new NotifyCollectionChangedEventHandler(EINHHNHGDNIEMIDBAHCAPJMPELGNJHNIFCAA);
-			IPEPFHMKAKIPFOMMAPLEKGGOGMMHCMHGFAAC.CollectionChanged += new NotifyCollectionChangedEventHandler(NEPEJFOPBNHLKAOFOONLNNDJPGOCADNAOAHK);
-			ANHAFHOFOJJAPIOLGJGBNLLFDCIEBLKLHNCN.CollectionChanged += new NotifyCollectionChangedEventHandler(OAHKHCLMENINEPAKCBFMCMDKDDMJJCODIJEA);
-			AAMCEFMIALINIJJOMNAOPFOOEJEEPHNNOKOE.CollectionChanged += new NotifyCollectionChangedEventHandler(MDFAEKAFDHIBLCDLGLGJMDKLOALKKIHFHCPK);
-			FKNKNEMNHGAGEOCBNMPBGGDAMFJCPJLGAPOB.CollectionChanged += new NotifyCollectionChangedEventHandler(PMLMPJBLAMHGJELIPBFMMKADMBKONNHMJKLF);
-			OBEBBGEICOKFGFCIKAMHLIGLFPDHMLIJODDA.CollectionChanged += new NotifyCollectionChangedEventHandler(GCELBGPEFHEJMFGDACCHMPFGDOCHCBLBEBMF);
-			DPPAEJDBBLEPHGLHIPMLIKFMDEEIFJMKLFLA.CollectionChanged += new NotifyCollectionChangedEventHandler(NMNFAONAKEBFLDAEBBNFFONICJOHGGMLKJFN);
-			EGHJDHIBEIMBDAEDIFIHGPJEMHBGCJJKKIKB.CollectionChanged += new NotifyCollectionChangedEventHandler(FOPOEBNJIKEBLJCOJJENFAAJJGHOJMACLAHE);
-			ICDHPIEOPKBGFEEOPFBOOOLMKHPEIGFDHAAH.CollectionChanged += new NotifyCollectionChangedEventHandler(ALAKEMBDCODCILCLONMFAHEFLKIPKLHHEMJN);
-			NMEDGGOKLEGCMKGILIOACCJGFHBFFONGFGGD.CollectionChanged += new NotifyCollectionChangedEventHandler(MJGJMNGAPFJFHPHOHLICFCNIIOIDLEMNAPAE);
-			LHNCNBGCOPHDIDDDGMIDLHEIEOPKBEJBGGHN.CollectionChanged += new NotifyCollectionChangedEventHandler(FEEDELPLODLMJCHEGEHMMBEBHHFLNHLKMNEE);
-			AEAGEDMOPDOPJAFPKJIODHBLCBOGKMFPNBIK.CollectionChanged += new NotifyCollectionChangedEventHandler(AJLFGJBENIGEJLPJJBCLLOLNHIPFDNKDMEED);
-			OBINKBAFBMOLDFLJEBIPOJBMAEJDGLKAHPLL.CollectionChanged += new NotifyCollectionChangedEventHandler(AFIHFAPAOMFGMHLPIBHDFIHEOHPJGOKLCBCC);
-			BPKNGMKDCMOPPPFIOFJMMKBIPDDHOFEBLBJC.CollectionChanged += new NotifyCollectionChangedEventHandler(LECFBFAFHBFKLFLMEFLCIDFFMKPAJNPKFDKN);
-			EBCLEMOLKJIJBKGBBKGIMKIPCLFHMNBNINIO.CollectionChanged += new NotifyCollectionChangedEventHandler(DHGPBPGOPPPLNOABIFMCNAAOGMDGCGCAKIFH);
-			GGEKLJBNOPBFBFDLPJBJIJHIKGPNMJNAMOHM.CollectionChanged += new NotifyCollectionChangedEventHandler(KANDMOKCPMINHIECAMLIEEBMEAFCLGFNFCDA);
-			NAFGLKLHDHGMJGLPDADFDJBPOBPKHDNNEJED.CollectionChanged += new NotifyCollectionChangedEventHandler(BEJKAJLKKHJOFFECLBBPEJNDJMHCPDDBOGNM);
-			BNDONMIOFFOIAGCAPPFDIALFCFMALCBOEKFE.CollectionChanged += new NotifyCollectionChangedEventHandler(OALPHNGOGCOHAIGNNDJCHGJNDBNLJJIHIGII);
-			AJMBEOOKEFPBCEBOCHLKMBHJLMGJCEIBOLIK.CollectionChanged += new NotifyCollectionChangedEventHandler(AGKBJEFKFBJLLMELEBGIFKGPAFGDPMBKODCM);
-			OOHIDHGBCOJMDIBCPMOLOHLAFMODMKIGGAAJ.CollectionChanged += new NotifyCollectionChangedEventHandler(MFKEECKNDCECHDHIHAFHJEPDCAFEELMJJFGM);
-			EBCDFDNMBDBAFILHGCDNLENNOMFEFBJNEJFJ.CollectionChanged += new NotifyCollectionChangedEventHandler(CFDHEHEEHOGIFBBHBLHKKNHDBAINMMDHJBEK);
-			NOMOICBDKFIHCIDPGEJDHHEAONPNPMHBFLKB.CollectionChanged += new NotifyCollectionChangedEventHandler(JOOAECANJLKKODAJJMGNIANGCCMPJNIJKFIG);
-			KCLGFCEBIBMODLMOCEEJCJCBIFHIOPJHCBJE.CollectionChanged += new NotifyCollectionChangedEventHandler(PEHJBDGMCFGCPENJCFDHBOLLCKCAIKIAPDNF);
+			EPLLAJNLFLCAPJMCEKBNCJOMCALJDNGEBFIM.CollectionChanged += new NotifyCollectionChangedEventHandler(OnCustomHeadersChanged);
+			ILLBFFCFPCCJMKDLJLPNJEEFHFDEKDCCAAIP.CollectionChanged += new NotifyCollectionChangedEventHandler(OnPluginsChanged);
+			IPEPFHMKAKIPFOMMAPLEKGGOGMMHCMHGFAAC.CollectionChanged += new NotifyCollectionChangedEventHandler(TargetKeywordsCollectionChanged);
+			ANHAFHOFOJJAPIOLGJGBNLLFDCIEBLKLHNCN.CollectionChanged += new NotifyCollectionChangedEventHandler(SeoTipsCollectionChanged);
+			dataExtractionRegexDefinitions.CollectionChanged += new NotifyCollectionChangedEventHandler(OnDataExtractionRegexDefinitionsChanged);
+			FKNKNEMNHGAGEOCBNMPBGGDAMFJCPJLGAPOB.CollectionChanged += new NotifyCollectionChangedEventHandler(OnSpellcheckTagExclusionsChanged);
+			OBEBBGEICOKFGFCIKAMHLIGLFPDHMLIJODDA.CollectionChanged += new NotifyCollectionChangedEventHandler(OnSpellcheckDictionariesChanged);
+			DPPAEJDBBLEPHGLHIPMLIKFMDEEIFJMKLFLA.CollectionChanged += new NotifyCollectionChangedEventHandler(OnSpellcheckOmittedWordsChanged);
+			EGHJDHIBEIMBDAEDIFIHGPJEMHBGCJJKKIKB.CollectionChanged += new NotifyCollectionChangedEventHandler(ContentTypes_Changed);
+			dataExtractionTagDefinitions.CollectionChanged += new NotifyCollectionChangedEventHandler(OnDataExtractionTagDefinitionsChanged);
+			dataExtractionXPathDefinitions.CollectionChanged += new NotifyCollectionChangedEventHandler(OnDataExtractionXPathDefinitionsChanged);
+			LHNCNBGCOPHDIDDDGMIDLHEIEOPKBEJBGGHN.CollectionChanged += new NotifyCollectionChangedEventHandler(OnLinksCheckerDestinationTypesChanged);
+			AEAGEDMOPDOPJAFPKJIODHBLCBOGKMFPNBIK.CollectionChanged += new NotifyCollectionChangedEventHandler(OnLinksCheckerResourceTypesChanged);
+			OBINKBAFBMOLDFLJEBIPOJBMAEJDGLKAHPLL.CollectionChanged += new NotifyCollectionChangedEventHandler(DuplicateContentAreasCollectionChanged);
+			BPKNGMKDCMOPPPFIOFJMMKBIPDDHOFEBLBJC.CollectionChanged += new NotifyCollectionChangedEventHandler(CollectLinksContentTypes_Changed);
+			EBCLEMOLKJIJBKGBBKGIMKIPCLFHMNBNINIO.CollectionChanged += new NotifyCollectionChangedEventHandler(CollectKeywordsContentTypes_Changed);
+			GGEKLJBNOPBFBFDLPJBJIJHIKGPNMJNAMOHM.CollectionChanged += new NotifyCollectionChangedEventHandler(CollectSpellcheckContentTypes_Changed);
+			NAFGLKLHDHGMJGLPDADFDJBPOBPKHDNNEJED.CollectionChanged += new NotifyCollectionChangedEventHandler(IgnoredTagsAndAttributes_Changed);
+			BNDONMIOFFOIAGCAPPFDIALFCFMALCBOEKFE.CollectionChanged += new NotifyCollectionChangedEventHandler(OnIgnoredGlobalAttributesAndEventsChanged);
+			AJMBEOOKEFPBCEBOCHLKMBHJLMGJCEIBOLIK.CollectionChanged += new NotifyCollectionChangedEventHandler(OnLinksCheckerExclusionsChanged);
+			OOHIDHGBCOJMDIBCPMOLOHLAFMODMKIGGAAJ.CollectionChanged += new NotifyCollectionChangedEventHandler(ExcludedKeywordsCollectionChanged);
+			EBCDFDNMBDBAFILHGCDNLENNOMFEFBJNEJFJ.CollectionChanged += new NotifyCollectionChangedEventHandler(SemanticUrlDisallowedStatementsCollectionChanged);
+			NOMOICBDKFIHCIDPGEJDHHEAONPNPMHBFLKB.CollectionChanged += new NotifyCollectionChangedEventHandler(UrlNormalizationRemovedVariablesCollectionChanged);
+			KCLGFCEBIBMODLMOCEEJCJCBIFHIOPJHCBJE.CollectionChanged += new NotifyCollectionChangedEventHandler(OnUrlNormalizationDirectoryIndexesCollectionChanged);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -103,7 +103,7 @@ namespace Prirodor.Libraries.Projects
 			// The flag is cleared before listeners run, so a handler that reads it already sees
 			// the changed state.
 			KDJCGLCDLANLLKDFDKLAHMFIAAHMLGOHMBDL = false;
-			FCLDKFBIIDGBCKOMMEKIMMFKJFALBIAKCMIA?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+			PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
 			// Runs after PropertyChanged, so warning listeners are notified only once ordinary
 			// bindings have been told.
 			RaiseWarningsRelatedPropertyChanged(propertyName);
@@ -121,11 +121,11 @@ namespace Prirodor.Libraries.Projects
 		private void RaiseWarningsRelatedPropertyChanged(string propertyName)
 		{
 			var target = new { propertyName = propertyName };
-			var handler = FMGNJOJOOLCFOJGFMDGEOHAHPONPOKBGHMBB;
+			var handler = WarningsRelatedPropertyChanged;
 			// The event fires only when the handler is subscribed and the name matches Item1.Name
 			// of an entry from that list; other property names raise nothing here, and a null name
 			// never matches.
-			if (handler != null && OBLFMIKEFDAPADEIGMINDEBBBNEKKONJADCD().Any(i => i.Item1.Name == target.propertyName)) { handler(this, EventArgs.Empty); }
+			if (handler != null && GetPropInfo().Any(i => i.Item1.Name == target.propertyName)) { handler(this, EventArgs.Empty); }
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -176,17 +176,64 @@ namespace Prirodor.Libraries.Projects
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static StringItem[] CreateDirectoryIndexUrlNormalizations()
+		{
+			// The file names a server serves for a bare directory path.
+			return new List<StringItem>()
+			{
+				new StringItem("index.html"),
+				new StringItem("index.htm"),
+				new StringItem("index.php"),
+				new StringItem("index.cgi"),
+				new StringItem("index.shtml")
+			}.ToArray();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static StringItem[] CreateRemoveVariablesUrlNormalizations()
+		{
+			// Query variables that only track a visit and never change the page.
+			return new List<StringItem>()
+			{
+				new StringItem("utm_source"),
+				new StringItem("utm_medium"),
+				new StringItem("utm_campaign"),
+				new StringItem("utm_term"),
+				new StringItem("utm_content")
+			}.ToArray();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static string GetChangeTrackerName([CallerMemberName] string propertyName = null)
+		{
+			return propertyName;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void Validate(string propertyName)
+		{
+			// The errors found by CheckForErrors no longer hold once a value has changed.
+			KDJCGLCDLANLLKDFDKLAHMFIAAHMLGOHMBDL = false;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void OnWarningsRelatedStateChanged()
+		{
+			WarningsRelatedPropertyChanged?.Invoke(this, EventArgs.Empty);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnItemValueChanged(object sender, ValueChangeTrackerEventArgs e)
 		{
 			// Both item handlers end in the same call, so a direct item edit and a nested item
 			// edit are treated alike.
-			FEOCHAEIBLJFFOGJKFMEANGNJMHNJFDEIIOJ();
+			OnWarningsRelatedStateChanged();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnNestedItemValueChanged(object sender, ValueChangeTrackerEventArgs e)
 		{
-			FEOCHAEIBLJFFOGJKFMEANGNJMHNJFDEIIOJ();
+			OnWarningsRelatedStateChanged();
 		}
 	}
 }

@@ -16,6 +16,19 @@ namespace Prirodor.Libraries.Projects
 {
     public partial class ProjectSettings : AChangeTracker, INotifyPropertyChanged, IDataErrorInfo
     {
+        private int AIHGGPLLPCPFKINPNIDCONDNOJKJHICJBEON;
+        private RequestMethod AOLBPACBPEEMEKPLBKHLLKGONINHICNNJPEE;
+        private bool CNPLJKPHHEENLGEBNLNJFMMCJBMGJCDJBJNF;
+        private Http.CacheLevel DAHDAAKKPJGEBDAJCNLOKEFMJIJMPNEEGMDB;
+        private string FPOADEIKIDMBADNGFPJFOLIEBFOKMJFMFAIE;
+        private int IKDJKECLFLGCMEHHHNNINPKMKNEMMGIKFOLD;
+        private string JFFLBDDIDKNICLEGGLKCFLKKNEKMMIAGOGPO;
+        private bool KPMNPIEHFOPDNMBLJAKBELIDECHOLNENADKE;
+        private Tuple<PropertyInfo, string, AffectedWarningsAttribute, PartlyAffectedWarningsAttribute>[] LKPHJNCKALIFIKEKLIGEADCPNDCDHHIJKOPN;
+        private SchemeType NLHMIGOGPGBFHKACFMADAKMOCOEMNKNEADFD;
+        private bool OEPCNFNBFODLBPBHNKNMBIHBKBOONLGAHINL;
+        private int OFGHLDECOGAEGOFHODMLOPLCOAOKGHPGGONK;
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void RemoveException(WarningCode code, string url)
         {
@@ -190,7 +203,7 @@ namespace Prirodor.Libraries.Projects
         {
             // A fresh array is built on each call from the per-code defaults, so callers get one
             // entry per known code.
-            return WarningCodeInfo.All.Select(i => i.DefaultSetting).ToArray();
+            return WarningCodeInfo.All.Select(i => i.CreateSettings()).ToArray();
         }
 
         [XmlElement("request-method")]
@@ -208,12 +221,12 @@ namespace Prirodor.Libraries.Projects
                 // since the tracker needs both values.
                 if (value != AOLBPACBPEEMEKPLBKHLLKGONINHICNNJPEE)
                 {
-                    TrackChange(AOLBPACBPEEMEKPLBKHLLKGONINHICNNJPEE, value, Reflection.NameOfProperty(() => RequestMethod));
+                    TrackChange(AOLBPACBPEEMEKPLBKHLLKGONINHICNNJPEE, value, ReflectionHelper.GetPropertyName(() => RequestMethod));
                     AOLBPACBPEEMEKPLBKHLLKGONINHICNNJPEE = value;
-                    NotifyPropertyChanged(Reflection.NameOfProperty(() => RequestMethod));
+                    OnPropertyChanged(ReflectionHelper.GetPropertyName(() => RequestMethod));
                     // Bindings on SentData are refreshed as well, because what the sent data means
                     // depends on the request method.
-                    NotifyPropertyChanged(() => SentData);
+                    OnPropertyChanged(() => SentData);
                 }
             }
         }
@@ -230,9 +243,9 @@ namespace Prirodor.Libraries.Projects
             {
                 if (value != OEPCNFNBFODLBPBHNKNMBIHBKBOONLGAHINL)
                 {
-                    TrackChange(OEPCNFNBFODLBPBHNKNMBIHBKBOONLGAHINL, value, Reflection.NameOfProperty(() => AllowAutoRedirect));
+                    TrackChange(OEPCNFNBFODLBPBHNKNMBIHBKBOONLGAHINL, value, ReflectionHelper.GetPropertyName(() => AllowAutoRedirect));
                     OEPCNFNBFODLBPBHNKNMBIHBKBOONLGAHINL = value;
-                    NotifyPropertyChanged(Reflection.NameOfProperty(() => AllowAutoRedirect));
+                    OnPropertyChanged(ReflectionHelper.GetPropertyName(() => AllowAutoRedirect));
                 }
             }
         }
@@ -249,9 +262,9 @@ namespace Prirodor.Libraries.Projects
             {
                 if (value != AIHGGPLLPCPFKINPNIDCONDNOJKJHICJBEON)
                 {
-                    TrackChange(AIHGGPLLPCPFKINPNIDCONDNOJKJHICJBEON, value, Reflection.NameOfProperty(() => MaximumAutomaticRedirections));
+                    TrackChange(AIHGGPLLPCPFKINPNIDCONDNOJKJHICJBEON, value, ReflectionHelper.GetPropertyName(() => MaximumAutomaticRedirections));
                     AIHGGPLLPCPFKINPNIDCONDNOJKJHICJBEON = value;
-                    NotifyPropertyChanged(Reflection.NameOfProperty(() => MaximumAutomaticRedirections));
+                    OnPropertyChanged(ReflectionHelper.GetPropertyName(() => MaximumAutomaticRedirections));
                 }
             }
         }
@@ -268,9 +281,9 @@ namespace Prirodor.Libraries.Projects
             {
                 if (value != OFGHLDECOGAEGOFHODMLOPLCOAOKGHPGGONK)
                 {
-                    TrackChange(OFGHLDECOGAEGOFHODMLOPLCOAOKGHPGGONK, value, Reflection.NameOfProperty(() => ReadWriteTimeout));
+                    TrackChange(OFGHLDECOGAEGOFHODMLOPLCOAOKGHPGGONK, value, ReflectionHelper.GetPropertyName(() => ReadWriteTimeout));
                     OFGHLDECOGAEGOFHODMLOPLCOAOKGHPGGONK = value;
-                    NotifyPropertyChanged(Reflection.NameOfProperty(() => ReadWriteTimeout));
+                    OnPropertyChanged(ReflectionHelper.GetPropertyName(() => ReadWriteTimeout));
                 }
             }
         }
@@ -287,13 +300,13 @@ namespace Prirodor.Libraries.Projects
             {
                 if (value != KPMNPIEHFOPDNMBLJAKBELIDECHOLNENADKE)
                 {
-                    TrackChange(KPMNPIEHFOPDNMBLJAKBELIDECHOLNENADKE, value, Reflection.NameOfProperty(() => SendChunked));
+                    TrackChange(KPMNPIEHFOPDNMBLJAKBELIDECHOLNENADKE, value, ReflectionHelper.GetPropertyName(() => SendChunked));
                     KPMNPIEHFOPDNMBLJAKBELIDECHOLNENADKE = value;
-                    NotifyPropertyChanged(Reflection.NameOfProperty(() => SendChunked));
+                    OnPropertyChanged(ReflectionHelper.GetPropertyName(() => SendChunked));
                     // SentData and RequestMethod are announced as well, because chunked sending
                     // affects how both are shown or checked.
-                    NotifyPropertyChanged(() => SentData);
-                    NotifyPropertyChanged(() => RequestMethod);
+                    OnPropertyChanged(() => SentData);
+                    OnPropertyChanged(() => RequestMethod);
                 }
             }
         }
@@ -312,9 +325,9 @@ namespace Prirodor.Libraries.Projects
                 // switching between the two counts as a change.
                 if (value != JFFLBDDIDKNICLEGGLKCFLKKNEKMMIAGOGPO)
                 {
-                    TrackChange(JFFLBDDIDKNICLEGGLKCFLKKNEKMMIAGOGPO, value, Reflection.NameOfProperty(() => SentData));
+                    TrackChange(JFFLBDDIDKNICLEGGLKCFLKKNEKMMIAGOGPO, value, ReflectionHelper.GetPropertyName(() => SentData));
                     JFFLBDDIDKNICLEGGLKCFLKKNEKMMIAGOGPO = value;
-                    NotifyPropertyChanged(Reflection.NameOfProperty(() => SentData));
+                    OnPropertyChanged(ReflectionHelper.GetPropertyName(() => SentData));
                 }
             }
         }
@@ -331,9 +344,9 @@ namespace Prirodor.Libraries.Projects
             {
                 if (value != FPOADEIKIDMBADNGFPJFOLIEBFOKMJFMFAIE)
                 {
-                    TrackChange(FPOADEIKIDMBADNGFPJFOLIEBFOKMJFMFAIE, value, Reflection.NameOfProperty(() => QueryString));
+                    TrackChange(FPOADEIKIDMBADNGFPJFOLIEBFOKMJFMFAIE, value, ReflectionHelper.GetPropertyName(() => QueryString));
                     FPOADEIKIDMBADNGFPJFOLIEBFOKMJFMFAIE = value;
-                    NotifyPropertyChanged(Reflection.NameOfProperty(() => QueryString));
+                    OnPropertyChanged(ReflectionHelper.GetPropertyName(() => QueryString));
                 }
             }
         }
@@ -350,9 +363,9 @@ namespace Prirodor.Libraries.Projects
             {
                 if (value != CNPLJKPHHEENLGEBNLNJFMMCJBMGJCDJBJNF)
                 {
-                    TrackChange(CNPLJKPHHEENLGEBNLNJFMMCJBMGJCDJBJNF, value, Reflection.NameOfProperty(() => AppendQueryString));
+                    TrackChange(CNPLJKPHHEENLGEBNLNJFMMCJBMGJCDJBJNF, value, ReflectionHelper.GetPropertyName(() => AppendQueryString));
                     CNPLJKPHHEENLGEBNLNJFMMCJBMGJCDJBJNF = value;
-                    NotifyPropertyChanged(Reflection.NameOfProperty(() => AppendQueryString));
+                    OnPropertyChanged(ReflectionHelper.GetPropertyName(() => AppendQueryString));
                 }
             }
         }
@@ -369,9 +382,9 @@ namespace Prirodor.Libraries.Projects
             {
                 if (value != NLHMIGOGPGBFHKACFMADAKMOCOEMNKNEADFD)
                 {
-                    TrackChange(NLHMIGOGPGBFHKACFMADAKMOCOEMNKNEADFD, value, Reflection.NameOfProperty(() => SchemeType));
+                    TrackChange(NLHMIGOGPGBFHKACFMADAKMOCOEMNKNEADFD, value, ReflectionHelper.GetPropertyName(() => SchemeType));
                     NLHMIGOGPGBFHKACFMADAKMOCOEMNKNEADFD = value;
-                    NotifyPropertyChanged(Reflection.NameOfProperty(() => SchemeType));
+                    OnPropertyChanged(ReflectionHelper.GetPropertyName(() => SchemeType));
                 }
             }
         }
@@ -390,9 +403,9 @@ namespace Prirodor.Libraries.Projects
                 // only where it is used.
                 if (value != IKDJKECLFLGCMEHHHNNINPKMKNEMMGIKFOLD)
                 {
-                    TrackChange(IKDJKECLFLGCMEHHHNNINPKMKNEMMGIKFOLD, value, Reflection.NameOfProperty(() => DefaultEncodingCodePage));
+                    TrackChange(IKDJKECLFLGCMEHHHNNINPKMKNEMMGIKFOLD, value, ReflectionHelper.GetPropertyName(() => DefaultEncodingCodePage));
                     IKDJKECLFLGCMEHHHNNINPKMKNEMMGIKFOLD = value;
-                    NotifyPropertyChanged(Reflection.NameOfProperty(() => DefaultEncodingCodePage));
+                    OnPropertyChanged(ReflectionHelper.GetPropertyName(() => DefaultEncodingCodePage));
                 }
             }
         }
@@ -409,9 +422,9 @@ namespace Prirodor.Libraries.Projects
             {
                 if (value != DAHDAAKKPJGEBDAJCNLOKEFMJIJMPNEEGMDB)
                 {
-                    TrackChange(DAHDAAKKPJGEBDAJCNLOKEFMJIJMPNEEGMDB, value, Reflection.NameOfProperty(() => CachePolicyLevel));
+                    TrackChange(DAHDAAKKPJGEBDAJCNLOKEFMJIJMPNEEGMDB, value, ReflectionHelper.GetPropertyName(() => CachePolicyLevel));
                     DAHDAAKKPJGEBDAJCNLOKEFMJIJMPNEEGMDB = value;
-                    NotifyPropertyChanged(Reflection.NameOfProperty(() => CachePolicyLevel));
+                    OnPropertyChanged(ReflectionHelper.GetPropertyName(() => CachePolicyLevel));
                 }
             }
         }

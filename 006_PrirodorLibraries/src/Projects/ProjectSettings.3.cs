@@ -1,5 +1,4 @@
 using Prirodor.API.Content;
-using Prirodor.Libraries.Base;
 using Prirodor.Libraries.Content;
 using Prirodor.Libraries.Analysis;
 using Common;
@@ -14,6 +13,26 @@ using Common.Res;
 
 namespace Prirodor.Libraries.Projects {
     public partial class ProjectSettings : AChangeTracker {
+        private bool AJPHIMCPEKPDNHLJJBNLNGLKFBHPNDHOCLBO;
+        private int? BNDKGHBKDCHEOKPPHOBDNICGCIFPJCELHHFP;
+        private bool CBCAFKLOGBPKAPOBEDOOLFPBJLEMIBHHNCDA;
+        private bool CCEPOJABEBODLCEMPBCOCPKOOHJPJHCICJCM;
+        private bool DOFJMIJKHCKNDGIJHPJIGKJKKGHDMNHNJDIH;
+        private ObservableCollection<StringItem> DPPAEJDBBLEPHGLHIPMLIKFMDEEIFJMKLFLA;
+        private int? EOBKCJLCGBKKJNBOMCJJAEFFNJBDEKEDICKJ;
+        private ObservableCollection<SpellCheckTagExclusion> FKNKNEMNHGAGEOCBNMPBGGDAMFJCPJLGAPOB;
+        private int HHDHMMIAAEHMAJCPOJBBFFEKNHBFLFHELKBO;
+        private bool JAIPGLNCEOPEKMIGDDDONNBCDJAKLCGPLIAJ;
+        private bool JIOIGNFKCICIHLFOPKFBHFBNEOHBPEDBCJEE;
+        private int JLBNCDHHKKDCMJECBMFLOMGEIGHCPKACKNLN;
+        private bool LAMHKMIGBCCOAFGFKLBFGGNHNNCLOPAJADFH;
+        private bool LNDNCNOPMGGGCLPBDKNNOPJBLDOBIMNKMHBE;
+        private int LPICONPKGPJCHCEOMIEHEGDLACPEDNONEHLN;
+        private Encoding MEPHHBPCCEKLFKOGALBNDOEADKDIGJEJDHLF;
+        private int? MHCJPMOAEFFHHPDACCBNPJLAALPGNNICAJEC;
+        private ObservableCollection<SpellcheckDictionaryInfo> OBEBBGEICOKFGFCIKAMHLIGLFPDHMLIJODDA;
+        private bool OIBCIKEONFHKDAAPBCJBLNBGAIMGDJKPPILO;
+
 
 	#region Analysis
 
@@ -306,7 +325,7 @@ namespace Prirodor.Libraries.Projects {
             // OldItems or NewItems is null for actions that add or remove nothing on that side,
             // such as Add or Remove. For Reset both are null.
             TrackCollectionChange(e.OldItems, e.NewItems, ReflectionHelper.GetPropertyName<ObservableCollection<StringItem>>(() => SpellcheckOmittedWords));
-            PNHIDNNLGPBBHEGACEGFHEADIKDHMGAOHKMO(e);
+            AttachChangeTrackers(e);
             OnPropertyChanged(ReflectionHelper.GetPropertyName<ObservableCollection<StringItem>>(() => SpellcheckOmittedWords));
         }
 
@@ -327,12 +346,12 @@ namespace Prirodor.Libraries.Projects {
         /// </summary>
         private void OnSpellcheckTagExclusionsChanged(object sender, NotifyCollectionChangedEventArgs e) {
             TrackCollectionChange(e.OldItems, e.NewItems, ReflectionHelper.GetPropertyName<ObservableCollection<SpellCheckTagExclusion>>(() => SpellcheckTagExclusions));
-            PNHIDNNLGPBBHEGACEGFHEADIKDHMGAOHKMO(e);
+            AttachChangeTrackers(e);
             OnPropertyChanged(ReflectionHelper.GetPropertyName<ObservableCollection<SpellCheckTagExclusion>>(() => SpellcheckTagExclusions));
         }
         /// <summary>
         /// Unlike the other two collection handlers, dictionary changes are tracked and announced
-        /// but not passed to PNHIDNNLGPBBHEGACEGFHEADIKDHMGAOHKMO.
+        /// but not passed to AttachChangeTrackers.
         /// </summary>
         private void OnSpellcheckDictionariesChanged(object sender, NotifyCollectionChangedEventArgs e) {
             TrackCollectionChange(e.OldItems, e.NewItems, ReflectionHelper.GetPropertyName<ObservableCollection<SpellcheckDictionaryInfo>>(() => SpellcheckDictionaries));
@@ -359,7 +378,7 @@ namespace Prirodor.Libraries.Projects {
                     // tracked and announced, so listeners of the property event see the new value
                     // first. Together with the AffectedWarnings attribute, this setting can change
                     // which warnings apply.
-                    GIIPLBLIOPMIMIKBDEBIMOKEPOPOAFEPACIP(nameof(IncludeHeaders));
+                    OnPropertyChanged(nameof(IncludeHeaders));
                 }
             }
         }

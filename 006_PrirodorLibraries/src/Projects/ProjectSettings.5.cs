@@ -1,5 +1,4 @@
 using Prirodor.Libraries.Warnings;
-using Prirodor.Libraries.CrawlSteps;
 using System.Xml.Serialization;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel;
@@ -9,6 +8,24 @@ namespace Prirodor.Libraries.Projects
 {       
     public partial class ProjectSettings : AChangeTracker, INotifyPropertyChanged, IDataErrorInfo
     {
+        private bool BFEIEAEJFELADJFGHNMILNLJMBBIKCAHCPFI;
+        private bool CMMFMJHJFAIBKFOGODELDKGICFIPAEDGBKPK;
+        private bool DAEJJDLJAOONMFMGAMBMKHLFJMJAEPGDJNGD;
+        private bool ELNGCKPBGLFLKPFCFLCGEIEPANIPCEBOFPDG;
+        private bool FJJBKGNHAJCAEMIJFEBFLKCMCBCGFLAPIIHB;
+        private bool GHAFOFCPPGDJADEHOHPDJMDLBGOKHOKMAJKM;
+        private bool HJEAEACHCBOCMOKGLENCCMELCLAHNMPNOKGE;
+        private bool HKNDLKJIDLBFDLCCIIJOKBPAMGDEHONDKOPI;
+        private bool LIPMJLLLCOHMDLHOBIOHDPPDEBPACLDMGPPF;
+        private bool LPNDJNOIEJDKNKOJHHGFKMDKONJMNMIGLKBC;
+        private bool LPOPIMDMEPBPIPECKFFAADHECIMNDIDOPCJG;
+        private bool MJBMNLKHGPMNMFHFJHHCJJEOEGEEPPPJPJAD;
+        private bool MMCFOEENPFGJDBIFNNEDDKHFAGGMBIOEOBEF;
+        private bool NEEFEJFMAHHLOGDPEKKMMPADOFJFAPGLICAG;
+        private bool NLNJALJHNIDDGGPJPCJBEIONKODMANJMHPKE;
+        private bool OAIBGEBMJPDFHKJMIJDMIDLMNFFOLPOJDDKL;
+        private bool PGPCMHDNPOPFBEDIBNHKMBMMFHJDBKODNGOM;
+
         /// <summary>
         /// The XmlElement name is the key used when settings are saved and loaded. Renaming it
         /// means values stored under the old name are no longer read back. The Display name is a
@@ -37,7 +54,7 @@ namespace Prirodor.Libraries.Projects
                     // the property name as a string, which has to match the property exactly or
                     // listeners miss the change.
                     OnPropertyChanged("IncludeDoctypes");
-                    OnSettingChanged("IncludeDoctypes");
+                    RaiseWarningsRelatedPropertyChanged("IncludeDoctypes");
                 }
             }
         }
@@ -55,7 +72,7 @@ namespace Prirodor.Libraries.Projects
                     TrackChange(GHAFOFCPPGDJADEHOHPDJMDLBGOKHOKMAJKM, value);
                     GHAFOFCPPGDJADEHOHPDJMDLBGOKHOKMAJKM = value;
                     OnPropertyChanged("IncludeDtd");
-                    OnSettingChanged("IncludeDtd");
+                    RaiseWarningsRelatedPropertyChanged("IncludeDtd");
                 }
             }
         }
@@ -76,7 +93,7 @@ namespace Prirodor.Libraries.Projects
                     TrackChange(LPNDJNOIEJDKNKOJHHGFKMDKONJMNMIGLKBC, value);
                     LPNDJNOIEJDKNKOJHHGFKMDKONJMNMIGLKBC = value;
                     OnPropertyChanged("IncludeHtmlSource");
-                    OnSettingChanged("IncludeHtmlSource");
+                    RaiseWarningsRelatedPropertyChanged("IncludeHtmlSource");
                 }
             }
         }
@@ -95,7 +112,7 @@ namespace Prirodor.Libraries.Projects
                     TrackChange(HJEAEACHCBOCMOKGLENCCMELCLAHNMPNOKGE, value);
                     HJEAEACHCBOCMOKGLENCCMELCLAHNMPNOKGE = value;
                     OnPropertyChanged("IncludeMetaTags");
-                    OnSettingChanged("IncludeMetaTags");
+                    RaiseWarningsRelatedPropertyChanged("IncludeMetaTags");
                 }
             }
         }
@@ -113,7 +130,7 @@ namespace Prirodor.Libraries.Projects
                     TrackChange(NLNJALJHNIDDGGPJPCJBEIONKODMANJMHPKE, value);
                     NLNJALJHNIDDGGPJPCJBEIONKODMANJMHPKE = value;
                     OnPropertyChanged("IncludeForms");
-                    OnSettingChanged("IncludeForms");
+                    RaiseWarningsRelatedPropertyChanged("IncludeForms");
                 }
             }
         }
@@ -135,7 +152,7 @@ namespace Prirodor.Libraries.Projects
                     TrackChange(LPOPIMDMEPBPIPECKFFAADHECIMNDIDOPCJG, value);
                     LPOPIMDMEPBPIPECKFFAADHECIMNDIDOPCJG = value;
                     OnPropertyChanged("IncludeScripts");
-                    OnSettingChanged("IncludeScripts");
+                    RaiseWarningsRelatedPropertyChanged("IncludeScripts");
                 }
             }
         }
@@ -153,7 +170,7 @@ namespace Prirodor.Libraries.Projects
                     TrackChange(CMMFMJHJFAIBKFOGODELDKGICFIPAEDGBKPK, value);
                     CMMFMJHJFAIBKFOGODELDKGICFIPAEDGBKPK = value;
                     OnPropertyChanged("IncludeStyles");
-                    OnSettingChanged("IncludeStyles");
+                    RaiseWarningsRelatedPropertyChanged("IncludeStyles");
                 }
             }
         }
@@ -172,7 +189,7 @@ namespace Prirodor.Libraries.Projects
                     TrackChange(LIPMJLLLCOHMDLHOBIOHDPPDEBPACLDMGPPF, value);
                     LIPMJLLLCOHMDLHOBIOHDPPDEBPACLDMGPPF = value;
                     OnPropertyChanged("IncludeResourceLinks");
-                    OnSettingChanged("IncludeResourceLinks");
+                    RaiseWarningsRelatedPropertyChanged("IncludeResourceLinks");
                 }
             }
         }
@@ -191,7 +208,7 @@ namespace Prirodor.Libraries.Projects
                     TrackChange(FJJBKGNHAJCAEMIJFEBFLKCMCBCGFLAPIIHB, value);
                     FJJBKGNHAJCAEMIJFEBFLKCMCBCGFLAPIIHB = value;
                     OnPropertyChanged("IncludeEmbeddedContent");
-                    OnSettingChanged("IncludeEmbeddedContent");
+                    RaiseWarningsRelatedPropertyChanged("IncludeEmbeddedContent");
                 }
             }
         }
@@ -213,7 +230,7 @@ namespace Prirodor.Libraries.Projects
                     // derived property refresh when this switch flips. Any other setting that
                     // feeds HasPluginsEnabled would need the same extra notification.
                     this.OnPropertyChanged(() => HasPluginsEnabled);
-                    OnSettingChanged("IncludePlugins");
+                    RaiseWarningsRelatedPropertyChanged("IncludePlugins");
                 }
             }
         }
@@ -230,7 +247,7 @@ namespace Prirodor.Libraries.Projects
                     TrackChange(DAEJJDLJAOONMFMGAMBMKHLFJMJAEPGDJNGD, value);
                     DAEJJDLJAOONMFMGAMBMKHLFJMJAEPGDJNGD = value;
                     OnPropertyChanged("IncludeWarnings");
-                    OnSettingChanged("IncludeWarnings");
+                    RaiseWarningsRelatedPropertyChanged("IncludeWarnings");
                 }
             }
         }
@@ -249,7 +266,7 @@ namespace Prirodor.Libraries.Projects
                     TrackChange(HKNDLKJIDLBFDLCCIIJOKBPAMGDEHONDKOPI, value);
                     HKNDLKJIDLBFDLCCIIJOKBPAMGDEHONDKOPI = value;
                     OnPropertyChanged("IncludeLinksChecker");
-                    OnSettingChanged("IncludeLinksChecker");
+                    RaiseWarningsRelatedPropertyChanged("IncludeLinksChecker");
                 }
             }
         }
@@ -267,7 +284,7 @@ namespace Prirodor.Libraries.Projects
                     TrackChange(PGPCMHDNPOPFBEDIBNHKMBMMFHJDBKODNGOM, value);
                     PGPCMHDNPOPFBEDIBNHKMBMMFHJDBKODNGOM = value;
                     OnPropertyChanged("IncludeContentTypes");
-                    OnSettingChanged("IncludeContentTypes");
+                    RaiseWarningsRelatedPropertyChanged("IncludeContentTypes");
                 }
             }
         }
@@ -285,7 +302,7 @@ namespace Prirodor.Libraries.Projects
                     TrackChange(BFEIEAEJFELADJFGHNMILNLJMBBIKCAHCPFI, value);
                     BFEIEAEJFELADJFGHNMILNLJMBBIKCAHCPFI = value;
                     OnPropertyChanged("IncludeMinification");
-                    OnSettingChanged("IncludeMinification");
+                    RaiseWarningsRelatedPropertyChanged("IncludeMinification");
                 }
             }
         }
@@ -303,7 +320,7 @@ namespace Prirodor.Libraries.Projects
                     TrackChange(MMCFOEENPFGJDBIFNNEDDKHFAGGMBIOEOBEF, value);
                     MMCFOEENPFGJDBIFNNEDDKHFAGGMBIOEOBEF = value;
                     OnPropertyChanged("IncludeDns");
-                    OnSettingChanged("IncludeDns");
+                    RaiseWarningsRelatedPropertyChanged("IncludeDns");
                 }
             }
         }
@@ -321,7 +338,7 @@ namespace Prirodor.Libraries.Projects
                     TrackChange(MJBMNLKHGPMNMFHFJHHCJJEOEGEEPPPJPJAD, value);
                     MJBMNLKHGPMNMFHFJHHCJJEOEGEEPPPJPJAD = value;
                     OnPropertyChanged("IncludeDnsLists");
-                    OnSettingChanged("IncludeDnsLists");
+                    RaiseWarningsRelatedPropertyChanged("IncludeDnsLists");
                 }
             }
         }
@@ -339,7 +356,7 @@ namespace Prirodor.Libraries.Projects
                     TrackChange(NEEFEJFMAHHLOGDPEKKMMPADOFJFAPGLICAG, value);
                     NEEFEJFMAHHLOGDPEKKMMPADOFJFAPGLICAG = value;
                     OnPropertyChanged("IncludeWhois");
-                    OnSettingChanged("IncludeWhois");
+                    RaiseWarningsRelatedPropertyChanged("IncludeWhois");
                 }
             }
         }

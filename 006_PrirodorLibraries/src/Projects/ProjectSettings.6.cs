@@ -18,13 +18,24 @@ namespace Prirodor.Libraries.Projects
 {
     public partial class ProjectSettings : AChangeTracker, INotifyPropertyChanged, IDataErrorInfo
     {
+        private ObservableCollection<StringItem> BNDONMIOFFOIAGCAPPFDIALFCFMALCBOEKFE;
+        private ObservableCollection<SupportedContentType> BPKNGMKDCMOPPPFIOFJMMKBIPDDHOFEBLBJC;
+        private ObservableCollection<SupportedContentType> EBCLEMOLKJIJBKGBBKGIMKIPCLFHMNBNINIO;
+        private ObservableCollection<SupportedContentType> EGHJDHIBEIMBDAEDIFIHGPJEMHBGCJJKKIKB;
+        private ObservableCollection<SupportedContentType> GGEKLJBNOPBFBFDLPJBJIJHIKGPNMJNAMOHM;
+        private bool HAGJAHDNJKJFBGLOGELHKPIBDIBJCKMJBNGO;
+        private bool HNIIDLBAFAHJHANEJIHEOPCAAMJFBIAFIAPC;
+        private bool IGCBDMAPBBIGJKPLIFKNGIENKENPBOODEFML;
+        private ObservableCollection<StringItem> NAFGLKLHDHGMJGLPDADFDJBPOBPKHDNNEJED;
+        private bool PGMAJCLAFNGKFBMCPIEIIIKLKKINKOAIOHFM;
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         void YieldsWarnings([CallerMemberName] string propertyName = null)
         {
             // The caller's member name must match exactly one property returned by
             // GetPropertiesAffectingWarnings, or Single throws. A call from outside a listed
             // property setter, or a property listed twice, fails here.
-            var combination = GetPropertiesAffectingWarnings().Single(c => c.Item1.Name == propertyName);
+            var combination = GetPropInfo().Single(c => c.Item1.Name == propertyName);
             // The property is read back after the setter has stored it, so the value passed on is
             // the new state of the feature. It must be a bool property, or the cast throws.
             var value = (bool)combination.Item1.GetValue(this, null);
@@ -113,7 +124,7 @@ namespace Prirodor.Libraries.Projects
                     // tracker receives both the old and the new value.
                     this.TrackChange(HNIIDLBAFAHJHANEJIHEOPCAAMJFBIAFIAPC, value, nameof(AnalyzeAllContentTypes));
                     HNIIDLBAFAHJHANEJIHEOPCAAMJFBIAFIAPC = value;
-                    this.RaisePropertyChanged(nameof(AnalyzeAllContentTypes));
+                    this.OnPropertyChanged(nameof(AnalyzeAllContentTypes));
                 }
             }
         }
@@ -151,7 +162,7 @@ namespace Prirodor.Libraries.Projects
                 {
                     this.TrackChange(HAGJAHDNJKJFBGLOGELHKPIBDIBJCKMJBNGO, value, nameof(CollectLinksInAllContentTypes));
                     HAGJAHDNJKJFBGLOGELHKPIBDIBJCKMJBNGO = value;
-                    this.RaisePropertyChanged(nameof(CollectLinksInAllContentTypes));
+                    this.OnPropertyChanged(nameof(CollectLinksInAllContentTypes));
                 }
             }
         }
@@ -189,7 +200,7 @@ namespace Prirodor.Libraries.Projects
                 {
                     this.TrackChange(PGMAJCLAFNGKFBMCPIEIIIKLKKINKOAIOHFM, value, nameof(CollectKeywordsInAllContentTypes));
                     PGMAJCLAFNGKFBMCPIEIIIKLKKINKOAIOHFM = value;
-                    this.RaisePropertyChanged(nameof(CollectKeywordsInAllContentTypes));
+                    this.OnPropertyChanged(nameof(CollectKeywordsInAllContentTypes));
                 }
             }
         }
@@ -227,7 +238,7 @@ namespace Prirodor.Libraries.Projects
                 {
                     this.TrackChange(IGCBDMAPBBIGJKPLIFKNGIENKENPBOODEFML, value, nameof(CollectSpellcheckInAllContentTypes));
                     IGCBDMAPBBIGJKPLIFKNGIENKENPBOODEFML = value;
-                    this.RaisePropertyChanged(nameof(CollectSpellcheckInAllContentTypes));
+                    this.OnPropertyChanged(nameof(CollectSpellcheckInAllContentTypes));
                 }
             }
         }
@@ -256,7 +267,7 @@ namespace Prirodor.Libraries.Projects
         public bool AnalyzeContent(SupportedContentType type)
         {
             // Unknown is never analysed, even when AnalyzeAllContentTypes is true.
-            if (type == SupportedContentType.Unknown)
+            if (type == SupportedContentType.None)
                 return false;
             // The "all" switch overrides the list, so the list is consulted only when the switch
             // is off.
@@ -272,7 +283,7 @@ namespace Prirodor.Libraries.Projects
         public bool CollectLinks(SupportedContentType type)
         {
             // Unknown never has links collected, even when CollectLinksInAllContentTypes is true.
-            if (type == SupportedContentType.Unknown)
+            if (type == SupportedContentType.None)
                 return false;
             return this.CollectLinksInAllContentTypes || this.CollectLinksContentTypes.Contains(type);
         }
@@ -287,7 +298,7 @@ namespace Prirodor.Libraries.Projects
         {
             // Unknown never has keywords collected, even when CollectKeywordsInAllContentTypes is
             // true.
-            if (type == SupportedContentType.Unknown)
+            if (type == SupportedContentType.None)
                 return false;
             return this.CollectKeywordsInAllContentTypes || this.CollectKeywordsContentTypes.Contains(type);
         }
@@ -302,7 +313,7 @@ namespace Prirodor.Libraries.Projects
         {
             // Unknown never has spelling collected, even when CollectSpellcheckInAllContentTypes
             // is true.
-            if (type == SupportedContentType.Unknown)
+            if (type == SupportedContentType.None)
                 return false;
             return this.CollectSpellcheckInAllContentTypes || this.CollectSpellcheckContentTypes.Contains(type);
         }
@@ -313,28 +324,28 @@ namespace Prirodor.Libraries.Projects
             // Added and removed items are both recorded under the property name. For a reset, both
             // lists may be null.
             this.TrackCollectionChange(e.OldItems, e.NewItems, ReflectionHelper.GetPropertyName(() => this.CollectSpellcheckContentTypes));
-            this.RaisePropertyChanged(() => this.CollectSpellcheckContentTypes);
+            this.OnPropertyChanged(() => this.CollectSpellcheckContentTypes);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         void CollectKeywordsContentTypes_Changed(object sender, NotifyCollectionChangedEventArgs e)
         {
             this.TrackCollectionChange(e.OldItems, e.NewItems, ReflectionHelper.GetPropertyName(() => this.CollectKeywordsContentTypes));
-            this.RaisePropertyChanged(() => this.CollectKeywordsContentTypes);
+            this.OnPropertyChanged(() => this.CollectKeywordsContentTypes);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         void CollectLinksContentTypes_Changed(object sender, NotifyCollectionChangedEventArgs e)
         {
             this.TrackCollectionChange(e.OldItems, e.NewItems, ReflectionHelper.GetPropertyName(() => this.CollectLinksContentTypes));
-            this.RaisePropertyChanged(() => this.CollectLinksContentTypes);
+            this.OnPropertyChanged(() => this.CollectLinksContentTypes);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         void ContentTypes_Changed(object sender, NotifyCollectionChangedEventArgs e)
         {
             this.TrackCollectionChange(e.OldItems, e.NewItems, ReflectionHelper.GetPropertyName(() => this.ContentTypes));
-            this.RaisePropertyChanged(() => this.ContentTypes);
+            this.OnPropertyChanged(() => this.ContentTypes);
         }
 
         /// <summary>
@@ -347,8 +358,8 @@ namespace Prirodor.Libraries.Projects
             this.TrackCollectionChange(e.OldItems, e.NewItems, ReflectionHelper.GetPropertyName(() => this.IgnoredTagsAndAttributes));
             // Validation runs before the change notification, so listeners see the validation
             // state for the new items.
-            ValidateCollectionItems(e);
-            this.RaisePropertyChanged(() => this.IgnoredTagsAndAttributes);
+            AttachChangeTrackers(e);
+            this.OnPropertyChanged(() => this.IgnoredTagsAndAttributes);
         }
 
         /// <summary>
@@ -385,7 +396,7 @@ namespace Prirodor.Libraries.Projects
                 throw new ArgumentNullOrEmptyException(nameof(tagName));
             // A bare entry such as "class" matches here only when the tag name itself equals it.
             // Pair entries never match a tag name alone.
-            return this.IgnoredTagsAndAttributes.Any(c => c.Value == tagName);
+            return this.IgnoredTagsAndAttributes.Any(c => c.Content == tagName);
         }
 
         /// <summary>
@@ -405,7 +416,7 @@ namespace Prirodor.Libraries.Projects
             // An ignored pair is stored as "tag@attribute". For example, "span" and "class" give
             // "span@class". The comparison is ordinal and case-sensitive.
             var name = String.Join("@", tagName, attributeName);
-            return this.IgnoredTagsAndAttributes.Any(c => c.Value == name);
+            return this.IgnoredTagsAndAttributes.Any(c => c.Content == name);
         }
 
         /// <summary>
@@ -421,8 +432,8 @@ namespace Prirodor.Libraries.Projects
                 throw new ArgumentNullOrEmptyException(nameof(attributeOrEventName));
             // Entries may be written with or without the "on" prefix. For example, a stored
             // "onclick" matches the argument "click" as well as "onclick".
-            return this.IgnoredGlobalAttributesAndEvents.Any(c => c.Value == attributeOrEventName) || 
-                this.IgnoredGlobalAttributesAndEvents.Any(c => c.Value == "on" + attributeOrEventName);
+            return this.IgnoredGlobalAttributesAndEvents.Any(c => c.Content == attributeOrEventName) || 
+                this.IgnoredGlobalAttributesAndEvents.Any(c => c.Content == "on" + attributeOrEventName);
         }
     }
 }

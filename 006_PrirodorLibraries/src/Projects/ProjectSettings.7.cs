@@ -14,6 +14,26 @@ namespace Prirodor.Libraries.Projects
 {
 	public partial class ProjectSettings : AChangeTracker
 	{
+		private ObservableCollection<ResourceType> AEAGEDMOPDOPJAFPKJIODHBLCBOGKMFPNBIK;
+		private ObservableCollection<StringItem> AJMBEOOKEFPBCEBOCHLKMBHJLMGJCEIBOLIK;
+		private ObservableCollection<CustomHeader> EPLLAJNLFLCAPJMCEKBNCJOMCALJDNGEBFIM;
+		private ObservableCollection<DestinationType> LHNCNBGCOPHDIDDDGMIDLHEIEOPKBEJBGGHN;
+		private string accept;
+		private string acceptEncoding;
+		private string acceptLanguage;
+		private DateTime? date;
+		private string expect;
+		private DateTime? ifModifiedSince;
+		private bool linksCheckerExcludeNoFollowLinks;
+		private int linksCheckerIdleTime;
+		private LinksCheckerMode linksCheckerMode;
+		private int linksCheckerRepeatCount;
+		private int linksCheckerRequestTimeout;
+		private bool linksCheckerSkipSourceUrls;
+		private string refererUrl;
+		private string requestContentType;
+		private bool skipWarningsForLinksFromDifferentDomains;
+
 		/// <summary>
 		/// Order is tracking, then the collection event, then the property notification. Listeners
 		/// to the property notification therefore see the tracked change already recorded.
@@ -23,8 +43,8 @@ namespace Prirodor.Libraries.Projects
 			// The property name comes from an expression rather than a string literal, so renaming
 			// the property keeps the tracked name in step.
 			TrackCollectionChange(e.OldItems, e.NewItems, Common.ReflectionHelper.GetPropertyName(() => IgnoredGlobalAttributesAndEvents));
-			OnCollectionChanged(e);
-			OnPropertyChange(() => IgnoredGlobalAttributesAndEvents);
+			AttachChangeTrackers(e);
+			OnPropertyChanged(() => IgnoredGlobalAttributesAndEvents);
 		}
 
 		/// <summary>
@@ -47,7 +67,7 @@ namespace Prirodor.Libraries.Projects
 					// or the tracked change would carry the new value on both sides.
 					this.TrackChange(this.refererUrl, value);
 					this.refererUrl = value;
-					this.OnPropertyChange(() => this.RefererUrl);
+					this.OnPropertyChanged(() => this.RefererUrl);
 				}
 			}
 		}
@@ -64,7 +84,7 @@ namespace Prirodor.Libraries.Projects
 				{
 					this.TrackChange(this.accept, value);
 					this.accept = value;
-					this.OnPropertyChange(() => this.Accept);
+					this.OnPropertyChanged(() => this.Accept);
 				}
 			}
 		}
@@ -81,7 +101,7 @@ namespace Prirodor.Libraries.Projects
 				{
 					this.TrackChange(this.acceptEncoding, value);
 					this.acceptEncoding = value;
-					this.OnPropertyChange(() => this.AcceptEncoding);
+					this.OnPropertyChanged(() => this.AcceptEncoding);
 				}
 			}
 		}
@@ -98,7 +118,7 @@ namespace Prirodor.Libraries.Projects
 				{
 					this.TrackChange(this.acceptLanguage, value);
 					this.acceptLanguage = value;
-					this.OnPropertyChange(() => this.AcceptLanguage);
+					this.OnPropertyChanged(() => this.AcceptLanguage);
 				}
 			}
 		}
@@ -115,7 +135,7 @@ namespace Prirodor.Libraries.Projects
 				{
 					this.TrackChange(this.expect, value);
 					this.expect = value;
-					this.OnPropertyChange(() => this.Expect);
+					this.OnPropertyChanged(() => this.Expect);
 				}
 			}
 		}
@@ -137,7 +157,7 @@ namespace Prirodor.Libraries.Projects
 				{
 					this.TrackChange(this.date, value);
 					this.date = value;
-					this.OnPropertyChange(() => this.Date);
+					this.OnPropertyChanged(() => this.Date);
 				}
 			}
 		}
@@ -158,7 +178,7 @@ namespace Prirodor.Libraries.Projects
 				{
 					this.TrackChange(this.ifModifiedSince, value);
 					this.ifModifiedSince = value;
-					this.OnPropertyChange(() => this.IfModifiedSince);
+					this.OnPropertyChanged(() => this.IfModifiedSince);
 				}
 			}
 		}
@@ -175,7 +195,7 @@ namespace Prirodor.Libraries.Projects
 				{
 					this.TrackChange(this.requestContentType, value);
 					this.requestContentType = value;
-					this.OnPropertyChange(() => this.RequestContentType);
+					this.OnPropertyChanged(() => this.RequestContentType);
 				}
 			}
 		}
@@ -189,7 +209,7 @@ namespace Prirodor.Libraries.Projects
 		[XmlArrayItem("i")]
 		[Display(Name = "ProjectSettings_CustomHeaders", ResourceType = typeof(CommonResources))]
 		[ProjectSettingsGroup(ProjectSettingsGroup.HttpHeaders)]
-		public ObservableCollection<CustomHeader> CustomHeaders { get; } = new ObservableCollection<CustomHeader>();
+		public ObservableCollection<CustomHeader> CustomHeaders => EPLLAJNLFLCAPJMCEKBNCJOMCALJDNGEBFIM;
 
 		/// <summary>
 		/// Same sequence as the other collection handlers: record removed and added headers,
@@ -198,8 +218,8 @@ namespace Prirodor.Libraries.Projects
 		private void OnCustomHeadersChanged(object sender, NotifyCollectionChangedEventArgs e)
 		{
 			TrackCollectionChange(e.OldItems, e.NewItems, Common.ReflectionHelper.GetPropertyName(() => CustomHeaders));
-			OnCollectionChanged(e);
-			OnPropertyChange(() => CustomHeaders);
+			AttachChangeTrackers(e);
+			OnPropertyChanged(() => CustomHeaders);
 		}
 
 		/// <summary>
@@ -210,13 +230,13 @@ namespace Prirodor.Libraries.Projects
 		[XmlArrayItem("i")]
 		[Display(Name = "ProjectSettings_LinksCheckerResourceTypes", ResourceType = typeof(CommonResources))]
 		[ProjectSettingsGroup(ProjectSettingsGroup.LinksChecker)]
-		public ObservableCollection<ResourceType> LinksCheckerResourceTypes { get; } = new ObservableCollection<ResourceType>();
+		public ObservableCollection<ResourceType> LinksCheckerResourceTypes => AEAGEDMOPDOPJAFPKJIODHBLCBOGKMFPNBIK;
 
         [XmlArray("links-checker-destination-types")]
 		[XmlArrayItem("i")]
 		[Display(Name = "ProjectSettings_LinksCheckerDestinationTypes", ResourceType = typeof(CommonResources))]
 		[ProjectSettingsGroup(ProjectSettingsGroup.LinksChecker)]
-		public ObservableCollection<DestinationType> LinksCheckerDestinationTypes { get; } = new ObservableCollection<DestinationType>();
+		public ObservableCollection<DestinationType> LinksCheckerDestinationTypes => LHNCNBGCOPHDIDDDGMIDLHEIEOPKBEJBGGHN;
 
         [XmlElement("links-checker-mode")]
 		[Display(Name = "ProjectSettings_LinksCheckerMode", ResourceType = typeof(CommonResources))]
@@ -230,7 +250,7 @@ namespace Prirodor.Libraries.Projects
 				{
 					this.TrackChange(this.linksCheckerMode, value);
 					this.linksCheckerMode = value;
-					this.OnPropertyChange(() => this.LinksCheckerMode);
+					this.OnPropertyChanged(() => this.LinksCheckerMode);
 					// Switching to Parallel also writes the idle time through its own setter. That
 					// change is tracked and notified on its own, after the mode notification has
 					// already gone out.
@@ -261,7 +281,7 @@ namespace Prirodor.Libraries.Projects
 				{
 					this.TrackChange(this.linksCheckerIdleTime, value);
 					this.linksCheckerIdleTime = value;
-					this.OnPropertyChange(() => this.LinksCheckerIdleTime);
+					this.OnPropertyChanged(() => this.LinksCheckerIdleTime);
 				}
 			}
 		}
@@ -282,7 +302,7 @@ namespace Prirodor.Libraries.Projects
 				{
 					this.TrackChange(this.linksCheckerRequestTimeout, value);
 					this.linksCheckerRequestTimeout = value;
-					this.OnPropertyChange(() => this.LinksCheckerRequestTimeout);
+					this.OnPropertyChanged(() => this.LinksCheckerRequestTimeout);
 				}
 			}
 		}
@@ -302,7 +322,7 @@ namespace Prirodor.Libraries.Projects
 				{
 					this.TrackChange(this.linksCheckerRepeatCount, value);
 					this.linksCheckerRepeatCount = value;
-					this.OnPropertyChange(() => this.LinksCheckerRepeatCount);
+					this.OnPropertyChanged(() => this.LinksCheckerRepeatCount);
 				}
 			}
 		}
@@ -319,7 +339,7 @@ namespace Prirodor.Libraries.Projects
 				{
 					this.TrackChange(this.linksCheckerSkipSourceUrls, value);
 					this.linksCheckerSkipSourceUrls = value;
-					this.OnPropertyChange(() => this.LinksCheckerSkipSourceUrls);
+					this.OnPropertyChanged(() => this.LinksCheckerSkipSourceUrls);
 				}
 			}
 		}
@@ -336,7 +356,7 @@ namespace Prirodor.Libraries.Projects
 				{
 					this.TrackChange(this.skipWarningsForLinksFromDifferentDomains, value);
 					this.skipWarningsForLinksFromDifferentDomains = value;
-					this.OnPropertyChange(() => this.SkipWarningsForLinksFromDifferentDomains);
+					this.OnPropertyChanged(() => this.SkipWarningsForLinksFromDifferentDomains);
 				}
 			}
 		}
@@ -353,7 +373,7 @@ namespace Prirodor.Libraries.Projects
 				{
 					this.TrackChange(this.linksCheckerExcludeNoFollowLinks, value);
 					this.linksCheckerExcludeNoFollowLinks = value;
-					this.OnPropertyChange(() => this.LinksCheckerExcludeNoFollowLinks);
+					this.OnPropertyChanged(() => this.LinksCheckerExcludeNoFollowLinks);
 				}
 			}
 		}
@@ -366,16 +386,16 @@ namespace Prirodor.Libraries.Projects
 		[XmlArrayItem("i")]
 		[Display(Name = "ProjectSettings_LinksCheckerExclusions", ResourceType = typeof(CommonResources))]
 		[ProjectSettingsGroup(ProjectSettingsGroup.LinksChecker)]
-		public ObservableCollection<StringItem> LinksCheckerExclusions { get; } = new ObservableCollection<StringItem>();
+		public ObservableCollection<StringItem> LinksCheckerExclusions => AJMBEOOKEFPBCEBOCHLKMBHJLMGJCEIBOLIK;
 
 		/// <summary>
 		/// This handler records the change and notifies the property but does not forward the
-		/// collection event through OnCollectionChanged, unlike the custom header handler.
+		/// collection event through AttachChangeTrackers, unlike the custom header handler.
 		/// </summary>
 		private void OnLinksCheckerResourceTypesChanged(object sender, NotifyCollectionChangedEventArgs e)
 		{
 			TrackCollectionChange(e.OldItems, e.NewItems, Common.ReflectionHelper.GetPropertyName(() => LinksCheckerResourceTypes));
-			OnPropertyChange(() => LinksCheckerResourceTypes);
+			OnPropertyChanged(() => LinksCheckerResourceTypes);
 		}
 	}
 }

@@ -16,6 +16,24 @@ namespace Prirodor.Libraries.Projects
 {
     public partial class ProjectSettings : AChangeTracker, INotifyPropertyChanged, IDataErrorInfo
     {
+        private int AHOKFDHLEKIPPJJIDKHPODBAOGPMJADJBKBH;
+        private ObservableCollection<PluginMetadata> ANHAFHOFOJJAPIOLGJGBNLLFDCIEBLKLHNCN;
+        private int BJJBLFJIDHJMFDDDNLNPEOGNCHGNDHLPHLGM;
+        private int DCCGIEGDAMKPOJHKNMHEEMLCLPGHFHJHLJJK;
+        private int FBDLJBHDMOCABBMPMMOMCBDCDIJMJMCDLIFI;
+        private int FCOHMMOKANMDGLNOHJCIHPCHCDPBNMMIBLNF;
+        private int FIFHGCDILPDODNHCMODPOKDENLPDGDACLNDF;
+        private int IDKPBOAMFBOALJCEOJMBFPMPJJPKKFOJNJCD;
+        private ObservableCollection<PluginMetadata> ILLBFFCFPCCJMKDLJLPNJEEFHFDEKDCCAAIP;
+        private ObservableCollection<TargetKeyword> IPEPFHMKAKIPFOMMAPLEKGGOGMMHCMHGFAAC;
+        private int KNONKKGFPPOFBNFGPAMIIDIGMLCPLHDPDAFO;
+        private int MMEMDICAENFDGLABCMDHNFIBAKDCHDBCMEJP;
+        private int NLFLIBPAPMFALFDLJLFCFLPKPBHOGECKLFKN;
+        private int OAPHDLANENGJMADHAIMGEEPCKDEOLFNJPMON;
+        private ObservableCollection<PageArea> OBINKBAFBMOLDFLJEBIPOJBMAEJDGLKAHPLL;
+        private int OKGFGNOIDCEHOCHPLMFGPPIFOPPLHCGLNNJM;
+        private ObservableCollection<StringItem> OOHIDHGBCOJMDIBCPMOLOHLAFMODMKIGGAAJ;
+
         /// <summary>
         /// This is get-only and exposes the backing collection itself. Callers change the list in
         /// place rather than replacing it, and each change reaches OnPluginsChanged.
@@ -47,7 +65,7 @@ namespace Prirodor.Libraries.Projects
                 {
                     TrackChange(NLFLIBPAPMFALFDLJLFCFLPKPBHOGECKLFKN, value, nameof(PluginExecutionTimeout));
                     NLFLIBPAPMFALFDLJLFCFLPKPBHOGECKLFKN = value;
-                    NotifyPropertyChanged(nameof(PluginExecutionTimeout));
+                    OnPropertyChanged(nameof(PluginExecutionTimeout));
                 }
             }
         }
@@ -61,7 +79,7 @@ namespace Prirodor.Libraries.Projects
             // OldItems and NewItems come straight from the collection event, and either one may be
             // null. For example, an add has no old items and a remove has no new items.
             TrackCollectionChange(e.OldItems, e.NewItems, ReflectionHelper.GetPropertyName(() => this.LinksCheckerDestinationTypes));
-            NotifyPropertyChanged(ReflectionHelper.GetPropertyName(() => this.LinksCheckerDestinationTypes));
+            OnPropertyChanged(ReflectionHelper.GetPropertyName(() => this.LinksCheckerDestinationTypes));
         }
 
         private void OnLinksCheckerExclusionsChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
@@ -70,18 +88,18 @@ namespace Prirodor.Libraries.Projects
             // The exclusions change is tracked first, then passed on to
             // UpdateLinksCheckerExclusions, and views are notified last, after that call has
             // finished.
-            UpdateLinksCheckerExclusions(e);
-            NotifyPropertyChanged(ReflectionHelper.GetPropertyName(() => this.LinksCheckerExclusions));
+            AttachChangeTrackers(e);
+            OnPropertyChanged(ReflectionHelper.GetPropertyName(() => this.LinksCheckerExclusions));
         }
 
         private void OnPluginsChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
         {
             TrackCollectionChange(e.OldItems, e.NewItems, ReflectionHelper.GetPropertyName(() => this.Plugins));
-            NotifyPropertyChanged(ReflectionHelper.GetPropertyName(() => this.Plugins));
+            OnPropertyChanged(ReflectionHelper.GetPropertyName(() => this.Plugins));
             // HasPluginsEnabled depends on the Plugins count, so bindings to it are refreshed
             // whenever the collection changes. Adding the first plugin or removing the last one
             // can flip its value.
-            NotifyPropertyChanged(ReflectionHelper.GetPropertyName(() => this.HasPluginsEnabled));
+            OnPropertyChanged(ReflectionHelper.GetPropertyName(() => this.HasPluginsEnabled));
         }
         #endregion
 
@@ -150,7 +168,7 @@ namespace Prirodor.Libraries.Projects
                 {
                     TrackChange(OAPHDLANENGJMADHAIMGEEPCKDEOLFNJPMON, value, nameof(MaxUrlLength));
                     OAPHDLANENGJMADHAIMGEEPCKDEOLFNJPMON = value;
-                    NotifyPropertyChanged(nameof(MaxUrlLength));
+                    OnPropertyChanged(nameof(MaxUrlLength));
                 }
             }
         }
@@ -171,7 +189,7 @@ namespace Prirodor.Libraries.Projects
                 {
                     TrackChange(MMEMDICAENFDGLABCMDHNFIBAKDCHDBCMEJP, value, nameof(MinTitleLength));
                     MMEMDICAENFDGLABCMDHNFIBAKDCHDBCMEJP = value;
-                    NotifyPropertyChanged(nameof(MinTitleLength));
+                    OnPropertyChanged(nameof(MinTitleLength));
                 }
             }
         }
@@ -188,7 +206,7 @@ namespace Prirodor.Libraries.Projects
                 {
                     TrackChange(KNONKKGFPPOFBNFGPAMIIDIGMLCPLHDPDAFO, value, nameof(MaxTitleLength));
                     KNONKKGFPPOFBNFGPAMIIDIGMLCPLHDPDAFO = value;
-                    NotifyPropertyChanged(nameof(MaxTitleLength));
+                    OnPropertyChanged(nameof(MaxTitleLength));
                 }
             }
         }
@@ -205,7 +223,7 @@ namespace Prirodor.Libraries.Projects
                 {
                     TrackChange(FIFHGCDILPDODNHCMODPOKDENLPDGDACLNDF, value, nameof(MinMetaDescriptionLength));
                     FIFHGCDILPDODNHCMODPOKDENLPDGDACLNDF = value;
-                    NotifyPropertyChanged(nameof(MinMetaDescriptionLength));
+                    OnPropertyChanged(nameof(MinMetaDescriptionLength));
                 }
             }
         }
@@ -222,7 +240,7 @@ namespace Prirodor.Libraries.Projects
                 {
                     TrackChange(OKGFGNOIDCEHOCHPLMFGPPIFOPPLHCGLNNJM, value, nameof(MaxMetaDescriptionLength));
                     OKGFGNOIDCEHOCHPLMFGPPIFOPPLHCGLNNJM = value;
-                    NotifyPropertyChanged(nameof(MaxMetaDescriptionLength));
+                    OnPropertyChanged(nameof(MaxMetaDescriptionLength));
                 }
             }
         }
@@ -239,7 +257,7 @@ namespace Prirodor.Libraries.Projects
                 {
                     TrackChange(FCOHMMOKANMDGLNOHJCIHPCHCDPBNMMIBLNF, value, nameof(MinH1Length));
                     FCOHMMOKANMDGLNOHJCIHPCHCDPBNMMIBLNF = value;
-                    NotifyPropertyChanged(nameof(MinH1Length));
+                    OnPropertyChanged(nameof(MinH1Length));
                 }
             }
         }
@@ -256,7 +274,7 @@ namespace Prirodor.Libraries.Projects
                 {
                     TrackChange(DCCGIEGDAMKPOJHKNMHEEMLCLPGHFHJHLJJK, value, nameof(MaxH1Length));
                     DCCGIEGDAMKPOJHKNMHEEMLCLPGHFHJHLJJK = value;
-                    NotifyPropertyChanged(nameof(MaxH1Length));
+                    OnPropertyChanged(nameof(MaxH1Length));
                 }
             }
         }
@@ -273,7 +291,7 @@ namespace Prirodor.Libraries.Projects
                 {
                     TrackChange(FBDLJBHDMOCABBMPMMOMCBDCDIJMJMCDLIFI, value, nameof(MinH2Length));
                     FBDLJBHDMOCABBMPMMOMCBDCDIJMJMCDLIFI = value;
-                    NotifyPropertyChanged(nameof(MinH2Length));
+                    OnPropertyChanged(nameof(MinH2Length));
                 }
             }
         }
@@ -290,7 +308,7 @@ namespace Prirodor.Libraries.Projects
                 {
                     TrackChange(AHOKFDHLEKIPPJJIDKHPODBAOGPMJADJBKBH, value, nameof(MaxH2Length));
                     AHOKFDHLEKIPPJJIDKHPODBAOGPMJADJBKBH = value;
-                    NotifyPropertyChanged(nameof(MaxH2Length));
+                    OnPropertyChanged(nameof(MaxH2Length));
                 }
             }
         }
@@ -307,7 +325,7 @@ namespace Prirodor.Libraries.Projects
                 {
                     TrackChange(IDKPBOAMFBOALJCEOJMBFPMPJJPKKFOJNJCD, value, nameof(MinH3Length));
                     IDKPBOAMFBOALJCEOJMBFPMPJJPKKFOJNJCD = value;
-                    NotifyPropertyChanged(nameof(MinH3Length));
+                    OnPropertyChanged(nameof(MinH3Length));
                 }
             }
         }
@@ -324,7 +342,7 @@ namespace Prirodor.Libraries.Projects
                 {
                     TrackChange(BJJBLFJIDHJMFDDDNLNPEOGNCHGNDHLPHLGM, value, nameof(MaxH3Length));
                     BJJBLFJIDHJMFDDDNLNPEOGNCHGNDHLPHLGM = value;
-                    NotifyPropertyChanged(nameof(MaxH3Length));
+                    OnPropertyChanged(nameof(MaxH3Length));
                 }
             }
         }

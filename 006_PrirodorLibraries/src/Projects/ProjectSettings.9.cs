@@ -17,6 +17,19 @@ namespace Prirodor.Libraries.Projects
 {
     public partial class ProjectSettings : AChangeTracker, INotifyPropertyChanged, IDataErrorInfo
     {
+        private ObservableCollection<StringItem> EBCDFDNMBDBAFILHGCDNLENNOMFEFBJNEJFJ;
+        private ObservableCollection<StringItem> KCLGFCEBIBMODLMOCEEJCJCBIFHIOPJHCBJE;
+        private ObservableCollection<StringItem> NOMOICBDKFIHCIDPGEJDHHEAONPNPMHBFLKB;
+        private bool _analysisUrlsNormalization;
+        private bool _checkSemanticUrl;
+        private IUrlNormalizer _detailedUrlNormalizer;
+        private IUrlNormalizer _inputUrlNormalizer;
+        private bool _semanticUrlDisallowUpperCase;
+        private int _semanticUrlMaxDirectoryLevels;
+        private string _semanticUrlValidCharacters;
+        private bool _sourceUrlsNormalization;
+        private UrlNormalizationSettings _urlNormalizationSettings;
+
         /// <summary>
         /// Every scalar setter below follows one pattern. Assigning the current value does nothing,
         /// so no change is recorded and no event fires. TrackChange runs before the field is
@@ -45,7 +58,7 @@ namespace Prirodor.Libraries.Projects
 
                     _checkSemanticUrl = value;
 
-                    FireValueChanged(
+                    OnPropertyChanged(
                         GetChangeTrackerName()
                         );
                 }
@@ -74,7 +87,7 @@ namespace Prirodor.Libraries.Projects
 
                     _semanticUrlValidCharacters = value;
 
-                    FireValueChanged(
+                    OnPropertyChanged(
                         GetChangeTrackerName()
                         );
                 }
@@ -101,7 +114,7 @@ namespace Prirodor.Libraries.Projects
 
                     _semanticUrlMaxDirectoryLevels = value;
 
-                    FireValueChanged(
+                    OnPropertyChanged(
                         GetChangeTrackerName()
                         );
                 }
@@ -128,7 +141,7 @@ namespace Prirodor.Libraries.Projects
 
                     _semanticUrlDisallowUpperCase = value;
 
-                    FireValueChanged(
+                    OnPropertyChanged(
                         GetChangeTrackerName()
                         );
                 }
@@ -147,7 +160,7 @@ namespace Prirodor.Libraries.Projects
         {
             get
             {
-                return _semanticUrlDisallowedStatements;
+                return EBCDFDNMBDBAFILHGCDNLENNOMFEFBJNEJFJ;
             }
         }
 
@@ -157,7 +170,7 @@ namespace Prirodor.Libraries.Projects
         /// </summary>
         public bool IsExcludedKeyword(string text)
         {
-            return ExcludedKeywords.Any(p => p.Text == text);
+            return ExcludedKeywords.Any(p => p.Content == text);
         }
 
 
@@ -173,9 +186,9 @@ namespace Prirodor.Libraries.Projects
 
             // Runs before FireValueChanged, so listeners see the collection after its item
             // references are adjusted.
-            FixXmlCollectionsReferences(e);
+            AttachChangeTrackers(e);
 
-            FireValueChanged(
+            OnPropertyChanged(
                 ReflectionHelper.GetPropertyName<ObservableCollection<StringItem>>(() => this.ExcludedKeywords)
                 );
         }
@@ -188,9 +201,9 @@ namespace Prirodor.Libraries.Projects
                ReflectionHelper.GetPropertyName<ObservableCollection<StringItem>>(() => this.SemanticUrlDisallowedStatements)
                );
 
-            FixXmlCollectionsReferences(e);
+            AttachChangeTrackers(e);
 
-            FireValueChanged(
+            OnPropertyChanged(
                 ReflectionHelper.GetPropertyName<ObservableCollection<StringItem>>(() => this.SemanticUrlDisallowedStatements)
                 );
         }
@@ -207,7 +220,7 @@ namespace Prirodor.Libraries.Projects
                ReflectionHelper.GetPropertyName<ObservableCollection<PluginMetadata>>(() => this.SeoTips)
                );
 
-            FireValueChanged(
+            OnPropertyChanged(
                 ReflectionHelper.GetPropertyName<ObservableCollection<PluginMetadata>>(() => this.SeoTips)
                 );
         }
@@ -220,9 +233,9 @@ namespace Prirodor.Libraries.Projects
                ReflectionHelper.GetPropertyName<ObservableCollection<TargetKeyword>>(() => this.TargetKeywords)
                );
 
-            FixXmlCollectionsReferences(e);
+            AttachChangeTrackers(e);
 
-            FireValueChanged(
+            OnPropertyChanged(
                 ReflectionHelper.GetPropertyName<ObservableCollection<TargetKeyword>>(() => this.TargetKeywords)
                 );
         }
@@ -239,7 +252,7 @@ namespace Prirodor.Libraries.Projects
                ReflectionHelper.GetPropertyName<ObservableCollection<PageArea>>(() => this.DuplicateContentAreas)
                );
 
-            FireValueChanged(
+            OnPropertyChanged(
                 ReflectionHelper.GetPropertyName<ObservableCollection<PageArea>>(() => this.DuplicateContentAreas)
                 );
         }
@@ -268,7 +281,7 @@ namespace Prirodor.Libraries.Projects
 
                     _analysisUrlsNormalization = value;
 
-                    FireValueChanged(
+                    OnPropertyChanged(
                         GetChangeTrackerName()
                         );
 
@@ -300,7 +313,7 @@ namespace Prirodor.Libraries.Projects
 
                     _sourceUrlsNormalization = value;
 
-                    FireValueChanged(
+                    OnPropertyChanged(
                         GetChangeTrackerName()
                         );
 
@@ -345,7 +358,7 @@ namespace Prirodor.Libraries.Projects
 
                     _urlNormalizationSettings = value;
 
-                    FireValueChanged(
+                    OnPropertyChanged(
                         GetChangeTrackerName()
                         );
 
@@ -366,7 +379,7 @@ namespace Prirodor.Libraries.Projects
         {
             get
             {
-                return _urlNormalizerDirectoryIndexes;
+                return KCLGFCEBIBMODLMOCEEJCJCBIFHIOPJHCBJE;
             }
         }
 
@@ -378,7 +391,7 @@ namespace Prirodor.Libraries.Projects
         {
             get
             {
-                return _urlNormalizerRemovedVariables;
+                return NOMOICBDKFIHCIDPGEJDHHEAONPNPMHBFLKB;
             }
         }
 
@@ -427,15 +440,15 @@ namespace Prirodor.Libraries.Projects
             this.DetailedUrlNormalizer = new ProjectUrlComparer(
                                                 AnalysisUrlsNormalization,
                                                 UrlNormalizationSettings,
-                                                UrlNormalizationDirectoryIndexes.Select(p => p.Text).ToArray(),
-                                                UrlNormalizationRemovedVariables.Select(p => p.Text).ToArray()
+                                                UrlNormalizationDirectoryIndexes.Select(p => p.Content).ToArray(),
+                                                UrlNormalizationRemovedVariables.Select(p => p.Content).ToArray()
                                                 );
 
             this.InputUrlNormalizer = new ProjectUrlComparer(
                                                 SourceUrlsNormalization,
                                                 UrlNormalizationSettings,
-                                                UrlNormalizationDirectoryIndexes.Select(p => p.Text).ToArray(),
-                                                UrlNormalizationRemovedVariables.Select(p => p.Text).ToArray()
+                                                UrlNormalizationDirectoryIndexes.Select(p => p.Content).ToArray(),
+                                                UrlNormalizationRemovedVariables.Select(p => p.Content).ToArray()
                                                 );
         }
 
@@ -447,13 +460,13 @@ namespace Prirodor.Libraries.Projects
                ReflectionHelper.GetPropertyName<ObservableCollection<StringItem>>(() => this.UrlNormalizationRemovedVariables)
                );
 
-            FixXmlCollectionsReferences(e);
-            // Unlike the other handlers, this one also subscribes ValueChangeTracker_ValueChanged
+            AttachChangeTrackers(e);
+            // Unlike the other handlers, this one also subscribes OnNestedItemValueChanged
             // to the items in the change. Edits made inside an item are then reported, not only
             // adds and removes.
-            ListenCollectionForChange(e, ValueChangeTracker_ValueChanged);
+            AttachValueChangeTrackers(e, OnNestedItemValueChanged);
 
-            FireValueChanged(
+            OnPropertyChanged(
                 ReflectionHelper.GetPropertyName<ObservableCollection<StringItem>>(() => this.UrlNormalizationRemovedVariables)
                 );
 

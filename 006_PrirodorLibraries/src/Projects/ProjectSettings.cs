@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 using Common;
 using Prirodor.Libraries.Warnings;
-using Common.Collections;
 using Prirodor.API.LinksChecking;
 using Prirodor.API.SEO;
 using System.Linq;
@@ -20,13 +19,9 @@ using System.ComponentModel.DataAnnotations;
 using Common.Res;
 using Prirodor.Libraries.Parsing;
 using Prirodor.API;
-using Common.Markup;
-using Prirodor.Libraries.Helpers;
 using Prirodor.Libraries.Extensions;
 using System.IO.Compression;
 using System.Xml;
-using Prirodor.Libraries.Resources;
-using Prirodor.Libraries.Markup;
 
 namespace Prirodor.Libraries.Projects {
 	[XmlRoot("settings")]
@@ -36,8 +31,6 @@ namespace Prirodor.Libraries.Projects {
 		private ObservableCollection<RegexDataExtractionDefinition> dataExtractionRegexDefinitions;
 		private bool dataExtractionPosition;
 		private BasicAnalysisWarningSetting[] warnings;
-
-		public static readonly string[] IgnoredPropertyNames;
 
 		/// <summary>
 		/// Get-only collections are filled in place by XmlSerializer on load, so the backing field
@@ -96,7 +89,7 @@ namespace Prirodor.Libraries.Projects {
 				e.NewItems,
 				ReflectionHelper.GetPropertyName(() => this.DataExtractionTagDefinitions)
 			);
-			this.OnCollectionChanged(e);
+			this.AttachChangeTrackers(e);
 			this.OnPropertyChanged(() => this.DataExtractionTagDefinitions);
 		}
 
@@ -110,7 +103,7 @@ namespace Prirodor.Libraries.Projects {
 				e.NewItems,
 				ReflectionHelper.GetPropertyName(() => this.DataExtractionXPathDefinitions)
 			);
-			this.OnCollectionChanged(e);
+			this.AttachChangeTrackers(e);
 			this.OnPropertyChanged(() => this.DataExtractionXPathDefinitions);
 		}
 
@@ -124,7 +117,7 @@ namespace Prirodor.Libraries.Projects {
 				e.NewItems,
 				ReflectionHelper.GetPropertyName(() => this.DataExtractionRegexDefinitions)
 			);
-			this.OnCollectionChanged(e);
+			this.AttachChangeTrackers(e);
 			this.OnPropertyChanged(() => this.DataExtractionRegexDefinitions);
 		}
 

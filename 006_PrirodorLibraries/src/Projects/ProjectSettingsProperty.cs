@@ -5,7 +5,6 @@ using System.Reflection;
 using Common;
 using System.Resources;
 using System.ComponentModel;
-using Prirodor.Base.Settings;
 
 namespace Prirodor.Libraries.Projects
 {

@@ -7,8 +7,6 @@ using Prirodor.API.Export;
 using Prirodor.Base.Model;
 using Prirodor.Libraries.Interfaces;
 using Common;
-using Common.IO;
-using Common.Logging;
 using Common.Properties;
 using Common.Res;
 

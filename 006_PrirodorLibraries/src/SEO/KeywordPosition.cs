@@ -160,14 +160,14 @@ namespace Prirodor.Libraries.SEO
         }
 
         /// <summary>
-        /// Only the page title may be given here; that position has no tag, attribute, context or
-        /// source position.
+        /// Only the URL may be given here; that position has no tag, attribute, context or source
+        /// position.
         /// </summary>
         internal KeywordPosition(KeywordSource source)
         {
             // Any other source would need tag details, which the other internal constructor
             // supplies.
-            if(source != KeywordSource.PageTitle)
+            if(source != KeywordSource.Url)
             {
                 throw new ArgumentException("Invalid source of keyword.");
             }
@@ -176,11 +176,11 @@ namespace Prirodor.Libraries.SEO
         }
 
         /// <summary>
-        /// Builds a position for a keyword found inside an HTML tag; the source is always HtmlCode.
+        /// Builds a position for a keyword found inside an HTML tag; the source is always Source.
         /// </summary>
         internal KeywordPosition(TagText tag, string keyword)
         {
-            Source = KeywordSource.HtmlCode;
+            Source = KeywordSource.Source;
             Tag = tag.TagName;
             Attribute = tag.Attribute;
             // A fresh SourcePosition receives copied values so this object does not share the
@@ -200,9 +200,9 @@ namespace Prirodor.Libraries.SEO
 
         public override string ToString()
         {
-            // HtmlCode positions print as "<tag attr> context", for example "<a href> see
+            // Source positions print as "<tag attr> context", for example "<a href> see
             // <b>shoes<b>"; the space before the attribute appears only when one is set.
-            if(Source == KeywordSource.HtmlCode)
+            if(Source == KeywordSource.Source)
             {
                 return string.Format("<{0}{1}> {2}",
                     Tag,
@@ -211,8 +211,8 @@ namespace Prirodor.Libraries.SEO
             }
             else
             {
-                // Every non-HTML source prints as PageTitle, whatever the actual Source value is.
-                return KeywordSource.PageTitle.ToString();
+                // Every other source prints as Url, whatever the actual Source value is.
+                return KeywordSource.Url.ToString();
             }
         }
 

@@ -11,7 +11,6 @@ using Prirodor.API.SEO;
 using Prirodor.Libraries.Analysis;
 using Prirodor.Libraries.Plugins;
 
-using Common.Models;
 using Common.Res;
 
 namespace Prirodor.Libraries.SEO

@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 
 using Prirodor.API.SEO;
 using Prirodor.Libraries.Analysis;
-using Common.Languages;
 
 namespace Prirodor.Libraries.SEO
 {

@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Xml.Serialization;
-using Common.Xml;
 using Common.Res;
 
 namespace Prirodor.Libraries.Settings

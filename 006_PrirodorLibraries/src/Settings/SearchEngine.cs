@@ -1,11 +1,11 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Xml.Serialization;
+using Prirodor.API;
 using Prirodor.API.Export;
 using Prirodor.Base.Model;
 using Common;
 using Common.Res;
-using Common.Xml;
 
 namespace Prirodor.Libraries.Settings
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Xml.Serialization;
 using Prirodor.Base;
+using AnalysisBase = Prirodor.Base.AnalysisBase;
 using Common.Res;
 using System.Runtime.CompilerServices;
 using Prirodor.Base.App;

@@ -1,6 +1,7 @@
 using System;
 using System.Xml.Serialization;
 using Prirodor.Base;
+using AnalysisBase = Prirodor.Base.AnalysisBase;
 using Prirodor.Base.App;
 using Common.Res;
 using System.Runtime.CompilerServices;

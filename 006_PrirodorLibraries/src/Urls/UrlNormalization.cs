@@ -306,7 +306,7 @@ namespace Prirodor.Libraries.Urls
             // "/docs/", while "/a.html" and "/docs?x=1" stay unchanged.
             if (string.IsNullOrEmpty(uri.Query)
                 && uri.Segments.Length > 0
-                && !url.EndsWith('/')
+                && !url.EndsWith("/")
                 && uri.Segments.Last().IndexOf('.') == -1)
             {
                 url += "/";
@@ -520,7 +520,7 @@ namespace Prirodor.Libraries.Urls
         {
             var uri = new Uri(a);
 
-            if (uri.Query.EndsWith('?'))
+            if (uri.Query.EndsWith("?"))
             {
                 a = uri.GetLeftPart(UriPartial.Query).TrimEnd('?') + uri.Fragment;
             }

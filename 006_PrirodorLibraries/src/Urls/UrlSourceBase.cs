@@ -1,4 +1,5 @@
 using Prirodor.Base;
+using AnalysisBase = Prirodor.Base.AnalysisBase;
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;

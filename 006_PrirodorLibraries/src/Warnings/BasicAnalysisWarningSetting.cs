@@ -184,6 +184,28 @@ namespace Prirodor.Libraries.Warnings
         #region Methods
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        /// <summary>
+        /// Copies this setting's values (enabled state, exceptions and, where both have them,
+        /// severity and limit) into <paramref name="target"/>.
+        /// </summary>
+        public void CopyValuesNonGeneric(BasicAnalysisWarningSetting target)
+        {
+            target.Enabled = Enabled;
+            target.Exceptions.Clear();
+            foreach (var exception in Exceptions)
+            {
+                target.Exceptions.Add(exception);
+            }
+            if (this is AnalysisWarningSetting source && target is AnalysisWarningSetting analysisTarget)
+            {
+                analysisTarget.Severity = source.Severity;
+            }
+            if (this is LimitAnalysisWarningSetting limitSource && target is LimitAnalysisWarningSetting limitTarget)
+            {
+                limitTarget.Limit = limitSource.Limit;
+            }
+        }
+
         public override string ToString()
         {
             return Code.GetDisplayName();

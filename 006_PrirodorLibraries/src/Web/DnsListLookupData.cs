@@ -31,7 +31,7 @@ namespace Prirodor.Libraries.Web
 			if (this.Hostnames.FindDuplicates(i => i).Any())
 				return false;
 
-			if (this.Hostnames.Any(i => !i.IsHostname()))
+			if (this.Hostnames.Any(i => !NetHelper.IsHostname(i)))
 				return false;
 
 			if (this.IPv4Addresses.FindDuplicates(i => i).Any())

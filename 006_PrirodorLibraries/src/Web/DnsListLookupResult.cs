@@ -117,7 +117,7 @@ namespace Prirodor.Libraries.Web
           case DnsListType.Whitelist:
             return CommonResources.DnsListLookupResult_Text_Whitelisted;
 
-          case DnsListType.Graylist:
+          case DnsListType.Greylist:
             return CommonResources.DnsListLookupResult_Text_Graylisted;
 
           case DnsListType.Yellowlist:

@@ -91,9 +91,9 @@ namespace Prirodor.Libraries.Reports.Settings
         }
 
         /// <summary>
-        /// Millimetres unless a unit is set or deserialized.
+        /// Centimetres unless a unit is set or deserialized.
         /// </summary>
-        ReportSizeUnit unit = ReportSizeUnit.Millimeter;
+        ReportSizeUnit unit = ReportSizeUnit.Centimeters;
         [XmlElement("unit")]
         [Display(Name = nameof(CommonResources.PagePadding_Unit), ResourceType = typeof(CommonResources))]
         public ReportSizeUnit Unit

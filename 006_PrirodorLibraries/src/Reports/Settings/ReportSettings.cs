@@ -15,8 +15,6 @@ using Prirodor.Base.UI;
 using Common;
 using Common.Res;
 using System.Windows;
-using Common.WPF.UI.Attached;
-using Common.WPF.UI.MVVM;
 using System.IO;
 
 using JetBrains.Annotations;
@@ -502,7 +500,7 @@ namespace Prirodor.Libraries.Reports.Settings
             // The default logo is expected in the application's execution folder. If the file is
             // missing, the indexer reports a LogoPath error instead of failing here.
             LogoPath                        = Path.Combine(AppHelper.GetExecutionFolder(), "reports.png");
-            PageNumbersVerticalPosition     = PageNumberVerticalPosition.Center;
+            PageNumbersVerticalPosition     = PageNumberVerticalPosition.Bottom;
             PageNumbersHorizontalPosition   = PageNumberHorizontalPosition.Center;
             // This clears the flag that the assignments above set, so a new instance counts as
             // unchanged.

@@ -9,6 +9,7 @@ namespace Prirodor.Libraries.Web.Dns
 	using API.Export;
 	using Common;
 	using Common.Res;
+	using Prirodor.Libraries.Properties;
 
 	/// <summary>
 	/// DNS record.
@@ -125,7 +126,7 @@ namespace Prirodor.Libraries.Web.Dns
 		{
 			// Ttl is shown in whole and fractional seconds, with Class and Type shown by display
 			// name, so the format string in Localization must take four arguments in this order.
-			return String.Format (Localization.DnsRecordToString, Ttl.TotalSeconds, Class.GetDisplayName (), Type.GetDisplayName (), Result);
+			return String.Format (Resources.DnsRecordToString, Ttl.TotalSeconds, Class.GetDisplayName (), Type.GetDisplayName (), Result);
 		}
 	}
 }

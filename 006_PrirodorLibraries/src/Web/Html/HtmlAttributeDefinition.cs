@@ -4,6 +4,8 @@ namespace Prirodor.Libraries.Web.Html {
 
     using Common;
 
+    using Prirodor.Libraries.Properties;
+
     /// <summary>
     /// Definition of attribute.
     /// </summary>
@@ -140,7 +142,7 @@ namespace Prirodor.Libraries.Web.Html {
             // The attribute name is placed into a format pattern, with each hyphen escaped as
             // "\-". For example, "data-" becomes "data\-". Name must be set by the constructor
             // before this call.
-            this.variableNameRegex = new Regex(TextHelper.StringFormat(AppStrings.Technical_HtmlAttributeVariableNameRegex,
+            this.variableNameRegex = new Regex(TextHelper.StringFormat(Resources.Technical_HtmlAttributeVariableNameRegex,
                                                                        this.Name.Replace("-", @"\-")));
 
             return this;

@@ -132,12 +132,12 @@ namespace Prirodor.Libraries.Web.Html
          {
             throw new ArgumentNullOrWhiteSpaceException("name");
          }
-         if (Events.Any(definition => definition.Name == name))
+         if (globalEventList.Any(definition => definition.Name == name))
          {
             throw new ArgumentException("An HTML event with the specified name: '" + name + "' already exists.");
          }
          var newDefinition = new HtmlEventDefinition(name, eventType, supportedWebBrowsers, description);
-         Events.Add(newDefinition);
+         globalEventList.Add(newDefinition);
          return newDefinition;
       }
 
@@ -164,7 +164,7 @@ namespace Prirodor.Libraries.Web.Html
             throw new ArgumentException("An HTML tag with the specified name: '" + name + "' already exists.");
          }
          var newDefinition = new HtmlTagDefinition(name, supportedWebBrowsers, description);
-         Tags.Add(newDefinition);
+         tagList.Add(newDefinition);
          return newDefinition;
       }
 
@@ -186,12 +186,12 @@ namespace Prirodor.Libraries.Web.Html
          {
             throw new ArgumentNullOrWhiteSpaceException("name");
          }
-         if (Attributes.Any(definition => definition.Name == name))
+         if (globalAttributeList.Any(definition => definition.Name == name))
          {
             throw new ArgumentException("An HTML tag attribute with the specified name: '" + name + "' already exists.");
          }
          var newDefinition = new HtmlAttributeDefinition(name, supportedWebBrowsers, description);
-         Attributes.Add(newDefinition);
+         globalAttributeList.Add(newDefinition);
          return newDefinition;
       }
 
@@ -218,14 +218,14 @@ namespace Prirodor.Libraries.Web.Html
                }
             }
          }
-         foreach (HtmlAttributeDefinition definition in Attributes)
+         foreach (HtmlAttributeDefinition definition in globalAttributeList)
          {
             if (!definition.Locked)
             {
                throw new Exception("Html attribute definition: '" + definition.Name + "' is not locked.");
             }
          }
-         foreach (HtmlEventDefinition definition in Events)
+         foreach (HtmlEventDefinition definition in globalEventList)
          {
             if (!definition.Locked)
             {

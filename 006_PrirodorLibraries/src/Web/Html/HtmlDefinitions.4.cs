@@ -4,6 +4,46 @@ using System.Text.RegularExpressions;
 namespace Prirodor.Libraries.Web.Html {
     public static partial class HtmlDefinitions {
 
+        internal static readonly Regex APMJBBOBDEGFCNBLPNDCLPJDMNPFNJACFHBO;
+        internal static readonly Regex PABADLHPFFJKEOGEACLHJDEFBKJDBDPOJMCA;
+        internal static readonly Regex CJMENPOPDHCGFALKGBNDKBPIJKOKKCFJNGBM;
+        internal static readonly Regex NNOBCDKAPJOGHMHGLKOEHCCOCGIICOJEOKKP;
+        internal static readonly Regex BMJAIHJKJDJGGODJDNKLNJDFGMJJNKMFENGJ;
+        internal static readonly Regex OJMOICOGPHENOBJHOKFJBHLPDPCDEKFLIAEL;
+        internal static readonly Regex HNICNLDNMFJIDFHMFLGHDBLMAAMGGFGBAIOF;
+        internal static readonly Regex DAIOHFGCBKMIFCCEINDKMLNNCPCCALCDAKMC;
+        internal static readonly Regex OAAJGOEMHPEBHGILPEALHFNHJLBPFKICGNIN;
+        internal static readonly Regex NDDBGCDKGGHDIHAFKMEPGKLGKHHKHEGJGHEC;
+
+        internal static Regex IdRegEx;
+        internal static Regex VersionRegex;
+        internal static Regex DivVersionRegex;
+        internal static Regex DateInFutureRegex;
+        internal static Regex Html5ValueRegex;
+        internal static Regex CommonValueRegex;
+        internal static Regex SecondaryValueRegex;
+        internal static Regex TertiaryValueRegex;
+
+        /// <summary>
+        /// Builds the value patterns the definitions name; Initialize runs it before any
+        /// definition is added.
+        /// </summary>
+        private static void InitializePatterns() {
+            const RegexOptions options = RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.CultureInvariant;
+            // An identifier: a letter followed by letters, digits, "-", "_", ":" or ".".
+            IdRegEx = new Regex(@"^[a-z][\w\-:.]*$", options);
+            // A version or public identifier such as "-//W3C//DTD HTML 4.01//EN" or "1.0".
+            VersionRegex = new Regex(@"^[\w\-/ .:]+$", options);
+            DivVersionRegex = VersionRegex;
+            // A date with an optional time, as in "2020-01-31" or "2020-01-31T10:00:00Z".
+            DateInFutureRegex = new Regex(@"^\d{4}-\d{2}-\d{2}([t ]\d{2}:\d{2}(:\d{2}(\.\d+)?)?(z|[+\-]\d{2}:?\d{2})?)?$", options);
+            // A value holding no markup and no line break.
+            Html5ValueRegex = new Regex(@"^[^<>\r\n]*$", options);
+            CommonValueRegex = Html5ValueRegex;
+            SecondaryValueRegex = Html5ValueRegex;
+            TertiaryValueRegex = Html5ValueRegex;
+        }
+
         #region Init
         /// <summary>
         /// This runs once before first use, so the compiled patterns pay their build cost a single
@@ -35,13 +75,13 @@ namespace Prirodor.Libraries.Web.Html {
             #endregion Regexes
             #region Tags collection init
             // These lists start empty and must be filled before any lookup can find a definition.
-            BFICBLIAFKGMCEKDEBJAFGKODDAFJCGGKHLA = new List<HtmlTagDefinition>();
+            tagList = new List<HtmlTagDefinition>();
             #endregion Tags collection init
             #region Attributes list init
-            AIJBFLHHGLIJGPDMFPFOBNOIAAKDCDJGCHKO = new List<HtmlAttributeDefinition>();
+            globalAttributeList = new List<HtmlAttributeDefinition>();
             #endregion Attributes list init
             #region Events collection init
-            DAOMODAEOIENOECLPABINMIMOBFMDNNMPACO = new List<HtmlEventDefinition>();
+            globalEventList = new List<HtmlEventDefinition>();
             #endregion Events collection init
         }
         #endregion Init

@@ -1,7 +1,7 @@
 using System.Linq;
 using Common;
 
-using ProtectedStrings = btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9;
+using ProtectedStrings = MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE;
 
 namespace Prirodor.Libraries.Web.Html
 {

@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 using Prirodor.Libraries.Web;
 using Prirodor.Libraries.Web.Html;
 using Common;
+using Prirodor.Libraries.Properties;
 
 namespace Prirodor.Libraries.Web.Html {
 	public static partial class HtmlDefinitions {

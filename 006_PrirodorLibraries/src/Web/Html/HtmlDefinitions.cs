@@ -4,6 +4,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 
 using Common;
+using Prirodor.Base.App;
 
 namespace Prirodor.Libraries.Web.Html
 {
@@ -96,9 +97,9 @@ namespace Prirodor.Libraries.Web.Html
             InitializePatterns();
             // Global attributes and events are filled before tags, presumably so tag definitions
             // can refer to them; the call to InitializePatterns comes first for the same reason.
-            InitializeGlobalAttributes();
-            InitializeGlobalEvents();
-            InitializeTags();
+            Initialize_0();
+            Initialize_1();
+            DefineElements();
             Initialized = true;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -9,6 +9,31 @@ namespace Prirodor.Libraries.Web.Html {
         /// <summary>
         /// HTML tag "script".
         /// </summary>
+        public static readonly string Html = "html";
+
+        public static readonly string Title = "title";
+
+        public static readonly string Heading1 = "h1";
+
+        public static readonly string Heading2 = "h2";
+
+        public static readonly string Heading3 = "h3";
+
+        public static readonly string Heading4 = "h4";
+
+        public static readonly string Heading5 = "h5";
+
+        public static readonly string Heading6 = "h6";
+
+        public static readonly string Image = "img";
+
+        public static readonly string Input = "input";
+
+        /// <summary>
+        /// The name the parser gives a text node.
+        /// </summary>
+        public static readonly string Text = "#text";
+
         public static readonly string Script = "script";
 
         /// <summary>

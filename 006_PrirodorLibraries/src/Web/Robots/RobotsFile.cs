@@ -150,7 +150,7 @@ namespace Prirodor.Libraries.Web.Robots {
             try {
                 // This blocks on the download task. A faulted task is caught below and reported by
                 // its exception message.
-                return Load(netProvider.DownloadText(UrlLogSource.RobotsFile, url).Result, out errors);
+                return Load(netProvider.DownloadText(UrlLogSource.Analyzer, url).Result, out errors);
             }
             catch (Exception e) {
                 errors = new string[] { e.Message };

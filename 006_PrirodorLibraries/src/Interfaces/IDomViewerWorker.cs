@@ -1,0 +1,8 @@
+using Prirodor.Base.Model;
+
+namespace Prirodor.Libraries.Interfaces
+{
+    public interface IDomViewerWorker : IStringToolWorker
+    {
+    }
+}

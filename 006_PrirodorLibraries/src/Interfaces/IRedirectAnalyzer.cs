@@ -1,0 +1,9 @@
+using Prirodor.Base.Model;
+using Prirodor.Libraries.Web;
+
+namespace Prirodor.Libraries.Interfaces
+{
+    public interface IRedirectAnalyzer : ICollectionStringToolWorker<RedirectUrl>
+    {
+    }
+}

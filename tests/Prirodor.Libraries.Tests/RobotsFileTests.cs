@@ -1,0 +1,32 @@
+using System;
+using Prirodor.Libraries.Web.Robots;
+using Xunit;
+
+namespace Prirodor.Libraries.Tests
+{
+    public class RobotsFileTests
+    {
+        const string Robots = "User-agent: *\nDisallow: /private/\nAllow: /private/open.html\n\nUser-agent: BadBot\nDisallow: /\n\nSitemap: http://example.com/sitemap.xml\n";
+
+        [Fact]
+        public void AllowsAndDisallowsPathsForAUserAgent()
+        {
+            var robots = RobotsFile.Load(Robots, out var errors);
+
+            Assert.Empty(errors);
+            Assert.True(robots.IsAllowed(new Uri("http://example.com/page.html"), "Googlebot"));
+            Assert.False(robots.IsAllowed(new Uri("http://example.com/private/data.html"), "Googlebot"));
+            Assert.True(robots.IsAllowed(new Uri("http://example.com/private/open.html"), "Googlebot"));
+            Assert.False(robots.IsAllowed(new Uri("http://example.com/page.html"), "BadBot"));
+            Assert.Equal(new[] { "http://example.com/sitemap.xml" }, robots.Sitemaps);
+        }
+
+        [Fact]
+        public void ReportsAnInvalidLine()
+        {
+            RobotsFile.Load("User-agent: *\nthis is not a rule\n", out var errors);
+
+            Assert.Single(errors);
+        }
+    }
+}

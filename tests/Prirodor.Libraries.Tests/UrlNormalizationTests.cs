@@ -1,0 +1,39 @@
+using System;
+using Prirodor.Libraries.Analysis;
+using Prirodor.Libraries.Projects;
+using Prirodor.Libraries.Urls;
+using Xunit;
+
+namespace Prirodor.Libraries.Tests
+{
+    public class UrlNormalizationTests
+    {
+        // The source URLs go through the normalizer the project settings build from their steps.
+        static ProjectSettings Settings()
+        {
+            var settings = new ProjectSettings();
+            settings.UrlNormalizationDirectoryIndexes.Add(new StringItem("index.html"));
+            settings.UrlNormalizationRemovedVariables.Add(new StringItem("utm_source"));
+            settings.UrlNormalizationSettings = UrlNormalizationSettings.RemoveDirectoryIndex | UrlNormalizationSettings.RemoveTheFragment
+                | UrlNormalizationSettings.SortTheQueryParameters | UrlNormalizationSettings.RemoveUnusedQueryVariables;
+            settings.SourceUrlsNormalization = true;
+            return settings;
+        }
+
+        [Fact]
+        public void NormalizesWithTheProjectSteps()
+        {
+            var normalizer = Settings().InputUrlNormalizer;
+
+            Assert.Equal("http://example.com/docs/?a=1&b=2",
+                normalizer.NormalizeUrl("http://example.com/docs/index.html?b=2&utm_source=mail&a=1#top"));
+            Assert.True(normalizer.Equals("http://example.com/docs/index.html", "http://example.com/docs/#intro"));
+        }
+
+        [Fact]
+        public void MalformedUrlIsRejected()
+        {
+            Assert.Throws<UriFormatException>(() => Settings().InputUrlNormalizer.NormalizeUrl("http//example com"));
+        }
+    }
+}
