@@ -11,7 +11,7 @@ namespace LicenseCore
         {
             if (allowExceptions)
             {
-                throw new LicenseException(type, instance);
+                throw new LicenseException(type);
             }
 
             return null;

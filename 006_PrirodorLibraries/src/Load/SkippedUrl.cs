@@ -10,6 +10,8 @@ namespace Prirodor.Libraries.Load
 {
     [XmlInclude(typeof(SiteRestriction))]
     [XmlInclude(typeof(SiteSkippedRedirect))]
+    [XmlInclude(typeof(DuplicateUrl))]
+    [XmlInclude(typeof(UnsupportedContentTypeUrl))]
     public class SkippedUrl : ISkippedUrl, IExportable
     {
         [Display(Name = nameof(CommonResources.SkippedUrl_Url), ResourceType = typeof(CommonResources))]

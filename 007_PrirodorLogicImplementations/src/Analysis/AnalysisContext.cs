@@ -1,6 +1,5 @@
 using System;
 using System.Net;
-using Common.Extensions;
 using Prirodor.API.Http;
 using Prirodor.Base.Model;
 using Prirodor.Base.Net;

@@ -7,8 +7,7 @@ using System.Security.Cryptography;
 using System.Threading;
 using System.Windows.Media;
 using Common;
-using Common.Extensions;
-using Common.Reflection;
+using Prirodor.API.Http;
 using Prirodor.Base.AnalysisBase;
 using Prirodor.Base.App;
 using Prirodor.Base.Model;
@@ -54,6 +53,15 @@ namespace Prirodor.Logic.Implementations.Analysis
         public abstract IAnalyzerExtensionSetup Setup(AnalysisData data, IAnalyzerExtensionSetup setup, out bool canceled);
 
         public abstract void ShowResults(IAnalyzerExtensionResult[] results);
+
+        /// <summary>
+        /// Creates the result for one URL from the URL and the arguments given to Process, with
+        /// the result type's constructor that takes them.
+        /// </summary>
+        protected virtual T CreateResult<T>(string url, params object[] args) where T: DownloadAnalyzerExtensionResult, TResultType
+        {
+            return (T)Activator.CreateInstance(typeof(T), new object[] { url }.Concat(args).ToArray());
+        }
 
         protected virtual void UpdateResult<T>(T result) where T: DownloadAnalyzerExtensionResult, TResultType
         {
@@ -101,7 +109,7 @@ namespace Prirodor.Logic.Implementations.Analysis
                     IWebResponse response;
                     try
                     {
-                        response = netProvider.GetWebResponse(UrlLogSource.SystemSearch, request);
+                        response = netProvider.GetWebResponse(UrlLogSource.Analyzer, request);
                         var res2 = AnalysisHelper.GetBytesData(response, null, settings.DownloadSpeedLimit);
                         // A failed read with no exception leaves data null; the item is still not
                         // marked CantLoad, but the size check below keeps it out of res.
@@ -157,7 +165,7 @@ namespace Prirodor.Logic.Implementations.Analysis
 
         protected void ReportExtensionProgress(string text, int progressCount = 0)
         {
-            ReportProgress(null, string.Format(Resources.AnalysisExtensionWorker_ReportExtensionProgress_Progress___0_, Progress, text), 0, progressCount: progressCount);
+            ReportProgress(null, string.Format(Properties.Resources.AnalysisExtensionWorker_ReportExtensionProgress_Progress___0_, Progress, text), 0, progressCount: progressCount);
         }
     }
 }

@@ -129,7 +129,7 @@ namespace Prirodor.Logic.Implementations.Analysis
                     .FirstOrDefault();
 
                 if (lastDir == null)
-                    return DataRecoveryStatus.Failed;
+                    return DataRecoveryStatus.Fail;
 
                 var infoPath = GetInfoPath(lastDir);
                 DataRecoveryInfo info = null;
@@ -141,7 +141,7 @@ namespace Prirodor.Logic.Implementations.Analysis
                     }
                 }
                 if (info == null)
-                    return DataRecoveryStatus.Failed;
+                    return DataRecoveryStatus.Fail;
 
                 var projectPath = GetProjectPath(lastDir);
                 var projectRecovered = false;
@@ -180,7 +180,7 @@ namespace Prirodor.Logic.Implementations.Analysis
                         // Data written by a newer version aborts the whole recovery before the
                         // info file is deleted, so the folder stays for a later attempt.
                         if (data.MinVersion > SoftwareDefaults.ProductVersion)
-                            return DataRecoveryStatus.Failed;
+                            return DataRecoveryStatus.Fail;
                         dataRecovered = true;
                         engine.Analyzer.ChangeData(data, false, true);
                         File.Delete(dataPath);
@@ -198,17 +198,17 @@ namespace Prirodor.Logic.Implementations.Analysis
                     Directory.Delete(lastDir, true);
 
                 if (projectRecovered && dataRecovered)
-                    return DataRecoveryStatus.Succeed;
+                    return DataRecoveryStatus.Success;
 
                 if (projectRecovered || dataRecovered)
-                    return DataRecoveryStatus.Partially;
+                    return DataRecoveryStatus.Partly;
 
-                return DataRecoveryStatus.Failed;
+                return DataRecoveryStatus.Fail;
             }
             catch
             {
                 Common.AppHelper.BreakAttachedDebugger();
-                return DataRecoveryStatus.Failed;
+                return DataRecoveryStatus.Fail;
             }
         }
         #endregion

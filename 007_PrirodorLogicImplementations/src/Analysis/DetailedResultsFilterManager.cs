@@ -17,6 +17,13 @@ namespace Prirodor.Logic.Implementations.Analysis
 
         readonly IStorageProvider StorageProvider;
         readonly IInitializationManager InitializationManager;
+
+        public DetailedResultsFilterManager(ISoftwareDefaults softwareDefaults, Prirodor.Base.UI.IDialogHelper dialogHelper, IStorageProvider storageProvider, IInitializationManager initializationManager)
+            : base(softwareDefaults, dialogHelper, "dap.xml", "DetailedResultsFilters", InitializationSource.DetailedFilter)
+        {
+            StorageProvider = storageProvider;
+            InitializationManager = initializationManager;
+        }
         #endregion
 
         #region >>> Properties <<<

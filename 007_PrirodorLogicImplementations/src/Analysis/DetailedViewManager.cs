@@ -57,11 +57,11 @@ namespace Prirodor.Logic.Implementations.Analysis {
 
 			switch (_quickAccessSortingMethod) {
 
-				case QuickAccessSortingMethod.Default:
+				case QuickAccessSortingMethod.Alphabetically:
 
 					return GetItemsSourceDefaultInternal(_items, settings, page);
 
-				case QuickAccessSortingMethod.Count:
+				case QuickAccessSortingMethod.ByItemsCount:
 
 					return
 						GetItemsSourceCountInternal(settings, page);
@@ -95,104 +95,220 @@ namespace Prirodor.Logic.Implementations.Analysis {
 		public int? GetCount(DetailedView view, SitePage page) {
 			switch (view) {
 
-				case DetailedView.ErrorsTable:
+				case DetailedView.Errors:
 					return page.Errors.Count;
 
-				case DetailedView.HttpResponseHeadersTable:
+				case DetailedView.Headers:
 					return page.Http.Headers.Length;
 
-				case DetailedView.HttpResponseCookiesTable:
+				case DetailedView.Cookies:
 					return page.Http.Cookies.Length;
 
-				case DetailedView.HttpResponseSslTlsCertificate:
+				case DetailedView.Certificate:
 					// Single-object views report 1 or 0 depending on whether the object is
 					// present.
 					return page.Http.Certificate != null ? 1 : 0;
 
-				case DetailedView.HtmlMinification:
+				case DetailedView.Minification:
 					return page.Load.Minification != null ? 1 : 0;
 
-				case DetailedView.HtmlInformation:
+				case DetailedView.MetaTags:
 					return page.Html.MetaTags.Length;
 
-				case DetailedView.HtmlStructure:
+				case DetailedView.Headings:
 					return page.Content.Headings.Length;
 
-				case DetailedView.HtmlForms:
+				case DetailedView.Forms:
 					return page.Html.Forms.Length;
 
-				case DetailedView.ContentDataExtraction:
+				case DetailedView.DataExtraction:
 					return page.Content.DataExtraction.Length;
 
-				case DetailedView.ContentLinkResults:
+				case DetailedView.Links:
 					return page.Content.Links.Length;
 
-				case DetailedView.ContentSpellcheckResults:
+				case DetailedView.Spellcheck:
 					return page.Content.Spellcheck.Length;
 
-				case DetailedView.ContentEmailResults:
+				case DetailedView.Emails:
 					return page.Content.Emails.Length;
 
 				case DetailedView.SeoTips:
 					return page.Seo.SeoTips.Length;
 
-				case DetailedView.SeoKeywords:
+				case DetailedView.Keywords:
 					return page.Seo.Keywords.Length;
 
-				case DetailedView.ContentImageResults:
+				case DetailedView.Images:
 					return page.Content.Images.Length;
 
-				case DetailedView.DependenciesScriptsList:
+				case DetailedView.Scripts:
 					return page.Html.Scripts.Length;
 
-				case DetailedView.DependenciesStyleSheetsList:
+				case DetailedView.Styles:
 					return page.Html.Styles.Length;
 
-				case DetailedView.DependenciesOtherList:
+				case DetailedView.ResourceLinks:
 					return page.Html.ResourceLinks.Length;
 
-				case DetailedView.DependenciesEmbeddedContentList:
+				case DetailedView.EmbeddedContent:
 					return page.Html.EmbeddedContent.Length;
 
-				case DetailedView.ResultsTable:
+				case DetailedView.Plugins:
 					return page.PluginResults.Length;
 
-				case DetailedView.WarningsTable:
+				case DetailedView.Warnings:
 					return page.Warnings.Count;
 
 				case DetailedView.LinksChecker:
 					return page.LinksChecker.Length;
 
-				case DetailedView.InternalBacklinksTable:
+				case DetailedView.InternalBacklinks:
 					return page.InternalBacklinks.Count;
 
-				case DetailedView.HtmlDtd:
+				case DetailedView.Dtd:
 					return page.Html.Dtd.Length;
 
-				case DetailedView.SitemapXmlInformation:
+				case DetailedView.Sitemap:
 					// These parser views count zero when the page was handled by a different
 					// parser or produced no document.
 					return (page.Parser as SitemapParser)?.Sitemap?.Items.Length ?? 0;
 
-				case DetailedView.SitemapIndexXmlInformation:
+				case DetailedView.SitemapIndex:
 					return (page.Parser as SitemapIndexParser)?.SitemapIndex?.Items.Length ?? 0;
 
-				case DetailedView.RssFeedInformation:
+				case DetailedView.Rss:
 					return (page.Parser as RssParser)?.Feed?.Items.Count() ?? 0;
 
-				case DetailedView.ProjectsOverview:
-				case DetailedView.ProjectsPageOverview:
-				case DetailedView.ProjectsPageSeo:
-				case DetailedView.ProjectsPageSeit:
-				case DetailedView.ErrorLogTable:
-				case DetailedView.Command:
-				case DetailedView.SuggestionsSeo:
-				case DetailedView.SuggestionsSeit:
-				case DetailedView.SuggestionsContentImprovement:
-				case DetailedView.SuggestionsHttp:
-				case DetailedView.SuggestionsLoad:
-				case DetailedView.SuggestionsHtml:
+				case DetailedView.Overview:
+				case DetailedView.UrlInfo:
+				case DetailedView.Checksum:
+				case DetailedView.ContentSize:
+				case DetailedView.LoadingTime:
+				case DetailedView.Doctype:
+				case DetailedView.LinkOccurrences:
+				case DetailedView.SourceCode:
+				case DetailedView.Browser:
+				case DetailedView.Dom:
+				case DetailedView.Hex:
+				case DetailedView.PlainText:
 					return null;
+
+				default:
+					throw new ArgumentOutOfRangeException();
+			}
+		}
+
+		/// <summary>
+		/// A view is offered when the project settings collect its data and the page is of a kind
+		/// that has it: the sitemap, index and feed views only for pages read by their parser, the
+		/// HTML views only for HTML pages.
+		/// </summary>
+		public bool IsVisible(ProjectSettings settings, SitePage page, DetailedView view) {
+			switch (view) {
+
+				case DetailedView.Overview:
+				case DetailedView.Errors:
+				case DetailedView.UrlInfo:
+				case DetailedView.SourceCode:
+				case DetailedView.Hex:
+				case DetailedView.PlainText:
+					return true;
+
+				case DetailedView.Sitemap:
+					return page.Parser is SitemapParser;
+
+				case DetailedView.SitemapIndex:
+					return page.Parser is SitemapIndexParser;
+
+				case DetailedView.Rss:
+					return page.Parser is RssParser;
+
+				case DetailedView.Certificate:
+					return settings.IncludeCertificates;
+
+				case DetailedView.Cookies:
+					return settings.IncludeCookies;
+
+				case DetailedView.Headers:
+					return settings.IncludeHeaders;
+
+				case DetailedView.Checksum:
+					return settings.IncludeChecksum;
+
+				case DetailedView.ContentSize:
+					return settings.IncludeContentSize;
+
+				case DetailedView.InternalBacklinks:
+					return settings.IncludeInternalBacklinks;
+
+				case DetailedView.LoadingTime:
+					return settings.IncludeLoadingTime;
+
+				case DetailedView.Minification:
+					return settings.IncludeMinification;
+
+				case DetailedView.Keywords:
+					return settings.IncludeKeywords;
+
+				case DetailedView.SeoTips:
+					return settings.IncludeSeoTips;
+
+				case DetailedView.DataExtraction:
+					return settings.IncludeRegexDataExtraction || settings.IncludeTagDataExtraction || settings.IncludeXPathDataExtraction;
+
+				case DetailedView.Emails:
+					return settings.IncludeEmails;
+
+				case DetailedView.Links:
+					return settings.IncludeLinks;
+
+				case DetailedView.Spellcheck:
+					return settings.IncludeSpellcheck;
+
+				case DetailedView.Plugins:
+					return settings.IncludePlugins;
+
+				case DetailedView.Warnings:
+					return settings.IncludeWarnings;
+
+				case DetailedView.LinksChecker:
+				case DetailedView.LinkOccurrences:
+					return settings.IncludeLinksChecker;
+
+				case DetailedView.Doctype:
+					return settings.IncludeDoctypes && page.IsHtml;
+
+				case DetailedView.Headings:
+					return settings.IncludeHeadings && page.IsHtml;
+
+				case DetailedView.Images:
+					return settings.IncludeImages && page.IsHtml;
+
+				case DetailedView.Dtd:
+					return settings.IncludeDtd && page.IsHtml;
+
+				case DetailedView.EmbeddedContent:
+					return settings.IncludeEmbeddedContent && page.IsHtml;
+
+				case DetailedView.Forms:
+					return settings.IncludeForms && page.IsHtml;
+
+				case DetailedView.MetaTags:
+					return settings.IncludeMetaTags && page.IsHtml;
+
+				case DetailedView.ResourceLinks:
+					return settings.IncludeResourceLinks && page.IsHtml;
+
+				case DetailedView.Scripts:
+					return settings.IncludeScripts && page.IsHtml;
+
+				case DetailedView.Styles:
+					return settings.IncludeStyles && page.IsHtml;
+
+				case DetailedView.Browser:
+				case DetailedView.Dom:
+					return page.IsHtml;
 
 				default:
 					throw new ArgumentOutOfRangeException();

@@ -88,18 +88,18 @@ namespace Prirodor.Logic.Implementations.Analysis
             // either way.
             if (dtdNodes.Length == 0)
             {
-                if (context.Page.IsHtml && context.Settings.IsEnabled(WarningCode.Html_DoctypeNotDefined))
-                    warnings.Add(new AnalysisWarning(WarningCode.Html_DoctypeNotDefined));
+                if (context.Page.IsHtml && context.Settings.IsEnabled(WarningCode.MissingDoctypeInHtmlPage))
+                    warnings.Add(new AnalysisWarning(WarningCode.MissingDoctypeInHtmlPage));
 
                 return null;
             }
 
             // Every declaration is listed in the source positions, but only the first one is
             // parsed.
-            if (dtdNodes.Length > 1 && context.Settings.IsEnabled(WarningCode.Html_DoctypeDefinedMultipleTimes))
+            if (dtdNodes.Length > 1 && context.Settings.IsEnabled(WarningCode.MultipleDoctypeDeclarations))
             {
                 var w = new AnalysisWarning(
-                    WarningCode.Html_DoctypeDefinedMultipleTimes,
+                    WarningCode.MultipleDoctypeDeclarations,
                     CommonResources.WarningText_DoctypeDefinedMultipleTimes,
                     dtdNodes.Length);
                 w.SourcePositions = SourcePosition.Create(dtdNodes, context);
@@ -111,14 +111,14 @@ namespace Prirodor.Logic.Implementations.Analysis
             // The doctype must come before any element; only element nodes ahead of the first
             // declaration count, so text or comments before it raise no warning.
             if (allNodes.Before(node).Any(i => i.Type == DomNodeType.Element)
-                && context.Settings.IsEnabled(WarningCode.Html_DoctypeMustBeFirst))
+                && context.Settings.IsEnabled(WarningCode.InvalidDoctypePosition))
             {
                 // Note: it would be nice to use SourcePosition, but SourcePosition.Start is later used for statistics
                 // which we don't want to happen in this case.
 
                 warnings.Add(
                     new AnalysisWarning(
-                        WarningCode.Html_DoctypeMustBeFirst,
+                        WarningCode.InvalidDoctypePosition,
                         CommonResources.WarningText_DoctypeMustBeFirst));
             }
 
@@ -135,21 +135,21 @@ namespace Prirodor.Logic.Implementations.Analysis
             // text, so callers can show it.
             if (!result.Parsed)
             {
-                if (context.Settings.IsEnabled(WarningCode.Html_DoctypeFormatUnknown))
-                    warnings.Add(new AnalysisWarning(node, WarningCode.Html_DoctypeFormatUnknown));
+                if (context.Settings.IsEnabled(WarningCode.CantParseDoctype))
+                    warnings.Add(new AnalysisWarning(node, WarningCode.CantParseDoctype));
 
                 return result;
             }
 
             // A strict declaration with no public identifier is reported only after a successful
             // parse.
-            if (result.Type == DtdType.Strict && string.IsNullOrWhiteSpace(result.FPI)
-                && context.Settings.IsEnabled(WarningCode.Html_DoctypeSgmlCompatibility))
+            if (result.Type == DtdType.System && string.IsNullOrWhiteSpace(result.FPI)
+                && context.Settings.IsEnabled(WarningCode.DoctypeFormalPublicIdentifierIsEmpty))
             {
                 // Note: this Settings check is needless, as SGML compatibility warning is off by default. But I prefer
                 // checking it here for the sake of completeness.
 
-                warnings.Add(new AnalysisWarning(node, WarningCode.Html_DoctypeSgmlCompatibility));
+                warnings.Add(new AnalysisWarning(node, WarningCode.DoctypeFormalPublicIdentifierIsEmpty));
             }
 
             return result;

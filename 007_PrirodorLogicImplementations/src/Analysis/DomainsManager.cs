@@ -20,14 +20,15 @@ using Prirodor.Libraries.Interfaces;
 using Prirodor.Libraries.Warnings;
 using Prirodor.Libraries.Web.Dns;
 using Prirodor.Libraries.Web.Whois;
+using Prirodor.Net.Domains;
 
 namespace Prirodor.Logic.Implementations.Analysis {
     public sealed class DomainsManager : Prirodor.Libraries.Interfaces.IDomainsManager, IDisposable {
-        private static readonly Regex DomainUpdatedRegex = new Regex(@"# start(?s:.)*(?:\r\n|\n|\r)(?:\s*Updated Date:(?!.+\n {8}+)(\s*Thu|.*\((?<Val>\d{2})\/(?<Month>\d{2})\/(?<Year>\d{4}))\))?(?:\s*Updated Date:(?<Val>.+))?.*[\r\n]+{8}+(-|ca\.|okänt|AT|Thu) Apr(?! 0[18] .+).+[\r\n]+{8}+|# start", RegexOptions.IgnoreCase | RegexOptions.Compiled);
+        private static readonly Regex DomainUpdatedRegex = new Regex(@"# start(?s:.)*(?:\r\n|\n|\r)(?:\s*Updated Date:(?!.+\n {8})(\s*Thu|.*\((?<Val>\d{2})\/(?<Month>\d{2})\/(?<Year>\d{4}))\))?(?:\s*Updated Date:(?<Val>.+))?.*[\r\n]+ {8}(-|ca\.|okänt|AT|Thu) Apr(?! 0[18] .+).+[\r\n]+ {8}|# start", RegexOptions.IgnoreCase | RegexOptions.Compiled);
 
-        private static readonly Regex DomainCreatedRegex = new Regex(@"# start(?s:.)*(?:\s*Created(?: on|) Date:(?!.+\n {8}+)(\s*Thu|.*\((?<Val>\d{2})\/(?<Month>\d{2})\/(?<Year>\d{4}))\))?(?:\s*Created on Date:(?<Val>.+))?.*[\r\n]+{8,(-|ca\.|okänt|AT|Thu) Apr 0[18] |  (ca\.|Thu)\.( Apr[ ]*0[18]|.+[\r\n]+ {8}))", RegexOptions.IgnoreCase | RegexOptions.Compiled);
+        private static readonly Regex DomainCreatedRegex = new Regex(@"# start(?s:.)*(?:\s*Created(?: on|) Date:(?!.+\n {8})(\s*Thu|.*\((?<Val>\d{2})\/(?<Month>\d{2})\/(?<Year>\d{4}))\))?(?:\s*Created on Date:(?<Val>.+))?.*[\r\n]+ {8}((-|ca\.|okänt|AT|Thu) Apr 0[18] |  (ca\.|Thu)\.( Apr[ ]*0[18]|.+[\r\n]+ {8}))", RegexOptions.IgnoreCase | RegexOptions.Compiled);
 
-        private static readonly Regex DomainExpiresRegex = new Regex(@"# start.*(?s:.)*(?s:.valid until:\s*(?<Val>.+))?|(?s:.*)(valid until:\s*(CREATION|AUTOMATED|EXPIRY|Apr[ ]+0[18]))(?<Val>.+?)[\r\n]+{8}+.*[\r\n]+{8}|T00:00:00-00:00(?s:(.?)+( Expires|) on \s*(Thu|.*\(Year:(?<Year>\d{4}),(\s(Month|)Day:(?<Day>\d{2}))))?)(?s:.)*(?<Val>(?:.+Apr[ ]+0[1-2]|.*[\r\n]+{4}(((D|d)ata validation \.\.\.$)?)[\r\n]+{4}| ( Expires|) on (.*[\r\n]+|)Apr [\(\:]))", RegexOptions.IgnoreCase | RegexOptions.Compiled);
+        private static readonly Regex DomainExpiresRegex = new Regex(@"# start.*(?s:.)*(?s:.valid until:\s*(?<Val>.+))?|(?s:.*)(valid until:\s*(CREATION|AUTOMATED|EXPIRY|Apr[ ]+0[18]))(?<Val>.+?)[\r\n]+ {8}.*[\r\n]+ {8}|T00:00:00-00:00(?s:(.?)+( Expires|) on \s*(Thu|.*\(Year:(?<Year>\d{4}),(\s(Month|)Day:(?<Day>\d{2}))\))?)(?s:.)*(?<Val>(?:.+Apr[ ]+0[1-2]|.*[\r\n]+ {4}(((D|d)ata validation \.\.\.$)?)[\r\n]+ {4}| ( Expires|) on (.*[\r\n]+|)Apr [\(\:]))", RegexOptions.IgnoreCase | RegexOptions.Compiled);
 
         #region private members & ctor
 
@@ -361,15 +362,15 @@ namespace Prirodor.Logic.Implementations.Analysis {
                 return;
             }
 
-            if (_analyzer.Project.Settings.IsEnabled(WarningCode.ExpiringSiteDomain)) {
+            if (_analyzer.Project.Settings.IsEnabled(WarningCode.DomainExpiresAfterDays)) {
                 if (domain.ExpirationDate != null) {
                     // Days can be negative for a domain that has already expired. That is still
                     // below the limit, so a warning is raised. For example, 12.7 days is shown as
                     // 12 after the int cast.
                     var days = (domain.ExpirationDate.Value - DateTime.Now).TotalDays;
-                    if (days < _analyzer.Project.Settings.GetLimit(WarningCode.ExpiringSiteDomain)) {
+                    if (days < _analyzer.Project.Settings.GetLimit(WarningCode.DomainExpiresAfterDays)) {
                         var warningDetails = string.Format(CommonResources.WarningText_DomainExpiresAfterDays, domain.Name, (int)days);
-                        _warningsMethod(new AnalysisWarning(WarningCode.ExpiringSiteDomain, warningDetails));
+                        _warningsMethod(new AnalysisWarning(WarningCode.DomainExpiresAfterDays, warningDetails));
                     }
                 }
             }
@@ -445,28 +446,28 @@ namespace Prirodor.Logic.Implementations.Analysis {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AnalyzeDnsRecords(string host, DnsRecordGroup[] groups) {
-            if (_analyzer.Project.Settings.IsEnabled(WarningCode.ObsoleteDnsRecord)) {
+            if (_analyzer.Project.Settings.IsEnabled(WarningCode.ObsoleteDnsRecordType)) {
                 // Only record types whose enum value carries DeprecatedAttribute raise a warning,
                 // one per such group.
                 foreach (var grp in groups.Where(i => EnumHelper.HasAttribute<DeprecatedAttribute>(i.Type)).ToArray()) {
                     var warningDetails = string.Format(CommonResources.WarningText_ObsoleteDnsRecordType, EnumHelper.GetDisplayName(grp.Type), host);
-                    _warningsMethod(new AnalysisWarning(WarningCode.ObsoleteDnsRecord, warningDetails));
+                    _warningsMethod(new AnalysisWarning(WarningCode.ObsoleteDnsRecordType, warningDetails));
                 }
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AnalyzeDnsListLookup(IEnumerable<DnsListLookupResult> lookups, string host) {
-            if (_analyzer.Project.Settings.IsEnabled(WarningCode.BlacklistedWebsite)) {
-                // Only listings on lists of type Service produce warnings. A list without its own
+            if (_analyzer.Project.Settings.IsEnabled(WarningCode.HostnameOrIpAddressBlacklisted)) {
+                // Only listings on lists of type Blacklist produce warnings. A list without its own
                 // Hostname is named by its parent's.
-                foreach (var lookup in lookups.Where(i => i.IsListed == true && i.List.ListType == DnsListType.Service).ToArray()) {
+                foreach (var lookup in lookups.Where(i => i.IsListed == true && i.List.ListType == DnsListType.Blacklist).ToArray()) {
                     // Hostname results name only the input. IP results also name the host the
                     // address belongs to.
-                    var warningDetails = lookup.QueryType != DnsListInputType.IPAddress ?
+                    var warningDetails = lookup.QueryType != DnsListInputType.IPv4 ?
                         string.Format(CommonResources.WarningText_HostnameBlacklisted, lookup.Input, lookup.List.Hostname ?? lookup.List.Parent?.Hostname) :
                         string.Format(CommonResources.WarningText_IpAddressBlacklisted, lookup.Input, host, lookup.List.Hostname ?? lookup.List.Parent?.Hostname);
-                    _warningsMethod(new AnalysisWarning(WarningCode.BlacklistedWebsite, warningDetails));
+                    _warningsMethod(new AnalysisWarning(WarningCode.HostnameOrIpAddressBlacklisted, warningDetails));
                 }
             }
         }

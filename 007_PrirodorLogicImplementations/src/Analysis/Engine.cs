@@ -321,7 +321,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 
 			if (!quiet && _navigation.SelectedNode?.Tag is not ProjectSettingsGroup)
 			{
-				_navigation.Open(ProjectSettingsGroup.CrawlerSettings);
+				_navigation.Open(ProjectSettingsGroup.AnalyzerSetup);
 			}
 
 			return true;
@@ -696,7 +696,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 		}
 
 		string path;
-		return _fileManager.SaveFile(LocationGroup.Projects, CommonResources.FileDialog_SaveProjectAs, DialogFilters.SaveProject,
+		return _fileManager.SaveFile(LocationGroup.Project, CommonResources.FileDialog_SaveProjectAs, DialogFilters.SaveProject,
 			out path)
 			? WriteProject(project, path)
 			: null;
@@ -745,7 +745,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 	private Project LoadProjectWithDialog(out string path, out bool error)
 	{
 		error = false;
-		return _fileManager.OpenFile(LocationGroup.Projects, CommonResources.Title_OpenProject, DialogFilters.OpenProject, out path)
+		return _fileManager.OpenFile(LocationGroup.Project, CommonResources.Title_OpenProject, DialogFilters.OpenProject, out path)
 			? LoadProject(path, out error)
 			: null;
 	}
@@ -853,7 +853,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 			throw new InvalidOperationException("No data.");
 		}
 
-		if (_fileManager.SaveFile(LocationGroup.Data, CommonResources.FileDialog_SaveDataAs, DialogFilters.SaveAnalyzerData, out var path))
+		if (_fileManager.SaveFile(LocationGroup.AnalysisData, CommonResources.FileDialog_SaveDataAs, DialogFilters.SaveAnalyzerData, out var path))
 		{
 			ExportData(path);
 		}
@@ -885,7 +885,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 			throw new ArgumentNullException(nameof(callback));
 		}
 
-		if (!_fileManager.OpenFile(LocationGroup.Data, CommonResources.FileDialog_OpenData, DialogFilters.OpenAnalyzerData, out var path))
+		if (!_fileManager.OpenFile(LocationGroup.AnalysisData, CommonResources.FileDialog_OpenData, DialogFilters.OpenAnalyzerData, out var path))
 		{
 			return;
 		}
@@ -979,7 +979,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 		// the user. A cancelled run stays silent.
 		if (!e.Canceled && Analyzer.Data.Items.Count == 0)
 		{
-			_navigation.Open(SummarizedView.Default);
+			_navigation.Open(SummarizedView.Dashboard);
 			_dialogHelper.ShowInfo(CommonResources.DialogText_AnalysisFinishedEmpty, CommonResources.Title_Analysis);
 		}
 	}
@@ -1028,7 +1028,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 		// settings. Passing true keeps the current view.
 		if (parameter == null || !(bool)parameter)
 		{
-			_navigation.Open(ProjectSettingsGroup.CrawlerSettings);
+			_navigation.Open(ProjectSettingsGroup.AnalyzerSetup);
 		}
 	}
 
@@ -1067,7 +1067,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 
 		if (!Analyzer.Project.UrlSource.CanLoadUrls)
 		{
-			_navigation.Open(ProjectSettingsGroup.CrawlerSettings);
+			_navigation.Open(ProjectSettingsGroup.AnalyzerSetup);
 			_dialogHelper.ShowStop(CommonResources.DialogText_SpecifyUrlSource, CommonResources.Title_AnalysisStart);
 			return;
 		}
@@ -1131,7 +1131,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 		// The analysis runs through AfterFinishCallback, after the loader worker has fully
 		// finished.
 		e.Handled = true;
-		_appHub.SetRunningFinish();
+		_appHub.SetRunningFinish(null);
 
 		if (Analyzer.Project.UrlSource.ResultUrls.Count > 0)
 		{
@@ -1151,16 +1151,16 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 	private void NavigateOnAnalysisStart()
 	{
 		// Navigation does not move if the user is already inside the overview or crawler sections.
-		if (!_navigation.SelectedNode.HasAncestors(SummarizedView.Overview) &&
+		if (!_navigation.SelectedNode.HasAncestors(SummarizedView.Dashboard) &&
 			!_navigation.SelectedNode.HasAncestors(SectionNode.Crawler))
 		{
 			switch (_optionsManager.GetEnum<AnalysisStartAction>(ApplicationOptions.AnalysisStartActionSettingKey))
 			{
-				case AnalysisStartAction.Results:
+				case AnalysisStartAction.DetailedResults:
 					_navigation.Open(SectionNode.Crawler);
 					break;
-				case AnalysisStartAction.Progress:
-					_navigation.Open(SummarizedView.Overview);
+				case AnalysisStartAction.SummarizedDashboard:
+					_navigation.Open(SummarizedView.Dashboard);
 					break;
 				case AnalysisStartAction.None:
 					break;
@@ -1443,6 +1443,6 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 	{
 		string s = (string)parameter;
 		PluginWrapper<ReportPlugin> report = _pluginsManager.GetPlugin<ReportPlugin>(s);
-		_navigation.Open(ReportUI.Extended, parameter, report);
+		_navigation.Open(ReportUI.Viewer, parameter, report);
 	}
 }

@@ -12,7 +12,6 @@ using Prirodor.API.Http;
 using Prirodor.API.LinksChecking;
 using Prirodor.Base.App;
 using Prirodor.Base.Net;
-using Prirodor.Base.Net.Mime;
 using Prirodor.Libraries.Analysis;
 using Prirodor.Libraries.Http;
 using Prirodor.Libraries.Interfaces;
@@ -123,7 +122,7 @@ namespace Prirodor.Logic.Implementations.Analysis
 				// Running while any check is still pending or in progress, or while the background
 				// chain is between items. After a cancel, queued items are marked Canceled so this
 				// can turn false.
-				return this.linkChecks.Any(x => x.Status.In(LinkCheckStatus.InProgress, LinkCheckStatus.NotChecked)) || this.isBusy;
+				return this.linkChecks.Any(x => x.Status.In(LinkCheckStatus.InProgress, LinkCheckStatus.Pending)) || this.isBusy;
 			}
 		}
 
@@ -346,7 +345,7 @@ namespace Prirodor.Logic.Implementations.Analysis
 			// In Forced mode every new check starts its own background task at once. Otherwise a
 			// chain starts only when idle with an empty queue, and later items wait to be dequeued
 			// one by one in the worker's finally block.
-			if (this.analyzer.Project.Settings.LinksCheckerMode == LinksCheckerMode.Forced || (!this.isBusy && this.linkChecksQueue.Count == 0))
+			if (this.analyzer.Project.Settings.LinksCheckerMode == LinksCheckerMode.Parallel || (!this.isBusy && this.linkChecksQueue.Count == 0))
 			{
 				this.LauchNextLinkCheckBackgroundAsync(item);
 			}
@@ -374,7 +373,7 @@ namespace Prirodor.Logic.Implementations.Analysis
 						{
 							return;
 						}
-						if (settings.LinksCheckerMode == LinksCheckerMode.Background && settings.LinksCheckerIdleTime > 0 && this.lastTime != null)
+						if (settings.LinksCheckerMode == LinksCheckerMode.Serial && settings.LinksCheckerIdleTime > 0 && this.lastTime != null)
 						{
 							// Keeps at least the configured idle time between checks. For example,
 							// with an idle time of 500 ms and the last check finished 200 ms ago,
@@ -426,7 +425,7 @@ namespace Prirodor.Logic.Implementations.Analysis
 						// Order matters here. The status must be Complete or Canceled before
 						// CalculatePagesSizes, which throws for any other status.
 						UpdateCounter();
-						if (!item.Status.In(LinkCheckStatus.Complete, LinkCheckStatus.Canceled))
+						if (!item.Status.In(LinkCheckStatus.Finished, LinkCheckStatus.Canceled))
 						{
 							item.Status = LinkCheckStatus.Canceled;
 						}
@@ -503,7 +502,7 @@ namespace Prirodor.Logic.Implementations.Analysis
 			}
 			// Complete means the attempts are finished, not that the link works. Success or
 			// failure is carried by Valid, StatusCode and ErrorMessage.
-			item.Status = LinkCheckStatus.Complete;
+			item.Status = LinkCheckStatus.Finished;
 			if (token.HasValue)
 			{
 				// Thrown after Complete is set, so a canceled check raises no warnings but still
@@ -524,7 +523,7 @@ namespace Prirodor.Logic.Implementations.Analysis
 			// Warnings for links to other domains are suppressed entirely when this setting is on.
 			if (settings.SkipWarningsForLinksFromDifferentDomains)
 			{
-				if (item.DestinationType == DestinationType.Different)
+				if (item.DestinationType == DestinationType.DifferentDomain)
 				{
 					return;
 				}
@@ -538,7 +537,7 @@ namespace Prirodor.Logic.Implementations.Analysis
 			{
 				return;
 			}
-			if (!item.Valid.Value && settings.IsEnabled(WarningCode._60101))
+			if (!item.Valid.Value && settings.IsEnabled(WarningCode.LinkCheckFailed))
 			{
 				// A transport or exception message is preferred. The HTTP status is used only when
 				// there is no message.
@@ -548,33 +547,33 @@ namespace Prirodor.Logic.Implementations.Analysis
 									CommonResources.WarningText_LinkCheckFailedStatus,
 									item.StatusCode,
 									item.StatusDescription.GetDisplayName());
-				warningsMethod(new AnalysisWarning(item.Url, WarningCode._60101, message));
+				warningsMethod(new AnalysisWarning(item.Url, WarningCode.LinkCheckFailed, message));
 			}
 			// All further warnings concern content and caching, and apply only to valid links.
 			if (!item.Valid.Value)
 			{
 				return;
 			}
-			if (settings.IsEnabled(WarningCode._60103))
+			if (settings.IsEnabled(WarningCode.LinkContentIsEmpty))
 			{
 				// Empty content counts both as no bytes and as text that decodes to whitespace
 				// only.
 				if (item.ContentBytes == null || item.ContentBytes.Length == 0 || (item.IsTextType && String.IsNullOrWhiteSpace(item.SourceCode)))
 				{
-					warningsMethod(new AnalysisWarning(item.Url, WarningCode._60103));
+					warningsMethod(new AnalysisWarning(item.Url, WarningCode.LinkContentIsEmpty));
 				}
 			}
 			if (item.Minification?.IsMinified != null)
 			{
 				if (!item.Minification.IsMinified.Value)
 				{
-					if (item.ResourceType == ResourceType.Css && settings.IsEnabled(WarningCode._40402))
+					if (item.ResourceType == ResourceType.ResourceLink && settings.IsEnabled(WarningCode.StyleSheetNotMinified))
 					{
-						warningsMethod(new AnalysisWarning(item.Url, WarningCode._40402));
+						warningsMethod(new AnalysisWarning(item.Url, WarningCode.StyleSheetNotMinified));
 					}
-					if (item.ResourceType == ResourceType.Script && settings.IsEnabled(WarningCode._40403))
+					if (item.ResourceType == ResourceType.Script && settings.IsEnabled(WarningCode.JavaScriptNotMinified))
 					{
-						warningsMethod(new AnalysisWarning(item.Url, WarningCode._40403));
+						warningsMethod(new AnalysisWarning(item.Url, WarningCode.JavaScriptNotMinified));
 					}
 				}
 			}
@@ -590,80 +589,80 @@ namespace Prirodor.Logic.Implementations.Analysis
 			}
 			if (!item.IsCacheable.Value)
 			{
-				if (item.ResourceType == ResourceType.Img && settings.IsEnabled(WarningCode._40301))
+				if (item.ResourceType == ResourceType.Image && settings.IsEnabled(WarningCode.ImageNotCacheable))
 				{
-					warningsMethod(new AnalysisWarning(item.Url, WarningCode._40301));
+					warningsMethod(new AnalysisWarning(item.Url, WarningCode.ImageNotCacheable));
 				}
-				if (item.ResourceType == ResourceType.Css && settings.IsEnabled(WarningCode._40303))
+				if (item.ResourceType == ResourceType.ResourceLink && settings.IsEnabled(WarningCode.ResourceLinkNotCacheable))
 				{
-					warningsMethod(new AnalysisWarning(item.Url, WarningCode._40303));
+					warningsMethod(new AnalysisWarning(item.Url, WarningCode.ResourceLinkNotCacheable));
 				}
-				if (item.ResourceType == ResourceType.Script && settings.IsEnabled(WarningCode._40302))
+				if (item.ResourceType == ResourceType.Script && settings.IsEnabled(WarningCode.ScriptNotCacheable))
 				{
-					warningsMethod(new AnalysisWarning(item.Url, WarningCode._40302));
+					warningsMethod(new AnalysisWarning(item.Url, WarningCode.ScriptNotCacheable));
 				}
-				if (item.ResourceType == ResourceType.File && settings.IsEnabled(WarningCode._40304))
+				if (item.ResourceType == ResourceType.Embedded && settings.IsEnabled(WarningCode.EmbeddedResourceNotCacheable))
 				{
-					warningsMethod(new AnalysisWarning(item.Url, WarningCode._40304));
+					warningsMethod(new AnalysisWarning(item.Url, WarningCode.EmbeddedResourceNotCacheable));
 				}
 				return;
 			}
 			// A cacheable resource with no known duration is treated as zero, so it falls below
 			// any positive minimum limit.
 			var cacheDuration = item.CacheDuration.GetValueOrDefault();
-			if (item.ResourceType == ResourceType.Img && settings.IsEnabled(WarningCode._40305))
+			if (item.ResourceType == ResourceType.Image && settings.IsEnabled(WarningCode.ImageCacheDurationIsBelowLimit))
 			{
 				// Limits are given in seconds. For example, a limit of 86400 means a minimum of
 				// one day of caching.
-				var minDuration = TimeSpan.FromSeconds(settings.GetLimit(WarningCode._40305));
+				var minDuration = TimeSpan.FromSeconds(settings.GetLimit(WarningCode.ImageCacheDurationIsBelowLimit));
 				if (cacheDuration < minDuration)
 				{
-					warningsMethod(new AnalysisWarning(item.Url, WarningCode._40305, CommonResources.WarningText_LimitFormat,
-										WarningCode._40305.GetDisplayName(),
+					warningsMethod(new AnalysisWarning(item.Url, WarningCode.ImageCacheDurationIsBelowLimit, CommonResources.WarningText_LimitFormat,
+										WarningCode.ImageCacheDurationIsBelowLimit.GetDisplayName(),
 										minDuration.ToTimeString(),
 										cacheDuration.ToTimeString()));
 				}
 			}
-			if (item.ResourceType == ResourceType.Css && settings.IsEnabled(WarningCode._40307))
+			if (item.ResourceType == ResourceType.ResourceLink && settings.IsEnabled(WarningCode.ResourceLinkCacheDurationIsBelowLimit))
 			{
-				var minDuration = TimeSpan.FromSeconds(settings.GetLimit(WarningCode._40307));
+				var minDuration = TimeSpan.FromSeconds(settings.GetLimit(WarningCode.ResourceLinkCacheDurationIsBelowLimit));
 				if (cacheDuration < minDuration)
 				{
-					warningsMethod(new AnalysisWarning(item.Url, WarningCode._40307, CommonResources.WarningText_LimitFormat,
-										WarningCode._40307.GetDisplayName(),
+					warningsMethod(new AnalysisWarning(item.Url, WarningCode.ResourceLinkCacheDurationIsBelowLimit, CommonResources.WarningText_LimitFormat,
+										WarningCode.ResourceLinkCacheDurationIsBelowLimit.GetDisplayName(),
 										minDuration.ToTimeString(),
 										cacheDuration.ToTimeString()));
 				}
 			}
-			if (item.ResourceType == ResourceType.Script && settings.IsEnabled(WarningCode._40306))
+			if (item.ResourceType == ResourceType.Script && settings.IsEnabled(WarningCode.ScriptCacheDurationIsBelowLimit))
 			{
-				var minDuration = TimeSpan.FromSeconds(settings.GetLimit(WarningCode._40306));
+				var minDuration = TimeSpan.FromSeconds(settings.GetLimit(WarningCode.ScriptCacheDurationIsBelowLimit));
 				if (cacheDuration < minDuration)
 				{
-					warningsMethod(new AnalysisWarning(item.Url, WarningCode._40306, CommonResources.WarningText_LimitFormat,
-										WarningCode._40306.GetDisplayName(),
+					warningsMethod(new AnalysisWarning(item.Url, WarningCode.ScriptCacheDurationIsBelowLimit, CommonResources.WarningText_LimitFormat,
+										WarningCode.ScriptCacheDurationIsBelowLimit.GetDisplayName(),
 										minDuration.ToTimeString(),
 										cacheDuration.ToTimeString()));
 				}
 			}
-			if (item.ResourceType == ResourceType.File && settings.IsEnabled(WarningCode._40308))
+			if (item.ResourceType == ResourceType.Embedded && settings.IsEnabled(WarningCode.EmbeddedResourceCacheDurationIsBelowLimit))
 			{
-				var minDuration = TimeSpan.FromSeconds(settings.GetLimit(WarningCode._40308));
+				var minDuration = TimeSpan.FromSeconds(settings.GetLimit(WarningCode.EmbeddedResourceCacheDurationIsBelowLimit));
 				if (cacheDuration < minDuration)
 				{
-					warningsMethod(new AnalysisWarning(item.Url, WarningCode._40308, CommonResources.WarningText_LimitFormat,
-										WarningCode._40308.GetDisplayName(),
+					warningsMethod(new AnalysisWarning(item.Url, WarningCode.EmbeddedResourceCacheDurationIsBelowLimit, CommonResources.WarningText_LimitFormat,
+										WarningCode.EmbeddedResourceCacheDurationIsBelowLimit.GetDisplayName(),
 										minDuration.ToTimeString(),
 										cacheDuration.ToTimeString()));
 				}
 			}
 			// This check applies to every cacheable resource type, not only images, styles,
 			// scripts and files.
-			if (settings.IsEnabled(WarningCode._40309))
+			if (settings.IsEnabled(WarningCode.CacheableResourceMissingETag))
 			{
 				if (!item.Headers.ToDictionary().ContainsKey(CacheHeaders.ETag))
 				{
-					warningsMethod(new AnalysisWarning(item.Url, WarningCode._40309));
+					warningsMethod(new AnalysisWarning(item.Url, WarningCode.CacheableResourceMissingETag));
 				}
 			}
 		}
@@ -695,12 +694,12 @@ namespace Prirodor.Logic.Implementations.Analysis
 				// Get response
 				try
 				{
-					response = netProvider.GetWebResponse(UrlLogSource.Pages, oRequest);
+					response = netProvider.GetWebResponse(UrlLogSource.Analyzer, oRequest);
 					item.ContentBytes = GetAndReadBodyContentFromWebResponseAndLogIfNeeded(response, settings, out contentLength);
 					stopwatch.Stop();
 					item.CalculateChecksum();
 					item.ErrorMessage = null;
-					item.ExceptionStatus = ExceptionStatus.Ok;
+					item.ExceptionStatus = ExceptionStatus.Success;
 				}
 				catch (WebResponseException ex)
 				{
@@ -711,7 +710,7 @@ namespace Prirodor.Logic.Implementations.Analysis
 					stopwatch.Stop();
 					item.CalculateChecksum();
 					item.ErrorMessage = ex.Message;
-					item.ExceptionStatus = ex.Status;
+					item.ExceptionStatus = (ExceptionStatus)ex.Status;
 					// Stops a retry loop quickly when cancellation arrives after an error
 					// response.
 					if (token.HasValue)
@@ -734,7 +733,7 @@ namespace Prirodor.Logic.Implementations.Analysis
 					TimeSpan? timeSpan = null;
 					// IsCached reports cacheability and fills in the duration through the ref
 					// argument. It may leave the duration null.
-					item.IsCacheable = AnalysisHelper.IsCached(item.Headers.ToDictionary(), ref timeSpan);
+					item.IsCacheable = AnalysisHelper.IsCached(item.Headers.ToDictionary(), out timeSpan);
 					item.CacheDuration = timeSpan;
 					Encoding encoding = null;
 					item.IsTextType = ContentTypesHelper.IsTextType(item.ContentType);
@@ -758,11 +757,11 @@ namespace Prirodor.Logic.Implementations.Analysis
 						// Minification is measured only for successful responses with decoded
 						// source, and only for Css or Script resources (see
 						// GetLanguageForCodeMinify).
-						if (item.ExceptionStatus == ExceptionStatus.Ok)
+						if (item.ExceptionStatus == ExceptionStatus.Success)
 						{
 							if (!string.IsNullOrEmpty(item.SourceCode))
 							{
-								if (language != CodeMinifyLanguage.None)
+								if (language != CodeMinifyLanguage.Unknown)
 								{
 									item.Minification = AnalysisHelper.CreateMinificationResult(codeMinifier, item.Url, item.SourceCode, language, encoding);
 								}
@@ -792,11 +791,11 @@ namespace Prirodor.Logic.Implementations.Analysis
 		/// </summary>
 		private static CodeMinifyLanguage GetLanguageForCodeMinify(LinkCheck item, string contentType)
 		{
-			if (item.ResourceType != ResourceType.Css && item.ResourceType != ResourceType.Script)
+			if (item.ResourceType != ResourceType.ResourceLink && item.ResourceType != ResourceType.Script)
 			{
-				return CodeMinifyLanguage.None;
+				return CodeMinifyLanguage.Unknown;
 			}
-			return AnalysisHelper.GetLanguageByContentType(contentType);
+			return AnalysisHelper.GetLanguageByContentType(contentType, false);
 		}
 
 		/// <summary>
@@ -831,7 +830,7 @@ namespace Prirodor.Logic.Implementations.Analysis
 			{
 				throw new ArgumentNullException(nameof(item));
 			}
-			if (item.Status.NotIn(LinkCheckStatus.Complete, LinkCheckStatus.Canceled))
+			if (item.Status.NotIn(LinkCheckStatus.Finished, LinkCheckStatus.Canceled))
 			{
 				throw new ArgumentException("Only completed requests sizes can be calculated.");
 			}

@@ -15,6 +15,9 @@ using Prirodor.Libraries.Web;
 using Prirodor.Base.App;
 using Prirodor.Base.Net;
 using Prirodor.API.Http;
+using Prirodor.Base.UI;
+using Prirodor.Base.Options;
+using Prirodor.Base.IO;
 
 namespace Prirodor.Logic.Implementations.Analysis
 {
@@ -25,6 +28,12 @@ namespace Prirodor.Logic.Implementations.Analysis
     public class RedirectAnalyzer : CollectionStringToolWorker<RedirectUrl>, IRedirectAnalyzer
     {
         private readonly INetProvider _netProvider;
+
+        public RedirectAnalyzer(IAppHub appHub, IErrorsManager errorsManager, IDialogHelper dialogHelper, IApplicationLog applicationLog, IOptionsManager optionsManager, IFileManager fileManager, INetProvider netProvider)
+            : base(appHub, errorsManager, dialogHelper, applicationLog, optionsManager, fileManager, CommonResources.Title_RedirectAnalyzer, UrlInputType.Url)
+        {
+            _netProvider = netProvider;
+        }
 
         protected override WorkerResult<NoWorkerType> DoWork(WorkerStart<string, NoWorkerType> start)
         {
@@ -57,7 +66,7 @@ namespace Prirodor.Logic.Implementations.Analysis
                 var stopWatch = Stopwatch.StartNew();
                 try
                 {
-                    response = _netProvider.GetWebResponse(UrlLogSource.Crawler, request);
+                    response = _netProvider.GetWebResponse(UrlLogSource.Utilization, request);
 
                     string strLocation = response.GetResponseHeader("Location");
                     // Relative Location values are resolved against the current address; a missing
@@ -68,7 +77,7 @@ namespace Prirodor.Logic.Implementations.Analysis
                     // only it updates the input state.
                     if (number == 1)
                     {
-                        UpdateUrlInput(isValid: true);
+                        UpdateUrlInput(success: true);
                     }
                 }
                 catch (WebResponseException ex)

@@ -321,7 +321,7 @@ namespace Prirodor.Logic.Implementations.Analysis
             CreateLinksChecker();
 
             CollectGarbageOnFinish = true;
-            RunningSource = RunningSource.Automation;
+            RunningSource = RunningSource.Analyzer;
             IsProgressIndeterminate = false;
             FlashAndPlayOnFinish = true;
             IsCancelableViaRibbon = true;
@@ -500,21 +500,21 @@ namespace Prirodor.Logic.Implementations.Analysis
 
                 // A host without a readable robots.txt places no restriction on crawling.
                 if (robotsFile == null)
-                    return IndexRestriction.None;
+                    return IndexRestriction.NoRestriction;
 
                 if (robotsFile.IsAllowed(url, softwareDefaults.UserAgentRead))
-                    return IndexRestriction.None;
+                    return IndexRestriction.NoRestriction;
 
                 // The order of checks decides the result. Allowed for the read user agent gives
                 // None. Explicitly disallowed for that agent gives HttpStatus. Otherwise,
                 // disallowed for "PrirodorBrokenLinks" gives SeoTip. Any other combination throws.
                 var option = robotsFile.GetOption(url, "PrirodorBrokenLinks");
-                bool isException = (robotsFile.GetOption(url, softwareDefaults.UserAgentRead) == RobotCrawlingOption.Disallowed);
+                bool isException = (robotsFile.GetOption(url, softwareDefaults.UserAgentRead) == RobotCrawlingOption.Disallow);
 
                 if (isException)
-                    return IndexRestriction.HttpStatus;
-                if (option == RobotCrawlingOption.Disallowed)
-                    return IndexRestriction.SeoTip;
+                    return IndexRestriction.RobotsTxtAll;
+                if (option == RobotCrawlingOption.Disallow)
+                    return IndexRestriction.RobotsTxtThis;
 
                 throw new Exception("Something weird.");
             }
@@ -540,15 +540,15 @@ namespace Prirodor.Logic.Implementations.Analysis
             {
                 if (item.IsHtml)
                 {
-                    if (Data.Summary.Settings.IsEnabled(WarningCode.PageSizeLimitExceeded))
+                    if (Data.Summary.Settings.IsEnabled(WarningCode.HtmlCodeExceedsSizeLimit))
                     {
-                        var limit = Data.Summary.Settings.GetLimit(WarningCode.PageSizeLimitExceeded);
+                        var limit = Data.Summary.Settings.GetLimit(WarningCode.HtmlCodeExceedsSizeLimit);
                         long length = item.DownloadedContentLength;
                         // The comparison is strict. A page exactly at the limit, for example
                         // 512000 bytes against a 512000 limit, raises no warning.
                         if (length > limit)
                         {
-                            AddPageWarning(new AnalysisWarning(item, WarningCode.PageSizeLimitExceeded, CommonResources.WarningText_LimitFormat, EnumHelper.GetDisplayName(WarningCode.PageSizeLimitExceeded), TextHelper.ToSizeString(limit), TextHelper.ToSizeString(length)));
+                            AddPageWarning(new AnalysisWarning(item, WarningCode.HtmlCodeExceedsSizeLimit, CommonResources.WarningText_LimitFormat, EnumHelper.GetDisplayName(WarningCode.HtmlCodeExceedsSizeLimit), TextHelper.ToSizeString(limit), TextHelper.ToSizeString(length)));
                         }
                     }
 
@@ -556,51 +556,51 @@ namespace Prirodor.Logic.Implementations.Analysis
                     // are skipped silently.
                     if (Data.Summary.Settings.IncludeContentSize && item.Load.ContentSize != null)
                     {
-                        if (Data.Summary.Settings.IsEnabled(WarningCode.ResourcesSizeLimitExceeded))
+                        if (Data.Summary.Settings.IsEnabled(WarningCode.ImportedResourcesExceedSizeLimit))
                         {
-                            var limit = Data.Summary.Settings.GetLimit(WarningCode.ResourcesSizeLimitExceeded);
+                            var limit = Data.Summary.Settings.GetLimit(WarningCode.ImportedResourcesExceedSizeLimit);
                             // A missing sum counts as 0, so it never exceeds a non-negative limit.
                             long length = item.Load.ContentSize.Resources.Sum.GetValueOrDefault();
                             if (length > limit)
-                                AddPageWarning(new AnalysisWarning(item, WarningCode.ResourcesSizeLimitExceeded, CommonResources.WarningText_LimitFormat, EnumHelper.GetDisplayName(WarningCode.ResourcesSizeLimitExceeded), TextHelper.ToSizeString(limit), TextHelper.ToSizeString(length)));
+                                AddPageWarning(new AnalysisWarning(item, WarningCode.ImportedResourcesExceedSizeLimit, CommonResources.WarningText_LimitFormat, EnumHelper.GetDisplayName(WarningCode.ImportedResourcesExceedSizeLimit), TextHelper.ToSizeString(limit), TextHelper.ToSizeString(length)));
                         }
 
-                        if (Data.Summary.Settings.IsEnabled(WarningCode.TotalSizeLimitExceeded))
+                        if (Data.Summary.Settings.IsEnabled(WarningCode.CompleteHtmlPageExceedsSizeLimit))
                         {
-                            var limit = Data.Summary.Settings.GetLimit(WarningCode.TotalSizeLimitExceeded);
+                            var limit = Data.Summary.Settings.GetLimit(WarningCode.CompleteHtmlPageExceedsSizeLimit);
                             long totalLength = item.Load.ContentSize.Total;
                             if (totalLength > limit)
-                                AddPageWarning(new AnalysisWarning(item, WarningCode.TotalSizeLimitExceeded, CommonResources.WarningText_LimitFormat, EnumHelper.GetDisplayName(WarningCode.TotalSizeLimitExceeded), TextHelper.ToSizeString(limit), TextHelper.ToSizeString(totalLength)));
+                                AddPageWarning(new AnalysisWarning(item, WarningCode.CompleteHtmlPageExceedsSizeLimit, CommonResources.WarningText_LimitFormat, EnumHelper.GetDisplayName(WarningCode.CompleteHtmlPageExceedsSizeLimit), TextHelper.ToSizeString(limit), TextHelper.ToSizeString(totalLength)));
                         }
 
-                        if (Data.Summary.Settings.IsEnabled(WarningCode.ImagesSizeLimitExceeded))
+                        if (Data.Summary.Settings.IsEnabled(WarningCode.ImagesOnPageExceedSizeLimit))
                         {
-                            var limit = Data.Summary.Settings.GetLimit(WarningCode.ImagesSizeLimitExceeded);
+                            var limit = Data.Summary.Settings.GetLimit(WarningCode.ImagesOnPageExceedSizeLimit);
                             long length = item.Load.ContentSize.Images.Sum.GetValueOrDefault();
                             if (length > limit)
-                                AddPageWarning(new AnalysisWarning(item, WarningCode.ImagesSizeLimitExceeded, CommonResources.WarningText_LimitFormat, EnumHelper.GetDisplayName(WarningCode.ImagesSizeLimitExceeded), TextHelper.ToSizeString(limit), TextHelper.ToSizeString(length)));
+                                AddPageWarning(new AnalysisWarning(item, WarningCode.ImagesOnPageExceedSizeLimit, CommonResources.WarningText_LimitFormat, EnumHelper.GetDisplayName(WarningCode.ImagesOnPageExceedSizeLimit), TextHelper.ToSizeString(limit), TextHelper.ToSizeString(length)));
                         }
 
-                        if (Data.Summary.Settings.IsEnabled(WarningCode.ScriptsSizeLimitExceeded))
+                        if (Data.Summary.Settings.IsEnabled(WarningCode.ImportedScriptsOnPageExceedSizeLimit))
                         {
-                            var limit = Data.Summary.Settings.GetLimit(WarningCode.ScriptsSizeLimitExceeded);
+                            var limit = Data.Summary.Settings.GetLimit(WarningCode.ImportedScriptsOnPageExceedSizeLimit);
                             long length = item.Load.ContentSize.Scripts.Sum.GetValueOrDefault();
                             if (length > limit)
-                                AddPageWarning(new AnalysisWarning(item, WarningCode.ScriptsSizeLimitExceeded, CommonResources.WarningText_LimitFormat, EnumHelper.GetDisplayName(WarningCode.ScriptsSizeLimitExceeded), TextHelper.ToSizeString(limit), TextHelper.ToSizeString(length)));
+                                AddPageWarning(new AnalysisWarning(item, WarningCode.ImportedScriptsOnPageExceedSizeLimit, CommonResources.WarningText_LimitFormat, EnumHelper.GetDisplayName(WarningCode.ImportedScriptsOnPageExceedSizeLimit), TextHelper.ToSizeString(limit), TextHelper.ToSizeString(length)));
                         }
 
-                        if (Data.Summary.Settings.IsEnabled(WarningCode.LinkedResourcesSizeLimitExceeded))
+                        if (Data.Summary.Settings.IsEnabled(WarningCode.ImportedResourceLinksOnPageExceedSizeLimit))
                         {
-                            var limit = Data.Summary.Settings.GetLimit(WarningCode.LinkedResourcesSizeLimitExceeded);
+                            var limit = Data.Summary.Settings.GetLimit(WarningCode.ImportedResourceLinksOnPageExceedSizeLimit);
                             long length = item.Load.ContentSize.ResourceLinks.Sum.GetValueOrDefault();
                             if (length > limit)
-                                AddPageWarning(new AnalysisWarning(item, WarningCode.LinkedResourcesSizeLimitExceeded, CommonResources.WarningText_LimitFormat, EnumHelper.GetDisplayName(WarningCode.LinkedResourcesSizeLimitExceeded), TextHelper.ToSizeString(limit), TextHelper.ToSizeString(length)));
+                                AddPageWarning(new AnalysisWarning(item, WarningCode.ImportedResourceLinksOnPageExceedSizeLimit, CommonResources.WarningText_LimitFormat, EnumHelper.GetDisplayName(WarningCode.ImportedResourceLinksOnPageExceedSizeLimit), TextHelper.ToSizeString(limit), TextHelper.ToSizeString(length)));
                         }
                     }
                 }
             }
 
-            if (Data.Summary.Settings.IncludeChecksum && Data.Summary.Settings.IsEnabled(WarningCode.DuplicatePageContent))
+            if (Data.Summary.Settings.IncludeChecksum && Data.Summary.Settings.IsEnabled(WarningCode.DuplicatePage))
             {
                 // Items marked as duplicates and items without checksums are left out. Each
                 // remaining item must carry exactly one "sha256" entry, or Single throws and ends
@@ -614,7 +614,7 @@ namespace Prirodor.Logic.Implementations.Analysis
                         continue;
 
                     var urls = group.Select(i => i.Url).ToArray();
-                    AddGlobalWarning(new AnalysisWarning(urls[0], WarningCode.DuplicatePageContent, CommonResources.WarningText_DuplicatePage, string.Join(Environment.NewLine, urls)));
+                    AddGlobalWarning(new AnalysisWarning(urls[0], WarningCode.DuplicatePage, CommonResources.WarningText_DuplicatePage, string.Join(Environment.NewLine, urls)));
                 }
             }
 
@@ -627,44 +627,44 @@ namespace Prirodor.Logic.Implementations.Analysis
                         // Each linked resource is checked against at most one limit, chosen by its
                         // type. A null ContentLength compares as false, so it never triggers a
                         // warning.
-                        if (item.ResourceType == ResourceType.Image && Data.Summary.Settings.IsEnabled(WarningCode.LinkedImageSizeLimitExceeded))
+                        if (item.ResourceType == ResourceType.Image && Data.Summary.Settings.IsEnabled(WarningCode.ImageExceedsSizeLimit))
                         {
-                            var limit = Data.Summary.Settings.GetLimit(WarningCode.LinkedImageSizeLimitExceeded);
+                            var limit = Data.Summary.Settings.GetLimit(WarningCode.ImageExceedsSizeLimit);
                             if (item.ContentLength > limit)
-                                AddGlobalWarning(new AnalysisWarning(item.Url, WarningCode.LinkedImageSizeLimitExceeded, CommonResources.WarningText_LimitFormat, EnumHelper.GetDisplayName(WarningCode.LinkedImageSizeLimitExceeded), TextHelper.ToSizeString(limit), TextHelper.ToSizeString(item.ContentLength.GetValueOrDefault())));
+                                AddGlobalWarning(new AnalysisWarning(item.Url, WarningCode.ImageExceedsSizeLimit, CommonResources.WarningText_LimitFormat, EnumHelper.GetDisplayName(WarningCode.ImageExceedsSizeLimit), TextHelper.ToSizeString(limit), TextHelper.ToSizeString(item.ContentLength.GetValueOrDefault())));
                         }
-                        else if (item.ResourceType == ResourceType.Script && Data.Summary.Settings.IsEnabled(WarningCode.LinkedScriptSizeLimitExceeded))
+                        else if (item.ResourceType == ResourceType.Script && Data.Summary.Settings.IsEnabled(WarningCode.ImportedScriptExceedsSizeLimit))
                         {
-                            var limit = Data.Summary.Settings.GetLimit(WarningCode.LinkedScriptSizeLimitExceeded);
+                            var limit = Data.Summary.Settings.GetLimit(WarningCode.ImportedScriptExceedsSizeLimit);
                             if (item.ContentLength > limit)
-                                AddGlobalWarning(new AnalysisWarning(item.Url, WarningCode.LinkedScriptSizeLimitExceeded, CommonResources.WarningText_LimitFormat, EnumHelper.GetDisplayName(WarningCode.LinkedScriptSizeLimitExceeded), TextHelper.ToSizeString(limit), TextHelper.ToSizeString(item.ContentLength.GetValueOrDefault())));
+                                AddGlobalWarning(new AnalysisWarning(item.Url, WarningCode.ImportedScriptExceedsSizeLimit, CommonResources.WarningText_LimitFormat, EnumHelper.GetDisplayName(WarningCode.ImportedScriptExceedsSizeLimit), TextHelper.ToSizeString(limit), TextHelper.ToSizeString(item.ContentLength.GetValueOrDefault())));
                         }
-                        else if (item.ResourceType == ResourceType.Style && Data.Summary.Settings.IsEnabled(WarningCode.LinkedStyleSizeLimitExceeded))
+                        else if (item.ResourceType == ResourceType.ResourceLink && Data.Summary.Settings.IsEnabled(WarningCode.ImportedResourceLinkExceedsSizeLimit))
                         {
-                            var limit = Data.Summary.Settings.GetLimit(WarningCode.LinkedStyleSizeLimitExceeded);
+                            var limit = Data.Summary.Settings.GetLimit(WarningCode.ImportedResourceLinkExceedsSizeLimit);
                             if (item.ContentLength > limit)
-                                AddGlobalWarning(new AnalysisWarning(item.Url, WarningCode.LinkedStyleSizeLimitExceeded, CommonResources.WarningText_LimitFormat, EnumHelper.GetDisplayName(WarningCode.LinkedStyleSizeLimitExceeded), TextHelper.ToSizeString(limit), TextHelper.ToSizeString(item.ContentLength.GetValueOrDefault())));
+                                AddGlobalWarning(new AnalysisWarning(item.Url, WarningCode.ImportedResourceLinkExceedsSizeLimit, CommonResources.WarningText_LimitFormat, EnumHelper.GetDisplayName(WarningCode.ImportedResourceLinkExceedsSizeLimit), TextHelper.ToSizeString(limit), TextHelper.ToSizeString(item.ContentLength.GetValueOrDefault())));
                         }
                     }
                 }
 
-                if (Data.Summary.Settings.IsEnabled(WarningCode.DuplicateResourceContent))
+                if (Data.Summary.Settings.IsEnabled(WarningCode.DuplicateResource))
                 {
                     // Web pages and external destinations are left out. Only non-page resources on
                     // internal destinations with a non-empty checksum are compared.
-                    var duplicitChecksums = Data.LinksChecker.Where(i => !string.IsNullOrEmpty(i.Checksum) && i.ResourceType != ResourceType.Webpage && i.DestinationType != Prirodor.API.Content.DestinationType.External).GroupBy(i => i.Checksum);
+                    var duplicitChecksums = Data.LinksChecker.Where(i => !string.IsNullOrEmpty(i.Checksum) && i.ResourceType != ResourceType.Link && i.DestinationType != Prirodor.API.Content.DestinationType.DifferentDomain).GroupBy(i => i.Checksum);
                     foreach (var group in duplicitChecksums)
                     {
                         if (group.Count() <= 1)
                             continue;
 
                         var urls = group.Select(i => i.Url).ToArray();
-                        AddGlobalWarning(new AnalysisWarning(urls[0], WarningCode.DuplicateResourceContent, CommonResources.WarningText_DuplicateResource, string.Join(Environment.NewLine, urls)));
+                        AddGlobalWarning(new AnalysisWarning(urls[0], WarningCode.DuplicateResource, CommonResources.WarningText_DuplicateResource, string.Join(Environment.NewLine, urls)));
                     }
                 }
             }
 
-            if (Data.Summary.Settings.IncludeInternalBacklinks && Data.Summary.Settings.IncludeLinks && Data.Summary.Settings.IsEnabled(WarningCode.PageHasNoInternalBacklinks))
+            if (Data.Summary.Settings.IncludeInternalBacklinks && Data.Summary.Settings.IncludeLinks && Data.Summary.Settings.IsEnabled(WarningCode.UrlHasNoInternalBacklinks))
             {
                 // With a single page, nothing could link to it, so this warning would be
                 // meaningless. It is checked only when there are at least two items.
@@ -674,10 +674,10 @@ namespace Prirodor.Logic.Implementations.Analysis
 
                     foreach (var item in notLinked)
                     {
-                        if (Data.Summary.Settings.IsException(WarningCode.PageHasNoInternalBacklinks, item.Url))
+                        if (Data.Summary.Settings.IsException(WarningCode.UrlHasNoInternalBacklinks, item.Url))
                             continue;
 
-                        var w = new AnalysisWarning(item, WarningCode.PageHasNoInternalBacklinks, CommonResources.WarningText_UrlHasNoInternalBacklinks);
+                        var w = new AnalysisWarning(item, WarningCode.UrlHasNoInternalBacklinks, CommonResources.WarningText_UrlHasNoInternalBacklinks);
                         // The warning is added to the page directly rather than through
                         // AddPageWarning. The effect is the same: it lands on the page and in the
                         // global list.
@@ -758,7 +758,7 @@ namespace Prirodor.Logic.Implementations.Analysis
                     // multiple, and no premium access stops the loop.
                     if (count2 > 0 && count2 % 100 == 0)
                     {
-                        if (licensesManager.LicenseStatus != LicenseStatus.Valid)
+                        if (licensesManager.LicenseStatus != LicenseStatus.Premium)
                         {
                             lock (trialDialog_LockObject)
                             {
@@ -777,7 +777,7 @@ namespace Prirodor.Logic.Implementations.Analysis
                                 else
                                 {
                                     loopState.Break();
-                                    FreeVersionLimitDialog.Open();
+                                    Prirodor.Base.Dialogs.FreeVersionLimitDialog.Open();
                                     return;
                                 }
                             }
@@ -792,12 +792,12 @@ namespace Prirodor.Logic.Implementations.Analysis
                     // Blocked URLs are recorded as skipped and are never downloaded, so they take
                     // no progress number.
                     var index = IsAllowed(uri, out robotsFile);
-                    if (index != IndexRestriction.None)
+                    if (index != IndexRestriction.NoRestriction)
                     {
                         analysisDataProcessor.AddSkippedUrl(new SiteRestriction(url, index));
                         ReportLoadProgress(url, false);
-                        if (data.Summary.Settings.IncludeWarnings && data.Summary.Settings.IsEnabled(WarningCode.BlockedByRobotsTxt))
-                            AddGlobalWarning(new AnalysisWarning(url, WarningCode.BlockedByRobotsTxt, null));
+                        if (data.Summary.Settings.IncludeWarnings && data.Summary.Settings.IsEnabled(WarningCode.UrlDisallowedInRobotsTxt))
+                            AddGlobalWarning(new AnalysisWarning(url, WarningCode.UrlDisallowedInRobotsTxt, null));
 
                         return;
                     }
@@ -900,7 +900,7 @@ namespace Prirodor.Logic.Implementations.Analysis
                 {
                     // Blocks on the download inside the lock, so every other sitemap check waits
                     // for it.
-                    raw = netProvider.DownloadText(UrlLogSource.Robots, sitemap).Result;
+                    raw = netProvider.DownloadText(UrlLogSource.Analyzer, sitemap).Result;
                 }
                 catch (Exception ex)
                 {
@@ -917,7 +917,7 @@ namespace Prirodor.Logic.Implementations.Analysis
                 {
                     try
                     {
-                        item = Sitemap.LoadFromXml(raw, SitemapParsingOptions.UseExceptions);
+                        item = Sitemap.LoadFromXml(raw, SitemapParsingOptions.Strict);
                     }
                     catch (Exception ex)
                     {
@@ -933,11 +933,11 @@ namespace Prirodor.Logic.Implementations.Analysis
                 {
                     // A missing parse result gives a parse warning. Schema validation runs only
                     // when parsing succeeded and the text is not blank.
-                    if (item == null && Project.Settings.IsEnabled(WarningCode.UnableToParseSitemapXml))
+                    if (item == null && Project.Settings.IsEnabled(WarningCode.CantParseSitemapXml))
                     {
-                        AddGlobalWarning(new AnalysisWarning(sitemap.ToString(), WarningCode.UnableToParseSitemapXml, CommonResources.WarningText_CantParseSitemapXml, error));
+                        AddGlobalWarning(new AnalysisWarning(sitemap.ToString(), WarningCode.CantParseSitemapXml, CommonResources.WarningText_CantParseSitemapXml, error));
                     }
-                    else if (Project.Settings.IsEnabled(WarningCode.SitemapXmlNotValid) && !string.IsNullOrWhiteSpace(raw))
+                    else if (Project.Settings.IsEnabled(WarningCode.SitemapXsdValidationResult) && !string.IsNullOrWhiteSpace(raw))
                     {
                         // The text is re-encoded with the system default code page before
                         // validation, so byte offsets in results follow that encoding.
@@ -946,7 +946,7 @@ namespace Prirodor.Logic.Implementations.Analysis
                         validator.Validate(out schema);
                         foreach (var i in validator.Results)
                         {
-                            var w = new AnalysisWarning(WarningCode.SitemapXmlNotValid, string.Format(CommonResources.XsdValidator_ResultFormat, i.Severity, i.Message));
+                            var w = new AnalysisWarning(WarningCode.SitemapXsdValidationResult, string.Format(CommonResources.XsdValidator_ResultFormat, i.Severity, i.Message));
                             if (i.SourcePosition != null)
                                 w.SourcePositions = new[] { i.SourcePosition };
                             AddGlobalWarning(w);
@@ -964,7 +964,7 @@ namespace Prirodor.Logic.Implementations.Analysis
 
             try
             {
-                content = netProvider.DownloadText(UrlLogSource.Robots, uri).Result;
+                content = netProvider.DownloadText(UrlLogSource.Analyzer, uri).Result;
             }
             catch (Exception ex)
             {
@@ -976,13 +976,13 @@ namespace Prirodor.Logic.Implementations.Analysis
                 return null;
             }
 
-            var robotsFile = RobotsFile.Load(content, ref errors);
+            var robotsFile = RobotsFile.Load(content, out errors);
             // Load is expected to fill errors with an array, which is empty when there are no
             // problems. Parse errors are reported, but the parsed file is still used.
             if (errors.Length != 0)
             {
-                if (Project.Settings.IncludeWarnings && Project.Settings.IsEnabled(WarningCode.RobotsTxtError))
-                    AddGlobalWarning(new AnalysisWarning(uri.ToString(), WarningCode.RobotsTxtError, CommonResources.WarningText_RobotsTxtParsingErrors, string.Join(Environment.NewLine, errors)));
+                if (Project.Settings.IncludeWarnings && Project.Settings.IsEnabled(WarningCode.RobotsTxtParsingErrors))
+                    AddGlobalWarning(new AnalysisWarning(uri.ToString(), WarningCode.RobotsTxtParsingErrors, CommonResources.WarningText_RobotsTxtParsingErrors, string.Join(Environment.NewLine, errors)));
             }
 
             return robotsFile;
@@ -1019,7 +1019,7 @@ namespace Prirodor.Logic.Implementations.Analysis
             if (project.Settings.IsException(warning.Code, warning.Url))
                 return;
             // Connection errors keep their own severity
-            if (warning.Code != WarningCode.ConnectionError)
+            if (warning.Code != WarningCode.LinkCheckFailed)
                 warning.Severity = data.Summary.Settings.GetSeverity(warning.Code);
 
             analysisDataProcessor.AddWarning(warning);
@@ -1062,7 +1062,7 @@ namespace Prirodor.Logic.Implementations.Analysis
             {
                 // Only real connection failures count. No error, cancellation and a closed
                 // connection are ignored.
-                if (item.Errors.OfType<SitePageWebError>().Any(p => p.ExceptionStatus.NotIn(ExceptionStatus.None, ExceptionStatus.Canceled, ExceptionStatus.ConnectionClosed)))
+                if (item.Errors.OfType<SitePageWebError>().Any(p => p.ExceptionStatus.NotIn(ExceptionStatus.Success, ExceptionStatus.RequestCanceled, ExceptionStatus.ConnectionClosed)))
                 {
                     Interlocked.Increment(ref connectionErrors_Count);
 
@@ -1082,7 +1082,7 @@ namespace Prirodor.Logic.Implementations.Analysis
                             // worker is still in the Starting state. Errors from Stop are ignored.
                             Task.Factory.StartNew(() =>
                             {
-                                if (dialogHelper.ShowYesNo(string.Format(CommonResources.DialogText_NumberOfConnectionErrorsExceedsX, connectionErrors_Count), CommonResources.Title_ConnectionErrors) && RunningState == RunningState.Starting)
+                                if (dialogHelper.ShowYesNo(string.Format(CommonResources.DialogText_NumberOfConnectionErrorsExceedsX, connectionErrors_Count), CommonResources.Title_ConnectionErrors) && RunningState == RunningState.Running)
                                 {
                                     try
                                     {

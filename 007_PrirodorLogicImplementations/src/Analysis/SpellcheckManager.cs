@@ -73,7 +73,7 @@ namespace Prirodor.Logic.Implementations.Analysis
             langConfigs = new Dictionary<string, LanguageConfig>();
             interactiveSpellEngine = new SpellEngine();
             loadedLangCodes = new List<string>();
-            string dictsFolderPath = storageProvider?.GetFolderPath(StorageFolderType.Dictionaries);
+            string dictsFolderPath = storageProvider?.GetFolderPath(StorageFolderTypes.Dictionaries);
             if (dictsFolderPath == null)
                 throw new ArgumentNullException(nameof(storageProvider));
             dictionariesFolderPath = dictsFolderPath;

@@ -10,6 +10,9 @@ using System.Collections.Generic;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Threading.Tasks;
+using Prirodor.Base.UI;
+using Prirodor.Base.Options;
+using Prirodor.Base.IO;
 
 namespace Prirodor.Logic.Implementations.Analysis
 {
@@ -27,6 +30,13 @@ namespace Prirodor.Logic.Implementations.Analysis
         private int _timeout;
         private int _maxHops;
         private int _n;
+
+        public TracerouteWorker(IAppHub appHub, IErrorsManager errorsManager, IDialogHelper dialogHelper, IApplicationLog applicationLog, IOptionsManager optionsManager, IFileManager fileManager, IDnsLookup dnsLookup)
+            : base(appHub, errorsManager, dialogHelper, applicationLog, optionsManager, fileManager, CommonResources.Title_Traceroute, UrlInputType.HostnameOrIp)
+        {
+            _dnsLookup = dnsLookup;
+            _items = new Queue<TracerouteNode>();
+        }
 
         public int Timeout
         {
@@ -101,10 +111,10 @@ namespace Prirodor.Logic.Implementations.Analysis
 
             if (addresses.Length == 0)
             {
-                UpdateUrlInput(isValid: false);
+                UpdateUrlInput(success: false);
                 throw new UserException(CommonResources.TracerouteWorker_Error_NotFound);
             }
-            UpdateUrlInput(isValid: true);
+            UpdateUrlInput(success: true);
 
             IPAddress address = addresses[0];
 

@@ -22,6 +22,11 @@ namespace Prirodor.Logic.Implementations.Base
         /// </summary>
         private static readonly XmlSerializer Serializer;
 
+        /// <summary>
+        /// The file in the isolated store that holds the collected statistics.
+        /// </summary>
+        private const string AnalysisStatsFileName = "AnalysisStats.xml";
+
         private readonly AnalysisStats _stats;
         private DateTime _startTime;
         private readonly ISoftwareDefaults _softwareDefaults;
@@ -257,7 +262,7 @@ namespace Prirodor.Logic.Implementations.Base
                             Serializer.Serialize(writer, GetAnalysisStats());
                             String serializedStats = writer.ToString();
 
-                            webClient.UploadValues(UrlLogSource.Main, ApplicationLinks.Statistics, new NameValueCollection()
+                            webClient.UploadValues(UrlLogSource.Internal, ApplicationLinks.Statistics, new NameValueCollection()
                             {
                                 { "ProductVersion", _softwareDefaults.ProductVersion.ToString() },
                                 { "Stats", serializedStats }

@@ -20,6 +20,13 @@ namespace Prirodor.Logic.Implementations.Base
         private readonly IStorageProvider storageProvider;
         private readonly IInitializationManager initializationManager;
 
+        public DataFilterManager(ISoftwareDefaults softwareDefaults, Prirodor.Base.UI.IDialogHelper dialogHelper, IStorageProvider storageProvider, IInitializationManager initializationManager)
+            : base(softwareDefaults, dialogHelper, "xml", "DataFilters", InitializationSource.DataFilter)
+        {
+            this.storageProvider = storageProvider;
+            this.initializationManager = initializationManager;
+        }
+
         internal ObservableCollection<DataFilterFile> Items
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

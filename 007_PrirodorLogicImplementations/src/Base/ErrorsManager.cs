@@ -240,7 +240,7 @@ namespace Prirodor.Logic.Implementations.Base
             {
                 using (IWebClient webClient = netProvider.CreateWebClient())
                 {
-                    webClient.UploadFile(UrlLogSource.Null, ApplicationLinks.ReportErrors, path);
+                    webClient.UploadFile(UrlLogSource.Internal, ApplicationLinks.ReportErrors, path);
                     return true;
                 }
             }
@@ -293,7 +293,7 @@ namespace Prirodor.Logic.Implementations.Base
 
         private void OnPropertyChanged<T>(Expression<Func<T>> propertyExpression)
         {
-            this.OnPropertyChanged(propertyExpression.GetPropertyName());
+            this.OnPropertyChanged(ReflectionHelper.GetPropertyName(propertyExpression));
         }
 
         private void ErrorsCollectionChanged(object sender, NotifyCollectionChangedEventArgs args)

@@ -48,14 +48,14 @@ namespace Prirodor.Logic.Implementations.Base
                 // skip corrupted file
                 if (info == null)
                 {
-                    initializationManager.InvalidFile(InitializationSource.UserFile, filePath);
+                    initializationManager.InvalidFile(InitializationSource.ExportHistory, filePath);
                     continue;
                 }
 
                 // skip files with wrong version
                 if (!info.IsCompatible(softwareDefaults))
                 {
-                    initializationManager.InvalidFileVersion(InitializationSource.UserFile, filePath, info.MinVersion);
+                    initializationManager.InvalidFileVersion(InitializationSource.ExportHistory, filePath, info.MinVersion);
                     continue;
                 }
 

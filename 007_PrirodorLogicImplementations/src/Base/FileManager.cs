@@ -50,7 +50,7 @@ namespace Prirodor.Logic.Implementations.Base
                 }
                 catch
                 {
-                    initializationManager.InvalidFile(InitializationSource.Options, fileManagerFilePath);
+                    initializationManager.InvalidFile(InitializationSource.FileManager, fileManagerFilePath);
                 }
             }
 
@@ -237,7 +237,7 @@ namespace Prirodor.Logic.Implementations.Base
 
         private string GetDefaultDirectory(LocationGroup group)
         {
-            if (group == LocationGroup.Data)
+            if (group == LocationGroup.AnalysisData)
             {
                 // Data files default to a product folder under the user's documents; every other
                 // group defaults to the desktop.

@@ -11,7 +11,7 @@ using Prirodor.Logic.Resources;
 
 namespace Prirodor.Logic.Implementations.Base
 {
-    [LicenseProvider(typeof(sBfdEd01py3mQ0EETQn.ReVPW0zfUerpV9b3l8))]
+    [LicenseProvider(typeof(LicenseCore.LicenseEngineProvider))]
     public class KnowledgeBaseArticles : IKnowledgeBaseArticles
     {
         static KnowledgeBaseArticles()
@@ -85,7 +85,7 @@ namespace Prirodor.Logic.Implementations.Base
             byte[] bytes;
             try
             {
-                bytes = _netProvider.DownloadBytes(UrlLogSource.App, new Uri(ApplicationLinks.GetArticles(_softwareDefaults))).Result;
+                bytes = _netProvider.DownloadBytes(UrlLogSource.Internal, new Uri(ApplicationLinks.GetArticles(_softwareDefaults))).Result;
                 // The downloaded bytes are saved without being parsed first. An unreadable
                 // download is replaced by the built-in copy on the next GetArticles call.
                 File.WriteAllBytes(_articlesFilePath, bytes);

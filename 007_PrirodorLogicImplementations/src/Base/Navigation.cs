@@ -388,7 +388,7 @@ namespace Prirodor.Logic.Implementations.Base
 
                 // add as child
                 if (optionsManager.GetEnum<NavigationPaneItemsAddition>(ApplicationOptions.NavigationPaneItemsAdditionSettingKey)
-                    == NavigationPaneItemsAddition.AtBeginning) {
+                    == NavigationPaneItemsAddition.Top) {
                     // insert at beginning
                     node.Parent.Children.Insert(0, node);
                 }
@@ -696,7 +696,7 @@ namespace Prirodor.Logic.Implementations.Base
             node.Closed += NodeClosed;
             // Detail result pages are tracked through nodes tagged with the default DetailedView
             // value; such a node's data context must be an ISitePage, or the cast throws.
-            if (Equals(node.Tag, default(AnalysisBase.DetailedView))) {
+            if (Equals(node.Tag, default(Prirodor.Base.AnalysisBase.DetailedView))) {
                 sitePages.Add((ISitePage)node.DataContext);
             }
         }
@@ -710,7 +710,7 @@ namespace Prirodor.Logic.Implementations.Base
             node.VisibilityChanged -= NodeIsVisibilityChangedHandler;
             node.IsActiveChanged -= NodeIsActiveChanged;
             node.Closed -= NodeClosed;
-            if (Equals(node.Tag, default(AnalysisBase.DetailedView))) {
+            if (Equals(node.Tag, default(Prirodor.Base.AnalysisBase.DetailedView))) {
                 sitePages.Remove((ISitePage)node.DataContext);
             }
         }

@@ -62,7 +62,7 @@ namespace Prirodor.Logic.Implementations.Base
         public OptionsManager(IStorageProvider storageProvider, IInitializationManager initializationManager)
         {
             m_initializationManager = initializationManager ?? throw new ArgumentNullException(nameof(initializationManager));
-            var filePath = storageProvider?.GetFilePath(Resources.xml_file_name);
+            var filePath = storageProvider?.GetFilePath(Properties.Resources.xml_file_name);
             if (filePath == null)
             {
                 throw new ArgumentNullException(nameof(filePath));
@@ -89,7 +89,7 @@ namespace Prirodor.Logic.Implementations.Base
             }
             catch
             {
-                m_initializationManager.InvalidFile(InitializationSource.IOManager, FilePath);
+                m_initializationManager.InvalidFile(InitializationSource.Settings, FilePath);
                 Data.Save(FilePath);
                 Data.Read(FilePath);
             }
@@ -517,13 +517,13 @@ namespace Prirodor.Logic.Implementations.Base
             var filterResults =
                 Data
                     .AsEnumerable()
-                    .Where(r => r.Field<Guid>(Resources.Column_Id) == settingKey.KeyId);
+                    .Where(r => r.Field<Guid>(Properties.Resources.Column_Id) == settingKey.KeyId);
 
             if (filterResults.Any())
             {
                 // Values are stored as invariant-culture strings, so a file written on one machine
                 // parses the same on another whatever its regional settings.
-                filterResults.First()[Resources.Column_Value] = value;
+                filterResults.First()[Properties.Resources.Column_Value] = value;
             }
             else
             {
@@ -557,7 +557,7 @@ namespace Prirodor.Logic.Implementations.Base
             var filterResults =
                 Data
                     .AsEnumerable()
-                    .Where(r => r.Field<Guid>(Resources.Column_Id) == settingKey.KeyId);
+                    .Where(r => r.Field<Guid>(Properties.Resources.Column_Id) == settingKey.KeyId);
 
             if (filterResults.Any())
             {
@@ -591,12 +591,12 @@ namespace Prirodor.Logic.Implementations.Base
                 var filterResults =
                     Data
                         .AsEnumerable()
-                        .Where(r => r.Field<Guid>(Resources.Column_Id) == settingKey.KeyId);
+                        .Where(r => r.Field<Guid>(Properties.Resources.Column_Id) == settingKey.KeyId);
                 if (!filterResults.Any())
                 {
                     return settingKey.DefaultValue;
                 }
-                return filterResults.First().Field<object>(Resources.Column_Value);
+                return filterResults.First().Field<object>(Properties.Resources.Column_Value);
             }
             if (m_settingValues.ContainsKey(settingKey.KeyId))
             {
@@ -616,9 +616,9 @@ namespace Prirodor.Logic.Implementations.Base
         {
             foreach (DataRow row in Data.Rows)
             {
-                var key = row.Field<Guid>(Resources.Column_Id);
+                var key = row.Field<Guid>(Properties.Resources.Column_Id);
 
-                var value = row.Field<object>(Resources.Column_Value);
+                var value = row.Field<object>(Properties.Resources.Column_Value);
                 // A row with a null value makes the whole file count as invalid rather than just
                 // being skipped.
                 if (value == null)

@@ -30,7 +30,7 @@ namespace Prirodor.Logic.Implementations.Base
             // so a built instance never holds a null manager.
             if (initializationManager == null) throw new ArgumentNullException(nameof(initializationManager));
 
-            var historyFolder = storageProvider?.GetFolderPath(StorageLocation.URL_HISTORY);
+            var historyFolder = storageProvider?.GetFolderPath(StorageFolderTypes.UrlHistory);
             // A null provider and a provider that returns no folder both surface as an
             // ArgumentNullException for storageProvider.
             if (historyFolder == null) throw new ArgumentNullException(nameof(storageProvider));
@@ -47,7 +47,7 @@ namespace Prirodor.Logic.Implementations.Base
                 // becomes group 3; anything else is reported as invalid and skipped.
                 if (!int.TryParse(Path.GetFileNameWithoutExtension(file), out int index))
                 {
-                    _initializationManager.InvalidFile(InitializationSource.SearchHistory, file);
+                    _initializationManager.InvalidFile(InitializationSource.UrlHistory, file);
                     continue;
                 }
 
@@ -58,7 +58,7 @@ namespace Prirodor.Logic.Implementations.Base
                 var historyFile = LoadHistoryFile(group, file);
                 if (historyFile == null)
                 {
-                    _initializationManager.InvalidFile(InitializationSource.SearchHistory, file);
+                    _initializationManager.InvalidFile(InitializationSource.UrlHistory, file);
                     continue;
                 }
 

@@ -23,7 +23,7 @@ namespace Prirodor.Logic.Implementations.Core
 
 		public ObservableCollection<TItemType> Collection { get { return collection; } }
 
-		protected CollectionWorker(IAppHub appHub, IErrorsManager errorsManager, Base.UI.IDialogHelper dialogHelper, IApplicationLog applicationLog, string title)
+		protected CollectionWorker(IAppHub appHub, IErrorsManager errorsManager, Prirodor.Base.UI.IDialogHelper dialogHelper, IApplicationLog applicationLog, string title)
 			: base(appHub, errorsManager, dialogHelper, applicationLog)
 		{
 			collection = new Observable<TItemType>();

@@ -8,6 +8,7 @@ using Prirodor.Base.UI;
 using Prirodor.Libraries.Analysis;
 using Prirodor.Libraries.Interfaces;
 using Prirodor.Libraries.Web;
+using Prirodor.Libraries.Parsing;
 using Common;
 
 using System;
@@ -45,7 +46,7 @@ namespace Prirodor.Logic.Implementations.Core
 			}
 		}
 
-		private UrlLogSource urlLogSource = UrlLogSource.Other;
+		private UrlLogSource urlLogSource = UrlLogSource.Utilization;
 		protected UrlLogSource UrlLogSource { get {return urlLogSource;} set {urlLogSource = value;} }
 		
 		protected DownloadToolWorker(IAppHub appHub, IErrorsManager errorsManager, IDialogHelper dialogHelper, IApplicationLog applicationLog, IOptionsManager optionsManager, IFileManager fileManager, INetProvider netProvider, string title, UrlInputType inputType)
@@ -110,7 +111,7 @@ namespace Prirodor.Logic.Implementations.Core
 
 				res.ResponseUri = resp.ResponseUri;
 
-				BytesData r = AnalysisHelper.GetBytesData(resp);
+				BytesData r = AnalysisHelper.GetBytesData(resp, null, null);
 				if(r.Success)
 				{
 					res.Result = r.ContentBytes;
@@ -158,7 +159,7 @@ namespace Prirodor.Logic.Implementations.Core
 
 				res.ResponseUri = resp.ResponseUri;
 				
-				TextData r = AnalysisHelper.GetTextData(resp);
+				TextData r = AnalysisHelper.GetTextData(resp, null, null);
 				if(r.Success)
 				{
 					res.Result = r.SourceCode;
@@ -181,7 +182,7 @@ namespace Prirodor.Logic.Implementations.Core
 			else if(typeof(TDataType) == typeof(string))
 				res = DownloadText(start.Parameter);
 			else
-				throw new NotSupportedException(string.Format(Resources.UnsupportedDataType, typeof(TDataType)));
+				throw new NotSupportedException(string.Format(Properties.Resources.UnsupportedDataType, typeof(TDataType)));
 			
 			if(res != null)
 			{
@@ -211,7 +212,7 @@ namespace Prirodor.Logic.Implementations.Core
 					// Unwraps to the innermost exception so the message shows the real cause
 					// together with the address.
 					Exception baseE = e.GetBaseException();
-					throw new Exception(string.Format(Resources.ToolWorkFailed, start.Parameter, Environment.NewLine, baseE.Message), baseE);
+					throw new Exception(string.Format(Properties.Resources.ToolWorkFailed, start.Parameter, Environment.NewLine, baseE.Message), baseE);
 				}
 
 				return CreateResult(start, new ToolFinish<TDataType, TResultType>(task.Result, (DownloadResult<TDataType>) res));

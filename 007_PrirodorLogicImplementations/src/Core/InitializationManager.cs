@@ -101,8 +101,8 @@ namespace Prirodor.Logic.Implementations.Core
                 throw new ArgumentException("File path is null or empty.");
             }
 
-            taskWorkerFactory.Create(CommonResources.Title_InitializationErrors, TaskWorkerAction.ShowProgress)
-                             .SaveFileDialog(LocationGroup.Any, CommonResources.FileDialog_SaveFileAs, DialogFilters.All, Path.GetFileName(error.FilePath))
+            taskWorkerFactory.Create(CommonResources.Title_InitializationErrors, TaskWorkerAction.None)
+                             .SaveFileDialog(LocationGroup.InitializationBackupFile, CommonResources.FileDialog_SaveFileAs, DialogFilters.All, Path.GetFileName(error.FilePath))
                              .DoWork((w, p) =>
                              {
                                  // The entry is removed before the move so the list reflects the

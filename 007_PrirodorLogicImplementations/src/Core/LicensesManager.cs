@@ -75,8 +75,8 @@ namespace Prirodor.Logic.Implementations.Core
                     {
                         case LicenseType.Free:
                             return LicenseStatus.Free;
-                        case LicenseType.Subscription:
-                            return LicenseStatus.Licensed;
+                        case LicenseType.Premium:
+                            return LicenseStatus.Premium;
                     }
                 }
                 else
@@ -137,7 +137,7 @@ namespace Prirodor.Logic.Implementations.Core
 
             // If the dialog is cancelled, every out value is reset and canceled is set to true. On
             // success canceled is false, and the result comes from reading the file.
-            if (fileManager.OpenFile(LocationGroup.User, CommonResources.FilterDialog_OpenLicenseFile, DialogFilters.OpenLicense, out string sstakeFileName))
+            if (fileManager.OpenFile(LocationGroup.License, CommonResources.FilterDialog_OpenLicenseFile, DialogFilters.OpenLicense, out string sstakeFileName))
             {
                 fileName = sstakeFileName;
                 canceled = false;
@@ -193,7 +193,7 @@ namespace Prirodor.Logic.Implementations.Core
             {
                 return false;
             }
-            if (IsLicensed || _rejection == LicenseRejection.Free)
+            if (IsLicensed || _rejection == LicenseRejection.FreeObsolete)
             {
                 _registrySettings.SetKey(nameof(TrialLeftDays), 1, null);
                 return false;
@@ -215,7 +215,7 @@ namespace Prirodor.Logic.Implementations.Core
             // stored is the file's own spelling, not the argument's.
             if (_licenseInfo.Id == id && string.Equals(_licenseInfo.Email, email, StringComparison.OrdinalIgnoreCase))
             {
-                IsLicensed = License.Status.Licensed;
+                IsLicensed = LicenseCore.Status.Licensed;
                 StoreLicense(id, _licenseInfo.Email);
                 return true;
             }
@@ -271,8 +271,8 @@ namespace Prirodor.Logic.Implementations.Core
             // whether a previous licence has to be restored.
             var isLicensed = IsLicensed;
             rejection = null;
-            License.Status.LoadLicense(filePath);
-            var ssist = License.Status.Licensed;
+            LicenseCore.Status.LoadLicense(filePath);
+            var ssist = LicenseCore.Status.Licensed;
             if (ssist)
             {
                 try
@@ -315,7 +315,7 @@ namespace Prirodor.Logic.Implementations.Core
                     // LicenseType is stored as its integer value. A non-numeric value throws and
                     // is treated as an invalid file.
                     _licenseInfo.LicenseType = (LicenseType)int.Parse(ssinfo[$"Identification:{nameof(_licenseInfo.LicenseType)}"]);
-                    if (_licenseInfo.LicenseType.In(LicenseType.Trial, LicenseType.None))
+                    if (_licenseInfo.LicenseType.In(LicenseType.Commercial, LicenseType.Personal))
                     {
                         throw new InvalidLicenseFileException();
                     }
@@ -334,7 +334,7 @@ namespace Prirodor.Logic.Implementations.Core
                 // uses to avoid reporting expiry.
                 if (_licenseInfo.LicenseType == LicenseType.Free)
                 {
-                    rejection = LicenseRejection.Free;
+                    rejection = LicenseRejection.FreeObsolete;
                     CancelLicense();
                     ssist = false;
                     return ssist;
@@ -435,10 +435,10 @@ namespace Prirodor.Logic.Implementations.Core
         private static Dictionary<string, string> GetLicenseValues()
         {
             var dictionary = new Dictionary<string, string>();
-            for (int i = 0; i < License.Status.KeyValueList.Count; i++)
+            for (int i = 0; i < LicenseCore.Status.KeyValueList.Count; i++)
             {
-                var key = License.Status.KeyValueList.GetKey(i).ToString();
-                var value = License.Status.KeyValueList.GetByIndex(i).ToString();
+                var key = LicenseCore.Status.KeyValueList.GetKey(i).ToString();
+                var value = LicenseCore.Status.KeyValueList.GetByIndex(i).ToString();
                 // Add throws on a duplicate key, which ReadLicenseFile treats as an invalid file.
                 dictionary.Add(key, value);
             }

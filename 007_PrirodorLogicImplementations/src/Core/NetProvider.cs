@@ -3,6 +3,7 @@ using Prirodor.Base.App;
 using Prirodor.Base.Net;
 using Prirodor.Libraries.Analysis;
 using Prirodor.Libraries.Web;
+using Prirodor.Libraries.Parsing;
 using Common;
 using System;
 using System.ComponentModel;

@@ -30,11 +30,11 @@ namespace Prirodor.Logic.Implementations.Core
 
             // An empty settings catalog means nothing has ever been stored, so this is treated as
             // the first run.
-            IsFirstTimeRun = registrySettings.GetKeysCount(Constants.Catalog) == 0;
+            IsFirstTimeRun = registrySettings.GetKeysCount(Common.Constants.Catalog) == 0;
 
             // One key per major.minor.build version, e.g. 2.4.1; a new version has no key yet.
             string versionKeyName = GetVersionKeyName();
-		    var lastRunTime = registrySettings.GetDateTime(versionKeyName, Constants.Catalog);
+		    var lastRunTime = registrySettings.GetDateTime(versionKeyName, Common.Constants.Catalog);
 
 		    // No stored time for this version means a first run or an update; the time is recorded
 		    // so later runs report neither. A first run therefore also counts as after update.
@@ -42,7 +42,7 @@ namespace Prirodor.Logic.Implementations.Core
 		    {
 		        var val = DateTime.Now;
 
-		        registrySettings.SetKey(versionKeyName, val, Constants.Catalog);
+		        registrySettings.SetKey(versionKeyName, val, Common.Constants.Catalog);
 		        LatestUpdate = val;
 
 		        IsAfterUpdate = true;

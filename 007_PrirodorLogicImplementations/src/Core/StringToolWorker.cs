@@ -468,9 +468,9 @@ namespace Prirodor.Logic.Implementations.Core
         {
             // Browsing is only allowed for workers built with the Browse flag; call this from the
             // derived constructor or before BrowseCommand is used.
-            if (!this.urlInputType.HasFlag(UrlInputType.Browse))
+            if (!this.urlInputType.HasFlag(UrlInputType.Path))
             {
-                throw new InvalidOperationException($"当前处理器类型没有包含 {UrlInputType.Browse}：{this.urlInputType}。");
+                throw new InvalidOperationException($"当前处理器类型没有包含 {UrlInputType.Path}：{this.urlInputType}。");
             }
 
             if (string.IsNullOrWhiteSpace(dialogTitle))

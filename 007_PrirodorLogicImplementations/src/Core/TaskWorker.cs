@@ -443,7 +443,7 @@ namespace Prirodor.Logic.Implementations.Core
                 throw new DuplicateInitializationException();
             }
 
-            if (typeof(TResultType) != typeof(ResultType<string>))
+            if (typeof(TResultType) != typeof(NoWorkerType))
             {
                 throw new InvalidOperationException($"{nameof(DoSaveWork)} needs StringType.");
             }
@@ -471,7 +471,7 @@ namespace Prirodor.Logic.Implementations.Core
                 throw new DuplicateInitializationException();
             }
 
-            if (typeof(TResultType) != typeof(ResultType<string>))
+            if (typeof(TResultType) != typeof(NoWorkerType))
             {
                 throw new InvalidOperationException($"{nameof(DoSaveWork)} needs StringType.");
             }
@@ -503,7 +503,7 @@ namespace Prirodor.Logic.Implementations.Core
                 throw new DuplicateInitializationException();
             }
 
-            if (typeof(TResultType) != typeof(ResultType<string>))
+            if (typeof(TResultType) != typeof(NoWorkerType))
             {
                 throw new InvalidOperationException($"{nameof(DoSaveWork)} needs StringType.");
             }
@@ -532,7 +532,7 @@ namespace Prirodor.Logic.Implementations.Core
                 throw new DuplicateInitializationException();
             }
 
-            if (typeof(TResultType) != typeof(ResultType<string>))
+            if (typeof(TResultType) != typeof(NoWorkerType))
             {
                 throw new InvalidOperationException($"{nameof(DoSaveWork)} needs StringType.");
             }
@@ -560,7 +560,7 @@ namespace Prirodor.Logic.Implementations.Core
                 throw new DuplicateInitializationException();
             }
 
-            if (typeof(TResultType) != typeof(ResultType<string>))
+            if (typeof(TResultType) != typeof(NoWorkerType))
             {
                 throw new InvalidOperationException($"{nameof(DoSaveWork)} needs StringType.");
             }

@@ -76,7 +76,7 @@ namespace Prirodor.Logic.Implementations.Core
             {
                 // Posts the running version and license id; the reply is an UpdateInfo XML
                 // document or an empty body.
-                var responseBytes = _netProvider.CreateWebClient().UploadValues(UrlLogSource.Updater, checkUrl, new NameValueCollection() { { "version", _softwareDefaults.ProductVersion.ToString() }, { "licenseId", _licensesManager.LicenseId } });
+                var responseBytes = _netProvider.CreateWebClient().UploadValues(UrlLogSource.Internal, checkUrl, new NameValueCollection() { { "version", _softwareDefaults.ProductVersion.ToString() }, { "licenseId", _licensesManager.LicenseId } });
                 string responseText = CultureHelper.DataEncoding.GetString(responseBytes);
                 // An empty reply means no update and still counts as a successful check.
                 if(!string.IsNullOrEmpty(responseText))

@@ -20,7 +20,8 @@ namespace Prirodor.Logic.Implementations.Core
             {
                 // Only WebException is wrapped, so callers can read the failed response's status
                 // code; other exceptions pass through.
-                throw new WebResponseException(we);
+                var response = we.Response as HttpWebResponse;
+                throw new WebResponseException(we.Message, we.Status, response != null ? new Prirodor.Base.Net.WebResponse(response) : null);
             }
         }
     }

@@ -15,7 +15,6 @@ using Prirodor.Libraries;
 using Prirodor.Libraries.Interfaces;
 using Common;
 using Common.Html;
-using Common.Logging;
 using Common.Res;
 using JetBrains.Annotations;
 
@@ -72,7 +71,7 @@ namespace Prirodor.Logic.Implementations.Core
                     return RunningState.Running;
                 }
 
-                return RunningState.NotRunning;
+                return RunningState.Stopped;
             }
         }
 
@@ -137,7 +136,7 @@ namespace Prirodor.Logic.Implementations.Core
         {
             backgroundWorker = new BackgroundWorker();
             lockObj = new object();
-            RunningSource = RunningSource.AppWindow;
+            RunningSource = RunningSource.Other;
 
             IsProgressIndeterminate = true;
             ValidateWorkerOnStart = true;
@@ -453,7 +452,7 @@ namespace Prirodor.Logic.Implementations.Core
             OnNotifyRunningChanged();
 
             var result = (WorkerResult<TResultType>) e.Result;
-            var status = WorkerFinishStatus.Successful;
+            var status = WorkerFinishStatus.Completed;
 
             // Cancellation takes priority: a canceled run that also recorded an error reports
             // Canceled.
@@ -463,7 +462,7 @@ namespace Prirodor.Logic.Implementations.Core
             }
             else if (result.Error != null)
             {
-                status = WorkerFinishStatus.Failure;
+                status = WorkerFinishStatus.Failed;
             }
 
             var args = new WorkerFinishEventArgs<TResultType>(result, status);

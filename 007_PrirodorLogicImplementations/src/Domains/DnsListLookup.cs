@@ -59,7 +59,7 @@ namespace Prirodor.Logic.Implementations.Domains
             }
 
             // Items is read again here, after every hostname result has been yielded.
-            definitions = this.dnsListManager.Items.Where(i => i.List.InputType.Value.HasFlag(DnsListInputType.IP)).ToArray();
+            definitions = this.dnsListManager.Items.Where(i => i.List.InputType.Value.HasFlag(DnsListInputType.IPv4)).ToArray();
             foreach (var ipAddress in data.IPv4Addresses)
             {
                 foreach (var definition in definitions)
@@ -81,7 +81,7 @@ namespace Prirodor.Logic.Implementations.Domains
             }
 
             definition.ThrowOnErrors(nameof(definition));
-            if (!hostname.IsHostname())
+            if (!NetHelper.IsHostname(hostname))
             {
                 throw new ArgumentNotValidException(nameof(hostname));
             }
@@ -106,7 +106,7 @@ namespace Prirodor.Logic.Implementations.Domains
             // The reversed address becomes the DNS query, while the unreversed address text is
             // kept as Input so the result shows what the caller passed.
             var ipAddressReverse = ipAddress.Reverse();
-            return this.Lookup(definition.List, ipAddressReverse.ToString(), timeout, DnsListInputType.IP, ipAddress.ToString());
+            return this.Lookup(definition.List, ipAddressReverse.ToString(), timeout, DnsListInputType.IPv4, ipAddress.ToString());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -297,7 +297,7 @@ namespace Prirodor.Logic.Implementations.Domains
         private string[] GetTxtRecords(string query)
         {
             // Surrounding quotes are stripped from each TXT string.
-            return this.dnsLookup.Lookup(query, DnsRecordType.TXT).Records.Select(i => i.Result).Select(i => i.RemoveSurroundingQuotations()).ToArray();
+            return this.dnsLookup.Lookup(query, DnsRecordType.Txt).Records.Select(i => i.Result).Select(i => i.RemoveSurroundingQuotations()).ToArray();
         }
     }
 }

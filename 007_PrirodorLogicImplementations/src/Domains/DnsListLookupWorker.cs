@@ -10,6 +10,11 @@ using Prirodor.Libraries.Interfaces;
 using Prirodor.Libraries.Web;
 using Prirodor.Logic.Implementations.Core;
 using Common;
+using Prirodor.Base.App;
+using Prirodor.Base.UI;
+using Prirodor.Base.Options;
+using Prirodor.Base.IO;
+using Common.Res;
 
 #endregion
 
@@ -27,6 +32,13 @@ namespace Prirodor.Logic.Implementations.Domains
         private readonly IDnsListLookup m_DnsListLookup;
         private Int32 m_Timeout;
         private Boolean m_Resolve;
+
+        public DnsListLookupWorker(IAppHub appHub, IErrorsManager errorsManager, IDialogHelper dialogHelper, IApplicationLog applicationLog, IOptionsManager optionsManager, IFileManager fileManager, IDnsLookup dnsLookup, IDnsListLookup dnsListLookup)
+            : base(appHub, errorsManager, dialogHelper, applicationLog, optionsManager, fileManager, CommonResources.Title_DnsListLookup, UrlInputType.HostnameOrIp)
+        {
+            m_DnsLookup = dnsLookup;
+            m_DnsListLookup = dnsListLookup;
+        }
 
         #endregion
 

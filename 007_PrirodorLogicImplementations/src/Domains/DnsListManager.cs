@@ -28,6 +28,13 @@ namespace Prirodor.Logic.Implementations.Domains
 
         #endregion
 
+        public DnsListManager(ISoftwareDefaults softwareDefaults, Prirodor.Base.UI.IDialogHelper dialogHelper, IStorageProvider storageProvider, IInitializationManager initializationManager)
+            : base(softwareDefaults, dialogHelper, FileConstants.DnslistFileExtension.TrimStart('.'), "DnsLists", InitializationSource.DnsLists)
+        {
+            m_StorageProvider = storageProvider;
+            m_InitializeManager = initializationManager;
+        }
+
         #region Public Properties
 
         public ObservableCollection<DnsListDefinition> Items { get { return Instances; } }

@@ -45,7 +45,7 @@ namespace Prirodor.Logic.Implementations.Domains
 
             // The all-types value is rejected here because the single-type overload returns one
             // group; the overload without a type handles it.
-            if (type == DnsRecordType.AxfrOrMultiMailboxOrAll)
+            if (type == DnsRecordType.Any)
             {
                 throw new ArgumentOutOfRangeException($"{nameof(type)} cannot be: {type}.");
             }
@@ -82,7 +82,7 @@ namespace Prirodor.Logic.Implementations.Domains
 
             // The all-types lookup is logged under AxfrOrMultiMailboxOrAll even though it queries
             // RecordType.Any.
-            _dnsLog.Add(hostname, DnsRecordType.AxfrOrMultiMailboxOrAll);
+            _dnsLog.Add(hostname, DnsRecordType.Any);
 
             var sw = Stopwatch.StartNew();
             var message = DnsClient.Default.Resolve(DomainName.Parse(hostname), RecordType.Any);
@@ -95,7 +95,7 @@ namespace Prirodor.Logic.Implementations.Domains
         {
             // Both AAAA and A are logged because a host resolution may return addresses of either
             // family.
-            _dnsLog.Add(name, DnsRecordType.AaaA);
+            _dnsLog.Add(name, DnsRecordType.Aaaa);
             _dnsLog.Add(name, DnsRecordType.A);
 
             try

@@ -197,7 +197,7 @@ namespace Prirodor.Logic.Implementations.Domains
         /// </summary>
         private byte[] IndividualWork(string name)
         {
-            return netProvider.DownloadBytes(UrlLogSource.PublicSuffixList, new Uri("https://publicsuffix.org/list/effective_tld_names.dat"))
+            return netProvider.DownloadBytes(UrlLogSource.Internal, new Uri("https://publicsuffix.org/list/effective_tld_names.dat"))
                               .Result;
         }
 
@@ -211,7 +211,7 @@ namespace Prirodor.Logic.Implementations.Domains
             try
             {
                 // Gets the list
-                var bytes = netProvider.DownloadBytes(UrlLogSource.PublicSuffixList, new Uri("https://publicsuffix.org/list/effective_tld_names.dat"))
+                var bytes = netProvider.DownloadBytes(UrlLogSource.Internal, new Uri("https://publicsuffix.org/list/effective_tld_names.dat"))
                                        .Result;
 
                 // Saves the bytes

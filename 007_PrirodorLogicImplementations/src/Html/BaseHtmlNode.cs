@@ -11,7 +11,7 @@ namespace Prirodor.Logic.Implementations.Html
   /// Read-only wrapper over a parsed node; every property forwards to the wrapped node on each
   /// read, so values are never cached here.
   /// </summary>
-  [LicenseProvider(typeof (sBfdEd01py3mQ0EETQn.ReVPW0zfUerpV9b3l8))]
+  [LicenseProvider(typeof (LicenseCore.LicenseEngineProvider))]
   public abstract class BaseHtmlNode : IBaseHtmlNode
   {
     private readonly IHtmlBaseNode baseNode;
@@ -68,7 +68,7 @@ namespace Prirodor.Logic.Implementations.Html
     protected BaseHtmlNode(IHtmlBaseNode baseNode)
     {
       // A null node is rejected here, which lets every getter dereference it without checks.
-      this.baseNode = baseNode ?? throw new ArgumentNullException(kgbOBx7BanbFa22Hp9.ol99ukmDA(8002));
+      this.baseNode = baseNode ?? throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(8002));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

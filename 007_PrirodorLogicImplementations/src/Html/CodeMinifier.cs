@@ -9,6 +9,7 @@ using Prirodor.API.Http;
 using Prirodor.Base.Net;
 using Prirodor.Libraries.Analysis;
 using Prirodor.Libraries.Interfaces;
+using Prirodor.Libraries.Parsing;
 using Prirodor.Libraries.Web.Minification;
 using Common;
 using Common.Res;
@@ -21,7 +22,7 @@ namespace Prirodor.Logic.Implementations.Html
   /// Turns HTML, JavaScript or CSS text into a smaller form and reports result, timing and any
   /// error instead of throwing for content problems.
   /// </summary>
-  [LicenseProvider(typeof (sBfdEd01py3mQ0EETQn.ReVPW0zfUerpV9b3l8))]
+  [LicenseProvider(typeof (LicenseCore.LicenseEngineProvider))]
   public class CodeMinifier : ICodeMinifier
   {
     /// <summary>
@@ -35,7 +36,7 @@ namespace Prirodor.Logic.Implementations.Html
     [MethodImpl(MethodImplOptions.NoInlining)]
     public CodeMinifier(INetProvider netProvider)
     {
-      this.netProvider = netProvider ?? throw new ArgumentNullException(kgbOBx7BanbFa22Hp9.ol99ukmDA(8022));
+      this.netProvider = netProvider ?? throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(8022));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -49,9 +50,9 @@ namespace Prirodor.Logic.Implementations.Html
       // Null and None are caller errors and throw; blank text is reported through the result
       // instead.
       if (source == null)
-        throw new ArgumentNullException(kgbOBx7BanbFa22Hp9.ol99ukmDA(7256));
-      if (language == CodeMinifyLanguage.None)
-        throw new ArgumentOutOfRangeException(kgbOBx7BanbFa22Hp9.ol99ukmDA(8048));
+        throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(7256));
+      if (language == CodeMinifyLanguage.Unknown)
+        throw new ArgumentOutOfRangeException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(8048));
       CodeMinifierResult codeMinifierResult = new CodeMinifierResult();
       codeMinifierResult.Location = location;
       codeMinifierResult.SourceType = type;
@@ -83,7 +84,7 @@ namespace Prirodor.Logic.Implementations.Html
               minifiedSource = CodeMinifier.minifier.MinifyStyleSheet(source);
               break;
             default:
-              throw new ArgumentOutOfRangeException(kgbOBx7BanbFa22Hp9.ol99ukmDA(8048));
+              throw new ArgumentOutOfRangeException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(8048));
           }
           // Output counts as success only if strictly shorter; a 100 character input giving 100
           // characters is reported as already minified.
@@ -119,7 +120,7 @@ namespace Prirodor.Logic.Implementations.Html
     public CodeMinifierResult Minify(string urlOrFile)
     {
       if (string.IsNullOrWhiteSpace(urlOrFile))
-        throw new ArgumentNullOrWhiteSpaceException(kgbOBx7BanbFa22Hp9.ol99ukmDA(8068));
+        throw new ArgumentNullOrWhiteSpaceException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(8068));
       // Addresses are checked before file paths, so input that qualifies as both is fetched over
       // the network.
       if (urlOrFile.IsUrl())
@@ -130,14 +131,14 @@ namespace Prirodor.Logic.Implementations.Html
         string sourceCode = (string) null;
         IWebResponse webResponse = (IWebResponse) null;
         string str = "";
-        CodeMinifyLanguage language = CodeMinifyLanguage.None;
+        CodeMinifyLanguage language = CodeMinifyLanguage.Unknown;
         try
         {
-          webResponse = this.netProvider.GetWebResponse(UrlLogSource.Retriever, (WebRequest) webRequest);
+          webResponse = this.netProvider.GetWebResponse(UrlLogSource.Utilization, (WebRequest) webRequest);
           str = webResponse.ContentType;
           // Language comes from the response content type, not the address extension.
-          language = AnalysisHelper.ParseContentType(str).GetLanguageByContentType(true);
-          TextData textData = AnalysisHelper.GetTextData(webResponse);
+          language = AnalysisHelper.GetLanguageByContentType(AnalysisHelper.ParseContentType(str), true);
+          TextData textData = AnalysisHelper.GetTextData(webResponse, null, null);
           // When text extraction fails, null is passed on and the inner Minify throws, which lands
           // in the catch below.
           if (textData.Success)
@@ -170,7 +171,7 @@ namespace Prirodor.Logic.Implementations.Html
         if (urlOrFile.IsFilePath(false))
         {
           string sourceCode = (string) null;
-          CodeMinifyLanguage language = CodeMinifyLanguage.None;
+          CodeMinifyLanguage language = CodeMinifyLanguage.Unknown;
           try
           {
             // An unknown extension throws before the file is read, so Original stays null in the
@@ -193,7 +194,7 @@ namespace Prirodor.Logic.Implementations.Html
           }
         }
         else
-          throw new NotSupportedException(kgbOBx7BanbFa22Hp9.ol99ukmDA(8090) + urlOrFile);
+          throw new NotSupportedException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(8090) + urlOrFile);
       }
     }
 
@@ -203,14 +204,14 @@ namespace Prirodor.Logic.Implementations.Html
     {
       // Comparison is case-insensitive, so upper and lower case extensions match alike.
       extension = extension.ToLowerInvariant();
-      if (extension == kgbOBx7BanbFa22Hp9.ol99ukmDA(8136))
+      if (extension == MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(8136))
         return CodeMinifyLanguage.JavaScript;
-      if (extension == kgbOBx7BanbFa22Hp9.ol99ukmDA(8146))
+      if (extension == MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(8146))
         return CodeMinifyLanguage.Css;
       // Two extensions map to HTML.
-      if (extension == kgbOBx7BanbFa22Hp9.ol99ukmDA(8158) || extension == kgbOBx7BanbFa22Hp9.ol99ukmDA(8170))
+      if (extension == MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(8158) || extension == MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(8170))
         return CodeMinifyLanguage.Html;
-      throw new NotSupportedException(string.Format(kgbOBx7BanbFa22Hp9.ol99ukmDA(8184), (object) extension));
+      throw new NotSupportedException(string.Format(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(8184), (object) extension));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,20 +1,25 @@
 using System;
 using System.Linq;
 using System.Security.Permissions;
-using Prirodor.Base.ExceptionsNet;
-using Prirodor.Base.Extensions;
-using Prirodor.Base.Helpers;
 using Prirodor.Base.Model;
 using Prirodor.Libraries.Interfaces;
 using Prirodor.Libraries.Web.Minification;
 using Prirodor.Logic.Implementations.Core;
-using Prirodor.Logic.Registries;
+using Prirodor.Base.App;
+using Prirodor.Base.UI;
+using Common;
+using Common.Res;
 
 namespace Prirodor.Logic.Implementations.Html
 {
 	public class CodeMinifierWorker : CollectionWorker<string[], CodeMinifierResult>, ICodeMinifierWorker
 	{
-		private readonly ICodeMinifier mCodeMinifier = AppRegistry.Instance.GetInstance<ICodeMinifier, CodeMinifier>();
+		private readonly ICodeMinifier mCodeMinifier = Locator.Instance.GetInstance<ICodeMinifier>();
+
+		public CodeMinifierWorker(IAppHub appHub, IErrorsManager errorsManager, IDialogHelper dialogHelper, IApplicationLog applicationLog)
+			: base(appHub, errorsManager, dialogHelper, applicationLog, CommonResources.Title_CodeMinifier)
+		{
+		}
 
 		protected override void ValidateStart(WorkerStart<string[], NoWorkerType> start)
 		{
@@ -49,7 +54,7 @@ namespace Prirodor.Logic.Implementations.Html
 			foreach (var item in parameter)
 			{
 				var result = mCodeMinifier.Minify(item);
-				ReportProgress(result, "Code minify completed for '{0}'".FormatWith(item));
+				ReportProgress(result, string.Format("Code minify completed for '{0}'", item));
 				// Cancellation is checked only after the current file is minified and reported, so
 				// at most one more file finishes after a cancel request and the rest are skipped.
 				if (CancellationPending)
@@ -67,7 +72,7 @@ namespace Prirodor.Logic.Implementations.Html
 			// If no file minified successfully, the finish status becomes SuccessWithError, even
 			// for an interrupted run.
 			if (Collection.Count(i => i.Success) == 0)
-				args.Status = WorkerFinishStatus.SuccessWithError;
+				args.Status = WorkerFinishStatus.Failed;
 		}
 	}
 }

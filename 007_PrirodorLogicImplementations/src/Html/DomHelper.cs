@@ -450,7 +450,7 @@ namespace Prirodor.Logic.Implementations.Html
 					return DomNodeType.Element;
 				case HtmlNodeType.Comment:
 					// HTML comments have no own DomNodeType and map to the generic Node.
-					return DomNodeType.Node;
+					return DomNodeType.Comment;
 				case HtmlNodeType.Text:
 					return DomNodeType.Text;
 				default:
@@ -469,11 +469,11 @@ namespace Prirodor.Logic.Implementations.Html
 				case XmlNodeType.ProcessingInstruction:
 				case XmlNodeType.Comment:
 				case XmlNodeType.DocumentType:
-					return DomNodeType.Node;
+					return DomNodeType.Comment;
 				case XmlNodeType.Text:
 					return DomNodeType.Text;
 				case XmlNodeType.CDATA:
-					return DomNodeType.Cdata;
+					return DomNodeType.CData;
 				default:
 					throw new ArgumentOutOfRangeException("type");
 			}

@@ -11,13 +11,13 @@ namespace Prirodor.Logic.Implementations.Html
 	{
 		#region Fields -> Private
 
-		private readonly Common.Html.HtmlNode mContainer;
+		private readonly HtmlAgilityPack.HtmlNode mContainer;
 
 		#endregion
 
 		#region Constructors
 
-		public EditableHtmlNode(Common.Html.HtmlNode node)
+		public EditableHtmlNode(HtmlAgilityPack.HtmlNode node)
 		{
 			if (node == null)
 				throw new ArgumentNullException("node");

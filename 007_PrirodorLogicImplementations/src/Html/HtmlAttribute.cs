@@ -16,8 +16,8 @@ namespace Prirodor.Logic.Implementations.Html
 
 		#region Constructors
 
-		public HtmlAttribute(Common.Html.HtmlAttribute attribute)
-			: base(attribute)
+		public HtmlAttribute(HtmlAgilityPack.HtmlAttribute attribute)
+			: base(new Common.Html.HtmlBaseNode(attribute))
 		{
 			mValue = attribute.Value;
 		}

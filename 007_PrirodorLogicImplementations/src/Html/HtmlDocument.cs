@@ -19,7 +19,7 @@ namespace Prirodor.Logic.Implementations.Html
 
 		#region Constructors
 
-		public HtmlDocument(Common.Html.HtmlDocument document)
+		public HtmlDocument(HtmlAgilityPack.HtmlDocument document)
 		{
 			if (document == null)
 				throw new ArgumentNullException("document");

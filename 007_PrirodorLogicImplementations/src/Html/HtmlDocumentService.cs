@@ -15,12 +15,12 @@ namespace Prirodor.Logic.Implementations.Html
         {
             // ElementsFlags is a static table, so removing "form" here affects all later parsing,
             // not just documents this instance creates.
-            Common.Html.HtmlNode.ElementsFlags.Remove( "form" );
+            HtmlAgilityPack.HtmlNode.ElementsFlags.Remove( "form" );
         }
 
         public IHtmlDocument Create( string sourceCode, System.Text.Encoding encoding = null )
         {
-            var doc = new Common.Html.HtmlDocument();
+            var doc = new HtmlAgilityPack.HtmlDocument();
 
             if( encoding != null )
                 doc.OptionDefaultStreamEncoding = encoding;

@@ -2,6 +2,7 @@ using Prirodor.Libraries.Html;
 using Prirodor.Libraries.Interfaces;
 using Prirodor.Libraries.Interfaces.Html;
 using Common.Html;
+using HtmlAgilityPack;
 
 namespace Prirodor.Logic.Implementations.Html
 {
@@ -11,7 +12,7 @@ namespace Prirodor.Logic.Implementations.Html
     /// </summary>
     public class HtmlNode : BaseHtmlNode, IHtmlNode, IBaseHtmlNode
     {
-        readonly private Common.Html.HtmlNode _node;
+        readonly private HtmlAgilityPack.HtmlNode _node;
         private int? _outerLength;
         private string _innerHtml;
         private IHtmlAttribute[] _attributes;
@@ -55,9 +56,9 @@ namespace Prirodor.Logic.Implementations.Html
         /// <summary>
         /// Lets ToEditableNode reach the parser node behind the interface.
         /// </summary>
-        internal Common.Html.HtmlNode Node => _node;
+        internal HtmlAgilityPack.HtmlNode Node => _node;
 
-        public HtmlNode( Common.Html.HtmlNode node ) : base( node )
+        public HtmlNode( HtmlAgilityPack.HtmlNode node ) : base( new HtmlBaseNode( node ) )
         {
 
             _node = node ?? throw new System.ArgumentNullException( nameof( node ) );
@@ -70,7 +71,7 @@ namespace Prirodor.Logic.Implementations.Html
         public IBaseHtmlNode SelectSingleNode( string xpath )
         {
             var n = _node.SelectSingleNode( xpath );
-            return n.ToBaseNode();
+            return n.ToNode();
         }
 
         public System.Collections.Generic.IEnumerable<IHtmlNode> DescendantsAndSelf()
@@ -86,7 +87,7 @@ namespace Prirodor.Logic.Implementations.Html
         public System.Collections.Generic.IEnumerable<IBaseHtmlNode> SelectNodes( string xpath )
         {
             var nodes = _node.SelectNodes( xpath );
-            return nodes.ToBaseNodes();
+            return nodes?.ToNodes();
         }
 
         public string GetAttributeValue( string name, string def )

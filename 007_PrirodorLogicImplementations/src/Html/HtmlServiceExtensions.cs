@@ -3,6 +3,7 @@ using Prirodor.Libraries.Html;
 using Prirodor.Libraries.Interfaces;
 using Prirodor.Libraries.Interfaces.Html;
 using Common.Html;
+using HtmlAgilityPack;
 
 namespace Prirodor.Logic.Implementations.Html
 {
@@ -15,11 +16,11 @@ namespace Prirodor.Logic.Implementations.Html
         /// <summary>
         /// Plain numeric cast, valid only while both enums keep the same member values.
         /// </summary>
-        public static Prirodor.Libraries.Html.HtmlNodeType ToNodeType( this Common.Html.HtmlNodeType type )
+        public static Prirodor.Libraries.Html.HtmlNodeType ToNodeType( this HtmlAgilityPack.HtmlNodeType type )
         {
             return (Prirodor.Libraries.Html.HtmlNodeType)type;
         }
-        public static Prirodor.Libraries.Html.HtmlParseErrorCode ToErrorCode( this Common.Html.HtmlParseErrorCode type )
+        public static Prirodor.Libraries.Html.HtmlParseErrorCode ToErrorCode( this HtmlAgilityPack.HtmlParseErrorCode type )
         {
             return (Prirodor.Libraries.Html.HtmlParseErrorCode)type;
         }
@@ -32,13 +33,13 @@ namespace Prirodor.Logic.Implementations.Html
             if( node == null )
                 return null;
 
-            if( node is Common.Html.HtmlAttribute a )
+            if( ( (HtmlBaseNode)node ).Attribute is HtmlAgilityPack.HtmlAttribute a )
                 return a.ToAttribute();
             // Any base node that is not an attribute is assumed to be an element node; other types
             // fail the cast.
-            return ( (Common.Html.HtmlNode)node ).ToNode();
+            return ( (HtmlBaseNode)node ).Node.ToNode();
         }
-        public static IHtmlNode ToNode( this Common.Html.HtmlNode node )
+        public static IHtmlNode ToNode( this HtmlAgilityPack.HtmlNode node )
         {
             if( node == null )
                 return null;
@@ -47,7 +48,7 @@ namespace Prirodor.Logic.Implementations.Html
         /// <summary>
         /// Null entries in the collection become null elements in the result array.
         /// </summary>
-        public static IHtmlNode[] ToNodes( this System.Collections.Generic.IEnumerable<Common.Html.HtmlNode> collection )
+        public static IHtmlNode[] ToNodes( this System.Collections.Generic.IEnumerable<HtmlAgilityPack.HtmlNode> collection )
         {
             if( collection == null )
                 throw new System.ArgumentNullException( nameof( collection ) );
@@ -71,7 +72,7 @@ namespace Prirodor.Logic.Implementations.Html
             return collection.Select( node => node.ToNode() ).ToArray();
         }
 
-        static private IHtmlAttribute ToAttribute( this Common.Html.HtmlAttribute a )
+        static private IHtmlAttribute ToAttribute( this HtmlAgilityPack.HtmlAttribute a )
         {
             if( a == null )
                 return null;

@@ -103,15 +103,15 @@ namespace Prirodor.Logic.Implementations.Parsing
 
       switch (parserData.SupportedContentType)
       {
-        case SupportedContentType.Html:
+        case SupportedContentType.TextHtml:
           return ExtractHtmlText(parserData);
-        case SupportedContentType.Xml:
+        case SupportedContentType.TextXml:
           return ParseXml(parserData);
-        case SupportedContentType.Text:
+        case SupportedContentType.TextPlain:
           // Plain text is passed through as is, since CleanText later trims it and drops empty
           // lines.
           return parserData.SourceCode;
-        case SupportedContentType.Csv:
+        case SupportedContentType.TextCsv:
           return ParseCsv(parserData);
         case SupportedContentType.Pdf:
           return ParsePdf(parserData);
@@ -238,7 +238,7 @@ namespace Prirodor.Logic.Implementations.Parsing
     private string ExtractHtmlText(IHtmlDocument htmlDocument)
     {
       // Documents without an html tag are rejected before any text is gathered.
-      if (!htmlDocument.IsValidHtml())
+      if (!AnalysisHelper.IsValidHtml(htmlDocument))
         throw new Exception(CommonResources.ContentTypesHelper_Text_DocumentMissingHtmlTag);
 
       var list = new List<TagText>();
@@ -249,7 +249,7 @@ namespace Prirodor.Logic.Implementations.Parsing
         if (node.ParentNode == null)
           continue;
 
-        if (node.Skip())
+        if (AnalysisHelper.Skip(node))
           continue;
 
         if (node.NodeType == HtmlNodeType.Comment)
@@ -263,10 +263,10 @@ namespace Prirodor.Logic.Implementations.Parsing
 
         // Inside head, only div and span leaves contribute text, which keeps out title, meta and
         // script content.
-        if (node.HasParent(HtmlElements.Head) && element != ElementType.Div && element != ElementType.Span)
+        if (node.HasParent(HtmlElements.Head) && element != ElementType.Text)
           continue;
 
-        var texts = node.GetTexts(element);
+        var texts = AnalysisHelper.GetTexts(node, element);
         list.AddRange(texts);
       }
 

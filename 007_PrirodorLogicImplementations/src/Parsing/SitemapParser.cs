@@ -41,7 +41,7 @@ namespace Prirodor.Logic.Implementations.Parsing
 		{
 			// Loading with validation enabled, so a sitemap that fails validation stops Create
 			// instead of yielding a partial parser.
-			Sitemap = Sitemap.LoadFromXml(_document, SitemapParsingOptions.EnableSitemapValidation);
+			Sitemap = Sitemap.LoadFromXml(_document, SitemapParsingOptions.Strict);
 
 			Hyperlinks = Sitemap.Items.Select(i => new KeyValuePair<string, string>(i.Location, i.Location)).ToArray();
 

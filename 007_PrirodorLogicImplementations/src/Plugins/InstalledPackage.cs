@@ -13,10 +13,8 @@ namespace Prirodor.Logic.Implementations.Plugins
 	using Prirodor.Base.IO;
 	using Prirodor.Libraries.Interfaces;
 	using Prirodor.Libraries.Plugins;
-	using Prirodor.Logic.AGlobal;
 	using Common;
 	using Common.Res;
-	using Common.Security;
 
 	/// <summary>
 	/// Represents installed package.

@@ -14,10 +14,8 @@ namespace Prirodor.Logic.Implementations.Plugins
 	using Prirodor.Base.IO;
 	using Prirodor.Libraries.Interfaces;
 	using Prirodor.Libraries.Plugins;
-	using Prirodor.Logic.AGlobal;
 	using Common;
 	using Common.Res;
-	using Common.Security;
 
 	/// <summary>
 	/// Represents plugins deploy.
@@ -94,9 +92,9 @@ namespace Prirodor.Logic.Implementations.Plugins
 
 				// The info record is written into the archive under this name, so an input file
 				// with the same name, in any letter case, would clash with it.
-				if (string.Equals(Path.GetFileName(pathsToFile), PluginPackage.InfoFileName, StringComparison.OrdinalIgnoreCase))
+				if (string.Equals(Path.GetFileName(pathsToFile), PluginPackageInfo.FileName, StringComparison.OrdinalIgnoreCase))
 				{
-					throw new ArgumentException(string.Format(CommonResources.PluginDeploy_Text_CantContainFile, PluginPackage.InfoFileName));
+					throw new ArgumentException(string.Format(CommonResources.PluginDeploy_Text_CantContainFile, PluginPackageInfo.FileName));
 				}
 			}
 
@@ -157,7 +155,7 @@ namespace Prirodor.Logic.Implementations.Plugins
 				{
 					// Only invalid metadata and load errors block packaging; other disable reasons
 					// are allowed through.
-					if (plugin.DisabledReason.Value.In(PluginDisableReason.InvalidMetadata, PluginDisableReason.LoadError))
+					if (plugin.DisabledReason.Value.In(PluginDisableReason.EmptyName, PluginDisableReason.InvalidId))
 					{
 						throw new PackageValidationException(TextHelper.StringFormat(CommonResources.PluginDeploy_Text_InvalidMetadata, plugin.GetValue().GetType().Name, plugin.DisabledReason.Value.GetDisplayName()));
 					}
@@ -185,7 +183,7 @@ namespace Prirodor.Logic.Implementations.Plugins
 				}
 
 				// The info record goes in after all input files.
-				archive.CreateEntry(PluginPackage.InfoFileName, PluginPackageInfoToXml(info), null);
+				archive.CreateEntry(PluginPackageInfo.FileName, PluginPackageInfoToXml(info), null);
 			}
 
 			return pluginPath;

@@ -6,7 +6,6 @@ using Prirodor.Base.IO;
 using Prirodor.Base.Model;
 using Prirodor.API.Analysis;
 using Prirodor.Base.Export;
-using Prirodor.Libraries.Protection.Technology;
 using Common.Res;
 using System.ComponentModel;
 
@@ -15,7 +14,7 @@ namespace Prirodor.Logic.Implementations.Plugins
     /// <summary>
     /// Supports exporting of plugin execution results
     /// </summary>
-    [LicenseProvider(typeof(ProtectedLicenseProvider))]
+    [LicenseProvider(typeof(LicenseCore.LicenseEngineProvider))]
     public static class PluginsExport
     {
         /// <summary>

@@ -431,7 +431,7 @@ namespace Prirodor.Logic.Implementations.Plugins
 		/// <param name="directory">Directory to check.</param>
 		private bool CheckDirectory(string checksum, string directory)
 		{
-			return string.Equals(checksum, PluginPackage.CreateChecksum(Directory.GetFiles(directory).Where(i => !i.EndsWith(Constants.PluginPackageManifestFile, StringComparison.OrdinalIgnoreCase)).ToArray()), StringComparison.OrdinalIgnoreCase);
+			return string.Equals(checksum, PluginPackage.CreateChecksum(Directory.GetFiles(directory).Where(i => !i.EndsWith(Common.Constants.PluginPackageManifestFile, StringComparison.OrdinalIgnoreCase)).ToArray()), StringComparison.OrdinalIgnoreCase);
 		}
 
 		private void RemovePackage(PluginPackage package)
@@ -464,7 +464,7 @@ namespace Prirodor.Logic.Implementations.Plugins
 		/// <param name="directory">The directory of the plugin.</param>
 		private PluginPackageInfo GetPackageInfo(string directory)
 		{
-			var manifest = Path.Combine(directory, Constants.PluginPackageManifestFile);
+			var manifest = Path.Combine(directory, Common.Constants.PluginPackageManifestFile);
 			if (!File.Exists(manifest))
 			{
 				return null;
@@ -504,7 +504,7 @@ namespace Prirodor.Logic.Implementations.Plugins
 			}
 			catch
 			{
-				_initializationManager.InvalidFile(InitializationSource.LoadPlugins, filename);
+				_initializationManager.InvalidFile(InitializationSource.PluginPackages, filename);
 				return new PluginPackagesFile();
 			}
 		}
@@ -583,7 +583,7 @@ namespace Prirodor.Logic.Implementations.Plugins
 			}
 			var destination = _appTemp.GetTempPath(true);
 			string extension = Path.GetExtension(packagePath);
-			if (extension.EndsWith(Constants.PluginPackageFileExtension, StringComparison.OrdinalIgnoreCase))
+			if (extension.EndsWith(Common.Constants.PluginPackageFileExtension, StringComparison.OrdinalIgnoreCase))
 			{
 				ZipFile.ExtractToDirectory(packagePath, destination);
 			}

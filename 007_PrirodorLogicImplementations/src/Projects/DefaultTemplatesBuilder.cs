@@ -264,9 +264,9 @@ namespace Prirodor.Logic.Implementations.Projects
             // Only the SEO-related settings are assigned and listed in Properties. Every other
             // setting keeps its ProjectSettings default and is not named in Properties.
             var settings = new ProjectSettings();
-            // Adds every individual value of PageArea that EnumHelper finds from PageArea.All.
+            // Adds every value of PageArea except None.
             // AddRange appends to whatever the new ProjectSettings already holds.
-            settings.DuplicateContentAreas.AddRange(EnumHelper.GetAllValues(PageArea.All));
+            settings.DuplicateContentAreas.AddRange(EnumHelper.GetAllValues(PageArea.None));
             template.Properties.Add(ReflectionHelper<ProjectSettings>.GetXmlName(x => x.DuplicateContentAreas));
             settings.IncludeDuplicateContent = true;
             template.Properties.Add(ReflectionHelper<ProjectSettings>.GetXmlName(x => x.IncludeDuplicateContent));

@@ -6,7 +6,6 @@ using Prirodor.Base.App;
 using Prirodor.Base.IO;
 using Prirodor.Base.Model;
 using Prirodor.Base.UI;
-using Prirodor.Base.Options.BasicOptions;
 using Prirodor.Libraries;
 using Prirodor.Libraries.Interfaces;
 using Prirodor.Libraries.Projects;
@@ -33,6 +32,20 @@ namespace Prirodor.Logic.Implementations.Projects
 		private readonly IAppHub appHub;
 		private readonly IDialogHelper dialogHelper;
 		private readonly ITaskWorkerFactory taskWorkerFactory;
+
+		public ProjectTemplates(ISoftwareDefaults defaults, IStorageProvider storageProvider, IInitializationManager initializationManager, IPluginsManager pluginsManager, ISiteAnalyzer siteAnalyzer, IUndoRedoManager undoRedoManager, IAppHub appHub, IDialogHelper dialogHelper, ITaskWorkerFactory taskWorkerFactory)
+			: base(defaults, dialogHelper, "xml", "Templates", InitializationSource.ProjectTemplates)
+		{
+			this.defaults = defaults;
+			this.storageProvider = storageProvider;
+			this.initializationManager = initializationManager;
+			this.pluginsManager = pluginsManager;
+			this.siteAnalyzer = siteAnalyzer;
+			this.undoRedoManager = undoRedoManager;
+			this.appHub = appHub;
+			this.dialogHelper = dialogHelper;
+			this.taskWorkerFactory = taskWorkerFactory;
+		}
 
 		public event EventHandler Changed;
 
@@ -79,7 +92,7 @@ namespace Prirodor.Logic.Implementations.Projects
             this.taskWorkerFactory
 				.Create(CommonResources.Title_ProjectTemplate, TaskWorkerAction.Export)
 				.SetPremiumFeature()
-                .SaveFileDialog(LocationGroup.Any, CommonResources.FileDialog_ExportTemplateAs, DialogFilters.SaveXml)
+                .SaveFileDialog(LocationGroup.ProjectTemplate, CommonResources.FileDialog_ExportTemplateAs, DialogFilters.SaveXml)
                 .DoWork(delegate (ITaskWorker<NoWorkerType> w, string p) { this.SaveFile(p, template); })
                 .ShowExportedDialog(CommonResources.Notification_TemplateExported)
                 .Run();
@@ -93,8 +106,8 @@ namespace Prirodor.Logic.Implementations.Projects
 			this.taskWorkerFactory
 				.Create<ProjectTemplate>(CommonResources.Title_ProjectTemplate, TaskWorkerAction.Import)
 				.SetPremiumFeature()
-                .OpenFileDialog(LocationGroup.Any, CommonResources.FileDialog_ImportTemplate, DialogFilters.OpenXml)
-                .DoWork<string>(
+                .OpenFileDialog(LocationGroup.ProjectTemplate, CommonResources.FileDialog_ImportTemplate, DialogFilters.OpenXml)
+                .DoWork(
 					delegate (ITaskWorker<ProjectTemplate> w, string p)
 					{
 						ProjectTemplate template = this.LoadFile(p);
@@ -219,7 +232,7 @@ namespace Prirodor.Logic.Implementations.Projects
 
 						bool isPassword = p.GetAttribute<PasswordAttribute>() != null;
 
-						ProjectSettingsProperty item = new ProjectSettingsProperty(p, p.Name, displayAtribute.GetName(), pgaAttribute.Group, p.GetXmlName(true), isPassword);
+						ProjectSettingsProperty item = new ProjectSettingsProperty(p, p.Name, displayAtribute.GetName(), pgaAttribute.Group, ReflectionHelper.GetXmlName(p, true), isPassword);
 						lst.Add(item);
 					}
 				}
@@ -265,9 +278,9 @@ namespace Prirodor.Logic.Implementations.Projects
 			{
 				// Collections and read-only properties are skipped here; collections are handled
 				// by the clear and copy steps below.
-				if (item.GetSetMethod() != null && !item.PropertyType.IsNonStringEnumerable())
+				if (item.GetSetMethod() != null && !ReflectionHelper.IsNonStringEnumerable(item.PropertyType))
 				{
-					string xmlName = item.GetXmlName(false);
+					string xmlName = ReflectionHelper.GetXmlName(item, false);
 					if (template.Properties.Contains(xmlName))
 					{   // copy only if the template supports the setting (old templates may not support all settings, we need to apply them only for the supported ones)
 						object value = item.GetValue(template.Settings, null);
@@ -317,7 +330,7 @@ namespace Prirodor.Logic.Implementations.Projects
 				{
 					if (!obj.Properties.Contains(item.XmlName))
 					{
-						if (item.Property.PropertyType.IsNonStringEnumerable())
+						if (ReflectionHelper.IsNonStringEnumerable(item.Property.PropertyType))
 						{
 							// reset all collections
 							System.Collections.IList collection = (System.Collections.IList)item.Property.GetValue(obj.Settings, null);

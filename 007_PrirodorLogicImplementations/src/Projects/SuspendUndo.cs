@@ -7,7 +7,7 @@ namespace Prirodor.Logic.Implementations.Projects
     /// <summary>
     /// Suspends undo operations on the given undo redo manager
     /// </summary>
-    [LicenseProvider(typeof(Prirodor.Libraries.Protection.Technology.ProtectedLicenseProvider))]
+    [LicenseProvider(typeof(LicenseCore.LicenseEngineProvider))]
     internal sealed class SuspendUndo : IDisposable
     {
         /// <summary>

@@ -3,14 +3,13 @@ using System.Reflection;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using Prirodor.Base.Model;
-using Prirodor.Libraries.Protection.Technology;
 
 namespace Prirodor.Logic.Implementations.Projects
 {
     /// <summary>
     /// Contains information about an undo redo item
     /// </summary>
-    [LicenseProvider(typeof(ProtectedLicenseProvider))]
+    [LicenseProvider(typeof(LicenseCore.LicenseEngineProvider))]
     public abstract class UndoRedoItem
     {
         /// <summary>

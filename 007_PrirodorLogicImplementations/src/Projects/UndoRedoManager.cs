@@ -7,14 +7,13 @@ using System.Runtime.CompilerServices;
 using Prirodor.Libraries.Interfaces;
 using System.ComponentModel;
 using Common;
-using Prirodor.Libraries.Protection.Technology;
 
 namespace Prirodor.Logic.Implementations.Projects
 {
     /// <summary>
     /// Allows for managing undo and redo operations
     /// </summary>
-    [LicenseProvider(typeof(ProtectedLicenseProvider))]
+    [LicenseProvider(typeof(LicenseCore.LicenseEngineProvider))]
     public sealed class UndoRedoManager : IUndoRedoManager, INotifyPropertyChanged
     {
         /// <summary>

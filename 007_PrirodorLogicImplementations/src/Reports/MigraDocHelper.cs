@@ -1,6 +1,6 @@
 using System;
 using Prirodor.API.Reports;
-using MigraDoc.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel;
 
 namespace Prirodor.Logic.Implementations.Reports
 {
@@ -13,11 +13,11 @@ namespace Prirodor.Logic.Implementations.Reports
 		{
 			switch (unit)
 			{
-				case ReportSizeUnit.Centimeter:
+				case ReportSizeUnit.Centimeters:
 					return UnitType.Centimeter;
-				case ReportSizeUnit.Inch:
+				case ReportSizeUnit.Inches:
 					return UnitType.Inch;
-				case ReportSizeUnit.Point:
+				case ReportSizeUnit.Points:
 					return UnitType.Point;
 				default:
 					throw new ArgumentOutOfRangeException();

@@ -2,14 +2,12 @@ using System;
 using System.Globalization;
 using Prirodor.API.Reports;
 using ARSoft.Tools.Net;
-using Common.Models;
 using Common.Res;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.DocumentObjectModel.IO;
-using PdfSharp.Drawing;
-using Prirodor.Logic.Implementations.Reports.MigraDocReports;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel.IO;
+using PdfSharpCore.Drawing;
 using CultureInfo = System.Globalization.CultureInfo;
 
 namespace Prirodor.Logic.Implementations.Reports
@@ -222,8 +220,8 @@ namespace Prirodor.Logic.Implementations.Reports
 
             font = font ?? _settings.HeadingFont;
             var paragraph = new Paragraph();
-            paragraph.Format.SpaceBefore = new Unit(5, MigraDoc.DocumentObjectModel.UnitType.Point);
-            paragraph.Format.SpaceAfter = new Unit(5, MigraDoc.DocumentObjectModel.UnitType.Point);
+            paragraph.Format.SpaceBefore = new Unit(5, MigraDocCore.DocumentObjectModel.UnitType.Point);
+            paragraph.Format.SpaceAfter = new Unit(5, MigraDocCore.DocumentObjectModel.UnitType.Point);
             paragraph.Format.Alignment = alignment;
             // The leading line break adds a blank line above the heading text, on top of the 5 pt
             // space before it.
@@ -262,8 +260,8 @@ namespace Prirodor.Logic.Implementations.Reports
         {
             var table = new Table
             {
-                BottomPadding = new Unit(3, MigraDoc.DocumentObjectModel.UnitType.Point),
-                TopPadding = new Unit(3, MigraDoc.DocumentObjectModel.UnitType.Point),
+                BottomPadding = new Unit(3, MigraDocCore.DocumentObjectModel.UnitType.Point),
+                TopPadding = new Unit(3, MigraDocCore.DocumentObjectModel.UnitType.Point),
                 Format = { Font = _settings.TextFont.ToFont() }
             };
             // The table is added to the section with no columns; callers must add columns before
@@ -313,8 +311,8 @@ namespace Prirodor.Logic.Implementations.Reports
                 throw new ArgumentException(CommonResources.Exc_ValueIsNullOrEmpty, nameof(url));
 
             var paragraph = new Paragraph();
-            paragraph.Format.SpaceBefore = new Unit(5, MigraDoc.DocumentObjectModel.UnitType.Point);
-            paragraph.Format.SpaceAfter = new Unit(5, MigraDoc.DocumentObjectModel.UnitType.Point);
+            paragraph.Format.SpaceBefore = new Unit(5, MigraDocCore.DocumentObjectModel.UnitType.Point);
+            paragraph.Format.SpaceAfter = new Unit(5, MigraDocCore.DocumentObjectModel.UnitType.Point);
             paragraph.Format.Alignment = ParagraphAlignment.Left;
 
             var hyperlink = CreateLink(url, font);

@@ -44,7 +44,7 @@ namespace Prirodor.Logic.Implementations.Reports
 
             // The work runs on a background task, and the callback is invoked once it finishes,
             // whether or not generation succeeded.
-            taskWorkerFactory.Create<ReportPluginResult>(Common.Res.CommonResources.Title_ReportGeneration, TaskWorkerAction.Execute)
+            taskWorkerFactory.Create<ReportPluginResult>(Common.Res.CommonResources.Title_ReportGeneration, TaskWorkerAction.None)
                 .DoWork((w, p) =>
                     {
                         try

@@ -8,6 +8,7 @@ using Prirodor.Base.UI;
 using Prirodor.Libraries.Interfaces;
 using Prirodor.Libraries.Plugins;
 using Prirodor.Libraries.Reports;
+using Prirodor.API.Reports;
 using Common.Res;
 
 namespace Prirodor.Logic.Implementations.Reports
@@ -43,9 +44,9 @@ namespace Prirodor.Logic.Implementations.Reports
                 ReportSetup setup = LoadFileOrDefault(file);
 
                 if (setup == null)
-                    initializationManager.InvalidFile(InitializationSource.ReportSetups, file);
+                    initializationManager.InvalidFile(InitializationSource.ReportsHistory, file);
                 else if (!setup.Info.IsCompatible(softwareDefaults))
-                    initializationManager.InvalidFileVersion(InitializationSource.ReportSetups, file, setup.Info.MinVersion);
+                    initializationManager.InvalidFileVersion(InitializationSource.ReportsHistory, file, setup.Info.MinVersion);
                 else
                     history.Add(setup);
             }
@@ -102,9 +103,9 @@ namespace Prirodor.Logic.Implementations.Reports
             if (setup == null)
                 throw new ArgumentNullException(nameof(setup));
 
-            taskWorkerFactory.Create(Common.Res.CommonResources.Title_ReportHistory, TaskWorkerAction.Save)
+            taskWorkerFactory.Create(Common.Res.CommonResources.Title_ReportHistory, TaskWorkerAction.None)
                 .SetPremiumFeature()
-                .SaveFileDialog(LocationGroup.ReportConfigShare, Common.Res.CommonResources.FileDialog_ExportReportSetup, DialogFilters.SaveReportSetup)
+                .SaveFileDialog(LocationGroup.ReportSetup, Common.Res.CommonResources.FileDialog_ExportReportSetup, DialogFilters.SaveReportSetup)
                 .DoWork((w, p) => setup.Save(p))
                 .ShowExportedDialog(Common.Res.CommonResources.Notification_ReportSetupExported)
                 .Run();
@@ -112,9 +113,9 @@ namespace Prirodor.Logic.Implementations.Reports
 
         public void Import(Action<ReportSetup> finishAction)
         {
-            taskWorkerFactory.Create<ReportSetup>(Common.Res.CommonResources.Title_ReportHistory, TaskWorkerAction.Open)
+            taskWorkerFactory.Create<ReportSetup>(Common.Res.CommonResources.Title_ReportHistory, TaskWorkerAction.None)
                 .SetPremiumFeature()
-                .OpenFileDialog(LocationGroup.ReportConfigShare, Common.Res.CommonResources.FileDialog_OpenReportSetup, DialogFilters.OpenReportSetup)
+                .OpenFileDialog(LocationGroup.ReportSetup, Common.Res.CommonResources.FileDialog_OpenReportSetup, DialogFilters.OpenReportSetup)
                 .DoWork((w, p) =>
                 {
                     // A load failure here is left to the task worker, and no null is returned for

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
-using MigraDoc.DocumentObjectModel;
-using PdfSharp.Drawing;
+using MigraDocCore.DocumentObjectModel;
+using PdfSharpCore.Drawing;
 
 namespace Prirodor.Logic.Implementations.Reports
 {

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using Prirodor.Base.App;
 using Prirodor.Base.IO;
-using Prirodor.Base.IO.Schema;
 using Prirodor.Base.Model;
 using Prirodor.Libraries.Interfaces;
 using Prirodor.Libraries.Settings;
@@ -24,6 +23,13 @@ namespace Prirodor.Logic.Implementations.Settings
     {
         private readonly IStorageProvider _storageProvider;
         private readonly IInitializationManager _initializationManager;
+
+        public SearchEnginesManager(ISoftwareDefaults softwareDefaults, Prirodor.Base.UI.IDialogHelper dialogHelper, IStorageProvider storageProvider, IInitializationManager initializationManager)
+            : base(softwareDefaults, dialogHelper, "xml", "SearchEngines", InitializationSource.SearchEngines)
+        {
+            _storageProvider = storageProvider;
+            _initializationManager = initializationManager;
+        }
 
         public ObservableCollection<SearchEngine> Items
         {

@@ -11,6 +11,10 @@ using Prirodor.Libraries.Http;
 using Prirodor.Libraries.Interfaces;
 using Prirodor.Logic.Implementations.Core;
 using Common.WPF;
+using Prirodor.Base.App;
+using Prirodor.Base.UI;
+using Prirodor.Base.Options;
+using Common.Res;
 
 namespace Prirodor.Logic.Implementations.Tools
 {
@@ -57,6 +61,13 @@ namespace Prirodor.Logic.Implementations.Tools
         private readonly IFileManager _fileManager;
         private X509Certificate2 _x509Certificate;
 
+        public CertificateViewerWorker(IAppHub appHub, IErrorsManager errorsManager, IDialogHelper dialogHelper, IApplicationLog applicationLog, IOptionsManager optionsManager, IFileManager fileManager, INetProvider netProvider)
+            : base(appHub, errorsManager, dialogHelper, applicationLog, optionsManager, fileManager, CommonResources.Title_CertificateViewer, UrlInputType.Url)
+        {
+            _netProvider = netProvider;
+            _fileManager = fileManager;
+        }
+
         /// <summary>
         /// Does the work.
         /// </summary>
@@ -69,7 +80,7 @@ namespace Prirodor.Logic.Implementations.Tools
             IWebResponse response;
             try
             {
-                response = _netProvider.GetWebResponse(UrlLogSource.Certificate, request);
+                response = _netProvider.GetWebResponse(UrlLogSource.Utilization, request);
             }
             catch (WebResponseException ex)
             {
@@ -107,7 +118,7 @@ namespace Prirodor.Logic.Implementations.Tools
 
             // A null result clears the displayed certificate. _x509Certificate is not reset here,
             // so it can still hold the certificate from an earlier run.
-            return CreateResult<Certificate>(start, null);
+            return CreateResult(start, null);
 
         }
 

@@ -9,9 +9,12 @@ using Prirodor.Libraries.Interfaces;
 using Prirodor.Libraries.Web.Minification;
 using Prirodor.Logic.Implementations.Core;
 using Common;
+using JetBrains.Annotations;
 using Common.Res;
 using Common.WPF;
 using Prirodor.Base.IO;
+using Prirodor.Base.UI;
+using Prirodor.Base.Options;
 
 #endregion
 
@@ -27,6 +30,13 @@ namespace Prirodor.Logic.Implementations.Tools
 		private readonly ITaskWorkerFactory _taskWorkerFactory;
 		private RelayCommand _exportCommand;
 		private CodeMinifierResult _result;
+
+		public CodeMinifierToolWorker(IAppHub appHub, IErrorsManager errorsManager, IDialogHelper dialogHelper, IApplicationLog applicationLog, IOptionsManager optionsManager, IFileManager fileManager, ICodeMinifier codeMinifier, ITaskWorkerFactory taskWorkerFactory)
+			: base(appHub, errorsManager, dialogHelper, applicationLog, optionsManager, fileManager, CommonResources.Title_CodeMinifier, UrlInputType.UrlOrPath)
+		{
+			_codeMinifier = codeMinifier;
+			_taskWorkerFactory = taskWorkerFactory;
+		}
 
 		public CodeMinifierResult Result
 		{
@@ -128,7 +138,7 @@ namespace Prirodor.Logic.Implementations.Tools
 			String r = Result.Result;
 
 			_taskWorkerFactory.Create(CommonResources.Title_CodeMinifier, TaskWorkerAction.Export)
-				.SaveFileDialog(LocationGroup.Codes, CommonResources.FileDialog_SaveAs, f, Result.FileName)
+				.SaveFileDialog(LocationGroup.Minifier, CommonResources.FileDialog_SaveAs, f, Result.FileName)
 				.DoSaveWork(r)
 				.ShowExportedDialog(null, true)
 				.Run();

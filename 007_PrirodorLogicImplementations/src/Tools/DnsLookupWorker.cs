@@ -10,6 +10,12 @@ using Prirodor.Libraries.Interfaces;
 using Prirodor.Libraries.Web.Dns;
 using Prirodor.Logic.Implementations.Core;
 using Common;
+using JetBrains.Annotations;
+using Prirodor.Base.App;
+using Prirodor.Base.UI;
+using Prirodor.Base.Options;
+using Prirodor.Base.IO;
+using Common.Res;
 
 #endregion
 
@@ -25,6 +31,12 @@ namespace Prirodor.Logic.Implementations.Tools
 		private DnsRecordType _recordType;
 		private DnsRecordGroup[] _results;
 		private string _asString;
+
+		public DnsLookupWorker(IAppHub appHub, IErrorsManager errorsManager, IDialogHelper dialogHelper, IApplicationLog applicationLog, IOptionsManager optionsManager, IFileManager fileManager, IDnsLookup dnsLookup)
+			: base(appHub, errorsManager, dialogHelper, applicationLog, optionsManager, fileManager, CommonResources.Title_DnsLookup, UrlInputType.HostnameOrIp)
+		{
+			_dnsLookup = dnsLookup;
+		}
 
 		public DnsRecordType RecordType
 		{
@@ -86,7 +98,7 @@ namespace Prirodor.Logic.Implementations.Tools
 
 			// All runs a single lookup that returns every group. Any other type returns one group,
 			// which is wrapped in an array so both paths give the same shape.
-			DnsRecordGroup[] r = _recordType == DnsRecordType.All ? _dnsLookup.Lookup(url) : new[] { _dnsLookup.Lookup(url, _recordType) };
+			DnsRecordGroup[] r = _recordType == DnsRecordType.Any ? _dnsLookup.Lookup(url) : new[] { _dnsLookup.Lookup(url, _recordType) };
 
 			// The input counts as successful only when at least one group holds records; a group
 			// list with no records is reported as unsuccessful.

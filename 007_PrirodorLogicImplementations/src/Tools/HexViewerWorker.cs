@@ -7,7 +7,14 @@ using Prirodor.Base.Model;
 using Prirodor.Libraries.Interfaces;
 using Prirodor.Logic.Implementations.Core;
 using Common;
+using JetBrains.Annotations;
 using Common.WPF;
+using Prirodor.Base.App;
+using Prirodor.Base.UI;
+using Prirodor.Base.Options;
+using Prirodor.Base.IO;
+using Common.Res;
+using Prirodor.Base.Net;
 
 #endregion
 
@@ -21,6 +28,11 @@ namespace Prirodor.Logic.Implementations.Tools
 	{
 		private RelayCommand _loadFromClipboardCommand;
 		private Encoding _encoding;
+
+		public HexViewerWorker(IAppHub appHub, IErrorsManager errorsManager, IDialogHelper dialogHelper, IApplicationLog applicationLog, IOptionsManager optionsManager, IFileManager fileManager, INetProvider netProvider)
+			: base(appHub, errorsManager, dialogHelper, applicationLog, optionsManager, fileManager, netProvider, CommonResources.Title_HexViewer, UrlInputType.UrlOrPath)
+		{
+		}
 
 		public Encoding Encoding
 		{

@@ -12,6 +12,11 @@ using Prirodor.Libraries.SEO;
 using Prirodor.Logic.Implementations.Core;
 using Common;
 using Common.Res;
+using Prirodor.Base.App;
+using Prirodor.Base.UI;
+using Prirodor.Base.Options;
+using Prirodor.Base.IO;
+using Prirodor.Base.Net;
 
 namespace Prirodor.Logic.Implementations.Tools
 {
@@ -30,6 +35,13 @@ namespace Prirodor.Logic.Implementations.Tools
 
         private KeywordsSortMember? _lastKeywordsSortMember;
         private SortingDirection? _lastKeywordsSortingDirection;
+
+        public KeywordsAnalyzerWorker(IAppHub appHub, IErrorsManager errorsManager, IDialogHelper dialogHelper, IApplicationLog applicationLog, IOptionsManager optionsManager, IFileManager fileManager, INetProvider netProvider, IContentParser contentParser)
+            : base(appHub, errorsManager, dialogHelper, applicationLog, optionsManager, fileManager, netProvider, CommonResources.Title_KeywordsAnalyzer, UrlInputType.UrlOrPath)
+        {
+            _contentParser = contentParser;
+            _keywords = new ObservableCollection<KeywordStatistics>();
+        }
 
 	    public string PlainText
 	    {
@@ -159,7 +171,7 @@ namespace Prirodor.Logic.Implementations.Tools
         protected override string CreateNotification(WorkerFinishEventArgs<ToolFinish<byte[], KeywordsAnalyzerData>> args)
         {
             // If not successful, call default implementation
-            if (args.Status != WorkerFinishStatus.Successful)
+            if (args.Status != WorkerFinishStatus.Completed)
                 return base.CreateNotification(args);
 
             // Create custom notification message

@@ -3,14 +3,25 @@ using Prirodor.Base.Model;
 using Prirodor.Libraries.Interfaces;
 using Prirodor.Libraries.Web.Whois;
 using Prirodor.Logic.Implementations.Core;
+using Prirodor.Base.App;
+using Prirodor.Base.UI;
+using Prirodor.Base.Options;
+using Prirodor.Base.IO;
+using Common.Res;
 
 namespace Prirodor.Logic.Implementations.Tools
 {
-    [LicenseProvider(typeof(ToolLicenseProvider))]
+    [LicenseProvider(typeof(LicenseCore.LicenseEngineProvider))]
     public class WhoisWorker : StringToolWorker<NoWorkerType, WhoisRecord>, IWhoisWorker
     {
         private WhoisRecord _result;
         private readonly IWhoisLookup _lookup;
+
+        public WhoisWorker(IAppHub appHub, IErrorsManager errorsManager, IDialogHelper dialogHelper, IApplicationLog applicationLog, IOptionsManager optionsManager, IFileManager fileManager, IWhoisLookup lookup)
+            : base(appHub, errorsManager, dialogHelper, applicationLog, optionsManager, fileManager, CommonResources.Title_Whois, UrlInputType.HostnameOrIp)
+        {
+            _lookup = lookup;
+        }
 
         static WhoisWorker()
         {

@@ -35,41 +35,41 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
             // Resource entries such as scripts or images are left out of this count. The full
             // count is still passed below as the section total.
-            var analysisPagesCount = OHNIJLCKODKEICIDAFEAOIOKKDHBKDGECEEH.Count(a => !a.IsResource);
+            var analysisPagesCount = _pages.Count(a => a.IsHtml);
 
-            if (HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.Errors.Count > 0)
+            if (_summary.Errors.Count > 0)
             {
                 // The cast to double keeps integer division from truncating to zero before
                 // scaling. For example, 45 of 60 gives 0.75 * 100 = 75, and Floor keeps it a whole
                 // percent. This only runs when there is at least one error, and the percentage
                 // stays 0 otherwise.
-                pagesWithErrors = (int)Math.Floor((double) analysisPagesCount/OHNIJLCKODKEICIDAFEAOIOKKDHBKDGECEEH.Count*100);
+                pagesWithErrors = (int)Math.Floor((double) analysisPagesCount/_pages.Count*100);
 
                 // Errors are grouped by kind, and only the seven largest groups go to the
                 // dashboard. Equal counts keep their first-seen order, because OrderByDescending
                 // is a stable sort.
-                topErrorGroups = HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.Errors
-                    .GroupBy(e => e.Error)
+                topErrorGroups = _summary.Errors
+                    .GroupBy(e => e.ErrorText)
                     .Select(g => new DashboardSummaryGroup(g.Key, g.Count()))
                     .OrderByDescending(g => g.Value)
                     .Take(7).ToArray();
             }
 
-            UpdateDashboardSummarySectionControl(HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.DashboardSummary.Errors, true, pagesWithErrors,
-                topErrorGroups, OHNIJLCKODKEICIDAFEAOIOKKDHBKDGECEEH.Count, analysisPagesCount);
+            UpdateDashboardSummarySectionControl(_summary.DashboardSummary.Errors, true, pagesWithErrors,
+                topErrorGroups, _pages.Count, analysisPagesCount);
         }
 
         void GenerateWarningsSectionData()
         {
             var topWarningGroups = new DashboardSummaryGroup[0];
 
-            if (HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.WarningsCount > 0)
+            if (_summary.WarningsCount > 0)
             {
                 // ToArray takes a snapshot first, so grouping does not enumerate the live
                 // collection while other pages keep adding to it.
-                topWarningGroups = HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.WarningsCollection
+                topWarningGroups = _summary.WarningsCollection
                     .ToArray()
-                    .GroupBy(e => e.WarningCode)
+                    .GroupBy(e => e.CodeName)
                     .Select(g => new DashboardSummaryGroup(g.Key, g.Count()))
                     .OrderByDescending(g => g.Value)
                     .Take(7).ToArray();
@@ -77,52 +77,49 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
             // A section switched off in settings is still filled with data. It is only flagged as
             // disabled.
-            bool isSectionAvailable = HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.Settings.IncludeWarnings;
-            UpdateDashboardSummarySectionControl(HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.DashboardSummary.Warnings, isSectionAvailable,
-                topWarningGroups, HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.WarningsCount, DashboardSummaryColors.WarningsBrushes);
+            bool isSectionAvailable = _summary.Settings.IncludeWarnings;
+            UpdateDashboardSummarySectionControl(_summary.DashboardSummary.Warnings, isSectionAvailable,
+                topWarningGroups, _summary.WarningsCount, DashboardSummaryColors.WarningsBrushes);
         }
 
         void GenerateDuplicateContentSectionData()
         {
             var topDuplicateContentGroups = new DashboardSummaryGroup[0];
 
-            if (HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.DuplicateContentCount > 0)
+            if (_summary.DuplicateContentCount > 0)
             {
-                // Entries without a PageUrl are dropped before grouping, because PageArea would
-                // otherwise be read through null.
-                topDuplicateContentGroups = HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.DuplicateContentCollection
+                topDuplicateContentGroups = _summary.DuplicateContentCollection
                     .ToArray()
-                    .Where(e => e.PageUrl != null)
-                    .GroupBy(e => e.PageUrl.PageArea)
+                    .GroupBy(e => e.AreaName)
                     .Select(g => new DashboardSummaryGroup(g.Key, g.Count()))
                     .OrderByDescending(g => g.Value)
                     .Take(7).ToArray();
             }
 
-            bool isSectionAvailable = HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.Settings.IncludeDuplicateContent;
-            UpdateDashboardSummarySectionControl(HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.DashboardSummary.DuplicateContent, isSectionAvailable,
-                topDuplicateContentGroups, HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.DuplicateContentCount, DashboardSummaryColors.DuplicateContentBrushes);
+            bool isSectionAvailable = _summary.Settings.IncludeDuplicateContent;
+            UpdateDashboardSummarySectionControl(_summary.DashboardSummary.DuplicateContent, isSectionAvailable,
+                topDuplicateContentGroups, _summary.DuplicateContentCount, DashboardSummaryColors.DuplicateContentBrushes);
         }
 
         void GenerateSeoTipsSectionData()
         {
             var topSeoTipGroups = new DashboardSummaryGroup[0];
 
-            if (HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.SeoTipsCount > 0)
+            if (_summary.SeoTipsCount > 0)
             {
-                // Tips are ranked by their Group, not by individual tip, so the seven slots cover
+                // Tips are ranked by their category, not by individual tip, so the seven slots cover
                 // categories.
-                topSeoTipGroups = HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.SeoTipsCollection
+                topSeoTipGroups = _summary.SeoTipsCollection
                     .ToArray()
-                    .GroupBy(e => e.Group)
+                    .GroupBy(e => e.CategoryName)
                     .Select(g => new DashboardSummaryGroup(g.Key, g.Count()))
                     .OrderByDescending(g => g.Value)
                     .Take(7).ToArray();
             }
 
-            bool isSectionAvailable = HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.Settings.IncludeSeoTips;
-            UpdateDashboardSummarySectionControl(HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.DashboardSummary.SeoTips, isSectionAvailable,
-                topSeoTipGroups, HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.SeoTipsCount,
+            bool isSectionAvailable = _summary.Settings.IncludeSeoTips;
+            UpdateDashboardSummarySectionControl(_summary.DashboardSummary.SeoTips, isSectionAvailable,
+                topSeoTipGroups, _summary.SeoTipsCount,
                 DashboardSummaryColors.SeoTipsBrushes);
         }
 
@@ -131,23 +128,23 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
             var brokenLinksCount = 100;
             var topLinkTypes = new DashboardSummaryGroup[0];
 
-            if (HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.LinksCheckerCount > 0)
+            if (_summary.LinksCheckerCount > 0)
             {
                 // This is the broken share of checked links as a whole percent. For example, 3
                 // broken of 40 checked gives 7.5, which floors to 7. The guard on
                 // LinksCheckerCount keeps the division from running with a zero denominator.
-                brokenLinksCount = (int)Math.Floor((double)HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.BrokenLinksCount/ HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.LinksCheckerCount * 100);
+                brokenLinksCount = (int)Math.Floor((double)_summary.BrokenLinksCount/ _summary.LinksCheckerCount * 100);
 
-                topLinkTypes = HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.LinksCheckerCollection
+                topLinkTypes = _summary.LinksCheckerCollection
                     .ToArray()
-                    .Where(l => l.IsBroken)
-                    .Select(l => new DashboardSummaryGroup(l.CheckResultCode, 1))
+                    .Where(l => l.Valid == false)
+                    .Select(l => new DashboardSummaryGroup(l.ValidStatus, 1))
                     .OrderByDescending(g => g.Value)
                     .Take(7).ToArray();
             }
 
-            UpdateDashboardSummarySectionControl(HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.DashboardSummary.LinksChecker, HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.Settings.IncludeLinksChecker, brokenLinksCount,
-                topLinkTypes, HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.LinksCheckerCount, HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.BrokenLinksCount);
+            UpdateDashboardSummarySectionControl(_summary.DashboardSummary.LinksChecker, _summary.Settings.IncludeLinksChecker, brokenLinksCount,
+                topLinkTypes, _summary.LinksCheckerCount, _summary.BrokenLinksCount);
         }
 
         /// <summary>
@@ -158,7 +155,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
         void UpdateDashboardSummarySectionControl(DashboardSummarySection section, bool enabled, int value, DashboardSummaryGroup[] data, int resultsCount, int invalidCount)
         {
             // Section properties are set on the UI thread because the dashboard binds to them.
-            RunOnUiThread(() =>
+            ChangedAction(() =>
             {
                 section.Results = data;
                 section.AllCount = resultsCount;
@@ -174,7 +171,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
         /// </summary>
         void UpdateDashboardSummarySectionControl(DashboardSummarySection section, bool enabled, DashboardSummaryGroup[] data, int resultsCount, Brush[] colors)
         {
-            RunOnUiThread(() =>
+            ChangedAction(() =>
             {
                 section.Results = data;
                 section.AllCount = resultsCount;
@@ -204,26 +201,26 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
         {
             // Bytes build up over the whole crawl. The display string is recomputed from the
             // running total each time.
-            HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.DownloadedBytes += page.DownloadedContentLength;
-            HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.Downloaded = HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.DownloadedBytes.ToSizeString();
+            _summary.DownloadedBytes += page.DownloadedContentLength;
+            _summary.Downloaded = _summary.DownloadedBytes.ToSizeString();
 
             // The total is divided as a double, so a zero URL count gives infinity or NaN rather
             // than an exception. For example, 2,500,000 bytes over 50 URLs is 50,000 bytes per
             // URL, which shows as 50.0 KB.
-            var avgSizePerUrl = HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.DownloadedBytes/(double)HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.UrlsCount;
+            var avgSizePerUrl = _summary.DownloadedBytes/(double)_summary.UrlsCount;
             // This divides by 1000, not 1024, so the figure is in decimal kilobytes.
-            HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.AverageSizeKb = Math.Round(avgSizePerUrl/1000, 1);
+            _summary.AverageSizeKb = Math.Round(avgSizePerUrl/1000, 1);
 
             if (page.DownloadedContentLength > 0 && page.LoadTime.TotalSeconds > 0)
             {
-                RunOnUiThread(() =>
+                ChangedAction(() =>
                 {
                 });
             }
 
             // AverageOrDefault is used so an empty load collection yields a default instead of
             // throwing.
-            HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.AverageSpeed = HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.PageLoadsCollection.AverageOrDefault(a => a);
+            _summary.AverageSpeed = _summary.PageLoadsCollection.AverageOrDefault(a => a);
         }
 
         #endregion
@@ -234,11 +231,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
         {
             // Records are keyed by status description text. SingleOrDefault throws if two records
             // ever share a key, so a record must only be added after this lookup misses.
-            var statusCodeRecord = HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.StatusCodesCollection.SingleOrDefault(a => a.Key == page.StatusDescription);
+            var statusCodeRecord = _summary.StatusCodesCollection.SingleOrDefault(a => a.StatusDescription == page.StatusDescription);
             if (statusCodeRecord == null)
             {
                 statusCodeRecord = new SiteStatusCode(page.StatusDescription);
-                HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.StatusCodesCollection.Add(statusCodeRecord);
+                _summary.StatusCodesCollection.Add(statusCodeRecord);
             }
 
             // Every page URL is added, including repeats with the same status.
@@ -259,11 +256,10 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                 {
                     error.Page = page;
                 }
-                // Each error is queued separately onto the UI thread. The null-conditional skips
-                // the add when no dashboard is attached.
-                RunOnUiThread(() =>
+                // Each error is queued separately onto the UI thread.
+                ChangedAction(() =>
                 {
-                    HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.AnalysisDashboard?.Dashboard.AddError(error);
+                    _summary.ErrorsCollection.Add(error);
                 });
             }
         }
@@ -274,7 +270,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
         void AnalyzePageKeywords(SitePage page)
         {
-            if (!HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.Settings.IncludeKeywords)
+            if (!_summary.Settings.IncludeKeywords)
             {
                 return;
             }
@@ -288,11 +284,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                 // This is a linear lookup for each keyword, so cost grows with the number of
                 // distinct keywords collected so far. Keys must stay unique, or SingleOrDefault
                 // throws.
-                var keywordRecord = HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.KeywordsCollection.SingleOrDefault(a => a.Key == keyword.Keyword);
+                var keywordRecord = _summary.KeywordsCollection.SingleOrDefault(a => a.Key == keyword.Keyword);
                 if (keywordRecord == null)
                 {
                     keywordRecord = new SiteKeyword(keyword.Keyword, keyword.IsTargetKeyword);
-                    HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.KeywordsCollection.Add(keywordRecord);
+                    _summary.KeywordsCollection.Add(keywordRecord);
                 }
 
                 keywordRecord.Add(keyword.Page, keyword);
@@ -300,12 +296,12 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
             // Summaries for all keywords are refreshed after every page, not just those touched on
             // this page.
-            HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.KeywordsCollection.ForEach(a => a.RefreshSummary());
+            _summary.KeywordsCollection.ForEach(a => a.RefreshSummary());
         }
 
         void AnalyzePageLinks(SitePage page)
         {
-            if (!HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.Settings.IncludeLinks)
+            if (!_summary.Settings.IncludeLinks)
             {
                 return;
             }
@@ -321,18 +317,18 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                     // Data URLs are reported separately and never enter the links collection.
                     if (link.Link.IsDataUrl)
                     {
-                        DataUrlDetected(page, link.Link.DataUrl);
+                        AddDataUrl(page, link.Link.DataUrl);
                     }
                     else
                     {
                         // Links are de-duplicated by absolute URL. The first occurrence's link
                         // check is the one stored.
                         var linkRecord =
-                            HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.LinksCollection.SingleOrDefault(a => a.AbsoluteLink == link.Link.AbsoluteUrl);
+                            _summary.LinksCollection.SingleOrDefault(a => a.Matches(link));
                         if (linkRecord == null)
                         {
                             linkRecord = new SiteLink(link.Link.AbsoluteUrl, link.Link.LinkCheck);
-                            HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.LinksCollection.Add(linkRecord);
+                            _summary.LinksCollection.Add(linkRecord);
                         }
 
                         // The referring page is recorded on every occurrence, so a page linking
@@ -346,7 +342,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
         void AnalyzePageImages(SitePage page)
         {
-            if (!HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.Settings.IncludeImages)
+            if (!_summary.Settings.IncludeImages)
             {
                 return;
             }
@@ -360,7 +356,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                 {
                     if (image.Link.IsDataUrl)
                     {
-                        DataUrlDetected(page, image.Link.DataUrl);
+                        AddDataUrl(page, image.Link.DataUrl);
                     }
                     else
                     {
@@ -368,12 +364,12 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                         // The same fallback must be used when creating the record, or lookups
                         // would miss it.
                         var imageRecord =
-                            HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.ImagesCollection.SingleOrDefault(
-                                a => a.AbsoluteImageUrl == (image.Link.AbsoluteUrl ?? image.Url));
+                            _summary.ImagesCollection.SingleOrDefault(
+                                a => a.Matches(image));
                         if (imageRecord == null)
                         {
                             imageRecord = new SiteImage(image.Link.AbsoluteUrl ?? image.Url, image.Link.LinkCheck);
-                            HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.ImagesCollection.Add(imageRecord);
+                            _summary.ImagesCollection.Add(imageRecord);
                         }
 
                         imageRecord.Add(page.Url, 1);
@@ -384,7 +380,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
         void AnalyzePageEmails(SitePage page)
         {
-            if (!HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.Settings.IncludeEmails)
+            if (!_summary.Settings.IncludeEmails)
             {
                 return;
             }
@@ -398,11 +394,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
                 // Addresses are matched by exact string, so any difference in case makes a
                 // separate record.
-                var emailRecord = HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.EmailsCollection.SingleOrDefault(a => a.Key == email.Email);
+                var emailRecord = _summary.EmailsCollection.SingleOrDefault(a => a.Matches(email));
                 if (emailRecord == null)
                 {
                     emailRecord = new SiteEmail(email.Email, email.DomainName);
-                    HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.EmailsCollection.Add(emailRecord);
+                    _summary.EmailsCollection.Add(emailRecord);
                 }
 
                 emailRecord.Add(page.Url);
@@ -411,7 +407,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
         void AnalyzePageHeadings(SitePage page)
         {
-            if (!HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.Settings.IncludeHeadings)
+            if (!_summary.Settings.IncludeHeadings)
             {
                 return;
             }
@@ -426,11 +422,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                 // Headings are keyed only by text. The same text at a different level joins the
                 // first record, which keeps the level it was created with.
                 var headingRecord =
-                    HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.HeadingsCollection.SingleOrDefault(a => a.Description == heading.Text);
+                    _summary.HeadingsCollection.SingleOrDefault(a => a.Matches(heading));
                 if (headingRecord == null)
                 {
                     headingRecord = new SiteHeading(heading.Text, heading.HeadingLevel);
-                    HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.HeadingsCollection.Add(headingRecord);
+                    _summary.HeadingsCollection.Add(headingRecord);
                 }
 
                 headingRecord.Add(page.Url);

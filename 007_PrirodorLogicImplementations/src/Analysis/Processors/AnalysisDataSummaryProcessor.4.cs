@@ -18,18 +18,18 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AddMetaTags(SitePage sitePage)
 		{
-			if (!HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.Settings.IncludeMetaTags) return;
+			if (!_summary.Settings.IncludeMetaTags) return;
 			foreach (var metaTag in sitePage.Html.MetaTags)
 			{
 				// The lookup plus add-if-missing keeps at most one entry per name and value pair.
 				// SingleOrDefault throws if two entries ever match, so entries must only be added
 				// through this path. Each lookup is a linear scan, so cost grows with the number
 				// of distinct tags.
-				var siteMetaTag = HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.MetaTagsCollection.SingleOrDefault(item => item.Name == metaTag.Name && item.Value == metaTag.Value);
+				var siteMetaTag = _summary.MetaTagsCollection.SingleOrDefault(item => item.Matches(metaTag));
 				if (siteMetaTag == null)
 				{
 					siteMetaTag = new SiteMetaTag(metaTag);
-					HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.MetaTagsCollection.Add(siteMetaTag);
+					_summary.MetaTagsCollection.Add(siteMetaTag);
 				}
 				siteMetaTag.Add(sitePage.Url);
 			}
@@ -38,7 +38,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AddResourceLinks(SitePage sitePage)
 		{
-			if (!HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.Settings.IncludeResourceLinks) return;
+			if (!_summary.Settings.IncludeResourceLinks) return;
 			foreach (var link in sitePage.Html.ResourceLinks)
 			{
 				// Links with no parsed target are skipped. They appear in neither this collection
@@ -51,11 +51,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 					AddDataUrl(sitePage, link.Link.DataUrl);
 					continue;
 				}
-				var siteResourceLink = HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.ResourceLinksCollection.SingleOrDefault(item => item.Url == link.Link.Url && item.ResourceType == link.Type);
+				var siteResourceLink = _summary.ResourceLinksCollection.SingleOrDefault(item => item.Matches(link));
 				if (siteResourceLink == null)
 				{
 					siteResourceLink = new SiteResourceLink(link);
-					HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.ResourceLinksCollection.Add(siteResourceLink);
+					_summary.ResourceLinksCollection.Add(siteResourceLink);
 				}
 				siteResourceLink.Add(sitePage.Url);
 			}
@@ -64,16 +64,16 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AddHeaders(SitePage sitePage)
 		{
-			if (!HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.Settings.IncludeHeaders) return;
+			if (!_summary.Settings.IncludeHeaders) return;
 			foreach (var item in sitePage.Http.Headers)
 			{
 				// Headers are grouped by name only. Differing values under one name are collected
 				// on the same entry through AddValue.
-				var siteHeader = HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.HeadersCollection.SingleOrDefault(x => x.Name == item.Name);
+				var siteHeader = _summary.HeadersCollection.SingleOrDefault(x => x.Matches(item));
 				if (siteHeader == null)
 				{
 					siteHeader = new SiteHeader(item);
-					HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.HeadersCollection.Add(siteHeader);
+					_summary.HeadersCollection.Add(siteHeader);
 				}
 				siteHeader.AddValue(item.Value);
 				siteHeader.Add(sitePage.Url);
@@ -83,14 +83,14 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AddCookies(SitePage sitePage)
 		{
-			if (!HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.Settings.IncludeCookies) return;
+			if (!_summary.Settings.IncludeCookies) return;
 			foreach (var item in sitePage.Http.Cookies)
 			{
-				var siteCookie = HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.CookiesCollection.SingleOrDefault(x => x.Name == item.Name);
+				var siteCookie = _summary.CookiesCollection.SingleOrDefault(x => x.Matches(item));
 				if (siteCookie == null)
 				{
 					siteCookie = new SiteCookie(item);
-					HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.CookiesCollection.Add(siteCookie);
+					_summary.CookiesCollection.Add(siteCookie);
 				}
 				siteCookie.Add(sitePage.Url);
 			}
@@ -99,7 +99,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AddForms(SitePage sitePage)
 		{
-			if (!HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.Settings.IncludeForms) return;
+			if (!_summary.Settings.IncludeForms) return;
 			foreach (var item in sitePage.Html.Forms)
 			{
 				// Forms with no parsed target are skipped.
@@ -111,11 +111,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 				}
 				// The key includes the page URL, so the same form action on two pages gives two
 				// separate entries rather than one entry listing both pages.
-				var siteForm = HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.FormsCollection.SingleOrDefault(x => x.SitePageUrl == sitePage.Url && x.Link.Url == item.Link.Url);
+				var siteForm = _summary.FormsCollection.SingleOrDefault(x => x.Matches(item));
 				if (siteForm == null)
 				{
 					siteForm = new SiteForm(item);
-					HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.FormsCollection.Add(siteForm);
+					_summary.FormsCollection.Add(siteForm);
 				}
 				siteForm.Add(sitePage.Url);
 			}
@@ -124,7 +124,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AddScripts(SitePage sitePage)
 		{
-			if (!HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.Settings.IncludeScripts) return;
+			if (!_summary.Settings.IncludeScripts) return;
 			foreach (var script in sitePage.Html.Scripts)
 			{
 				// Scripts with no parsed target are skipped. Only scripts with a parsed target are
@@ -135,11 +135,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 					AddDataUrl(sitePage, script.Link.DataUrl);
 					continue;
 				}
-				var siteScript = HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.ScriptsCollection.SingleOrDefault(item => item.Url == script.Link.Url);
+				var siteScript = _summary.ScriptsCollection.SingleOrDefault(item => item.Matches(script));
 				if (siteScript == null)
 				{
 					siteScript = new SiteScript(script);
-					HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.ScriptsCollection.Add(siteScript);
+					_summary.ScriptsCollection.Add(siteScript);
 				}
 				siteScript.Add(sitePage.Url);
 			}
@@ -150,11 +150,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 		{
 			// Grouped by body, so the same inline payload used by a script, a form and a resource
 			// link counts as one entry.
-			var siteDataUrl = HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.DataUrlsCollection.SingleOrDefault(item => item.Value == dataUrl.Body);
+			var siteDataUrl = _summary.DataUrlsCollection.SingleOrDefault(item => item.Matches(dataUrl));
 			if (siteDataUrl == null)
 			{
 				siteDataUrl = new SiteDataUrl(dataUrl);
-				HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.DataUrlsCollection.Add(siteDataUrl);
+				_summary.DataUrlsCollection.Add(siteDataUrl);
 			}
 			siteDataUrl.Add(sitePage.Url);
 		}
@@ -162,7 +162,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AddDuplicateContent(SitePage sitePage)
 		{
-			if (!HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.Settings.IncludeDuplicateContent) return;
+			if (!_summary.Settings.IncludeDuplicateContent) return;
 			foreach (var item in sitePage.Seo.Content)
 				AddDuplicateContent(item, sitePage.Url);
 		}
@@ -170,14 +170,14 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void DeleteExcludedDuplicateContent()
 		{
-			if (!HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.Settings.IncludeDuplicateContent) return;
+			if (!_summary.Settings.IncludeDuplicateContent) return;
 			// ToArray is needed before Clear because Where is lazy and would otherwise read the
 			// collection as it is being emptied. Only entries counted more than once survive, most
 			// frequent first, so this must run after every page has been merged.
-			var duplicateContentCollection = HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.DuplicateContentCollection.Where(x => x.Count > 1).OrderByDescending(x => x.Count).ToArray();
-			HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.DuplicateContentCollection.Clear();
+			var duplicateContentCollection = _summary.DuplicateContentCollection.Where(x => x.Count > 1).OrderByDescending(x => x.Count).ToArray();
+			_summary.DuplicateContentCollection.Clear();
 			if (duplicateContentCollection.Length > 0)
-				HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.DuplicateContentCollection.AddRange(duplicateContentCollection);
+				_summary.DuplicateContentCollection.AddRange(duplicateContentCollection);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -185,7 +185,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 		{
 			// True when the area is not among the configured duplicate content areas. Content from
 			// those other areas is ignored.
-			return !HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.Settings.DuplicateContentAreas.Contains(content.Area);
+			return !_summary.Settings.DuplicateContentAreas.Contains(content.Area);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -194,11 +194,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 			if (IsNotDuplicateContentArea(content)) return;
 			// Grouped by DuplicateContentId. Its Count decides later whether the entry survives
 			// the final pruning.
-			var siteDuplicateContent = HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.DuplicateContentCollection.SingleOrDefault(x => x.DuplicateContentId == content.DuplicateContentId);
+			var siteDuplicateContent = _summary.DuplicateContentCollection.SingleOrDefault(x => x.Matches(content));
 			if (siteDuplicateContent == null)
 			{
 				siteDuplicateContent = new SiteDuplicateContent(content);
-				HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.DuplicateContentCollection.Add(siteDuplicateContent);
+				_summary.DuplicateContentCollection.Add(siteDuplicateContent);
 			}
 			siteDuplicateContent.Add(sitePageUrl);
 		}
@@ -206,24 +206,24 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AddSeoTips(SitePage sitePage)
 		{
-			if (!HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.Settings.IncludeSeoTips) return;
+			if (!_summary.Settings.IncludeSeoTips) return;
 			// Tips are appended per page without grouping, so the same tip from several pages
 			// appears several times.
 			if (sitePage.Seo.SeoTips.Length > 0)
-				HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.SeoTipsCollection.AddRange(sitePage.Seo.SeoTips);
+				_summary.SeoTipsCollection.AddRange(sitePage.Seo.SeoTips);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AddSpellcheck(SitePage sitePage)
 		{
-			if (!HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.Settings.IncludeSpellcheck) return;
+			if (!_summary.Settings.IncludeSpellcheck) return;
 			foreach (PageSpellcheck spellcheck in sitePage.Content.Spellcheck)
 			{
-				SiteSpellcheck siteSpellcheck = HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.SpellcheckCollection.SingleOrDefault(x => x.Text == spellcheck.Text);
+				SiteSpellcheck siteSpellcheck = _summary.SpellcheckCollection.SingleOrDefault(x => x.Text == spellcheck.Text);
 				if (siteSpellcheck == null)
 				{
 					siteSpellcheck = new SiteSpellcheck(spellcheck.Text);
-					HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.SpellcheckCollection.Add(siteSpellcheck);
+					_summary.SpellcheckCollection.Add(siteSpellcheck);
 				}
 				// The whole page result is added rather than only the URL, keeping per-page
 				// details under one shared text entry.
@@ -234,29 +234,29 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AddStyles(SitePage sitePage)
 		{
-			if (!HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.Settings.IncludeStyles) return;
+			if (!_summary.Settings.IncludeStyles) return;
 			if (sitePage.Html.Styles.Length > 0)
 			{
 				// One style entry per page with styles. Styles are not grouped across pages.
 				var siteStyle = new SiteStyle();
 				siteStyle.PageId = sitePage.Id;
 				siteStyle.Url = sitePage.Url;
-				siteStyle.Styles = AnalysisHelper.MergeStyles(sitePage, sitePage.Html.Styles, EIJIGIMLIPIJCOHEPKLBFHLMHFJHLKEIKFDJ);
-				HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.StylesCollection.Add(siteStyle);
+				siteStyle.Styles = AnalysisHelper.MergeStyles(sitePage, sitePage.Html.Styles, _htmlDocumentService);
+				_summary.StylesCollection.Add(siteStyle);
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AddContentType(SitePage page)
 		{
-			if (!HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.Settings.IncludeContentTypes) return;
+			if (!_summary.Settings.IncludeContentTypes) return;
 			// Every page counts toward its content type, including pages whose other sections were
 			// excluded by settings.
-			var siteContentType = HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.ContentTypesCollection.SingleOrDefault(x => x.ContentType == page.ContentType);
+			var siteContentType = _summary.ContentTypesCollection.SingleOrDefault(x => x.ContentType == page.ContentType);
 			if (siteContentType == null)
 			{
 				siteContentType = new SiteContentType(page.ContentType);
-				HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.ContentTypesCollection.Add(siteContentType);
+				_summary.ContentTypesCollection.Add(siteContentType);
 			}
 			siteContentType.Add(page.Url);
 		}
@@ -264,7 +264,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AddEmbeddedContent(SitePage sitePage)
 		{
-			if (!HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.Settings.IncludeEmbeddedContent) return;
+			if (!_summary.Settings.IncludeEmbeddedContent) return;
 			foreach (var item in sitePage.Html.EmbeddedContent)
 			{
 				// One entry per link, so an item with several links is recorded several times.
@@ -277,11 +277,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 					}
 					// As with forms, the key includes the page URL, so identical embedded links on
 					// different pages are not merged.
-					var siteEmbeddedContent = HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.EmbeddedContentCollection.SingleOrDefault(x => x.SitePageUrl == sitePage.Url && x.Link.Url == link.Url);
+					var siteEmbeddedContent = _summary.EmbeddedContentCollection.SingleOrDefault(x => x.Matches(item, link));
 					if (siteEmbeddedContent == null)
 					{
 						siteEmbeddedContent = new SiteEmbeddedContent(item, link);
-						HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.EmbeddedContentCollection.Add(siteEmbeddedContent);
+						_summary.EmbeddedContentCollection.Add(siteEmbeddedContent);
 					}
 					siteEmbeddedContent.Add(sitePage.Url);
 				}
@@ -293,16 +293,16 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 		{
 			// Runs if any one of the three extraction kinds is enabled. Results are grouped by Id
 			// and keep every matching item.
-			if (!HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.Settings.IncludeRegexDataExtraction && !HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.Settings.IncludeTagDataExtraction && !HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.Settings.IncludeXPathDataExtraction) return;
+			if (!_summary.Settings.IncludeRegexDataExtraction && !_summary.Settings.IncludeTagDataExtraction && !_summary.Settings.IncludeXPathDataExtraction) return;
 			foreach (var item in sitePage.Content.DataExtraction)
 			{
-				var siteDataExtraction = HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.DataExtractionCollection.SingleOrDefault(x => x.Id == item.Id);
+				var siteDataExtraction = _summary.DataExtractionCollection.SingleOrDefault(x => x.Matches(item));
 				if (siteDataExtraction == null)
 				{
 					// The entry is built from the definition, not from the first result, so the
 					// first result is added to Results like every later one.
 					siteDataExtraction = new SiteDataExtraction(item.Definition);
-					HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.DataExtractionCollection.Add(siteDataExtraction);
+					_summary.DataExtractionCollection.Add(siteDataExtraction);
 				}
 				siteDataExtraction.Results.Add(item);
 			}
@@ -311,16 +311,16 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AddDoctypes(SitePage page)
 		{
-			if (!HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.Settings.IncludeDoctypes) return;
+			if (!_summary.Settings.IncludeDoctypes) return;
 			// Pages without a doctype are skipped, so pages with no doctype never show up in this
 			// collection.
 			if (page.Content.Doctype == null) return;
 			// Doctypes are grouped by their Id, not by their text.
-			var siteDoctype = HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.DoctypesCollection.SingleOrDefault(x => x.Doctype.Id == page.Content.Doctype.Id);
+			var siteDoctype = _summary.DoctypesCollection.SingleOrDefault(x => x.Matches(page.Content.Doctype));
 			if (siteDoctype == null)
 			{
 				siteDoctype = new SiteDoctype(page.Content.Doctype);
-				HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.DoctypesCollection.Add(siteDoctype);
+				_summary.DoctypesCollection.Add(siteDoctype);
 			}
 			siteDoctype.Add(page.Url);
 		}
@@ -328,24 +328,24 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AddDtd(SitePage sitePage)
 		{
-			if (!HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.Settings.IncludeDtd) return;
+			if (!_summary.Settings.IncludeDtd) return;
 			// DTD results are appended per page with no grouping.
-			HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.DtdCollection.AddRange(sitePage.Html.Dtd);
+			_summary.DtdCollection.AddRange(sitePage.Html.Dtd);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AddCertificates(SitePage page)
 		{
-			if (!HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.Settings.IncludeCertificates) return;
+			if (!_summary.Settings.IncludeCertificates) return;
 			// Pages without a certificate are left out of this collection.
 			if (page.Http.Certificate == null) return;
 			// Certificates are matched with == on the certificate value, so pages sharing an equal
 			// certificate share one entry.
-			var siteCertificate = HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.CertificatesCollection.SingleOrDefault(x => x.Certificate == page.Http.Certificate);
+			var siteCertificate = _summary.CertificatesCollection.SingleOrDefault(x => x.Certificate == page.Http.Certificate);
 			if (siteCertificate == null)
 			{
 				siteCertificate = new SiteCertificate(page.Http.Certificate);
-				HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.CertificatesCollection.Add(siteCertificate);
+				_summary.CertificatesCollection.Add(siteCertificate);
 			}
 			siteCertificate.Add(page.Url);
 		}
@@ -355,13 +355,13 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 		{
 			// The cast truncates, so 3.2 s and 3.9 s both give 3. The change notification fires at
 			// most once per whole second, not on every tick.
-			int sd = (int)HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.Stopwatch.Elapsed.TotalSeconds;
+			int sd = (int)_summary.Stopwatch.Elapsed.TotalSeconds;
 			// The last reported second is stored only after the notification, so a repeated tick
 			// within the same second does nothing.
-			if (KGEMPNAIOHDJLGFIAKONIHHINLBCOKELGGPG != sd)
+			if (_counter != sd)
 			{
-				HKEAOLPBLKBOGCBABJNBNJJHGJNKJGODIAPL.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName(item => item.Stopwatch));
-				KGEMPNAIOHDJLGFIAKONIHHINLBCOKELGGPG = sd;
+				_summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName(item => item.Stopwatch));
+				_counter = sd;
 			}
 		}
 	}

@@ -38,11 +38,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
         {
             // When the flag is set, the action is queued to the hub instead of run inline, so
             // callers must not rely on its effects being visible once this method returns.
-            if (this.AILKMOILBIPAADJOCFCLHPLHACAMHEMEFPBP)
+            if (this._invoke)
             {
                 // Background priority runs the update after higher-priority dispatcher work such
                 // as input and rendering.
-                this.HOIANECIAMFPIADLCMGFHJPICDMCEDHCHNPE.Invoke(action, DispatcherPriority.Background);
+                this._appHub.Invoke(action, DispatcherPriority.Background);
             }
             else
             {

@@ -15,7 +15,7 @@ using Prirodor.Libraries.Warnings;
 
 namespace Prirodor.Logic.Implementations.Analysis.Processors
 {
-    [LicenseProvider(typeof(sBfdEd01py3mQ0EETQn.ReVPW0zfUerpV9b3l8))]
+    [LicenseProvider(typeof(LicenseCore.LicenseEngineProvider))]
     public partial class AnalysisDataSummaryProcessor : IAnalysisDataSummaryProcessor, IAnalysisProcessor
     {
         private AnalysisDataSummary _summary;
@@ -38,7 +38,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
             _appHub = appHub == null ? throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(6872)) : appHub;
             _timer = new DispatcherTimer(DispatcherPriority.Background);
             _timer.Interval = TimeSpan.FromMilliseconds(100.0);
-            _timer.Tick += new EventHandler(KBOGLPHCOAJKEJLGCPMJFFIBENCLIFIBDHGE);
+            _timer.Tick += new EventHandler(StopwatchElapsed);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -75,34 +75,34 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                 return;
             }
             _summary.UrlsCollection.Add(!string.IsNullOrWhiteSpace(page.ResponseUrl) ? page.ResponseUrl : page.Url);
-            GGGEJLPJGFAAKCKOPKHHGJMPKOFOJNLHBIIM(page);
-            MDHMEMIIIEAFMHGDAKFMJKPDGAMBPLKCEAAE(page);
-            OHCAIBLAOMCJIKBAPIEDALBFFEHFMBKHMMLI(page);
-            LHLOMPOHJFFHKMODIMPFMCJPDLNBMMFMPIGA(page);
-            IEJJMFMBFLLDFNDKFFMOPGLGAEABHNKMOAAB(page);
-            LLGMPCBHCEPNADKCBLOBCPGHBJGLHHEEJONO(page);
-            KKDEEAGNKECHFCBJOKNFJDHPOEKKNJGFDGLL(page);
-            CMJOEFGECAODINBKBOIKNECMMLILNALDGEIL(page);
-            AHMNBDKAHMIBENKDAHILPCOMPAEAOJDLPMOG(page);
-            CHFDLLPECALBBKDJKLCIKODEILDDJPCPKIIN(page);
-            GBAOGCLNOCLOPNABACMAANLDBIDDIHKLHNHB(page);
-            ANKHMPHDIMHALCPFMOACOEACGEGDMLENIIHO(page);
-            GGHIMMDLBMFIBGNICNOLBDNHPGHIJJDPMBOO(page);
-            CKFKPJNJBDDIPKJKEAGFGEJOJPNGBPHBIAEI(page);
-            EPLAHFPBMLPDJAAFPJOHCIFGHIFEMNLANIKF(page);
-            KMMPBMLOHMGHHCMEBEPJNBKNKEAAGJECOJHI(page);
-            HJCJMACANIOFABEGHBKGKMDLGNBDLKDBJKNA(page);
-            ILCKCCKEKKPJKINFBAMJHBHCEIGDAHIGINOF(page);
-            FKHEOGCIKLLKIFIPCLCKDNAGFDCPCLMKBNNP(page);
-            NLIHGNJPKECLODLJFNIBLCMLNHJDEODJBHDB(page);
-            BBIGLKLNMNMMCDAEAFLBMEIOBJFFGINCPLHC(page);
-            PGIOFPLEKBPAMCEJBIAGJPGLPMDOCNHMIIAN(page);
-            DJPOFGDPPCOGCHFFPFELLKEIKPCFOMDGFNNH(page);
-            BGMIAEDCJBAEHKJNPALJDIMFILDHBAJFBECD(page);
-            CLLMFGCFINEPLBLLFHHPCGLBBLFBBCIJFFKA();
+            AnalysisPageStats(page);
+            CreateStatusCodesSummaryRecord(page);
+            CreateErrorListViewItems(page);
+            AnalyzePageKeywords(page);
+            AnalyzePageLinks(page);
+            AnalyzePageImages(page);
+            AnalyzePageEmails(page);
+            AnalyzePageHeadings(page);
+            AddMetaTags(page);
+            AddResourceLinks(page);
+            AddHeaders(page);
+            AddCookies(page);
+            AddForms(page);
+            AddScripts(page);
+            AddDuplicateContent(page);
+            AddSeoTips(page);
+            AddSpellcheck(page);
+            AddStyles(page);
+            AddContentType(page);
+            AddEmbeddedContent(page);
+            AddDataExtraction(page);
+            AddDoctypes(page);
+            AddDtd(page);
+            AddCertificates(page);
+            GenerateResultsGroupSectionData();
             if (_continuousCounts)
             {
-                GLDDEJGJPKPOLBGLBKBAPBFCAHHPJDLBNCHK();
+                NotifyAllCountsChanged();
             }
             _summary.Empty = false;
         }
@@ -154,7 +154,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
             }
             _summary.UrlsCount++;
             _summary.Empty = false;
-            GHNAEECKNODDKAONCCOEMAJKOFEPEPEIEJCK(new Action(() => _summary.SkippedUrlsCollection.Add(item)));
+            ChangedAction(new Action(() => _summary.SkippedUrlsCollection.Add(item)));
         }
     }
 }

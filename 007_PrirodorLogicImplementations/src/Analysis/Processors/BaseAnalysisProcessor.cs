@@ -26,9 +26,9 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
             var returnValue = AnalysisHelper.IsEmpty(node);
             // The emptiness result is returned even when the warning is suppressed, so callers can
             // still act on empty tags.
-            if (returnValue && context.Settings.IncludeWarnings && context.Settings.IsEnabled(WarningCode.HTMLTagIsEmpty))
+            if (returnValue && context.Settings.IncludeWarnings && context.Settings.IsEnabled(WarningCode.TagIsEmpty))
             {
-                context.OnWarning(new AnalysisWarning(node, WarningCode.HTMLTagIsEmpty, null));
+                context.OnWarning(new AnalysisWarning(node, WarningCode.TagIsEmpty, null));
             }
 
             return returnValue;
@@ -43,7 +43,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
         {
             // Both gates are checked once up front, so disabled warnings skip the scan of every
             // link.
-            if (!context.Settings.IncludeWarnings || !context.Settings.IsEnabled(WarningCode.DataUrlTooLong))
+            if (!context.Settings.IncludeWarnings || !context.Settings.IsEnabled(WarningCode.DataUrlExceedsSizeLimit))
             {
                 return;
             }
@@ -57,14 +57,14 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                         var length = link.DataUrl.ContentLength;
                         // The limit is read once per data link, so a limit that changes during the
                         // loop applies to later links.
-                        var limit = context.Settings.GetLimit(WarningCode.DataUrlTooLong);
+                        var limit = context.Settings.GetLimit(WarningCode.DataUrlExceedsSizeLimit);
                         // A length equal to the limit is allowed; only larger content raises a
                         // warning.
                         if (length > limit)
                         {
                             // The message shows the configured limit first, then the actual
                             // length, both as size strings.
-                            context.OnWarning(new AnalysisWarning(WarningCode.DataUrlTooLong, CommonResources.WarningText_LimitFormat, WarningCode.DataUrlTooLong.GetDisplayName(), limit.ToSizeString(), length.ToSizeString()));
+                            context.OnWarning(new AnalysisWarning(WarningCode.DataUrlExceedsSizeLimit, CommonResources.WarningText_LimitFormat, WarningCode.DataUrlExceedsSizeLimit.GetDisplayName(), limit.ToSizeString(), length.ToSizeString()));
                         }
                     }
                 }

@@ -193,7 +193,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
             }
             else if (a.Page.IsTextType)
             {
-                List<string> lines = AnalysisHelper.ParseLinks(a.Page.SourceCode);
+                List<string> lines = AnalysisHelper.ParseLinks(a.Page.SourceCode).ToList();
 
                 foreach (string line in lines)
                 {
@@ -290,21 +290,21 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                         images.Add(img);
 
                         // An alt of only whitespace counts as missing.
-                        if (a.Settings.IncludeWarnings && a.Settings.IsEnabled(WarningCode.ImgWithoutAlt))
+                        if (a.Settings.IncludeWarnings && a.Settings.IsEnabled(WarningCode.ImageTagMissingAltAttribute))
                         {
                             if (string.IsNullOrWhiteSpace(img.AlternateText))
-                                a.OnWarning(new AnalysisWarning(img.SourcePosition, WarningCode.ImgWithoutAlt));
+                                a.OnWarning(new AnalysisWarning(img.SourcePosition, WarningCode.ImageTagMissingAltAttribute));
                         }
                     }
                 }
             }
 
-            if (a.Settings.IncludeWarnings && a.Settings.IsEnabled(WarningCode.DataUrlParseException))
+            if (a.Settings.IncludeWarnings && a.Settings.IsEnabled(WarningCode.DataUrlExceedsSizeLimit))
             {
                 // Non-data-URL images ending in .svg are flagged under the data-URL code. The
                 // filter reads Link.Uri, which assumes every Link that was kept has a Uri.
                 foreach (PageImage img in images.Where(i => !i.Link.IsDataUrl && i.Link.Uri.AbsolutePath.EndsWith(".svg", StringComparison.OrdinalIgnoreCase)).ToArray())
-                    a.OnWarning(new AnalysisWarning(img.SourcePosition, WarningCode.DataUrlParseException) { CustomUrl = img.GetAbsoluteUrl() });
+                    a.OnWarning(new AnalysisWarning(img.SourcePosition, WarningCode.DataUrlExceedsSizeLimit) { CustomUrl = img.GetAbsoluteUrl() });
             }
 
             a.LinkCheckManager.Add(images, a.Page);
@@ -347,10 +347,10 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
             // Only addresses from the first pass can stay unencrypted, so they are the only ones
             // that carry a SourcePosition for the warning.
-            if (a.Page.IsHtml && a.Settings.IncludeWarnings && a.Settings.IsEnabled(WarningCode.UnencryptedEmailAddress))
+            if (a.Page.IsHtml && a.Settings.IncludeWarnings && a.Settings.IsEnabled(WarningCode.PageContainsUnencryptedEmailAddress))
             {
                 foreach (PageEmail email in emails.Where(i => !i.Encrypted))
-                    a.OnWarning(new AnalysisWarning(email.SourcePosition, WarningCode.UnencryptedEmailAddress, CommonResources.WarningText_PageContainsUnencryptedEmailAddress, email.Email));
+                    a.OnWarning(new AnalysisWarning(email.SourcePosition, WarningCode.PageContainsUnencryptedEmailAddress, CommonResources.WarningText_PageContainsUnencryptedEmailAddress, email.Email));
             }
 
             _pageContent.Emails = emails.ToArray();
@@ -556,7 +556,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                     }
                 }
             }
-            else if (a.Page.SupportedContentType == SupportedContentType.Feed)
+            else if (a.Page.SupportedContentType == SupportedContentType.Rss)
             {
                 // The feed title becomes H1 and each item title becomes H2. Blank titles are
                 // skipped.
@@ -634,7 +634,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                 {
                     PageDataExtraction extraction = new PageDataExtraction(definition);
                     extraction.Content = match.Value;
-                    extraction.ContentType = definition.Target;
+                    extraction.ContentType = (DataExtractionContentType)definition.Target;
 
                     // Only source-code matches map to a node, because PlainText offsets do not
                     // match the DOM stream.
@@ -695,17 +695,17 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
                                 switch (definition.DataFormat)
                                 {
-                                    case SgmlDataExtractionDataFormat.OuterHtml:
+                                    case SgmlDataExtractionDataFormat.Outer:
                                         extraction.Content = a.Page.GetSourceCode(extraction.SourcePosition);
-                                        extraction.ContentType = DataExtractionContentType.Unencoded;
+                                        extraction.ContentType = DataExtractionContentType.SourceCode;
                                         break;
-                                    case SgmlDataExtractionDataFormat.InnerHtml:
+                                    case SgmlDataExtractionDataFormat.Inner:
                                         extraction.Content = n.InnerHtml;
-                                        extraction.ContentType = DataExtractionContentType.Unencoded;
+                                        extraction.ContentType = DataExtractionContentType.SourceCode;
                                         break;
-                                    case SgmlDataExtractionDataFormat.InnerText:
+                                    case SgmlDataExtractionDataFormat.Value:
                                         extraction.Content = n.InnerText;
-                                        extraction.ContentType = DataExtractionContentType.Plain;
+                                        extraction.ContentType = DataExtractionContentType.PlainText;
                                         break;
                                     default:
                                         throw new ArgumentOutOfRangeException();
@@ -718,17 +718,17 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
                                 switch (definition.DataFormat)
                                 {
-                                    case SgmlDataExtractionDataFormat.OuterHtml:
+                                    case SgmlDataExtractionDataFormat.Outer:
                                         extraction.Content = AnalysisHelper.GetOuterHtml(n);
-                                        extraction.ContentType = DataExtractionContentType.Unencoded;
+                                        extraction.ContentType = DataExtractionContentType.SourceCode;
                                         break;
-                                    case SgmlDataExtractionDataFormat.InnerHtml:
+                                    case SgmlDataExtractionDataFormat.Inner:
                                         extraction.Content = n.Value;
-                                        extraction.ContentType = DataExtractionContentType.Plain;
+                                        extraction.ContentType = DataExtractionContentType.PlainText;
                                         break;
-                                    case SgmlDataExtractionDataFormat.InnerText:
+                                    case SgmlDataExtractionDataFormat.Value:
                                         extraction.Content = n.Value;
-                                        extraction.ContentType = DataExtractionContentType.Plain;
+                                        extraction.ContentType = DataExtractionContentType.PlainText;
                                         break;
                                     default:
                                         throw new ArgumentOutOfRangeException();
@@ -758,19 +758,19 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
                             switch (definition.DataFormat)
                             {
-                                case SgmlDataExtractionDataFormat.OuterHtml:
+                                case SgmlDataExtractionDataFormat.Outer:
                                     // The exact source slice is preferred, and re-serialized
                                     // OuterXml is used when no stream position is available.
                                     extraction.Content = extraction.SourcePosition.StreamPosition != null ? extraction.SourcePosition.StreamPosition.GetSubstring(a.Page.SourceCode) : node.OuterXml;
-                                    extraction.ContentType = DataExtractionContentType.Unencoded;
+                                    extraction.ContentType = DataExtractionContentType.SourceCode;
                                     break;
-                                case SgmlDataExtractionDataFormat.InnerHtml:
+                                case SgmlDataExtractionDataFormat.Inner:
                                     extraction.Content = node.InnerXml;
-                                    extraction.ContentType = node.NodeType == XPathNodeType.Attribute ? DataExtractionContentType.Plain : DataExtractionContentType.Unencoded;
+                                    extraction.ContentType = node.NodeType == XPathNodeType.Attribute ? DataExtractionContentType.PlainText : DataExtractionContentType.SourceCode;
                                     break;
-                                case SgmlDataExtractionDataFormat.InnerText:
+                                case SgmlDataExtractionDataFormat.Value:
                                     extraction.Content = node.Value;
-                                    extraction.ContentType = DataExtractionContentType.Plain;
+                                    extraction.ContentType = DataExtractionContentType.PlainText;
                                     break;
                                 default:
                                     throw new ArgumentOutOfRangeException();
@@ -806,7 +806,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
             // sign.
             foreach (DomNode node in a.Page.DomTree.GetChildrenRecursively())
             { //process also tag extractors with attribute
-                if (node.Type != DomNodeType.Tag || string.IsNullOrEmpty(node.Name))
+                if (node.Type != DomNodeType.Element || string.IsNullOrEmpty(node.Name))
                     continue;
 
                 foreach (TagDataExtractionDefinition definition in tagDefinitions)
@@ -822,17 +822,17 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
                     switch (definition.DataFormat)
                     {
-                        case SgmlDataExtractionDataFormat.OuterHtml:
+                        case SgmlDataExtractionDataFormat.Outer:
                             extraction.Content = a.Page.GetSourceCode(extraction.SourcePosition);
-                            extraction.ContentType = DataExtractionContentType.Unencoded;
+                            extraction.ContentType = DataExtractionContentType.SourceCode;
                             break;
-                        case SgmlDataExtractionDataFormat.InnerHtml:
+                        case SgmlDataExtractionDataFormat.Inner:
                             extraction.Content = node.InnerHtml;
-                            extraction.ContentType = DataExtractionContentType.Unencoded;
+                            extraction.ContentType = DataExtractionContentType.SourceCode;
                             break;
-                        case SgmlDataExtractionDataFormat.InnerText:
+                        case SgmlDataExtractionDataFormat.Value:
                             extraction.Content = node.InnerText;
-                            extraction.ContentType = DataExtractionContentType.Plain;
+                            extraction.ContentType = DataExtractionContentType.PlainText;
                             break;
                         default:
                             throw new ArgumentOutOfRangeException();
@@ -864,17 +864,17 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
                         switch (definition.DataFormat)
                         {
-                            case SgmlDataExtractionDataFormat.OuterHtml:
+                            case SgmlDataExtractionDataFormat.Outer:
                                 extraction.Content = atr.OuterXml;
-                                extraction.ContentType = DataExtractionContentType.Unencoded;
+                                extraction.ContentType = DataExtractionContentType.SourceCode;
                                 break;
-                            case SgmlDataExtractionDataFormat.InnerHtml:
+                            case SgmlDataExtractionDataFormat.Inner:
                                 extraction.Content = atr.Value;
-                                extraction.ContentType = DataExtractionContentType.Plain;
+                                extraction.ContentType = DataExtractionContentType.PlainText;
                                 break;
-                            case SgmlDataExtractionDataFormat.InnerText:
+                            case SgmlDataExtractionDataFormat.Value:
                                 extraction.Content = atr.Value;
-                                extraction.ContentType = DataExtractionContentType.Plain;
+                                extraction.ContentType = DataExtractionContentType.PlainText;
                                 break;
                             default:
                                 throw new ArgumentOutOfRangeException();
@@ -955,8 +955,8 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
                 AnalysisWarning warning = null;
 
-                if (a.Settings.IncludeWarnings && a.Page.SupportedContentType == SupportedContentType.Sitemap && a.Settings.IsEnabled(WarningCode.XmlSchemaValidation))
-                    warning = new AnalysisWarning(WarningCode.XmlSchemaValidation, $"{result.Severity}: {result.Message}");
+                if (a.Settings.IncludeWarnings && a.Page.SupportedContentType == SupportedContentType.Sitemap && a.Settings.IsEnabled(WarningCode.SitemapXsdValidationResult))
+                    warning = new AnalysisWarning(WarningCode.SitemapXsdValidationResult, $"{result.Severity}: {result.Message}");
 
                 if (warning == null)
                     continue;
@@ -986,8 +986,8 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                 if (node.Type == DomNodeType.Comment)
                     continue;
 
-                if (a.Settings.IsEnabled(WarningCode.TagSignNotEncoded) && node.Type == DomNodeType.Tag && string.IsNullOrWhiteSpace(node.Name))
-                    a.OnWarning(new AnalysisWarning(node, WarningCode.TagSignNotEncoded, CommonResources.WarningText_TagSignNotEncoded, Environment.NewLine, node.Parent.InnerHtml.Trim()));
+                if (a.Settings.IsEnabled(WarningCode.StartTagSignNotEncoded) && node.Type == DomNodeType.Element && string.IsNullOrWhiteSpace(node.Name))
+                    a.OnWarning(new AnalysisWarning(node, WarningCode.StartTagSignNotEncoded, CommonResources.WarningText_TagSignNotEncoded, Environment.NewLine, node.Parent.InnerHtml.Trim()));
 
                 // Text checks run only on leaf nodes, so each text is inspected once.
                 if (node.HasChildren)
@@ -998,17 +998,17 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                 if (string.IsNullOrWhiteSpace(text))
                     continue;
 
-                if (a.Settings.IsEnabled(WarningCode.UnencodedAmpersandInText))
+                if (a.Settings.IsEnabled(WarningCode.AmpersandNotEncoded))
                 {
                     foreach (string warning in InvalidCharsInspector.GetAmpersandWarnings(text))
-                        a.OnWarning(new AnalysisWarning(node, WarningCode.UnencodedAmpersandInText, warning));
+                        a.OnWarning(new AnalysisWarning(node, WarningCode.AmpersandNotEncoded, warning));
                 }
 
-                if (!a.Settings.IsEnabled(WarningCode.EndTagSignInText))
+                if (!a.Settings.IsEnabled(WarningCode.EndTagSignNotEncoded))
                     continue;
 
                 foreach (string warning in InvalidCharsInspector.GetEndTagSignsWarnings(text))
-                    a.OnWarning(new AnalysisWarning(node, WarningCode.EndTagSignInText, warning));
+                    a.OnWarning(new AnalysisWarning(node, WarningCode.EndTagSignNotEncoded, warning));
             }
         }
 

@@ -135,8 +135,8 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
 			if ((a.Settings.IncludeWarnings) && (!string.IsNullOrEmpty(GeneralError)))
 			{
-				if (a.Settings.IsEnabled(WarningCode.DtdValidity))
-					a.OnWarning(new AnalysisWarning(WarningCode.DtdValidity, GeneralError));
+				if (a.Settings.IsEnabled(WarningCode.CantValidateDtd))
+					a.OnWarning(new AnalysisWarning(WarningCode.CantValidateDtd, GeneralError));
 			}
 
 			foreach (var ValidatorResult in Validator.Results)
@@ -153,15 +153,15 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 					// separate from ordinary validity warnings and errors.
 					if (ValidatorResult.Exception)
 					{
-						if (a.Settings.IsEnabled(WarningCode.DtdValidationFailure))
-							w = new AnalysisWarning(WarningCode.DtdValidationFailure, ValidatorResult.Message);
+						if (a.Settings.IsEnabled(WarningCode.DtdValidationException))
+							w = new AnalysisWarning(WarningCode.DtdValidationException, ValidatorResult.Message);
 					}
 					else
 					{
-						if ((ValidatorResult.Severity == XmlSeverityType.Warning) && (a.Settings.IsEnabled(WarningCode.DtdValidityWarning)))
-							w = new AnalysisWarning(WarningCode.DtdValidityWarning, ValidatorResult.Message);
-						else if ((ValidatorResult.Severity == XmlSeverityType.Error) && (a.Settings.IsEnabled(WarningCode.DtdValidityError)))
-							w = new AnalysisWarning(WarningCode.DtdValidityError, ValidatorResult.Message);
+						if ((ValidatorResult.Severity == XmlSeverityType.Warning) && (a.Settings.IsEnabled(WarningCode.DtdValidationWarning)))
+							w = new AnalysisWarning(WarningCode.DtdValidationWarning, ValidatorResult.Message);
+						else if ((ValidatorResult.Severity == XmlSeverityType.Error) && (a.Settings.IsEnabled(WarningCode.DtdValidationError)))
+							w = new AnalysisWarning(WarningCode.DtdValidationError, ValidatorResult.Message);
 					}
 
 					if (w != null)
@@ -189,7 +189,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 				return;
 
 			// The check applies only when the response URL is secured.
-			if ((a.Settings.IsEnabled(WarningCode.HttpSecuredScheme)) && (a.Page.Http.ResponseUrl.IsSecured))
+			if ((a.Settings.IsEnabled(WarningCode.SecuredPageContainsUnsecuredResources)) && (a.Page.Http.ResponseUrl.IsSecured))
 			{
 				// This local list hides the Result field, so the field is reached through
 				// this.Result in the lines below.
@@ -229,7 +229,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 					// check above guarantees.
 					Items.Remove(Items.Length - 2, 2);
 
-					a.OnWarning(new AnalysisWarning(WarningCode.HttpSecuredScheme, Items.ToString()));
+					a.OnWarning(new AnalysisWarning(WarningCode.SecuredPageContainsUnsecuredResources, Items.ToString()));
 				}
 			}
 		}
@@ -262,13 +262,13 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 						continue;
 
 					var Resource = new PageEmbeddedContent();
-					Resource.Tag = EmbeddedContentTag.IFrame;
+					Resource.Tag = EmbeddedContentTag.Iframe;
 					// A missing src makes the URL null, and the element is dropped. An element
 					// whose link cannot be built is dropped too.
 					Resource.Url = NetHelper.DecodeHtmlLink(Iframe.GetAttributeValue(HtmlAttributes.Src, null));
 					if (Resource.Url == null)
 						continue;
-					var Link = Prirodor.Libraries.LinksChecking.Link.Create(a, DomainHelper, ResourceType.OtherContent, Resource.Url);
+					var Link = Prirodor.Libraries.LinksChecking.Link.Create(a, DomainHelper, ResourceType.Embedded, Resource.Url);
 					if (Link == null)
 						continue;
 					Resource.Links = new[] { Link };
@@ -306,7 +306,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 					Resource.Url = NetHelper.DecodeHtmlLink(Iframe.GetAttributeValue(HtmlAttributes.Src, null));
 					if (Resource.Url == null)
 						continue;
-					var Link = Prirodor.Libraries.LinksChecking.Link.Create(a, DomainHelper, ResourceType.OtherContent, Resource.Url);
+					var Link = Prirodor.Libraries.LinksChecking.Link.Create(a, DomainHelper, ResourceType.Embedded, Resource.Url);
 					if (Link == null)
 						continue;
 					Resource.Links = new[] { Link };
@@ -345,7 +345,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 					Resource.Url = NetHelper.DecodeHtmlLink(Iframe.GetAttributeValue(HtmlAttributes.Data, null));
 					if (Resource.Url == null)
 						continue;
-					var Link = Prirodor.Libraries.LinksChecking.Link.Create(a, DomainHelper, ResourceType.OtherContent, Resource.Url);
+					var Link = Prirodor.Libraries.LinksChecking.Link.Create(a, DomainHelper, ResourceType.Embedded, Resource.Url);
 					if (Link == null)
 						continue;
 					Resource.Links = new[] { Link };
@@ -396,7 +396,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 						if (Href == null)
 							continue;
 
-						var Link = Prirodor.Libraries.LinksChecking.Link.Create(a, DomainHelper, ResourceType.OtherContent, Href);
+						var Link = Prirodor.Libraries.LinksChecking.Link.Create(a, DomainHelper, ResourceType.Embedded, Href);
 						if (Link == null)
 							continue;
 
@@ -454,7 +454,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 						if (Href == null)
 							continue;
 
-						var Link = Prirodor.Libraries.LinksChecking.Link.Create(a, DomainHelper, ResourceType.OtherContent, Href);
+						var Link = Prirodor.Libraries.LinksChecking.Link.Create(a, DomainHelper, ResourceType.Embedded, Href);
 						if (Link == null)
 							continue;
 
@@ -484,7 +484,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
 			if (a.Settings.IncludeWarnings)
 			{
-				if (a.Settings.IsEnabled(WarningCode.ResourceNotSpecifiedInMixedContent))
+				if (a.Settings.IsEnabled(WarningCode.PageContainsFlash))
 				{
 					// Only embed and object elements are checked for this warning.
 					var pluginEmbeddedContents = EmbeddedContent
@@ -500,7 +500,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 					// Distinct removes items that matched both rules, so each element warns only
 					// once.
 					foreach (var Ec in swfEmbeddedContents.Concat(otherEmbeddedContents).Distinct().ToArray())
-						a.OnWarning(new AnalysisWarning(Ec.SourcePosition, WarningCode.ResourceNotSpecifiedInMixedContent) { CustomUrl = Ec.GetAbsoluteUrl() });
+						a.OnWarning(new AnalysisWarning(Ec.SourcePosition, WarningCode.PageContainsFlash) { CustomUrl = Ec.GetAbsoluteUrl() });
 				}
 			}
 
@@ -635,12 +635,12 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
 			if (a.Settings.IncludeWarnings)
 			{
-				if (a.Settings.IsEnabled(WarningCode.ResourceLinksNotFound))
+				if (a.Settings.IsEnabled(WarningCode.PageMissingFavicon))
 				{
 					// One warning is issued when no collected link has an expected rel, such as
 					// canonical. A page with no link elements at all also gets this warning.
 					if (!ResourceLinks.Any(i => ExpectedRels.Any(e => string.Equals(e, i.Rel, StringComparison.OrdinalIgnoreCase))))
-						a.OnWarning(new AnalysisWarning(WarningCode.ResourceLinksNotFound));
+						a.OnWarning(new AnalysisWarning(WarningCode.PageMissingFavicon));
 				}
 			}
 
@@ -699,7 +699,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 				i => new { i.Name, i.Charset, i.HttpEquiv }, a);
 
 			// The declared encoding is compared only when the page has a detected encoding.
-			if ((a.Page.Encoding != null) && (a.Settings.IncludeWarnings) && (a.Settings.IsEnabled(WarningCode.DeclaredEncoding)))
+			if ((a.Page.Encoding != null) && (a.Settings.IncludeWarnings) && (a.Settings.IsEnabled(WarningCode.DeclaredAndStreamEncodingDontMatch)))
 			{
 				// A meta charset attribute takes precedence; the http-equiv content-type form is
 				// checked only when no meta tag carries a charset.
@@ -709,7 +709,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 					// The comparison trims the declared value and ignores case, so " UTF-8 "
 					// matches "utf-8".
 					if (!string.Equals(a.Page.Encoding.WebName, Charset.Charset.Trim(), StringComparison.OrdinalIgnoreCase))
-						a.OnWarning(new AnalysisWarning(WarningCode.DeclaredEncoding, CommonResources.WarningText_DeclaredEncoding, Charset.Charset.Trim(), a.Page.Encoding.WebName));
+						a.OnWarning(new AnalysisWarning(WarningCode.DeclaredAndStreamEncodingDontMatch, CommonResources.WarningText_DeclaredEncoding, Charset.Charset.Trim(), a.Page.Encoding.WebName));
 				}
 				else
 				{
@@ -722,7 +722,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 						string Enc = TextHelper.ParseMetaEncoding(Charset.Content);
 						// If the charset cannot be parsed out of the content, no warning is given.
 						if ((Enc != null) && (!string.Equals(a.Page.Encoding.WebName, Enc, StringComparison.OrdinalIgnoreCase)))
-							a.OnWarning(new AnalysisWarning(WarningCode.DeclaredEncoding, CommonResources.WarningText_DeclaredEncoding, Enc, a.Page.Encoding.WebName));
+							a.OnWarning(new AnalysisWarning(WarningCode.DeclaredAndStreamEncodingDontMatch, CommonResources.WarningText_DeclaredEncoding, Enc, a.Page.Encoding.WebName));
 					}
 				}
 			}
@@ -765,26 +765,26 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 						Label.Target = Form.GetAttributeValue(HtmlAttributes.Target, null);
 						Label.Name = Form.GetAttributeValue(HtmlAttributes.Name, null);
 						Label.SourcePosition = SourcePosition.Create(Form, a);
-						Label.Link = Prirodor.Libraries.LinksChecking.Link.Create(a, DomainHelper, ResourceType.InternalDocument, Label.Action);
+						Label.Link = Prirodor.Libraries.LinksChecking.Link.Create(a, DomainHelper, ResourceType.Link, Label.Action);
 						Pagel.Add(Label);
 					}
 
 					if (a.Settings.IncludeWarnings)
 					{
-						if (a.Settings.IsEnabled(WarningCode.FormEncTypeNotMultipartFormData))
+						if (a.Settings.IsEnabled(WarningCode.FileUploadFormHasIncorrectEncoding))
 						{
 							// A form with file inputs must use multipart/form-data; the enctype
 							// check ignores case.
 							if (Prirodor.Libraries.Analysis.AnalysisHelper.ContainsFileInputs(Form) && !string.Equals(Form.GetAttributeValue(HtmlAttributes.Enctype, null), @"multipart/form-data", StringComparison.OrdinalIgnoreCase))
-								a.OnWarning(new AnalysisWarning(Form, WarningCode.FormEncTypeNotMultipartFormData));
+								a.OnWarning(new AnalysisWarning(Form, WarningCode.FileUploadFormHasIncorrectEncoding));
 						}
 
-						if (a.Settings.IsEnabled(WarningCode.FormWithoutActionElements))
+						if (a.Settings.IsEnabled(WarningCode.FormHasNoInputs))
 						{
 							// SelectChildren looks only at input, button, select and textarea
 							// elements.
 							if (Form.SelectChildren(@"input", @"button", @"select", @"textarea").Length == 0)
-								a.OnWarning(new AnalysisWarning(Form, WarningCode.FormWithoutActionElements));
+								a.OnWarning(new AnalysisWarning(Form, WarningCode.FormHasNoInputs));
 						}
 					}
 				}
@@ -891,8 +891,8 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 				// do-not-validate parent raise no warning.
 				if (Tag == null)
 				{
-					if ((a.Settings.IsEnabled(WarningCode.TagUnknown)) && (!a.Settings.IsIgnoredTag(Node.Name)) && (!Node.HasDontValidateParent()))
-						a.OnWarning(new AnalysisWarning(Node, WarningCode.TagUnknown, CommonResources.WarningText_TagUnknownInHtml, Node.Name));
+					if ((a.Settings.IsEnabled(WarningCode.UnknownTag)) && (!a.Settings.IsIgnoredTag(Node.Name)) && (!AnalysisHelper.HasDontValidateParent(Node)))
+						a.OnWarning(new AnalysisWarning(Node, WarningCode.UnknownTag, CommonResources.WarningText_TagUnknownInHtml, Node.Name));
 
 					continue;
 				}
@@ -901,85 +901,85 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 				// without one.
 				if ((Doctype != null) && (Doctype.Parsed))
 				{
-					if ((a.Settings.IsEnabled(WarningCode.TagNotSupportedInHtml5)) && (Doctype.IsHtml5) && (Tag.NotSupportedInHtml5))
+					if ((a.Settings.IsEnabled(WarningCode.TagIsNotSupportedInHtml5)) && (Doctype.IsHtml5) && (Tag.NotSupportedInHtml5))
 					{
-						var Warning = new AnalysisWarning(Node, WarningCode.TagNotSupportedInHtml5, CommonResources.WarningText_TagNotSupportedInHtml5, Node.Name);
+						var Warning = new AnalysisWarning(Node, WarningCode.TagIsNotSupportedInHtml5, CommonResources.WarningText_TagNotSupportedInHtml5, Node.Name);
 						if (!string.IsNullOrEmpty(Tag.ReferenceLink))
 							Warning.HelpLink = Tag.ReferenceLink;
 						a.OnWarning(Warning);
 					}
 
-					if ((a.Settings.IsEnabled(WarningCode.TagNewInHtml5)) && (!Doctype.IsHtml5) && (Tag.NewInHtml5))
+					if ((a.Settings.IsEnabled(WarningCode.TagIsNewInHtml5)) && (!Doctype.IsHtml5) && (Tag.NewInHtml5))
 					{
-						var Warning = new AnalysisWarning(Node, WarningCode.TagNewInHtml5, CommonResources.WarningText_TagNewInHtml5, Node.Name);
+						var Warning = new AnalysisWarning(Node, WarningCode.TagIsNewInHtml5, CommonResources.WarningText_TagNewInHtml5, Node.Name);
 						if (!string.IsNullOrEmpty(Tag.ReferenceLink))
 							Warning.HelpLink = Tag.ReferenceLink;
 						a.OnWarning(Warning);
 					}
 				}
 
-				if (a.Settings.IsEnabled(WarningCode.TagNotSupportedInAllBrowsers))
+				if (a.Settings.IsEnabled(WarningCode.TagIsNotSupportedInAllBrowsers))
 				{
 					// A tag whose support value is None also triggers every per-browser warning
 					// that is enabled.
 					if (Tag.BrowserSupport == WebBrowsers.None)
 					{
-						var Warning = new AnalysisWarning(Node, WarningCode.TagNotSupportedInAllBrowsers, CommonResources.WarningText_TagNotSupportedInAllBrowsers, Node.Name);
+						var Warning = new AnalysisWarning(Node, WarningCode.TagIsNotSupportedInAllBrowsers, CommonResources.WarningText_TagNotSupportedInAllBrowsers, Node.Name);
 						if (!string.IsNullOrEmpty(Tag.ReferenceLink))
 							Warning.HelpLink = Tag.ReferenceLink;
 						a.OnWarning(Warning);
 					}
 				}
 
-				if (a.Settings.IsEnabled(WarningCode.TagNotSupportedInChrome))
+				if (a.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInGoogleChrome))
 				{
 					if (!Tag.BrowserSupport.HasFlag(WebBrowsers.Chrome))
 					{
-						var Warning = new AnalysisWarning(Node, WarningCode.TagNotSupportedInChrome, CommonResources.WarningText_TagNotSupportedInChrome, Node.Name);
+						var Warning = new AnalysisWarning(Node, WarningCode.TagAttributeOrEventIsNotSupportedInGoogleChrome, CommonResources.WarningText_TagNotSupportedInChrome, Node.Name);
 						if (!string.IsNullOrEmpty(Tag.ReferenceLink))
 							Warning.HelpLink = Tag.ReferenceLink;
 						a.OnWarning(Warning);
 					}
 				}
 
-				if (a.Settings.IsEnabled(WarningCode.TagNotSupportedInIe))
+				if (a.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInInternetExplorer))
 				{
 					if (!Tag.BrowserSupport.HasFlag(WebBrowsers.InternetExplorer))
 					{
-						var Warning = new AnalysisWarning(Node, WarningCode.TagNotSupportedInIe, CommonResources.WarningText_TagNotSupportedInIE, Node.Name);
+						var Warning = new AnalysisWarning(Node, WarningCode.TagAttributeOrEventIsNotSupportedInInternetExplorer, CommonResources.WarningText_TagNotSupportedInIE, Node.Name);
 						if (!string.IsNullOrEmpty(Tag.ReferenceLink))
 							Warning.HelpLink = Tag.ReferenceLink;
 						a.OnWarning(Warning);
 					}
 				}
 
-				if (a.Settings.IsEnabled(WarningCode.TagNotSupportedInFirefox))
+				if (a.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInFirefox))
 				{
 					if (!Tag.BrowserSupport.HasFlag(WebBrowsers.Firefox))
 					{
-						var Warning = new AnalysisWarning(Node, WarningCode.TagNotSupportedInFirefox, CommonResources.WarningText_TagNotSupportedInFirefox, Node.Name);
+						var Warning = new AnalysisWarning(Node, WarningCode.TagAttributeOrEventIsNotSupportedInFirefox, CommonResources.WarningText_TagNotSupportedInFirefox, Node.Name);
 						if (!string.IsNullOrEmpty(Tag.ReferenceLink))
 							Warning.HelpLink = Tag.ReferenceLink;
 						a.OnWarning(Warning);
 					}
 				}
 
-				if (a.Settings.IsEnabled(WarningCode.TagNotSupportedInSafari))
+				if (a.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInSafari))
 				{
 					if (!Tag.BrowserSupport.HasFlag(WebBrowsers.Safari))
 					{
-						var Warning = new AnalysisWarning(Node, WarningCode.TagNotSupportedInSafari, CommonResources.WarningText_TagNotSupportedInSafari, Node.Name);
+						var Warning = new AnalysisWarning(Node, WarningCode.TagAttributeOrEventIsNotSupportedInSafari, CommonResources.WarningText_TagNotSupportedInSafari, Node.Name);
 						if (!string.IsNullOrEmpty(Tag.ReferenceLink))
 							Warning.HelpLink = Tag.ReferenceLink;
 						a.OnWarning(Warning);
 					}
 				}
 
-				if (a.Settings.IsEnabled(WarningCode.TagNotSupportedInOpera))
+				if (a.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInOpera))
 				{
 					if (!Tag.BrowserSupport.HasFlag(WebBrowsers.Opera))
 					{
-						var Warning = new AnalysisWarning(Node, WarningCode.TagNotSupportedInOpera, CommonResources.WarningText_TagNotSupportedInOpera, Node.Name);
+						var Warning = new AnalysisWarning(Node, WarningCode.TagAttributeOrEventIsNotSupportedInOpera, CommonResources.WarningText_TagNotSupportedInOpera, Node.Name);
 						if (!string.IsNullOrEmpty(Tag.ReferenceLink))
 							Warning.HelpLink = Tag.ReferenceLink;
 						a.OnWarning(Warning);
@@ -992,9 +992,9 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 					continue;
 
 				// An empty ValidInTags list means the tag may appear under any parent.
-				if ((a.Settings.IsEnabled(WarningCode.TagNotInvalidInsideTag)) && (Tag.ValidInTags.Length != 0) && (!Tag.ValidInTags.Contains(Node.ParentNode.Name)))
+				if ((a.Settings.IsEnabled(WarningCode.TagCannotBeInsideParent)) && (Tag.ValidInTags.Length != 0) && (!Tag.ValidInTags.Contains(Node.ParentNode.Name)))
 				{
-					var Warning = new AnalysisWarning(Node, WarningCode.TagNotInvalidInsideTag, CommonResources.WarningText_TagNotInvalidInsideTag, Node.Name, Node.ParentNode.Name);
+					var Warning = new AnalysisWarning(Node, WarningCode.TagCannotBeInsideParent, CommonResources.WarningText_TagNotInvalidInsideTag, Node.Name, Node.ParentNode.Name);
 					if (!string.IsNullOrEmpty(Tag.ReferenceLink))
 						Warning.HelpLink = Tag.ReferenceLink;
 					a.OnWarning(Warning);
@@ -1025,9 +1025,9 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 					// and no ignore setting covers it.
 					if ((TagAttribute == null) && (TagEvent == null) && (!a.Settings.IsIgnoredTagAndAttribute(Node.Name, Att.Name)) && (!a.Settings.IsIgnoredGlobalAttributeOrEvent(Att.Name)))
 					{
-						if (a.Settings.IsEnabled(WarningCode.AttributeUnknown))
+						if (a.Settings.IsEnabled(WarningCode.UnknownAttribute))
 						{
-							var Warning = new AnalysisWarning(Att, WarningCode.AttributeUnknown, CommonResources.WarningText_AttributeIsUnknownForTag, Att.Name, Node.Name);
+							var Warning = new AnalysisWarning(Att, WarningCode.UnknownAttribute, CommonResources.WarningText_AttributeIsUnknownForTag, Att.Name, Node.Name);
 							if (!string.IsNullOrEmpty(Tag.ReferenceLink))
 								Warning.HelpLink = Tag.ReferenceLink;
 							a.OnWarning(Warning);
@@ -1037,9 +1037,9 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 					{
 						// Values are validated only against attribute definitions; event
 						// attributes are not checked here.
-						if ((a.Settings.IsEnabled(WarningCode.AttributeValueNotValid) && (TagAttribute != null) && (!TagAttribute.IsValidValue(Att.Value))))
+						if ((a.Settings.IsEnabled(WarningCode.InvalidAttributeValue) && (TagAttribute != null) && (!TagAttribute.IsValidValue(Att.Value))))
 						{
-							var Warning = new AnalysisWarning(Att, WarningCode.AttributeValueNotValid, CommonResources.WarningText_AttributeValueIsNotValid, Att.Value, Node.Name, Att.Name);
+							var Warning = new AnalysisWarning(Att, WarningCode.InvalidAttributeValue, CommonResources.WarningText_AttributeValueIsNotValid, Att.Value, Node.Name, Att.Name);
 							if (!string.IsNullOrEmpty(TagAttribute.ReferenceLink))
 								Warning.HelpLink = TagAttribute.ReferenceLink;
 							a.OnWarning(Warning);
@@ -1057,16 +1057,16 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 						{
 							if (TagAttribute != null)
 							{
-								if ((a.Settings.IsEnabled(WarningCode.AttributeNotSupportedInHtml5)) && (Doctype.IsHtml5) && (TagAttribute.NotSupportedInHtml5))
+								if ((a.Settings.IsEnabled(WarningCode.AttributeIsNotSupportedInHtml5)) && (Doctype.IsHtml5) && (TagAttribute.NotSupportedInHtml5))
 								{
-									var Warning = new AnalysisWarning(Att, WarningCode.AttributeNotSupportedInHtml5, CommonResources.WarningText_AttributeNotSupportedInHtml5, Att.Name);
+									var Warning = new AnalysisWarning(Att, WarningCode.AttributeIsNotSupportedInHtml5, CommonResources.WarningText_AttributeNotSupportedInHtml5, Att.Name);
 									if (!string.IsNullOrEmpty(TagAttribute.ReferenceLink))
 										Warning.HelpLink = TagAttribute.ReferenceLink;
 									a.OnWarning(Warning);
 								}
-								if ((a.Settings.IsEnabled(WarningCode.AttributeNewInHtml5)) && (!Doctype.IsHtml5) && (TagAttribute.NewInHtml5))
+								if ((a.Settings.IsEnabled(WarningCode.AttributeIsNewInHtml5)) && (!Doctype.IsHtml5) && (TagAttribute.NewInHtml5))
 								{
-									var Warning = new AnalysisWarning(Att, WarningCode.AttributeNewInHtml5, CommonResources.WarningText_AttributeNewInHtml5, Att.Name);
+									var Warning = new AnalysisWarning(Att, WarningCode.AttributeIsNewInHtml5, CommonResources.WarningText_AttributeNewInHtml5, Att.Name);
 									if (!string.IsNullOrEmpty(TagAttribute.ReferenceLink))
 										Warning.HelpLink = TagAttribute.ReferenceLink;
 									a.OnWarning(Warning);
@@ -1074,16 +1074,16 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 							}
 							if (TagEvent != null)
 							{
-								if ((a.Settings.IsEnabled(WarningCode.EventNotSupportedInHtml5)) && (Doctype.IsHtml5) && (TagEvent.NotSupportedInHtml5))
+								if ((a.Settings.IsEnabled(WarningCode.EventIsNotSupportedInHtml5)) && (Doctype.IsHtml5) && (TagEvent.NotSupportedInHtml5))
 								{
-									var Warning = new AnalysisWarning(Att, WarningCode.EventNotSupportedInHtml5, CommonResources.WarningText_EventNotSupportedInHtml5, Att.Name);
+									var Warning = new AnalysisWarning(Att, WarningCode.EventIsNotSupportedInHtml5, CommonResources.WarningText_EventNotSupportedInHtml5, Att.Name);
 									if (!string.IsNullOrEmpty(TagEvent.ReferenceLink))
 										Warning.HelpLink = TagEvent.ReferenceLink;
 									a.OnWarning(Warning);
 								}
-								if ((a.Settings.IsEnabled(WarningCode.EventNewInHtml5)) && (!Doctype.IsHtml5) && (TagEvent.NewInHtml5))
+								if ((a.Settings.IsEnabled(WarningCode.EventIsNewInHtml5)) && (!Doctype.IsHtml5) && (TagEvent.NewInHtml5))
 								{
-									var Warning = new AnalysisWarning(Att, WarningCode.EventNewInHtml5, CommonResources.WarningText_EventNewInHtml5, Att.Name);
+									var Warning = new AnalysisWarning(Att, WarningCode.EventIsNewInHtml5, CommonResources.WarningText_EventNewInHtml5, Att.Name);
 									if (!string.IsNullOrEmpty(TagEvent.ReferenceLink))
 										Warning.HelpLink = TagEvent.ReferenceLink;
 									a.OnWarning(Warning);
@@ -1095,11 +1095,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 						// as both gets only the attribute browser checks.
 						if (TagAttribute != null)
 						{
-							if (a.Settings.IsEnabled(WarningCode.AttributeNotSupportedInAllBrowsers))
+							if (a.Settings.IsEnabled(WarningCode.AttributeIsNotSupportedInAllBrowsers))
 							{
 								if (TagAttribute.BrowserSupport == WebBrowsers.None)
 								{
-									var Warning = new AnalysisWarning(Att, WarningCode.AttributeNotSupportedInAllBrowsers,
+									var Warning = new AnalysisWarning(Att, WarningCode.AttributeIsNotSupportedInAllBrowsers,
 										CommonResources.WarningText_AttributeNotSupportedInAllBrowsers, Att.Name);
 									if (!string.IsNullOrEmpty(TagAttribute.ReferenceLink))
 										Warning.HelpLink = TagAttribute.ReferenceLink;
@@ -1110,11 +1110,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 							// The per-browser attribute and event checks reuse the Tag* warning
 							// codes, so turning on a tag code also turns on the matching attribute
 							// and event warnings.
-							if (a.Settings.IsEnabled(WarningCode.TagNotSupportedInChrome))
+							if (a.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInGoogleChrome))
 							{
 								if (!TagAttribute.BrowserSupport.HasFlag(WebBrowsers.Chrome))
 								{
-									var Warning = new AnalysisWarning(Att, WarningCode.TagNotSupportedInChrome,
+									var Warning = new AnalysisWarning(Att, WarningCode.TagAttributeOrEventIsNotSupportedInGoogleChrome,
 										CommonResources.WarningText_AttributeNotSupportedInChrome, Att.Name);
 									if (!string.IsNullOrEmpty(TagAttribute.ReferenceLink))
 										Warning.HelpLink = TagAttribute.ReferenceLink;
@@ -1122,11 +1122,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 								}
 							}
 
-							if (a.Settings.IsEnabled(WarningCode.TagNotSupportedInIe))
+							if (a.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInInternetExplorer))
 							{
 								if (!TagAttribute.BrowserSupport.HasFlag(WebBrowsers.InternetExplorer))
 								{
-									var Warning = new AnalysisWarning(Att, WarningCode.TagNotSupportedInIe,
+									var Warning = new AnalysisWarning(Att, WarningCode.TagAttributeOrEventIsNotSupportedInInternetExplorer,
 										CommonResources.WarningText_AttributeNotSupportedInIE, Att.Name);
 									if (!string.IsNullOrEmpty(TagAttribute.ReferenceLink))
 										Warning.HelpLink = TagAttribute.ReferenceLink;
@@ -1135,11 +1135,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 								}
 							}
 
-							if (a.Settings.IsEnabled(WarningCode.TagNotSupportedInFirefox))
+							if (a.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInFirefox))
 							{
 								if (!TagAttribute.BrowserSupport.HasFlag(WebBrowsers.Firefox))
 								{
-									var Warning = new AnalysisWarning(Att, WarningCode.TagNotSupportedInFirefox,
+									var Warning = new AnalysisWarning(Att, WarningCode.TagAttributeOrEventIsNotSupportedInFirefox,
 										CommonResources.WarningText_AttributeNotSupportedInFirefox, Att.Name);
 									if (!string.IsNullOrEmpty(TagAttribute.ReferenceLink))
 										Warning.HelpLink = TagAttribute.ReferenceLink;
@@ -1148,11 +1148,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 								}
 							}
 
-							if (a.Settings.IsEnabled(WarningCode.TagNotSupportedInSafari))
+							if (a.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInSafari))
 							{
 								if (!TagAttribute.BrowserSupport.HasFlag(WebBrowsers.Safari))
 								{
-									var Warning = new AnalysisWarning(Att, WarningCode.TagNotSupportedInSafari,
+									var Warning = new AnalysisWarning(Att, WarningCode.TagAttributeOrEventIsNotSupportedInSafari,
 										CommonResources.WarningText_AttributeNotSupportedInSafari, Att.Name);
 									if (!string.IsNullOrEmpty(TagAttribute.ReferenceLink))
 										Warning.HelpLink = TagAttribute.ReferenceLink;
@@ -1160,11 +1160,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 								}
 							}
 
-							if (a.Settings.IsEnabled(WarningCode.TagNotSupportedInOpera))
+							if (a.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInOpera))
 							{
 								if (!TagAttribute.BrowserSupport.HasFlag(WebBrowsers.Opera))
 								{
-									var Warning = new AnalysisWarning(Att, WarningCode.TagNotSupportedInOpera,
+									var Warning = new AnalysisWarning(Att, WarningCode.TagAttributeOrEventIsNotSupportedInOpera,
 										CommonResources.WarningText_AttributeNotSupportedInOpera, Att.Name);
 									if (!string.IsNullOrEmpty(TagAttribute.ReferenceLink))
 										Warning.HelpLink = TagAttribute.ReferenceLink;
@@ -1174,11 +1174,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 						}
 						else if (TagEvent != null)
 						{
-							if (a.Settings.IsEnabled(WarningCode.EventNotSupportedInAllBrowsers))
+							if (a.Settings.IsEnabled(WarningCode.EventIsNotSupportedInAllBrowsers))
 							{
 								if (TagEvent.BrowserSupport == WebBrowsers.None)
 								{
-									var Warning = new AnalysisWarning(Att, WarningCode.EventNotSupportedInAllBrowsers,
+									var Warning = new AnalysisWarning(Att, WarningCode.EventIsNotSupportedInAllBrowsers,
 										CommonResources.WarningText_EventNotSupportedInAllBrowsers, Att.Name);
 									if (!string.IsNullOrEmpty(TagEvent.ReferenceLink))
 										Warning.HelpLink = TagEvent.ReferenceLink;
@@ -1186,11 +1186,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 								}
 							}
 
-							if (a.Settings.IsEnabled(WarningCode.TagNotSupportedInChrome))
+							if (a.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInGoogleChrome))
 							{
 								if (!TagEvent.BrowserSupport.HasFlag(WebBrowsers.Chrome))
 								{
-									var Warning = new AnalysisWarning(Att, WarningCode.TagNotSupportedInChrome,
+									var Warning = new AnalysisWarning(Att, WarningCode.TagAttributeOrEventIsNotSupportedInGoogleChrome,
 										CommonResources.WarningText_EventNotSupportedInChrome, Att.Name);
 									if (!string.IsNullOrEmpty(TagEvent.ReferenceLink))
 										Warning.HelpLink = TagEvent.ReferenceLink;
@@ -1198,11 +1198,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 								}
 							}
 
-							if (a.Settings.IsEnabled(WarningCode.TagNotSupportedInIe))
+							if (a.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInInternetExplorer))
 							{
 								if (!TagEvent.BrowserSupport.HasFlag(WebBrowsers.InternetExplorer))
 								{
-									var Warning = new AnalysisWarning(Att, WarningCode.TagNotSupportedInIe,
+									var Warning = new AnalysisWarning(Att, WarningCode.TagAttributeOrEventIsNotSupportedInInternetExplorer,
 										CommonResources.WarningText_EventNotSupportedInIE, Att.Name);
 									if (!string.IsNullOrEmpty(TagEvent.ReferenceLink))
 										Warning.HelpLink = TagEvent.ReferenceLink;
@@ -1211,11 +1211,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 								}
 							}
 
-							if (a.Settings.IsEnabled(WarningCode.TagNotSupportedInFirefox))
+							if (a.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInFirefox))
 							{
 								if (!TagEvent.BrowserSupport.HasFlag(WebBrowsers.Firefox))
 								{
-									var Warning = new AnalysisWarning(Att, WarningCode.TagNotSupportedInFirefox,
+									var Warning = new AnalysisWarning(Att, WarningCode.TagAttributeOrEventIsNotSupportedInFirefox,
 										CommonResources.WarningText_EventNotSupportedInFirefox, Att.Name);
 									if (!string.IsNullOrEmpty(TagEvent.ReferenceLink))
 										Warning.HelpLink = TagEvent.ReferenceLink;
@@ -1224,11 +1224,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 								}
 							}
 
-							if (a.Settings.IsEnabled(WarningCode.TagNotSupportedInSafari))
+							if (a.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInSafari))
 							{
 								if (!TagEvent.BrowserSupport.HasFlag(WebBrowsers.Safari))
 								{
-									var Warning = new AnalysisWarning(Att, WarningCode.TagNotSupportedInSafari,
+									var Warning = new AnalysisWarning(Att, WarningCode.TagAttributeOrEventIsNotSupportedInSafari,
 										CommonResources.WarningText_EventNotSupportedInSafari, Att.Name);
 									if (!string.IsNullOrEmpty(TagEvent.ReferenceLink))
 										Warning.HelpLink = TagEvent.ReferenceLink;
@@ -1236,11 +1236,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 								}
 							}
 
-							if (a.Settings.IsEnabled(WarningCode.TagNotSupportedInOpera))
+							if (a.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInOpera))
 							{
 								if (!TagEvent.BrowserSupport.HasFlag(WebBrowsers.Opera))
 								{
-									var Warning = new AnalysisWarning(Att, WarningCode.TagNotSupportedInOpera,
+									var Warning = new AnalysisWarning(Att, WarningCode.TagAttributeOrEventIsNotSupportedInOpera,
 										CommonResources.WarningText_EventNotSupportedInOpera, Att.Name);
 									if (!string.IsNullOrEmpty(TagEvent.ReferenceLink))
 										Warning.HelpLink = TagEvent.ReferenceLink;

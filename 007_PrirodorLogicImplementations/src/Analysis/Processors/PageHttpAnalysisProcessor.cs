@@ -23,7 +23,7 @@ using Prirodor.Libraries.Warnings;
 
 namespace Prirodor.Logic.Implementations.Analysis.Processors
 {
-	[LicenseProvider(typeof(Common.LicenseHelper))]
+	[LicenseProvider(typeof(LicenseCore.LicenseEngineProvider))]
 	public class PageHttpAnalysisProcessor : BaseAnalysisProcessor, Libraries.Interfaces.Processors.IPageHttpAnalysisProcessor
 	{
 		private PageHttp HTTPANALYSIS;
@@ -155,15 +155,15 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
 			HTTPANALYSIS.Certificate = CERTIFICATE;
 			if (context.Settings.IncludeWarnings) {
-				if (context.Settings.IsEnabled(WarningCode.CertificateInvalid) && !HTTPANALYSIS.Certificate.Valid) {
-					context.OnWarning(new AnalysisWarning(WarningCode.CertificateInvalid));
+				if (context.Settings.IsEnabled(WarningCode.CertificateNotValid) && !HTTPANALYSIS.Certificate.Valid) {
+					context.OnWarning(new AnalysisWarning(WarningCode.CertificateNotValid));
 				}
-				if (context.Settings.IsEnabled(WarningCode.CertificateSelfSigned) && HTTPANALYSIS.Certificate.SelfSigned) {
-					context.OnWarning(new AnalysisWarning(WarningCode.CertificateSelfSigned));
+				if (context.Settings.IsEnabled(WarningCode.CertificateIsSelfSigned) && HTTPANALYSIS.Certificate.SelfSigned) {
+					context.OnWarning(new AnalysisWarning(WarningCode.CertificateIsSelfSigned));
 				}
-				if (context.Settings.IsEnabled(WarningCode.CertificateSha1)
+				if (context.Settings.IsEnabled(WarningCode.CertificateHasWeakSignatureAlgorithm)
 					&& HTTPANALYSIS.Certificate.SignatureAlgorithm.StartsWith("sha1", StringComparison.OrdinalIgnoreCase)) {
-					context.OnWarning(new AnalysisWarning(WarningCode.CertificateSha1, CommonResources.WarningText_CertificateUsesSHA1));
+					context.OnWarning(new AnalysisWarning(WarningCode.CertificateHasWeakSignatureAlgorithm, CommonResources.WarningText_CertificateUsesSHA1));
 				}
 				if (context.Settings.IsEnabled(WarningCode.CertificateExpiresAfterDays)) {
 					// Days left are rounded up against today's date; with 2.3 days to expiry this
@@ -203,14 +203,14 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 			// One buffer serves both checks, so the query check receives whatever the path check
 			// left in it.
 			char[] UNSAFECHARS = null;
-			if (context.Settings.IsEnabled(WarningCode.UrlPathUnsafeCharacters)
-				&& Common.NetHelper.UrlPathContainsUnsafeCharacters(url, ref UNSAFECHARS)) {
-				context.OnWarning(new AnalysisWarning(WarningCode.UrlPathUnsafeCharacters,
+			if (context.Settings.IsEnabled(WarningCode.UrlPathContainsUnsafeCharacters)
+				&& Common.NetHelper.UrlPathContainsUnsafeCharacters(url, out UNSAFECHARS)) {
+				context.OnWarning(new AnalysisWarning(WarningCode.UrlPathContainsUnsafeCharacters,
 					CommonResources.WarningText_UrlPathUnsafeCharacters, string.Concat(UNSAFECHARS)) { CustomUrl = url });
 			}
-			if (context.Settings.IsEnabled(WarningCode.UrlQueryUnsafeCharacters)
-				&& Common.NetHelper.UrlQueryContainsUnsafeCharacters(url, ref UNSAFECHARS)) {
-				context.OnWarning(new AnalysisWarning(WarningCode.UrlQueryUnsafeCharacters,
+			if (context.Settings.IsEnabled(WarningCode.UrlQueryContainsUnsafeCharacters)
+				&& Common.NetHelper.UrlQueryContainsUnsafeCharacters(url, out UNSAFECHARS)) {
+				context.OnWarning(new AnalysisWarning(WarningCode.UrlQueryContainsUnsafeCharacters,
 					CommonResources.WarningText_UrlQueryUnsafeCharacters, string.Concat(UNSAFECHARS)) { CustomUrl = url });
 			}
 		}

@@ -22,7 +22,7 @@ using Prirodor.Libraries.Web.Minification;
 
 namespace Prirodor.Logic.Implementations.Analysis.Processors
 {
-	[LicenseProvider(typeof(Common.LicenseHelper))]
+	[LicenseProvider(typeof(LicenseCore.LicenseEngineProvider))]
 	public class PageLoadAnalysisProcessor : BaseAnalysisProcessor, Libraries.Interfaces.Processors.IPageLoadAnalysisProcessor
 	{
 		private PageLoad LOAD;
@@ -98,7 +98,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 			LOAD.ContentSize.Total = context.Page.DownloadedContentLength;
 			// With the links checker on, the size holds only the page source so far and is marked
 			// Incomplete.
-			LOAD.ContentSize.State = context.Settings.IncludeLinksChecker ? ContentSizeState.Incomplete : ContentSizeState.Complete;
+			LOAD.ContentSize.State = context.Settings.IncludeLinksChecker ? ContentSizeState.LinksCheckerPending : ContentSizeState.LinksCheckerDisabled;
 		}
 
 
@@ -110,7 +110,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 			// An unset load time is treated as an error rather than skipped, since a completed
 			// loading time depends on it.
 			if (context.Page.LoadTime == TimeSpan.Zero) {
-				throw new Common.InitializationException($"{nameof(Prirodor.API.Load.LoadTimeState)}.Complete requires {nameof(context.Page.LoadTime)}.");
+				throw new Common.InitializationException($"LoadTimeState.Complete requires {nameof(context.Page.LoadTime)}.");
 			}
 			// An empty download records no loading times and leaves LoadingTime unset.
 			if (context.Page.DownloadedContentLength == 0) {
@@ -161,20 +161,20 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 				return;
 			}
 
-			if (context.Settings.IsEnabled(WarningCode.LoadingTime)) {
+			if (context.Settings.IsEnabled(WarningCode.LongLoadingTime)) {
 				// The limit is in milliseconds and inclusive; the warning reports seconds to three
 				// decimals, so 2345 ms shows as 2.345.
-				if (context.Page.LoadTime.TotalMilliseconds >= context.Settings.GetLimit(WarningCode.LoadingTime)) {
-					context.OnWarning(new AnalysisWarning(WarningCode.LoadingTime,
+				if (context.Page.LoadTime.TotalMilliseconds >= context.Settings.GetLimit(WarningCode.LongLoadingTime)) {
+					context.OnWarning(new AnalysisWarning(WarningCode.LongLoadingTime,
 						CommonResources.WarningText_LongLoadingTime, Math.Round(context.Page.LoadTime.TotalSeconds, 3)));
 				}
 			}
 
-			if (context.Settings.IsEnabled(WarningCode.MinificationDisabled)) {
+			if (context.Settings.IsEnabled(WarningCode.HtmlNotMinified)) {
 				// No warning is raised when minification was not run or gave no verdict.
 				if (LOAD.Minification?.IsMinified.HasValue == true) {
 					if (!LOAD.Minification.IsMinified.Value) {
-						context.OnWarning(new AnalysisWarning(WarningCode.MinificationDisabled));
+						context.OnWarning(new AnalysisWarning(WarningCode.HtmlNotMinified));
 					}
 				}
 			}

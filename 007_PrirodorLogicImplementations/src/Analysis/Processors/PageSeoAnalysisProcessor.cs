@@ -249,7 +249,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 				foreach (var descriptionNode in descriptionNodes)
 				{
 					// A description tag with no content attribute passes null on to InnerTrim.
-					AddPageAreaContent(PageArea.Description, descriptionNode.GetAttributeValue(HtmlAttributes.Content, value: null));
+					AddPageAreaContent(PageArea.MetaDescription, descriptionNode.GetAttributeValue(HtmlAttributes.Content, defaultValue: null));
 				}
 			}
 
@@ -259,7 +259,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 			{
 				foreach (var h1Node in h1Nodes)
 				{
-					AddPageAreaContent(PageArea.H1, h1Node.InnerText);
+					AddPageAreaContent(PageArea.Heading1, h1Node.InnerText);
 				}
 			}
 
@@ -269,7 +269,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 			{
 				foreach (var h2Node in h2Nodes)
 				{
-					AddPageAreaContent(PageArea.H2, h2Node.InnerText);
+					AddPageAreaContent(PageArea.Heading2, h2Node.InnerText);
 				}
 			}
 
@@ -279,7 +279,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 			{
 				foreach (var h3Node in h3Nodes)
 				{
-					AddPageAreaContent(PageArea.H3, h3Node.InnerText);
+					AddPageAreaContent(PageArea.Heading3, h3Node.InnerText);
 				}
 			}
 		}

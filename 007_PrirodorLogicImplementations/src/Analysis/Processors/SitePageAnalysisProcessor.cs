@@ -9,13 +9,11 @@ using Prirodor.API.Analysis;
 using Prirodor.API.Http;
 using Prirodor.API.LinksChecking;
 using Prirodor.API.Load;
-using Prirodor.API.Parsing;
 using Prirodor.Base.App;
 using Prirodor.Base.Net;
 using Prirodor.Libraries.Analysis;
 using Prirodor.Libraries.Http;
 using Prirodor.Libraries.Interfaces;
-using Prirodor.Libraries.Interfaces.Analysis.Html;
 using Prirodor.Libraries.Interfaces.Html;
 using Prirodor.Libraries.Interfaces.Processors;
 using Prirodor.Libraries.Load;
@@ -24,11 +22,11 @@ using Prirodor.Libraries.Plugins;
 using Prirodor.Libraries.Projects;
 using Prirodor.Libraries.Web;
 using Prirodor.Libraries.Web.Robots;
-using Prirodor.Libraries.Web.Urls;
 using Prirodor.Logic.Implementations.Plugins;
 using Common;
 using Common.Res;
 using Prirodor.Libraries.Warnings;
+using Prirodor.Libraries.LinksChecking;
 
 namespace Prirodor.Logic.Implementations.Analysis.Processors
 {
@@ -93,7 +91,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
             Stopwatch loadTimeStopwatch = Stopwatch.StartNew();
             try
             {
-                response = _netProvider.GetWebResponse(UrlLogSource.AnalyzedSite, request);
+                response = _netProvider.GetWebResponse(UrlLogSource.Analyzer, request);
                 _page.StatusDescription = response.StatusCode;
                 SetBytesData(response, settings);
                 hasWebError = false;
@@ -108,7 +106,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                 loadTimeStopwatch.Stop();
 
                 _page.Load.ErrorMessage = ex.Message;
-                _page.Load.ExceptionStatus = ex.Status;
+                _page.Load.ExceptionStatus = (ExceptionStatus)ex.Status;
                 if (response != null)
                     _page.StatusDescription = response.StatusCode;
                 _page.Errors.Add(new SitePageWebError(_page, ex));
@@ -162,7 +160,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                         }
                     }
 
-                    TextData textData = _page.ContentBytes.GetTextData(response.ContentType);
+                    TextData textData = AnalysisHelper.GetTextData(_page.ContentBytes, response.ContentType);
                     _page.Encoding = textData.Encoding;
                     _page.ContentType = textData.ContentType;
                     _page.SupportedContentType = textData.SupportedContentType;
@@ -200,10 +198,10 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                             // warning is optional, but the skip happens whether or not it is
                             // raised.
                             if (robotsTxtChecker.IsAllowed(_page.ResponseUri, out RobotsFile _) is IndexRestriction restriction &&
-                                restriction != IndexRestriction.None)
+                                restriction != IndexRestriction.NoRestriction)
                             {
-                                if (settings.IncludeWarnings && settings.IsEnabled(WarningCode.RedirectedUrlUnindexable))
-                                    warningsMethod(new AnalysisWarning(_page.ResponseUrl, WarningCode.RedirectedUrlUnindexable));
+                                if (settings.IncludeWarnings && settings.IsEnabled(WarningCode.RedirectedUrlDisallowedInRobotsTxt))
+                                    warningsMethod(new AnalysisWarning(_page.ResponseUrl, WarningCode.RedirectedUrlDisallowedInRobotsTxt));
                                 return new SiteRestriction(_page.ResponseUrl, restriction);
                             }
                         }
@@ -246,19 +244,19 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                         // Header and meta restrictions are checked only after the document exists,
                         // since the meta check reads the parsed page. Both return the response URL
                         // as the restricted address.
-                        IndexRestriction extensionRestriction = context.Response.Headers.IsDisallowedHeader();
-                        if (extensionRestriction != IndexRestriction.None)
+                        IndexRestriction extensionRestriction = AnalysisHelper.IsDisallowedHeader(context.Response.Headers);
+                        if (extensionRestriction != IndexRestriction.NoRestriction)
                         {
-                            if (settings.IncludeWarnings && settings.IsEnabled(WarningCode.RobotsHeaderRestriction))
-                                warningsMethod(new AnalysisWarning(_page.Url, WarningCode.RobotsHeaderRestriction));
+                            if (settings.IncludeWarnings && settings.IsEnabled(WarningCode.UrlDisallowedInHttpHeaders))
+                                warningsMethod(new AnalysisWarning(_page.Url, WarningCode.UrlDisallowedInHttpHeaders));
                             return new SiteRestriction(_page.ResponseUrl, extensionRestriction);
                         }
 
-                        IndexRestriction metaRestriction = context.GetMetaRestrictions(_softwareDefaults.UserAgentRead);
-                        if (metaRestriction != IndexRestriction.None)
+                        IndexRestriction metaRestriction = AnalysisHelper.GetMetaRestrictions(context, _softwareDefaults.UserAgentRead);
+                        if (metaRestriction != IndexRestriction.NoRestriction)
                         {
-                            if (settings.IncludeWarnings && settings.IsEnabled(WarningCode.RobotsMetaRestriction))
-                                warningsMethod(new AnalysisWarning(_page.Url, WarningCode.RobotsMetaRestriction));
+                            if (settings.IncludeWarnings && settings.IsEnabled(WarningCode.UrlDisallowedInMetaTags))
+                                warningsMethod(new AnalysisWarning(_page.Url, WarningCode.UrlDisallowedInMetaTags));
                             return new SiteRestriction(_page.ResponseUrl, metaRestriction);
                         }
 
@@ -267,7 +265,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                         // below still run.
                         if (_page.IsTextType && string.IsNullOrWhiteSpace(_page.SourceCode))
                         {
-                            context.OnError(new SitePageParsingError(context.Page, CommonResources.ContentTypesHelper_Text_SourceEmptyOrWhiteSpace));
+                            context.OnError(new SitePageParsingError(context.Page, CommonResources.ContentTypesHelper_Text_SourceEmptyOrWhiteSpace, null));
                         }
                         else if (_page.CanParse)
                         {
@@ -311,7 +309,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                 // Runs on every exit, skip returns included, so the response is always released
                 // and the page references are set.
                 response?.Dispose();
-                _page.SetReferenceToSitePage();
+                AnalysisHelper.SetReferenceToSitePage(_page);
                 analysisTimeStopwatch.Stop();
                 _page.AnalysisTime = analysisTimeStopwatch.Elapsed;
             }
@@ -321,7 +319,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
         {
             // On failure the page fields keep their prior values, so a failed read leaves
             // ContentBytes as it was.
-            BytesData data = response.GetBytesData(settings);
+            BytesData data = AnalysisHelper.GetBytesData(response, settings);
             if (data.Success)
             {
                 _page.DownloadedContentLength = data.DownloadedContentLength;
@@ -439,15 +437,52 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
         private void CheckTitle(IAnalysisContext context)
         {
-            if (_page.IsHtml && string.IsNullOrWhiteSpace(_page.Title) && context.Settings.IncludeWarnings && context.Settings.IsEnabled(WarningCode.UnknownPageTitle))
+            if (_page.IsHtml && string.IsNullOrWhiteSpace(_page.Title) && context.Settings.IncludeWarnings && context.Settings.IsEnabled(WarningCode.PageTitleMissing))
             {
-                context.OnWarning(new AnalysisWarning(WarningCode.UnknownPageTitle));
+                context.OnWarning(new AnalysisWarning(WarningCode.PageTitleMissing));
             }
         }
 
         private void CreateDomTree(IHtmlDocument document)
         {
             _page.DomTree = _domHelper.Create(_page, document);
+        }
+
+        /// <summary>
+        /// Sums the sizes of the page's checked resources (images, scripts, resource links and
+        /// embedded content) into its content size. The size is finished once every such check
+        /// has ended; until then it waits for the links checker.
+        /// </summary>
+        public void CalculateContentSize()
+        {
+            var contentSize = _page.Load.ContentSize;
+            if (contentSize == null)
+            {
+                return;
+            }
+
+            var resources = _page.LinksChecker.Where(i => i.ResourceType != ResourceType.None && i.ResourceType != ResourceType.Link).ToArray();
+            contentSize.Images = CreateContentSizeOverview(resources.Where(i => i.ResourceType == ResourceType.Image));
+            contentSize.Scripts = CreateContentSizeOverview(resources.Where(i => i.ResourceType == ResourceType.Script));
+            contentSize.ResourceLinks = CreateContentSizeOverview(resources.Where(i => i.ResourceType == ResourceType.ResourceLink));
+            contentSize.Resources = CreateContentSizeOverview(resources);
+            contentSize.Total = contentSize.SourceCode + contentSize.Resources.Sum.GetValueOrDefault();
+            contentSize.State = resources.All(i => i.Status == LinkCheckStatus.Finished || i.Status == LinkCheckStatus.Canceled) ? ContentSizeState.Finished : ContentSizeState.LinksCheckerPending;
+        }
+
+        private static ContentSizeOverview CreateContentSizeOverview(IEnumerable<LinkCheck> items)
+        {
+            var sizes = items.Where(i => i.ContentLength.HasValue).ToArray();
+            var overview = new ContentSizeOverview();
+            if (sizes.Length > 0)
+            {
+                overview.Min = sizes.Min(i => i.ContentLength.Value);
+                overview.Max = sizes.Max(i => i.ContentLength.Value);
+                overview.Avg = (long)sizes.Average(i => i.ContentLength.Value);
+                overview.Sum = sizes.Sum(i => i.ContentLength.Value);
+                overview.Cacheable = sizes.Where(i => i.IsCacheable == true).Sum(i => i.ContentLength.Value);
+            }
+            return overview;
         }
     }
 }

@@ -8,7 +8,6 @@ using Prirodor.API.Content;
 using Prirodor.API.Http;
 using Prirodor.API.LinksChecking;
 using Prirodor.Base.App;
-using Prirodor.Base.Content;
 using Prirodor.Base.Net;
 using Prirodor.Libraries.Analysis;
 using Prirodor.Libraries.Interfaces;
@@ -21,11 +20,24 @@ using Prirodor.Libraries.Web.Robots;
 using Common;
 using Common.Res;
 using MoreLinq;
+using Prirodor.Base.Model;
+using Prirodor.Base.UI;
+using Prirodor.Base.Options;
+using Prirodor.Base.AnalysisBase;
 
 namespace Prirodor.Logic.Implementations.Analysis.Urls
 {
     public class CrawlerUrlSourceWorker : UrlSourceWorker<CrawlerUrlSource>
     {
+        public CrawlerUrlSourceWorker(INetProvider netProvider, IApplicationLog applicationLog, IDialogHelper dialogHelper, INavigation navigation, IAppHub appHub, IOptionsManager optionsManager, IErrorsManager errorsManager, ISoftwareDefaults softwareDefaults, IDomainHelper domainHelper, IHtmlDocumentService htmlDocumentService)
+            : base(netProvider, applicationLog, dialogHelper, navigation, appHub, optionsManager, errorsManager, UrlSourceType.Crawler.GetDisplayName())
+        {
+            DefaultSoftware = softwareDefaults;
+            DomainHelper = domainHelper;
+            HtmlDocumentService = htmlDocumentService;
+            _robotsFiles = new Dictionary<string, RobotsFile>();
+        }
+
         protected override string[] GetUrls()
         {
             // Collected addresses in discovery order; a list is kept so the result keeps that
@@ -143,7 +155,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Urls
             {
                 try
                 {
-                    response = NetProvider.GetWebResponse(UrlLogSource.Parser, request);
+                    response = NetProvider.GetWebResponse(UrlLogSource.Analyzer, request);
                     responseUri = response.ResponseUri;
 
                     #region Stop, if not allowed
@@ -286,11 +298,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Urls
                     // text, and rel="nofollow" links are not followed.
                     if (!node.IsEmpty() && node.HasParent(HtmlElements.Body) &&
                         !node.HasParent(HtmlElements.Textarea) &&
-                        !string.Equals(node.GetAttributeValue(HtmlAttributes.Rel), "nofollow",
+                        !string.Equals(node.GetAttributeValue(HtmlAttributes.Rel, null), "nofollow",
                             StringComparison.OrdinalIgnoreCase))
                     {
-                        string tag = NetHelper.DecodeHtmlLink(node.GetAttributeValue(HtmlAttributes.Href));
-                        Link link = Link.Create(baseUri, UrlNormalizer, DomainHelper, ResourceType.Hyperlink, tag);
+                        string tag = NetHelper.DecodeHtmlLink(node.GetAttributeValue(HtmlAttributes.Href, null));
+                        Link link = Link.Create(baseUri, UrlNormalizer, DomainHelper, ResourceType.Link, tag);
 
                         if (link == null || link.IsDataUrl)
                             continue;
@@ -311,7 +323,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Urls
                         }
 
                         DestinationType type = link.DestinationType;
-                        if (type == DestinationType.SameDomain || (Model.IncludeDifferentHostsOnSameDomain && type == DestinationType.DifferentHost))
+                        if (type == DestinationType.SameHost || (Model.IncludeDifferentHostsOnSameDomain && type == DestinationType.SameDomain))
                             links.Add(link);
                     }
                 }

@@ -5,11 +5,23 @@ using Prirodor.Libraries.Analysis;
 using Prirodor.Libraries.Urls;
 using Prirodor.Libraries.Web.Sitemaps;
 using Common.Res;
+using Prirodor.Base.Model;
+using Prirodor.Base.Net;
+using Prirodor.Base.UI;
+using Prirodor.Base.Options;
+using Prirodor.Base.AnalysisBase;
+using Prirodor.Libraries.Interfaces;
+using Common;
 
 namespace Prirodor.Logic.Implementations.Analysis.Urls
 {
     public class FileUrlSourceWorker : UrlSourceWorker<FileUrlSource>
     {
+        public FileUrlSourceWorker(INetProvider netProvider, IApplicationLog applicationLog, IDialogHelper dialogHelper, INavigation navigation, IAppHub appHub, IOptionsManager optionsManager, IErrorsManager errorsManager)
+            : base(netProvider, applicationLog, dialogHelper, navigation, appHub, optionsManager, errorsManager, UrlSourceType.File.GetDisplayName())
+        {
+        }
+
         protected override string[] GetUrls()
         {
             // A missing file is reported to the user, not returned as an empty list.
@@ -26,7 +38,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Urls
             {
                 try
                 {
-                    Sitemap sitemap = Sitemap.LoadFromFile(Model.FilePath);
+                    Sitemap sitemap = Sitemap.LoadFromFile(Model.FilePath, SitemapParsingOptions.OnlyLocation);
                     if (sitemap != null)
                         return sitemap.GetUrls();
                 }

@@ -23,6 +23,7 @@ using Prirodor.Logic.Implementations.Core;
 using Common;
 using Common.Res;
 using System.Linq;
+using Prirodor.Base.AnalysisBase;
 
 namespace Prirodor.Logic.Implementations.Analysis.Urls
 {
@@ -31,6 +32,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Urls
     /// </summary>
     public class SitemapUrlSourceWorker : UrlSourceWorker<SitemapUrlSource>
     {
+        public SitemapUrlSourceWorker(INetProvider netProvider, IApplicationLog applicationLog, IDialogHelper dialogHelper, INavigation navigation, IAppHub appHub, IOptionsManager optionsManager, IErrorsManager errorsManager)
+            : base(netProvider, applicationLog, dialogHelper, navigation, appHub, optionsManager, errorsManager, UrlSourceType.Sitemap.GetDisplayName())
+        {
+        }
+
         /// <summary>
         /// Running total of addresses found across the root sitemap and every nested sitemap, so
         /// progress reflects all levels, not just the current file.
@@ -115,14 +121,14 @@ namespace Prirodor.Logic.Implementations.Analysis.Urls
 
             // Only sitemap and sitemap index content is accepted. Anything else, including None
             // left by a failed decode, stops the load.
-            if (type == SupportedContentType.SitemapXml)
+            if (type == SupportedContentType.Sitemap)
             {
-                Sitemap sitemap = Sitemap.LoadFromXml(sourceCode, SitemapParsingOptions.OnlyValidLocs);
+                Sitemap sitemap = Sitemap.LoadFromXml(sourceCode, SitemapParsingOptions.OnlyLocation);
                 urls = AnalysisHelper.GetUrls(sitemap);
             }
-            else if (type == SupportedContentType.SitemapIndexXml)
+            else if (type == SupportedContentType.SitemapIndex)
             {
-                SitemapIndex sitemapIndex = SitemapIndex.LoadFromXml(sourceCode, SitemapParsingOptions.OnlyValidLocs);
+                SitemapIndex sitemapIndex = SitemapIndex.LoadFromXml(sourceCode, SitemapParsingOptions.OnlyLocation);
                 // Recurses through GetSitemapUrls, so an index that lists further indexes is
                 // followed to any depth.
                 urls = GetIndexUrls(sitemapIndex);
@@ -202,7 +208,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Urls
             string sourceCode = null;
             type = SupportedContentType.None;
 
-            using (IWebResponse response = NetProvider.GetWebResponse(UrlLogSource.Sitemap, request))
+            using (IWebResponse response = NetProvider.GetWebResponse(UrlLogSource.Analyzer, request))
             {
                 // The response header is checked before the body is read, so a non-sitemap page is
                 // rejected without downloading it.

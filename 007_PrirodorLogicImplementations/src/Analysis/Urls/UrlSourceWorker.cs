@@ -241,7 +241,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Urls
         {
             string err = String.Format(Properties.Resources.Error_AnalysisOfSourceFailed, Model.Type.GetDisplayName(), CommonResources.UrlSourceControl_Text_UrlsLoading);
 
-            if (args.Status != WorkerFinishStatus.Successful)
+            if (args.Status != WorkerFinishStatus.Completed)
             {
                 return LocalizationHelper.WorkerFinishNotification(err, args.Status);
             }
@@ -274,7 +274,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Urls
         private void AbortDoWorkInt()
         {
             // Queued on the UI dispatcher because DoWork runs off the UI thread.
-            AppHub.Invoke(() => _navigation.Open(ProjectSettingsGroup.Inputs), DispatcherPriority.Background);
+            AppHub.Invoke(() => _navigation.Open(ProjectSettingsGroup.AnalyzerSetup), DispatcherPriority.Background);
             AppHub.ShowNotification(CommonResources.Notification_LoadingUrlsFailed);
         }
         #endregion

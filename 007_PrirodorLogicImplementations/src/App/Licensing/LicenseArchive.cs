@@ -3,7 +3,6 @@ using System.Text;
 using System.Data;
 using System.Xml.Xsl;
 using System.Xml.XPath;
-using System.Xml.Xsl.Runtime;
 using System.Xml.Schema;
 using System.Security.Cryptography;
 using System.ComponentModel;

@@ -33,7 +33,7 @@ namespace Prirodor.Logic.Implementations.Domains.Whois
         private string GetWhoisServer()
         {
             string whoisServer;
-            if (_record.QueryType == WhoisQueryType.IPAddress)
+            if (_record.QueryType == WhoisQueryType.IpAddress)
             {
                 whoisServer = WhoisHelper.FindWhoisServer(_record.GetIpAddress());
             }
@@ -47,7 +47,7 @@ namespace Prirodor.Logic.Implementations.Domains.Whois
         private string QueryIanaWhoisServer()
         {
             // Asks IANA by TLD. The request is recorded even when nothing came back.
-            var request = new WhoisRequest("whois.iana.org", _record.Tld);
+            var request = new WhoisRequest(WhoisHelper.IanaServer, _record.Tld);
             WhoisHelper.ReadTcp(request);
             _record.AddRequest(request);
             if (request.NoResponse)

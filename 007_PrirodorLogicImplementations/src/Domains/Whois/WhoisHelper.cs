@@ -15,27 +15,35 @@ namespace Prirodor.Logic.Implementations.Domains.Whois
         /// </summary>
         private static readonly Dictionary<IPAddressRange, string> KnownWhoisServers = new Dictionary<IPAddressRange, string>
         {
-            { new IPAddressRange("wgs84.co.uk"), "whois.arin.net" },
-            { new IPAddressRange("lacnic.lat"), "whois.lacnic.net" },
-            { new IPAddressRange("whois.lacnic.net"), "whois.arin.net" },
-            { new IPAddressRange("6to4.co"), "whois.nic.mil" },
-            { new IPAddressRange("58.cl"), "whois.nic.mil" },
-            { new IPAddressRange("agency.pa"), "whois.lacnic.net" },
-            { new IPAddressRange("bg.mil"), "whois.nic.mil" },
-            { new IPAddressRange("br.gov"), "whois.nic.mil" },
-            { new IPAddressRange("lacnic.net"), "whois.arin.net" },
-            { new IPAddressRange("my-profile-is.online"), "whois.arin.net" },
-            { new IPAddressRange("7.p.f.ip6.arpa"), "whois.arin.net" },
-            { new IPAddressRange("7.c.f.ip6.arpa"), "whois.arin.net" },
-            { new IPAddressRange("7.c.f.ip6.arpa"), "whois.lacnic.net" },
-            { new IPAddressRange("7.c.f.ip6.arpa"), "whois.lacnic.net" },
-            { new IPAddressRange("7.c.f.ip6.arpa"), "whois.lacnic.net" },
-            { new IPAddressRange("7.c.f.ip6.arpa"), "whois.arin.net" },
-            { new IPAddressRange("7.c.f.ip6.arpa"), "whois.afrinic.net" }
+            // Address blocks that IANA lists as delegated to each registry (IPv4 /8s and IPv6
+            // prefixes).
+            { new IPAddressRange("23.0.0.0/8"), "whois.arin.net" },
+            { new IPAddressRange("200.0.0.0/8"), "whois.lacnic.net" },
+            { new IPAddressRange("24.0.0.0/8"), "whois.arin.net" },
+            { new IPAddressRange("11.0.0.0/8"), "whois.nic.mil" },
+            { new IPAddressRange("21.0.0.0/8"), "whois.nic.mil" },
+            { new IPAddressRange("201.0.0.0/8"), "whois.lacnic.net" },
+            { new IPAddressRange("22.0.0.0/8"), "whois.nic.mil" },
+            { new IPAddressRange("26.0.0.0/8"), "whois.nic.mil" },
+            { new IPAddressRange("63.0.0.0/8"), "whois.arin.net" },
+            { new IPAddressRange("64.0.0.0/8"), "whois.arin.net" },
+            { new IPAddressRange("2600::/12"), "whois.arin.net" },
+            { new IPAddressRange("2610::/23"), "whois.arin.net" },
+            { new IPAddressRange("2800::/12"), "whois.lacnic.net" },
+            { new IPAddressRange("2001:1200::/23"), "whois.lacnic.net" },
+            { new IPAddressRange("2620::/23"), "whois.arin.net" },
+            { new IPAddressRange("2c00::/12"), "whois.afrinic.net" }
         };
 
         /// <summary>
-        /// Connects on port 43 and records the elapsed time, including connection setup, into
+        /// The server asked first for a domain's whois server, and the port every whois server is
+        /// asked on. A run or a test may point them at a server on this machine.
+        /// </summary>
+        internal static string IanaServer = "whois.iana.org";
+        internal static int Port = 43;
+
+        /// <summary>
+        /// Connects on the whois port and records the elapsed time, including connection setup, into
         /// QueryTime.
         /// </summary>
         public static void ReadTcp(WhoisRequest request)
@@ -46,7 +54,7 @@ namespace Prirodor.Logic.Implementations.Domains.Whois
             {
                 // The call happens inside the using block so the connection is closed even when
                 // Read throws, though QueryTime is then never set.
-                request.Response = tcpReader.Read(request.Url, 43, request.Command);
+                request.Response = tcpReader.Read(request.Url, Port, request.Command);
                 sw.Stop();
                 request.QueryTime = sw.Elapsed;
             }

@@ -72,14 +72,14 @@ namespace Prirodor.Logic.Implementations.Domains.Whois
             hostnameOrIpAddress = hostnameOrIpAddress.Trim().ToLowerInvariant();
 
             // The parsed address is discarded, so IP input is kept as the lowercased text.
-            WhoisQueryType type = IPAddress.TryParse(hostnameOrIpAddress, out _) ? WhoisQueryType.IPAddress : WhoisQueryType.Hostname;
-            if (type == WhoisQueryType.Hostname)
+            WhoisQueryType type = IPAddress.TryParse(hostnameOrIpAddress, out _) ? WhoisQueryType.IpAddress : WhoisQueryType.Domain;
+            if (type == WhoisQueryType.Domain)
             {
                 hostnameOrIpAddress = _domainHelper.GetDomainName(hostnameOrIpAddress);
             }
 
             // The top-level domain is taken after the reduction and stays null for IP queries.
-            string topLevelDomain = (type == WhoisQueryType.Hostname) ? NetHelper.GetTld(hostnameOrIpAddress) : null;
+            string topLevelDomain = (type == WhoisQueryType.Domain) ? NetHelper.GetTld(hostnameOrIpAddress) : null;
 
             return new WhoisRecord(hostnameOrIpAddress, type, topLevelDomain);
         }

@@ -1,10 +1,4 @@
 using System;
-using Prirodor.Base.ExceptionsNet;
-using Prirodor.Base.Extensions;
-using Prirodor.Base.Helpers;
-using Prirodor.Libraries.DependencyInjection;
-using Prirodor.Libraries.Storage;
-using Prirodor.Logic.Helper;
 using Common;
 
 namespace Prirodor.Logic.Implementations.Html.Dtd

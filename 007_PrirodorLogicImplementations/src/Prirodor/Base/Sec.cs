@@ -12,7 +12,7 @@ namespace Prirodor.Base
 	/// Loading this class runs the static constructor, which validates the licence through the
 	/// provider named here before any member can be used.
 	/// </summary>
-	[LicenseProvider(typeof(sBfdEd01py3mQ0EETQn.ReVPW0zfUerpV9b3l8))]
+	[LicenseProvider(typeof(LicenseCore.LicenseEngineProvider))]
 	internal static class Sec
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -70,7 +70,7 @@ namespace Prirodor.Base
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static Sec()
 		{
-			LicenseManager.Validate(Type.GetTypeFromHandle(JIeEb4un8IMKPGyRAi.M3rVYw9C4dON5ByYfI.LOGBOEBGDCDEONPBPAHLIIBNMLCEIPFKMOIA(33554805)));
+			LicenseManager.Validate(typeof(Sec));
 		}
 	}
 }

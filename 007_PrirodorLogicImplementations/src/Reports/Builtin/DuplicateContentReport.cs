@@ -1,12 +1,11 @@
 using System.ComponentModel;
 using System.ComponentModel.Composition;
 using Prirodor.API;
-using Prirodor.API.Gui;
 using Prirodor.API.Reports;
 using Prirodor.API.SEO;
 using Common;
 using Common.Res;
-using MigraDoc.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel;
 
 namespace Prirodor.Logic.Implementations.Reports.Builtin
 {

@@ -1,10 +1,9 @@
 using System.ComponentModel;
 using System.ComponentModel.Composition;
 using Prirodor.API;
-using Prirodor.API.Gui;
 using Prirodor.API.Reports;
 using Common.Res;
-using MigraDoc.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel;
 
 namespace Prirodor.Logic.Implementations.Reports.Builtin
 {

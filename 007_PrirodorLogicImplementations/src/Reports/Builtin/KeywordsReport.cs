@@ -4,13 +4,12 @@ using System.ComponentModel.Composition;
 using System.Globalization;
 using System.Linq;
 using Prirodor.API;
-using Prirodor.API.Gui;
 using Prirodor.API.Reports;
 using Prirodor.API.SEO;
 using Common.Res;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using PdfSharp.Drawing;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using PdfSharpCore.Drawing;
 
 namespace Prirodor.Logic.Implementations.Reports.Builtin
 {

@@ -1,13 +1,12 @@
 using System.ComponentModel;
 using System.ComponentModel.Composition;
 using Prirodor.API;
-using Prirodor.API.Gui;
 using Prirodor.API.LinksChecking;
 using Prirodor.API.Reports;
 using Common;
 using Common.Res;
-using MigraDoc.DocumentObjectModel;
-using PdfSharp.Drawing;
+using MigraDocCore.DocumentObjectModel;
+using PdfSharpCore.Drawing;
 
 namespace Prirodor.Logic.Implementations.Reports.Builtin
 {
@@ -45,7 +44,7 @@ namespace Prirodor.Logic.Implementations.Reports.Builtin
 
                 // The status row appears only for failed loads; successful ones show load time and
                 // check date instead.
-                if (linkCheck.Status != LinkCheckStatus.SuccessLoading)
+                if (linkCheck.Status != LinkCheckStatus.Finished)
                 {
                     var row = summaryTable.AddRow();
                     row.Cells[0].Format.Font.Bold = true;
@@ -66,7 +65,7 @@ namespace Prirodor.Logic.Implementations.Reports.Builtin
                 }
 
                 // Both a null exception status and the None value mean no exception row is shown.
-                if (linkCheck.ExceptionStatus != null && linkCheck.ExceptionStatus != Prirodor.API.Http.ExceptionStatus.None)
+                if (linkCheck.ExceptionStatus != null && linkCheck.ExceptionStatus != Prirodor.API.Http.ExceptionStatus.Success)
                 {
                     var row = summaryTable.AddRow();
                     row.Cells[0].Format.Font.Bold = true;
@@ -100,7 +99,7 @@ namespace Prirodor.Logic.Implementations.Reports.Builtin
                 resource.Cells[0].AddParagraph(CommonResources.LinkCheck_ResourceType + ":");
                 resource.Cells[1].AddParagraph(EnumHelper.GetDisplayName(linkCheck.ResourceType));
 
-                if (linkCheck.Status == LinkCheckStatus.SuccessLoading)
+                if (linkCheck.Status == LinkCheckStatus.Finished)
                 {
                     var speed = summaryTable.AddRow();
                     speed.Cells[0].Format.Font.Bold = true;

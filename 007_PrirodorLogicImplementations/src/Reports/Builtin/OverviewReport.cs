@@ -4,9 +4,10 @@ using Prirodor.API.LinksChecking;
 using Prirodor.API.Reports;
 using Common;
 using Common.Res;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using PdfSharp.Drawing;
+using Prirodor.Logic.Resources;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using PdfSharpCore.Drawing;
 using System;
 using System.ComponentModel;
 using System.ComponentModel.Composition;
@@ -66,7 +67,7 @@ namespace Prirodor.Logic.Implementations.Reports.Builtin
                 // Entries with no known status are skipped and not counted, so a summary holding
                 // only NotSet entries still shows the "no status codes" line under an otherwise
                 // header-only table.
-                if (statusCode.StatusDescription != StatusCode.NotSet)
+                if (statusCode.StatusDescription != StatusCode.Undefined)
                 {
                     count += 1;
 
@@ -172,14 +173,14 @@ namespace Prirodor.Logic.Implementations.Reports.Builtin
                 // Valid and broken counts include only completed checks. Checks in any other
                 // status except Canceled appear in none of the three rows, so the rows need not
                 // sum to the total.
-                para.AddText(context.Data.Summary.LinksChecker.Count(i => i.Status == LinkCheckStatus.Completed && i.Valid == true).ToString(CultureInfo.InvariantCulture));
+                para.AddText(context.Data.Summary.LinksChecker.Count(i => i.Status == LinkCheckStatus.Finished && i.Valid == true).ToString(CultureInfo.InvariantCulture));
                 row.Cells[1].Add(para);
 
                 row = table.AddRow();
                 row.Cells[0].AddParagraph(CommonResources.OverviewReport_Text_BrokenLinks);
                 para = new Paragraph();
                 para.Format.Alignment = ParagraphAlignment.Center;
-                para.AddText(context.Data.Summary.LinksChecker.Count(i => i.Status == LinkCheckStatus.Completed && i.Valid == false).ToString(CultureInfo.InvariantCulture));
+                para.AddText(context.Data.Summary.LinksChecker.Count(i => i.Status == LinkCheckStatus.Finished && i.Valid == false).ToString(CultureInfo.InvariantCulture));
                 row.Cells[1].Add(para);
 
                 row = table.AddRow();

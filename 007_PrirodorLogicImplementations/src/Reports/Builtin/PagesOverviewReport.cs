@@ -3,8 +3,9 @@ using Prirodor.API.Reports;
 using Prirodor.Libraries.Analysis;
 using Common;
 using Common.Res;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using Prirodor.Logic.Resources;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using System;
 using System.ComponentModel;
 using System.ComponentModel.Composition;
@@ -90,7 +91,7 @@ namespace Prirodor.Logic.Implementations.Reports.Builtin
                     mRow.Cells[1].AddParagraph(page.Load.ErrorMessage);
                 }
 
-                if (page.Load.ExceptionStatus != API.Http.ExceptionStatus.NotSet)
+                if (page.Load.ExceptionStatus != API.Http.ExceptionStatus.Success)
                 {
                     var mRow = table.AddRow();
                     mRow.Cells[0].Format.Font.Bold = true;
@@ -101,7 +102,7 @@ namespace Prirodor.Logic.Implementations.Reports.Builtin
                 // Only for the Other content type is the raw content type appended in brackets, so
                 // unrecognised types still show what the server sent.
                 var type = page.SupportedContentType.GetDescription();
-                if (page.SupportedContentType == Prirodor.Libraries.Parsing.SupportedContentType.Other
+                if (page.SupportedContentType == Prirodor.Libraries.Parsing.SupportedContentType.None
                     && !string.IsNullOrEmpty(page.ContentType))
                     type += String.Format(" [{0}]", page.ContentType);
                 var tRep = table.AddRow();

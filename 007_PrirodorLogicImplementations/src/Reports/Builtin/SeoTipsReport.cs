@@ -4,8 +4,9 @@ using Prirodor.API.SEO;
 using Prirodor.Libraries.SEO;
 using Common;
 using Common.Res;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using Prirodor.Logic.Resources;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using System.ComponentModel;
 using System.ComponentModel.Composition;
 

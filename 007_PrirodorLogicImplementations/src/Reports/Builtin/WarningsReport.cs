@@ -8,8 +8,8 @@ using Prirodor.API.Reports;
 using Prirodor.API.Warnings;
 using Prirodor.Libraries.Analysis;
 using Prirodor.Libraries.Warnings;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 
 namespace Prirodor.Logic.Implementations.Reports.Builtin
 {
@@ -27,10 +27,10 @@ namespace Prirodor.Logic.Implementations.Reports.Builtin
 
             // All widths below are in centimetres so they can be joined into MigraDoc unit strings
             // such as "3.2cm".
-            var ret = generator.GetPageInnerWidth( MigraDoc.DocumentObjectModel.UnitType.Centimeter );
+            var ret = generator.GetPageInnerWidth( MigraDocCore.DocumentObjectModel.UnitType.Centimeter );
             // The label column is sized to the "Warning:" label and assumed to fit the other
             // labels too, so a longer translated label may wrap.
-            var labelSize = generator.MeasureText( CommonResources.AnalysisWarning_Warning + ":", MigraDoc.DocumentObjectModel.UnitType.Centimeter, null );
+            var labelSize = generator.MeasureText( CommonResources.AnalysisWarning_Warning + ":", MigraDocCore.DocumentObjectModel.UnitType.Centimeter, null );
             // Adds 0.5 cm of padding; for a label 2.7 cm wide the first column is 3.2 cm and the
             // second takes the rest of the page's inner width.
             var labelWidth = labelSize.Width + 0.5;

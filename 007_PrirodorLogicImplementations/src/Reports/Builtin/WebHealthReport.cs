@@ -7,7 +7,7 @@ using Prirodor.API.Analysis;
 using Prirodor.API.LinksChecking;
 using Prirodor.API.Reports;
 using Prirodor.Libraries.Warnings;
-using MigraDoc.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel;
 
 namespace Prirodor.Logic.Implementations.Reports.Builtin
 {

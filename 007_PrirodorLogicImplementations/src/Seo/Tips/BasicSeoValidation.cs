@@ -44,7 +44,7 @@ namespace Prirodor.Logic.Implementations.Seo.Tips
                 // Empty or whitespace content gets its own notice and skips the length check.
                 if (string.IsNullOrWhiteSpace(item.Content))
                 {
-                    output.Add(new SeoTipResult(SeoTipCategory.Notice, string.Format(CommonResources.SeoTipText_EmptyContent, this.Area.GetDisplayName())));
+                    output.Add(new SeoTipResult(SeoTipCategory.Warning, string.Format(CommonResources.SeoTipText_EmptyContent, this.Area.GetDisplayName())));
                     continue;
                 }
 
@@ -52,9 +52,9 @@ namespace Prirodor.Logic.Implementations.Seo.Tips
                 string decoded = WebUtility.HtmlDecode(item.Content);
                 // The bounds are exclusive. With Min 10 and Max 70, lengths 10 to 70 give no tip.
                 if (decoded.Length < this.MinLength)
-                    output.Add(new SeoTipResult(SeoTipCategory.Notice, string.Format(CommonResources.SeoTipText_ContentTooShort, this.Area.GetDisplayName(), decoded.Length, this.MinLength), decoded));
+                    output.Add(new SeoTipResult(SeoTipCategory.Warning, string.Format(CommonResources.SeoTipText_ContentTooShort, this.Area.GetDisplayName(), decoded.Length, this.MinLength), decoded));
                 else if (decoded.Length > this.MaxLength)
-                    output.Add(new SeoTipResult(SeoTipCategory.Notice, string.Format(CommonResources.SeoTipText_ContentTooLong, this.Area.GetDisplayName(), decoded.Length, this.MaxLength), decoded));
+                    output.Add(new SeoTipResult(SeoTipCategory.Warning, string.Format(CommonResources.SeoTipText_ContentTooLong, this.Area.GetDisplayName(), decoded.Length, this.MaxLength), decoded));
             }
 
             return new SeoTipPluginResult(output.ToArray());

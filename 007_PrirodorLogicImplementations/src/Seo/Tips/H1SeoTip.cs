@@ -33,8 +33,8 @@ namespace Prirodor.Logic.Implementations.Seo.Tips
         /// </summary>
         public H1SeoTip()
         {
-            this.NotExistCategory = SeoTipCategory.Notice;
-            this.MultipleCategory = SeoTipCategory.Notice;
+            this.NotExistCategory = SeoTipCategory.Warning;
+            this.MultipleCategory = SeoTipCategory.Warning;
         }
     }
 }

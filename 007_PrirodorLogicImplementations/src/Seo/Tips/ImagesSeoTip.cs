@@ -22,9 +22,9 @@ namespace Prirodor.Logic.Implementations.Seo.Tips
                 // A null value means there is no alt attribute, while an empty value is reported
                 // separately. Each tip carries the image URL.
                 if (item.AlternateText == null)
-                    output.Add(new SeoTipResult(SeoTipCategory.Notice, CommonResources.SeoTipText_ImageMissingAlt, item.Url));
+                    output.Add(new SeoTipResult(SeoTipCategory.Warning, CommonResources.SeoTipText_ImageMissingAlt, item.Url));
                 else if (string.IsNullOrWhiteSpace(item.AlternateText))
-                    output.Add(new SeoTipResult(SeoTipCategory.Notice, CommonResources.SeoTipText_ImageEmptyAlt, item.Url));
+                    output.Add(new SeoTipResult(SeoTipCategory.Warning, CommonResources.SeoTipText_ImageEmptyAlt, item.Url));
             }
 
             return new SeoTipPluginResult(output.ToArray());

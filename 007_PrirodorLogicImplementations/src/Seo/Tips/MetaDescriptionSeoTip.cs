@@ -32,8 +32,8 @@ namespace Prirodor.Logic.Implementations.Seo.Tips
         /// </summary>
         public MetaDescriptionSeoTip()
         {
-            this.NotExistCategory = SeoTipCategory.Notice;
-            this.MultipleCategory = SeoTipCategory.Information;
+            this.NotExistCategory = SeoTipCategory.Warning;
+            this.MultipleCategory = SeoTipCategory.Tip;
         }
     }
 }

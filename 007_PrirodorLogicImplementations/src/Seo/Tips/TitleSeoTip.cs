@@ -32,8 +32,8 @@ namespace Prirodor.Logic.Implementations.Seo.Tips
         /// </summary>
         public TitleSeoTip()
         {
-            this.NotExistCategory = SeoTipCategory.Information;
-            this.MultipleCategory = SeoTipCategory.Information;
+            this.NotExistCategory = SeoTipCategory.Tip;
+            this.MultipleCategory = SeoTipCategory.Tip;
         }
     }
 }

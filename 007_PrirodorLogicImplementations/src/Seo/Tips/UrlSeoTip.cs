@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Linq;
 using Prirodor.API;
-using Prirodor.API.Localization;
 using Prirodor.API.SEO;
 using Prirodor.Logic.Implementations.Analysis;
 
@@ -23,12 +22,12 @@ namespace Prirodor.Logic.Implementations.Seo.Tips
 
 			if (context.Page.Url.Length > AnalysisSettingsCache.Instance.MaxUrlLength)
 			{
-				tips.Add(new SeoTipResult(SeoTipCategory.Website, Common.Res.CommonResources.SeoTipText_UrlTooLong.WithArgs(AnalysisSettingsCache.Instance.MaxUrlLength)));
+				tips.Add(new SeoTipResult(SeoTipCategory.Tip, string.Format(Common.Res.CommonResources.SeoTipText_UrlTooLong, AnalysisSettingsCache.Instance.MaxUrlLength)));
 			}
 
 			if (context.Page.IsRedirect && context.Page.ResponseUrl.Length > AnalysisSettingsCache.Instance.MaxUrlLength)
 			{
-				tips.Add(new SeoTipResult(SeoTipCategory.Website, Common.Res.CommonResources.SeoTipText_RedirectUrlTooLong.WithArgs(AnalysisSettingsCache.Instance.MaxUrlLength), context.Page.ResponseUrl));
+				tips.Add(new SeoTipResult(SeoTipCategory.Tip, string.Format(Common.Res.CommonResources.SeoTipText_RedirectUrlTooLong, AnalysisSettingsCache.Instance.MaxUrlLength), context.Page.ResponseUrl));
 			}
 
 			// The semantic checks run on the requested address and, for a redirect, on the target
@@ -53,7 +52,7 @@ namespace Prirodor.Logic.Implementations.Seo.Tips
 
 			foreach (var problem in GetSemanticUrlProblems(url))
 			{
-				tips.Add(new SeoTipResult(SeoTipCategory.Website, messageFormat.WithArgs(problem), showUrl ? url : null));
+				tips.Add(new SeoTipResult(SeoTipCategory.Tip, string.Format(messageFormat, problem), showUrl ? url : null));
 			}
 
 			return tips.ToArray();
@@ -117,17 +116,17 @@ namespace Prirodor.Logic.Implementations.Seo.Tips
 			directoryLevels--; //First is not directory.
 			if (directoryLevels > AnalysisSettingsCache.Instance.SemanticUrlMaxDirectoryLevels)
 			{
-				problems.Add(Common.Res.CommonResources.SeoTipText_UrlMaxDirectoryLevels.WithArgs(directoryLevels));
+				problems.Add(string.Format(Common.Res.CommonResources.SeoTipText_UrlMaxDirectoryLevels, directoryLevels));
 			}
 
 			if (containsUpperChars && AnalysisSettingsCache.Instance.SemanticUrlDisallowUpperCase)
 			{
-				problems.Add(Common.Res.CommonResources.SeoTipText_UrlContainsUpperCaseCharacters.WithArgs());
+				problems.Add(string.Format(Common.Res.CommonResources.SeoTipText_UrlContainsUpperCaseCharacters));
 			}
 
 			if (invalidChars.Count > 0)
 			{
-				problems.Add(Common.Res.CommonResources.SeoTipText_InvalidCharacters.WithArgs(new String(invalidChars.ToArray())));
+				problems.Add(string.Format(Common.Res.CommonResources.SeoTipText_InvalidCharacters, new String(invalidChars.ToArray())));
 			}
 
 			if (adjacentSpecialChars)
@@ -141,7 +140,7 @@ namespace Prirodor.Logic.Implementations.Seo.Tips
 			{
 				if (path.IndexOf(disallowedStatement, StringComparison.OrdinalIgnoreCase) != -1)
 				{
-					problems.Add(Common.Res.CommonResources.SeoTipText_PathContainsDisallowedStatement.WithArgs(disallowedStatement));
+					problems.Add(string.Format(Common.Res.CommonResources.SeoTipText_PathContainsDisallowedStatement, disallowedStatement));
 				}
 			}
 
