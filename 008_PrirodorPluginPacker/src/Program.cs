@@ -50,6 +50,14 @@ namespace Prirodor.PluginPacker {
         static private string[] m_fileFilters = new string[0];
 
         // Static methods --------------------------------------------------------
+        /// <summary>
+        /// Entry point: the arguments go to the parser, and every path ends through Exit.
+        /// </summary>
+        /// <param name="args">Command line arguments.</param>
+        static private void Main( string[] args ) {
+            OnProcessingRequired( args );
+        }
+
         #region OnProcessingRequired(...)
         /// <summary>
         /// On processing required.
@@ -79,7 +87,8 @@ namespace Prirodor.PluginPacker {
                 m_packageInfo.Created = DateTime.UtcNow.Date;
 
                 // init system
-                var softwareDefaults = new SoftwareDefaults( ModuleTypes.Main );
+                // The main program passes its trial days here, whose hidden constants stand in as 0.
+                var softwareDefaults = new SoftwareDefaults( 0 );
                 var storageProvider = new StorageProvider( softwareDefaults );
                 var initManager = new InitializationManager( storageProvider );
                 var appTemp = new AppTemp( storageProvider );

@@ -55,7 +55,7 @@ namespace Prirodor.UI
 		{
 						// Unlike the text export, this copies the URLs into an array and hands
 						// them to the sitemap tool, with no premium check and no file dialog.
-						Locator.Instance.GetInstance<INavigation>().Open(Tool.Sitemap, null, new object[] { Locator.Instance.GetInstance<ISiteAnalyzer>().Project.UrlSource.ResultUrls.ToArray() });
+						Locator.Instance.GetInstance<INavigation>().Open(Tool.SitemapGenerator, null, new object[] { Locator.Instance.GetInstance<ISiteAnalyzer>().Project.UrlSource.ResultUrls.ToArray() });
 		}
 
 		public static RelayCommand ExportDetailedResults => _exportDetailedResults ?? (_exportDetailedResults = new RelayCommand(OnExportDetailedResults, CanExportDetailedResults));

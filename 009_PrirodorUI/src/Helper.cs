@@ -43,7 +43,7 @@ namespace Prirodor.UI
 				// Without other pending edits the project is saved silently; with pending edits
 				// the user is asked, since saving would also write those changes. Projects with no
 				// path are never saved here.
-				if (!isChanged || dialogHelper.ShowYesNo(Res.CommonResources.DialogText_ProjectSaveAfterWordIgnore, Res.CommonResources.Title_SaveProject))
+				if (!isChanged || dialogHelper.ShowYesNo(Common.Res.CommonResources.DialogText_ProjectSaveAfterWordIgnore, Common.Res.CommonResources.Title_SaveProject))
 				{
 					engine.SaveProject();
 				}
@@ -59,7 +59,7 @@ namespace Prirodor.UI
 		{
 			MenuItem item = new MenuItem();
 			item.Header = link.SearchEngine.Name;
-			item.ToolTip = TextHelper.StringFormat(Res.CommonResources.Help_SearchKeywordAt, link.SearchEngine.Name);
+			item.ToolTip = TextHelper.StringFormat(Common.Res.CommonResources.Help_SearchKeywordAt, link.SearchEngine.Name);
 			item.Tag = link;
 			item.Click += (a, d) =>
 			{
@@ -91,10 +91,10 @@ namespace Prirodor.UI
 					{
 						Header = WpfHelper.EscapeMenuItem(engine.Name),
 						PartVisibility = DevComponents.WpfRibbon.eButtonPartVisibility.Header,
-						Style = Base.UI.UIHelper.GetStyle(Base.AppStyle.SmallButton),
+						Style = Base.UI.UIHelper.GetStyle(Base.AppStyle.RibbonSmallButton),
 						Command = command,
 						CommandParameter = engine,
-						ToolTip = TextHelper.StringFormat(Res.CommonResources.Help_SearchKeywordAt, engine.Name),
+						ToolTip = TextHelper.StringFormat(Common.Res.CommonResources.Help_SearchKeywordAt, engine.Name),
 					});
 				}
 			}
@@ -104,10 +104,10 @@ namespace Prirodor.UI
 				// never empty.
 				button.Items.Add(new ButtonDropDown()
 				{
-					Header = Res.CommonResources.Title_NoSearchEnginesDefined,
+					Header = Common.Res.CommonResources.Title_NoSearchEnginesDefined,
 					IsEnabled = false,
 					PartVisibility = DevComponents.WpfRibbon.eButtonPartVisibility.Header,
-					Style = Base.UI.UIHelper.GetStyle(Base.AppStyle.SmallButton),
+					Style = Base.UI.UIHelper.GetStyle(Base.AppStyle.RibbonSmallButton),
 				});
 			}
 		}
@@ -199,7 +199,7 @@ namespace Prirodor.UI
 								WpfHelper.InvokeIfRequired(Application.Current.Dispatcher, () =>
 								{
 									section.ShowLoading = false;
-									section.Content = new Base.Controls.ErrorControl() { Text = Res.CommonResources.Helper_Text_ContentCouldNotBeLoaded };
+									section.Content = new Base.Controls.ErrorControl() { Text = Common.Res.CommonResources.Helper_Text_ContentCouldNotBeLoaded };
 								});
 							}
 						});
@@ -220,7 +220,7 @@ namespace Prirodor.UI
 				}
 				else
 				{
-					section.Content = new Base.Controls.ErrorControl() { Text = Res.CommonResources.Helper_Text_ContentCouldNotBeLoaded };
+					section.Content = new Base.Controls.ErrorControl() { Text = Common.Res.CommonResources.Helper_Text_ContentCouldNotBeLoaded };
 				}
 			}
 			catch (Exception ex)
@@ -322,7 +322,7 @@ namespace Prirodor.UI
 		{
 			// An IFRAME loads the URL itself; other tags are wrapped in a minimal page that
 			// references the URL, and unknown tags do nothing.
-			if (tag == API.Html.EmbeddedContentTag.IFRAME)
+			if (tag == API.Html.EmbeddedContentTag.Iframe)
 			{
 				browser.Url = (url);
 				browser.Go();
@@ -334,7 +334,7 @@ namespace Prirodor.UI
 				string bodyHtml = GetBodyForImg(string.Format("<img src=\"{0}\" />", System.Net.WebUtility.HtmlEncode(url)));
 				browser.LoadHtml(bodyHtml, referenceUrl, url);
 			}
-			else if (tag == API.Html.EmbeddedContentTag.OBJECT)
+			else if (tag == API.Html.EmbeddedContentTag.Object)
 			{
 				string bodyHtml = GetBodyForImg(string.Format("<object data=\"{0}\"></object>", System.Net.WebUtility.HtmlEncode(url)));
 				browser.LoadHtml(bodyHtml, referenceUrl, url);
@@ -407,7 +407,7 @@ namespace Prirodor.UI
 		{
 			// The chain is collected from the given certificate up through parents, then reversed
 			// so it runs root first.
-			var list = cert.GetAllRecursive(i => i.Parent).Reverse();
+			var list = ReflectionHelper.GetAllRecursive(cert, i => i.Parent).AsEnumerable().Reverse();
 			CertificateChainElement el1 = null;
 			CertificateChainElement el2 = null;
 			foreach (var c in list)

@@ -19,6 +19,14 @@ namespace Prirodor.UI
   
 	public class ProjectRecentFiles : IProjectRecentFiles
 	{
+		/// <summary>
+		/// Id of the recent project files list.
+		/// </summary>
+		private static class Settings
+		{
+			public const string ProjectListCount = "ProjectListCount";
+		}
+
 		private readonly IRecentFiles _recentFiles;
 
 		public ProjectRecentFiles(IRecentFiles recentFiles)
@@ -55,7 +63,7 @@ namespace Prirodor.UI
                     // The full path goes to the command parameter and the tooltip. The header
                     // shows only the file name, so two projects with the same name in different
                     // folders can look alike.
-                    ButtonDropDown buttonDropDown = new ButtonDropDown{Header = Path.GetFileName(text), Padding = new Thickness(4.0, 0.0, 0.0, 0.0), Command = engine.OpenProjectCommand, CommandParameter = text, ToolTip = text, Style = UIHelper.GetStyle(AppStyle.Ribbon_Button)};
+                    ButtonDropDown buttonDropDown = new ButtonDropDown{Header = Path.GetFileName(text), Padding = new Thickness(4.0, 0.0, 0.0, 0.0), Command = engine.OpenProjectCommand, CommandParameter = text, ToolTip = text, Style = UIHelper.GetStyle(AppStyle.RibbonMediumButton)};
                     buttonDropDown.ContextMenu = new ContextMenu
                     {
                         Items =
@@ -63,7 +71,7 @@ namespace Prirodor.UI
                             new MenuItem
                             {
                                 Header = CommonResources.Title_RemoveFromList, 
-                                Icon = VectorIcons.ToImage(VectorIcon.EditTools, VectorIconSize._16x16),
+                                Icon = VectorIcons.ToImage(VectorIcon.Tools, VectorIconSize.S16),
                                 Command = RemoveCommand, CommandParameter = text
                             }
                         }
@@ -75,9 +83,9 @@ namespace Prirodor.UI
                 ButtonDropDown buttonDropDown2 = new ButtonDropDown
                 {
                     Header = CommonResources.Title_ClearThisList, 
-                    Image = VectorIcons.ToImage(VectorIcon.EditTools, VectorIconSize._16x16), 
+                    Image = VectorIcons.ToImage(VectorIcon.Tools, VectorIconSize.S16), 
                     Command = ClearCommand, 
-                    Style = UIHelper.GetStyle(AppStyle.Ribbon_Button)
+                    Style = UIHelper.GetStyle(AppStyle.RibbonMediumButton)
                 };
                 ToolTipService.SetInitialShowDelay(buttonDropDown2, UIHelper.ToolTipInitialShowDelay);
                 itemsControl.Items.Add(buttonDropDown2);

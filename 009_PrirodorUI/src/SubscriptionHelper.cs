@@ -104,6 +104,11 @@ namespace Prirodor.UI
     }
 
 
+    /// <summary>
+    /// Registry value set once the subscription expiry notice has been shown.
+    /// </summary>
+    private const string cSubscriptionExpirationShown = "SubscriptionExpirationShown";
+
     private readonly ILicensesManager mLicensesManager;
     private readonly IRegistrySettings mRegistrySettings;
   }

@@ -25,7 +25,7 @@ namespace Prirodor.UI
 
 		private static void OnHelp(object parameter)
 		{
-					ApplicationLinks.Open(PermalinkUrl.Help);
+					ApplicationLinks.Open(PermalinkUrl.KnowledgeBase);
 		}
 
 		public static RelayCommand ReportBug => _reportBug ?? (_reportBug = new RelayCommand(OnReportBug));
@@ -71,7 +71,7 @@ namespace Prirodor.UI
 
 		private static void OnBuy(object parameter)
 		{
-					ApplicationLinks.Open(PermalinkUrl.Buy);
+					ApplicationLinks.Open(PermalinkUrl.Licensing);
 		}
 		private static Common.WPF.RelayCommand _about;
 		private static Common.WPF.RelayCommand _help;

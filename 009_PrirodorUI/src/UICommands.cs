@@ -47,7 +47,7 @@ namespace Prirodor.UI
 
 						if (newProject != null)
 						{
-							Locator.Instance.GetInstance<Base.App.IAppHub>().ShowNotification(Res.CommonResources.Notification_ProjectCreatedWizard);
+							Locator.Instance.GetInstance<Base.App.IAppHub>().ShowNotification(Common.Res.CommonResources.Notification_ProjectCreatedWizard);
 							if (startAnalysis)
 							{
 								engine.Start();

@@ -38,16 +38,16 @@ namespace Prirodor.UI
             {
                 // Rejected licences are reported as canceled so callers do not treat them as a
                 // setup failure.
-                if (licenseRejection == LicenseRejection.Unsuitable)
+                if (licenseRejection == LicenseRejection.SubscriptionExpired)
                 {
                     canceled = true;
                     ISoftwareDefaults softwareDefaults = Locator.Instance.GetInstance<ISoftwareDefaults>();
-                    _ = dialog.ShowStop(TextHelper.StringFormat(CommonResources.DialogText_UnsuitableLicense, softwareDefaults.ProductVersion, AppHelper.ReleaseDate.ToString(softwareDefaults.DateFormat)), CommonResources.Title_UnsuitableLicense);
+                    dialog.ShowStop(TextHelper.StringFormat(CommonResources.DialogText_UnsuitableLicense, softwareDefaults.ProductVersion, AppHelper.ReleaseDate.ToString(softwareDefaults.DateFormat)), CommonResources.Title_UnsuitableLicense);
                 }
-                else if (licenseRejection == LicenseRejection.Free)
+                else if (licenseRejection == LicenseRejection.FreeObsolete)
                 {
                     canceled = true;
-                    _ = dialog.ShowInfo(CommonResources.DialogText_FreeObsolete, CommonResources.Title_FreeLicense);
+                    dialog.ShowInfo(CommonResources.DialogText_FreeObsolete, CommonResources.Title_FreeLicense);
                 }
                 else
                 {
@@ -74,7 +74,7 @@ namespace Prirodor.UI
                             // failed setup leaves no half-installed state; `canceled` stays false
                             // here.
                             licenses.CancelLicense();
-                            _ = dialog.ShowStop(CommonResources.DialogText_InvalidLicenseDetails, CommonResources.Title_InvalidLicenseDetails);
+                            dialog.ShowStop(CommonResources.DialogText_InvalidLicenseDetails, CommonResources.Title_InvalidLicenseDetails);
                         }
                     }
                 }

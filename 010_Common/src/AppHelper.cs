@@ -56,11 +56,11 @@ namespace Common
             }
         }
 
-        private static ImageSource _applicationIcon;
+        private static object _applicationIcon;
         public static ImageSource ApplicationIcon
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get{return _applicationIcon;}
+            get{return (ImageSource)_applicationIcon;}
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             set{_applicationIcon = value;}

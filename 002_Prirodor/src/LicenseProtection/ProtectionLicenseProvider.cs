@@ -124,6 +124,34 @@ namespace LicenseProtection
 		}
 
 
+		/// <summary>
+		/// Checks the licence through the licence engine: GetLicense passes an empty marker, the
+		/// daily activation check a one-byte marker. The licence is the one the engine grants;
+		/// without it the result is null, so LicenseManager.Validate refuses, and the expiration
+		/// work runs once on a timer thread.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private License CheckLicense(byte[] marker)
+		{
+			licenseData = marker;
+			lastCheckTime = DateTime.Now;
+			if (Settings == null)
+			{
+				Settings = new LicenseEngine.LicenseSettings();
+			}
+			instanceSettings = Settings;
+
+			License license = Status.Licensed
+				? new LicenseEngineProvider().GetLicense(LicenseManager.CurrentContext, typeof(ProtectionLicenseProvider), this, false)
+				: null;
+			if (license == null && backgroundTimer == null)
+			{
+				backgroundTimer = new System.Threading.Timer(BackgroundThread, null, 0, Timeout.Infinite);
+			}
+			return license;
+		}
+
+
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void BackgroundThread(object state)

@@ -158,5 +158,58 @@ namespace Licensing
 
             return sa;
         }
+
+        // The hardware sources hashed above, each read from WMI. A source that cannot be read
+        // gives empty text, which still hashes to a stable section.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static string GetSystemInfo()
+        {
+            return ReadManagementValues("SELECT ProcessorId FROM Win32_Processor", "ProcessorId");
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static string GetMemoryInfo()
+        {
+            return ReadManagementValues("SELECT Capacity FROM Win32_PhysicalMemory", "Capacity");
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static string GetDiskInfo()
+        {
+            return ReadManagementValues("SELECT SerialNumber FROM Win32_DiskDrive", "SerialNumber");
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static string GetNetworkInfo()
+        {
+            return ReadManagementValues("SELECT Description FROM Win32_NetworkAdapterConfiguration WHERE IPEnabled = TRUE", "Description");
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static string GetNetworkAddressInfo()
+        {
+            return ReadManagementValues("SELECT MACAddress FROM Win32_NetworkAdapterConfiguration WHERE IPEnabled = TRUE", "MACAddress");
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static string ReadManagementValues(string query, string property)
+        {
+            var values = new StringBuilder();
+            try
+            {
+                using (var searcher = new ManagementObjectSearcher(query))
+                {
+                    foreach (ManagementBaseObject item in searcher.Get())
+                    {
+                        values.Append(Convert.ToString(item[property])?.Trim());
+                    }
+                }
+            }
+            catch
+            {
+            }
+
+            return values.ToString();
+        }
     }
 }

@@ -5,11 +5,12 @@ namespace Prirodor
     using System.Windows;
 
     using Common;
-    using Common.Annotations;
+    using JetBrains.Annotations;
     using Common.WPF;
+    using LicenseProtection;
 
-    [LicenseProvider(typeof(AppLicenseProvider))]
-    public class App : Application
+    [LicenseProvider(typeof(ProtectionLicenseProvider))]
+    public partial class App : Application
     {
         #region Constructors and Destructors
 
@@ -23,7 +24,7 @@ namespace Prirodor
             // Validate throws a LicenseException when the licence check fails, so nothing after it
             // runs and the application never starts without a valid licence.
             LicenseManager.Validate(typeof(App));
-            var bootstrapper = new Bootstrapper();
+            var bootstrapper = new AppBootstrapper();
             bootstrapper.Run();
         }
 

@@ -163,6 +163,9 @@ namespace Prirodor
             container.Register(typeof(IPluginHost<>), typeof(PluginHost<>), Lifestyle.Transient);
 
             container.Register<Base.Model.ITaskWorkerFactory, TaskWorkerFactory>(Lifestyle.Singleton);
+            // TaskWorkerFactory resolves its workers by the closed ITaskWorker<> type; each Create
+            // initializes the worker it gets, so every resolve gives a new one.
+            container.Register(typeof(Base.Model.ITaskWorker<>), typeof(TaskWorker<>), Lifestyle.Transient);
             container.Register<IAnalysisStatsManager, AnalysisStatsManager>(Lifestyle.Singleton);
             container.Register<ISpellcheckManager, SpellcheckManager>(Lifestyle.Singleton);
             container.Register<IPluginsManager, PluginsManager>(Lifestyle.Singleton);
@@ -201,14 +204,13 @@ namespace Prirodor
 
             // The order of this array is the order in which the container enumerates the builders.
             container.RegisterCollection<INodesBuilder>(new[] {
-                typeof(UrlsNodesBuilder),
-                typeof(DnsNodesBuilder),
-                typeof(LinksNodesBuilder),
-                typeof(ExternalDomainsNodesBuilder),
-                typeof(ImagesNodesBuilder),
-                typeof(AudioNodesBuilder),
-                typeof(VideoNodesBuilder),
-                typeof(DocumentsNodesBuilder)
+                typeof(HomeNodesBuilder),
+                typeof(Prirodor.UI.Tools.ToolsNodesBuilder),
+                typeof(Prirodor.UI.Reports.ReportsNodesBuilder),
+                typeof(Prirodor.UI.SettingsControls.SettingsNodesBuilder),
+                typeof(Prirodor.UI.SummarizedViews.SummaryNodesBuilder),
+                typeof(Prirodor.UI.DetailedViews.DetailedNodesBuilder),
+                typeof(Prirodor.UI.ProjectSettingsControls.ProjectSettingsNodesBuilder)
             });
 
             container.Register<INavigation, Navigation>(Lifestyle.Singleton);

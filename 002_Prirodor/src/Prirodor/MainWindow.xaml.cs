@@ -443,7 +443,7 @@ namespace Prirodor
 			if (dataRecoveryService.RecoveryRequired)
 			{
 				taskWorkerFactory.
-					Create(CommonResources.Title_DataRecovery, TaskWorkerAction.WorkerThread).
+					Create(CommonResources.Title_DataRecovery, TaskWorkerAction.None).
 					BlockUI(AppHub, CommonResources.Notification_RecoveringData).
 					DoWork(RecoverData).
 					Run();
@@ -468,7 +468,7 @@ namespace Prirodor
 			// This release runs last, after the startup work above has finished on the UI thread.
 			// ReleaseMutex throws if the calling thread does not own the mutex, and the catch-less
 			// path would then fault the Loaded handler.
-			ClipboardWriterThread.clipRunningMutex.ReleaseMutex();
+			AppBootstrapper.AppMutex.ReleaseMutex();
 		}
 
 		private void OnClipboardChange(object sender, EventArgs e)

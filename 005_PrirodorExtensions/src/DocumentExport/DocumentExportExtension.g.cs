@@ -1,8 +1,13 @@
 using Prirodor.API.Export;
+using Prirodor.Base.AnalysisBase;
+using Prirodor.Base.App;
 using Prirodor.Base.Model;
+using Prirodor.Base.Net;
+using Prirodor.Base.Options;
 using Prirodor.Base.UI;
 using Prirodor.Libraries.Analysis;
 using Prirodor.Libraries.Extensions;
+using Prirodor.Libraries.Interfaces;
 using Prirodor.Logic.Implementations.Analysis;
 using Common;
 using Common.Res;
@@ -20,6 +25,12 @@ namespace Prirodor.Extensions.DocumentExport
         private ImageSource _icon;
         
         private readonly INavigation _navigation;
+        
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public DocumentExportExtension(IAppHub appHub, IErrorsManager errorsManager, IDialogHelper dialogHelper, IApplicationLog applicationLog, INetProvider netProvider, IOptionsManager optionsManager, IResourcesCache resourcesCache, INavigation navigation) : base(appHub, errorsManager, dialogHelper, applicationLog, netProvider, optionsManager, resourcesCache, CommonResources.DocumentExportExtension_Name)
+        {
+            this._navigation = navigation;
+        }
         
         public override string Description
         {
@@ -65,7 +76,7 @@ namespace Prirodor.Extensions.DocumentExport
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void ShowResults(IAnalyzerExtensionResult[] results)
         {
-            this._navigation.Open(typeof(DocumentExportListResultsPage), null, new object[] {
+            this._navigation.Open(typeof(ResultsPane), null, new object[] {
                         results});
         }
         

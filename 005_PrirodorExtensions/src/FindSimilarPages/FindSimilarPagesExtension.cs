@@ -3,10 +3,15 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Media;
 using Prirodor.API.Http;
+using Prirodor.Base.AnalysisBase;
+using Prirodor.Base.App;
 using Prirodor.Base.Model;
+using Prirodor.Base.Net;
+using Prirodor.Base.Options;
 using Prirodor.Base.UI;
 using Prirodor.Libraries.Analysis;
 using Prirodor.Libraries.Extensions;
+using Prirodor.Libraries.Interfaces;
 using Prirodor.Libraries.Web.Html;
 using Prirodor.Logic.Implementations.Analysis;
 using Common;
@@ -22,6 +27,12 @@ namespace Prirodor.Extensions.FindSimilarPages
     {
         private ImageSource iconImageSource;
         private readonly INavigation navigation;
+
+        public FindSimilarPagesExtension(IAppHub appHub, IErrorsManager errorsManager, IDialogHelper dialogHelper, IApplicationLog applicationLog, INetProvider netProvider, IOptionsManager optionsManager, IResourcesCache resourcesCache, INavigation navigation)
+            : base(appHub, errorsManager, dialogHelper, applicationLog, netProvider, optionsManager, resourcesCache, CommonResources.FindSimilarPagesExtension_Name)
+        {
+            this.navigation = navigation;
+        }
 
         public override string Description => CommonResources.FindSimilarPagesExtension_Description;
         public override ImageSource Icon => iconImageSource ?? (iconImageSource = VectorIcon.BinocularsSimilar.ToImageSource());
@@ -117,7 +128,7 @@ namespace Prirodor.Extensions.FindSimilarPages
 
         public override void ShowResults(IAnalyzerExtensionResult[] results)
         {
-            navigation.Open(typeof(FindSimilarPagesResults), null, new object[] { results });
+            navigation.Open(typeof(ResultsPane), null, new object[] { results });
         }
 
         public override IAnalyzerExtensionSetup Setup(AnalysisData data, IAnalyzerExtensionSetup setup, out bool canceled)

@@ -84,7 +84,7 @@ namespace Prirodor.Extensions.FindSimilarPages
 		/// </summary>
 		public FindSimilarPagesSetupItem()
 		{
-            Algorithm = SimilarityAlgorithm.Lev; // setup default algorithm
+            Algorithm = SimilarityAlgorithm.Levenshtein; // setup default algorithm
 			Operator = OperatorEquality.Lower;
 			// With Lev and Lower, a pair matches when its score is below 30.
 			Limit = 30;

@@ -8,8 +8,10 @@ namespace Prirodor.Extensions.JsCssExport
     using System.Windows.Media;
     using Prirodor.API.Export;
     using Prirodor.Base.AnalysisBase;
+    using Prirodor.Base.App;
     using Prirodor.Base.Model;
     using Prirodor.Base.Net;
+    using Prirodor.Base.Options;
     using Prirodor.Base.UI;
     using Prirodor.Libraries.Analysis;
     using Prirodor.Libraries.Extensions;
@@ -48,6 +50,19 @@ namespace Prirodor.Extensions.JsCssExport
         /// The HTML document service.
         /// </summary>
         private readonly IHtmlDocumentService _htmlDocumentService;
+
+        /// <summary>
+        /// Initializes a new <see cref="JsCssExportExtension"/> class.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public JsCssExportExtension(IAppHub appHub, IErrorsManager errorsManager, IDialogHelper dialogHelper, IApplicationLog applicationLog, INetProvider networkProvider, IOptionsManager optionsManager, IResourcesCache resourcesCache, INavigation navigation, IHtmlDocumentService htmlDocumentService)
+            : base(appHub, errorsManager, dialogHelper, applicationLog, networkProvider, optionsManager, resourcesCache, CommonResources.JsCssExportExtension_Name)
+        {
+            this._networkProvider = networkProvider;
+            this._resourcesCache = resourcesCache;
+            this._navigation = navigation;
+            this._htmlDocumentService = htmlDocumentService;
+        }
 
         /// <inheritdoc />
         public override string Description
@@ -208,7 +223,7 @@ namespace Prirodor.Extensions.JsCssExport
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ShowResults(IAnalyzerExtensionResult[] results)
         {
-            this._navigation.Open(typeof(JsCssExportViewer), null, new object[] { results });
+            this._navigation.Open(typeof(ResultsPane), null, new object[] { results });
         }
 
         /// <inheritdoc />

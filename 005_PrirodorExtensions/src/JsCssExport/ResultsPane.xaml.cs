@@ -95,7 +95,7 @@ namespace Prirodor.Extensions.JsCssExport
     private void ExportCurrentCommand_OnExecuted(object sender, ExecutedRoutedEventArgs e)
     {
       var content = _previewedData!.Content;
-      _workerFactory.Create(CommonResources.JsCssExportExtension_Name, TaskWorkerAction.SaveFile)
+      _workerFactory.Create(CommonResources.JsCssExportExtension_Name, TaskWorkerAction.None)
         .SaveFileDialog(LocationGroup.Resources,
                         CommonResources.FileDialog_SaveFileAs,
                         FileSystemHelper.DialogFilter(CommonResources.Title_File, _previewedData!.Extension),
@@ -141,7 +141,7 @@ namespace Prirodor.Extensions.JsCssExport
 
     private void ExportZip(JsCssExportResult[] data)
     {
-      _workerFactory.Create(CommonResources.JsCssExportExtension_Name, TaskWorkerAction.SaveFile)
+      _workerFactory.Create(CommonResources.JsCssExportExtension_Name, TaskWorkerAction.None)
         .BlockUI(this)
         .SaveFileDialog(LocationGroup.Resources,
                         CommonResources.FileDialog_ExportFilesToZip,

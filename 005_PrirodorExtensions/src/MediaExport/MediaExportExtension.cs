@@ -3,10 +3,15 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Media;
 using Prirodor.API.LinksChecking;
+using Prirodor.Base.AnalysisBase;
+using Prirodor.Base.App;
 using Prirodor.Base.Model;
+using Prirodor.Base.Net;
+using Prirodor.Base.Options;
 using Prirodor.Base.UI;
 using Prirodor.Libraries.Analysis;
 using Prirodor.Libraries.Extensions;
+using Prirodor.Libraries.Interfaces;
 using Prirodor.Logic;
 using Prirodor.Logic.Implementations.Analysis;
 using Common;
@@ -33,6 +38,16 @@ namespace Prirodor.Extensions.MediaExport
 		/// Ikona roz¹¿enia.
 		/// </summary>
 		public override ImageSource Icon => _Icon ?? ( _Icon = VectorIcons.ToImageSource( VectorIcon.Video ) );
+
+		#endregion
+
+		#region Constructor
+
+		public MediaExportExtension( IAppHub appHub, IErrorsManager errorsManager, IDialogHelper dialogHelper, IApplicationLog applicationLog, INetProvider netProvider, IOptionsManager optionsManager, IResourcesCache resourcesCache, INavigation navigation )
+			: base( appHub, errorsManager, dialogHelper, applicationLog, netProvider, optionsManager, resourcesCache, CommonResources.MediaExportExtension_Name )
+		{
+			Navigation = navigation;
+		}
 
 		#endregion
 
@@ -66,7 +81,7 @@ namespace Prirodor.Extensions.MediaExport
 		/// </summary>
 		public override IAnalyzerExtensionSetup Setup( AnalysisData data, IAnalyzerExtensionSetup setup, out bool canceled ) => SetupWindow.OpenDialog( data, setup, out canceled );
 
-		public override void ShowResults( IAnalyzerExtensionResult[] results ) => Navigation.Open( typeof( Prirodor.Extensions.MediaExport.Viewer.MediaExportResultPage ), null, new object[] { results } );
+		public override void ShowResults( IAnalyzerExtensionResult[] results ) => Navigation.Open( typeof( ResultsPane ), null, new object[] { results } );
 
 		/// <summary>
 		/// args[0] must be a MediaExportResultType, as passed by the Process calls in DoWork.

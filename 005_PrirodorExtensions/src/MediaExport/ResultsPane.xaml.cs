@@ -71,7 +71,7 @@ namespace Prirodor.Extensions.MediaExport
         private void ExportCurrent_Executed(object sender, ExecutedRoutedEventArgs e)
         {
 	        var data = _currentContentEntity.Data;
-	        _workerFactory.Create(Common.Res.CommonResources.MediaExportExtension_Name, TaskWorkerAction.Work).BlockUI(this)
+	        _workerFactory.Create(Common.Res.CommonResources.MediaExportExtension_Name, TaskWorkerAction.None).BlockUI(this)
 	                      .SaveFileDialog(LocationGroup.CommonDefault, CommonResources.FileDialog_SaveFileAs,
 	                                      FileSystemHelper.DialogFilter(CommonResources.Title_File, _currentContentEntity.Extension),
 	                                      NetHelper.GetFileName(_currentContentEntity.Uri)).DoSaveWork(data).SelectInFileExplorer().Run();
@@ -105,7 +105,7 @@ namespace Prirodor.Extensions.MediaExport
 		/// </summary>
 		private void ExportZip(MediaExportResult[] data)
         {
-	        _workerFactory.Create(Common.Res.CommonResources.MediaExportExtension_Name, TaskWorkerAction.Work).BlockUI(this)
+	        _workerFactory.Create(Common.Res.CommonResources.MediaExportExtension_Name, TaskWorkerAction.None).BlockUI(this)
 	                      .SaveFileDialog(LocationGroup.CommonDefault, CommonResources.FileDialog_ExportFilesToZip,
 	                                      DialogFilters.SaveZip).DoWork((w, path) =>
 					                                                    {

@@ -193,7 +193,7 @@ namespace Prirodor.UI.Browsers
 					}
 
 					string fullHtml = editableTag.WriteTo();
-					code = code.Replace(position.Position, position.Length, fullHtml);
+					code = TextHelper.Replace(code, position.Position, position.Length, fullHtml);
 				}
 				catch
 				{

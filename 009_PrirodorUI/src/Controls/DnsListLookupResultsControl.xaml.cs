@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using Prirodor.Base.DataFilters;
-using Prirodor.Base.Helpers;
 using Prirodor.Base.UI;
-using Prirodor.Libraries.Async;
 using Prirodor.Libraries.Web;
-using Prirodor.Libraries.Win32;
 using Prirodor.UI.Dialogs;
 using DevComponents.WPF.Controls;
 

@@ -117,7 +117,7 @@ namespace Prirodor.UI.Controls
                 Padding = new Thickness(4, 0, 0, 0),
                 Command = Locator.Instance.GetInstance<INavigation>().HelpCommand,
                 CommandParameter = permalinkId,
-                Style = UIHelper.GetStyle(AppStyle.ListButtonDropDown)
+                Style = UIHelper.GetStyle(AppStyle.RibbonMenuItem)
             };
         }
 

@@ -12,6 +12,7 @@ using Common;
 using Common.Res;
 using Common.WPF;
 using DevComponents.WPF.Controls;
+using CommonResources = Common.Res.CommonResources;
 
 namespace Prirodor.UI.Controls
 {

@@ -2,16 +2,12 @@ using System.CodeDom.Compiler;
 using System.Windows;
 using System.Windows.Controls;
 using Prirodor.Base.AnalysisBase;
-using Prirodor.Base.AppSettings;
 using Prirodor.Base.Controls;
-using Prirodor.Base.Extensions;
-using Prirodor.Base.IO.Exporting;
 using Prirodor.Base.Model;
-using Prirodor.Base.TokenParsing;
 using Prirodor.Libraries.Interfaces;
 using Prirodor.Libraries.Web.Whois;
 using Common;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Common.WPF;
 using Common.Res;
 

@@ -8,7 +8,6 @@ using Prirodor.Base.AnalysisBase;
 using Prirodor.Base.Model;
 using Prirodor.Base.Options;
 using Prirodor.Libraries.Analysis;
-using Prirodor.Libraries.Attributes;
 using Prirodor.Libraries.Interfaces;
 using Common;
 using Common.Res;
@@ -83,7 +82,7 @@ namespace Prirodor.UI.Controls
                     // Restoring the saved sort choice checks a radio button, which fires
                     // OnSortRadioButtonChecked and writes the same value back to the options.
                     if (_options.GetEnum<QuickAccessSortingMethod>(ApplicationOptions.QuickAccessSortingMethodSettingKey)
-                        == QuickAccessSortingMethod.Alphabetical)
+                        == QuickAccessSortingMethod.Alphabetically)
                     {
                         _sortAlphaButton.IsChecked = true;
                     }

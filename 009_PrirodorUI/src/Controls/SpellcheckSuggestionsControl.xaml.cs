@@ -8,11 +8,8 @@ using System.Windows.Media;
 using System.Text;
 using Prirodor.API.Content;
 using Prirodor.Base.App;
-using Prirodor.Base.AppSettings;
 using Prirodor.Base.IO;
 using Prirodor.Base.Controls;
-using Prirodor.Base.Extensions;
-using Prirodor.Base.Logging;
 using Prirodor.Base.Model;
 using Prirodor.Libraries.Content;
 using Prirodor.Libraries.Interfaces;
@@ -164,8 +161,8 @@ namespace Prirodor.UI.Controls
 			var text = GetClipboardText();
 			// Text is captured before the dialog opens, so the saved file matches what was on
 			// screen.
-			_taskWorkerFactory.Create(CommonResources.Title_SpellcheckSuggestions, TaskWorkerAction.Saving).SetPremiumFeature()
-				.SaveFileDialog(LocationGroup.HomeExportSettings, CommonResources.FileDialog_SaveAs, DialogFilters.SaveText)
+			_taskWorkerFactory.Create(CommonResources.Title_SpellcheckSuggestions, TaskWorkerAction.None).SetPremiumFeature()
+				.SaveFileDialog(LocationGroup.SpellcheckSuggestions, CommonResources.FileDialog_SaveAs, DialogFilters.SaveText)
 				.DoSaveWork(text).ShowExportedDialog().Run();
 		}
 

@@ -1,5 +1,4 @@
 using Prirodor.Base.Controls;
-using Prirodor.Libraries.Syndication;
 using Common;
 using System.Windows;
 using System.Windows.Controls;

@@ -3,7 +3,6 @@ using Prirodor.Libraries.Interfaces;
 using Prirodor.Libraries.Projects;
 using Prirodor.UI.Converters;
 using Common;
-using Common.Extensions;
 using Common.WPF.Converters;
 using System;
 using System.Collections.Generic;

@@ -5,7 +5,7 @@ using Prirodor.Libraries.Content;
 using Prirodor.Libraries.Web.Whois;
 using Prirodor.Base.Model;
 using Prirodor.Base.Controls;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Common.WPF;
 using Common.Res;
 using Common;

@@ -15,7 +15,7 @@ namespace Prirodor.UI.Converters
 
 			// Any positive error count shows the error icon; zero or a negative count shows the OK
 			// icon. The value must be a boxed int.
-			return (int)value > 0 ? VectorIcon.IconErrors : VectorIcon.IconOk;
+			return (int)value > 0 ? VectorIcon.Error : VectorIcon.Ok;
 		}
 
 		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Windows.Data;
-using Prirodor.Resources;
 
 namespace Prirodor.UI.Converters
 {
@@ -10,6 +9,15 @@ namespace Prirodor.UI.Converters
   /// </summary>
   internal sealed class CheckDateTimeConverter : IValueConverter
   {
+    /// <summary>
+    /// Formats: the time alone for today, date and time otherwise.
+    /// </summary>
+    private static class PrirodorToot
+    {
+      public const string TimeOnlyFormat = @"hh\:mm";
+      public const string DateTimeFormat = "g";
+    }
+
     public object Convert (object value, Type targetType, object parameter, CultureInfo culture)
     {
       var dateTimeNullable = (DateTime?)value;

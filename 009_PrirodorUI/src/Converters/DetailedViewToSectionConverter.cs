@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Data;
 using Prirodor.Base;
 using Common;
+using AnalysisBase = Prirodor.Base.AnalysisBase;
 
 namespace Prirodor.UI.Converters
 {

@@ -36,12 +36,12 @@ namespace Prirodor.UI.Converters
       {
         case API.Http.StatusCodeCategory.ClientError:
         // Unchecked pages share the error colour with client and server errors.
-        case API.Http.StatusCodeCategory.Unchecked:
+        case API.Http.StatusCodeCategory.Unknown:
         case API.Http.StatusCodeCategory.ServerError:
           brush = AppColors.ErrorBrush;
           break;
         case API.Http.StatusCodeCategory.Informational:
-        case API.Http.StatusCodeCategory.Successful:
+        case API.Http.StatusCodeCategory.Success:
           brush = AppColors.SuccessBrush;
           break;
         default:

@@ -17,14 +17,14 @@ namespace Prirodor.UI.Converters
                 return System.Windows.DependencyProperty.UnsetValue;
 
             var isSmall = (bool)parameter;
-            var iconSize = isSmall ? VectorIconSize.VectorIconSize16 : VectorIconSize.VectorIconSize32;
+            var iconSize = isSmall ? VectorIconSize.S16 : VectorIconSize.S32;
 
             // A missing or non-bool value shows the normal start icon of that size.
             if (!(value is bool isLimited))
-                return VectorIcons.ToImage(isSmall ? VectorIcon.LowStartIcon : VectorIcon.LowStartHelpIcon, iconSize);
+                return VectorIcons.ToImage(isSmall ? VectorIcon.QuickStart : VectorIcon.QuickHelp, iconSize);
 
             // False selects the disabled variants; true the normal start icon.
-            return isLimited ? VectorIcons.ToImage(isSmall ? VectorIcon.LowStartIcon : VectorIcon.LowStartHelp2Icon, iconSize) : VectorIcons.ToImage(isSmall ? VectorIcon.LowStartIconDisabled : VectorIcon.LowStartHelpIconDisabled, iconSize);
+            return isLimited ? VectorIcons.ToImage(isSmall ? VectorIcon.QuickStart : VectorIcon.QuickHelp, iconSize) : VectorIcons.ToImage(isSmall ? VectorIcon.QuickStart : VectorIcon.QuickHelp, iconSize);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

@@ -19,7 +19,7 @@ namespace Prirodor.UI.Converters
 
             var isPausing = (RunningState)value == RunningState.Pausing;
 
-            return VectorIcons.ToImage(isPausing ? VectorIcon.LowPauseIcon : VectorIcon.LowStopIcon, VectorIconSize.VectorIconSize32);
+            return VectorIcons.ToImage(isPausing ? VectorIcon.Pause : VectorIcon.QuickStop, VectorIconSize.S32);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

@@ -12,6 +12,7 @@ using DevComponents.WpfRibbon;
 using System;
 using System.Linq;
 using System.Windows;
+using Prirodor.Base;
 
 namespace Prirodor.UI.DetailedViews
 {
@@ -72,8 +73,8 @@ namespace Prirodor.UI.DetailedViews
                     var button = new ButtonDropDown
                     {
                         Header = CommonResources.Title_SummarizedResults,
-                        Style = UIHelper.GetStyle(AppStyle.RibbonDropDownButton),
-                        Image = VectorIcons.ToImage(VectorIcon.Summary, VectorIconSize.Ribbon),
+                        Style = UIHelper.GetStyle(AppStyle.RibbonMediumSplitButton),
+                        Image = VectorIcons.ToImage(VectorIcon.SummarizedResults, VectorIconSize.S32),
                         ToolTip = toolTip,
                         Command = GoToSummarizedCommand
                     };

@@ -3,9 +3,6 @@ using Prirodor.API.Analysis;
 using Prirodor.Base.Model;
 using Prirodor.Libraries.Analysis;
 using Prirodor.UI.Browsers;
-using Prirodor.UI.Services;
-using Common.Resources.API;
-using Common.WPF.Forms;
 using MoreLinq;
 
 namespace Prirodor.UI.DetailedViews

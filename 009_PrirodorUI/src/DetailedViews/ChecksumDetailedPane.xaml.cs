@@ -4,6 +4,7 @@ using Prirodor.UI.Panes;
 using Prirodor.UI.Ribbons;
 using Common.Res;
 using Common.WPF;
+using Common;
 
 namespace Prirodor.UI.DetailedViews
 {
@@ -28,7 +29,7 @@ namespace Prirodor.UI.DetailedViews
       if (element == null) return;
       element.SetupBinding(
         DataContextProperty,
-        this.GetPropertyName(() => SelectedItem));
+        ReflectionHelper.GetPropertyName(() => SelectedItem), this);
     }
   }
 }

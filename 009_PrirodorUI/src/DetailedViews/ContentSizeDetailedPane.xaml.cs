@@ -4,11 +4,9 @@ using Prirodor.Base;
 using Prirodor.Base.AnalysisBase;
 using Prirodor.UI.DetailedViews;
 using Prirodor.UI.Panes;
-using Prirodor.UI.ResultsTree;
 using Prirodor.UI.Tools;
 using Common;
 using Prirodor.UI.Ribbons;
-using Prirodor.Base.AnalysisResult;
 
 namespace Prirodor.UI.DetailedViews
 {
@@ -23,7 +21,7 @@ namespace Prirodor.UI.DetailedViews
             // Subscribed after InitializeComponent so that _ribbon already exists when the handler
             // first runs.
             DataContextChanged += OnDataContextChanged;
-            SummarizedView = SummarizedView.SizeAnalysis;
+            SummarizedView = Prirodor.Base.AnalysisBase.SummarizedView.ContentSize;
         }
         
         private void OnDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)

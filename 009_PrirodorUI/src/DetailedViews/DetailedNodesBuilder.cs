@@ -8,6 +8,7 @@ using Prirodor.Libraries.Analysis;
 using Prirodor.Libraries.Parsing;
 using Common;
 using Common.Res;
+using AnalysisBase = Prirodor.Base.AnalysisBase;
 
 namespace Prirodor.UI.DetailedViews {
 	/// <summary>
@@ -24,8 +25,8 @@ namespace Prirodor.UI.DetailedViews {
 		/// later from the template, one per item in the analyzer's data.
 		/// </summary>
 		protected override void Build() {
-			var detailedResults = Add(CommonResources.Title_DetailedResults,
-				VectorIcon.LiveChart);
+			var detailedResults = Add(CommonResources.Title_DetailedResults, typeof(DetailedResultsPane),
+				VectorIcon.DetailedResults);
 
 			// Captured in a local so every visibility lambda below closes over the same analyzer
 			// instance rather than re-reading the field.
@@ -34,56 +35,56 @@ namespace Prirodor.UI.DetailedViews {
 			detailedResults.SetCount(analyzer,
 					Common.ReflectionHelper<ISiteAnalyzer>.GetPath(_ => _.Data.Items.Count))
 				.SetPriority(4)
-				.SetTag(SectionNode.Report)
+				.SetTag(SectionNode.Detailed)
 				.AddTemplateChildren(pageTemplate =>
-					pageTemplate.Add(CommonResources.Title_Page)
-						.SetTag(AnalysisBase.DetailedView.Page)
+					pageTemplate.Add(CommonResources.Title_Page, typeof(OverviewDetailedPane))
+						.SetTag(AnalysisBase.DetailedView.Overview)
 						.SetOnCreateAction(pageNode =>
 							pageNode.Header = ((SitePage) pageNode.DataContext)
 								.UnicodeUrl)
 						.SetExpandOnClick()
 						.AddChildren(pageChildren => {
 							// errors
-							pageChildren.Add(CommonResources.DetailedView_Errors,
+							pageChildren.Add(CommonResources.DetailedView_Errors, typeof(ErrorsDetailedPane),
 									VectorIcon.Error)
-								.SetTag(AnalysisBase.DetailedView.Error)
+								.SetTag(AnalysisBase.DetailedView.Errors)
 								.SetCountToVisibility()
 								.SetDetailedCount(_ => _.ErrorsCount);
 							// sitemap
 							pageChildren.Add(
-									CommonResources.DetailedView_Sitemap,
-									VectorIcon.Sitemap)
+									CommonResources.DetailedView_Sitemap, typeof(SitemapDetailedPane),
+									VectorIcon.SitemapGenerator)
 								.SetTag(AnalysisBase.DetailedView.Sitemap)
-								.SetContentTypeToVisibility(SupportedContentType.Xml);
+								.SetContentTypeToVisibility(SupportedContentType.Sitemap);
 							// sitemap index
 							pageChildren.Add(
-									CommonResources.DetailedView_SitemapIndex,
-									VectorIcon.Sitemap)
+									CommonResources.DetailedView_SitemapIndex, typeof(SitemapIndexDetailedPane),
+									VectorIcon.SitemapGenerator)
 								.SetTag(AnalysisBase.DetailedView.SitemapIndex)
-								.SetContentTypeToVisibility(SupportedContentType.XmlIndex);
+								.SetContentTypeToVisibility(SupportedContentType.SitemapIndex);
 							// rss
 							pageChildren.Add(
-									CommonResources.DetailedView_Rss,
-									VectorIcon.Rss)
+									CommonResources.DetailedView_Rss, typeof(RssDetailedPane),
+									VectorIcon.SitemapGenerator)
 								.SetTag(AnalysisBase.DetailedView.Rss)
 								.SetContentTypeToVisibility(SupportedContentType.Rss);
 							// warnings
 							pageChildren.Add(
-									CommonResources.DetailedView_Warnings,
+									CommonResources.DetailedView_Warnings, typeof(WarningsDetailedPane),
 									VectorIcon.Warning)
-								.SetTag(AnalysisBase.DetailedView.Warning)
+								.SetTag(AnalysisBase.DetailedView.Warnings)
 								.SetCountToVisibility()
 								.SetDetailedCount(_ => _.WarningsCount);
 							// links checker
-							pageChildren.Add(CommonResources.DetailedView_LinksChecker,
-									VectorIcon.GoToLink)
-								.SetTag(AnalysisBase.DetailedView.InvalidLink)
+							pageChildren.Add(CommonResources.DetailedView_LinksChecker, typeof(LinksCheckerDetailedPane),
+									VectorIcon.LinksChecker)
+								.SetTag(AnalysisBase.DetailedView.LinksChecker)
 								.SetDetailedCount(_ => _.LinksCheckerCount)
-								.SetDetailedViewVisibility(AnalysisBase.DetailedView.InvalidLink,
+								.SetDetailedViewVisibility(AnalysisBase.DetailedView.LinksChecker,
 									analyzer, _detailedViewManager)
 								.AddTemplateChildren(occurrences =>
-									occurrences.Add(CommonResources.DetailedView_LinkOccurrences)
-										.SetTag(AnalysisBase.DetailedView.LinkOccurrence)
+									occurrences.Add(CommonResources.DetailedView_LinkOccurrences, typeof(LinkOccurrencesDetailedPane))
+										.SetTag(AnalysisBase.DetailedView.LinkOccurrences)
 										.SetNotSingleton());
 
 							// seo
@@ -98,23 +99,23 @@ namespace Prirodor.UI.DetailedViews {
 							// order written here, which is the order shown under the group.
 							seoGroup.AddChildren(seoChildren => {
 								// keywords
-								seoChildren.Add(CommonResources.DetailedView_Keywords,
-										VectorIcon.Tag)
-									.SetTag(AnalysisBase.DetailedView.Keyword)
+								seoChildren.Add(CommonResources.DetailedView_Keywords, typeof(KeywordsDetailedPane),
+										VectorIcon.KeywordsAnalyzer)
+									.SetTag(AnalysisBase.DetailedView.Keywords)
 									.SetDetailedCount(_ =>
 										_.Seo.KeywordsCount)
 									.SetDetailedViewVisibility(
-										AnalysisBase.DetailedView.Keyword,
+										AnalysisBase.DetailedView.Keywords,
 										analyzer, _detailedViewManager);
 								// seo tips
 								seoChildren.Add(
-										CommonResources.DetailedView_SeoTips,
-										VectorIcon.WindScreen)
-									.SetTag(AnalysisBase.DetailedView.SeoTip)
+										CommonResources.DetailedView_SeoTips, typeof(SeoTipsDetailedPane),
+										VectorIcon.SeoTips)
+									.SetTag(AnalysisBase.DetailedView.SeoTips)
 									.SetDetailedCount(_ =>
 										_.Seo.SeoTipsCount)
 									.SetDetailedViewVisibility(
-										AnalysisBase.DetailedView.SeoTip,
+										AnalysisBase.DetailedView.SeoTips,
 										analyzer, _detailedViewManager);
 							});
 
@@ -130,8 +131,8 @@ namespace Prirodor.UI.DetailedViews {
 							contentGroup.AddChildren(contentChildren => {
 								// data extraction
 								contentChildren.Add(
-										CommonResources.DetailedView_DataExtraction,
-										VectorIcon.DatabaseExtraction)
+										CommonResources.DetailedView_DataExtraction, typeof(DataExtractionDetailedPane),
+										VectorIcon.ExtractData)
 									.SetTag(AnalysisBase.DetailedView.DataExtraction)
 									.SetDetailedCount(_ =>
 										_.Content.DataExtractionCount)
@@ -140,8 +141,8 @@ namespace Prirodor.UI.DetailedViews {
 										analyzer, _detailedViewManager);
 								// doctype
 								contentChildren.Add(
-										CommonResources.DetailedView_Doctype,
-										VectorIcon.Doc)
+										CommonResources.DetailedView_Doctype, typeof(DoctypeDetailedPane),
+										VectorIcon.DocumentExport)
 									.SetTag(AnalysisBase.DetailedView.Doctype)
 									.SetDetailedCount(_ =>
 										_.Content.DoctypesCount)
@@ -150,46 +151,46 @@ namespace Prirodor.UI.DetailedViews {
 										analyzer, _detailedViewManager);
 								// emails
 								contentChildren.Add(
-										CommonResources.DetailedView_Emails,
-										VectorIcon.EmailUnread)
-									.SetTag(AnalysisBase.DetailedView.Email)
+										CommonResources.DetailedView_Emails, typeof(EmailsDetailedPane),
+										VectorIcon.Feedback)
+									.SetTag(AnalysisBase.DetailedView.Emails)
 									.SetDetailedCount(_ => _.Content.EmailsCount)
 									.SetDetailedViewVisibility(
-										AnalysisBase.DetailedView.Email,
+										AnalysisBase.DetailedView.Emails,
 										analyzer, _detailedViewManager);
 								// headings
-								contentChildren.Add(CommonResources.DetailedView_Headings,
-										VectorIcon.H)
-									.SetTag(AnalysisBase.DetailedView.Heading)
+								contentChildren.Add(CommonResources.DetailedView_Headings, typeof(HeadingsDetailedPane),
+										VectorIcon.Bold)
+									.SetTag(AnalysisBase.DetailedView.Headings)
 									.SetDetailedCount(_ => _.Content.HeadingsCount)
 									.SetDetailedViewVisibility(
-										AnalysisBase.DetailedView.Heading,
+										AnalysisBase.DetailedView.Headings,
 										analyzer, _detailedViewManager);
 								// images
-								contentChildren.Add(CommonResources.DetailedView_Images,
-										VectorIcon.Image)
-									.SetTag(AnalysisBase.DetailedView.Image)
+								contentChildren.Add(CommonResources.DetailedView_Images, typeof(ImagesDetailedPane),
+										VectorIcon.MediaExport)
+									.SetTag(AnalysisBase.DetailedView.Images)
 									.SetDetailedCount(_ => _.Content.ImagesCount)
 									.SetDetailedViewVisibility(
-										AnalysisBase.DetailedView.Image,
+										AnalysisBase.DetailedView.Images,
 										analyzer, _detailedViewManager);
 								// links
-								contentChildren.Add(CommonResources.DetailedView_Links,
-										VectorIcon.Link)
-									.SetTag(AnalysisBase.DetailedView.Link)
+								contentChildren.Add(CommonResources.DetailedView_Links, typeof(LinksDetailedPane),
+										VectorIcon.Navigate)
+									.SetTag(AnalysisBase.DetailedView.Links)
 									.SetDetailedCount(_ => _.Content.LinksCount)
 									.SetDetailedViewVisibility(
-										AnalysisBase.DetailedView.Link,
+										AnalysisBase.DetailedView.Links,
 										analyzer, _detailedViewManager);
 								// spellcheck
 								contentChildren.Add(
-										CommonResources.DetailedView_Spellcheck,
+										CommonResources.DetailedView_Spellcheck, typeof(SpellcheckDetailedPane),
 										VectorIcon.Spellcheck)
-									.SetTag(AnalysisBase.DetailedView.SpellError)
+									.SetTag(AnalysisBase.DetailedView.Spellcheck)
 									.SetDetailedCount(_ =>
 										_.Content.SpellcheckCount)
 									.SetDetailedViewVisibility(
-										AnalysisBase.DetailedView.SpellError,
+										AnalysisBase.DetailedView.Spellcheck,
 										analyzer, _detailedViewManager);
 							});
 
@@ -205,8 +206,8 @@ namespace Prirodor.UI.DetailedViews {
 							httpGroup.AddChildren(httpChildren => {
 								// certificate
 								httpChildren.Add(
-										CommonResources.DetailedView_Certificate,
-										VectorIcon.Certificate)
+										CommonResources.DetailedView_Certificate, typeof(CertificateDetailedPane),
+										VectorIcon.CertificateViewer)
 									.SetTag(AnalysisBase.DetailedView.Certificate)
 									.SetDetailedCount(_ =>
 										_.Http.CertificatesCount)
@@ -214,25 +215,25 @@ namespace Prirodor.UI.DetailedViews {
 										AnalysisBase.DetailedView.Certificate,
 										analyzer, _detailedViewManager);
 								// cookies
-								httpChildren.Add(CommonResources.DetailedView_Cookies,
-										VectorIcon.Cookie)
-									.SetTag(AnalysisBase.DetailedView.Cookie)
+								httpChildren.Add(CommonResources.DetailedView_Cookies, typeof(CookiesDetailedPane),
+										VectorIcon.Info)
+									.SetTag(AnalysisBase.DetailedView.Cookies)
 									.SetDetailedCount(_ => _.Http.CookiesCount)
 									.SetDetailedViewVisibility(
-										AnalysisBase.DetailedView.Cookie,
+										AnalysisBase.DetailedView.Cookies,
 										analyzer, _detailedViewManager);
 								// headers
 								httpChildren.Add(
-										CommonResources.DetailedView_Headers,
-										VectorIcon.Http)
-									.SetTag(AnalysisBase.DetailedView.Header)
+										CommonResources.DetailedView_Headers, typeof(HeadersDetailedPane),
+										VectorIcon.Redirect)
+									.SetTag(AnalysisBase.DetailedView.Headers)
 									.SetDetailedCount(_ => _.Http.HeadersCount)
 									.SetDetailedViewVisibility(
-										AnalysisBase.DetailedView.Header,
+										AnalysisBase.DetailedView.Headers,
 										analyzer, _detailedViewManager);
 								// url info
 								httpChildren
-									.Add(CommonResources.DetailedView_UrlInfo,
+									.Add(CommonResources.DetailedView_UrlInfo, typeof(UrlInfoDetailedPane),
 										VectorIcon.Info)
 									.SetTag(AnalysisBase.DetailedView.UrlInfo)
 									.SetCount(1);
@@ -249,8 +250,8 @@ namespace Prirodor.UI.DetailedViews {
 							// page rather than from the Load section like the other children here.
 							loadGroup.AddChildren(loadChildren => {
 								// checksum
-								loadChildren.Add(CommonResources.DetailedView_Checksum,
-										VectorIcon.Checksum)
+								loadChildren.Add(CommonResources.DetailedView_Checksum, typeof(ChecksumDetailedPane),
+										VectorIcon.Check)
 									.SetTag(AnalysisBase.DetailedView.Checksum)
 									.SetDetailedCount(_ => _.Load.ChecksumCount)
 									.SetDetailedViewVisibility(
@@ -258,8 +259,8 @@ namespace Prirodor.UI.DetailedViews {
 										analyzer, _detailedViewManager);
 								// content size
 								loadChildren
-									.Add(CommonResources.DetailedView_ContentSize,
-										VectorIcon.File)
+									.Add(CommonResources.DetailedView_ContentSize, typeof(ContentSizeDetailedPane),
+										VectorIcon.Open)
 									.SetTag(AnalysisBase.DetailedView.ContentSize)
 									.SetCount(1)
 									.SetDetailedViewVisibility(
@@ -267,7 +268,7 @@ namespace Prirodor.UI.DetailedViews {
 										analyzer, _detailedViewManager);
 								// internal backlinks
 								loadChildren
-									.Add(CommonResources.DetailedView_InternalBacklinks,
+									.Add(CommonResources.DetailedView_InternalBacklinks, typeof(InternalBacklinksDetailedPane),
 										VectorIcon.Info)
 									.SetTag(AnalysisBase.DetailedView.InternalBacklinks)
 									.SetDetailedCount(_ =>
@@ -277,7 +278,7 @@ namespace Prirodor.UI.DetailedViews {
 										analyzer, _detailedViewManager);
 								// loading time
 								loadChildren.Add(
-										CommonResources.DetailedView_LoadingTime, VectorIcon.Time)
+										CommonResources.DetailedView_LoadingTime, typeof(LoadingTimeDetailedPane), VectorIcon.Load)
 									.SetTag(AnalysisBase.DetailedView.LoadingTime)
 									.SetDetailedCount(_ => _.Load.LoadingTimeCount)
 									.SetDetailedViewVisibility(
@@ -285,8 +286,8 @@ namespace Prirodor.UI.DetailedViews {
 										analyzer, _detailedViewManager);
 								// minification info
 								loadChildren.Add(
-										CommonResources.DetailedView_Minification,
-										VectorIcon.MinifiedCode)
+										CommonResources.DetailedView_Minification, typeof(MinificationDetailedPane),
+										VectorIcon.CodeMinifier)
 									.SetTag(AnalysisBase.DetailedView.Minification)
 									.SetDetailedCount(_ => _.Load.MinificationCount)
 									.SetDetailedViewVisibility(
@@ -304,15 +305,15 @@ namespace Prirodor.UI.DetailedViews {
 							// uses its own tag value for visibility.
 							htmlGroup.AddChildren(u => {
 								// dtd
-								u.Add(CommonResources.DetailedView_Dtd, VectorIcon.Html5)
+								u.Add(CommonResources.DetailedView_Dtd, typeof(DtdDetailedPane), VectorIcon.Html5)
 									.SetTag(AnalysisBase.DetailedView.Dtd)
 									.SetDetailedCount(_ => _.Html.DtdCount)
 									.SetDetailedViewVisibility(
 										AnalysisBase.DetailedView.Dtd,
 										analyzer, _detailedViewManager);
 								// embedded content
-								u.Add(CommonResources.DetailedView_EmbeddedContent,
-										VectorIcon.File)
+								u.Add(CommonResources.DetailedView_EmbeddedContent, typeof(EmbeddedContentDetailedPane),
+										VectorIcon.Open)
 									.SetTag(AnalysisBase.DetailedView.EmbeddedContent)
 									.SetDetailedCount(_ =>
 										_.Html.EmbeddedContentCount)
@@ -320,52 +321,52 @@ namespace Prirodor.UI.DetailedViews {
 										AnalysisBase.DetailedView.EmbeddedContent,
 										analyzer, _detailedViewManager);
 								// forms
-								u.Add(CommonResources.DetailedView_Forms, VectorIcon.Form)
-									.SetTag(AnalysisBase.DetailedView.Form)
+								u.Add(CommonResources.DetailedView_Forms, typeof(FormsDetailedPane), VectorIcon.Edit)
+									.SetTag(AnalysisBase.DetailedView.Forms)
 									.SetDetailedCount(_ => _.Html.FormsCount)
 									.SetDetailedViewVisibility(
-										AnalysisBase.DetailedView.Form,
+										AnalysisBase.DetailedView.Forms,
 										analyzer, _detailedViewManager);
 								// meta tags
-								u.Add(CommonResources.DetailedView_MetaTags, VectorIcon.MetaTag)
-									.SetTag(AnalysisBase.DetailedView.MetaTag)
+								u.Add(CommonResources.DetailedView_MetaTags, typeof(MetaDetailedPane), VectorIcon.Html5)
+									.SetTag(AnalysisBase.DetailedView.MetaTags)
 									.SetDetailedCount(_ => _.Html.MetaTagsCount)
 									.SetDetailedViewVisibility(
-										AnalysisBase.DetailedView.MetaTag,
+										AnalysisBase.DetailedView.MetaTags,
 										analyzer, _detailedViewManager);
 								// resource links
-								u.Add(CommonResources.DetailedView_ResourceLinks,
-										VectorIcon.ResourceLink)
-									.SetTag(AnalysisBase.DetailedView.ResourceLink)
+								u.Add(CommonResources.DetailedView_ResourceLinks, typeof(ResourceLinksDetailedPane),
+										VectorIcon.Load)
+									.SetTag(AnalysisBase.DetailedView.ResourceLinks)
 									.SetDetailedCount(_ =>
 										_.Html.ResourceLinksCount)
 									.SetDetailedViewVisibility(
-										AnalysisBase.DetailedView.ResourceLink,
+										AnalysisBase.DetailedView.ResourceLinks,
 										analyzer, _detailedViewManager);
 								// scripts
-								u.Add(CommonResources.DetailedView_Scripts,
-										VectorIcon.ScriptCodeCsharp)
-									.SetTag(AnalysisBase.DetailedView.Script)
+								u.Add(CommonResources.DetailedView_Scripts, typeof(ScriptsDetailedPane),
+										VectorIcon.JsCssExport)
+									.SetTag(AnalysisBase.DetailedView.Scripts)
 									.SetDetailedCount(_ => _.Html.ScriptsCount)
 									.SetDetailedViewVisibility(
-										AnalysisBase.DetailedView.Script,
+										AnalysisBase.DetailedView.Scripts,
 										analyzer, _detailedViewManager);
 								// styles
-								u.Add(CommonResources.DetailedView_Styles,
-										VectorIcon.StyleSheetInline)
-									.SetTag(AnalysisBase.DetailedView.Style)
+								u.Add(CommonResources.DetailedView_Styles, typeof(StylesDetailedPane),
+										VectorIcon.ExportCss)
+									.SetTag(AnalysisBase.DetailedView.Styles)
 									.SetDetailedCount(_ => _.Html.StylesCount)
 									.SetDetailedViewVisibility(
-										AnalysisBase.DetailedView.Style,
+										AnalysisBase.DetailedView.Styles,
 										analyzer, _detailedViewManager);
 							});
 
 							// plugins
-							pageChildren.Add(CommonResources.DetailedView_Plugins)
-								.SetTag(AnalysisBase.DetailedView.Plugin)
+							pageChildren.Add(CommonResources.DetailedView_Plugins, typeof(PluginsDetailedPane))
+								.SetTag(AnalysisBase.DetailedView.Plugins)
 								.SetDetailedCount(_ => _.PluginResultsCount)
 								.SetDetailedViewVisibility(
-									AnalysisBase.DetailedView.Plugin,
+									AnalysisBase.DetailedView.Plugins,
 									analyzer, _detailedViewManager);
 
 							// view
@@ -375,36 +376,36 @@ namespace Prirodor.UI.DetailedViews {
 							// raw view.
 							viewGroup.AddChildren(viewChildren => {
 								// source code
-								viewChildren.Add(CommonResources.DetailedView_SourceCode,
-										VectorIcon.SourceCode)
+								viewChildren.Add(CommonResources.DetailedView_SourceCode, typeof(SourceCodeDetailedPane),
+										VectorIcon.NavigateSource)
 									.SetTag(AnalysisBase.DetailedView.SourceCode)
 									.SetDetailedViewVisibility(
 										AnalysisBase.DetailedView.SourceCode,
 										analyzer, _detailedViewManager);
 								// browser
-								viewChildren.Add(CommonResources.DetailedView_Browser,
-										VectorIcon.Eye)
-									.SetTag(AnalysisBase.DetailedView.Rendering)
+								viewChildren.Add(CommonResources.DetailedView_Browser, typeof(BrowserDetailedPane),
+										VectorIcon.Browser)
+									.SetTag(AnalysisBase.DetailedView.Browser)
 									.SetDetailedViewVisibility(
-										AnalysisBase.DetailedView.Rendering,
+										AnalysisBase.DetailedView.Browser,
 										analyzer, _detailedViewManager);
 								// dom
-								viewChildren.Add(CommonResources.DetailedView_Dom,
-										VectorIcon.Dom)
+								viewChildren.Add(CommonResources.DetailedView_Dom, typeof(DomDetailedPane),
+										VectorIcon.DomViewer)
 									.SetTag(AnalysisBase.DetailedView.Dom)
 									.SetDetailedViewVisibility(
 										AnalysisBase.DetailedView.Dom,
 										analyzer, _detailedViewManager);
 								// hex
-								viewChildren.Add(CommonResources.DetailedView_Hex,
-										VectorIcon.HexCode)
+								viewChildren.Add(CommonResources.DetailedView_Hex, typeof(HexDetailedPane),
+										VectorIcon.HexViewer)
 									.SetTag(AnalysisBase.DetailedView.Hex)
 									.SetDetailedViewVisibility(
 										AnalysisBase.DetailedView.Hex,
 										analyzer, _detailedViewManager);
 								// plain text
-								viewChildren.Add(CommonResources.DetailedView_PlainText,
-										VectorIcon.PlainText)
+								viewChildren.Add(CommonResources.DetailedView_PlainText, typeof(PlainTextDetailedPane),
+										VectorIcon.ExportTxt)
 									.SetTag(AnalysisBase.DetailedView.PlainText)
 									.SetDetailedViewVisibility(
 										AnalysisBase.DetailedView.PlainText,
@@ -413,14 +414,15 @@ namespace Prirodor.UI.DetailedViews {
 						}));
 			// Runs after the whole tree has been declared so the help link applies to this
 			// builder's nodes.
-			SetHelpUrl(PermalinkUrl.Detailed);
+			SetHelpUrl(PermalinkUrl.KnowledgeBase_ManagingResults);
 		}
 
 		/// <summary>
 		/// Both dependencies are stored for Build; the page template lambdas keep using them for as
 		/// long as page nodes can be created.
 		/// </summary>
-		public DetailedNodesBuilder(ISiteAnalyzer siteAnalyzer, IDetailedViewManager detailedViewManager) {
+		public DetailedNodesBuilder(ISiteAnalyzer siteAnalyzer, IDetailedViewManager detailedViewManager)
+			: base(Prirodor.Base.AppColors.DetailedResultsSectionColor) {
 			_siteAnalyzer = siteAnalyzer;
 			_detailedViewManager = detailedViewManager;
 		}

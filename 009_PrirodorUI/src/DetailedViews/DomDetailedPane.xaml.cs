@@ -24,7 +24,7 @@ namespace Prirodor.UI.DetailedViews
     private void InitDomTree(object sender, EventArgs args)
     {
       var p = Page;
-      _taskWorkerFactory.Create<Base.Controls.DomNode>(CommonResources.DetailedView_Dom, TaskWorkerAction.LoadAndPreview)
+      _taskWorkerFactory.Create<Base.Controls.DomNode>(CommonResources.DetailedView_Dom, TaskWorkerAction.None)
         .SetQuiet()
         .DoWork((w, prog) => _domHelper.Create(p))
         .OnFinish(r =>

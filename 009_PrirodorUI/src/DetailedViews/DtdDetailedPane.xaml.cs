@@ -6,7 +6,6 @@ using Prirodor.Base.AnalysisBase;
 using Prirodor.Libraries.Html;
 using Prirodor.UI.DetailedViews;
 using Prirodor.UI.Panes;
-using Prirodor.UI.ResultsTree;
 using Prirodor.UI.Tools;
 using Common;
 using Common.WPF;
@@ -33,7 +32,7 @@ namespace Prirodor.UI.DetailedViews
             // The ribbon shows whichever result is selected in _grid.
             this.SetRibbonBinding(_ribbon, () => SelectedItem, _grid);
             
-            SummarizedView = SummarizedView.DtdResult;
+            SummarizedView = Prirodor.Base.AnalysisBase.SummarizedView.Dtd;
         }
 
         protected override string GetText(object item)

@@ -5,6 +5,7 @@ using Prirodor.UI.Panes;
 using Prirodor.UI.Ribbons;
 using Common.Res;
 using Common.WPF;
+using Common;
 
 namespace Prirodor.UI.DetailedViews
 {
@@ -21,7 +22,7 @@ namespace Prirodor.UI.DetailedViews
       InitializeComponent();
 
       SetRibbonBinding(_ribbon, () => SelectedItem, _grid);
-      SummarizedView = Base.AnalysisBase.SummarizedView.Email;
+      SummarizedView = Base.AnalysisBase.SummarizedView.Emails;
     }
 
     protected override string GetText(object item)
@@ -46,7 +47,7 @@ namespace Prirodor.UI.DetailedViews
       if (element == null) return;
       element.SetupBinding(
         DataContextProperty,
-        this.GetPropertyName(() => SelectedItem));
+        ReflectionHelper.GetPropertyName(() => SelectedItem), this);
     }
   }
 }

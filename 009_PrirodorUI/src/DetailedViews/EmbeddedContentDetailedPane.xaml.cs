@@ -27,11 +27,11 @@ namespace Prirodor.UI.DetailedViews
             InitializeComponent();
 
             this.SetRibbonBinding<PageEmbeddedContent>(_ribbon, () => SelectedItem, _grid);
-            this.SummarizedView = SummarizedView.EmbeddedContent;
+            this.SummarizedView = Prirodor.Base.AnalysisBase.SummarizedView.EmbeddedContent;
 
 
             this.LoadedFirstTime += (a, d) => {
-                this.OnSelectedItemChanged(); };
+                this.SelectedItemChanged(); };
 
             
         }
@@ -40,7 +40,7 @@ namespace Prirodor.UI.DetailedViews
         {
             if (FirstTimeLoaded)
             {
-                OnSelectedItemChanged(); 
+                SelectedItemChanged();
             }
         }
 
@@ -61,7 +61,7 @@ namespace Prirodor.UI.DetailedViews
         {
             var control = BottomContent;
             if (control == null) return;
-            control.SetupBinding(FrameworkElement.DataContextProperty, () => SelectedItem);
+            control.SetupBinding(FrameworkElement.DataContextProperty, ReflectionHelper.GetPropertyName(() => SelectedItem), this);
 
         }
     }

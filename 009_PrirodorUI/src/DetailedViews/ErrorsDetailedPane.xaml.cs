@@ -25,7 +25,7 @@ namespace Prirodor.UI.DetailedViews
             InitializeComponent();
 
             this.SetRibbonBinding<SitePageError>(_ribbon, () => SelectedItem, _grid);
-            this.SummarizedView = SummarizedView.PageErrors;
+            this.SummarizedView = Prirodor.Base.AnalysisBase.SummarizedView.Errors;
 
         }
 
@@ -38,7 +38,7 @@ namespace Prirodor.UI.DetailedViews
         {
             var control = BottomContent;
             if (control == null) return;
-            control.SetupBinding(FrameworkElement.DataContextProperty, () => SelectedItem);
+            control.SetupBinding(FrameworkElement.DataContextProperty, ReflectionHelper.GetPropertyName(() => SelectedItem), this);
 
         }
 

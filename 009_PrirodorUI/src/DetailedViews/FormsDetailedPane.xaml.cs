@@ -28,7 +28,7 @@ namespace Prirodor.UI.DetailedViews
 
             this.SetRibbonBinding<PageForm>(_ribbon, () => SelectedItem, _grid);
 
-            this.SummarizedView = SummarizedView.Forms;
+            this.SummarizedView = Prirodor.Base.AnalysisBase.SummarizedView.Forms;
         }
         
         protected override void SelectedItemChanged()
@@ -44,7 +44,7 @@ namespace Prirodor.UI.DetailedViews
         {
             var control = BottomContent;
             if (control == null) return;
-            control.SetupBinding(FrameworkElement.DataContextProperty, () => SelectedItem);
+            control.SetupBinding(FrameworkElement.DataContextProperty, ReflectionHelper.GetPropertyName(() => SelectedItem), this);
 
         }
 

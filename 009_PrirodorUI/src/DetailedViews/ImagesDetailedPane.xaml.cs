@@ -15,7 +15,7 @@ namespace Prirodor.UI.DetailedViews
         {
             InitializeComponent();
             this.SetRibbonBinding<PageImage>(_ribbon, () => SelectedItem, _grid);
-            SummarizedView = SummarizedView.Images;
+            SummarizedView = Prirodor.Base.AnalysisBase.SummarizedView.Images;
         }
 
         public PageImage SelectedItem

@@ -9,6 +9,7 @@ using DevComponents.WPF.Controls;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using AnalysisBase = Prirodor.Base.AnalysisBase;
 
 namespace Prirodor.UI.DetailedViews
 {
@@ -48,7 +49,7 @@ namespace Prirodor.UI.DetailedViews
         private void GoToPageRequestHandler(object a, MouseButtonEventArgs d)
         {
             dynamic item = UIHelper.GetGridItemDataContext(d);
-            if (item != null) AppHub.GoToPage(item.Page.Url);
+            if (item != null) AppHub.NavigateResult(item.Page.Id);
         }
 
         #endregion Private Methods

@@ -35,7 +35,7 @@ namespace Prirodor.UI.DetailedViews
             SetRibbonBinding(_ribbon, () => SelectedItem, _grid);
 
             // Marks this pane as showing content for the summarized view.
-            SummarizedView = SummarizedView.Content;
+            SummarizedView = Prirodor.Base.AnalysisBase.SummarizedView.Keywords;
         }
 
         /// <summary>
@@ -136,11 +136,11 @@ namespace Prirodor.UI.DetailedViews
 
     private void Grid_OnMouseDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
     {
-        var dataContext = e.GetGridItemDataContext();
+        var dataContext = UIHelper.GetGridItemDataContext(e);
 
         if (dataContext != null && dataContext != null)
         {
-            AppHub.GoToPage(((PageItem)SelectedItem).Page.Id, AppHub.DefaultViewTarget, dataContext.ToString());
+            AppHub.View(((PageItem)SelectedItem).Page.Id, AppHub.DefaultViewTarget, null);
         }
     }
 
@@ -155,7 +155,7 @@ namespace Prirodor.UI.DetailedViews
 
         // The bottom grid takes SelectedItem as its data context, so the pages listed follow the
         // chosen keyword.
-        content.SetupBinding(FrameworkElement.DataContextProperty, () => SelectedItem);
+        content.SetupBinding(FrameworkElement.DataContextProperty, ReflectionHelper.GetPropertyName(() => SelectedItem), this);
     }
      }
 }

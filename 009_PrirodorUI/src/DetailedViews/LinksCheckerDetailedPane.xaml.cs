@@ -10,6 +10,7 @@ namespace Prirodor.UI.DetailedViews
     using System.Linq.Expressions;
     using System.Windows;
     using System.Windows.Controls;
+    using AnalysisBase = Prirodor.Base.AnalysisBase;
 
     /// <summary>
     /// Interaction logic for LinksCheckerDetailedPane.xaml
@@ -45,7 +46,7 @@ namespace Prirodor.UI.DetailedViews
         {
             // Dynamic lets the row's data context go into the ILinkCheck array with its type
             // checked at run time.
-            dynamic selectedItem = sender.GetGridItemDataContext();
+            dynamic selectedItem = UIHelper.GetGridItemDataContext(sender);
             if (selectedItem != null)
             {
                 // Only the one clicked row is rechecked; nothing here waits for the recheck to

@@ -23,7 +23,7 @@ namespace Prirodor.UI.DetailedViews
     {
       InitializeComponent();
 			SetRibbonBinding ( _ribbon, () => this.SelectedItem, _grid ) ;
-			SummarizedView = SummarizedView.PageMetaTags;
+			SummarizedView = Prirodor.Base.AnalysisBase.SummarizedView.MetaTags;
 		}
 
     protected override void SelectedItemChanged ()

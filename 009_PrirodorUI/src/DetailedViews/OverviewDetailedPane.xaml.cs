@@ -6,7 +6,6 @@ using Prirodor.Base.Model;
 using Prirodor.Base.UI;
 using Prirodor.Libraries.Analysis;
 using Prirodor.UI.Controls;
-using Prirodor.UI.DialogBoxes;
 using Prirodor.UI.Panes;
 using Common;
 using Common.Res;
@@ -16,6 +15,7 @@ using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using AnalysisBase = Prirodor.Base.AnalysisBase;
 
 namespace Prirodor.UI.DetailedViews
 {
@@ -83,7 +83,7 @@ namespace Prirodor.UI.DetailedViews
             {
                 var item = new ButtonDropDown
                 {
-                    Style = UIHelper.GetStyle(AppStyle.RibbonLarge),
+                    Style = UIHelper.GetStyle(AppStyle.RibbonBigButton),
                     Header = b.Name,
                     Command = OpenCommand,
                     CommandParameter = b
@@ -103,9 +103,9 @@ namespace Prirodor.UI.DetailedViews
                 _openButton.Items.Add(new Separator());
                 var item = new ButtonDropDown
                 {
-                    Style = UIHelper.GetStyle(AppStyle.RibbonLarge),
+                    Style = UIHelper.GetStyle(AppStyle.RibbonBigButton),
                     Header = CommonResources.Title_AllBrowsers,
-                    Image = VectorIcons.ToImage(VectorIcon.Chrome, VectorIconSize.Mini),
+                    Image = VectorIcons.ToImage(VectorIcon.Chrome, VectorIconSize.S16),
                     Command = OpenCommand,
                     ToolTip = CommonResources.Help_OpenInAllBrowsers
                 };
@@ -124,7 +124,7 @@ namespace Prirodor.UI.DetailedViews
             // The UI stays blocked while the save dialog and write run; the saved bytes are the
             // page content as stored, not re-fetched.
             _taskWorkerFactory.Create(CommonResources.Title_SourceCode, TaskWorkerAction.Export).
-                BlockUI(this).SaveFileDialog(LocationGroup.ExportedFiles, CommonResources.FileDialog_SaveFileAs, Page.CreateDialogFilter()).
+                BlockUI(this).SaveFileDialog(LocationGroup.Download, CommonResources.FileDialog_SaveFileAs, Page.CreateDialogFilter()).
                 DoSaveWork(Page.ContentBytes).ShowExportedDialog(CommonResources.Notification_SourceSaved, true).Run();
         }
 
@@ -154,12 +154,12 @@ namespace Prirodor.UI.DetailedViews
             var button = sender as TextButton;
             // Each host button's Tag is bound to its HostInfo by the item template.
             var info = button.Tag as HostInfo;
-            Navigation.Open(AnalysisBase.SummarizedView.Host, null, info);
+            Navigation.Open(AnalysisBase.SummarizedView.Domains, null, info);
         }
 
         private void ParentDomainOnClick(object sender, RoutedEventArgs e)
         {
-            Navigation.Open(AnalysisBase.SummarizedView.Host, null, Page.Domain);
+            Navigation.Open(AnalysisBase.SummarizedView.Domains, null, Page.Domain);
         }
 
 

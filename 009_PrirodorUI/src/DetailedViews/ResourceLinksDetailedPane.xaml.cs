@@ -1,7 +1,6 @@
 using System.Linq.Expressions;
 using System.Windows;
 using Prirodor.Base.AnalysisBase;
-using Prirodor.Libraries.Common;
 using Prirodor.Libraries.Html;
 using Prirodor.UI.Panes;
 using Prirodor.UI.Ribbons;
@@ -39,7 +38,7 @@ namespace Prirodor.UI.DetailedViews
 			InitializeComponent();
 
 			this.SetRibbonBinding(_ribbon, () => SelectedItem, _grid);
-			SummarizedView = SummarizedView.ResourceLinks;
+			SummarizedView = Prirodor.Base.AnalysisBase.SummarizedView.ResourceLinks;
 		}
 
 		#endregion

@@ -3,7 +3,6 @@ using System.Windows;
 using Prirodor.Base.AnalysisBase;
 using Prirodor.Base.Net;
 using Prirodor.Libraries.Html;
-using Prirodor.Libraries.HttpToolkit;
 using Prirodor.Libraries.Interfaces;
 using Prirodor.UI.Panes;
 using Prirodor.UI.Ribbons;
@@ -43,7 +42,7 @@ namespace Prirodor.UI.DetailedViews
 			InitializeComponent();
 
 			this.SetRibbonBinding(_ribbon, () => SelectedItem, _grid);
-			SummarizedView = SummarizedView.Scripts;
+			SummarizedView = Prirodor.Base.AnalysisBase.SummarizedView.Scripts;
 		}
 
 		#endregion
@@ -105,7 +104,7 @@ namespace Prirodor.UI.DetailedViews
 				{
 					// Result blocks until the download finishes; a failed download raises here,
 					// before anything is cached.
-					srcCode = NetProvider.DownloadText(UrlLogSource.ResourcesInner,
+					srcCode = NetProvider.DownloadText(UrlLogSource.Browser,
 						new System.Uri(item.Link.AbsoluteUrl)).Result;
 					_resourcesCache.AddSourceCode(item.Link.AbsoluteUrl, srcCode);
 				}

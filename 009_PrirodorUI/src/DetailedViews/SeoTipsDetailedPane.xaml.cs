@@ -31,7 +31,7 @@ namespace Prirodor.UI.DetailedViews
 		{
 			InitializeComponent();
 			this.SetRibbonBinding(_ribbon, () => SelectedItem, _grid);
-			SummarizedView = SummarizedView.SeoHelpFindings;
+			SummarizedView = Prirodor.Base.AnalysisBase.SummarizedView.SeoTips;
 		}
 
 		/// <inheritdoc />

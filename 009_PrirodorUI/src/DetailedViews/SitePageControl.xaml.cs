@@ -12,6 +12,7 @@ using Prirodor.UI.Controls;
 using Common;
 using Common.Res;
 using Common.WPF;
+using AnalysisBase = Prirodor.Base.AnalysisBase;
 
 
 namespace Prirodor.UI.DetailedViews
@@ -60,7 +61,7 @@ namespace Prirodor.UI.DetailedViews
 		private void OpenDetailsView()
 		{
 			// The page is passed both as the context and as the parameter of the opened view.
-			_navigation.Open(AnalysisBase.DetailedView.SitePage, Page, Page);
+			_navigation.Open(AnalysisBase.DetailedView.Overview, Page, Page);
 		}
 		#endregion
 
@@ -180,7 +181,7 @@ namespace Prirodor.UI.DetailedViews
 
 		private void MenuItem_Advanced(object sender, RoutedEventArgs e)
 		{
-			_navigation.Open(Tool.Settings, null, Page.Uri);
+			_navigation.Open(Tool.UrlInfo, null, Page.Uri);
 		}
 
 		private void MenuItem_Click(object sender, RoutedEventArgs e)

@@ -1,6 +1,5 @@
 using Prirodor.Base;
 using Prirodor.Libraries.Web.Sitemaps;
-using Prirodor.UI.Basic;
 using Prirodor.UI.Panes;
 using Prirodor.UI.Ribbons;
 using Common;

@@ -18,28 +18,28 @@ namespace Prirodor.UI.DetailedViews {
 			if (item != null && item.Page != null) {
 				// The page id comes from the pane's SelectedItem, while the URL comes from the
 				// clicked bottom-grid row.
-				AppHub.SelectSiteResource(SelectedItem.Page.Id, Base.AnalysisBase.SitePageViewTarget.Source, item.Page.Url);
+				AppHub.View(SelectedItem.Page.Id, Base.AnalysisBase.SitePageViewTarget.Source, null);
 			}
 		}
 
 		protected override void ViewDomMenuItemClick(object sender, RoutedEventArgs e) {
 			dynamic item = Base.UI.UIHelper.GetGridItemDataContext(sender);
 			if (item != null && item.Page != null) {
-				AppHub.SelectSiteResource(SelectedItem.Page.Id, Base.AnalysisBase.SitePageViewTarget.Dom, item.Page.Url);
+				AppHub.View(SelectedItem.Page.Id, Base.AnalysisBase.SitePageViewTarget.Dom, null);
 			}
 		}
 
 		protected override void ViewHexMenuItemClick(object sender, RoutedEventArgs e) {
 			dynamic item = Base.UI.UIHelper.GetGridItemDataContext(sender);
 			if (item != null && item.Page != null) {
-				AppHub.SelectSiteResource(SelectedItem.Page.Id, Base.AnalysisBase.SitePageViewTarget.Hex, item.Page.Url);
+				AppHub.View(SelectedItem.Page.Id, Base.AnalysisBase.SitePageViewTarget.Hex, null);
 			}
 		}
 
 		private void _grid_MouseDoubleClick(object sender, MouseButtonEventArgs e) {
 			dynamic item = Base.UI.UIHelper.GetGridItemDataContext(e);
 			if (item != null && item.Page != null) {
-				AppHub.SelectSiteResource(SelectedItem.Page.Id, AppHub.DefaultViewTarget, item.Page.Url);
+				AppHub.View(SelectedItem.Page.Id, AppHub.DefaultViewTarget, null);
 			}
 		}
 		protected override void TabularControl_OnContextMenuOpening(object sender, ContextMenuEventArgs e) {

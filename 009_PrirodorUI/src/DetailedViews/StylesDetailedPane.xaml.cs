@@ -3,14 +3,11 @@ using System.Windows.Controls;
 using Prirodor.API.Analysis;
 using Prirodor.Base;
 using Prirodor.Base.AnalysisBase;
-using Prirodor.Common.TabularEnums;
 using Prirodor.Libraries;
 using Prirodor.Libraries.Analysis;
-using Prirodor.Libraries.Dom;
 using Prirodor.Libraries.Html;
 using Prirodor.Libraries.Interfaces;
 using Prirodor.UI.DetailedViews;
-using Prirodor.UI.DetailedViews.TabularOptions;
 using Prirodor.UI.Panes;
 using Common;
 using Common.Res;
@@ -53,7 +50,7 @@ namespace Prirodor.UI.DetailedViews
             // Must follow InitializeComponent, because _ribbon and _grid only exist once the XAML
             // has been loaded.
             this.SetRibbonBinding(_ribbon, () => SelectedItem, _grid);
-            SummarizedView = SummarizedViewItems.Styles;
+            SummarizedView = Prirodor.Base.AnalysisBase.SummarizedView.Styles;
         }
 
         /// <summary>
@@ -77,7 +74,7 @@ namespace Prirodor.UI.DetailedViews
 
             // Makes the bottom control's DataContext follow SelectedItem; rebinding here keeps a
             // replacement control in sync, and a null BottomContent has nothing to bind.
-            WpfHelper.SetupBinding(BottomContent, FrameworkElement.DataContextProperty, this.GetPropertyName(() => SelectedItem));
+            WpfHelper.SetupBinding(BottomContent, FrameworkElement.DataContextProperty, ReflectionHelper.GetPropertyName(() => SelectedItem), this);
         }
     }
 }

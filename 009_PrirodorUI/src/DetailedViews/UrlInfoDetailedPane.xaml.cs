@@ -1,5 +1,4 @@
 using Prirodor.Libraries.Analysis;
-using Prirodor.UI.Basic;
 using Prirodor.UI.Ribbons;
 using Common.WPF;
 using Microsoft.Win32;

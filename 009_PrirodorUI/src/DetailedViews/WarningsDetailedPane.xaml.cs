@@ -54,7 +54,7 @@ namespace Prirodor.UI.DetailedViews
             InitializeComponent();
             // Must follow InitializeComponent, because _ribbon and _grid are created there.
             this.SetRibbonBinding(_ribbon, () => SelectedItem, _grid);
-            SummarizedView = SummarizedViewItems.Warnings;
+            SummarizedView = Prirodor.Base.AnalysisBase.SummarizedView.Warnings;
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace Prirodor.UI.DetailedViews
 
             // Makes the bottom control's DataContext follow SelectedItem, so a control placed
             // there later sees the current warning.
-            WpfHelper.SetupBinding(BottomContent, FrameworkElement.DataContextProperty, this.GetPropertyName(() => SelectedItem));
+            WpfHelper.SetupBinding(BottomContent, FrameworkElement.DataContextProperty, ReflectionHelper.GetPropertyName(() => SelectedItem), this);
         }
     }
 }

@@ -9,6 +9,7 @@ using Prirodor.Libraries.Interfaces;
 using Common;
 using Common.Res;
 using Common.WPF;
+using System.Windows.Controls;
 
 namespace Prirodor.UI.Dialogs
 {

@@ -17,7 +17,7 @@ namespace Prirodor.UI.Dialogs
 	/// <summary>
 	/// Add URL
 	/// </summary>
-	public class AddUrlDialog : WindowBase, System.Windows.Markup.IComponentConnector
+	public partial class AddUrlDialog : WindowBase
 	{
 		/// <summary>
 		/// URL to add
@@ -116,64 +116,6 @@ namespace Prirodor.UI.Dialogs
 		#endregion
 
 
-		#region ConnectMethod
-
-		/// <summary>
-		/// InitializeComponent
-		/// </summary>
-		[System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-		[System.Diagnostics.DebuggerNonUserCodeAttribute()]
-		public void InitializeComponent()
-		{
-			if (_contentLoaded)
-				return;
-
-			_contentLoaded = true;
-
-			System.Uri resourceLocater = new System.Uri("/Prirodor.UI;component/dialogs/addurldialog.xaml", System.UriKind.Relative);
-
-			System.Windows.Application.LoadComponent(this, resourceLocater);
-		}
-
-		/// <summary>
-		/// Connect
-		/// </summary>
-		[System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-		[System.Diagnostics.DebuggerNonUserCodeAttribute()]
-		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
-		void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target)
-		{
-			switch (connectionId)
-			{
-				case 1:
-					this._window = ((Prirodor.UI.Dialogs.AddUrlDialog)(target));
-					return;
-				case 2:
-					((System.Windows.Input.CommandBinding)(target)).Executed += new System.Windows.Input.ExecutedRoutedEventHandler(this._ok_exec);
-					((System.Windows.Input.CommandBinding)(target)).CanExecute += new System.Windows.Input.CanExecuteRoutedEventHandler(this._ok_can);
-					return;
-				case 3:
-					this._urlTextBox = ((DevComponents.WPF.Controls.AdvTextBox)(target));
-					return;
-				case 4:
-					((Common.WPF.SplitButton)(target)).Click += new System.Windows.RoutedEventHandler(this._cancel);
-					return;
-			}
-			this._contentLoaded = true;
-		}
-
-		bool _contentLoaded;
-
-		/// <summary>
-		/// Window
-		/// </summary>
-		internal AddUrlDialog _window;
-
-		/// <summary>
-		/// URL input
-		/// </summary>
-		internal DevComponents.WPF.Controls.AdvTextBox _urlTextBox;
-		#endregion
 
 
 		/// <summary>

@@ -6,14 +6,11 @@ using Prirodor.Base.Dialogs;
 using Prirodor.Base.UI;
 using Prirodor.Libraries.Analysis;
 using Prirodor.Libraries.Interfaces;
-using Prirodor.Properties;
 using Common;
-using Common.DataTools;
-using Common.DataTools.MoreLinq;
-using Common.Files;
 using Common.WPF;
 using DevComponents.WPF.Controls;
 using Common.Res;
+using CommonResources = Common.Res.CommonResources;
 
 namespace Prirodor.UI.Dialogs
 {

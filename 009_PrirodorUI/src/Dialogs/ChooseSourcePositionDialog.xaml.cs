@@ -16,7 +16,7 @@ namespace Prirodor.UI.Dialogs
 	/// <summary>
 	/// Position selection
 	/// </summary>
-	public class ChooseSourcePositionDialog : WindowBase, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
+	public partial class ChooseSourcePositionDialog : WindowBase
 	{
 		/// <summary>
 		/// Available positions
@@ -67,62 +67,6 @@ namespace Prirodor.UI.Dialogs
 		}
 		ISourcePosition result;
 
-		#region Generated
-
-		/// <summary>
-		/// InitializeComponent
-		/// </summary>
-		[System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-		[System.Diagnostics.DebuggerNonUserCodeAttribute()]
-		public void InitializeComponent()
-		{
-			if (_contentLoaded)
-				return;
-
-			_contentLoaded = true;
-
-			System.Uri resourceLocater = new System.Uri("/Prirodor.UI;component/dialogs/choosesourcepositiondialog.xaml", System.UriKind.Relative);
-
-			System.Windows.Application.LoadComponent(this, resourceLocater);
-		}
-
-		/// <summary>
-		/// Connect
-		/// </summary>
-		[System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-		[System.Diagnostics.DebuggerNonUserCodeAttribute()]
-		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
-		void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target)
-		{
-			if (connectionId == 1)
-			{
-				this._window = ((Prirodor.UI.Dialogs.ChooseSourcePositionDialog)(target));
-				return;
-			}
-			_contentLoaded = true;
-		}
-
-		/// <summary>
-		/// Connect
-		/// </summary>
-		[System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-		[System.Diagnostics.DebuggerNonUserCodeAttribute()]
-		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
-		void System.Windows.Markup.IStyleConnector.Connect(int connectionId, object target)
-		{
-			if (connectionId == 2)
-			{
-				((Common.WPF.SplitButton)(target)).Click += new System.Windows.RoutedEventHandler(this._select);
-			}
-		}
-
-		bool _contentLoaded;
-
-		/// <summary>
-		/// Window
-		/// </summary>
-		internal ChooseSourcePositionDialog _window;
-		#endregion
 
 		static ChooseSourcePositionDialog()
 		{

@@ -8,7 +8,6 @@ using Prirodor.Base.App;
 using Prirodor.Base.Dialogs;
 using Prirodor.Base.Support;
 using Common;
-using Common.Diagnostics;
 using Common.WPF;
 
 namespace Prirodor.UI.Dialogs 
@@ -37,7 +36,7 @@ namespace Prirodor.UI.Dialogs
             {
                 // The link target and the shown text are set separately, so the clickable text can
                 // differ from the URL that gets opened.
-                _link = ApplicationLinks.GetUrl(PermalinkUrl.PTWebsite),
+                _link = ApplicationLinks.GetUrl(PermalinkUrl.Home),
                 _linkTextBlock =
                 {
                     Text = ApplicationLinks.Website

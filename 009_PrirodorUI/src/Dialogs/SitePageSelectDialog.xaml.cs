@@ -19,7 +19,7 @@ namespace Prirodor.UI.Dialogs
 	/// <summary>
 	/// Select site pages
 	/// </summary>
-	public class SitePageSelectDialog : WindowBase, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
+	public partial class SitePageSelectDialog : WindowBase
 	{
 		/// <summary>
 		/// To OK command
@@ -166,89 +166,6 @@ namespace Prirodor.UI.Dialogs
 		#endregion
 
 
-		#region ConnectMethod
-
-		/// <summary>
-		/// InitializeComponent
-		/// </summary>
-		[System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-		[System.Diagnostics.DebuggerNonUserCodeAttribute()]
-		public void InitializeComponent()
-		{
-			if (_contentLoaded)
-				return;
-
-			_contentLoaded = true;
-
-			System.Uri resourceLocater = new System.Uri("/Prirodor.UI;component/dialogs/sitepageselectdialog.xaml", System.UriKind.Relative);
-
-			System.Windows.Application.LoadComponent(this, resourceLocater);
-		}
-
-		/// <summary>
-		/// Connect
-		/// </summary>
-		[System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-		[System.Diagnostics.DebuggerNonUserCodeAttribute()]
-		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
-		void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target)
-		{
-			switch (connectionId)
-			{
-				case 1:
-					this._window = ((Prirodor.UI.Dialogs.SitePageSelectDialog)(target));
-					return;
-				case 2:
-					((System.Windows.Input.CommandBinding)(target)).Executed += new System.Windows.Input.ExecutedRoutedEventHandler(this._ok_exec);
-					((System.Windows.Input.CommandBinding)(target)).CanExecute += new System.Windows.Input.CanExecuteRoutedEventHandler(this._ok_can);
-					return;
-				case 3:
-					this._filterComboBox = ((System.Windows.Controls.ComboBox)(target));
-					this._filterComboBox.SelectionChanged += new System.Windows.Controls.SelectionChangedEventHandler(this._filteChanged);
-					return;
-				case 4:
-					this._dataGrid = ((DevComponents.WPF.Controls.AdvGrid)(target));
-					this._dataGrid.MouseDoubleClick += new System.Windows.Input.MouseButtonEventHandler(this._toggle);
-					return;
-				case 6:
-					((Common.WPF.SplitButton)(target)).Click += new System.Windows.RoutedEventHandler(this._cancel);
-					return;
-			}
-			this._contentLoaded = true;
-		}
-
-		/// <summary>
-		/// Connect
-		/// </summary>
-		[System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-		[System.Diagnostics.DebuggerNonUserCodeAttribute()]
-		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
-		void System.Windows.Markup.IStyleConnector.Connect(int connectionId, object target)
-		{
-			if (connectionId == 5)
-			{
-				((System.Windows.Controls.CheckBox)(target)).Checked += new System.Windows.RoutedEventHandler(this._check);
-				((System.Windows.Controls.CheckBox)(target)).Unchecked += new System.Windows.RoutedEventHandler(this._uncheck);
-			}
-		}
-
-		bool _contentLoaded;
-
-		/// <summary>
-		/// Window
-		/// </summary>
-		internal SitePageSelectDialog _window;
-
-		/// <summary>
-		/// Filter selector
-		/// </summary>
-		internal System.Windows.Controls.ComboBox _filterComboBox;
-
-		/// <summary>
-		/// Pages grid
-		/// </summary>
-		internal DevComponents.WPF.Controls.AdvGrid _dataGrid;
-		#endregion
 
 		/// <summary>
 		/// Constructor

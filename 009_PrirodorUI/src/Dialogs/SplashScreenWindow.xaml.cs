@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Input;
 using Prirodor.Base.App;
 using Prirodor.Base.Licensing;
-using Prirodor.UI.Properties;
 using Common;
 using Common.WPF;
 using ProgressChangedEventArgs = System.ComponentModel.ProgressChangedEventArgs;
@@ -49,7 +48,7 @@ namespace Prirodor.UI.Dialogs
             }
             else
             {
-                licenseName = LicenseType.Demo.GetDisplayName();
+                licenseName = LicenseType.Free.GetDisplayName();
             }
             _licenseLabel.Content = licenseName;
 

@@ -17,7 +17,7 @@ namespace Prirodor.UI.Dialogs
     {
       InitializeComponent();
 
-      _hyperlink.NavigateUri = new Uri(ApplicationLinks.GetUrl(PermalinkUrl.Renewal));
+      _hyperlink.NavigateUri = new Uri(ApplicationLinks.GetUrl(PermalinkUrl.Licensing));
     }
 
     /// <summary>

@@ -35,7 +35,7 @@ namespace Prirodor.UI.Dialogs
       
         private void ButtonPurchase_Click(object sender, RoutedEventArgs e)
         {
-            ApplicationLinks.Open(PermalinkUrl.Buy);
+            ApplicationLinks.Open(PermalinkUrl.Licensing);
         }
 
         private void ButtonLoadLicense_Click(object sender, RoutedEventArgs e)

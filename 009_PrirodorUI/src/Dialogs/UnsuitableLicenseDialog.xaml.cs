@@ -5,7 +5,6 @@ using Prirodor.Base.App;
 using Prirodor.Base.Dialogs;
 using Prirodor.Base.Licensing;
 using Prirodor.Base.UI;
-using Prirodor.Properties;
 using Common;
 using Common.WPF;
 using Prirodor.Base.Support;
@@ -33,7 +32,7 @@ namespace Prirodor.UI.Dialogs
       // in the configured date format.
       _runLine1.Text = string.Format(CommonResources.UnsuitableLicenseDialog_Text_Line1,
         ss.ProductVersion, li.SubscriptionExpirationDate.ToLocalTime().ToString(ss.DateFormat));
-      _hyperlink.NavigateUri = new Uri(ApplicationLinks.GetUrl(PermalinkUrl.Renewal));
+      _hyperlink.NavigateUri = new Uri(ApplicationLinks.GetUrl(PermalinkUrl.Licensing));
     }
 
     /// <summary>

@@ -7,7 +7,6 @@ using Prirodor.Base.Options;
 using Prirodor.Base.UI;
 using Prirodor.Base.Updates;
 using Common;
-using Common.Collections;
 using Common.WPF;
 
 namespace Prirodor.UI.Dialogs 
@@ -68,7 +67,7 @@ namespace Prirodor.UI.Dialogs
             bool serviceUnavailable = false;
             // Runs on a thread-pool thread; only _canUpdate is written here, the other results are
             // copied on the UI thread below.
-            _canUpdate = _updater.CanUpdate(_checkUrl, _invokedByUser, ref info, ref error, ref serviceUnavailable);
+            _canUpdate = _updater.CanUpdate(_checkUrl, _invokedByUser, out info, out error, out serviceUnavailable);
 
             WpfHelper.InvokeIfRequired(this, delegate
             {

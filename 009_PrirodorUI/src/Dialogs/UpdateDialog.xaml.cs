@@ -37,7 +37,7 @@ namespace Prirodor.UI.Dialogs
             var dialog = new UpdateDialog
             {
                 _updateInfo = updateInfo,
-                _url = ApplicationLinks.GetUrl(PermalinkUrl.ManualUpdate),
+                _url = ApplicationLinks.GetUrl(PermalinkUrl.Download),
                 _nameLabel = { Content = string.Join(" ", Locator.Instance.GetInstance<ISoftwareDefaults>().ProductName, updateInfo.GetLatestVersion().ToString(3)) },
                 _dateLabel = { Text = updateInfo.ReleaseDate.ToString("M/d/yyyy") },
                 DataContext = updateInfo

@@ -74,7 +74,7 @@ namespace Prirodor.UI.Dialogs
                         NetHelper.OpenUrl(_url);
                     }
                 };
-                webClient.DownloadFileAsync(UrlLogSource.Update, new Uri(_releaseInfo.UpdateUrl), _downloadFilePath);
+                webClient.DownloadFileAsync(UrlLogSource.Internal, new Uri(_releaseInfo.UpdateUrl), _downloadFilePath);
             };
         }
 

@@ -22,7 +22,7 @@ namespace Prirodor.UI.Dialogs
       {
         // The link is stored for the click handler, while the text block shows only the website
         // address.
-        mManualDownloadLink = ApplicationLinks.GetUrl(PermalinkUrl.ManualInstall),
+        mManualDownloadLink = ApplicationLinks.GetUrl(PermalinkUrl.Download),
 
         _linkTextBlock = { Text = ApplicationLinks.Website } // use text not link because proxy user might not have internet access w/o proxy
       }.ShowDialog();

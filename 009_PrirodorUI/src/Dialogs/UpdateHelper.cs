@@ -4,12 +4,12 @@ using Prirodor.Base.Options;
 using Prirodor.Base.Support;
 using Prirodor.Base.UI;
 using Prirodor.Base.Updates;
-using Prirodor.UI.Interfaces;
 using Common;
 using Common.Res;
 using System;
 using System.Threading.Tasks;
 using System.Windows.Threading;
+using Prirodor.UI.Interfaces;
 
 namespace Prirodor.UI.Dialogs
 {
@@ -18,6 +18,14 @@ namespace Prirodor.UI.Dialogs
     /// </summary>
     public class UpdateHelper : IUpdateHelper
     {
+        /// <summary>
+        /// Registry value counting the failed automatic update checks in a row.
+        /// </summary>
+        private static class RegistryKeys
+        {
+            public const string DefaultErrorCount = "DefaultErrorCount";
+        }
+
         private readonly ISoftwareDefaults _softwareDefaults;
         private readonly IRegistrySettings _registrySettings;
         private readonly ISubscriptionHelper _subscriptionManager;

@@ -193,10 +193,10 @@ namespace Prirodor.UI.Internal
                 IWebResponse response;
                 try
                 {
-                    response = _netProvider.GetWebResponse(UrlLogSource.CheckApplicationLinks, request);
+                    response = _netProvider.GetWebResponse(UrlLogSource.Internal, request);
                     // Reads a small amount of the body so the link is proven to return content,
                     // not only headers.
-                    AnalysisHelper.GetBytesData(response, 10);
+                    AnalysisHelper.GetBytesData(response, 10, null);
                 }
                 catch (WebResponseException exc)
                 {

@@ -97,7 +97,7 @@ namespace Prirodor.UI.Navigation
 
         private void CloseNode_OnClick(object sender, MouseButtonEventArgs args)
         {
-            var node = (Node) ((FrameworkElement) sender).TryFindParent<TreeViewItem>().DataContext;
+            var node = (Node) ((FrameworkElement) sender).GetParent<TreeViewItem>().DataContext;
             _navigation.Close(node);
         }
 
@@ -122,7 +122,7 @@ namespace Prirodor.UI.Navigation
         private void OnTreeItemClick(object sender, MouseButtonEventArgs args)
         {
             var source = (FrameworkElement)args.OriginalSource;
-            var node = (Node)source.TryFindParent<TreeViewItem>().DataContext;
+            var node = (Node)source.GetParent<TreeViewItem>().DataContext;
             
             // close tab
             if (source.Name == "_close")

@@ -11,10 +11,7 @@ using Prirodor.Base.UI;
 using Common;
 using Prirodor.Base;
 using Prirodor.Base.IO;
-using Prirodor.UI.Properties;
-using Common.IO;
 using Common.Res;
-using Common.UI.Dialogs;
 
 namespace Prirodor.UI.Options
 {
@@ -319,11 +316,11 @@ namespace Prirodor.UI.Options
 
 		private void SelectSoundFile()
 		{
-			// This starts as null and is passed by ref, so the file dialog supplies the chosen
+			// This starts as null and is passed as out, so the file dialog supplies the chosen
 			// path. When the dialog returns false, nothing is changed.
 			string fileName = null;
-			if (fileManager.OpenFile(LocationGroup.SoundFile, CommonResources.FileDialog_ChooseSound,
-				DialogFilters.OpenSound, ref fileName))
+			if (fileManager.OpenFile(LocationGroup.Sound, CommonResources.FileDialog_ChooseSound,
+				DialogFilters.OpenSound, out fileName))
 			{
 				// Only files with a .wav extension are kept, compared without regard to case.
 				// Choosing another file shows a stop message and keeps the previous sound.

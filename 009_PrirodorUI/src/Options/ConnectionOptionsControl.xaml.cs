@@ -219,7 +219,7 @@ namespace Prirodor.UI.Options
                 WebProxyCredentialsPassword = OptionsManager.GetString(key);
                 // The box shows the plain text, so the stored value is decrypted here; a blank or
                 // whitespace stored value shows as empty instead of being passed to Decrypt.
-                _webProxyPasswordBox.SecurePassword = (!string.IsNullOrWhiteSpace(WebProxyCredentialsPassword) ? App.PasswordsManager.Decrypt(WebProxyCredentialsPassword) : string.Empty).ToSecureString();
+                _webProxyPasswordBox.SecurePassword = (!string.IsNullOrWhiteSpace(WebProxyCredentialsPassword) ? Base.App.PasswordsManager.Decrypt(WebProxyCredentialsPassword) : string.Empty).ToSecureString();
                 ChangedValuesKeys.Remove(key);
                 SuspendChanged = false;
             }, true);
@@ -234,7 +234,7 @@ namespace Prirodor.UI.Options
 
             // The property holds only the encrypted form, so Apply saves ciphertext and never the
             // plain password.
-            WebProxyCredentialsPassword = App.PasswordsManager.Encrypt(_webProxyPasswordBox.SecurePassword.SecureToString());
+            WebProxyCredentialsPassword = Base.App.PasswordsManager.Encrypt(_webProxyPasswordBox.SecurePassword.SecureToString());
         }
     }
 }

@@ -81,7 +81,7 @@ namespace Prirodor.UI.Options {
             this.InitializeComponent();
             
             // The page is grouped under the Trading part of the options.
-            base.Part = Prirodor.Base.Options.AppOptionsPart.Trading;
+            base.Part = Prirodor.Base.Options.AppOptionsPart.Optimization;
             // These keys must match the ones passed to Changed in the setters and checked in
             // Apply; a setting left out here is not handled as part of this page.
             base.SettingKeys = new OptionKey[] {

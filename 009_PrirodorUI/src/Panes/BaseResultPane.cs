@@ -99,5 +99,22 @@ namespace Prirodor.UI.Panes
         protected virtual void SelectedItemChanged()
         {            
         }
+
+        /// <summary>
+        /// URL of a row, for the copy and open URL menus; every pane that shows those menus
+        /// overrides it.
+        /// </summary>
+        protected virtual string GetUrl(object item)
+        {
+            throw new NotSupportedException();
+        }
+
+        /// <summary>
+        /// Text of a row, for the copy text menu; every pane that shows that menu overrides it.
+        /// </summary>
+        protected virtual string GetText(object item)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

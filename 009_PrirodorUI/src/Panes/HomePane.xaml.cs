@@ -6,14 +6,11 @@ using Prirodor.Base.App;
 using Prirodor.Base.AnalysisBase;
 using Prirodor.Base.Controls;
 using Prirodor.Base.IO;
-using Prirodor.Base.Media;
 using Prirodor.Base.Model;
 using Prirodor.Base.Support;
 using Prirodor.Base.UI;
 using Prirodor.Libraries.Interfaces;
 using Common;
-using Common.Configuration;
-using Common.Extensions;
 using Common.Res;
 
 namespace Prirodor.UI.Panes
@@ -68,7 +65,7 @@ namespace Prirodor.UI.Panes
 			string failedMsg = null;
 			// Update yields a three-way result: true when articles were refreshed, false when
 			// already current, null on failure with failedMsg filled in.
-			var updateResult = _knowledgeBaseArticlesService.Update(ref failedMsg);
+			var updateResult = _knowledgeBaseArticlesService.Update(out failedMsg);
 			// Compared with == true and == false so that null falls through to the error branch.
 			if (updateResult == true) {
 				this.UpdateKBArticles();
@@ -80,7 +77,7 @@ namespace Prirodor.UI.Panes
 			else if (updateResult == false)
 				_applicationHub.ShowNotification(CommonResources.Notification_KBLinksUpToDate);
 			else
-				_applicationHub.ShowNotification(CommonResources.Notification_KBLinksError.F(failedMsg));
+				_applicationHub.ShowNotification(CommonResources.Notification_KBLinksError.StringFormat(failedMsg));
 		}
 
 		void ContactButton_Click(object sender, RoutedEventArgs e) {
@@ -88,15 +85,15 @@ namespace Prirodor.UI.Panes
 		}
 
 		void GetHelpButton_Click(object sender, RoutedEventArgs e) {
-			ApplicationLinks.Open(PermalinkUrl.OnlineHelp);
+			ApplicationLinks.Open(PermalinkUrl.KnowledgeBase);
 		}
 
 		void RequestFeatureButton_MouseClick(object sender, RoutedEventArgs e) {
-			ApplicationLinks.Open(PermalinkUrl.RequestFeatures);
+			ApplicationLinks.Open(PermalinkUrl.Contact);
 		}
 
 		void GettingStartedButton_MouseClick(object sender, RoutedEventArgs e) {
-			ApplicationLinks.Open(PermalinkUrl.GettingStarted);
+			ApplicationLinks.Open(PermalinkUrl.KnowledgeBase_GettingStarted);
 		}
 	}
 }

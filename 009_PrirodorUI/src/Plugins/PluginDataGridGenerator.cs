@@ -44,11 +44,11 @@ namespace Prirodor.UI.Plugins
                 var cm = new ContextMenu();
 
                 var exportTable = new MenuItem();
-                MenuItems.SetTag(exportTable, MenuItemTag.Info);
-                exportTable.Style = UIHelper.GetMenuStyle(AppMenuStyle.Action);
+                MenuItems.SetTag(exportTable, MenuItemTag.ExportTable);
+                exportTable.Style = UIHelper.GetMenuStyle(AppMenuStyle.ExportTableMenuItem);
                 // The menu item is the sender, and the export extension works out which table to
                 // export from it.
-                exportTable.Click += (sender, args) => sender.ExportTabularControlTable();
+                exportTable.Click += (sender, args) => UIHelper.ExportTabularControlTable(sender);
                 cm.Items.Add(exportTable);
                 dataGrid.ContextMenu = cm;
 

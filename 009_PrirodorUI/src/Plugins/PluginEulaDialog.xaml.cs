@@ -39,7 +39,7 @@ namespace Prirodor.UI.Plugins
             var dlg = new PluginEulaDialog {Owner = owner};
             // Plain-text licences are decoded as UTF-16 (Encoding.Unicode), so a stream in another
             // encoding would show garbled text.
-            if (eula.Format == EulaFormat.PlainText)
+            if (eula.Format == EulaFormat.Text)
             {
                 dlg._richTextBox.AppendText(
                     Encoding.Unicode.GetString(Common.StreamHelper.StreamToBytes(eula.Stream)));

@@ -51,7 +51,7 @@ namespace Prirodor.UI.Plugins
 
 			// The cast assumes every package bound here derives from PluginsImportContainer; any
 			// other PluginPackage throws InvalidCastException.
-			var allPlugins = ((PluginsImportContainer)this.Item).GetAllPlugins(includingDisabled: false);
+			var allPlugins = ((PluginsImportContainer)this.Item).GetAllPlugins(onlyEnabled: true);
 
 			// Shows enabled over total, e.g. 3 of 5 loaded gives "Functions: 3 / 5"; an empty
 			// package gives "0 / 0".

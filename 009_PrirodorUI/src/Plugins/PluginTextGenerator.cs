@@ -34,7 +34,7 @@ namespace Prirodor.UI.Plugins
                     HorizontalScrollBarVisibility = ScrollBarVisibility.Auto,
                     Margin = new Thickness(),
                     Padding = new Thickness(2),
-                    Style = UIHelper.GetStyle(AppStyle.TextBox),
+                    Style = UIHelper.GetStyle(AppStyle.Default),
                     Text = result.Text,
                     TextWrapping = result.WrapText ? TextWrapping.Wrap : TextWrapping.NoWrap,
                 };

@@ -31,7 +31,7 @@ namespace Prirodor.UI.Plugins
             {
                 return PluginTextGenerator.Generate(text);
             }
-            throw new NotSupportedException(string.Format(Res.ErrorText_NotSupportedPluginResultType, result.GetType()));
+            throw new NotSupportedException(string.Format(Common.Res.CommonResources.ErrorText_NotSupportedPluginResultType, result.GetType()));
         }
 
         /// <summary>

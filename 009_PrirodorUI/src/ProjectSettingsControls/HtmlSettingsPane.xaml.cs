@@ -1,9 +1,7 @@
 using Prirodor.Base;
 using Prirodor.Libraries.Analysis;
 using Common;
-using Common.Extensions;
 using Common.Res;
-using Common.Text.RegularExpressions;
 using System.Windows;
 
 namespace Prirodor.UI.ProjectSettingsControls

@@ -6,13 +6,22 @@ using Prirodor.Base.Controls;
 using Prirodor.Libraries.Projects;
 using Prirodor.UI.Controls;
 using Common;
-using Common.Net;
 using DevComponents.WpfEditors;
 
 namespace Prirodor.UI.ProjectSettingsControls
 {
     public partial class HttpHeadersSettingsPane
     {
+        /// <summary>
+        /// Accept-Encoding values offered by the pane.
+        /// </summary>
+        private static class Encodings
+        {
+            public const string GZip = "gzip";
+            public const string Deflate = "deflate";
+            public const string Brotli = "br";
+        }
+
         /// <summary>
         /// Order here is GZip, Deflate, Brotli; anything that lists these choices shows them in
         /// this order.

@@ -30,10 +30,10 @@ namespace Prirodor.UI.ProjectSettingsControls
                     default(DestinationType)
                 });
 
-            // applyDefaultOptions is false here, unlike the checkbox lists, so the mode combo box
-            // gets no excluded values.
+            // Unlike the checkbox lists, nothing is excluded here, so the mode combo box gets
+            // every value.
             _linkCheckingModeComboBox.ItemsSource =
-                EnumDescription<LinksCheckerMode>.Generate(applyDefaultOptions: false);
+                EnumDescription<LinksCheckerMode>.Generate(false);
         }
 
         /// <summary>

@@ -21,38 +21,50 @@ namespace Prirodor.UI.ProjectSettingsControls
     public sealed class ProjectSettingsNodesBuilder : ANodesBuilder
     {
         /// <summary>
+        /// String constants that are searchable as warning keywords; it declares none.
+        /// </summary>
+        private static class Codes
+        {
+        }
+
+        public ProjectSettingsNodesBuilder()
+        	: base(Prirodor.Base.AppColors.ProjectSettingsSectionColor)
+        {
+        }
+
+        /// <summary>
         /// Sections appear in the order they are added below, so reordering these calls reorders
         /// the tree.
         /// </summary>
         protected override void Build()
         {
             // The group is tagged with SectionNode.KeywordAdvanced and given
-            // PriorityCategory.OverCritical, so the whole project settings group carries both
+            // priority 3, so the whole project settings group carries both
             // regardless of which child section matches a search.
-            AddGroup(CommonResources.Title_ProjectSettings, VectorIcon.SettingsProject).SetPriority(PriorityCategory.OverCritical).SetTag(SectionNode.KeywordAdvanced).AddChildren(entity =>
+            AddGroup(CommonResources.Title_ProjectSettings, VectorIcon.ProjectSettings).SetPriority(3).SetTag(SectionNode.KeywordAdvanced).AddChildren(entity =>
             {
                 // Each child is tagged with its own ProjectSettingsGroup value; the tag and the
                 // settings type must stay paired, since a section added with a mismatched tag
                 // would not line up with the group it is meant to represent.
-                entity.Add(CommonResources.Title_UrlSource, typeof(ProjectUrlSourceSettings), null).SetTag(ProjectSettingsGroup.UrlSourceSettings).AddKeywords(GetUrlSourceSettingsKeywords()).SetCantOpenInWindow();
-                entity.Add(CommonResources.Title_Seo, typeof(ProjectSeoSettings), null).SetTag(ProjectSettingsGroup.SeoSettings).AddKeywords(GetSeoSettingsKeywords()).SetCantOpenInWindow();
+                entity.Add(CommonResources.Title_UrlSource, typeof(UrlSourceSettingsPane), null).SetTag(ProjectSettingsGroup.UrlSource).AddKeywords(GetUrlSourceSettingsKeywords()).SetCantOpenInWindow();
+                entity.Add(CommonResources.Title_Seo, typeof(SeoSettingsPane), null).SetTag(ProjectSettingsGroup.SEO).AddKeywords(GetSeoSettingsKeywords()).SetCantOpenInWindow();
                 // Every section passes null as the third argument and calls SetCantOpenInWindow,
                 // so a new section that follows the same chain stays embedded in the settings tree
                 // rather than opening in its own window.
-                entity.Add(CommonResources.Title_Spellcheck, typeof(ProjectSpellcheckSettings), null).SetTag(ProjectSettingsGroup.SpellcheckSettings).AddKeywords(GetSpellcheckKeywords()).SetCantOpenInWindow();
-                entity.Add(CommonResources.Title_DataExtraction, typeof(ProjectDataExtractionSettings), null).SetTag(ProjectSettingsGroup.DataExtractionSettings).AddKeywords(GetDataExtractionKeywords()).SetCantOpenInWindow();
-                entity.Add(CommonResources.Title_Html, typeof(ProjectHtmlSettings), null).SetTag(ProjectSettingsGroup.HtmlSettings).AddKeywords(GetHtmlKeywords()).SetCantOpenInWindow();
-                entity.Add(CommonResources.Title_LinksChecker, typeof(ProjectLinksCheckerSettings), null).SetTag(ProjectSettingsGroup.LinksCheckerSettings).AddKeywords(GetLinksCheckerKeywords()).SetCantOpenInWindow();
-                entity.Add(CommonResources.Title_UrlNormalization, typeof(ProjectUrlNormalizationSettings), null).SetTag(ProjectSettingsGroup.UrlNormalizationSettings).AddKeywords(GetUrlNormalizationKeywords()).SetCantOpenInWindow();
-                entity.Add(CommonResources.Title_HttpHeaders, typeof(ProjectHttpSettings), null).SetTag(ProjectSettingsGroup.HttpHeadersSettings).AddKeywords(GetHttpKeywords()).SetCantOpenInWindow();
-                entity.Add(CommonResources.Title_Features, typeof(ProjectFeatureSettings), null).SetTag(ProjectSettingsGroup.FeaturesSettings).AddKeywords(GetFeaturesKeywords()).SetCantOpenInWindow();
+                entity.Add(CommonResources.Title_Spellcheck, typeof(SpellcheckSettingsPane), null).SetTag(ProjectSettingsGroup.Spellcheck).AddKeywords(GetSpellcheckKeywords()).SetCantOpenInWindow();
+                entity.Add(CommonResources.Title_DataExtraction, typeof(DataExtractionSettingsPane), null).SetTag(ProjectSettingsGroup.DataExtraction).AddKeywords(GetDataExtractionKeywords()).SetCantOpenInWindow();
+                entity.Add(CommonResources.Title_Html, typeof(HtmlSettingsPane), null).SetTag(ProjectSettingsGroup.Html).AddKeywords(GetHtmlKeywords()).SetCantOpenInWindow();
+                entity.Add(CommonResources.Title_LinksChecker, typeof(LinksCheckerSettingsPane), null).SetTag(ProjectSettingsGroup.LinksChecker).AddKeywords(GetLinksCheckerKeywords()).SetCantOpenInWindow();
+                entity.Add(CommonResources.Title_UrlNormalization, typeof(UrlNormalizationSettingsPane), null).SetTag(ProjectSettingsGroup.UrlNormalization).AddKeywords(GetUrlNormalizationKeywords()).SetCantOpenInWindow();
+                entity.Add(CommonResources.Title_HttpHeaders, typeof(HttpHeadersSettingsPane), null).SetTag(ProjectSettingsGroup.HttpHeaders).AddKeywords(GetHttpKeywords()).SetCantOpenInWindow();
+                entity.Add(CommonResources.Title_Features, typeof(FeaturesSettingsPane), null).SetTag(ProjectSettingsGroup.Features).AddKeywords(GetFeaturesKeywords()).SetCantOpenInWindow();
                 // The keyword helper is spelled GetWaringsKeywords; it is called under that name
                 // here, so renaming it means changing this call too.
-                entity.Add(CommonResources.Title_Warnings, typeof(ProjectWarningsSettings), null).SetTag(ProjectSettingsGroup.WarningsSettings).AddKeywords(GetWaringsKeywords()).SetCantOpenInWindow();
-                entity.Add(CommonResources.Title_ContentTypes, typeof(ProjectContentTypesSettings), null).SetTag(ProjectSettingsGroup.ContentTypesSettings).AddKeywords(GetContentTypesKeywords()).SetCantOpenInWindow();
-                entity.Add(CommonResources.Title_AnalyzerSetup, typeof(ProjectAnalyzerSetupSettings), null).SetTag(ProjectSettingsGroup.AnalyzerSetupSettings).AddKeywords(GetAnalyzerSetupKeywords()).SetCantOpenInWindow();
-                entity.Add(CommonResources.Title_Advanced, typeof(ProjectAdvancedSettings), null).SetTag(ProjectSettingsGroup.AdvancedSettings).AddKeywords(GetAdvancedKeywords()).SetCantOpenInWindow();
-                entity.Add(CommonResources.Title_Plugins, typeof(ProjectPluginSettings), null).SetTag(ProjectSettingsGroup.Plugins).AddKeywords(GetPluginsKeywords()).SetCantOpenInWindow();
+                entity.Add(CommonResources.Title_Warnings, typeof(WarningsSettingsPane), null).SetTag(ProjectSettingsGroup.Warnings).AddKeywords(GetWaringsKeywords()).SetCantOpenInWindow();
+                entity.Add(CommonResources.Title_ContentTypes, typeof(ContentTypesSettingsPane), null).SetTag(ProjectSettingsGroup.ContentTypes).AddKeywords(GetContentTypesKeywords()).SetCantOpenInWindow();
+                entity.Add(CommonResources.Title_AnalyzerSetup, typeof(AnalyzerSetupSettingsPane), null).SetTag(ProjectSettingsGroup.AnalyzerSetup).AddKeywords(GetAnalyzerSetupKeywords()).SetCantOpenInWindow();
+                entity.Add(CommonResources.Title_Advanced, typeof(AdvancedSettingsPane), null).SetTag(ProjectSettingsGroup.Advanced).AddKeywords(GetAdvancedKeywords()).SetCantOpenInWindow();
+                entity.Add(CommonResources.Title_Plugins, typeof(PluginsSettingsPane), null).SetTag(ProjectSettingsGroup.Plugins).AddKeywords(GetPluginsKeywords()).SetCantOpenInWindow();
             });
         }
 
@@ -200,15 +212,12 @@ namespace Prirodor.UI.ProjectSettingsControls
         }
 
         /// <summary>
-        /// SupportedContentType is read with includeStaticProperties set to true, so its static
-        /// properties contribute keywords in addition to whatever GetKeywords collects by default.
+        /// The SupportedContentType names come first, then the fixed labels.
         /// </summary>
         private static string[] GetContentTypesKeywords()
         {
             var output = new List<string>();
-            // Passing false here would drop the static-property keywords and leave content types
-            // findable only through the fixed labels below.
-            output.AddRange(GetKeywords<SupportedContentType>(includeStaticProperties: true));
+            output.AddRange(GetKeywords<SupportedContentType>());
             output.Add(CommonResources.ProjectSettings_AnalyzeAllContentTypes);
             output.Add(CommonResources.ProjectSettings_ContentTypes);
             output.Add(CommonResources.ProjectSettings_CollectLinksInAllContentTypes);
@@ -268,14 +277,13 @@ namespace Prirodor.UI.ProjectSettingsControls
             }.ToArray();
 
         /// <summary>
-        /// The only keyword source for URL source settings is the UrlSourceType enum, with static
-        /// properties excluded; if that enum yields nothing, this section has an empty keyword
-        /// array and matches only by its title.
+        /// The only keyword source for URL source settings is the UrlSourceType enum; if that enum
+        /// yields nothing, this section has an empty keyword array and matches only by its title.
         /// </summary>
         private static string[] GetUrlSourceSettingsKeywords()
         {
             var output = new List<string>();
-            output.AddRange(GetKeywords<UrlSourceType>(includeStaticProperties: false));
+            output.AddRange(GetKeywords<UrlSourceType>());
             return output.ToArray();
         }
 

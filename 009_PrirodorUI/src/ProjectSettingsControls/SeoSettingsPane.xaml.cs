@@ -10,7 +10,6 @@ namespace Prirodor.UI.ProjectSettingsControls
     using Prirodor.UI.Dialogs;
     using Common;
     using Common.Res;
-    using Common.WPF.Commanding;
 
     /// <summary>
     ///     Panel which contains SEO setings.

@@ -1,6 +1,5 @@
 using Prirodor.Base.Controls;
 using Prirodor.Base.Model;
-using Prirodor.Base.Resources;
 using Prirodor.Base.UI;
 using Prirodor.Libraries;
 using Prirodor.Libraries.Interfaces;
@@ -14,7 +13,6 @@ using Prirodor.Libraries.Analysis;
 using Prirodor.Libraries.Content;
 using Common.WPF;
 using System.Windows.Data;
-using Prirodor.Libraries.Pages;
 using Prirodor.Libraries.Urls;
 using Common.Res;
 using Prirodor.Base.App;
@@ -55,10 +53,10 @@ namespace Prirodor.UI.ProjectSettingsControls
         void SettingsPane_LoadedFirstTime(object sender, EventArgs e)
         {
             // IsEnabled follows AppHub.RunningInfo through the converter with
-            // RunningSource.Project, so the pane greys out during a project run.
+            // RunningSource.Analyzer, so the pane greys out during a project run.
             if (DisableDuringRun)
                 WpfHelper.SetupBinding(this, UIElement.IsEnabledProperty, ReflectionHelper<IAppHub>.GetPath(x => x.RunningInfo), AppHub,
-                    BindingMode.OneWay, RunningInfoToBooleanConverter.Instance, RunningSource.Project);
+                    BindingMode.OneWay, RunningInfoToBooleanConverter.Instance, RunningSource.Analyzer);
 
             // A project change raises both InitializeProject and ProjectChanged, in that order of
             // subscription.

@@ -1,5 +1,4 @@
 using Prirodor.Base.Model;
-using Prirodor.Base.Resources;
 using Common;
 using Common.Res;
 using Prirodor.Libraries.Analysis;
@@ -10,7 +9,6 @@ using System.Collections.Specialized;
 using System.Windows.Controls;
 using Prirodor.Base.UI;
 using Prirodor.Base.Controls;
-using Prirodor.Base.Windows;
 using Prirodor.Libraries.Projects;
 using Prirodor.Libraries.Interfaces;
 

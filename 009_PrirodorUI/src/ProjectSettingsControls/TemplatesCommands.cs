@@ -51,7 +51,7 @@ namespace Prirodor.UI.ProjectSettingsControls
             get
             {
                 return _importCommand ?? (_importCommand = new RelayCommand(
-                    t => Locator.Instance.GetInstance<IProjectTemplates>().Import()));
+                    t => Locator.Instance.GetInstance<IProjectTemplates>().Import(null)));
             }
         }
     }

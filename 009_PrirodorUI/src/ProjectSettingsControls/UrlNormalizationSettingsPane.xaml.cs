@@ -1,4 +1,3 @@
-using Prirodor.Base.Resources;
 using Common;
 using Prirodor.Libraries.Analysis;
 using System;

@@ -5,9 +5,9 @@ using System.Windows;
 using Prirodor.Base;
 using Prirodor.Libraries.Analysis;
 using Prirodor.Libraries.Urls;
-using Prirodor.UI.ProjectSettingsControls.UrlSourceControls;
 using Common;
 using Common.WPF;
+using AnalysisBase = Prirodor.Base.AnalysisBase;
 
 namespace Prirodor.UI.ProjectSettingsControls
 {

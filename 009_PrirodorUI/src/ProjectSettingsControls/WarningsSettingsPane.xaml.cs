@@ -11,7 +11,6 @@ using Prirodor.Base;
 using Prirodor.Base.Controls;
 using Prirodor.API.Warnings;
 using Prirodor.Libraries.Projects;
-using Prirodor.Libraries.Symbols;
 using Prirodor.Libraries.Warnings;
 using Prirodor.UI.Converters;
 using Common;

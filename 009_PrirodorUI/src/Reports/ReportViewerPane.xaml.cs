@@ -7,7 +7,6 @@ using Prirodor.Base.Licensing;
 using Prirodor.Base.IO;
 using Prirodor.Base.Model;
 using Prirodor.Base.UI;
-using Prirodor.Libraries.Configuration;
 using Prirodor.Libraries.Interfaces;
 using Prirodor.Libraries.Plugins;
 using Prirodor.Libraries.Reports;
@@ -16,16 +15,16 @@ using Prirodor.UI.Dialogs;
 using Common;
 using Common.Res;
 using Common.WPF;
-using MigraDoc.DocumentObjectModel.IO;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel.IO;
+using MigraDocCore.Rendering;
 using MigraDoc.Rendering.Windows;
 using MigraDoc.RtfRendering;
-using PdfSharp.Pdf.IO;
+using PdfSharpCore.Pdf.IO;
 using System.Windows.Threading;
 using System.Windows.Xps.Packaging;
 using Common.WPF.Converters;
 using System.IO;
-using MigraDoc.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel;
 using System.Windows.Controls;
 using DevComponents.WpfRibbon;
 
@@ -101,16 +100,16 @@ namespace Prirodor.UI.Reports
             UIHelper.SetCommandTarget(_fontRibbonPanel, this);
 
             // Set report size units combobox
-            _unitComboBox.ItemsSource = EnumDescription<ReportSizeUnit>.Generate(locked: false);
+            _unitComboBox.ItemsSource = EnumDescription<ReportSizeUnit>.Generate(false);
 
             // Set padding size units combobox
-            _paddingUnitComboBox.ItemsSource = EnumDescription<ReportSizeUnit>.Generate(locked: false);
+            _paddingUnitComboBox.ItemsSource = EnumDescription<ReportSizeUnit>.Generate(false);
 
             // Set page number horizontal position combobox
-            _pageNumbersHorizontalComboBox.ItemsSource = EnumDescription<PageNumberHorizontalPosition>.Generate(locked: false);
+            _pageNumbersHorizontalComboBox.ItemsSource = EnumDescription<PageNumberHorizontalPosition>.Generate(false);
 
             // Set page number vertical position combobox
-            _pageNumbersVerticalComboBox.ItemsSource = EnumDescription<PageNumberVerticalPosition>.Generate(locked: false);
+            _pageNumbersVerticalComboBox.ItemsSource = EnumDescription<PageNumberVerticalPosition>.Generate(false);
         }
 
         #endregion
@@ -262,7 +261,7 @@ namespace Prirodor.UI.Reports
             taskWorkerFactory.Create<String>(CommonResources.Title_Report)
                 .SetPremiumFeature()
                 .BlockUI(this)
-                .SaveFileDialog(LocationGroup.UserDocuments, CommonResources.FileDialog_SaveAs,
+                .SaveFileDialog(LocationGroup.Report, CommonResources.FileDialog_SaveAs,
                     FileSystemHelper.CombineDialogFilters(
                         DialogFilters.SavePdf,
                         DialogFilters.SaveRtf,
@@ -277,13 +276,13 @@ namespace Prirodor.UI.Reports
                     switch (worker.FileDialogFilterIndex)
                     {
                         case 1:
-                            format = ReportFormat.PDF;
+                            format = ReportFormat.Pdf;
                             break;
                         case 2:
-                            format = ReportFormat.RTF;
+                            format = ReportFormat.Rtf;
                             break;
                         case 3:
-                            format = ReportFormat.XPS;
+                            format = ReportFormat.Xps;
                             break;
                         default:
                             throw new IndexOutOfRangeException();
@@ -294,17 +293,17 @@ namespace Prirodor.UI.Reports
                     var document = DdlReader.DocumentFromString(result.Ddl);
                     switch (format)
                     {
-                        case ReportFormat.PDF:
+                        case ReportFormat.Pdf:
                             PdfDocumentRenderer pdfDocumentRenderer = new PdfDocumentRenderer(true) { Document = document };
                             pdfDocumentRenderer.RenderDocument();
                             pdfDocumentRenderer.PdfDocument.Save(arg);
                             break;
-                        case ReportFormat.RTF:
+                        case ReportFormat.Rtf:
                             RtfDocumentRenderer rtfDocumentRenderer = new RtfDocumentRenderer();
                             rtfDocumentRenderer.Render(document, arg, null);
 
                             break;
-                        case ReportFormat.XPS:
+                        case ReportFormat.Xps:
                             using (XpsDocument xpsDocument = new XpsDocument(arg, System.IO.FileAccess.Write))
                             {
                                 var documentWriter = XpsDocument.CreateXpsDocumentWriter(xpsDocument);
@@ -372,7 +371,7 @@ namespace Prirodor.UI.Reports
         {
             string filePath;
 
-            if (this.fileManager.OpenFile(LocationGroup.UserPictures, CommonResources.FileDialog_ChooseLogo,
+            if (this.fileManager.OpenFile(LocationGroup.Image, CommonResources.FileDialog_ChooseLogo,
                 FileSystemHelper.CombineDialogFilters(
                     DialogFilters.All,
                     DialogFilters.OpenPng,

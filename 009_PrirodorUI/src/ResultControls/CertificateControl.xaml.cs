@@ -1,12 +1,6 @@
 using Prirodor.API;
 using Prirodor.Base;
-using Prirodor.Base.Mvvm.Projects;
-using Prirodor.Libraries.Crypto.KeyAndCertificate;
 using Prirodor.Libraries.Http;
-using Prirodor.UI.Libraries;
-using Prirodor.UI.Main;
-using Prirodor.UI.Projects;
-using Prirodor.UI.SummaryPages;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -1,6 +1,5 @@
 using Prirodor.Base;
 using Prirodor.Base.Controls;
-using Prirodor.Base.Mvvm.Observable;
 using Prirodor.Libraries.Analysis;
 using Prirodor.Libraries.Projects;
 using Prirodor.Libraries.Web;

@@ -79,7 +79,7 @@ namespace Prirodor.UI.ResultControls
 
                 // Each field gets its own ItemsControl row, stacked in order in the panel.
                 ItemsControl ic = new ItemsControl();
-                ic.Style = UIHelper.GetStyle(AppStyle.Summary_StackPanel_ResultHeader);
+                ic.Style = UIHelper.GetStyle(AppStyle.OneColumnLayout);
                 ic.Items.Add(label);
                 ic.Items.Add(txt);
                 _itemsPanel.Children.Add(ic);

@@ -1,6 +1,4 @@
-using Prirodor.Base.Mvvm.Observable;
 using Prirodor.Base.UI;
-using Prirodor.Libraries.Dns;
 using Prirodor.Libraries.Projects;
 using Prirodor.Libraries.Web;
 using DevComponents.WPF.Controls;

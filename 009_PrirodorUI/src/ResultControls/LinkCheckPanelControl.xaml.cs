@@ -143,12 +143,12 @@ namespace Prirodor.UI.ResultControls
       {
         // Summarized mode opens the broken-pages summary filtered to this check and does not use
         // Item.
-        _navigation.Open(SummarizedView.BrokenPages, null, new object[1] { LinkCheck });
+        _navigation.Open(SummarizedView.LinksChecker, null, new object[1] { LinkCheck });
       }
       else
       {
         // Detailed mode casts Item to PageItem, so it throws if Item is not a PageItem.
-        _appHub.NavigateResult(((PageItem)Item).Page.Id, DetailedView.LinkCheckAsTarget, new object[1] { LinkCheck });
+        _appHub.NavigateResult(((PageItem)Item).Page.Id, DetailedView.LinksChecker, new object[1] { LinkCheck });
       }
     }
   }

@@ -57,7 +57,7 @@ namespace Prirodor.UI.ResultControls
           if (sp.IsAttribute)
           {
             // An attribute position is shown as XML, whatever language was chosen for the page.
-            sourceCodeViewer.CodeLanguage = SourceCodeLanguage.XML;
+            sourceCodeViewer.CodeLanguage = SourceCodeLanguage.Xml;
           }
 
           sourceCodeViewer.SourceCode = Warning.Page.GetSourceCode(sp);

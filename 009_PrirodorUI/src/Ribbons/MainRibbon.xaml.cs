@@ -8,7 +8,6 @@ using Prirodor.Base.Licensing;
 using Prirodor.Base.UI;
 using Prirodor.Base.Ribbons;
 using Prirodor.Base.Support;
-using Prirodor.Libraries.Files;
 using Prirodor.Libraries.Interfaces;
 using Prirodor.Libraries.Plugins;
 using Prirodor.Base.Model;
@@ -279,7 +278,7 @@ namespace Prirodor.UI.Ribbons
 		private void HelpMenuItem_Click(object sender, RoutedEventArgs e)
 		{
 			// Falls back to the general ribbon support page when the node has no help URL.
-			ApplicationLinks.Open(this.Navigation.SelectedNode.HelpUrl ?? PermalinkUrl.SupportRibbonUi);
+			ApplicationLinks.Open(this.Navigation.SelectedNode.HelpUrl ?? PermalinkUrl.KnowledgeBase_UserInterface);
 		}
 
 		private void BackButton_PopupOpened(object sender, EventArgs e)
@@ -343,7 +342,7 @@ namespace Prirodor.UI.Ribbons
 				Image = node.Icon.HasValue ? node.Icon.Value.ToImage() : null,
 				Command = navHandler,
 				CommandParameter = index,
-				Style = UIHelper.GetStyle(AppStyle.RibbonButtonSimpleAutoImage20),
+				Style = UIHelper.GetStyle(AppStyle.RibbonMenuItem),
 			};
 
 			return down;
@@ -360,10 +359,10 @@ namespace Prirodor.UI.Ribbons
 
 			_reportsRibbonPanel.Items.Clear();
 
-			PluginWrapper<ReportPlugin>[] buildinPlugins = _pluginsManager.GetBuildinPlugins<ReportPlugin>();
+			PluginWrapper<ReportPlugin>[] buildinPlugins = _pluginsManager.GetBuildinPlugins<ReportPlugin>(true);
 			SetupReportMenus(buildinPlugins);
 
-			PluginWrapper<ReportPlugin>[] externalPlugins = _pluginsManager.GetExternalPlugins<ReportPlugin>();
+			PluginWrapper<ReportPlugin>[] externalPlugins = _pluginsManager.GetExternalPlugins<ReportPlugin>(true);
 
 			// The separator is added only when external reports follow the built-in ones.
 			if (externalPlugins.Length > 0)
@@ -381,7 +380,7 @@ namespace Prirodor.UI.Ribbons
 				menuItem.Header = plugin.Metadata.Name;
 				menuItem.Command = this.Engine.RunReportCommand;
 				menuItem.CommandParameter = plugin.Metadata.Identifier;
-				menuItem.Style = UIHelper.GetStyle(AppStyle.RibbonButtonSimpleAutoImage20);
+				menuItem.Style = UIHelper.GetStyle(AppStyle.RibbonMenuItem);
 				ToolTipService.SetPlacement(menuItem, System.Windows.Controls.Primitives.PlacementMode.Right);
 
 				menuItem.ToolTip = new RibbonToolTip
@@ -434,7 +433,7 @@ namespace Prirodor.UI.Ribbons
 					{
 						Header = TextHelper.CutToLength(window.Title, 80, "..."),
 						Image = CreateIcon(window.Icon),
-						Style = UIHelper.GetStyle(AppStyle.RibbonButtonSimpleAutoImage20),
+						Style = UIHelper.GetStyle(AppStyle.RibbonMenuItem),
 						Command = AppCommands.ActivateWindow,
 						CommandParameter = window,
 					});
@@ -447,7 +446,7 @@ namespace Prirodor.UI.Ribbons
 			var image = new System.Windows.Controls.Image
 			{
 				Source = icon,
-				Style = UIHelper.GetStyle(AppStyle.ImageMiddle),
+				Style = UIHelper.GetStyle(AppStyle.Image),
 				Width = 16,
 				Height = 16
 			};

@@ -49,7 +49,7 @@ namespace Prirodor.UI.Ribbons
                     {
                         Header = global::Common.WPF.WpfHelper.EscapeMenuItem(template.Name),
                         PartVisibility = eButtonPartVisibility.Button,
-                        Style = UIHelper.GetStyle(AppStyle.RibbonSmall),
+                        Style = UIHelper.GetStyle(AppStyle.RibbonSmallButton),
 
                         Command = TemplatesCommands.Apply,
                         CommandParameter = template,
@@ -68,7 +68,7 @@ namespace Prirodor.UI.Ribbons
                     Header = CommonResources.Title_NoTemplates,
                     IsEnabled = false,
                     PartVisibility = eButtonPartVisibility.Button,
-                    Style = UIHelper.GetStyle(AppStyle.RibbonSmall)
+                    Style = UIHelper.GetStyle(AppStyle.RibbonSmallButton)
                 });
             }
         }

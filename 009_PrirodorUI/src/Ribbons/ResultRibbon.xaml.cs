@@ -30,8 +30,10 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
+using RelayCommand = Common.WPF.RelayCommand;
 using Collection = System.Collections.ObjectModel.Collection<System.Windows.UIElement>;
 using DataFilters = Prirodor.Base.DataFilters;
+using CommonResources = Common.Res.CommonResources;
 
 namespace Prirodor.UI.Ribbons
 {
@@ -339,7 +341,7 @@ namespace Prirodor.UI.Ribbons
 			{
 				RibbonBar bar = new RibbonBar()
 				{
-					Style = UIHelper.GetStyle(AppStyle.RibbonBarEx)
+					Style = UIHelper.GetStyle(AppStyle.Ribbon)
 				};
 				_panel.Children.Add(bar);
 
@@ -377,7 +379,7 @@ namespace Prirodor.UI.Ribbons
 			LinkChecks = null;
 			DownloadProperty = null;
 
-			_navigateButton.Style = UIHelper.GetStyle(AppStyle.RibbonButtonDropDown);
+			_navigateButton.Style = UIHelper.GetStyle(AppStyle.RibbonMediumSplitButton);
 
 			if (Item != null)
 			{
@@ -464,7 +466,7 @@ namespace Prirodor.UI.Ribbons
 					if (SourcePositions == null || SourcePositions.SourcePositions.Length == 0)
 					{
 						if (DetailedView.HasValue)
-							_navigateButton.Style = UIHelper.GetStyle(AppStyle.RibbonButtonDropDownEx);
+							_navigateButton.Style = UIHelper.GetStyle(AppStyle.RibbonBigSplitButton);
 					}
 				}
 
@@ -556,7 +558,7 @@ namespace Prirodor.UI.Ribbons
 			foreach (var item in AppHelper.InstalledBrowsers)
 			{
 				button = new ButtonDropDown();
-				button.Style = UIHelper.GetStyle(AppStyle.RibbonButtonDropDownItem);
+				button.Style = UIHelper.GetStyle(AppStyle.RibbonMenuItem);
 				button.Header = item.Name;
 				// The Browser becomes the CommandParameter and selects OnOpenCommandExecuted's
 				// single-browser branch.
@@ -575,9 +577,9 @@ namespace Prirodor.UI.Ribbons
 				_openButton.Items.Add(new Separator());
 
 				button = new ButtonDropDown();
-				button.Style = UIHelper.GetStyle(AppStyle.RibbonButtonDropDownItem);
+				button.Style = UIHelper.GetStyle(AppStyle.RibbonMenuItem);
 				button.Header = CommonResources.Title_AllBrowsers;
-				button.Image = VectorIcons.ToImage(VectorIcon.Browser, VectorIconSize.Small);
+				button.Image = VectorIcons.ToImage(VectorIcon.Browser, VectorIconSize.S16);
 				button.Command = OpenCommand;
 				button.ToolTip = CommonResources.Help_OpenInAllBrowsers;
 				ToolTipService.SetInitialShowDelay(button, UIHelper.ToolTipInitialShowDelay);
@@ -626,7 +628,7 @@ namespace Prirodor.UI.Ribbons
 			{
 				mTaskWorkerFactory
 					.Create(CommonResources.Title_Download)
-					.SaveFileDialog(LocationGroup.Shell, CommonResources.FileDialog_SaveFileAs, DialogFilters.All, DownloadProperty.DownloadFileName)
+					.SaveFileDialog(LocationGroup.Download, CommonResources.FileDialog_SaveFileAs, DialogFilters.All, DownloadProperty.DownloadFileName)
 					.DoSaveWork((string)value ?? string.Empty)
 					.SelectInFileExplorer()
 					.Run();

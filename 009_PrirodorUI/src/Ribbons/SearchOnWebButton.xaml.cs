@@ -6,7 +6,6 @@ using Prirodor.Libraries.Projects;
 using Prirodor.Base.Options;
 using Common;
 
-using Url = Prirodor.Libraries.Http.UrlHelper;
 
 namespace Prirodor.UI.Ribbons
 {

@@ -5,7 +5,6 @@ using Prirodor.Libraries.SEO;
 using Prirodor.Libraries.Projects;
 using Prirodor.Base.Options;
 using Prirodor.Base.App;
-using Prirodor.Libraries.Misc;
 using Common;
 
 namespace Prirodor.UI.Ribbons

@@ -75,7 +75,7 @@ namespace Prirodor.UI.Ribbons
 				_toolTip.Header = text;
 				_toolTip.Text = isTarget ? CommonResources.Help_RemoveTargetKeyword : CommonResources.Help_AddTargetKeyword;
 
-				Image = VectorIcons.ToImage(isTarget ? VectorIcon.Target_NoSign : VectorIcon.Action_Add, VectorIconSize.Button);
+				Image = VectorIcons.ToImage(isTarget ? VectorIcon.Cancel : VectorIcon.AddCircle, VectorIconSize.S16);
 			}
 		}
 

@@ -61,7 +61,7 @@ namespace Prirodor.UI.Ribbons
                 Header = f;
                 _toolTip.Header = f;
                 _toolTip.Text = e ? CommonResources.Help_DisableWarning : CommonResources.Help_EnableWarning;
-                Image = (e ? VectorIcon.EyeClose : VectorIcon.Eye).ToImage(VectorIconSize.Size32);
+                Image = (e ? VectorIcon.HighlightOff : VectorIcon.Browser).ToImage(VectorIconSize.S32);
             }
         }
 

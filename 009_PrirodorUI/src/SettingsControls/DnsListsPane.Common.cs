@@ -46,7 +46,7 @@ namespace Prirodor.UI.SettingsControls
         Node.IsSelected = true;
 
 				var a = _dialogHelper.Show(CommonResources.DialogText_WindowContainsUnsavedItems, CommonResources.Title_DnsLists,
-          MessageBoxButton.YesNoCancel, DialogWindowImage.Question, MessageBoxResult.Yes);
+          MessageBoxButton.YesNoCancel, DialogWindowImage.Question, MessageBoxResult.Yes, null);
         if (a == MessageBoxResult.Cancel)
         {
           e.Cancel = true;
@@ -72,7 +72,7 @@ namespace Prirodor.UI.SettingsControls
 			var c = new Libraries.Settings.DnsList
 			{
 				InputType = API.Domains.DnsListInputType.IPv4,
-				ListType = API.Domains.DnsListType.DNSBL,
+				ListType = API.Domains.DnsListType.Blacklist,
 				AllowsTxtRecord = true,
 			};
 			b.List = c;

@@ -75,7 +75,7 @@ namespace Prirodor.UI.SettingsControls
         {
             string path;
 
-            if (!_fileManager.OpenFile(LocationGroup.PluginPackages, CommonResources.FileDialog_ChoosePluginsPackage, DialogFilters.OpenPluginPackage, out path))
+            if (!_fileManager.OpenFile(LocationGroup.Plugins, CommonResources.FileDialog_ChoosePluginsPackage, DialogFilters.OpenPluginPackage, out path))
             {
                 return;
             }

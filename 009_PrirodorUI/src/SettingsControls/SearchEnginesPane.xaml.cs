@@ -12,6 +12,7 @@ using Prirodor.Libraries.Settings;
 using Common;
 using Common.Res;
 using DevComponents.WPF.Controls;
+using CommonResources = Common.Res.CommonResources;
 
 namespace Prirodor.UI.SettingsControls
 {
@@ -64,7 +65,7 @@ namespace Prirodor.UI.SettingsControls
          {
             // Selects this pane's node so the user can see which pane the prompt is about.
             Node.IsSelected = true;
-            var result = _dialogHelper.Show(CommonResources.DialogText_WindowContainsUnsavedItems, CommonResources.Title_SearchEngines, MessageBoxButton.YesNoCancel, DialogWindowImage.Question, MessageBoxResult.Yes);
+            var result = _dialogHelper.Show(CommonResources.DialogText_WindowContainsUnsavedItems, CommonResources.Title_SearchEngines, MessageBoxButton.YesNoCancel, DialogWindowImage.Question, MessageBoxResult.Yes, null);
             if (result == MessageBoxResult.Cancel)
             {
                e.Cancel = true;

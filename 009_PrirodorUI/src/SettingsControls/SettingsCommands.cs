@@ -3,9 +3,9 @@ namespace Prirodor.UI.SettingsControls
     using Prirodor.Base.IO;
     using Prirodor.Base.Options;
     using Prirodor.UI.Dialogs;
-    using Prirodor.UI.Interfaces;
     using Common;
     using Common.WPF;
+    using Prirodor.UI.Interfaces;
 
     /// <summary>
     /// Shared command instances for the settings ribbon; each is created on first access and reused

@@ -11,6 +11,11 @@ namespace Prirodor.UI.SettingsControls
 	/// </summary>
 	public sealed class SettingsNodesBuilder : ANodesBuilder
     {
+		public SettingsNodesBuilder()
+			: base(Prirodor.Base.AppColors.SettingsSectionColor)
+		{
+		}
+
 	    protected override void Build()
 	    {
 		    // Priority 2 and the SectionNode.Settings tag place and identify this group; its
@@ -24,7 +29,7 @@ namespace Prirodor.UI.SettingsControls
 				    // Panes are passed as types, so each one is created only when the tree needs
 				    // it.
 				    i.Add(CommonResources.Title_PublicSuffixList, typeof(PublicSuffixListPane), null).SetTag(Setting.PublicSuffixList);
-				    i.Add(CommonResources.Title_SearchEngines, typeof(SearchEnginsPane), null).SetTag(Setting.SearchEngines);
+				    i.Add(CommonResources.Title_SearchEngines, typeof(SearchEnginesPane), null).SetTag(Setting.SearchEngines);
 				    i.Add(CommonResources.Title_SpellcheckDictionaries, typeof(SpellcheckDictionariesPane), null).SetTag(Setting.SpellcheckDictionaries);
 				    i.Add(CommonResources.Title_DnsLists, typeof(DnsListsPane), null).SetTag(Setting.DnsLists);
 				    i.Add(CommonResources.Title_Plugins, typeof(PluginsPane), null).SetTag(Setting.Plugins);

@@ -47,7 +47,7 @@ namespace Prirodor.UI.SettingsControls
 
             // A cancelled file dialog returns false and leaves the pane untouched, so it never
             // enters the busy state.
-            if (!_fileManager.OpenFile(LocationGroup.SearchEngineDirectory, CommonResources.FileDialog_ChooseDictionaryExtension, DialogFilters.OpenSpellcheckDictionary, out f))
+            if (!_fileManager.OpenFile(LocationGroup.SpellcheckDictionary, CommonResources.FileDialog_ChooseDictionaryExtension, DialogFilters.OpenSpellcheckDictionary, out f))
             {
                 return;
             }

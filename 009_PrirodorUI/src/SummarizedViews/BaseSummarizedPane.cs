@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Prirodor.API.Analysis;
 using Prirodor.Base.AnalysisBase;
-using Prirodor.Base.Languages.Res;
 using Prirodor.Base.UI;
 using Prirodor.UI.Panes;
 using Prirodor.Libraries.Analysis;
@@ -55,7 +54,7 @@ namespace Prirodor.UI.SummarizedViews
             {
 
                 string url = GetUrl(item);
-                Common.Clipboard.SetDataObject(url);
+                System.Windows.Clipboard.SetDataObject(url);
                 AppHub.ShowNotification(CommonResources.Notification_TextCopiedToClipboard);
             }
         }
@@ -68,7 +67,7 @@ namespace Prirodor.UI.SummarizedViews
             {
 
                 string url = GetUrl(item);
-                Common.Hyperlink.Open(url);
+                NetHelper.OpenUrl(url);
                 AppHub.ShowNotification(CommonResources.Notification_UrlCopiedToClipboard);
             }
         }
@@ -82,7 +81,7 @@ namespace Prirodor.UI.SummarizedViews
             {
 
                 string text = GetText(item);
-                Common.Clipboard.SetDataObject(text);
+                System.Windows.Clipboard.SetDataObject(text);
                 AppHub.ShowNotification(CommonResources.Notification_TextCopiedToClipboard);
             }
         }

@@ -5,8 +5,6 @@ using Prirodor.Base.Model;
 using Prirodor.Libraries;
 using Prirodor.Libraries.Analysis;
 using Prirodor.Libraries.Http;
-using Prirodor.Libraries.Res;
-using Prirodor.UI.Properties;
 using Common;
 using Common.WPF;
 using Certificate = Prirodor.Libraries.Http.Certificate;
@@ -112,7 +110,7 @@ namespace Prirodor.UI.SummarizedViews
                 return;
 
             // Binds the detail view's DataContext to the selected certificate.
-            bottomControl.SetupBinding(FrameworkElement.DataContextProperty, () => SelectedItem);
+            bottomControl.SetupBinding(FrameworkElement.DataContextProperty, ReflectionHelper.GetPropertyName(() => SelectedItem), this);
         }
 
         #endregion

@@ -5,6 +5,7 @@ using Prirodor.API;
 using Prirodor.Libraries.Load;
 using Prirodor.UI.Panes;
 using Common.WPF;
+using Common;
 
 #pragma warning disable 109
 
@@ -20,7 +21,7 @@ namespace Prirodor.UI.SummarizedViews
         public ContentSizeByPageSummarizedPane()
         {
             InitializeComponent();
-            DetailedView = Base.AnalysisBase.DetailedView.ResourcesByPage;
+            DetailedView = Base.AnalysisBase.DetailedView.ContentSize;
             SetRibbonBinding(_ribbon, () => SelectedItem, _grid);
         }
 
@@ -32,7 +33,7 @@ namespace Prirodor.UI.SummarizedViews
         protected override void OnBottomContentChanged()
         {
             if (BottomContent != null)
-                BottomContent.SetupBinding(DataContextProperty, () => SelectedItem);
+                BottomContent.SetupBinding(DataContextProperty, ReflectionHelper.GetPropertyName(() => SelectedItem), this);
         }
    }
 }

@@ -1,5 +1,4 @@
 using System.Windows;
-using Prirodor.Base.Services;
 using Prirodor.Libraries.Load;
 using Prirodor.UI.Panes;
 using Common;

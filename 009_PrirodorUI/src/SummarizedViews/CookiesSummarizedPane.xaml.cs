@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using Prirodor.Libraries;
 using Prirodor.Libraries.Analysis;
 using Prirodor.Libraries.Http;
-using Prirodor.Libraries.Res;
 using Common;
 using Common.WPF;
 
@@ -46,7 +45,7 @@ namespace Prirodor.UI.SummarizedViews
                 return;
 
             // Binds the detail view's DataContext to SelectedItem.
-            bottomControl.SetupBinding(FrameworkElement.DataContextProperty, () => SelectedItem);
+            bottomControl.SetupBinding(FrameworkElement.DataContextProperty, ReflectionHelper.GetPropertyName(() => SelectedItem), this);
         }
 
         #endregion

@@ -2,7 +2,6 @@ using Prirodor.UI.SummarizedViews;
 using Prirodor.Libraries.Analysis;
 using Common.WPF;
 using Prirodor.Libraries;
-using Prirodor.Libraries.Res;
 using Prirodor.UI.Ribbons;
 using Prirodor.UI.ResultControls;
 

@@ -40,11 +40,11 @@ namespace Prirodor.UI.SummarizedViews
 
         protected override void DataGrid_OnMouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
-            var item=UIHelper.GetGridItemDataContext(e);
+            dynamic item=UIHelper.GetGridItemDataContext(e);
 
             if (item!=null)
             {
-                AppHub.Show(item, DetailedView.FloatingResult, SelectedItem);
+                AppHub.NavigateResult(item.Page.Id, Prirodor.Base.AnalysisBase.DetailedView.ResourceLinks, SelectedItem);
             }
         }
 
@@ -81,7 +81,7 @@ namespace Prirodor.UI.SummarizedViews
             _factory.Create(CommonResources.SummarizedView_DataUrls)
                 .SetPremiumFeature()
                 .BlockUI(this)
-                .SaveFileDialog(LocationGroup.ExportData, CommonResources.FileDialog_ExportAs, filter)
+                .SaveFileDialog(LocationGroup.Export, CommonResources.FileDialog_ExportAs, filter)
                 .DoSaveWork(bytesData)
                 .ShowExportedDialog()
                 .Run();

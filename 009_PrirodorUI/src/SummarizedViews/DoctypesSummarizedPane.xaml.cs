@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Prirodor.Base.Services;
 using Prirodor.Libraries.Content;
 using Prirodor.UI.Panes;
 using Common;

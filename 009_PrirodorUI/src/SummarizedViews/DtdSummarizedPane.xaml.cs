@@ -2,9 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Prirodor.API;
 using Prirodor.Base.AnalysisBase;
-using Prirodor.Base.Services;
 using Prirodor.Libraries.Analysis;
-using Prirodor.Libraries.Console;
 using Prirodor.Libraries.Html;
 using Prirodor.UI.Panes;
 using Common;
@@ -28,7 +26,7 @@ namespace Prirodor.UI.SummarizedViews
             InitializeComponent();
 
             SetRibbonBinding<DtdValidationResult>(_ribbon, () => SelectedItem, _grid);
-            DetailedView = DetailedView.Html;
+            DetailedView = Prirodor.Base.AnalysisBase.DetailedView.Dtd;
         }
 
         protected override string GetUrl(object item)

@@ -1,6 +1,5 @@
 using System.Windows;
 using Prirodor.Libraries.SEO;
-using Prirodor.Properties;
 using Prirodor.UI.Panes;
 using Prirodor.UI.Ribbons;
 using Common;

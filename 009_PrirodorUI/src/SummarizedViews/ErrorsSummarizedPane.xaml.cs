@@ -16,7 +16,7 @@ namespace Prirodor.UI.SummarizedViews
 
             this.SetRibbonBinding(_ribbon, () => SelectedItem, _grid);
 
-            DetailedView = DetailedView.Errors;
+            DetailedView = Prirodor.Base.AnalysisBase.DetailedView.Errors;
         }
 
         public SitePageError SelectedItem

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Prirodor.Base.AnalysisBase;
 using Prirodor.Libraries.Content;
-using Prirodor.UI.Constants;
 using Common.WPF;
 using Common;
 using DevComponents.WPF.Controls;
@@ -41,7 +40,7 @@ namespace Prirodor.UI.SummarizedViews
                 return;
 
             var binding = Common.ReflectionHelper.GetPropertyName<SiteHeading>(() => SelectedItem);
-            content.SetupBinding(DataContextProperty, this, binding, System.Windows.Data.BindingMode.OneWay);
+            content.SetupBinding(DataContextProperty, binding, this, System.Windows.Data.BindingMode.OneWay);
         }
 
         #region Click Commands
@@ -52,7 +51,7 @@ namespace Prirodor.UI.SummarizedViews
             if (!contents.Any())
                 return;
 
-            Clipboard.SetText(GetExportHeader(contents[0]));
+            Clipboard.SetText(contents[0].Text);
         }
         #endregion
     }

@@ -8,6 +8,7 @@ using Prirodor.UI.Ribbons;
 using Prirodor.Base.AnalysisBase;
 using Prirodor.Libraries.Analysis;
 using Prirodor.Libraries.Content;
+using Prirodor.Libraries.LinksChecking;
 
 namespace Prirodor.UI.SummarizedViews
 {
@@ -53,7 +54,7 @@ namespace Prirodor.UI.SummarizedViews
 		{
 			var bottomForm = BottomContent;
 			if (bottomForm == null) return;
-			bottomForm.SetupBinding(FrameworkElement.DataContextProperty, () => SelectedItem);
+			bottomForm.SetupBinding(FrameworkElement.DataContextProperty, ReflectionHelper.GetPropertyName(() => SelectedItem), this);
 		}
 	}
 }

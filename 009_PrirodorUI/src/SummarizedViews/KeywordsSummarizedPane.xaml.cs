@@ -1,13 +1,11 @@
 using System.Windows;
 using System.Windows.Data;
 using Prirodor.Base.AnalysisBase;
-using Prirodor.Base.Models;
 using Prirodor.Base.UI;
 using Prirodor.Libraries;
 using Prirodor.Libraries.Interfaces;
 using Prirodor.Libraries.SEO;
 using Prirodor.Libraries.Settings;
-using Prirodor.UI.Models;
 using Prirodor.UI.Ribbons;
 using Common;
 using Common.WPF;
@@ -72,7 +70,7 @@ namespace Prirodor.UI.SummarizedViews
 			dynamic dataContext = UIHelper.GetGridItemDataContext(sender);
 			if (dataContext != null)
 			{
-				AppHub.InsertDetailedView(dataContext.Url, DetailedView.KeywordInformationView, SelectedItem);
+				AppHub.NavigateResult(dataContext.PageId, Prirodor.Base.AnalysisBase.DetailedView.Keywords, SelectedItem);
 			}
 		}
 
@@ -100,7 +98,7 @@ namespace Prirodor.UI.SummarizedViews
 			dynamic dataContext = UIHelper.GetGridItemDataContext(e);
 			if (dataContext != null)
 			{
-				AppHub.InsertDetailedView(dataContext.Url, DetailedView.KeywordInformationView, SelectedItem);
+				AppHub.NavigateResult(dataContext.PageId, Prirodor.Base.AnalysisBase.DetailedView.Keywords, SelectedItem);
 			}
 		}
 

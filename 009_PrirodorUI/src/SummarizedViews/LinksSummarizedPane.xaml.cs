@@ -4,12 +4,12 @@ using System.Windows.Data;
 using Prirodor.Base;
 using Prirodor.Libraries.Analysis;
 using Prirodor.Libraries.Content;
-using Prirodor.Packages;
 using Prirodor.UI.Panes;
 using Common;
 using Common.Res;
 using Common.WPF;
 using DevComponents.WPF.Controls;
+using Prirodor.Libraries.LinksChecking;
 
 namespace Prirodor.UI.SummarizedViews
 {

@@ -6,7 +6,6 @@ using Prirodor.Base;
 using Prirodor.Base.AnalysisBase;
 using Prirodor.Libraries.Analysis;
 using Prirodor.Libraries.Html;
-using Prirodor.UI.Constants;
 using Prirodor.UI.Panes;
 using Common.WPF;
 using Microsoft.Win32;
@@ -55,7 +54,7 @@ namespace Prirodor.UI.SummarizedViews
                 return;
 
             var binding = Common.ReflectionHelper.GetPropertyName<SiteResourceLink>(() => SelectedItem);
-            content.SetupBinding(DataContextProperty, this, binding, BindingMode.OneWay);
+            content.SetupBinding(DataContextProperty, binding, this, BindingMode.OneWay);
         }
 
         #region Click Commands
@@ -65,7 +64,7 @@ namespace Prirodor.UI.SummarizedViews
             if (!links.Any())
                 return;
 
-            Clipboard.SetText(links[0].Url);
+            Clipboard.SetText(links[0].GetAbsoluteUrl());
         }
         #endregion
     }

@@ -10,7 +10,6 @@ using Prirodor.Base.UI;
 using Prirodor.Libraries;
 using Prirodor.Libraries.Analysis;
 using Prirodor.Libraries.Html;
-using Prirodor.UI.Presenters;
 using Prirodor.UI.Ribbons;
 using Prirodor.UI.Panes;
 using Microsoft.Win32;

@@ -2,7 +2,6 @@ using System.Windows;
 using Prirodor.Base;
 using Prirodor.Base.AnalysisBase;
 using Prirodor.Libraries.SEO;
-using Prirodor.Properties;
 using Prirodor.UI.Panes;
 using Prirodor.UI.Ribbons;
 using Common.WPF;
@@ -16,7 +15,7 @@ namespace Prirodor.UI.SummarizedViews
         {
             InitializeComponent();
 
-            DetailedView = DetailedView.Calculations;
+            DetailedView = Prirodor.Base.AnalysisBase.DetailedView.SeoTips;
 
             _grid.GroupByColumn(_pluginColumnDefinition);
 

@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using Prirodor.Libraries.Load;
 using Prirodor.UI.Panes;
 using Common.WPF;
+using Common;
 
 #pragma warning disable 109
 
@@ -25,7 +26,7 @@ namespace Prirodor.UI.SummarizedViews
         protected override void OnBottomContentChanged()
         {
             if (BottomContent != null)
-                BottomContent.SetupBinding(DataContextProperty, () => SelectedItem);
+                BottomContent.SetupBinding(DataContextProperty, ReflectionHelper.GetPropertyName(() => SelectedItem), this);
         }
    }
 }

@@ -5,12 +5,11 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Common.WPF;
 using DevComponents.WpfEditors;
-using Prirodor.UI.Commands;
-using Prirodor.UI.Commands.UI;
 using Prirodor.UI.Panes;
 using Prirodor.UI.Ribbons;
 using Prirodor.Base.AnalysisBase;
 using Prirodor.Libraries.Content;
+using Common;
 
 namespace Prirodor.UI.SummarizedViews
 {
@@ -30,7 +29,7 @@ namespace Prirodor.UI.SummarizedViews
 
 			SetRibbonBinding(_ribbon, () => SelectedItem, _grid);
 
-			DetailedView = DetailedView.ToolTipSpellcheck;
+			DetailedView = Prirodor.Base.AnalysisBase.DetailedView.Spellcheck;
 		}
 
 		protected override void TabularControl_OnContextMenuOpening(object sender, ContextMenuEventArgs e)
@@ -79,7 +78,7 @@ namespace Prirodor.UI.SummarizedViews
 		{
 			var bottomForm = BottomContent;
 			if (bottomForm == null) return;
-			bottomForm.SetupBinding(FrameworkElement.DataContextProperty, () => SelectedItem);
+			bottomForm.SetupBinding(FrameworkElement.DataContextProperty, ReflectionHelper.GetPropertyName(() => SelectedItem), this);
 		}
 	}
 }

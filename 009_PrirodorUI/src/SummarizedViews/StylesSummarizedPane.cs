@@ -4,7 +4,6 @@ using Prirodor.Base.AnalysisBase;
 using Prirodor.Base.UI;
 using Prirodor.Libraries;
 using Prirodor.Libraries.Html;
-using Prirodor.UI.Presenters;
 using Prirodor.UI.Ribbons;
 using Prirodor.UI.Panes;
 using Microsoft.Win32;
@@ -39,7 +38,7 @@ namespace Prirodor.UI.SummarizedViews
             {
                 // Navigates by page id, not the stylesheet URL, to show the HTML of the page using
                 // it.
-                OnNavigateUrl(item.PageId, DetailedView.PageHTML);
+                OnNavigateUrl(item.PageId, Prirodor.Base.AnalysisBase.DetailedView.SourceCode);
             }
         }
 

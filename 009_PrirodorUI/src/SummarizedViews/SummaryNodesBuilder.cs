@@ -9,6 +9,7 @@ using Prirodor.Libraries.Http;
 using Prirodor.Libraries.Interfaces;
 using Prirodor.Libraries.Load;
 using Common.Res;
+using AnalysisBase = Prirodor.Base.AnalysisBase;
 
 namespace Prirodor.UI.SummarizedViews
 {
@@ -19,10 +20,16 @@ namespace Prirodor.UI.SummarizedViews
 	public sealed class SummaryNodesBuilder : ANodesBuilder
 	{
 		/// <summary>
-		/// Never assigned in the shown code, yet every SetSummaryCount call receives it, so counts
-		/// depend on it being set before Build runs.
+		/// Every SetSummaryCount call receives it, so counts depend on it being set before Build
+		/// runs.
 		/// </summary>
 		private readonly IEngine _engine;
+
+		public SummaryNodesBuilder(IEngine engine)
+			: base(Prirodor.Base.AppColors.SummarizedResultsSectionColor)
+		{
+			_engine = engine;
+		}
 
 		/// <summary>
 		/// Builds the whole tree in one pass; entries appear in the order they are added, so
@@ -30,13 +37,12 @@ namespace Prirodor.UI.SummarizedViews
 		/// </summary>
 		protected override void Build()
 		{
-			// Every leaf below opens the same page type, SiteSummarizedViewPage; the tag passed to
-			// SetTag is the only thing that tells the page which view to show, so each tag must
-			// stay unique.
-			this.Add(CommonResources.Title_SummarizedResults, typeof(SiteSummarizedViewPage), VectorIcon.menu_report_summarized)
+			// Every leaf below opens its own summarized pane; the tag passed to SetTag names the
+			// view, so each tag must stay unique.
+			this.Add(CommonResources.Title_SummarizedResults, typeof(DashboardSummarizedPane), VectorIcon.SummarizedResults)
 				.SetPriority(5)
-				.SetTag(AnalysisBase.SummarizedView.Overview)
-				.SetExpandOnClick(true)
+				.SetTag(AnalysisBase.SummarizedView.Dashboard)
+				.SetExpandOnClick()
 				.AddChildren(
 					root =>
 					{
@@ -50,15 +56,15 @@ namespace Prirodor.UI.SummarizedViews
 									// Errors and SkippedUrls read Count straight off a collection,
 									// unlike the other leaves, which read a precomputed count
 									// property.
-									general.Add(CommonResources.SummarizedView_Errors, typeof(SiteSummarizedViewPage)).SetTag(AnalysisBase.SummarizedView.Errors)
+									general.Add(CommonResources.SummarizedView_Errors, typeof(ErrorsSummarizedPane)).SetTag(AnalysisBase.SummarizedView.Errors)
 										.SetSummaryCount(s => s.Errors.Count, _engine);
-									general.Add(CommonResources.SummarizedView_LinksChecker, typeof(SiteSummarizedViewPage)).SetTag(AnalysisBase.SummarizedView.LinksChecker)
+									general.Add(CommonResources.SummarizedView_LinksChecker, typeof(LinksCheckerSummarizedPane)).SetTag(AnalysisBase.SummarizedView.LinksChecker)
 										.SetSummaryCount(s => s.LinksCheckerCount, _engine);
-									general.Add(CommonResources.SummarizedView_Domains, typeof(SiteSummarizedViewPage)).SetTag(AnalysisBase.SummarizedView.Domains)
+									general.Add(CommonResources.SummarizedView_Domains, typeof(DomainsSummarizedPane)).SetTag(AnalysisBase.SummarizedView.Domains)
 										.SetSummaryCount(s => s.DomainsInfoCount, _engine);
-									general.Add(CommonResources.SummarizedView_SkippedUrls, typeof(SiteSummarizedViewPage)).SetTag(AnalysisBase.SummarizedView.SkippedUrls)
+									general.Add(CommonResources.SummarizedView_SkippedUrls, typeof(SkippedUrlsSummarizedPane)).SetTag(AnalysisBase.SummarizedView.SkippedUrls)
 										.SetSummaryCount(s => s.SkippedUrls.Count, _engine);
-									general.Add(CommonResources.SummarizedView_Warnings, typeof(SiteSummarizedViewPage)).SetTag(AnalysisBase.SummarizedView.Warnings)
+									general.Add(CommonResources.SummarizedView_Warnings, typeof(WarningsSummarizedPane)).SetTag(AnalysisBase.SummarizedView.Warnings)
 										.SetSummaryCount(s => s.WarningsCount, _engine);
 								}
 							);
@@ -69,11 +75,11 @@ namespace Prirodor.UI.SummarizedViews
 						seos.SetSummaryCount(s => s.SeoGroupCount, _engine).AddChildren(
 							seo =>
 							{
-								seo.Add(CommonResources.SummarizedView_DuplicateContent, typeof(SiteSummarizedViewPage)).SetTag(AnalysisBase.SummarizedView.DuplicateContent)
+								seo.Add(CommonResources.SummarizedView_DuplicateContent, typeof(DuplicateContentSummarizedPane)).SetTag(AnalysisBase.SummarizedView.DuplicateContent)
 									.SetSummaryCount(s => s.DuplicateContentCount, _engine);
-								seo.Add(CommonResources.SummarizedView_Keywords, typeof(SiteSummarizedViewPage)).SetTag(AnalysisBase.SummarizedView.SeoKeywords)
+								seo.Add(CommonResources.SummarizedView_Keywords, typeof(KeywordsSummarizedPane)).SetTag(AnalysisBase.SummarizedView.Keywords)
 									.SetSummaryCount(s => s.KeywordsCount, _engine);
-								seo.Add(CommonResources.SummarizedView_SeoTips, typeof(SiteSummarizedViewPage)).SetTag(AnalysisBase.SummarizedView.SeoTips)
+								seo.Add(CommonResources.SummarizedView_SeoTips, typeof(SeoTipsSummarizedPane)).SetTag(AnalysisBase.SummarizedView.SeoTips)
 									.SetSummaryCount(s => s.SeoTipsCount, _engine);
 							}
 						);
@@ -84,19 +90,19 @@ namespace Prirodor.UI.SummarizedViews
 						contents.SetSummaryCount(s => s.ContentGroupCount, _engine).AddChildren(
 							content =>
 							{
-								content.Add(CommonResources.SummarizedView_DataExtraction, typeof(SiteSummarizedViewPage)).SetTag(AnalysisBase.SummarizedView.DataExtraction)
+								content.Add(CommonResources.SummarizedView_DataExtraction, typeof(DataExtractionSummarizedPane)).SetTag(AnalysisBase.SummarizedView.DataExtraction)
 									.SetSummaryCount(s => s.DataExtractionCount, _engine);
-								content.Add(CommonResources.SummarizedView_Doctypes, typeof(SiteSummarizedViewPage)).SetTag(AnalysisBase.SummarizedView.Doctypes)
+								content.Add(CommonResources.SummarizedView_Doctypes, typeof(DoctypesSummarizedPane)).SetTag(AnalysisBase.SummarizedView.Doctypes)
 									.SetSummaryCount(s => s.DoctypesCount, _engine);
-								content.Add(CommonResources.SummarizedView_Emails, typeof(SiteSummarizedViewPage)).SetTag(AnalysisBase.SummarizedView.Emails)
+								content.Add(CommonResources.SummarizedView_Emails, typeof(EmailsSummarizedPane)).SetTag(AnalysisBase.SummarizedView.Emails)
 									.SetSummaryCount(s => s.EmailsCount, _engine);
-								content.Add(CommonResources.SummarizedView_Headings, typeof(SiteSummarizedViewPage)).SetTag(AnalysisBase.SummarizedView.Headings)
+								content.Add(CommonResources.SummarizedView_Headings, typeof(HeadingsSummarizedPane)).SetTag(AnalysisBase.SummarizedView.Headings)
 									.SetSummaryCount(s => s.HeadingsCount, _engine);
-								content.Add(CommonResources.SummarizedView_Images, typeof(SiteSummarizedViewPage)).SetTag(AnalysisBase.SummarizedView.Images)
+								content.Add(CommonResources.SummarizedView_Images, typeof(ImagesSummarizedPane)).SetTag(AnalysisBase.SummarizedView.Images)
 									.SetSummaryCount(s => s.ImagesCount, _engine);
-								content.Add(CommonResources.SummarizedView_Links, typeof(SiteSummarizedViewPage)).SetTag(AnalysisBase.SummarizedView.Links)
+								content.Add(CommonResources.SummarizedView_Links, typeof(LinksSummarizedPane)).SetTag(AnalysisBase.SummarizedView.Links)
 									.SetSummaryCount(s => s.LinksCount, _engine);
-								content.Add(CommonResources.SummarizedView_Spellcheck, typeof(SiteSummarizedViewPage)).SetTag(AnalysisBase.SummarizedView.Spellcheck)
+								content.Add(CommonResources.SummarizedView_Spellcheck, typeof(SpellcheckSummarizedPane)).SetTag(AnalysisBase.SummarizedView.Spellcheck)
 									.SetSummaryCount(s => s.SpellcheckCount, _engine);
 							}
 						);
@@ -107,15 +113,15 @@ namespace Prirodor.UI.SummarizedViews
 						httpGroups.SetSummaryCount(s => s.HttpGroupCount, _engine).AddChildren(
 							http =>
 							{
-								http.Add(CommonResources.SummarizedView_Certificates, typeof(SiteSummarizedViewPage)).SetTag(AnalysisBase.SummarizedView.Certificates)
+								http.Add(CommonResources.SummarizedView_Certificates, typeof(CertificatesSummarizedPane)).SetTag(AnalysisBase.SummarizedView.Certificates)
 									.SetSummaryCount(s => s.CertificatesCount, _engine);
-								http.Add(CommonResources.SummarizedView_ContentTypes, typeof(SiteSummarizedViewPage)).SetTag(AnalysisBase.SummarizedView.ContentTypes)
+								http.Add(CommonResources.SummarizedView_ContentTypes, typeof(ContentTypesSummarizedPane)).SetTag(AnalysisBase.SummarizedView.ContentTypes)
 									.SetSummaryCount(s => s.ContentTypesCount, _engine);
-								http.Add(CommonResources.SummarizedView_Cookies, typeof(SiteSummarizedViewPage)).SetTag(AnalysisBase.SummarizedView.Cookies)
+								http.Add(CommonResources.SummarizedView_Cookies, typeof(CookiesSummarizedPane)).SetTag(AnalysisBase.SummarizedView.Cookies)
 									.SetSummaryCount(s => s.CookiesCount, _engine);
-								http.Add(CommonResources.SummarizedView_Headers, typeof(SiteSummarizedViewPage)).SetTag(AnalysisBase.SummarizedView.Headers)
+								http.Add(CommonResources.SummarizedView_Headers, typeof(HeadersSummarizedPane)).SetTag(AnalysisBase.SummarizedView.Headers)
 									.SetSummaryCount(s => s.HeadersCount, _engine);
-								http.Add(CommonResources.SummarizedView_StatusCodes, typeof(SiteSummarizedViewPage)).SetTag(AnalysisBase.SummarizedView.StatusCodes)
+								http.Add(CommonResources.SummarizedView_StatusCodes, typeof(StatusCodesSummarizedPane)).SetTag(AnalysisBase.SummarizedView.StatusCodes)
 									.SetSummaryCount(s => s.StatusCodesCount, _engine);
 							}
 						);
@@ -126,9 +132,9 @@ namespace Prirodor.UI.SummarizedViews
 						loadGroups.SetSummaryCount(s => s.LoadGroupCount, _engine).AddChildren(
 							load =>
 							{
-								load.Add(CommonResources.SummarizedView_ContentSize, typeof(SiteSummarizedViewPage)).SetTag(AnalysisBase.SummarizedView.ContentSize)
+								load.Add(CommonResources.SummarizedView_ContentSize, typeof(ContentSizeSummarizedPane)).SetTag(AnalysisBase.SummarizedView.ContentSize)
 									.SetSummaryCount(s => s.ContentSizeCount, _engine);
-								load.Add(CommonResources.SummarizedView_ContentSizeByPage, typeof(SiteSummarizedViewPage)).SetTag(AnalysisBase.SummarizedView.ContentSizeByPage)
+								load.Add(CommonResources.SummarizedView_ContentSizeByPage, typeof(ContentSizeByPageSummarizedPane)).SetTag(AnalysisBase.SummarizedView.ContentSizeByPage)
 									.SetSummaryCount(s => s.ContentSizeByPageCount, _engine);
 							}
 						);
@@ -139,21 +145,21 @@ namespace Prirodor.UI.SummarizedViews
 						htmlGroups.SetSummaryCount(s => s.HtmlGroupCount, _engine).AddChildren(
 							http =>
 							{
-								http.Add(CommonResources.SummarizedView_DataUrls, typeof(SiteSummarizedViewPage)).SetTag(AnalysisBase.SummarizedView.DataUrls)
+								http.Add(CommonResources.SummarizedView_DataUrls, typeof(DataUrlsSummarizedPane)).SetTag(AnalysisBase.SummarizedView.DataUrls)
 									.SetSummaryCount(s => s.DataUrlsCount, _engine);
-								http.Add(CommonResources.SummarizedView_Dtd, typeof(SiteSummarizedViewPage)).SetTag(AnalysisBase.SummarizedView.Dtd)
+								http.Add(CommonResources.SummarizedView_Dtd, typeof(DtdSummarizedPane)).SetTag(AnalysisBase.SummarizedView.Dtd)
 									.SetSummaryCount(s => s.DtdCount, _engine);
-								http.Add(CommonResources.SummarizedView_EmbeddedContent, typeof(SiteSummarizedViewPage)).SetTag(AnalysisBase.SummarizedView.EmbeddedContent)
+								http.Add(CommonResources.SummarizedView_EmbeddedContent, typeof(EmbeddedContentSummarizedPane)).SetTag(AnalysisBase.SummarizedView.EmbeddedContent)
 									.SetSummaryCount(s => s.EmbeddedContentCount, _engine);
-								http.Add(CommonResources.SummarizedView_Forms, typeof(SiteSummarizedViewPage)).SetTag(AnalysisBase.SummarizedView.Forms)
+								http.Add(CommonResources.SummarizedView_Forms, typeof(FormsSummarizedPane)).SetTag(AnalysisBase.SummarizedView.Forms)
 									.SetSummaryCount(s => s.FormsCount, _engine);
-								http.Add(CommonResources.SummarizedView_MetaTags, typeof(SiteSummarizedViewPage)).SetTag(AnalysisBase.SummarizedView.MetaTags)
+								http.Add(CommonResources.SummarizedView_MetaTags, typeof(MetaSummarizedPane)).SetTag(AnalysisBase.SummarizedView.MetaTags)
 									.SetSummaryCount(s => s.MetaTagsCount, _engine);
-								http.Add(CommonResources.SummarizedView_ResourceLinks, typeof(SiteSummarizedViewPage)).SetTag(AnalysisBase.SummarizedView.ResourceLinks)
+								http.Add(CommonResources.SummarizedView_ResourceLinks, typeof(ResourceLinksSummarizedPane)).SetTag(AnalysisBase.SummarizedView.ResourceLinks)
 									.SetSummaryCount(s => s.ResourceLinksCount, _engine);
-								http.Add(CommonResources.SummarizedView_Scripts, typeof(SiteSummarizedViewPage)).SetTag(AnalysisBase.SummarizedView.Scripts)
+								http.Add(CommonResources.SummarizedView_Scripts, typeof(ScriptsSummarizedPane)).SetTag(AnalysisBase.SummarizedView.Scripts)
 									.SetSummaryCount(s => s.ScriptsCount, _engine);
-								http.Add(CommonResources.SummarizedView_Styles, typeof(SiteSummarizedViewPage)).SetTag(AnalysisBase.SummarizedView.Styles)
+								http.Add(CommonResources.SummarizedView_Styles, typeof(StylesSummarizedPane)).SetTag(AnalysisBase.SummarizedView.Styles)
 									.SetSummaryCount(s => s.StylesCount, _engine);
 							}
 						);
@@ -162,7 +168,7 @@ namespace Prirodor.UI.SummarizedViews
 
 			// Set after the tree is built; it applies to this builder as a whole rather than to
 			// any single entry.
-			this.SetHelpUrl(PermalinkUrl.Summarized_results);
+			this.SetHelpUrl(PermalinkUrl.KnowledgeBase_ManagingResults);
 		}
 	}
 }

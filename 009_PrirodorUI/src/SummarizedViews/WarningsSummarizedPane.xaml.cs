@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Prirodor.Base.AnalysisBase;
-using Prirodor.Base.ModelCollections;
 using Prirodor.Libraries.Warnings;
 using Prirodor.UI.Panes;
 using Prirodor.UI.Ribbons;
@@ -17,7 +16,7 @@ namespace Prirodor.UI.SummarizedViews
         {
             InitializeComponent();
 
-            DetailedView = DetailedView.Warnings;
+            DetailedView = Prirodor.Base.AnalysisBase.DetailedView.Warnings;
             _grid.GroupByColumn(_codeDefinition);
 
             this.SetRibbonBinding(_ribbon, () => SelectedItem, _grid);

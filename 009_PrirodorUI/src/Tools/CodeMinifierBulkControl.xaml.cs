@@ -17,6 +17,8 @@ using Common;
 using Common.Res;
 using Common.WPF;
 using DevComponents.WPF.Controls;
+using RelayCommand = Common.WPF.RelayCommand;
+using CommonResources = Common.Res.CommonResources;
 
 namespace Prirodor.UI.Tools
 {
@@ -45,7 +47,7 @@ namespace Prirodor.UI.Tools
             string[] paths = null;
             // Paths already in the list are skipped, compared without case, so adding the same
             // file twice keeps one entry.
-            if (_fileManager.OpenFiles(LocationGroup.CodeMinifier, CommonResources.FileDialog_OpenFile, FileSystemHelper.CombineDialogFilters(DialogFilters.All, DialogFilters.OpenHtml, DialogFilters.OpenJs, DialogFilters.OpenCssSheet), ref paths))
+            if (_fileManager.OpenFiles(LocationGroup.Minifier, CommonResources.FileDialog_OpenFile, FileSystemHelper.CombineDialogFilters(DialogFilters.All, DialogFilters.OpenHtml, DialogFilters.OpenJs, DialogFilters.OpenCssSheet), out paths))
                 _collection.AddRange(paths.Except(_collection, StringComparer.OrdinalIgnoreCase));
         }, a => !_codeMinifier.IsRunning));
 
@@ -108,7 +110,7 @@ namespace Prirodor.UI.Tools
         private void CompressMenuItem_OnClick(object a, RoutedEventArgs d)
         {
             _taskFactory.Create(CommonResources.Title_CodeMinifier).BlockUI(this)
-                .SaveFileDialog(LocationGroup.CodeMinifier, CommonResources.FileDialog_ExportToZip, DialogFilters.SaveZip).DoWork(action: delegate(ITaskWorker<NoWorkerType> w, string zipPath)
+                .SaveFileDialog(LocationGroup.Minifier, CommonResources.FileDialog_ExportToZip, DialogFilters.SaveZip).DoWork(action: delegate(ITaskWorker<NoWorkerType> w, string zipPath)
                 {
                     // ZipArchiveMode.Create needs a fresh file, so any existing archive at the
                     // chosen path is removed first.
@@ -130,7 +132,7 @@ namespace Prirodor.UI.Tools
         private void ExportMenuItem_OnClick(object a, RoutedEventArgs d)
         {
             _taskFactory.Create(CommonResources.Title_CodeMinifier).BlockUI(this)
-                .PickFolder(LocationGroup.CodeMinifier, CommonResources.FileDialog_ExportToDirectory).DoWork(action: delegate(ITaskWorker<NoWorkerType> w, string directory)
+                .PickFolder(LocationGroup.Minifier, CommonResources.FileDialog_ExportToDirectory).DoWork(action: delegate(ITaskWorker<NoWorkerType> w, string directory)
                 {
                     bool? overwrite = null;
                     _codeMinifier.Save(r =>

@@ -1,11 +1,9 @@
 using Prirodor.Base;
-using Prirodor.Base.APIRequest;
 using Prirodor.Base.App;
 using Prirodor.Base.Controls;
 using Prirodor.Base.IO;
 using Prirodor.Base.Model;
 using Prirodor.Base.Options;
-using Prirodor.Base.Reports;
 using Prirodor.Base.UI;
 using Prirodor.Libraries.Interfaces;
 using Prirodor.Libraries.Urls;
@@ -62,7 +60,7 @@ namespace Prirodor.UI.Tools
             // The UI stays blocked while the user picks a file and the text is written.
             _taskWorkerFactory.Create(CommonResources.Title_DataUrlMaker, TaskWorkerAction.Export)
                 .BlockUI(this, null)
-                .SaveFileDialog(LocationGroup.Save_Text, CommonResources.FileDialog_SaveAs, DialogFilters.SaveText, null)
+                .SaveFileDialog(LocationGroup.Text, CommonResources.FileDialog_SaveAs, DialogFilters.SaveText, null)
                 .DoSaveWork(r)
                 .ShowExportedDialog()
                 .Run();

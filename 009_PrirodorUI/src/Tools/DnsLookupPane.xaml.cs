@@ -55,9 +55,9 @@ namespace Prirodor.UI.Tools
             // This writes the text currently shown in _resultTextBox, not the Results objects. The
             // UI is blocked while the file dialog and the save run.
             _workerStarter
-                .Create(Common.Res.CommonResources.Title_DnsLookup, TaskWorkerAction.Save)
+                .Create(Common.Res.CommonResources.Title_DnsLookup, TaskWorkerAction.None)
                 .BlockUI(this)
-                .SaveFileDialog(LocationGroup.SaveExports, Common.Res.CommonResources.FileDialog_SaveAs, DialogFilters.SaveText)
+                .SaveFileDialog(LocationGroup.Export, Common.Res.CommonResources.FileDialog_SaveAs, DialogFilters.SaveText)
                 .DoSaveWork(_resultTextBox.Text)
                 .ShowExportedDialog(Common.Res.CommonResources.DialogText_DnsRecordsExported)
                 .Run();

@@ -108,7 +108,7 @@ namespace Prirodor.UI.Tools
             return CreateItem(new TextBlock
             {
                 Text = title,
-                Style = UIHelper.GetStyle(AppStyle.TextBlockSmall)
+                Style = UIHelper.GetStyle(AppStyle.Default)
             }, tag, bold);
         }
 
@@ -152,7 +152,7 @@ namespace Prirodor.UI.Tools
             {
                 // Generate tag label
                 var tag1 = new TextBlock();
-                tag1.Style = UIHelper.GetStyle(AppStyle.TextBlockSmall);
+                tag1.Style = UIHelper.GetStyle(AppStyle.Default);
                 tag1.Inlines.Add(new Run("<") { Foreground = AppColors.SourceCodeSpecialCharsBrush });
                 tag1.Inlines.Add(new Run(tag.Name) { Foreground = AppColors.SourceCodeTagNamesBrush });
                 tag1.Inlines.Add(new Run(">") { Foreground = AppColors.SourceCodeSpecialCharsBrush });
@@ -167,7 +167,7 @@ namespace Prirodor.UI.Tools
                     foreach (var i in tag.Events)
                     {
                         var tag2 = new TextBlock();
-                        tag2.Style = UIHelper.GetStyle(AppStyle.TextBlockSmall);
+                        tag2.Style = UIHelper.GetStyle(AppStyle.Default);
                         tag2.Inlines.Add(new Run(i.Name) { Foreground = AppColors.SourceCodeAttributeNamesBrush });
                         var bEvent = CreateItem(tag2, i);
                         bEvents.Items.Add(bEvent);
@@ -178,7 +178,7 @@ namespace Prirodor.UI.Tools
                 foreach (var i in tag.Attributes)
                 {
                     var tag2 = new TextBlock();
-                    tag2.Style = UIHelper.GetStyle(AppStyle.TextBlockSmall);
+                    tag2.Style = UIHelper.GetStyle(AppStyle.Default);
                     tag2.Inlines.Add(new Run(i.Name) { Foreground = AppColors.SourceCodeAttributeNamesBrush });
                     var bAttrib = CreateItem(tag2, i);
                     bTag.Items.Add(bAttrib);
@@ -192,7 +192,7 @@ namespace Prirodor.UI.Tools
             foreach (var i in HtmlDefinitions.GlobalAttributes)
             {
                 var tag = new TextBlock();
-                tag.Style = UIHelper.GetStyle(AppStyle.TextBlockSmall);
+                tag.Style = UIHelper.GetStyle(AppStyle.Default);
                 tag.Inlines.Add(new Run(i.Name) { Foreground = AppColors.SourceCodeAttributeNamesBrush });
                 var bAttrib = CreateItem(tag, i);
                 bTags.Items.Add(bAttrib);
@@ -212,7 +212,7 @@ namespace Prirodor.UI.Tools
                 foreach (var i in type)
                 {
                     var tag = new TextBlock();
-                    tag.Style = UIHelper.GetStyle(AppStyle.TextBlockSmall);
+                    tag.Style = UIHelper.GetStyle(AppStyle.Default);
                     tag.Inlines.Add(new Run(i.Name) { Foreground = AppColors.SourceCodeAttributeNamesBrush });
                     var bEvent = CreateItem(tag, i);
                     bCateg.Items.Add(bEvent);
@@ -222,7 +222,7 @@ namespace Prirodor.UI.Tools
 
         private static FrameworkElement CreateBoldItemContent(TextBlock title)
         {
-            title.Style = UIHelper.GetStyle(AppStyle.TextBlockSmall);
+            title.Style = UIHelper.GetStyle(AppStyle.Default);
             title.FontWeight = FontWeights.SemiBold;
             title.Margin = new Thickness(3);
             return title;
@@ -258,18 +258,18 @@ namespace Prirodor.UI.Tools
                 }
                 else if (tag.NotSupportedInHtml5)
                 {
-                    var img = CreateImage(VectorIcon.CrossHair, CommonResources.HtmlInfoWindow_Text_NotHtml5);
+                    var img = CreateImage(VectorIcon.Search, CommonResources.HtmlInfoWindow_Text_NotHtml5);
                     stackPanel1.Children.Add(img);
                 }
 
                 // Browser part
                 var icons = new Dictionary<WebBrowsers, Tuple<VectorIcon, VectorIcon>>
                 {
-                    { WebBrowsers.InternetExplorer, new Tuple<VectorIcon, VectorIcon>(VectorIcon.BrowserIe, VectorIcon.BrowserIeClear) },
-                    { WebBrowsers.Chrome, new Tuple<VectorIcon, VectorIcon>(VectorIcon.BrowserChrome, VectorIcon.BrowserChromeClear) },
-                    { WebBrowsers.Firefox, new Tuple<VectorIcon, VectorIcon>(VectorIcon.BrowserFirefox, VectorIcon.BrowserFirefoxClear) },
-                    { WebBrowsers.Opera, new Tuple<VectorIcon, VectorIcon>(VectorIcon.BrowserOpera, VectorIcon.BrowserOperaClear) },
-                    { WebBrowsers.Safari, new Tuple<VectorIcon, VectorIcon>(VectorIcon.BrowserSafari, VectorIcon.BrowserSafariClear) }
+                    { WebBrowsers.InternetExplorer, new Tuple<VectorIcon, VectorIcon>(VectorIcon.IE, VectorIcon.NoIE) },
+                    { WebBrowsers.Chrome, new Tuple<VectorIcon, VectorIcon>(VectorIcon.Chrome, VectorIcon.NoChrome) },
+                    { WebBrowsers.Firefox, new Tuple<VectorIcon, VectorIcon>(VectorIcon.Firefox, VectorIcon.NoFirefox) },
+                    { WebBrowsers.Opera, new Tuple<VectorIcon, VectorIcon>(VectorIcon.Opera, VectorIcon.NoOpera) },
+                    { WebBrowsers.Safari, new Tuple<VectorIcon, VectorIcon>(VectorIcon.Safari, VectorIcon.NoSafari) }
                 };
                 var stackPanel2 = new StackPanel();
                 grid.Children.Add(stackPanel2);

@@ -11,7 +11,6 @@ namespace Prirodor.UI.Tools
     using System.Windows.Input;
     using Prirodor.Base.IO;
     using Prirodor.Base.Model;
-    using Prirodor.Base.Resource;
     using Prirodor.Base.UI;
     using Prirodor.Libraries.Web.Sitemaps;
     using Common.Res;
@@ -40,6 +39,16 @@ namespace Prirodor.UI.Tools
 
             [Display(Name = nameof(CommonResources.SitemapItem_LastModification), ResourceType = typeof(CommonResources))]
             LastModification = 2
+        }
+
+        /// <summary>
+        /// Names of the pane's commands.
+        /// </summary>
+        private static class CommandName
+        {
+            public const string Save = nameof(Save);
+            public const string SaveFormatted = nameof(SaveFormatted);
+            public const string Remove = nameof(Remove);
         }
 
         public static readonly RoutedUICommand Save = new RoutedUICommand(CommandName.Save, CommandName.Save, typeof(SitemapGeneratorPane));
@@ -174,7 +183,7 @@ namespace Prirodor.UI.Tools
             {
                 // Once ticked, the box needs a concrete frequency, otherwise Apply would write
                 // null even though the option is enabled.
-                _bulkChangeComboBox.SelectedValue = ChangeFrequency.Always;
+                _bulkChangeComboBox.SelectedValue = ChangeFrequency.always;
             }
         }
 
@@ -189,7 +198,7 @@ namespace Prirodor.UI.Tools
         {
             var path = default(string);
 
-            if (_fileManager.OpenFile(LocationGroup.XmlSitemap, CommonResources.FileDialog_OpenXmlSitemap, DialogFilters.OpenXml, ref path) == false)
+            if (_fileManager.OpenFile(LocationGroup.Sitemap, CommonResources.FileDialog_OpenXmlSitemap, DialogFilters.OpenXml, out path) == false)
             {
                 return;
             }
@@ -227,7 +236,7 @@ namespace Prirodor.UI.Tools
             // at this point.
             try
             {
-                foreach (var item in Sitemap.LoadFromFile(path).Items)
+                foreach (var item in Sitemap.LoadFromFile(path, SitemapParsingOptions.None).Items)
                 {
                     _sitemapItems.Add(item);
                 }
@@ -263,9 +272,9 @@ namespace Prirodor.UI.Tools
         private void SaveSitemap(bool formatted)
         {
             _taskWorkerFactory
-                .Create(CommonResources.Title_SitemapGenerator, TaskWorkerAction.Save)
+                .Create(CommonResources.Title_SitemapGenerator, TaskWorkerAction.None)
                 .BlockUI(this)
-                .SaveFileDialog(LocationGroup.XmlSitemap, CommonResources.FileDialog_SaveXmlSitemap, DialogFilters.SaveXml)
+                .SaveFileDialog(LocationGroup.Sitemap, CommonResources.FileDialog_SaveXmlSitemap, DialogFilters.SaveXml)
                 .DoSaveWork(p =>
                 {
                     // Entries with a blank Location are dropped at save time instead of being
@@ -300,7 +309,7 @@ namespace Prirodor.UI.Tools
             // defaults to Always. The LastModification handler follows the same rule.
             if (SelectedItem.ChangeFrequency == null)
             {
-                SelectedItem.ChangeFrequency = ChangeFrequency.Always;
+                SelectedItem.ChangeFrequency = ChangeFrequency.always;
             }
         }
 

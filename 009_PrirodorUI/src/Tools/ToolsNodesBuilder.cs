@@ -14,6 +14,9 @@ namespace Prirodor.UI.Tools;
 /// group.
 /// </summary>
 public sealed class ToolsNodesBuilder : ANodesBuilder {
+	public ToolsNodesBuilder() : base(Prirodor.Base.AppColors.ToolsSectionColor) {
+	}
+
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	protected override void Build() {
 		// The group is tagged with SectionNode.ToolsPane and marked non-permanent, and every child
@@ -37,7 +40,7 @@ public sealed class ToolsNodesBuilder : ANodesBuilder {
 				i.Add(CommonResources.Title_CodeMinifier, typeof(CodeMinifierPane)).SetTag(Tool.CodeMinifier).SetNotSingleton();
 				i.Add(CommonResources.Title_DataUrlMaker, typeof(DataUrlMakerPane)).SetTag(Tool.DataUrlMaker).SetNotSingleton();
 				i.Add(CommonResources.Title_DnsLookup, typeof(DnsLookupPane)).SetTag(Tool.DnsLookup).SetNotSingleton();
-				i.Add(CommonResources.Title_Traceroute, typeof(TracerouteMapPane)).SetTag(Tool.Traceroute).SetNotSingleton();
+				i.Add(CommonResources.Title_Traceroute, typeof(TraceroutePane)).SetTag(Tool.Traceroute).SetNotSingleton();
 				i.Add(CommonResources.Title_DnsListLookup, typeof(DnsListLookupPane)).SetTag(Tool.DnsListLookup).SetNotSingleton();
 				i.Add(CommonResources.Title_CertificateViewer, typeof(CertificateViewerPane)).SetTag(Tool.CertificateViewer).SetNotSingleton();
 			});

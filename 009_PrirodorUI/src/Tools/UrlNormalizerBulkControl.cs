@@ -75,7 +75,7 @@ namespace Prirodor.UI.Tools
 			// run do not affect it.
 			UrlNormalization n = _settingsControl.Settings.CreateNormalization();
 
-			_taskWorkerFactory.Create<string[]>(CommonResources.Title_UrlNormalizer, TaskWorkerAction.Work).DoWork((w, p) => 
+			_taskWorkerFactory.Create<string[]>(CommonResources.Title_UrlNormalizer, TaskWorkerAction.None).DoWork((w, p) => 
 			{
 				List<string> o = new List<string>();
 

@@ -67,7 +67,7 @@ namespace Prirodor.UI.Tools
 			// property off the UI thread.
 			string u = InputUrl;
 
-			_taskWorkerFactory.Create<UrlNormalizationStep[]>(CommonResources.Title_UrlNormalizer, TaskWorkerAction.Work).DoWork((w, p) => n.CreateSteps(u))
+			_taskWorkerFactory.Create<UrlNormalizationStep[]>(CommonResources.Title_UrlNormalizer, TaskWorkerAction.None).DoWork((w, p) => n.CreateSteps(u))
 				.OnFinish(e => 
 				{
 					// The list is replaced only when the run finishes; a failed run leaves the

@@ -68,7 +68,7 @@ namespace Prirodor.UI.Tools
             string t = GetSelectedWhoisRequest().Response;
             _taskWorkerFactory.Create(CommonResources.Title_Whois, TaskWorkerAction.Export)
                 .BlockUI(this)
-                .SaveFileDialog(LocationGroup.LastImport, CommonResources.FileDialog_SaveAs, DialogFilters.SaveText)
+                .SaveFileDialog(LocationGroup.Whois, CommonResources.FileDialog_SaveAs, DialogFilters.SaveText)
                 .DoSaveWork(t)
                 .ShowExportedDialog(CommonResources.DialogText_WhoisRecordExported)
                 .Run();

@@ -56,7 +56,7 @@ namespace Prirodor.UI.Urls
 
 		private void BrowseFileButton_OnClick(object sender, RoutedEventArgs e)
 		{
-			if (FileManager.OpenFile(LocationGroup.Urls, CommonResources.FileDialog_OpenFile, FileSystemHelper.CombineDialogFilters(new[] { DialogFilters.All, DialogFilters.OpenText, DialogFilters.OpenXml }), out string filepath))
+			if (FileManager.OpenFile(LocationGroup.InputUrlsFile, CommonResources.FileDialog_OpenFile, FileSystemHelper.CombineDialogFilters(new[] { DialogFilters.All, DialogFilters.OpenText, DialogFilters.OpenXml }), out string filepath))
 			{
 				// The path is left unchanged when the user cancels the file dialog.
 				FileUrlSource.FilePath = filepath;

@@ -7,7 +7,7 @@ namespace Prirodor.UI.Urls {
       /// This type cannot switch to text input. No input box is connected, so status updates are
       /// skipped.
       /// </summary>
-      public override UrlSourceType Type { get { return UrlSourceType.TextInput; } }
+      public override UrlSourceType Type { get { return UrlSourceType.Text; } }
       public TextUrlSource TextInputUrl { get { return (TextUrlSource)InputUrl; } }
 
       public TextUrlSourceControl() {

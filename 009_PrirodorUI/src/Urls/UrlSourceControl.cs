@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Prirodor.Base.Analysis;
 using Prirodor.Base.AnalysisBase;
 using Prirodor.Base.App;
 using Prirodor.Base.Controls;
@@ -121,19 +120,19 @@ namespace Prirodor.UI.Urls {
       protected virtual bool SetupBeforeRun() { return true; }
 
       /// <summary>
-      /// Undefined shows success only if some URLs were already gathered, otherwise it clears.
+      /// Canceled shows success only if some URLs were already gathered, otherwise it clears.
       /// HaveUrls is raised only on Success with at least one URL. Any other status throws.
       /// </summary>
       void Urls_Loaded(object sender, WorkerFinishEventArgs<string[]> e) {
          switch (e.Status) {
-            case WorkerFinishStatus.Undefined:
-               if (InputUrl.ResultUrls.Count > 0) _urlInput?.SetStatus(true); else _urlInput?.ClearStatus();
+            case WorkerFinishStatus.Canceled:
+               if (InputUrl.ResultUrls.Count > 0) _urlInput?.SetStatus(true, null, null); else _urlInput?.ClearStatus();
                break;
-            case WorkerFinishStatus.Fail:
-               _urlInput?.SetStatus(false);
+            case WorkerFinishStatus.Failed:
+               _urlInput?.SetStatus(false, null, null);
                break;
-            case WorkerFinishStatus.Success:
-               _urlInput?.SetStatus(true);
+            case WorkerFinishStatus.Completed:
+               _urlInput?.SetStatus(true, null, null);
                if (InputUrl.ResultUrls.Count > 0) OnHaveUrls();
                break;
             default:
@@ -163,7 +162,7 @@ namespace Prirodor.UI.Urls {
       /// <summary>
       /// Offered only from non-text sources that already hold at least one result URL.
       /// </summary>
-      void ChangeToTextInput_CanExecute(object sender, CanExecuteRoutedEventArgs e) { e.CanExecute = Type != UrlSourceType.TextInput && InputUrl != null && InputUrl.ResultUrls.Count > 0; }
+      void ChangeToTextInput_CanExecute(object sender, CanExecuteRoutedEventArgs e) { e.CanExecute = Type != UrlSourceType.Text && InputUrl != null && InputUrl.ResultUrls.Count > 0; }
       void ChangeToTextInput_Executed(object sender, ExecutedRoutedEventArgs e) { OnTransformToTextInput(); }
 
       protected virtual void OnTransformToTextInput() { TransformToTextInput?.Invoke(this, new EventArgs()); }

@@ -3,7 +3,6 @@ namespace Prirodor.UI.Urls
 	using Prirodor.Base;
 	using Prirodor.Base.App;
 	using Prirodor.Base.Dialogs;
-	using Prirodor.UI.Helpers;
 	using Common;
 	using Common.Res;
 	using System.Windows;

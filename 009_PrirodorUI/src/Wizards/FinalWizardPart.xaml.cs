@@ -1,7 +1,6 @@
 using System.Windows;
 using Prirodor.Base.AnalysisBase;
 using Prirodor.Libraries.Interfaces;
-using Prirodor.Libraries.Modules.Reporting;
 using Prirodor.Libraries.Projects;
 using Common;
 

@@ -37,8 +37,8 @@ namespace Prirodor.UI.Wizards
                         Title = EnumHelper.GetDescription ( UrlSourceType.File );
                         Description = Res.InputUrlsWizardPart_Text_File;
                         break;
-                    case UrlSourceType.Robots:
-                        Title = EnumHelper.GetDescription ( UrlSourceType.Robots );
+                    case UrlSourceType.Crawler:
+                        Title = EnumHelper.GetDescription ( UrlSourceType.Crawler );
                         Description = Res.InputUrlsWizardPart_Text_Robot;
                         break;
                     // Any source type not listed above throws, so each new UrlSourceType needs its

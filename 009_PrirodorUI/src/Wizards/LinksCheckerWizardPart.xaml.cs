@@ -15,10 +15,10 @@ namespace Prirodor.UI.Wizards
 
             // PageSelfLink is left out of the resource kinds the user can choose.
             _checkResourceTypesBoxList.ItemsSource = EnumDescription<ResourceType>.Generate (
-                new[] { ResourceType.PageSelfLink }, EnumDescriptionOption.None, false );
+                new[] { ResourceType.None }, EnumDescriptionOption.None, false );
             // Invalid is left out of the destination kinds the user can choose.
             _checkDestinationTypesBoxList.ItemsSource =
-                EnumDescription<DestinationType>.Generate ( new[] { DestinationType.Invalid },
+                EnumDescription<DestinationType>.Generate ( new[] { DestinationType.None },
                     EnumDescriptionOption.None, false );
 
             CanContinue = true;

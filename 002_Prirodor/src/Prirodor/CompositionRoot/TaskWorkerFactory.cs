@@ -21,13 +21,13 @@ namespace Prirodor.CompositionRoot
         /// placeholder result type.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ITaskWorker<NoWorkerType> Create(string title, TaskWorkerAction action = TaskWorkerAction.PreBlock)
+        public ITaskWorker<NoWorkerType> Create(string title, TaskWorkerAction action = TaskWorkerAction.None)
         {
             return Create<NoWorkerType>(title, action);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ITaskWorker<TResultType> Create<TResultType>(string title, TaskWorkerAction action = TaskWorkerAction.PreBlock) where TResultType : class
+        public ITaskWorker<TResultType> Create<TResultType>(string title, TaskWorkerAction action = TaskWorkerAction.None) where TResultType : class
         {
             // Resolved by the closed generic type so a fresh or shared instance depends on how
             // ITaskWorker<> is registered.

@@ -127,6 +127,8 @@ namespace Prirodor.UI.SummarizedViews.Dashboard
         /// </summary>
         public static readonly RoutedUICommand OpenGridCommand = new RoutedUICommand(OpenGridCommandName, OpenGridCommandName, typeof (DashboardControl));
 
+        private const string OpenGridCommandName = "OpenGrid";
+
         /// <summary>
         /// Resolved once at construction, so the locator must already have an INavigation
         /// registered before any tile is created.

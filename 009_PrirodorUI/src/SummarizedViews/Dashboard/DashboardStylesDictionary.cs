@@ -16,6 +16,11 @@ namespace Prirodor.UI.SummarizedViews.Dashboard
         static readonly ResourceDictionary CommonStylesDictionary = new ResourceDictionary { Source = new Uri(DashboardStyles) };
 
         /// <summary>
+        /// The shared dashboard styles (a blank placeholder here).
+        /// </summary>
+        private const string DashboardStyles = "pack://application:,,,/Prirodor.UI;component/src/SummarizedViews/Dashboard/DashboardStyles.xaml";
+
+        /// <summary>
         /// Creates an instance of <see cref="DashboardStylesDictionary"/>.
         /// </summary>
         public DashboardStylesDictionary()

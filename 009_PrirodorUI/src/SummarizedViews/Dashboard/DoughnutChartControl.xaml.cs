@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Prirodor.Charts.ChartControls;
 using Common;
 using Common.WPF;
 

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Prirodor.Common.Controls;
 
 namespace Prirodor.UI.SummarizedViews.Dashboard
 {

@@ -1,8 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Prirodor.Base.AnalysisBase;
-using Prirodor.Commands;
-using Prirodor.Libraries.Analysis.Standard;
 using Prirodor.Libraries.Content;
 using Common;
 

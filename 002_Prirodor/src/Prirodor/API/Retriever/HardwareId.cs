@@ -28,7 +28,7 @@ namespace Prirodor.API.Retriever
             {
                 // Reading index 11 here, and up to 15 in the fallback branches, requires the hash
                 // to return at least 16 bytes.
-                byte[] firstHash = MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.JNPHCEIBPALMIGEDAGJFMBFPPBDFFNCDGCLJ(System.Text.Encoding.Unicode.GetBytes(CIBIIKGPKHNOLDKNLHDGLLBDFALLHFKMANNG()));
+                byte[] firstHash = Protection.ProtectionHelper.ComputeHash(System.Text.Encoding.Unicode.GetBytes(GetInstanceValue()));
                 result += firstHash[3].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792));
                 result += firstHash[11].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792));
 	    result += MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1786);
@@ -39,7 +39,7 @@ namespace Prirodor.API.Retriever
             }
             if (useSecond)
             {
-                byte[] secondHash = MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.JNPHCEIBPALMIGEDAGJFMBFPPBDFFNCDGCLJ(System.Text.Encoding.Unicode.GetBytes(GLDBEFCGHCKJDBGHCBKGMBGIMPEGFMFMJFMO()));
+                byte[] secondHash = Protection.ProtectionHelper.ComputeHash(System.Text.Encoding.Unicode.GetBytes(GetInstanceValueUnfiltered()));
                 result += secondHash[3].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792));
                 result += secondHash[11].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792));
 	    result += MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1786);
@@ -49,7 +49,7 @@ namespace Prirodor.API.Retriever
                 // A fallback hashes the accumulated result instead of a hardware value. Its bytes
                 // therefore depend on every earlier switch and segment, and the same switch off
                 // gives different text when an earlier switch differs.
-                byte[] secondFallbackHash = MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.JNPHCEIBPALMIGEDAGJFMBFPPBDFFNCDGCLJ(System.Text.Encoding.Unicode.GetBytes(result));
+                byte[] secondFallbackHash = Protection.ProtectionHelper.ComputeHash(System.Text.Encoding.Unicode.GetBytes(result));
                 // Fallbacks take other byte positions (15 and 7 here) than the enabled branch (3
                 // and 11). This keeps the two cases from sharing a byte pattern.
                 result += secondFallbackHash[15].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792));
@@ -58,7 +58,7 @@ namespace Prirodor.API.Retriever
             }
             if (useThird)
             {
-                byte[] thirdHash = MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.JNPHCEIBPALMIGEDAGJFMBFPPBDFFNCDGCLJ(System.Text.Encoding.Unicode.GetBytes(JCNNFPCIKDBMIINIMIMAEBNDABNCHGFPEBHO()));
+                byte[] thirdHash = Protection.ProtectionHelper.ComputeHash(System.Text.Encoding.Unicode.GetBytes(GetNestedIdentifier()));
                 result += thirdHash[3].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792));
                 result += thirdHash[11].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792));
 	    result += MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1786);
@@ -67,7 +67,7 @@ namespace Prirodor.API.Retriever
             {
                 // This hashes the result including the second segment, so changing the second
                 // branch alters this fallback too.
-                byte[] thirdFallbackHash = MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.JNPHCEIBPALMIGEDAGJFMBFPPBDFFNCDGCLJ(System.Text.Encoding.Unicode.GetBytes(result));
+                byte[] thirdFallbackHash = Protection.ProtectionHelper.ComputeHash(System.Text.Encoding.Unicode.GetBytes(result));
                 result += thirdFallbackHash[2].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792));
                 result += thirdFallbackHash[14].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792));
 	    result += MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1786);
@@ -76,7 +76,7 @@ namespace Prirodor.API.Retriever
             {
                 // An empty serial still gets hashed, so a machine with no readable serial gives a
                 // stable segment and does not fail.
-                byte[] serialHash = MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.JNPHCEIBPALMIGEDAGJFMBFPPBDFFNCDGCLJ(System.Text.Encoding.Unicode.GetBytes(GetDeviceSerial()));
+                byte[] serialHash = Protection.ProtectionHelper.ComputeHash(System.Text.Encoding.Unicode.GetBytes(GetDeviceSerial()));
                 result += serialHash[3].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792));
                 result += serialHash[11].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792));
 	    result += MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1786);
@@ -85,7 +85,7 @@ namespace Prirodor.API.Retriever
             {
                 // This hashes everything built so far, including both earlier fallback segments
                 // when they were used.
-                byte[] serialFallbackHash = MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.JNPHCEIBPALMIGEDAGJFMBFPPBDFFNCDGCLJ(System.Text.Encoding.Unicode.GetBytes(result));
+                byte[] serialFallbackHash = Protection.ProtectionHelper.ComputeHash(System.Text.Encoding.Unicode.GetBytes(result));
                 result += serialFallbackHash[1].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792));
                 result += serialFallbackHash[9].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792));
 	    result += MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1786);
@@ -93,7 +93,7 @@ namespace Prirodor.API.Retriever
             // The final pair is derived from the full string, including every separator. With all
             // switches off, the identifier is still deterministic, built only from fixed strings
             // and their hashes.
-            byte[] finalHash = MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.JNPHCEIBPALMIGEDAGJFMBFPPBDFFNCDGCLJ(System.Text.Encoding.Unicode.GetBytes(result));
+            byte[] finalHash = Protection.ProtectionHelper.ComputeHash(System.Text.Encoding.Unicode.GetBytes(result));
             result += finalHash[1].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792));
 	    // No separator follows the final pair, unlike the four segments.
 	    result += finalHash[9].ToString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1792));
@@ -430,6 +430,29 @@ namespace Prirodor.API.Retriever
                     JMEDNBPMEFKBCBJEKOEEEPGOAOKNAGABHCAG = MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2212);
                 }
             return JMEDNBPMEFKBCBJEKOEEEPGOAOKNAGABHCAG;
+        }
+
+        // Cache flag and value of each lookup above: the flag is set once the lookup has run.
+        static bool KCDMMECEGBGHOHCMMOGOMGFPHPJBAEGGEAEP;
+        static string IPDIPDMBCCIAEGPCHBNIFEGJDMLFHMCOGJJL;
+        static bool LDFGJPMDMBJPPNAPHPCIIJBNFCJCDGLFMIAL;
+        static string APJGEKHAPMFDJOHNCOMLKJHECNGNMEIMMLNE;
+        static bool NBBBCEBMLBOLLNBDJBNEEFLKIJLMDMBDJJNL;
+        static string PCOGPEJANAGBFLMIAJIKHPIGMPBGPDCPDNLN;
+        static bool OHDLLLIPIBAMOGEPKMAGHOCMMMGFEGFGPAKE;
+        static string JMEDNBPMEFKBCBJEKOEEEPGOAOKNAGABHCAG;
+
+        /// <summary>
+        /// Stand-in for the protection runtime's source of the nested identifier: there is none
+        /// here, so it fails and GetNestedIdentifier takes its fallback value.
+        /// </summary>
+        static class FBNFEOJAKHFIOOELGFOPKJHEDFBJPNEMFPBG
+        {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            internal static string HHBHCMJDPBPDLJMGBCLKFJNEPNPBFAAEMCLO()
+            {
+                throw new NotSupportedException();
+            }
         }
     }
 }
