@@ -42,17 +42,17 @@ namespace Prirodor.Libraries.Web
             IsException = suffix.StartsWith(Exception);
             if (IsWildcard)
             {
-                // Only "." and "*" are rewritten. For "*.ck" the pattern is "(.*)\.ck$". That
-                // pattern is anchored whole for an exact match, and needs at least one more label
-                // in front for EndsFor.
+                // Only "." and "*" are rewritten; "*" stands for one label. For "*.ck" the pattern
+                // is "([^.]+)\.ck$". That pattern is anchored whole for an exact match, and needs at
+                // least one more label in front for EndsFor.
                 var regexSource = Suffix;
                 regexSource = regexSource.Replace(".", @"\.");
-                regexSource = regexSource.Replace("*", @"(.*)");
+                regexSource = regexSource.Replace("*", @"([^.]+)");
                 regexSource += "$";
                 _isMatchRegex = new Regex("^" + regexSource, RegexOptions.Compiled);
                 _endsForRegex = new Regex(@"^(.*)\." + regexSource, RegexOptions.Compiled);
-                // Anchored only at the end. The greedy group takes everything before the fixed
-                // tail, so for "a.b.ck" group 1 is "a.b".
+                // Anchored only at the end. The group takes the one label before the fixed tail,
+                // so for "a.b.ck" group 1 is "b".
                 _suffixRegex = new Regex(regexSource, RegexOptions.Compiled);
             }
         }

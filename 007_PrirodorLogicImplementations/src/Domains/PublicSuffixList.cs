@@ -48,7 +48,7 @@ namespace Prirodor.Logic.Implementations.Domains
             this.initializationManager = initializationManager ?? throw new ArgumentNullException(nameof(initializationManager));
             this.registrySettings = registrySettings ?? throw new ArgumentNullException(nameof(registrySettings));
             this.taskWorkerFactory = taskWorkerFactory ?? throw new ArgumentNullException(nameof(taskWorkerFactory));
-            this.pathToDomainSuffixesFile = storageProvider.GetFilePath("Data", "public_suffix_list.dat");
+            this.pathToDomainSuffixesFile = storageProvider.GetFilePath("public_suffix_list.dat", "Data");
         }
 
         /// <summary>Initializes the <see cref="PublicSuffixList"/>.</summary>

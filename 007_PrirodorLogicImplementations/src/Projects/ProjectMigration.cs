@@ -62,9 +62,9 @@ namespace Prirodor.Logic.Implementations.Projects
 
         private void CheckVersion()
         {
-            // The version is read from a child element named Version under the document root, so a
+            // The version is read from the child element named version under the document root, so a
             // file without one fails here rather than being treated as old.
-            Version projVersion = Version.Parse(xmlDoc.DocumentElement.SelectSingleNode("Version").InnerText);
+            Version projVersion = Version.Parse(xmlDoc.DocumentElement.SelectSingleNode("version").InnerText);
             if (projVersion < new Version(2, 0, 0))
             {
                 throw new NotSupportedException();
