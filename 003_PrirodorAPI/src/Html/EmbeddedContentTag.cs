@@ -30,6 +30,10 @@ namespace Prirodor.API.Html
 
         [Display(ResourceType = typeof(ApiResources), Name = "EmbeddedContentTag_Audio")]
         [XmlEnum(Name = "Audio")]
-        Audio
+        Audio,
+
+        IMG,
+        CSS,
+        HTML
     }
 }

@@ -260,5 +260,9 @@ namespace Prirodor.API.Http
 		[Display(Name = "StatusCodeCategory_ServerError", ResourceType = typeof(ApiResources))]
 		[XmlEnumValue(4)]
 		ServerError = 4,
+
+		/// <summary> Informational response (1xx). </summary>
+		[XmlEnumValue(5)]
+		Informational = 5,
 	};
 }

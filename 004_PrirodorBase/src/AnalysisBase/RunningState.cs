@@ -6,6 +6,7 @@ namespace Prirodor.Base.AnalysisBase
     public enum RunningState
     {
         Stopped,
-        Running
+        Running,
+        Pausing
     }
 }

@@ -10,5 +10,6 @@ namespace Prirodor.Base.Model
     {
         None = 0,
         NotEmpty = 0x1,
+        Favorite = 0x2,
     }
 }

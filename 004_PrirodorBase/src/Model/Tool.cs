@@ -20,5 +20,6 @@ namespace Prirodor.Base.Model
         Traceroute,
         DnsListLookup,
         CertificateViewer,
+        UrlListComparison,
     }
 }

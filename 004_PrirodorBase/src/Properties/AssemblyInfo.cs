@@ -1,3 +1,4 @@
 using System.Runtime.CompilerServices;
 
 [assembly: InternalsVisibleTo("Prirodor.Logic.Implementations")]
+[assembly: InternalsVisibleTo("Prirodor.UI")]

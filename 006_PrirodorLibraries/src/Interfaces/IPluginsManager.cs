@@ -23,6 +23,9 @@ namespace Prirodor.Libraries.Interfaces
         PluginWrapper<TPlugin> GetPlugin<TPlugin>(string identifier) where TPlugin : APlugin;
         PluginWrapper<TPlugin>[] GetPlugins<TPlugin>(bool onlyEnabled) where TPlugin : APlugin;
         PluginWrapper<TPlugin>[] GetPlugins<TPlugin>(IEnumerable<PluginMetadata> plugins) where TPlugin : APlugin;
+        int PluginsCount { get; }
+        int AllPluginsCount { get; }
+
         PluginWrapper<TPlugin>[] GetBuildinPlugins<TPlugin>(bool onlyEnabled) where TPlugin : APlugin;
         PluginWrapper<TPlugin>[] GetExternalPlugins<TPlugin>(bool onlyEnabled) where TPlugin : APlugin;
         PluginMetadata[] GetMissingPlugins(IEnumerable<PluginMetadata> plugins);

@@ -57,6 +57,8 @@ namespace Prirodor.Libraries.Projects
         /// </summary>
         [XmlEnumValue((int)ProjectSettingsGroup.Plugins)]
         [Display(ResourceType = typeof(CR.CommonResources), Name = "ProjectSettingsGroup_Plugins")]
-        Plugins
+        Plugins,
+        [XmlEnumValue((int)ProjectSettingsGroup.UrlSource)]
+        UrlSource
     }
 }

@@ -36,8 +36,7 @@ namespace Prirodor.UI.ProjectSettingsControls
 			EnumDescription<WarningSeverity>.Generate(false);
 		/// <summary>
 		/// Per warning code: { itemsControl, checkbox, statusBlock, exceptions }. Index 1 (the
-		/// checkbox) is always set and is what bringItemIntoView uses. Index 0 and 3 are null for
-		/// WarningDisable, so consumers must skip nulls.
+		/// checkbox) is always set and is what bringItemIntoView uses.
 		/// </summary>
 		private readonly Dictionary<WarningCode, FrameworkElement[]> _setting = 
 			new Dictionary<WarningCode, FrameworkElement[]>();
@@ -224,9 +223,7 @@ namespace Prirodor.UI.ProjectSettingsControls
 
 				ItemsControl itemsControl = null;
 				CheckBox applyCheckBox = null;
-				// WarningDisable gets only a checkbox and status line, with no severity, limit or
-				// exceptions controls.
-				if (warning.WarningCode != WarningCode.WarningDisable)
+				// Every warning gets its severity, limit and exceptions controls.
 				{
 					itemsControl = new ItemsControl { Style = _settingsStyle };
 					if (warning.ConfigurableSeverity)
