@@ -48,7 +48,7 @@ namespace Prirodor.Extensions.DocumentExport
             {
                 if ((this._icon == null))
                 {
-                    this._icon = Prirodor.Base.UI.VectorIcons.ToImageSource(Prirodor.Base.UI.VectorIcon.DocumentSoft);
+                    this._icon = Prirodor.Base.UI.VectorIcons.ToImageSource(Prirodor.Base.UI.VectorIcon.DocumentExport);
                 }
                 return this._icon;
             }

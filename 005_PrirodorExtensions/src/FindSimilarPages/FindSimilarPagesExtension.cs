@@ -35,7 +35,7 @@ namespace Prirodor.Extensions.FindSimilarPages
         }
 
         public override string Description => CommonResources.FindSimilarPagesExtension_Description;
-        public override ImageSource Icon => iconImageSource ?? (iconImageSource = VectorIcon.BinocularsSimilar.ToImageSource());
+        public override ImageSource Icon => iconImageSource ?? (iconImageSource = VectorIcon.FindSimilarPages.ToImageSource());
 
         protected override WorkerResult<IAnalyzerExtensionResult[]> DoWork(WorkerStart<AnalyzerExtensionRun, IAnalyzerExtensionResult[]> start)
         {
@@ -65,7 +65,7 @@ namespace Prirodor.Extensions.FindSimilarPages
                 }
 
                 //Allow comparing only HTTP pages
-                if (page1.StatusCodeCategory != StatusCodeCategory.Http2XX)
+                if (page1.StatusCodeCategory != StatusCodeCategory.Success)
                 {
                     //Progress
                     progressValue += pages.Length;
@@ -87,7 +87,7 @@ namespace Prirodor.Extensions.FindSimilarPages
                     progressValue++;
 
                     //Skip some pages
-                    if (page2.StatusCodeCategory != StatusCodeCategory.Http2XX || ReferenceEquals(page1, page2) ||
+                    if (page2.StatusCodeCategory != StatusCodeCategory.Success || ReferenceEquals(page1, page2) ||
                         string.Equals(page1.ResponseUrl, page2.ResponseUrl, StringComparison.Ordinal) ||
                         page1.SupportedContentType != page2.SupportedContentType)
                     {

@@ -4,8 +4,6 @@ using System.Runtime.CompilerServices;
 using Prirodor.API;
 using Prirodor.API.Export;
 using Prirodor.Base.Model;
-using Prirodor.Logic.Model.ApplicationTools;
-using Prirodor.Logic.Util;
 using Common;
 using Common.WPF.Converters;
 using JetBrains.Annotations;

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Controls;
-using Prirodor.Base.Icons;
 using Prirodor.Base.Model;
 using Prirodor.Base.Scrolling;
 using Prirodor.Base.UI;

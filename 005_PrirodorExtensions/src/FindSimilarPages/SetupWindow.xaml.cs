@@ -204,7 +204,7 @@ namespace Prirodor.Extensions.FindSimilarPages
         /// </summary>
         private void _item_OnRemove(Object sender, EventArgs routedEventArgs)
         {
-            // The sender is the row control raising OnRemove from the item template, and its Item
+            // The sender is the row control raising Remove from the item template, and its Item
             // is the setup entry to remove.
             var item = ((SetupItemControl)sender).Item;
 

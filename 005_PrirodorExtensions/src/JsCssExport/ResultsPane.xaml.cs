@@ -10,9 +10,7 @@ using Prirodor.Base.App;
 using Prirodor.Base.Controls;
 using Prirodor.Base.IO;
 using Prirodor.Base.Model;
-using Prirodor.Base.Nav;
 using Prirodor.Base.UI;
-using Prirodor.Base.UI.Tasks.SaveFile;
 using Prirodor.Libraries.Extensions;
 using Common;
 using Common.Res;
@@ -96,7 +94,7 @@ namespace Prirodor.Extensions.JsCssExport
     {
       var content = _previewedData!.Content;
       _workerFactory.Create(CommonResources.JsCssExportExtension_Name, TaskWorkerAction.None)
-        .SaveFileDialog(LocationGroup.Resources,
+        .SaveFileDialog(LocationGroup.Export,
                         CommonResources.FileDialog_SaveFileAs,
                         FileSystemHelper.DialogFilter(CommonResources.Title_File, _previewedData!.Extension),
                         NetHelper.GetFileName(_previewedData!.Uri))
@@ -143,7 +141,7 @@ namespace Prirodor.Extensions.JsCssExport
     {
       _workerFactory.Create(CommonResources.JsCssExportExtension_Name, TaskWorkerAction.None)
         .BlockUI(this)
-        .SaveFileDialog(LocationGroup.Resources,
+        .SaveFileDialog(LocationGroup.Export,
                         CommonResources.FileDialog_ExportFilesToZip,
                         DialogFilters.SaveZip)
         .DoWork(
@@ -219,7 +217,7 @@ namespace Prirodor.Extensions.JsCssExport
       }
 
       _sourceCodeViewer.CodeLanguage =
-        data.Type == JsCssExportType.Css ? SourceCodeLanguage.Css : SourceCodeLanguage.Javascript;
+        data.Type == JsCssExportResultType.Css ? SourceCodeLanguage.CSS : SourceCodeLanguage.JavaScript;
       _sourceCodeViewer.SourceCode = data.Content;
       _sourceCodeViewer.ScrollToHome();
       // Set last, so the export command only sees an item whose content is already shown.

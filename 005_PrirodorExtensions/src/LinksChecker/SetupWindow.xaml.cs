@@ -54,16 +54,16 @@ namespace Prirodor.Extensions.LinksChecker
 			Navigation = navigation;
 			InitializeComponent();
 
-			// Undefined is passed to Generate so it can be left out of the choices offered to the
+			// None is passed to Generate so it can be left out of the choices offered to the
 			// user.
 			_checkResourceTypesBoxList.ItemsSource = EnumDescription<Prirodor.API.LinksChecking.ResourceType>.Generate( new[] 
 			{
-				Prirodor.API.LinksChecking.ResourceType.Undefined,
+				Prirodor.API.LinksChecking.ResourceType.None,
 			} );
 
 			_checkDestinationTypesBoxList.ItemsSource = EnumDescription<Prirodor.API.Content.DestinationType>.Generate( new[]
 			{
-				Prirodor.API.Content.DestinationType.Undefined
+				Prirodor.API.Content.DestinationType.None
 			} );
 			
 			// The checks read Settings, which OpenDialog assigns only after construction, so they

@@ -37,7 +37,7 @@ namespace Prirodor.Extensions.MediaExport
 		/// <summary>
 		/// Ikona roz¹¿enia.
 		/// </summary>
-		public override ImageSource Icon => _Icon ?? ( _Icon = VectorIcons.ToImageSource( VectorIcon.Video ) );
+		public override ImageSource Icon => _Icon ?? ( _Icon = VectorIcons.ToImageSource( VectorIcon.MediaExport ) );
 
 		#endregion
 

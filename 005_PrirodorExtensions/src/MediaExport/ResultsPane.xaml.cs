@@ -16,6 +16,7 @@ using Common;
 using Common.Res;
 using Common.WPF;
 using DevComponents.WPF.Controls;
+using CommonResources = Common.Res.CommonResources;
 
 namespace Prirodor.Extensions.MediaExport
 {
@@ -72,7 +73,7 @@ namespace Prirodor.Extensions.MediaExport
         {
 	        var data = _currentContentEntity.Data;
 	        _workerFactory.Create(Common.Res.CommonResources.MediaExportExtension_Name, TaskWorkerAction.None).BlockUI(this)
-	                      .SaveFileDialog(LocationGroup.CommonDefault, CommonResources.FileDialog_SaveFileAs,
+	                      .SaveFileDialog(LocationGroup.Export, CommonResources.FileDialog_SaveFileAs,
 	                                      FileSystemHelper.DialogFilter(CommonResources.Title_File, _currentContentEntity.Extension),
 	                                      NetHelper.GetFileName(_currentContentEntity.Uri)).DoSaveWork(data).SelectInFileExplorer().Run();
         }
@@ -106,7 +107,7 @@ namespace Prirodor.Extensions.MediaExport
 		private void ExportZip(MediaExportResult[] data)
         {
 	        _workerFactory.Create(Common.Res.CommonResources.MediaExportExtension_Name, TaskWorkerAction.None).BlockUI(this)
-	                      .SaveFileDialog(LocationGroup.CommonDefault, CommonResources.FileDialog_ExportFilesToZip,
+	                      .SaveFileDialog(LocationGroup.Export, CommonResources.FileDialog_ExportFilesToZip,
 	                                      DialogFilters.SaveZip).DoWork((w, path) =>
 					                                                    {
 						                                                    // ZipArchiveMode.Create cannot open an existing
