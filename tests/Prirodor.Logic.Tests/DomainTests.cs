@@ -13,7 +13,7 @@ namespace Prirodor.Logic.Tests
     /// </summary>
     public class DomainTests
     {
-        private static readonly DomainHelper Helper = CreateDomainHelper(out List, out DataFolder);
+        internal static readonly DomainHelper Helper = CreateDomainHelper(out List, out DataFolder);
         private static readonly PublicSuffixList List;
         private static readonly string DataFolder;
 

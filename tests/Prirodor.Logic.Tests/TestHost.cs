@@ -228,4 +228,45 @@ namespace Prirodor.Logic.Tests
 
         public void Dispose() => _udp.Close();
     }
+
+    /// <summary>
+    /// A whois server on 127.0.0.1 (TCP): reads the one query line, answers from the handler and
+    /// closes the connection, which ends the answer.
+    /// </summary>
+    internal sealed class LocalWhoisServer : IDisposable
+    {
+        private readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, 0);
+        private readonly Func<string, string> _handler;
+        public readonly List<string> Queries = new List<string>();
+
+        public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;
+
+        public LocalWhoisServer(Func<string, string> handler)
+        {
+            _handler = handler;
+            _listener.Start();
+            new Thread(Serve) { IsBackground = true }.Start();
+        }
+
+        private void Serve()
+        {
+            while (true)
+            {
+                TcpClient client;
+                try { client = _listener.AcceptTcpClient(); }
+                catch { return; }
+
+                using (client)
+                using (var stream = client.GetStream())
+                {
+                    var query = new StreamReader(stream, Encoding.UTF8).ReadLine();
+                    lock (Queries) Queries.Add(query);
+                    var answer = Encoding.UTF8.GetBytes(_handler(query));
+                    stream.Write(answer, 0, answer.Length);
+                }
+            }
+        }
+
+        public void Dispose() => _listener.Stop();
+    }
 }

@@ -9,9 +9,9 @@ namespace Prirodor.Logic.Implementations.Domains.Whois
     internal sealed class PrimaryWhoisServerStep : IWhoisStep
     {
         /// <summary>
-        /// Captures the non-space token after a 'word:' label.
+        /// Captures the server named on the 'refer:' or 'whois:' line of IANA's answer.
         /// </summary>
-        private static readonly Regex WhoisServerRegex = new Regex(@"^\w+:\s*(\S+)\s*$", RegexOptions.Compiled);
+        private static readonly Regex WhoisServerRegex = new Regex(@"^(?:refer|whois):[ \t]*(\S+)", RegexOptions.Compiled | RegexOptions.Multiline);
         private WhoisRecord _record;
 
         /// <summary>

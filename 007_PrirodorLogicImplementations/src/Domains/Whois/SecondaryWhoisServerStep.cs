@@ -8,7 +8,7 @@ namespace Prirodor.Logic.Implementations.Domains.Whois
         IWhoisStep
     {
         private WhoisRecord _record;
-        private static readonly Regex WhoisServerRegex = new Regex(@"^\w+:\s*(\S+)\s*$", RegexOptions.Compiled);
+        private static readonly Regex WhoisServerRegex = new Regex(@"^\w+:\s*(\S+)\s*$", RegexOptions.Compiled | RegexOptions.Multiline);
 
 
         /// <summary>
