@@ -36,6 +36,7 @@ using Prirodor.Logic.Implementations.Domains;
 using Prirodor.Logic.Implementations.Domains.Whois;
 using Prirodor.Logic.Implementations.Html;
 using Prirodor.Logic.Implementations.Html.Dtd;
+using Prirodor.Logic.Implementations.Net;
 using Prirodor.Logic.Implementations.Parsing;
 using Prirodor.Logic.Implementations.Plugins;
 using Prirodor.Logic.Implementations.Projects;
@@ -158,9 +159,6 @@ namespace Prirodor
             container.Register<IUrlHistory, UrlHistory>(Lifestyle.Singleton);
 
             container.Register<IApplicationLog, ApplicationLog>(Lifestyle.Singleton);
-
-            // Transient, so each resolve of a plugin host gets a new instance.
-            container.Register(typeof(IPluginHost<>), typeof(PluginHost<>), Lifestyle.Transient);
 
             container.Register<Base.Model.ITaskWorkerFactory, TaskWorkerFactory>(Lifestyle.Singleton);
             // TaskWorkerFactory resolves its workers by the closed ITaskWorker<> type; each Create

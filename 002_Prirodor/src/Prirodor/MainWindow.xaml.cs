@@ -278,14 +278,14 @@ namespace Prirodor
 			var sitePage = AnalysisHelper.GetSitePage(pageId, Engine.Analyzer);
 
 			// Get detailed type.
-			var view = target == SitePageViewTarget.Html ?
-				DetailedView.InPageHtml :
-				target == SitePageViewTarget.HttpDetail ?
-					DetailedView.InPageHttpRequest :
-					target == SitePageViewTarget.LinksToPage ?
-						DetailedView.InPageInboundLinks :
-						target == SitePageViewTarget.HttpCompare ?
-							DetailedView.InPageHttpCompare :
+			var view = target == SitePageViewTarget.Source ?
+				DetailedView.SourceCode :
+				target == SitePageViewTarget.Dom ?
+					DetailedView.Dom :
+					target == SitePageViewTarget.Hex ?
+						DetailedView.Hex :
+						target == SitePageViewTarget.Browser ?
+							DetailedView.Browser :
 							throw new ArgumentOutOfRangeException("View");
 
 			// Open pane with specified position.
@@ -303,7 +303,7 @@ namespace Prirodor
 			var sitePage = AnalysisHelper.GetSitePage(pageId, Engine.Analyzer);
 
 			// Get detailed view.
-			var detailedView = view ?? DetailedView.InPageWebPage;
+			var detailedView = view ?? DetailedView.Overview;
 
 			// Open node.
 			var @params = args.Length > 0 ? args : new object[] { sitePage };
@@ -349,7 +349,7 @@ namespace Prirodor
 			lastErrorTimer.Elapsed += OnLastErrorTimerElapsed;
 
 			// Set window icon.
-			UIHelper.ChangeWindowIcon(this, VectorIcon.Main);
+			UIHelper.ChangeWindowIcon(this, VectorIcon.LogoIcon);
 
 			// Setting the window size and position.
 			bool windowSizeSaved = MainWindowPosition.Setup(this, registrySettingsService);
@@ -569,7 +569,7 @@ namespace Prirodor
 				DispatcherPriority.Input);
 
 			// Force paint.
-			WpfHelper.DoEvents(Dispatcher, DispatcherPriority.Input);
+			WpfHelper.DoEvents(DispatcherPriority.Input);
 		}
 
 		private void UpdateCommandLineArgs()
@@ -627,7 +627,7 @@ namespace Prirodor
 							File.Exists(arg) &&
 							Path.GetExtension(arg).
 								ToLowerInvariant().
-								EndsWith(AppConstants.ProjectFileExtension))
+								EndsWith(DialogFilters.ProjectsExt))
 						{
 							Engine.OpenProjectCommand.
 								Execute(arg);
@@ -649,7 +649,7 @@ namespace Prirodor
 			if (!projectOpened)
 			{
 				string path = recentFilesHelpers.GetMostRecentFile(
-					AppConstants.ProjectGroup);
+					Logic.Implementations.RecentFilesType.ProjectsRecent);
 				// The most recent project is reopened only when one is recorded, the option is on
 				// and the file still exists. Otherwise a new empty project is created, so the
 				// engine always has a project after startup.
@@ -891,7 +891,7 @@ namespace Prirodor
 
 		private void OnFreeLabelClick(object sender, RoutedEventArgs e)
 		{
-			ApplicationLinks.Open(PermalinkUrl.SubscriptionFeatures);
+			ApplicationLinks.Open(PermalinkUrl.Licensing);
 		}
 
 		private static void SetupJumpList()
@@ -975,7 +975,7 @@ namespace Prirodor
 						if (!String.IsNullOrEmpty(extension))
 						{
 							if (extension.EndsWith(
-								AppConstants.ProjectFileExtension,
+								DialogFilters.ProjectsExt,
 								StringComparison.OrdinalIgnoreCase))
 							{
 								return;
@@ -1010,7 +1010,7 @@ namespace Prirodor
 				// Project files are opened and ".prirodor" files are imported. Any other extension
 				// does nothing, but the requery below still runs.
 				if (extension.EndsWith(
-					AppConstants.ProjectFileExtension,
+					DialogFilters.ProjectsExt,
 					StringComparison.OrdinalIgnoreCase))
 				{
 					Engine.OpenProjectCommand.Execute(path);

@@ -26,7 +26,7 @@ namespace Prirodor.CompositionRoot
         {
             switch (type)
             {
-                case UrlSourceType.Sitemaps:
+                case UrlSourceType.Sitemap:
                     return _container.GetInstance<SitemapUrlSourceWorker>();
                 case UrlSourceType.Crawler:
                     return _container.GetInstance<CrawlerUrlSourceWorker>();
