@@ -150,6 +150,15 @@ namespace Prirodor.API {
         }
         
         /// <summary>
+        ///   ASN
+        /// </summary>
+        public static string DnsListInputType_Asn {
+            get {
+                return ResourceManager.GetString("DnsListInputType_Asn", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Хост
         /// </summary>
         public static string DnsListInputType_Hostname {
@@ -164,6 +173,15 @@ namespace Prirodor.API {
         public static string DnsListInputType_IPv4 {
             get {
                 return ResourceManager.GetString("DnsListInputType_IPv4", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   IPv6 адрес
+        /// </summary>
+        public static string DnsListInputType_IPv6 {
+            get {
+                return ResourceManager.GetString("DnsListInputType_IPv6", resourceCulture);
             }
         }
         

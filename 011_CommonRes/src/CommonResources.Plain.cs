@@ -484,6 +484,26 @@ namespace Common.Res {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Data URL parse exception.
+        /// </summary>
+        public static string WarningCode_DataUrlParseException {
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString("WarningCode_DataUrlParseException", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Resource links not found.
+        /// </summary>
+        public static string WarningCode_ResourceLinksNotFound {
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString("WarningCode_ResourceLinksNotFound", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to {0}: {1}.
         /// </summary>
         public static string XsdValidator_ResultFormat {

@@ -23,6 +23,14 @@ namespace Prirodor.API.Domains
         Hostname = 0x2,
 
         [XmlEnum(Name = "All")]
-        All = 0x3
+        All = 0x3,
+
+        [Display(ResourceType = typeof(ApiResources), Name = "DnsListInputType_IPv6")]
+        [XmlEnum(Name = "IPv6")]
+        IPv6 = 0x4,
+
+        [Display(ResourceType = typeof(ApiResources), Name = "DnsListInputType_Asn")]
+        [XmlEnum(Name = "Asn")]
+        Asn = 0x8
     }
 }

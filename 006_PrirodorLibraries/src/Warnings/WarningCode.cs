@@ -322,6 +322,15 @@ namespace Prirodor.Libraries.Warnings
         DataUrlExceedsSizeLimit = 40210,
 
         /// <summary>
+        /// Data url parse exception
+        /// </summary>
+        [Display(Name = "WarningCode_DataUrlParseException", ResourceType = typeof(CommonResources))]
+        [WarningSetting(typeof(AnalysisWarningSetting), (int)AnalysisPriority.Medium)]
+        [XmlEnumValue(40211)]
+        [WarningCategory(WarningCategory.Performance, WarningSubcategory.Performance.ContentSize)]
+        DataUrlParseException = 40211,
+
+        /// <summary>
         /// Image is not cacheable
         /// </summary>
         [Display(Name = "WarningCode_ImageNotCacheable", ResourceType = typeof(CommonResources))]
@@ -440,6 +449,15 @@ namespace Prirodor.Libraries.Warnings
         [XmlEnumValue(50101)]
         [WarningCategory(WarningCategory.Html, WarningSubcategory.Html.General)]
         PageMissingFavicon = 50101,
+
+        /// <summary>
+        /// Expected resource links not found
+        /// </summary>
+        [Display(Name = "WarningCode_ResourceLinksNotFound", ResourceType = typeof(CommonResources))]
+        [WarningSetting(typeof(AnalysisWarningSetting))]
+        [XmlEnumValue(50102)]
+        [WarningCategory(WarningCategory.Html, WarningSubcategory.Html.General)]
+        ResourceLinksNotFound = 50102,
 
         /// <summary>
         /// Parser open tag unexpectedly not found

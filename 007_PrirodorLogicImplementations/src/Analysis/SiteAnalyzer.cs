@@ -506,8 +506,9 @@ namespace Prirodor.Logic.Implementations.Analysis
                     return IndexRestriction.NoRestriction;
 
                 // The order of checks decides the result. Allowed for the read user agent gives
-                // None. Explicitly disallowed for that agent gives HttpStatus. Otherwise,
-                // disallowed for "PrirodorBrokenLinks" gives SeoTip. Any other combination throws.
+                // NoRestriction. Explicitly disallowed for that agent gives RobotsTxtAll. Otherwise,
+                // disallowed for "PrirodorBrokenLinks" gives RobotsTxtThis. Any other combination
+                // throws.
                 var option = robotsFile.GetOption(url, "PrirodorBrokenLinks");
                 bool isException = (robotsFile.GetOption(url, softwareDefaults.UserAgentRead) == RobotCrawlingOption.Disallow);
 
@@ -1018,8 +1019,8 @@ namespace Prirodor.Logic.Implementations.Analysis
             // happens.
             if (project.Settings.IsException(warning.Code, warning.Url))
                 return;
-            // Connection errors keep their own severity
-            if (warning.Code != WarningCode.LinkCheckFailed)
+            // Plugin warnings keep the severity the plugin gave them; their setting holds none
+            if (warning.Code != WarningCode.PluginWarning)
                 warning.Severity = data.Summary.Settings.GetSeverity(warning.Code);
 
             analysisDataProcessor.AddWarning(warning);

@@ -40,7 +40,7 @@ namespace Prirodor.Logic.Implementations.Domains
 
 			// The IPv6 entry uses a different hostname from all.s5h.net, so both pass the hostname
 			// check.
-			this.CreateList(new Guid("be8df4b1-4076-4a66-8b70-792829b737c5"), "ipv6.all.s5h.net", "Streamlined 5-listing History Database (IPv6 for BL.SPAMCOP.NET)", DnsListInputType.None).SetOperator("127.0.0.2", endText);
+			this.CreateList(new Guid("be8df4b1-4076-4a66-8b70-792829b737c5"), "ipv6.all.s5h.net", "Streamlined 5-listing History Database (IPv6 for BL.SPAMCOP.NET)", DnsListInputType.IPv6).SetOperator("127.0.0.2", endText);
 			this.CreateList(new Guid("c15a9f0f-5b0c-4e81-9ff9-24bed799d50a"), "bl.spamcop.net", "SpamCop", DnsListInputType.IPv4).SetOperator("127.0.0.2", endText)
 				.AddReturnCodes(new Action<ObservableCollection<DnsList>>(d =>
 				{
@@ -102,7 +102,7 @@ namespace Prirodor.Logic.Implementations.Domains
 			endText1 = "Please see the hosting IP and ASN for URIBL reputation";
 
 			// The only entry that takes an ASN rather than an address as input.
-			this.CreateList(new Guid("c1acc787-8d63-4686-aba7-79af7ed1c8fe"), "sbl.spamhaus.org.asn.dnsbl.zentrum.net", "Dnsbl.zentrum.net", DnsListInputType.None).SetOperator(endText1, endText1);
+			this.CreateList(new Guid("c1acc787-8d63-4686-aba7-79af7ed1c8fe"), "sbl.spamhaus.org.asn.dnsbl.zentrum.net", "Dnsbl.zentrum.net", DnsListInputType.Asn).SetOperator(endText1, endText1);
 			this.CreateList(new Guid("afe487a6-ca96-48dd-83d9-2ecdf06eb4ce"), "in.dq.spamhaus.net", "Spamhaus Domain Names", DnsListInputType.IPv4, DnsListType.Blacklist).SetOperator("No records are provided in this mode.  Reverse query only.", "No records are provided in this mode.  Reverse query only.");
 
 			// Entries are checked only after every CreateList call has run, so a bad entry fails

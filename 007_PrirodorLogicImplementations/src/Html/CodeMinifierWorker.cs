@@ -69,7 +69,7 @@ namespace Prirodor.Logic.Implementations.Html
 
 		protected override void OnWorkerFinish(WorkerFinishEventArgs<NoWorkerType> args)
 		{
-			// If no file minified successfully, the finish status becomes SuccessWithError, even
+			// If no file minified successfully, the finish status becomes Failed, even
 			// for an interrupted run.
 			if (Collection.Count(i => i.Success) == 0)
 				args.Status = WorkerFinishStatus.Failed;

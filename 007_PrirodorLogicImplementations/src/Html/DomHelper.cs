@@ -449,7 +449,6 @@ namespace Prirodor.Logic.Implementations.Html
 				case HtmlNodeType.Element:
 					return DomNodeType.Element;
 				case HtmlNodeType.Comment:
-					// HTML comments have no own DomNodeType and map to the generic Node.
 					return DomNodeType.Comment;
 				case HtmlNodeType.Text:
 					return DomNodeType.Text;

@@ -263,7 +263,7 @@ namespace Prirodor.Logic.Implementations.Parsing
 
         // Inside head, only div and span leaves contribute text, which keeps out title, meta and
         // script content.
-        if (node.HasParent(HtmlElements.Head) && element != ElementType.Text)
+        if (node.HasParent(HtmlElements.Head) && element != ElementType.Div && element != ElementType.Span)
           continue;
 
         var texts = AnalysisHelper.GetTexts(node, element);

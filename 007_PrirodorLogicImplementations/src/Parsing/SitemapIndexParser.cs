@@ -70,8 +70,9 @@ namespace Prirodor.Logic.Implementations.Parsing
 
 		private void ParseCore()
 		{
-			// The locations are kept as written; the parsing options have no lowercasing.
-			this.SitemapIndex = SitemapIndex.LoadFromXml(_document, SitemapParsingOptions.None);
+			// URIs are lowercased while loading, so Hyperlinks hold lowercase locations, and two
+			// entries that differ only in case come out identical.
+			this.SitemapIndex = SitemapIndex.LoadFromXml(_document, SitemapParsingOptions.ConvertUriToLowerCase);
 
 			// Each location is used as both key and value, the same pair shape the other parsers
 			// produce.

@@ -47,6 +47,18 @@ namespace Prirodor.Libraries.Web.Html
         /// Text element
         /// </summary>
         [XmlEnumValue(6)]
-        Text = 6
+        Text = 6,
+
+        /// <summary>
+        /// Div element
+        /// </summary>
+        [XmlEnumValue(7)]
+        Div = 7,
+
+        /// <summary>
+        /// Span element
+        /// </summary>
+        [XmlEnumValue(8)]
+        Span = 8
     }
 }

@@ -38,6 +38,7 @@ namespace Prirodor.Libraries.Web.Sitemaps
             // skipped and only loc is kept.
             bool onlyLocation = ((options & SitemapParsingOptions.OnlyLocation) == SitemapParsingOptions.OnlyLocation);
             bool strict = ((options & SitemapParsingOptions.Strict) == SitemapParsingOptions.Strict);
+            bool lowerCase = options.HasFlag(SitemapParsingOptions.ConvertUriToLowerCase);
 
             SitemapIndex sitemap = new SitemapIndex();
 
@@ -62,10 +63,11 @@ namespace Prirodor.Libraries.Web.Sitemaps
                     string value = item1.InnerText;
                     switch (item1.Name)
                     {
-                        // The text is stored as it stands, without trimming or checks. A second
-                        // loc in the same entry overwrites the first.
+                        // The text is stored as it stands (only lowercased with
+                        // ConvertUriToLowerCase), without trimming or checks. A second loc in the
+                        // same entry overwrites the first.
                         case "loc":
-                            item.Location = value;
+                            item.Location = lowerCase ? value.ToLowerInvariant() : value;
                             break;
 
                         case "lastmod":

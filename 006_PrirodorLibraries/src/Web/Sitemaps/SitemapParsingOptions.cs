@@ -26,6 +26,11 @@ namespace Prirodor.Libraries.Web.Sitemaps
         /// <summary>
         /// Throws an error on invalid format
         /// </summary>
-        Strict = 4
+        Strict = 4,
+
+        /// <summary>
+        /// Converts the loc values to lower case
+        /// </summary>
+        ConvertUriToLowerCase = 8
     }
 }

@@ -3,6 +3,7 @@ using Prirodor.Libraries.Content;
 using Prirodor.Libraries.Http;
 using Prirodor.Libraries.Interfaces;
 using Prirodor.Libraries.Interfaces.Processors;
+using Prirodor.Libraries.Parsing;
 using Prirodor.Libraries.SEO;
 using Common;
 using System;
@@ -35,7 +36,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
             // Resource entries such as scripts or images are left out of this count. The full
             // count is still passed below as the section total.
-            var analysisPagesCount = _pages.Count(a => a.IsHtml);
+            var analysisPagesCount = _pages.Count(a => a.SupportedContentType != SupportedContentType.None);
 
             if (_summary.Errors.Count > 0)
             {

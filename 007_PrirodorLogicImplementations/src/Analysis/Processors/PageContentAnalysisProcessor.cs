@@ -299,12 +299,12 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                 }
             }
 
-            if (a.Settings.IncludeWarnings && a.Settings.IsEnabled(WarningCode.DataUrlExceedsSizeLimit))
+            if (a.Settings.IncludeWarnings && a.Settings.IsEnabled(WarningCode.DataUrlParseException))
             {
                 // Non-data-URL images ending in .svg are flagged under the data-URL code. The
                 // filter reads Link.Uri, which assumes every Link that was kept has a Uri.
                 foreach (PageImage img in images.Where(i => !i.Link.IsDataUrl && i.Link.Uri.AbsolutePath.EndsWith(".svg", StringComparison.OrdinalIgnoreCase)).ToArray())
-                    a.OnWarning(new AnalysisWarning(img.SourcePosition, WarningCode.DataUrlExceedsSizeLimit) { CustomUrl = img.GetAbsoluteUrl() });
+                    a.OnWarning(new AnalysisWarning(img.SourcePosition, WarningCode.DataUrlParseException) { CustomUrl = img.GetAbsoluteUrl() });
             }
 
             a.LinkCheckManager.Add(images, a.Page);

@@ -635,12 +635,12 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
 			if (a.Settings.IncludeWarnings)
 			{
-				if (a.Settings.IsEnabled(WarningCode.PageMissingFavicon))
+				if (a.Settings.IsEnabled(WarningCode.ResourceLinksNotFound))
 				{
 					// One warning is issued when no collected link has an expected rel, such as
 					// canonical. A page with no link elements at all also gets this warning.
 					if (!ResourceLinks.Any(i => ExpectedRels.Any(e => string.Equals(e, i.Rel, StringComparison.OrdinalIgnoreCase))))
-						a.OnWarning(new AnalysisWarning(WarningCode.PageMissingFavicon));
+						a.OnWarning(new AnalysisWarning(WarningCode.ResourceLinksNotFound));
 				}
 			}
 

@@ -274,7 +274,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Urls
         private void AbortDoWorkInt()
         {
             // Queued on the UI dispatcher because DoWork runs off the UI thread.
-            AppHub.Invoke(() => _navigation.Open(ProjectSettingsGroup.AnalyzerSetup), DispatcherPriority.Background);
+            AppHub.Invoke(() => _navigation.Open(ProjectSettingsGroup.UrlSource), DispatcherPriority.Background);
             AppHub.ShowNotification(CommonResources.Notification_LoadingUrlsFailed);
         }
         #endregion
