@@ -220,8 +220,8 @@ namespace Prirodor.Logic.Implementations.Core
                 throw new InvalidOperationException($"Cant combine {nameof(SaveFileDialog)} and {nameof(OpenFileDialog)}");
             }
 
-            // An Export action rejects this dialog.
-            if (_action.In(TaskWorkerAction.Export))
+            // An Import action rejects this dialog.
+            if (_action.In(TaskWorkerAction.Import))
             {
                 throw new InvalidOperationException($"Cant combine {nameof(SaveFileDialog)} and {_action}");
             }
@@ -237,7 +237,7 @@ namespace Prirodor.Logic.Implementations.Core
 
         /// <summary>
         /// Shows an open dialog before the work. It cannot be combined with SaveFileDialog or
-        /// PickFolder. An Import action rejects it.
+        /// PickFolder. An Export action rejects it.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ITaskWorker<TResultType> OpenFileDialog(LocationGroup group, string dialogTitle, string dialogFilter, string initFileName = null)
@@ -268,9 +268,9 @@ namespace Prirodor.Logic.Implementations.Core
                 throw new InvalidOperationException($"Cant combine {nameof(OpenFileDialog)} and {nameof(SaveFileDialog)}");
             }
 
-            if (_action.In(TaskWorkerAction.Import))
+            if (_action.In(TaskWorkerAction.Export))
             {
-                throw new InvalidOperationException($"Cant combine {nameof(SaveFileDialog)} and {_action}");
+                throw new InvalidOperationException($"Cant combine {nameof(OpenFileDialog)} and {_action}");
             }
 
             _locationGroup = group;
