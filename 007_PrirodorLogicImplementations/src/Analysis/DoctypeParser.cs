@@ -20,20 +20,21 @@ namespace Prirodor.Logic.Implementations.Analysis
     public static class DoctypeParser
     {
         /// <summary>
-        /// The identifier group takes everything between the first pair of quotes. The address
-        /// group is optional and accepts only http, https or ftp addresses.
+        /// The root element and the PUBLIC type come first. The identifier group takes everything
+        /// between the first pair of quotes. The address group is optional and accepts only http,
+        /// https or ftp addresses.
         /// </summary>
         private static readonly Regex RegexPublicIdentifier =
-            new Regex(@"PUBLIC\s+""(?<fpi>[^""]+)"""
+            new Regex(@"<!DOCTYPE\s+(?<element>[^\s>]+)\s+(?<type>PUBLIC)\s+""(?<fpi>[^""]+)"""
                       + @"([\s]+""(?<uri>(http|https|ftp)://.+)"")?",
                 RegexOptions.Compiled | RegexOptions.CultureInvariant | RegexOptions.IgnoreCase);
 
         /// <summary>
-        /// Matches a PUBLIC keyword followed by an empty quoted identifier, with an optional quoted
-        /// address after it.
+        /// Matches the root element and a PUBLIC keyword followed by an empty quoted identifier,
+        /// with an optional quoted address after it.
         /// </summary>
         private static readonly Regex RegexPublicIdentifierUriOnly =
-            new Regex(@"PUBLIC\s+""""(\s+""(?<uri>(http|https|ftp)://.+)"")?",
+            new Regex(@"<!DOCTYPE\s+(?<element>[^\s>]+)\s+(?<type>PUBLIC)\s+""""(\s+""(?<uri>(http|https|ftp)://.+)"")?",
                 RegexOptions.Compiled | RegexOptions.CultureInvariant | RegexOptions.IgnoreCase);
 
         /// <summary>
