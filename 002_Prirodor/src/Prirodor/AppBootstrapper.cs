@@ -208,7 +208,8 @@ namespace Prirodor
                 typeof(Prirodor.UI.SettingsControls.SettingsNodesBuilder),
                 typeof(Prirodor.UI.SummarizedViews.SummaryNodesBuilder),
                 typeof(Prirodor.UI.DetailedViews.DetailedNodesBuilder),
-                typeof(Prirodor.UI.ProjectSettingsControls.ProjectSettingsNodesBuilder)
+                typeof(Prirodor.UI.ProjectSettingsControls.ProjectSettingsNodesBuilder),
+                typeof(Prirodor.Extensions.PostAnalysisToolsNodesBuilder)
             });
 
             container.Register<INavigation, Navigation>(Lifestyle.Singleton);
