@@ -1,3 +1,5 @@
+using System.Collections;
+using System.Collections.Specialized;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows;
@@ -12,6 +14,15 @@ namespace Common.WPF
 	/// </summary>
 	public class CheckBoxList : ListBox
 	{
+		/// <summary>
+		/// The collection that holds the checked items (their values, where SelectedValuePath names one);
+		/// kept in step both ways with the check boxes.
+		/// </summary>
+		public static readonly DependencyProperty CheckedItemsProperty = DependencyProperty.Register(
+			nameof(CheckedItems), typeof(IList), typeof(CheckBoxList), new FrameworkPropertyMetadata(null, OnCheckedItemsChanged));
+
+		private bool _syncing;
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public CheckBoxList()
 		{
@@ -30,6 +41,76 @@ namespace Common.WPF
 			var style = new Style(typeof(ListBoxItem));
 			style.Setters.Add(new Setter(TemplateProperty, new ControlTemplate(typeof(ListBoxItem)) { VisualTree = checkBox }));
 			ItemContainerStyle = style;
+		}
+
+		public IList CheckedItems
+		{
+			get => (IList)GetValue(CheckedItemsProperty);
+			set => SetValue(CheckedItemsProperty, value);
+		}
+
+		private static void OnCheckedItemsChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+		{
+			var list = (CheckBoxList)d;
+			if (e.OldValue is INotifyCollectionChanged oldItems)
+				oldItems.CollectionChanged -= list.OnCheckedItemsCollectionChanged;
+			if (e.NewValue is INotifyCollectionChanged newItems)
+				newItems.CollectionChanged += list.OnCheckedItemsCollectionChanged;
+			list.CheckFromCheckedItems();
+		}
+
+		private void OnCheckedItemsCollectionChanged(object sender, NotifyCollectionChangedEventArgs e) => CheckFromCheckedItems();
+
+		private object ValueOf(object item) =>
+			string.IsNullOrEmpty(SelectedValuePath) || item == null ? item : item.GetType().GetProperty(SelectedValuePath)?.GetValue(item);
+
+		private void CheckFromCheckedItems()
+		{
+			if (_syncing || CheckedItems == null)
+				return;
+			_syncing = true;
+			try
+			{
+				SetSelectedItems(Items.Cast<object>().Where(i => CheckedItems.Contains(ValueOf(i))).ToArray());
+			}
+			finally
+			{
+				_syncing = false;
+			}
+		}
+
+		protected override void OnItemsChanged(NotifyCollectionChangedEventArgs e)
+		{
+			// Items leaving the list are unchecked without leaving CheckedItems.
+			_syncing = true;
+			try
+			{
+				base.OnItemsChanged(e);
+			}
+			finally
+			{
+				_syncing = false;
+			}
+			CheckFromCheckedItems();
+		}
+
+		protected override void OnSelectionChanged(SelectionChangedEventArgs e)
+		{
+			base.OnSelectionChanged(e);
+			if (_syncing || CheckedItems == null)
+				return;
+			_syncing = true;
+			try
+			{
+				foreach (var item in e.RemovedItems)
+					CheckedItems.Remove(ValueOf(item));
+				foreach (var value in e.AddedItems.Cast<object>().Select(ValueOf).Where(v => !CheckedItems.Contains(v)))
+					CheckedItems.Add(value);
+			}
+			finally
+			{
+				_syncing = false;
+			}
 		}
 
 		/// <summary>
