@@ -393,14 +393,12 @@ namespace Prirodor.Logic.Implementations.Base
         {
             if (WpfHelper.DesignMode)
             {
-                // In design mode the default of a bool key is cast to int before conversion, so a
-                // bool key here must carry an int default such as 0 or 1.
-                return Convert.ToBoolean((int)settingKey.DefaultValue);
+                return Convert.ToBoolean(settingKey.DefaultValue);
             }
             ValidateSettingKey(settingKey);
-            // Booleans are stored as "0" or "1" (see SetBool), so the text is parsed as an int
-            // first; any non-zero number reads as true.
-            return Convert.ToBoolean(Convert.ToInt32(GetValue(settingKey).ToString(), CultureInfo.InvariantCulture));
+            // Booleans are stored as "0" or "1" (see SetBool) and a key's default is a bool or an
+            // int, so the value is converted to an int first; any non-zero number reads as true.
+            return Convert.ToBoolean(Convert.ToInt32(GetValue(settingKey), CultureInfo.InvariantCulture));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -636,6 +634,21 @@ namespace Prirodor.Logic.Implementations.Base
 
         internal class SettingsDataTable : DataTable
         {
+            #region Constructors
+
+            /// <summary>
+            /// The rows are an id and its value as invariant-culture text, the columns every reader
+            /// and writer above names.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public SettingsDataTable() : base("Settings")
+            {
+                Columns.Add(Properties.Resources.Column_Id, typeof(Guid));
+                Columns.Add(Properties.Resources.Column_Value, typeof(string));
+            }
+
+            #endregion
+
             #region Properties & Indexers
 
             /// <summary>
