@@ -122,8 +122,8 @@ namespace Prirodor.Logic.Implementations.Domains
             // Creates the worker
             var worker = taskWorkerFactory.Create(CommonResources.Title_PublicSuffixList);
 
-            // Sets the saving work
-            worker.SetQuiet().DoSaveWork(IndividualWork)
+            // Sets the work, which saves the download to the list's file (no save dialog runs)
+            worker.SetQuiet().DoWork((w, p) => File.WriteAllBytes(pathToDomainSuffixesFile, IndividualWork(p)))
 
                   // Sets the finish work
                   .OnFinish(args =>
@@ -133,10 +133,10 @@ namespace Prirodor.Logic.Implementations.Domains
                        {
                            // Loads the list
                            LoadList();
-                       }
 
-                       // Calls
-                       UpdateLastUpdateDate();
+                           // Calls
+                           UpdateLastUpdateDate();
+                       }
 
                        // Finish
                        finish(args.Succeeded);
