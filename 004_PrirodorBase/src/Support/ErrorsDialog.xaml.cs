@@ -75,7 +75,7 @@ namespace Prirodor.Base.Support
 
         private void SendReport()
         {
-            if (_manager.SendReport(_report))
+            if (_manager.SendReport(_report.ToFinalReport()))
             {
                 _dialogHelper.ShowInfo(CommonResources.DialogText_ErrorReportSent, CommonResources.Title_ApplicationErrorReport);
                 // The dialog closes only after a successful send; on failure it stays open so the
