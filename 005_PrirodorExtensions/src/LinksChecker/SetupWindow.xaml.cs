@@ -22,7 +22,7 @@ namespace Prirodor.Extensions.LinksChecker
 		/// Settings change triggers OnSettingsChanged, which copies project defaults into the setup
 		/// only when the dialog was opened without an existing setup.
 		/// </summary>
-		public static readonly DependencyProperty SettingsProperty = DependencyProperty.Register( "Settings", typeof( ProjectSettings ), typeof( LinksCheckerSetup ), new PropertyMetadata( OnSettingsChanged ) );
+		public static readonly DependencyProperty SettingsProperty = DependencyProperty.Register( "Settings", typeof( ProjectSettings ), typeof( SetupWindow ), new PropertyMetadata( OnSettingsChanged ) );
 		/// <summary>
 		/// Nastavenia projektu.
 		/// </summary>
