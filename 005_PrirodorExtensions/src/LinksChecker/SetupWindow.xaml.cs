@@ -59,12 +59,12 @@ namespace Prirodor.Extensions.LinksChecker
 			_checkResourceTypesBoxList.ItemsSource = EnumDescription<Prirodor.API.LinksChecking.ResourceType>.Generate( new[] 
 			{
 				Prirodor.API.LinksChecking.ResourceType.None,
-			} );
+			}, EnumDescriptionOption.Exclude );
 
 			_checkDestinationTypesBoxList.ItemsSource = EnumDescription<Prirodor.API.Content.DestinationType>.Generate( new[]
 			{
 				Prirodor.API.Content.DestinationType.None
-			} );
+			}, EnumDescriptionOption.Exclude );
 			
 			// The checks read Settings, which OpenDialog assigns only after construction, so they
 			// wait for Loaded.
