@@ -14,32 +14,12 @@ using System.Windows;
 using System.Windows.Controls;
 namespace Prirodor.Extensions.JsCssExport
 {
-    public class SetupWindow : WindowBase, System.Windows.Markup.IComponentConnector
+    public partial class SetupWindow : WindowBase
     {
         
         private readonly JsCssExportSetup _setup;
         
         public static readonly DependencyProperty SettingsProperty;
-        
-        internal SetupWindow _window;
-        
-        internal System.Windows.Controls.TextBlock _cantRunLabel;
-        
-        internal System.Windows.Controls.StackPanel _jsPanel;
-        
-        internal System.Windows.Controls.TextBlock _noJsLabel;
-        
-        internal System.Windows.Controls.StackPanel _cssPanel;
-        
-        internal Prirodor.Base.Controls.HelpCheckBox _inPageCssCheckBox;
-        
-        internal Prirodor.Base.Controls.HelpCheckBox _importedCssCheckBox;
-        
-        internal System.Windows.Controls.TextBlock _noCssLabel;
-        
-        internal Common.WPF.SplitButton _okButton;
-        
-        private bool _contentLoaded;
         
         public JsCssExportSetup Setup
         {
@@ -142,63 +122,6 @@ namespace Prirodor.Extensions.JsCssExport
         {
             this.DialogResult = false;
             this.Close();
-        }
-        
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        public void InitializeComponent()
-        {
-            if (this._contentLoaded)
-            {
-                return;
-            }
-            this._contentLoaded = true;
-            System.Uri resourceLocater = new System.Uri("/Prirodor.Libraries;component/extension/jscssexport/setupwindow.xaml", System.UriKind.Relative);
-            System.Windows.Application.LoadComponent(this, resourceLocater);
-        }
-        
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
-        void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target)
-        {
-            switch (connectionId)
-            {
-                case 1:
-                    this._window = ((SetupWindow)(target));
-                    return;
-                case 2:
-                    this._cantRunLabel = ((System.Windows.Controls.TextBlock)(target));
-                    return;
-                case 3:
-                    this._jsPanel = ((System.Windows.Controls.StackPanel)(target));
-                    return;
-                case 4:
-                    this._noJsLabel = ((System.Windows.Controls.TextBlock)(target));
-                    return;
-                case 5:
-                    this._cssPanel = ((System.Windows.Controls.StackPanel)(target));
-                    return;
-                case 6:
-                    this._inPageCssCheckBox = ((Prirodor.Base.Controls.HelpCheckBox)(target));
-                    return;
-                case 7:
-                    this._importedCssCheckBox = ((Prirodor.Base.Controls.HelpCheckBox)(target));
-                    return;
-                case 8:
-                    this._noCssLabel = ((System.Windows.Controls.TextBlock)(target));
-                    return;
-                case 9:
-                    ((Common.WPF.SplitButton)(target)).Click += new System.Windows.RoutedEventHandler(this.CancelButton_Click);
-                    return;
-                case 10:
-                    this._okButton = ((Common.WPF.SplitButton)(target));
-                    this._okButton.Click += new System.Windows.RoutedEventHandler(this.OpenButton_Click);
-                    return;
-            }
-            this._contentLoaded = true;
         }
     }
 }
