@@ -22,7 +22,7 @@ namespace Prirodor.Extensions.LinksChecker
 		/// Settings change triggers OnSettingsChanged, which copies project defaults into the setup
 		/// only when the dialog was opened without an existing setup.
 		/// </summary>
-		public static readonly DependencyProperty SettingsProperty = DependencyProperty.Register( "Settings", typeof( ProjectSettings ), typeof( LinksCheckerSetup ), new PropertyMetadata( OnSettingsChanged ) );
+		public static readonly DependencyProperty SettingsProperty = DependencyProperty.Register( "Settings", typeof( ProjectSettings ), typeof( SetupWindow ), new PropertyMetadata( OnSettingsChanged ) );
 		/// <summary>
 		/// Nastavenia projektu.
 		/// </summary>
@@ -59,12 +59,12 @@ namespace Prirodor.Extensions.LinksChecker
 			_checkResourceTypesBoxList.ItemsSource = EnumDescription<Prirodor.API.LinksChecking.ResourceType>.Generate( new[] 
 			{
 				Prirodor.API.LinksChecking.ResourceType.None,
-			} );
+			}, EnumDescriptionOption.Exclude );
 
 			_checkDestinationTypesBoxList.ItemsSource = EnumDescription<Prirodor.API.Content.DestinationType>.Generate( new[]
 			{
 				Prirodor.API.Content.DestinationType.None
-			} );
+			}, EnumDescriptionOption.Exclude );
 			
 			// The checks read Settings, which OpenDialog assigns only after construction, so they
 			// wait for Loaded.
