@@ -407,11 +407,12 @@ namespace Prirodor.Libraries.Urls
             if (path.IndexOf("//", StringComparison.Ordinal) >= 0)
             {
                 var newPath = path.Replace("//", "/");
-                // The path is taken to be the tail of the string, so anything after it, such as a
-                // query or fragment, is replaced by the cleaned path. A single Replace turns "///"
-                // into "//" rather than "/".
-                a = a.Substring(0, a.Length - path.Length)
-                    + newPath;
+                // The query and fragment follow the cleaned path unchanged. A single Replace turns
+                // "///" into "//" rather than "/".
+                a = uri.GetLeftPart(UriPartial.Authority)
+                    + newPath
+                    + uri.Query
+                    + UrlNormalization.PickTheFragment(uri);
             }
 
             return a;
