@@ -347,7 +347,9 @@ namespace Common
 		}
 
 		/// <summary>
-		/// Counts the places where value stands in text; places do not overlap.
+		/// Counts the places where value stands in text as a whole word or words: no letter or
+		/// digit touches it on either side, so "cat" is not counted in "cats" or "category".
+		/// Places do not overlap.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static int GetNumberOfOccurrences(string value, string text, StringComparison comparison)
@@ -359,8 +361,11 @@ namespace Common
 			int index = text.IndexOf(value, comparison);
 			while (index >= 0)
 			{
-				count++;
-				index = text.IndexOf(value, index + value.Length, comparison);
+				int end = index + value.Length;
+				bool whole = (index == 0 || !char.IsLetterOrDigit(text[index - 1])) && (end == text.Length || !char.IsLetterOrDigit(text[end]));
+				if (whole)
+					count++;
+				index = text.IndexOf(value, whole ? end : index + 1, comparison);
 			}
 			return count;
 		}
