@@ -36,6 +36,10 @@ namespace Prirodor.Logic.Implementations.Analysis
         {
             _dnsLookup = dnsLookup;
             _items = new Queue<TracerouteNode>();
+            // No option or screen sets the wait for a reply; the pane may change the hops. These
+            // are the usual tracert values: 4 s per hop and at most 30 hops.
+            _timeout = 4000;
+            _maxHops = 30;
         }
 
         public int Timeout

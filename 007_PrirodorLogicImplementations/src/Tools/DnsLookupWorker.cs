@@ -28,7 +28,8 @@ namespace Prirodor.Logic.Implementations.Tools
 	public class DnsLookupWorker : StringToolWorker<NoWorkerType, DnsRecordGroup[]>, IDnsLookupWorker
 	{
 		private readonly IDnsLookup _dnsLookup;
-		private DnsRecordType _recordType;
+		// Any until the pane picks a type: DoWork then asks for every record group.
+		private DnsRecordType _recordType = DnsRecordType.Any;
 		private DnsRecordGroup[] _results;
 		private string _asString;
 
