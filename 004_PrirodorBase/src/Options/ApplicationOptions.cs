@@ -60,17 +60,17 @@ namespace Prirodor.Base.Options
         public static readonly OptionKey UseDefaultProxySettingKey =
             new OptionKey(new Guid("{092C9CB1-B9C6-4407-BD75-13D6FE278108}"), false);
         public static readonly OptionKey WebProxyHostSettingKey =
-            new OptionKey(new Guid("{HOST092C9CB1-B9C6-4407-BD75-13D6FE278108}"), string.Empty);
+            new OptionKey(new Guid("{092C9CB2-B9C6-4407-BD75-13D6FE278108}"), string.Empty);
         public static readonly OptionKey WebProxyPortSettingKey =
-            new OptionKey(new Guid("{PORT092C9CB1-B9C6-4407-BD75-13D6FE278108}"), 0);
+            new OptionKey(new Guid("{092C9CB3-B9C6-4407-BD75-13D6FE278108}"), 0);
         public static readonly OptionKey WebProxyBypassOnLocalSettingKey =
-            new OptionKey(new Guid("{BYPASS92C9CB1-B9C6-4407-BD75-13D6FE278108}"), false);
+            new OptionKey(new Guid("{092C9CB4-B9C6-4407-BD75-13D6FE278108}"), false);
         public static readonly OptionKey WebProxyCredentialsUsernameSettingKey =
-            new OptionKey(new Guid("{CRUS092C9CB1-B9C6-4407-BD75-13D6FE278108}"), string.Empty);
+            new OptionKey(new Guid("{092C9CB5-B9C6-4407-BD75-13D6FE278108}"), string.Empty);
         public static readonly OptionKey WebProxyCredentialsPasswordSettingKey =
-            new OptionKey(new Guid("{CRPW092C9CB1-B9C6-4407-BD75-13D6FE278108}"), string.Empty);
+            new OptionKey(new Guid("{092C9CB6-B9C6-4407-BD75-13D6FE278108}"), string.Empty);
         public static readonly OptionKey WebProxyCredentialsDomainSettingKey =
-            new OptionKey(new Guid("{CRDM092C9CB1-B9C6-4407-BD75-13D6FE278108}"), string.Empty);
+            new OptionKey(new Guid("{092C9CB7-B9C6-4407-BD75-13D6FE278108}"), string.Empty);
 
         /// <summary>
         /// The keys from here on set the defaults for views, clipboard suggestions and navigation.
