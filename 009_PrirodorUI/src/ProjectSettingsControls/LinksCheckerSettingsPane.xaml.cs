@@ -14,21 +14,20 @@ namespace Prirodor.UI.ProjectSettingsControls
         {
             InitializeComponent();
 
-            // The default ResourceType value is passed in, presumably to keep it out of the
-            // checkbox choices.
+            // The default ResourceType value (None) is kept out of the checkbox choices.
             _checkResourceTypesBoxList.ItemsSource = EnumDescription<ResourceType>.Generate(
                 new ResourceType[]
                 {
                     default(ResourceType)
-                });
+                }, EnumDescriptionOption.Exclude);
 
-            // The default DestinationType value is passed in the same way for the destination
+            // The default DestinationType value is kept out in the same way for the destination
             // list.
             _checkDestinationTypesBoxList.ItemsSource = EnumDescription<DestinationType>.Generate(
                 new DestinationType[]
                 {
                     default(DestinationType)
-                });
+                }, EnumDescriptionOption.Exclude);
 
             // Unlike the checkbox lists, nothing is excluded here, so the mode combo box gets
             // every value.
