@@ -24,7 +24,7 @@ namespace Prirodor.UI.Wizards
 			Description = CommonResources.SeoDuplicateContentWizardPart_Text_Description;
 			// The array passed to Generate is an exclusion list, so the default PageArea value is
 			// not offered as a check box.
-			_duplicateContentCheckBoxList.ItemsSource = EnumDescription<PageArea>.Generate(new[] { default(PageArea) });
+			_duplicateContentCheckBoxList.ItemsSource = EnumDescription<PageArea>.Generate(new[] { default(PageArea) }, EnumDescriptionOption.Exclude);
 			// Nothing on this page is required, so the wizard can move on at once.
 			CanContinue = true;
 		}
