@@ -20,11 +20,12 @@ namespace Prirodor.UI
 	public class ProjectRecentFiles : IProjectRecentFiles
 	{
 		/// <summary>
-		/// Id of the recent project files list.
+		/// Id of the recent project files list: the one the engine writes and the main window
+		/// reads (RecentFilesType.ProjectsRecent).
 		/// </summary>
 		private static class Settings
 		{
-			public const string ProjectListCount = "ProjectListCount";
+			public const string ProjectsRecent = "ProjectsRecent";
 		}
 
 		private readonly IRecentFiles _recentFiles;
@@ -36,9 +37,9 @@ namespace Prirodor.UI
 
 		public void SetupRecentFiles(ItemsControl itemsControl, IEngine engine)
 		{
-			// The same list count is used here and in every later read, remove and clear call, so
+			// The same list id is used here and in every later read, remove and clear call, so
 			// they all refer to one list.
-			_recentFiles.RegisterChanged(() => FillRecentFiles(itemsControl, engine), Settings.ProjectListCount);
+			_recentFiles.RegisterChanged(() => FillRecentFiles(itemsControl, engine), Settings.ProjectsRecent);
 
             // Fill once now, because the handler above runs only when the list changes later.
             FillRecentFiles(itemsControl, engine);
@@ -51,7 +52,7 @@ namespace Prirodor.UI
         /// </summary>
         private void FillRecentFiles(ItemsControl itemsControl, IEngine engine)
         {
-            string[] array = _recentFiles.GetRecentFiles(Settings.ProjectListCount);
+            string[] array = _recentFiles.GetRecentFiles(Settings.ProjectsRecent);
             // Clearing first lets a change notification rebuild the whole menu without leaving
             // duplicate entries.
             itemsControl.Items.Clear();
@@ -112,7 +113,7 @@ namespace Prirodor.UI
 		/// </summary>
 		private void OnRemove(object parameter)
 		{
-						_recentFiles.Remove(Settings.ProjectListCount, (string) parameter);
+						_recentFiles.Remove(Settings.ProjectsRecent, (string) parameter);
 		}
 
 		private void OnClear(object parameter)
@@ -121,7 +122,7 @@ namespace Prirodor.UI
 						// is shown only in that case.
 						if (Locator.Instance.GetInstance<IDialogHelper>().ShowYesNo(CommonResources.DialogText_ClearRecentProjects, CommonResources.Title_RecentProjects))
             {
-                _recentFiles.Clear(Settings.ProjectListCount);
+                _recentFiles.Clear(Settings.ProjectsRecent);
 								Locator.Instance.GetInstance<IAppHub>().ShowNotification(CommonResources.Notification_RecentProjectsCleared);
             }
 		}

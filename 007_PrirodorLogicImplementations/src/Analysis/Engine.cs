@@ -1150,14 +1150,14 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 
 	private void NavigateOnAnalysisStart()
 	{
-		// Navigation does not move if the user is already inside the overview or crawler sections.
+		// Navigation does not move if the user is already inside the dashboard or detailed results.
 		if (!_navigation.SelectedNode.HasAncestors(SummarizedView.Dashboard) &&
-			!_navigation.SelectedNode.HasAncestors(SectionNode.Crawler))
+			!_navigation.SelectedNode.HasAncestors(SectionNode.Detailed))
 		{
 			switch (_optionsManager.GetEnum<AnalysisStartAction>(ApplicationOptions.AnalysisStartActionSettingKey))
 			{
 				case AnalysisStartAction.DetailedResults:
-					_navigation.Open(SectionNode.Crawler);
+					_navigation.Open(SectionNode.Detailed);
 					break;
 				case AnalysisStartAction.SummarizedDashboard:
 					_navigation.Open(SummarizedView.Dashboard);
