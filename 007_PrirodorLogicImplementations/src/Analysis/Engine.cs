@@ -499,6 +499,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 		using (ZipArchive stream = ZipFile.OpenRead(path))
 		{
 			ProjectSettings settings;
+			TimeSpan elapsed;
 			using (MemoryStream mem = new MemoryStream())
 			{
 				stream.Entries.Single(i => i.FullName == "settings.xml").Extract(mem);
@@ -510,7 +511,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 				stream.Entries.Single(i => i.FullName == "data.xml").Extract(mem);
 				AnalysisDataInfo info = (AnalysisDataInfo)DataInfoSerializer.Deserialize(mem);
 				data.Created = info.Created;
-				data.Elapsed = TimeSpan.FromMilliseconds(info.Elapsed);
+				elapsed = TimeSpan.FromMilliseconds(info.Elapsed);
 				data.UrlsTotalCount = info.UrlsTotalCount;
 				data.MinVersion = info.MinVersion;
 			}
@@ -613,6 +614,9 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 					factory.Add(page);
 				}
 			}
+			// Each Add above sets Elapsed from the import's own stopwatch; the analysis keeps its
+			// saved duration.
+			data.Elapsed = elapsed;
 
 			// Backlinks are resolved only after every page has been added, because a backlink can
 			// point to a page that is read later. Distinct stops the same backlink object from

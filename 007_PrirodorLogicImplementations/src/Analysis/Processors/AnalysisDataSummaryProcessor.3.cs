@@ -214,14 +214,14 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
             if (page.DownloadedContentLength > 0 && page.LoadTime.TotalSeconds > 0)
             {
+                // Decimal kilobytes per second, like AverageSizeKb. The average is taken where the
+                // load is added, so it counts this page's load too.
                 ChangedAction(() =>
                 {
+                    _summary.PageLoadsCollection.Add(page.DownloadedContentLength / 1000.0 / page.LoadTime.TotalSeconds);
+                    _summary.AverageSpeed = _summary.PageLoadsCollection.AverageOrDefault(a => a);
                 });
             }
-
-            // AverageOrDefault is used so an empty load collection yields a default instead of
-            // throwing.
-            _summary.AverageSpeed = _summary.PageLoadsCollection.AverageOrDefault(a => a);
         }
 
         #endregion
@@ -366,7 +366,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                         // would miss it.
                         var imageRecord =
                             _summary.ImagesCollection.SingleOrDefault(
-                                a => a.Matches(image));
+                                a => string.Equals(a.Url, image.Link.AbsoluteUrl ?? image.Url, StringComparison.Ordinal));
                         if (imageRecord == null)
                         {
                             imageRecord = new SiteImage(image.Link.AbsoluteUrl ?? image.Url, image.Link.LinkCheck);

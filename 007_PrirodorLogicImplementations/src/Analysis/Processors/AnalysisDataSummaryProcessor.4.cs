@@ -9,6 +9,7 @@ using Prirodor.Libraries.Html;
 using Prirodor.Libraries.Http;
 using Prirodor.Libraries.Interfaces;
 using Prirodor.Libraries.Interfaces.Processors;
+using Prirodor.Libraries.Load;
 using Prirodor.Libraries.SEO;
 
 namespace Prirodor.Logic.Implementations.Analysis.Processors
@@ -348,6 +349,22 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 				_summary.CertificatesCollection.Add(siteCertificate);
 			}
 			siteCertificate.Add(page.Url);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void AddContentSize(SitePage page)
+		{
+			// Pages analysed without content size carry none.
+			if (!_summary.Settings.IncludeContentSize || page.Load.ContentSize == null) return;
+			_summary.ContentSizeByPageCollection.Add(page.Load.ContentSize);
+			// One site row per content type, measured again over the pages taken so far.
+			var siteContentSize = _summary.ContentSizeCollection.SingleOrDefault(x => Equals(x.Tag, page.SupportedContentType));
+			if (siteContentSize == null)
+			{
+				siteContentSize = new SiteContentSize(Common.EnumHelper.GetDisplayName(page.SupportedContentType), page.SupportedContentType, null);
+				_summary.ContentSizeCollection.Add(siteContentSize);
+			}
+			siteContentSize.Detail = AnalysisHelper.CreateContentSizeDetail(_summary.ContentSizeByPageCollection.Select(i => i.Page).ToArray(), page.SupportedContentType);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -99,6 +99,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
             AddDoctypes(page);
             AddDtd(page);
             AddCertificates(page);
+            AddContentSize(page);
             GenerateResultsGroupSectionData();
             if (_continuousCounts)
             {
