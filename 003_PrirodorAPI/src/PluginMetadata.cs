@@ -155,6 +155,14 @@ namespace Prirodor.API
 		}
 
 		/// <summary>
+		/// A plug-in is known by its identifier, so the metadata read from a project or template
+		/// stands for the loaded plug-in's own.
+		/// </summary>
+		public override bool Equals(object obj) => obj is PluginMetadata other && other.Identifier == Identifier;
+
+		public override int GetHashCode() => Identifier.GetHashCode();
+
+		/// <summary>
 		/// The checks run in a fixed order and the first match wins, so a type matching more than
 		/// one base class is reported as Analysis before SeoTip before Report.
 		/// </summary>

@@ -39,5 +39,13 @@ namespace Prirodor.API.Content
 			// Can return null when DisplayName has not been set.
 			return DisplayName;
 		}
+
+		/// <summary>
+		/// A dictionary is known by its identifier, so the one read from a project stands for the
+		/// installed one.
+		/// </summary>
+		public override bool Equals(object obj) => obj is SpellcheckDictionaryInfo other && other.Identifier == Identifier;
+
+		public override int GetHashCode() => Identifier?.GetHashCode() ?? 0;
 	}
 }
