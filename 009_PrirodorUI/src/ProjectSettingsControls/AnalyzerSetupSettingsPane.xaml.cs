@@ -61,7 +61,7 @@ namespace Prirodor.UI.ProjectSettingsControls
         }
 
         /// <summary>
-        /// No Unchecked handler, so clearing this box leaves RemoveDuplicates true.
+        /// The box is bound to RemoveDuplicates, so clearing it sets the setting back to false.
         /// </summary>
         private void HelpCheckBox_Checked(object sender, RoutedEventArgs e)
         {
