@@ -67,7 +67,7 @@ namespace Prirodor.UI.Tools
             dynamic urlItem = UIHelper.GetGridItemDataContext(sender);
             if (urlItem != null)
             {
-                Clipboard.SetText(urlItem.url);
+                Clipboard.SetText(urlItem.Url);
                 _hub.ShowNotification(CommonResources.Notification_UrlCopiedToClipboard);
             }
         }
