@@ -38,6 +38,8 @@ namespace Prirodor.Logic.Implementations.Domains
         {
             m_DnsLookup = dnsLookup;
             m_DnsListLookup = dnsListLookup;
+            // A zero wait reports every list as timed out; the pane may change it.
+            m_Timeout = 4000;
         }
 
         #endregion
