@@ -1355,12 +1355,18 @@ namespace Prirodor.Libraries.Analysis
          [MethodImpl(MethodImplOptions.NoInlining)]
          get
          {
-            // Elapsed time comes straight from the stopwatch field, and the constructor never sets
-            // that field. Reading this before Stopwatch is assigned throws NullReferenceException,
-            // and that includes reading it during export.
-            return this.stopwatch.Elapsed;
+            // Elapsed time comes from the stopwatch field, and the constructor never sets that
+            // field. Reading this before Stopwatch is assigned throws NullReferenceException, and
+            // that includes reading it during export. An imported analysis adds its saved time.
+            return this.stopwatch.Elapsed + this.ElapsedBefore;
          }
       }
+
+      /// <summary>
+      /// The duration saved with an imported analysis; its own stopwatch then stays at zero.
+      /// </summary>
+      [XmlIgnore]
+      public TimeSpan ElapsedBefore { get; internal set; }
 
       [XmlIgnore]
       public DashboardSummary DashboardSummary

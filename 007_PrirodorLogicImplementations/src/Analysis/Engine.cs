@@ -614,9 +614,6 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 					factory.Add(page);
 				}
 			}
-			// Each Add above sets Elapsed from the import's own stopwatch; the analysis keeps its
-			// saved duration.
-			data.Elapsed = elapsed;
 
 			// Backlinks are resolved only after every page has been added, because a backlink can
 			// point to a page that is read later. Distinct stops the same backlink object from
@@ -658,6 +655,11 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 			}
 
 			factory.FinishSummary();
+			// Each Add above sets Elapsed from the import's own stopwatch; the analysis and its
+			// summary keep the saved duration.
+			data.Summary.Stopwatch = new System.Diagnostics.Stopwatch();
+			data.Summary.ElapsedBefore = elapsed;
+			data.Elapsed = elapsed;
 		}
 		return data;
 	}
