@@ -23,11 +23,13 @@ namespace Prirodor.Libraries.Content
 
         /// <summary>
         /// The comparison is ordinal and case-sensitive. Addresses that differ only in letter case
-        /// or escaping count as different images. A null item, or an item with no Link, throws.
+        /// or escaping count as different images. An image without an absolute address is known
+        /// by its own, the key its record is made with. A null item, or an item with no Link,
+        /// throws.
         /// </summary>
         public bool Matches(PageImage item)
         {
-            return String.Equals(Url, item.Link.AbsoluteUrl, StringComparison.Ordinal);
+            return String.Equals(Url, item.Link.AbsoluteUrl ?? item.Url, StringComparison.Ordinal);
         }
     }
 

@@ -366,7 +366,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                         // would miss it.
                         var imageRecord =
                             _summary.ImagesCollection.SingleOrDefault(
-                                a => string.Equals(a.Url, image.Link.AbsoluteUrl ?? image.Url, StringComparison.Ordinal));
+                                a => a.Matches(image));
                         if (imageRecord == null)
                         {
                             imageRecord = new SiteImage(image.Link.AbsoluteUrl ?? image.Url, image.Link.LinkCheck);
