@@ -6,7 +6,7 @@ namespace Common.Tests
     // The keywords analyzer and the page SEO analysis count a keyword's places in the page text
     // with GetNumberOfOccurrences, ignoring case, and divide by the text's word count for density:
     // the count must be of whole words.
-    public class ToolsTests
+    public class TextHelperTests
     {
         [Fact]
         public void KeywordCountsWholeWordsOnly()
