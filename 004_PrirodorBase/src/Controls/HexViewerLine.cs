@@ -28,7 +28,7 @@ namespace Prirodor.Base.Controls
         /// Represents the underlying dependency property for <see cref="Chunk"/>.
         /// </summary>
         public static readonly DependencyProperty ChunkProperty = DependencyProperty.Register(
-            "Chunk", typeof(BytesChunk), typeof(HexViewerLine));
+            "Chunk", typeof(BytesChunk), typeof(HexViewerLine), new PropertyMetadata(null, ChunkChanged));
 
         /// <summary>
         /// Represents the underlying dependency property for <see cref="Columns"/>.
@@ -138,9 +138,8 @@ namespace Prirodor.Base.Controls
             // The hub is resolved once per line and used to report clipboard copies.
             _hub = Locator.Instance.GetInstance<IAppHub>();
             InitializeComponent();
-            // The line follows its DataContext. Chunk has no change callback, so setting it alone
-            // does not rebuild the content; a rebuild happens only when Columns, TextEncoding or
-            // OffsetNumberSystem change.
+            // The line follows its DataContext; the line is drawn again when Chunk, Columns,
+            // TextEncoding or OffsetNumberSystem change.
             DataContextChanged += (sender, args) => Chunk = DataContext as BytesChunk;
             LostFocus +=
                 (sender, args) =>
@@ -161,6 +160,14 @@ namespace Prirodor.Base.Controls
             ((HexViewerLine)d).OnContentChanged();
         }
 
+        private static void ChunkChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            // The viewer's settings may reach the line before its chunk: it is drawn and its
+            // search match looked up again once the chunk is there.
+            ((HexViewerLine)d).OnContentChanged();
+            ((HexViewerLine)d).SearchText();
+        }
+
         private static void SearchText(DependencyObject c, DependencyPropertyChangedEventArgs d)
         {
             ((HexViewerLine)c).SearchText();
@@ -177,9 +184,10 @@ namespace Prirodor.Base.Controls
 
         private void OnContentChanged()
         {
-            // Rebuilds the whole line from scratch and needs a non-null Chunk, which is
-            // dereferenced below.
+            // Rebuilds the whole line from scratch; without a chunk it stays empty.
             Content = null;
+            if (Chunk == null)
+                return;
             var grid = new Grid();
             // Grid columns: 0 is the offset, 1..Columns are the bytes, and the text part follows
             // at Columns + 2.
