@@ -10,8 +10,8 @@ namespace Prirodor.UI.DetailedViews
         /// </summary>
         public RssDetailedPane()
         {
-            // This pane declares no grid or ribbon, so no ribbon binding or selection wiring is
-            // set up.
+            // This pane's grid has no ribbon and no selection, so no ribbon binding or selection
+            // wiring is set up.
             this.InitializeComponent();
         }
     }

@@ -44,8 +44,8 @@ namespace Prirodor.UI.DetailedViews
 
 		protected override void SelectedItemChanged()
 		{
-			// Assumes SelectedItem is non-null here; a null selection would throw.
-			_sourceCodeViewer.SourceCode = SelectedItem.OuterXml;
+			// The selection is cleared when the grid gets another page's items.
+			_sourceCodeViewer.SourceCode = SelectedItem?.OuterXml;
 		}
 
 		protected override void OnBottomContentChanged()

@@ -47,8 +47,9 @@ namespace Prirodor.UI.DetailedViews
         /// <inheritdoc/>
         protected override void SelectedItemChanged()
         {
-            // Shows the chosen entry's XML; when SelectedItem is null this line throws.
-            this._sourceCodeViewer.SourceCode = this.SelectedItem.OuterXml;
+            // Shows the chosen entry's XML; the selection is cleared when the grid gets another
+            // page's items.
+            this._sourceCodeViewer.SourceCode = this.SelectedItem?.OuterXml;
         }
 
         /// <inheritdoc/>
