@@ -51,10 +51,12 @@ namespace Prirodor.UI.SummarizedViews
 
         protected override void SelectedItemChanged()
         {
-            // Both old bindings are cleared first, so the details control that doesn't fit the new
-            // selection stops showing the previous entry.
+            // Both old bindings are cleared first, and only the details control that fits the new
+            // selection is shown (both share one cell).
             BindingOperations.ClearBinding(_domainControl, DataContextProperty);
             BindingOperations.ClearBinding(_hostControl, DataContextProperty);
+            _domainControl.Visibility = SelectedItem is DomainInfo ? Visibility.Visible : Visibility.Collapsed;
+            _hostControl.Visibility = SelectedItem is HostInfo ? Visibility.Visible : Visibility.Collapsed;
 
             var p=SelectedItem as DomainInfo;
             if (p!=null)
