@@ -59,7 +59,7 @@ namespace Prirodor.UI.ResultControls
       {
         // Both the occurrence and the current LinkCheck are passed so the detailed view can show
         // the link together with its check; nothing is opened when the row has no LinkOccurrence.
-        _appHub.NavigateResult(item.PageId, DetailedView.LinksChecker, new object[2] { item, LinkCheck });
+        _appHub.NavigateResult(item.PageId, DetailedView.LinkOccurrences, new object[2] { item, LinkCheck });
       }
     }
 
