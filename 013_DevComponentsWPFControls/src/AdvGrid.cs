@@ -125,6 +125,10 @@ namespace DevComponents.WPF.Controls
 		public static readonly DependencyProperty LockRowHeaderWidthProperty = DependencyProperty.Register("LockRowHeaderWidth", typeof(bool), typeof(AdvGrid), new UIPropertyMetadata(false));
 		public static readonly DependencyProperty LockRowHeightsProperty = DependencyProperty.Register("LockRowHeights", typeof(bool), typeof(AdvGrid), new UIPropertyMetadata(false));
 		public static readonly DependencyProperty RowDetailsTemplateProperty = DependencyProperty.Register("RowDetailsTemplate", typeof(DataTemplate), typeof(AdvGrid), new UIPropertyMetadata(null));
+		/// <summary>
+		/// Content shown above the column headers; the program places a grid's data filter there.
+		/// </summary>
+		public static readonly DependencyProperty TopContentProperty = DependencyProperty.Register("TopContent", typeof(object), typeof(AdvGrid), new UIPropertyMetadata(null));
 		public static readonly DependencyProperty RowDetailsShowModeProperty = DependencyProperty.Register("RowDetailsShowMode", typeof(AdvGridRowDetailsShowMode), typeof(AdvGrid), new UIPropertyMetadata(AdvGridRowDetailsShowMode.ShowWhenRowSelected, (s, e) => ((AdvGrid)s).HandleRowDetailsShowModeChanged((AdvGridRowDetailsShowMode)e.OldValue, (AdvGridRowDetailsShowMode)e.NewValue)));
 		/// <summary>
 		/// NaN means the width is automatic. Changing it rebuilds the panel's horizontal scroll
@@ -399,6 +403,12 @@ namespace DevComponents.WPF.Controls
 		{
 			get { return (DataTemplate)GetValue(RowDetailsTemplateProperty); }
 			set { SetCurrentValue(RowDetailsTemplateProperty, value); }
+		}
+
+		public object TopContent
+		{
+			get { return GetValue(TopContentProperty); }
+			set { SetValue(TopContentProperty, value); }
 		}
 
 		/// <summary>

@@ -1,5 +1,6 @@
 using Prirodor.Base;
 using Prirodor.Base.App;
+using Prirodor.Base.DataFilters;
 using Prirodor.Base.IO;
 using Prirodor.Base.Model;
 using Prirodor.Base.Net;
@@ -12,6 +13,7 @@ using Common.WPF;
 using System;
 using System.Linq.Expressions;
 using System.Windows;
+using System.Windows.Data;
 using DevComponents.WPF.Controls;
 
 namespace Prirodor.UI.Panes
@@ -63,10 +65,19 @@ namespace Prirodor.UI.Panes
 
         /// <summary>
         /// The selector names a property of this pane, e.g. () =&gt; Items binds the ribbon's Item
-        /// to this.Items; it is read only for its name, never invoked.
+        /// to this.Items; it is read only for its name, never invoked. T, the selected item's type,
+        /// is the grid's row type: the grid's data filter works on its properties.
         /// </summary>
         protected void SetRibbonBinding<T>(ResultRibbon ribbon, Expression<Func<T>> selectorExpression, AdvGrid grid)
         {
+            // The data filter above the rows filters the view of the grid's items and shows while
+            // the grid's DataFiltering.IsOpen is set; the ribbon reads ObjectType when given the grid.
+            DataFiltering.SetObjectType(grid, typeof(T));
+            var filter = new DataFilter();
+            filter.SetBinding(DataFilter.DataProperty, new Binding(nameof(AdvGrid.ItemsSource)) { Source = grid });
+            filter.SetBinding(VisibilityProperty, new Binding { Source = grid, Path = new PropertyPath(DataFiltering.IsOpenProperty), Converter = BooleanToVisibilityConverter.Default });
+            grid.TopContent = filter;
+
             ribbon.DataGrid = grid;
             
             // The grid must be assigned before the binding is set up so the ribbon has its target
