@@ -78,7 +78,9 @@ namespace Prirodor.UI.DetailedViews.Filters
 
 		private void OnChecked(object sender, RoutedEventArgs e)
 		{
-			SiteAnalyzer.Data.FilteredItems.ContentTypes.Add(Type);
+			// The box is also ticked by its binding when the filter already holds the type.
+			if (!SiteAnalyzer.Data.FilteredItems.ContentTypes.Contains(Type))
+				SiteAnalyzer.Data.FilteredItems.ContentTypes.Add(Type);
 		}
 
 		#endregion

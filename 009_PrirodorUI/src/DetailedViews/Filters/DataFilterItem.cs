@@ -62,7 +62,9 @@ namespace Prirodor.UI.DetailedViews.Filters
 
 		private void CheckedHandler(object sender, RoutedEventArgs r)
 		{
-			SiteAnalyzer.Data.FilteredItems.DataFilters.Add(Type);
+			// The box is also ticked by its binding when the filter already holds the view.
+			if (!SiteAnalyzer.Data.FilteredItems.DataFilters.Contains(Type))
+				SiteAnalyzer.Data.FilteredItems.DataFilters.Add(Type);
 		}
 
 		public DataFilterItem()
