@@ -86,10 +86,10 @@ namespace Prirodor.Base.Model
                 DependencyProperty.Register("BottomContentPadding", typeof(Thickness), typeof(ContentPane),
                     new PropertyMetadata(new Thickness(10)));
 
-            // The bottom content ratio defaults to 1.4.
+            // The bottom content ratio (main content height : bottom content height) defaults to 1.4.
             BottomContentRatioProperty =
                 DependencyProperty.Register("BottomContentRatio", typeof(double), typeof(ContentPane),
-                    new PropertyMetadata(1.4));
+                    new PropertyMetadata(1.4, (d, e) => ((ContentPane) d).UpdateBottomContentRow()));
 
             RightBorderVisibilityProperty =
                 DependencyProperty.Register("RightBorderVisibility", typeof(Visibility), typeof(ContentPane),
@@ -144,6 +144,18 @@ namespace Prirodor.Base.Model
             // Mouse-wheel input on the pane's scroll viewer goes through PaneScrolling before the
             // viewer handles it.
             _scrollViewer.PreviewMouseWheel += ScrollViewer_PreviewMouseWheel;
+            UpdateBottomContentRow();
+        }
+
+        /// <summary>
+        /// Splits the height between the main content (row 1) and the bottom content (row 2) in the
+        /// ratio BottomContentRatio; without bottom content its row takes no height.
+        /// </summary>
+        private void UpdateBottomContentRow()
+        {
+            if (_grid == null) return;
+            _grid.RowDefinitions[1].Height = new GridLength(BottomContentRatio, GridUnitType.Star);
+            _grid.RowDefinitions[2].Height = BottomContent == null ? new GridLength(0) : new GridLength(1, GridUnitType.Star);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -580,6 +592,7 @@ namespace Prirodor.Base.Model
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void OnBottomContentPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
+            ((ContentPane) d).UpdateBottomContentRow();
             ((ContentPane) d).OnBottomContentChanged();
         }
 
