@@ -321,7 +321,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 
 			if (!quiet && _navigation.SelectedNode?.Tag is not ProjectSettingsGroup)
 			{
-				_navigation.Open(ProjectSettingsGroup.AnalyzerSetup);
+				_navigation.Open(ProjectSettingsGroup.UrlSource);
 			}
 
 			return true;
@@ -1030,11 +1030,11 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 
 		_appHub.ShowNotification(CommonResources.Notification_NewProjectCreated);
 
-		// A null or false parameter means an interactive creation, which opens the crawler
+		// A null or false parameter means an interactive creation, which opens the URL source
 		// settings. Passing true keeps the current view.
 		if (parameter == null || !(bool)parameter)
 		{
-			_navigation.Open(ProjectSettingsGroup.AnalyzerSetup);
+			_navigation.Open(ProjectSettingsGroup.UrlSource);
 		}
 	}
 
@@ -1073,7 +1073,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 
 		if (!Analyzer.Project.UrlSource.CanLoadUrls)
 		{
-			_navigation.Open(ProjectSettingsGroup.AnalyzerSetup);
+			_navigation.Open(ProjectSettingsGroup.UrlSource);
 			_dialogHelper.ShowStop(CommonResources.DialogText_SpecifyUrlSource, CommonResources.Title_AnalysisStart);
 			return;
 		}
