@@ -87,8 +87,9 @@ namespace Prirodor.Logic.Implementations.Analysis
                         UpdateUrlInput(exception: ex);
                     }
                     // Error responses still carry a status code, which is recorded the same as a
-                    // successful one.
+                    // successful one; the chain ends with them.
                     response = ex.Response;
+                    url = null;
                 }
                 stopWatch.Stop();
 
