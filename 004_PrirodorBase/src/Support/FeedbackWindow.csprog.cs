@@ -244,7 +244,8 @@ namespace Prirodor.Base.Support
             Feedback.Screenshot = bytes;
 
             _viewer.SourceBytes = bytes;
-            _viewer.Source = "feedback_screenshot.png";
+            // The viewer writes the bytes itself and takes only the file name from this absolute Uri.
+            _viewer.Source = "file:///feedback_screenshot.png";
         }
 
         /// <summary>
