@@ -184,9 +184,9 @@ namespace Prirodor.Base.Controls
 
                 if (EditItemTemplate == null)
                 {
-                    var editFactory = new FrameworkElementFactory(typeof(TextTokenControl));
+                    var editFactory = new FrameworkElementFactory(typeof(EditTextTokenControl));
                     editFactory.SetBinding(FrameworkElement.DataContextProperty, new Binding());
-                    // The default editor is a TextTokenControl bound to the item itself, with
+                    // The default editor is an EditTextTokenControl bound to the item itself, with
                     // MemberPath selecting the string member to edit.
                     editFactory.SetValue(TextTokenControl.MemberPathProperty, MemberPath);
                     EditItemTemplate = new DataTemplate { VisualTree = editFactory };
@@ -194,10 +194,10 @@ namespace Prirodor.Base.Controls
 
                 if (ReadonlyItemTemplate == null)
                 {
-                    var readonlyFactory = new FrameworkElementFactory(typeof(TextBlock));
+                    var readonlyFactory = new FrameworkElementFactory(typeof(ReadonlyTextTokenControl));
                     readonlyFactory.SetBinding(FrameworkElement.DataContextProperty, new Binding());
-                    // The read-only fallback is a plain TextBlock with the item as its DataContext
-                    // and MemberPath set as an attached value.
+                    // The read-only fallback is a ReadonlyTextTokenControl with the item as its
+                    // DataContext, showing the member MemberPath names.
                     readonlyFactory.SetValue(TextTokenControl.MemberPathProperty, MemberPath);
                     ReadonlyItemTemplate = new DataTemplate { VisualTree = readonlyFactory };
                 }
