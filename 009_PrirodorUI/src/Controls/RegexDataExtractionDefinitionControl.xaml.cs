@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 using System.Windows;
 using System.Windows.Controls;
@@ -27,6 +28,8 @@ namespace Prirodor.UI.Controls
 
             _targetComboBox.ItemsSource = EnumDescription<API.Content.RegexDataExtractionTarget>.Generate(false);
 
+            DataContextChanged += (sender, e) => UpdateOptions();
+
             IsVisibleChanged += (sender, e) =>
                 {
                     // Focus waits for ContextIdle so the text box is laid out and focusable once
@@ -37,6 +40,20 @@ namespace Prirodor.UI.Controls
         }
 
         private bool _isUpdatingOptions;
+
+        /// <summary>
+        /// Ticks each option box whose flag is set in Definition.Options; the flag keeps these
+        /// changes from being written back.
+        /// </summary>
+        void UpdateOptions()
+        {
+            if (Definition == null)
+                return;
+
+            using (new Suspend(delegate(bool suspended) { _isUpdatingOptions = suspended; }))
+                foreach (var checkBox in ((StackPanel)_optionsPopup.Child).Children.OfType<CheckBox>())
+                    checkBox.IsChecked = (Definition.Options & (RegexOptions)checkBox.Tag) != 0;
+        }
 
         void Options_Checked(object sender, RoutedEventArgs e)
         {
