@@ -152,8 +152,7 @@ namespace Prirodor.UI.Controls
 
 		private void OnCanExecuteCopyAll(object sender, CanExecuteRoutedEventArgs eventArgs)
 		{
-			// Reads Item without a null check, so this assumes a DataContext has been set.
-			eventArgs.CanExecute = Item.Suggestions.Length > 0;
+			eventArgs.CanExecute = Item != null && Item.Suggestions.Length > 0;
 		}
 
 		private void OnExecutedSave(object sender, ExecutedRoutedEventArgs eventArgs)
@@ -168,7 +167,7 @@ namespace Prirodor.UI.Controls
 
 		private void OnCanExecuteSave(object sender, CanExecuteRoutedEventArgs eventArgs)
 		{
-			eventArgs.CanExecute = Item.Suggestions.Length > 0;
+			eventArgs.CanExecute = Item != null && Item.Suggestions.Length > 0;
 		}
 	}
 }
