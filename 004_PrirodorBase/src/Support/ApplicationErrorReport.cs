@@ -261,11 +261,10 @@ namespace Prirodor.Base.Support
             // UnhandledError objects are shared with this report, not cloned.
             result.HandledErrors.AddRange(HandledErrors.Where(i => i.Include));
 
-            // With handled URLs excluded, UrlsSpecified is cleared on every kept handled error.
-            // Because the objects are shared, this also changes them as seen from the source
-            // report.
-            if (!IncludeHandledUrls)
-                result.HandledErrors.ForEach(i => i.UrlsSpecified = false);
+            // UrlsSpecified follows IncludeHandledUrls on every kept handled error. The objects are
+            // shared with the source report, so it is set both ways: a later report with the box
+            // ticked writes the URLs again.
+            result.HandledErrors.ForEach(i => i.UrlsSpecified = IncludeHandledUrls);
 
             result.UnhandledErrors.AddRange(UnhandledErrors.Where(i => i.Include));
 
