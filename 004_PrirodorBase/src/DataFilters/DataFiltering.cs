@@ -1,5 +1,7 @@
 using System;
 using System.Windows;
+using System.Windows.Data;
+using DevComponents.WPF.Controls;
 
 namespace Prirodor.Base.DataFilters
 {
@@ -11,9 +13,10 @@ namespace Prirodor.Base.DataFilters
     {
         /// <summary>
         /// Holds the item type whose members the filters work on; defaults to null when unset.
+        /// Set on an AdvGrid, it places the grid's data filter above its rows.
         /// </summary>
         public static readonly DependencyProperty ObjectTypeProperty =
-            DependencyProperty.RegisterAttached("ObjectType", typeof(Type), typeof(DataFiltering), new PropertyMetadata(null));
+            DependencyProperty.RegisterAttached("ObjectType", typeof(Type), typeof(DataFiltering), new PropertyMetadata(null, OnObjectTypeChanged));
 
         public static readonly DependencyProperty IsOpenProperty =
             DependencyProperty.RegisterAttached("IsOpen", typeof(bool), typeof(DataFiltering),
@@ -58,6 +61,24 @@ namespace Prirodor.Base.DataFilters
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void ToggleIsOpen(DependencyObject obj)
         { SetIsOpen(obj, !GetIsOpen(obj)); }
+
+        /// <summary>
+        /// The data filter above an AdvGrid's rows filters the view of the grid's items and shows
+        /// while the grid's IsOpen is set; it reads the row type from the grid when loaded. A grid
+        /// gets one filter only, however often its row type is set.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void OnObjectTypeChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var grid = d as AdvGrid;
+            if (grid == null || e.NewValue == null || grid.TopContent is DataFilter)
+                return;
+
+            var filter = new DataFilter();
+            filter.SetBinding(DataFilter.DataProperty, new Binding(nameof(AdvGrid.ItemsSource)) { Source = grid });
+            filter.SetBinding(UIElement.VisibilityProperty, new Binding { Source = grid, Path = new PropertyPath(IsOpenProperty), Converter = BooleanToVisibilityConverter.Default });
+            grid.TopContent = filter;
+        }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static void OnIsOpenChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)

@@ -70,13 +70,9 @@ namespace Prirodor.UI.Panes
         /// </summary>
         protected void SetRibbonBinding<T>(ResultRibbon ribbon, Expression<Func<T>> selectorExpression, AdvGrid grid)
         {
-            // The data filter above the rows filters the view of the grid's items and shows while
-            // the grid's DataFiltering.IsOpen is set; the ribbon reads ObjectType when given the grid.
+            // Setting the row type places the grid's data filter above its rows (DataFiltering);
+            // the ribbon reads ObjectType when given the grid.
             DataFiltering.SetObjectType(grid, typeof(T));
-            var filter = new DataFilter();
-            filter.SetBinding(DataFilter.DataProperty, new Binding(nameof(AdvGrid.ItemsSource)) { Source = grid });
-            filter.SetBinding(VisibilityProperty, new Binding { Source = grid, Path = new PropertyPath(DataFiltering.IsOpenProperty), Converter = BooleanToVisibilityConverter.Default });
-            grid.TopContent = filter;
 
             ribbon.DataGrid = grid;
             
