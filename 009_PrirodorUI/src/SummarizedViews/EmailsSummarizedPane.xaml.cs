@@ -46,7 +46,7 @@ namespace Prirodor.UI.SummarizedViews
 
         void CopyTextMenuItemClick(object sender, RoutedEventArgs e)
         {
-            var contents = _grid.SelectedItems.Cast<PageEmail>().ToList();
+            var contents = _grid.SelectedItems.Cast<SiteEmail>().ToList();
             if (!contents.Any())
                 return;
 

@@ -47,7 +47,7 @@ namespace Prirodor.UI.SummarizedViews
 
         void CopyTextMenuItemClick(object sender, RoutedEventArgs e)
         {
-            var contents = _grid.SelectedItems.Cast<PageHeading>().ToList();
+            var contents = _grid.SelectedItems.Cast<SiteHeading>().ToList();
             if (!contents.Any())
                 return;
 
