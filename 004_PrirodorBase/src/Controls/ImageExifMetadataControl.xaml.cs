@@ -6,7 +6,7 @@ namespace Prirodor.Base.Controls
 	public partial class ImageMetadataItemControl : UserControl
 	{
 		/// <summary>
-		/// Item view for one metadata entry; its layout is an empty grid.
+		/// Item view for one metadata entry: its key and its value.
 		/// </summary>
 		public ImageMetadataItemControl()
 		{
