@@ -21,7 +21,8 @@ namespace ARSoft.Tools.Net.Dns
 
         public RecordClass RecordClass => (RecordClass) (ushort) record.RecordClass;
 
-        public int TimeToLive => record.TimeToLive;
+        // The TTL as the server gave it; DnsClient's TimeToLive counts down from the answer's arrival.
+        public int TimeToLive => record.InitialTimeToLive;
 
         /// <summary>
         /// The record's data in zone file form (for example "10 mail.example.com." for MX), as
