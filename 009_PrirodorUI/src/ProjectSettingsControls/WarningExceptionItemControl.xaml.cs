@@ -1,11 +1,7 @@
 using System.Windows;
-using Prirodor.Base.Options;
 using Prirodor.Base.UI;
-using Prirodor.Libraries.Projects;
-using Prirodor.Libraries.Warnings;
 using Common;
 using Common.Res;
-using Prirodor.UI.Dialogs;
 
 namespace Prirodor.UI.ProjectSettingsControls
 {
