@@ -361,8 +361,8 @@ namespace Prirodor
 				screen.WorkingArea) == Equality.Containing)
 			{
 				// The window is maximised when the working area fits inside 1000x900, so a small
-				// screen never gets a window larger than itself. Otherwise it is set to exactly
-				// 1000x900.
+				// screen never gets a window larger than itself. Otherwise it is set to 1000x900,
+				// limited to the size of the working area.
 				if (WpfHelper.Compare(
 					screen.WorkingArea,
 					new Rect(new Size(DefaultWidth, DefaultHeight))) == Equality.Contained)
@@ -371,8 +371,8 @@ namespace Prirodor
 				}
 				else
 				{
-					Width = DefaultWidth;
-					Height = DefaultHeight;
+					Width = Math.Min(DefaultWidth, screen.WorkingArea.Width);
+					Height = Math.Min(DefaultHeight, screen.WorkingArea.Height);
 				}
 			}
 
