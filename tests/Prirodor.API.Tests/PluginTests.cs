@@ -107,6 +107,15 @@ namespace Prirodor.API.Tests
         }
 
         [Fact]
+        public void GridShowsNullItemsAsEmptyRowsAndSkipsIndexers()
+        {
+            var table = new GridData(new[] { null, "ab" }).DataTable;
+            Assert.Equal(2, table.Rows.Count);
+            Assert.Null(table.Columns["Chars"]);
+            Assert.Equal("2", table.Rows[1]["Length"]);
+        }
+
+        [Fact]
         public void WarningAndTipMessagesMustHaveText()
         {
             var result = AnalysisPluginResult.CreateEmpty();

@@ -57,11 +57,16 @@ namespace Prirodor.API.Analysis
             PropertyInfo[] properties = null;
 			foreach (object item in items)
 			{
+				if (item == null)
+				{
+					this.DataTable.Rows.Add(this.DataTable.NewRow());
+					continue;
+				}
+
 				if (headersCreated)
 				{
-					// A null item here throws NullReferenceException. Later items of a different
-					// type may fail in GetValue, since the stored properties belong to the first
-					// type.
+					// Null items are shown as empty rows. Later items whose type does not declare
+					// a stored property show that value as empty.
 					Type type = item.GetType();
 					properties = CreateHeaders(type);
 					headersCreated = false;
@@ -70,7 +75,7 @@ namespace Prirodor.API.Analysis
 				var rowData = new List<object>();
 				foreach (PropertyInfo property in properties)
 				{
-					rowData.Add(property.GetValue(item, null));
+					rowData.Add(property.DeclaringType.IsInstanceOfType(item) ? property.GetValue(item, null) : null);
 				}
 
 				// Values go in the same order as the columns, so every row lines up with the
@@ -83,8 +88,15 @@ namespace Prirodor.API.Analysis
 		{
 			// Only public properties are used, including those with a public getter only.
 			PropertyInfo[] properties = type.GetProperties();
+			var readable = new List<PropertyInfo>();
 			foreach (PropertyInfo property in properties)
 			{
+				if (property.GetIndexParameters().Length > 0)
+				{
+					continue;
+				}
+
+				readable.Add(property);
 				var column = new DataColumn();
 				column.ColumnName = property.Name;
 				column.Caption = property.Name;
@@ -108,7 +120,7 @@ namespace Prirodor.API.Analysis
 
 				this.DataTable.Columns.Add(column);
 			}
-			return properties;
+			return readable.ToArray();
 		}
 	}
 }
