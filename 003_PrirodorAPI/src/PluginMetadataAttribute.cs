@@ -19,8 +19,8 @@ namespace Prirodor.API
 		{
 			this.Id = id;
 			this.Name = name;
-            // MinVersion has no setter, so every plugin declared through this attribute reports
-            // this fixed minimum version.
+            // Default minimum version; a plugin declared through this attribute may state
+            // its own through the MinVersion property.
             this.MinVersion = "2.0.0";
 		}
 
@@ -44,7 +44,7 @@ namespace Prirodor.API
 		/// <summary>
 		/// Gets the minimum version of Prirodor required to run plugin.
 		/// </summary>
-		public string MinVersion { get; }
+		public string MinVersion { get; set; }
 
 		#endregion
 	}
