@@ -543,6 +543,7 @@ namespace Prirodor.Base.Controls
                                 }
                             }
                             FilteredItemsSource = args.Result;
+                            _lastText = text;
                             // The popup opens only when the filter found items and closes on an
                             // empty result. Clearing the selection means Return does nothing until
                             // an item is picked with the keys or mouse.
