@@ -79,9 +79,9 @@ namespace Prirodor.Base.Controls
 
 		private void Breadcrumb_DataContextChanged(object _, DependencyPropertyChangedEventArgs __)
 		{
-			// Assumes the new DataContext is a Node; any other value makes Node null and this
-			// throws. With no children, Children and HasChildren keep their previous values.
-			if (Node.HasChildren)
+			// A DataContext that is not a Node is ignored. With no children, Children and
+			// HasChildren keep their previous values.
+			if (Node != null && Node.HasChildren)
 			{
 				// Groups and hidden nodes are never offered in the popup, and ToArray snapshots
 				// the list so later changes to Node.Children are not reflected.
@@ -127,9 +127,8 @@ namespace Prirodor.Base.Controls
 		{
 			if (Children.Any())
 			{
-				// First throws if no child is active, so one visible non-group child is expected
-				// to be active whenever the popup opens.
-				_popupListBox.SelectedItem = Children.First(i => i.IsActive);
+				// The active child is selected; when no child is active the first one is selected.
+				_popupListBox.SelectedItem = Children.FirstOrDefault(i => i.IsActive) ?? Children.First();
 				((ListBoxItem)_popupListBox.ItemContainerGenerator.ContainerFromIndex(_popupListBox.SelectedIndex)).Focus();
 			}
 		}
