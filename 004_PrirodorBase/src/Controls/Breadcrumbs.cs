@@ -36,8 +36,8 @@ namespace Prirodor.Base.Controls
 
 		private void SetNodesHierarchy()
 		{
-			// Setting Node to null throws here, because the change callback always runs this.
-			NodesHierarchy = Node.GetHierarchy();
+			// Setting Node to null clears the hierarchy, because the change callback always runs this.
+			NodesHierarchy = Node?.GetHierarchy();
 		}
 
 		/// <summary>
