@@ -247,6 +247,8 @@ namespace Prirodor.Base.Controls
                 // Generate the tree and checkboxes.
                 //
                 _treeView.Items.Clear();
+                _itemToCheckBoxLookup.Clear();
+                _treeCategoryViewItems.Clear();
 
                 var root = new TreeViewItem();
                 root.Header = _CreateSelectAllCheckBox();
@@ -419,11 +421,10 @@ namespace Prirodor.Base.Controls
             {
                 if (checkBox.IsChecked == true)
                 {
-                    if (Properties.Contains(item))
+                    if (!Properties.Contains(item))
                     {
-                        throw new Exception("Items should only contain a unique property.");
+                        Properties.Add(item);
                     }
-                    Properties.Add(item);
                 }
                 else // == false
                 {
