@@ -44,9 +44,9 @@ namespace Prirodor.Base.Controls
         public static HexSearch Create(BytesChunk chunk, int offsetStart, int offsetEnd)
         {
             var hs = new HexSearch(chunk);
-            // A start below the chunk's offset becomes 0, and any other start is kept. For
-            // example, with Offset 100, a start of 50 gives 0 and a start of 150 stays 150.
-            hs.StartIndex = offsetStart < chunk.Offset ? 0 : offsetStart;
+            // A start below the chunk's offset is raised to Offset, and any other start is kept. For
+            // example, with Offset 100, a start of 50 gives 100 and a start of 150 stays 150.
+            hs.StartIndex = offsetStart < chunk.Offset ? chunk.Offset : offsetStart;
             // An end past EndOffset is capped at EndOffset. For example, with EndOffset 300, an
             // end of 400 gives 300.
             hs.EndIndex = offsetEnd > chunk.EndOffset ? chunk.EndOffset : offsetEnd;
