@@ -122,9 +122,8 @@ namespace Prirodor.Base.Controls
             if (viewer.Data == null)
                 return;
 
-            // The search treats a character index in dataString as a byte offset. That holds only
-            // while each decoded character comes from exactly one byte, so for multi-byte UTF8
-            // text the line that gets highlighted can drift away from the match.
+            // The search finds a character index in dataString and converts it to a byte offset by
+            // decoding the bytes before it, so multi-byte UTF8 text maps onto the right line.
             viewer.dataString = viewer.TextEncoding.GetString(viewer.Data);
 
             // New data makes any earlier match position invalid, so every piece of search state is
@@ -239,7 +238,24 @@ namespace Prirodor.Base.Controls
             lastIndex = index;
             SearchActive = true;
 
-            return GetLineIndex(index);
+            return GetLineIndex(GetByteOffset(index));
+        }
+
+        private int GetByteOffset(int charIndex)
+        {
+            // The offset is the longest run of Data that decodes to no more than charIndex
+            // characters. Encoding the characters again would count an invalid byte, decoded as
+            // a replacement character, as several bytes and pass the end of binary data.
+            int low = 0, high = Data.Length;
+            while (low < high)
+            {
+                int middle = (low + high + 1) / 2;
+                if (TextEncoding.GetCharCount(Data, 0, middle) <= charIndex)
+                    low = middle;
+                else
+                    high = middle - 1;
+            }
+            return low;
         }
 
         private int GetLineIndex(int index)
@@ -251,8 +267,9 @@ namespace Prirodor.Base.Controls
 
         private void HighlightLine(int startLineIndex)
         {
-            int endPosition = lastIndex + SearchText.Length;
-            HighlightLine(startLineIndex, lastIndex, endPosition);
+            int startPosition = GetByteOffset(lastIndex);
+            int endPosition = GetByteOffset(lastIndex + SearchText.Length);
+            HighlightLine(startLineIndex, startPosition, endPosition);
         }
 
         private void HighlightLine(int startLineIndex, int startPosition, int endPosition)
@@ -343,6 +360,11 @@ namespace Prirodor.Base.Controls
                     _dialogHelper.ShowInfo(CommonResources.DialogText_EndOfDocument, CommonResources.Title_Search);
                     lastIndex = -1;
                     pos = GetIndex();
+                    if (pos == -1)
+                    {
+                        SearchItems = null;
+                        return;
+                    }
                 }
 
                 _viewer.ScrollToVerticalOffset(pos);
