@@ -163,7 +163,10 @@ namespace Prirodor.Base.Controls
             CanLoad = true;
             _progressSlider.Minimum = 0;
             // Sets the slider range in seconds so slider values map directly to seek positions.
-            _progressSlider.Maximum = _mediaPlayer.NaturalDuration.TimeSpan.TotalSeconds;
+            if (_mediaPlayer.NaturalDuration.HasTimeSpan)
+            {
+                _progressSlider.Maximum = _mediaPlayer.NaturalDuration.TimeSpan.TotalSeconds;
+            }
         }
         private void MediaPlayer_MediaEnded(object c, RoutedEventArgs d)
         {
