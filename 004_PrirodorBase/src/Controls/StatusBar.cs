@@ -65,13 +65,16 @@ namespace Prirodor.Base.Controls
 
         private void Handle_Hide()
         {
-            // Skipping when already empty avoids a dispatcher call on every hide event.
-            if (string.IsNullOrEmpty(TooltipText))
+            // Skipping when already empty avoids a needless property change on every hide event.
+            this.InvokeIfRequired(() =>
             {
-                return;
-            }
+                if (string.IsNullOrEmpty(TooltipText))
+                {
+                    return;
+                }
 
-            this.InvokeIfRequired(() => TooltipText = string.Empty, DispatcherPriority.Send);
+                TooltipText = string.Empty;
+            }, DispatcherPriority.Send);
         }
     }
 }
