@@ -142,7 +142,7 @@ namespace Prirodor.Base.Controls
                 if (_viewer == null) return false;
                 // The 0.001 tolerance absorbs floating-point layout rounding, so equal extent and
                 // viewport heights do not report a scrollable state.
-                return Math.Abs(_viewer.ExtentHeight - _viewer.ActualHeight) > 0.001;
+                return _viewer.ExtentHeight - _viewer.ActualHeight > 0.001;
             }
         }
 
