@@ -119,9 +119,14 @@ namespace Prirodor.Base.Controls
         }
         protected override void OnContentChanged(object oldContent, object newContent)
         {
-            // The handler must be removed from the old content before the base call replaces
-            // Content, since DetachDesiredHeight looks the handler's owner up through Content.
-            DetachDesiredHeight();
+            // Content already holds the new value here, so the handler is removed from
+            // oldContent directly rather than looked up through Content.
+            IDesiredHeight oldDesiredHeightContent = oldContent as IDesiredHeight;
+            if (_isDesiredHeightAttached && oldDesiredHeightContent != null)
+            {
+                oldDesiredHeightContent.DesiredHeightChanged -= OnDesiredHeightChanged;
+            }
+            _isDesiredHeightAttached = false;
             base.OnContentChanged(oldContent, newContent);
             AttachDesiredHeight();
         }
