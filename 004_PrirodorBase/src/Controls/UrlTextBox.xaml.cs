@@ -607,6 +607,10 @@ namespace Prirodor.Base.Controls
 		/// </summary>
 		private static void OnUnloaded(object sender, RoutedEventArgs e)
 		{
+			var box = sender as UrlTextBox;
+			if (box == null || box.IsInDesignMode()) return;
+			box._appHub.ClipboardChange -= box.OnClipboardChange;
+			box._urlHistory.Cleared -= box.OnHistoryCleared;
 		}
 
 		/// <summary>
