@@ -24,7 +24,8 @@ namespace Prirodor.Base.DataFilters
         {
             // Single throws when a key is missing or repeated, so a saved set must hold each key
             // exactly once.
-            CompareValue = Convert.ToDateTime(obj.Values.Single(c => c.Key == ReflectionHelper.GetXmlName(() => CompareValue)).Value);
+            string compareValue = obj.Values.Single(c => c.Key == ReflectionHelper.GetXmlName(() => CompareValue)).Value;
+            CompareValue = string.IsNullOrEmpty(compareValue) ? (DateTime?)null : Convert.ToDateTime(compareValue);
             Operator = (CompareOperator)Convert.ToInt32(obj.Values.Single(c => c.Key == ReflectionHelper.GetXmlName(() => Operator)).Value);
         }
     }
