@@ -177,9 +177,11 @@ namespace Prirodor.Base.DataFilters
 
 				var description = this.descriptions.SingleOrDefault(i => EnumEqualityComparer.Instance.Equals(i.Value, value));
 
-				// A value absent from the current descriptions adds null rather than being
-				// skipped.
-				this.SelectedItems.Add(description);
+				// A value absent from the current descriptions is skipped.
+				if (description != null)
+				{
+					this.SelectedItems.Add(description);
+				}
 			}
 		}
 
