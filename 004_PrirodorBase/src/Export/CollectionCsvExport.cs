@@ -81,8 +81,9 @@ namespace Prirodor.Base.Export
 	    /// </summary>
 	    private void RemoveLastSeparator()
 	    {
-	        // Guards against an empty builder, which happens when no columns were written yet.
-	        if (_builder.Length > 0)
+	        // Guards against an empty builder, which happens when no columns were written yet, and
+	        // against a line that already ends with a line break (a nested block or a null row).
+	        if (_builder.Length > 0 && _builder[_builder.Length - 1] != '\n')
 	        {
 	            _builder.Remove(_builder.Length - 1, 1);
 	        }
