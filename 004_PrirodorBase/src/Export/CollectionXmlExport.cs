@@ -99,7 +99,7 @@ namespace Prirodor.Base.Export
             else
             {
                 // A top-level list has no property to name it, so it falls back to the item name.
-                var name = property != null ? property.Identifier : Settings.ItemName;
+                var name = property != null ? XmlEncode(property.Identifier) : Settings.ItemName;
                 
                 _builder.AppendFormat("<{0}>", name);
                 foreach (var current in ((IEnumerable) value))
