@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.IO;
 using System.Linq;
@@ -30,6 +31,20 @@ namespace Prirodor.Base.Tests
             new Page { Url = "http://a.test/\"q\"", Size = 10 },
             new Page { Url = "http://b.test/", Size = 20 },
         };
+
+        public sealed class Line
+        {
+            [Display(Name = "Sku")]
+            [ExportProperty(Identifier = "sku")]
+            public string Sku { get; set; }
+        }
+
+        public sealed class Order
+        {
+            [Display(Name = "Lines")]
+            [ExportProperty(Identifier = "order lines")]
+            public List<Line> Lines { get; set; }
+        }
 
         private static ExportInfo CreateInfo(ExportFormatSettings settings)
         {
@@ -96,6 +111,24 @@ namespace Prirodor.Base.Tests
             Assert.Equal(2, items.Length);
             Assert.Equal("http://a.test/\"q\"", (string)items[0].Element("url"));
             Assert.Equal("20", (string)items[1].Element("size"));
+        }
+
+        [Fact]
+        public void CollectionToXml_WritesListPropertyItems()
+        {
+            var info = new ExportInfo
+            {
+                Format = ExportFormat.Xml,
+                FormatSettings = new CollectionXmlExportSettings { RootName = "orders", ItemName = "item" },
+                TargetType = typeof(Order),
+                Properties = typeof(Order).GetByType(),
+            };
+            var order = new Order { Lines = new List<Line> { new Line { Sku = "a" }, new Line { Sku = "b" } } };
+
+            var xml = XDocument.Parse(Encoding.UTF8.GetString(ExportPropertiesHelper.ExportCollection(info, new[] { order })).TrimStart('\uFEFF'));
+
+            var lines = xml.Root.Element("item").Element("orderlines").Elements("item");
+            Assert.Equal(new[] { "a", "b" }, lines.Select(i => (string)i.Element("sku")).ToArray());
         }
 
         [Fact]

@@ -439,9 +439,10 @@ namespace Prirodor.Base.Export
 					}
 
 					result.Add(item);
-					// Only class-typed enumerable properties get children, built from the
-					// collection type's own properties, with this item as parent.
-					if (item.PropertyType.IsClass && item.PropertyType.GetInterfaces().Contains(typeof(IEnumerable)))
+					// Only collection properties get children, built from the element type's own
+					// properties (PropertyType already holds the element type), with this item as
+					// parent.
+					if (item.IsCollection)
 					{
 						item.AddChildren(GetByTypeHelper(item.PropertyType, item));
 					}
