@@ -199,7 +199,7 @@ namespace Prirodor.Base.Model
                 throw new ArgumentNullOrWhiteSpaceException(nameof(fileName));
 
             // FileMode.Open throws if the file does not exist.
-            using (var reader = new StreamReader(File.Open(fileName, FileMode.Open)))
+            using (var reader = new StreamReader(File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
             {
                 var obj = (T)Serializer.Deserialize(reader);
                 SetupLoadedFile(obj);
