@@ -89,7 +89,9 @@ namespace Prirodor.Base.Model {
 				T node = backHistory.Pop();
 				AnnounceNavigation(node);
 
-				forwardHistory.Push(current);
+				if (current != null) {
+					forwardHistory.Push(current);
+				}
 				current = node;
 				AnnounceChanges();
 			}
@@ -111,7 +113,9 @@ namespace Prirodor.Base.Model {
 
 				// Skipped entries go onto the forward stack in order, so a later GoForward
 				// retraces them one at a time.
-				forwardHistory.Push(current);
+				if (current != null) {
+					forwardHistory.Push(current);
+				}
 
 				var node = default(T);
 				// Pops index + 1 entries. With back [C, B, A] (C on top) and index 1, C goes
@@ -139,7 +143,9 @@ namespace Prirodor.Base.Model {
 
 				T node = forwardHistory.Pop();
 				AnnounceNavigation(node);
-				backHistory.Push(current);
+				if (current != null) {
+					backHistory.Push(current);
+				}
 				current = node;
 				AnnounceChanges();
 			}
@@ -158,7 +164,9 @@ namespace Prirodor.Base.Model {
 					return;
 				}
 
-				backHistory.Push(current);
+				if (current != null) {
+					backHistory.Push(current);
+				}
 
 				var node = default(T);
 				for (int i = 0; i <= index; i++) {
