@@ -615,9 +615,10 @@ namespace Prirodor.Base.Model
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnNodeChanged()
         {
-            // Each new Node value subscribes this pane to that node's Closing event, which is
+            // Each new non-null Node value subscribes this pane to that node's Closing event, which is
             // routed to the overridable Panel_Closing.
-            Node.Closing += Panel_Closing;
+            if (Node != null)
+                Node.Closing += Panel_Closing;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
