@@ -986,10 +986,11 @@ namespace Prirodor.Base.Model
             var substrings = GetSubstrings(text);
             foreach (var substring in substrings)
             {
-                // The allowed edit distance shrinks as the word grows: a 4-letter word accepts a
-                // distance under 25, a 10-letter word under 10, and a 50-letter word under 2.
+                // The allowed edit distance is below the word length and shrinks as the word grows
+                // past ten letters: a 4-letter word accepts a distance under 4, a 10-letter word
+                // under 10, and a 50-letter word under 2.
                 // Above 100 letters the limit is below 1, so only an exact match passes.
-                var compareTo = 100d / substring.Length;
+                var compareTo = Math.Min(100d / substring.Length, substring.Length);
                 // Both sides are lower-cased, so the fuzzy match ignores case just like
                 // ContainsIgnoreCase.
                 if (Levenshtein.UnsafeVectorLevenshtein(query.ToLowerInvariant(), substring.ToLowerInvariant()) < compareTo)
