@@ -42,6 +42,8 @@ namespace Prirodor.Base.Ribbons {
 			if (window is null)
 				throw new InvalidOperationException();
 
+			this.Loaded -= OnLoaded;
+
 			// Key tips are numbered from 1 in the order buttons are added, so the help button,
 			// when present, always gets "1".
 			int i = 1;
@@ -61,8 +63,8 @@ namespace Prirodor.Base.Ribbons {
 				++i;
 			}
 
-			// Adding to QuickItems here means a second Loaded event (e.g. after the bar is
-			// re-parented) adds another feedback button and re-adds every item to the toolbar.
+			// The handler is detached above, so a second Loaded event (e.g. after the bar is
+			// re-parented) does not add another feedback button or re-add items to the toolbar.
 			if (this.ShowFeedback)
 				this.QuickItems.Add(new FeedbackQuickButton());
 
