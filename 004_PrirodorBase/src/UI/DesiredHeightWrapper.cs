@@ -32,6 +32,11 @@ namespace Prirodor.Base.UI
         protected override void OnContentChanged(object oldContent, object newContent)
         {
             base.OnContentChanged(oldContent, newContent);
+            if (eventsHooked && oldContent is DevComponents.WPF.Controls.AdvTabularControl oldAtc)
+            {
+                oldAtc.ItemsChanged -= OnItemsChanged;
+                eventsHooked = false;
+            }
             // Content set after loading must be hooked too, since Loaded may already have fired.
             HookEvents();
         }
@@ -53,8 +58,8 @@ namespace Prirodor.Base.UI
         {
             if (!eventsHooked) return;
 
-            // The flag stays set if the content is no longer the grid, so a later grid is not
-            // hooked.
+            // The flag is cleared only when the current content is the hooked grid; a content
+            // change unhooks the old grid before this runs.
             if (Content is DevComponents.WPF.Controls.AdvTabularControl atc)
             {
                 atc.ItemsChanged -= OnItemsChanged;
