@@ -106,6 +106,7 @@ namespace Prirodor.Extensions.DocumentExport
                 grid.IsEnabled = false;
                 grid.Visibility = System.Windows.Visibility.Collapsed;
                 noUrlsLabel.Visibility = System.Windows.Visibility.Visible;
+                setupUrls.Clear();
                 return;
             }
 
