@@ -85,7 +85,7 @@ namespace Prirodor.Extensions.MediaExport
 					if( MimeType.EndsWith( "mpeg" ) )
 						extension = "mpeg";
 					else if( MimeType.EndsWith( "3gpp" ) )
-						extension = "form";
+						extension = "3gp";
 				}
 
 				Extension = extension;
