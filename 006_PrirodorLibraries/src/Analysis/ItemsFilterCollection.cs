@@ -37,6 +37,8 @@ namespace Prirodor.Libraries.Analysis {
 		bool isFiltering;
 		bool isActive;
 		bool suspendUpdate;
+		int pendingPasses;
+		readonly object filterLock = new object();
 		ManualResetEvent filteringDoor;
 		public string FilterText {
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -218,6 +220,7 @@ namespace Prirodor.Libraries.Analysis {
 				data.FilteredItems.FilterText = FilterText;
 				data.FilteredItems.Target = Target;
 				data.FilteredItems.DataFilters.UpdateTo(DataFilters);
+				data.FilteredItems.DataFilterOperator = DataFilterOperator;
 				data.FilteredItems.ContentTypes.UpdateTo(ContentTypes);
 				data.FilteredItems.IsActive = IsActive;
 			}
@@ -287,9 +290,15 @@ namespace Prirodor.Libraries.Analysis {
 				UpdatePercentage();
 				break;
 			case NotifyCollectionChangedAction.Reset:
-				// A reset while inactive needs no refilter here.
+				// A reset while inactive needs no refilter here; the view mirrors the reference.
 				if (IsActive) {
 					ApplyFilter();
+				} else {
+					Clear();
+					foreach (SitePage p in reference) {
+						Add(p);
+					}
+					UpdatePercentage();
 				}
 				break;
 			default:
@@ -330,10 +339,12 @@ namespace Prirodor.Libraries.Analysis {
 				}
 			}
 			IsFiltering = true;
-			// A fresh, unsignalled event per run, so code waiting on FilteringDoor blocks until
-			// EndFilter sets it. Code that fetched the previous instance keeps that one, which is
-			// already set.
-			filteringDoor = new ManualResetEvent(false);
+			// A fresh, unsignalled event per run unless a pass is still pending, whose event is
+			// then kept, so code waiting on FilteringDoor blocks until the last EndFilter sets it.
+			// Code that fetched an earlier finished instance keeps that one, which is already set.
+			if (pendingPasses++ == 0) {
+				filteringDoor = new ManualResetEvent(false);
+			}
 			// The background pass reads only the cached copies of the settings, so edits made
 			// while it runs do not alter the pass in progress.
 			CopyFilterToCache();
@@ -345,6 +356,10 @@ namespace Prirodor.Libraries.Analysis {
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		void EndFilter() {
+			// Only the last pending pass finishes the run.
+			if (--pendingPasses > 0) {
+				return;
+			}
 			// Raises the single collection change before notifications are resumed, then
 			// recomputes the flags from the new contents.
 			InvokeCollectionChanged();
@@ -422,15 +437,20 @@ namespace Prirodor.Libraries.Analysis {
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		void DetailedResultsFilterInner() {
-			Clear();
-			foreach (SitePage p in reference) {
-				if (Filter(p)) {
-					Add(p);
+			try {
+				lock (filterLock) {
+					Clear();
+					foreach (SitePage p in reference) {
+						if (Filter(p)) {
+							Add(p);
+						}
+					}
 				}
+			} finally {
+				// Completion is marshalled back through the app hub at background priority, so
+				// EndFilter and its property notifications run on the dispatcher.
+				appHub.Invoke(EndFilter, DispatcherPriority.Background);
 			}
-			// Completion is marshalled back through the app hub at background priority, so
-			// EndFilter and its property notifications run on the dispatcher.
-			appHub.Invoke(EndFilter, DispatcherPriority.Background);
 		}
 	}
 }
