@@ -25,7 +25,11 @@ namespace Prirodor.Libraries.Analysis
         public int Count
         {
             get { return _count; }
-            set { _count = value; }
+            set
+            {
+                _count = value;
+                OnPropertyChanged("Count");
+            }
         }
 
         /// <summary>
@@ -42,6 +46,12 @@ namespace Prirodor.Libraries.Analysis
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
+
+        private void OnPropertyChanged(string propertyName)
+        {
+            var handler = PropertyChanged;
+            if (handler != null) { handler(this, new PropertyChangedEventArgs(propertyName)); }
+        }
 
         public void Add(string url)
         {
@@ -62,7 +72,11 @@ namespace Prirodor.Libraries.Analysis
             // Each URL is stored once even when added repeatedly, so Urls lists distinct pages
             // while Count sums every occurrence; adding "a" with 2 then "a" with 3 gives Count 5
             // and one URL.
-            if (!_urls.Contains(url)) { _urls.Add(url); }
+            if (!_urls.Contains(url))
+            {
+                _urls.Add(url);
+                OnPropertyChanged("Urls");
+            }
         }
 
         protected SiteItem()
