@@ -434,9 +434,9 @@ namespace Prirodor.Libraries.Analysis
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				// BodyName is what is written to XML and read back by the setter, so the round
-				// trip depends on GetEncoding accepting every BodyName it produces.
-				return Encoding?.BodyName;
+				// WebName is what is written to XML and read back by the setter, so the round
+				// trip depends on GetEncoding accepting every WebName it produces.
+				return Encoding?.WebName;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]

@@ -46,9 +46,9 @@ namespace Prirodor.Libraries.Html
 		{
 			get
 			{
-				// Returns the encoding's body name, such as "utf-8", or null when no encoding is
-				// set.
-				return Encoding?.BodyName;
+				// Returns the encoding's web name, such as "utf-8", which the setter reads back as
+				// the same encoding, or null when no encoding is set.
+				return Encoding?.WebName;
 			}
 			set
 			{
