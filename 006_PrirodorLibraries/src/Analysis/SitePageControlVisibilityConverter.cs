@@ -57,10 +57,12 @@ namespace Prirodor.Libraries.Analysis
             SitePage sitePage = values[0] as SitePage;
             if (sitePage == null)
                 return DependencyProperty.UnsetValue;
-            // Direct casts throw InvalidCastException if the second or third binding is not of the
-            // expected type; the binding order is settings, then the view manager.
-            ProjectSettings settings = (ProjectSettings)values[1];
-            IDetailedViewManager viewManager = (IDetailedViewManager)values[2];
+            // Settings or a view manager that is not yet resolved yields UnsetValue as well;
+            // the binding order is settings, then the view manager.
+            ProjectSettings settings = values[1] as ProjectSettings;
+            IDetailedViewManager viewManager = values[2] as IDetailedViewManager;
+            if ((settings == null && values[1] != null) || viewManager == null)
+                return DependencyProperty.UnsetValue;
             // The converter parameter picks which detailed view control this binding is for; it
             // must be a DetailedView, or the cast throws.
             DetailedView view = (DetailedView)parameter;
