@@ -1,3 +1,5 @@
+using System.IO;
+using System.Xml.Serialization;
 using Prirodor.Libraries.Content;
 using Prirodor.Libraries.LinksChecking;
 using Xunit;
@@ -16,6 +18,17 @@ namespace Prirodor.Libraries.Tests
 
             Assert.True(record.Matches(image));
             Assert.False(record.Matches(new PageImage { Url = "http://cdn.example.com/other.png", Link = new Link() }));
+        }
+
+        [Fact]
+        public void DoctypeRecordIsSavedAndLoadedBack()
+        {
+            var serializer = new XmlSerializer(typeof(SiteDoctype));
+            var writer = new StringWriter();
+            serializer.Serialize(writer, new SiteDoctype(new DoctypeDeclaration("<!DOCTYPE html>")));
+
+            var loaded = (SiteDoctype)serializer.Deserialize(new StringReader(writer.ToString()));
+            Assert.Equal("<!DOCTYPE html>", loaded.Doctype.Declaration);
         }
     }
 }

@@ -22,8 +22,8 @@ namespace Prirodor.Libraries.Content
     #region fields
 
     /// <summary>
-    /// Serialized as an XML attribute, so DoctypeDeclaration must be a type XmlSerializer can write
-    /// as a simple value.
+    /// Serialized as an XML element, so DoctypeDeclaration is written by XmlSerializer
+    /// as a complex value.
     /// </summary>
     DoctypeDeclaration doctype;
 
@@ -35,7 +35,7 @@ namespace Prirodor.Libraries.Content
     /// Gets the doctype declaration.
     /// </summary>
     [ExportProperty]
-    [XmlAttribute("doctype")]
+    [XmlElement("doctype")]
     [Display(Name = "SiteDoctype_Doctype", ResourceType = typeof(CommonResources))]
     public DoctypeDeclaration Doctype {
       [MethodImpl(MethodImplOptions.NoInlining)]
