@@ -109,8 +109,8 @@ namespace Prirodor.Libraries.Html
 		public override int GetHashCode()
 		{
 			// Combines only the two fields that Equals compares.
-			return ReflectionHelper.GetHashCodeSafe(MediaType) +
-				   ReflectionHelper.GetHashCodeSafe(Data);
+			return unchecked((MediaType == null ? 0 : StringComparer.OrdinalIgnoreCase.GetHashCode(MediaType)) +
+				   (Data == null ? 0 : Data.Aggregate(17, (h, b) => h * 31 + b)));
 		}
 	}
 }
