@@ -124,7 +124,7 @@ namespace Prirodor.Libraries.Http
 		{
 			// Only enum values that carry a description are mapped, keyed by that description. Two
 			// values with the same description would make Add throw and fail type initialization.
-			DirectivesByString = new Dictionary<string, CacheResponseDirective>();
+			DirectivesByString = new Dictionary<string, CacheResponseDirective>(StringComparer.OrdinalIgnoreCase);
 			foreach (CacheResponseDirective directive in Enum.GetValues(typeof(CacheResponseDirective)))
 			{
 				if (Common.EnumHelper.HasDescription(directive))
