@@ -343,8 +343,8 @@ namespace Prirodor.Libraries.LinksChecking
 		[XmlIgnore]
 		ILinkCheckHeader[] ILinkCheck.Headers
 		{
-			// Headers may be null, for example on a new instance, and Cast then throws.
-			get { return Headers.Cast<ILinkCheckHeader>().ToArray(); }
+			// Headers may be null, for example on a new instance; an empty array is returned then.
+			get { return (Headers ?? new LinkCheckHeader[0]).Cast<ILinkCheckHeader>().ToArray(); }
 		}
 
 		[Display(Name = "LinkCheck_IsCacheable", ResourceType = typeof(CommonResources))]
@@ -503,10 +503,9 @@ namespace Prirodor.Libraries.LinksChecking
 				if (occurence == null)
 				{
 					occurence = new LinkOccurrence(page);
-					// The collection is bound to the UI, so the add is posted to the dispatcher.
-					// Being asynchronous, it may run after the lock is released, so a later call
-					// can miss this occurrence in Occurrences and add a second one for the same
-					// page.
+					// The collection is bound to the UI, so the add is passed to the dispatcher.
+					// AppHub.Invoke waits until the dispatcher has run it, so the occurrence is in
+					// Occurrences before the lock is released and a later call finds it.
 					appHub.Invoke(() => Occurrences.Add(occurence), DispatcherPriority.Background);
 				}
 			}
