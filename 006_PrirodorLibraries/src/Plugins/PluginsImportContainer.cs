@@ -197,9 +197,9 @@ namespace Prirodor.Libraries.Plugins
             }
 
             // The first check that fails sets the reason, so a plugin with an empty name reports
-            // EmptyName even if its id is also invalid. Version.Parse throws on a null or
-            // malformed MinVersion, so one bad plugin stops the whole reload.
-            if (Version.Parse(metadata.MinVersion) > SoftwareDefaults.ProductVersion)
+            // EmptyName even if its id is also invalid. A null or malformed MinVersion
+            // marks only that plugin as not compatible.
+            if (!Version.TryParse(metadata.MinVersion, out var minVersion) || minVersion > SoftwareDefaults.ProductVersion)
             {
                 reason = PluginDisableReason.NotCompatible;
                 return false;
