@@ -165,7 +165,7 @@ namespace Prirodor.Libraries.Projects {
 		/// so repeated calls add no duplicates.
 		/// </summary>
 		public void AddException(WarningCode code, string url) {
-			if(this.IsException(code, url)) {
+			if(this.IsException(code, DetailedUrlNormalizer.NormalizeUrl(url))) {
 				return;
 			}
 
