@@ -127,7 +127,7 @@ namespace Prirodor.Libraries.Projects
             }
             else
             {
-                return obj.ToString().GetHashCode();
+                return obj.GetHashCode();
             }
         }
     }
