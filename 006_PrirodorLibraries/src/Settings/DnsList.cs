@@ -22,7 +22,7 @@ namespace Prirodor.Libraries.Settings
         #region Private fields
 
         [NotNull] static readonly Regex returnCodeRegex = new Regex(
-            @"127\.0\.0\.(?<subnet4>\d{1,3})-(?<subnet4End>\d{1,3})",
+            @"(?<subnet4>127\.0\.0\.\d{1,3})-(?<subnet4End>\d{1,3})",
             RegexOptions.Compiled);
 
         [NotNull] private readonly ObservableCollection<DnsList> returnCodes;
