@@ -32,7 +32,7 @@ namespace Prirodor.Libraries.Web.Html {
                     // Runs only when the string differs, so setting the same pattern again keeps
                     // the existing Regex. Matching ignores case and culture, so a pattern for
                     // "true" also accepts "TRUE".
-                    this.ValueRegex = new Regex(value, RegexOptions.IgnoreCase | RegexOptions.CultureInvariant);
+                    this.ValueRegex = value == null ? null : new Regex(value, RegexOptions.IgnoreCase | RegexOptions.CultureInvariant);
                 }
             }
         }
