@@ -29,7 +29,7 @@ namespace Prirodor.Libraries.Web.Html
       {
          Attribute("title", WebBrowsers.All, "W3C Core attribute.").Lock();
          Attribute("style", WebBrowsers.All, "W3C Core attribute.").Lock();
-         Attribute("class", WebBrowsers.All, "W3C Core attribute.").Html5().Regex(@"^data-[a-z0-9-]+$").Lock();
+         Attribute("class", WebBrowsers.All, "W3C Core attribute.").Html5().Regex(@"^\s*([^\s]+\s*)*$").Lock();
          Attribute("name", WebBrowsers.Firefox, "W3C Core attribute").Html5().Lock();
          Attribute("align", WebBrowsers.All, "Instructs the browser where to align the form.").Html5().IsVariable().Lock();
          Attribute("accept", WebBrowsers.All, "List of content types that the server can process.").Regex(@"^(\*\/\*)|(.+\/.+(,content-type\/.+)*)$").Lock();
@@ -42,7 +42,7 @@ namespace Prirodor.Libraries.Web.Html
          Attribute("dir", WebBrowsers.All, "Specifies the direction  of the formatting").Lock();
          Attribute("http-equiv", WebBrowsers.All, "Applies information equal to an HTTP header").Regex(IdRegEx).Lock();
          Attribute("manifest", WebBrowsers.All, "Specifies the file to make page into a web application.").Lock();
-         Attribute("lang", WebBrowsers.None, "Specifies the language of the tag.").Html5().Regex(@"/^([a-z]{2}(\-[a-z]{2})?)?$/i").Lock();
+         Attribute("lang", WebBrowsers.None, "Specifies the language of the tag.").Html5().Regex(@"(?i)^([a-z]{2}(\-[a-z]{2})?)?$").Lock();
          Attribute("longdesc", WebBrowsers.All, "Specifies a URL to a page that contains the description of the table. This attribute is meant to replace the summary attribute.").Html5().Lock();
          Attribute("media", WebBrowsers.All, "Specifies the medium the style or link element should apply for or the output device of this HTML document.").Html5().IsVariable().Lock();
       }
