@@ -179,14 +179,14 @@ namespace Prirodor.Libraries.Web.Html {
         /// </summary>
         /// <returns>This instance.</returns>
         /// <exception cref="InvalidOperationException">
-        /// If parent tag is marked as introduced in HTML5.
+        /// If parent tag is marked as not supported in HTML5.
         /// </exception>
         public HtmlAttributeDefinition Html5() {
             this.CheckLock();
 
-            // An attribute cannot be marked new in HTML5 when its parent tag is already marked new
-            // in HTML5. Global attributes have no parent and skip this check.
-            if (this.ParentTag != null && this.ParentTag.NewInHtml5) {
+            // An attribute cannot be marked new in HTML5 when its parent tag is already marked not
+            // supported in HTML5. Global attributes have no parent and skip this check.
+            if (this.ParentTag != null && this.ParentTag.NotSupportedInHtml5) {
                 throw new InvalidOperationException(string.Format("Parent tag '{0}' is not supported in HTML5. " +
                                                            "Not supported in HTML5 is applicable on tags from super to sub level, " +
                                                            "not and backwards (Description of attribute '{1}').",

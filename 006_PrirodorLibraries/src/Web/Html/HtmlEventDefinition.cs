@@ -79,15 +79,15 @@ namespace Prirodor.Libraries.Web.Html {
         /// </summary>
         /// <returns>This instance.</returns>
         /// <exception cref="InvalidOperationException">
-        /// If parent tag is marked as introduced in HTML5.
+        /// If parent tag is marked as not supported in HTML5.
         /// </exception>
         public HtmlEventDefinition Html5() {
             this.CheckLock();
 
-            // An event cannot be marked new in HTML5 when its parent tag is already marked new in
-            // HTML5. The check runs before the flag is set, so a rejected call leaves the instance
+            // An event cannot be marked new in HTML5 when its parent tag is already marked not
+            // supported in HTML5. The check runs before the flag is set, so a rejected call leaves the instance
             // unchanged.
-            if (this.ParentTag != null && this.ParentTag.NewInHtml5) {
+            if (this.ParentTag != null && this.ParentTag.NotSupportedInHtml5) {
                 throw new InvalidOperationException(string.Format("Parent tag '{0}' is not supported in HTML5. " +
                                                            "Not supported in HTML5 is applicable on tags from super to sub level, " +
                                                            "not and backwards (Description of event '{1}').",
@@ -123,7 +123,7 @@ namespace Prirodor.Libraries.Web.Html {
             if (this.ParentTag != null) {
                 // For an event with a parent, being new in HTML5 and being unsupported in HTML5
                 // exclude each other. Call NotHtml5 before Html5 would not help, because Html5
-                // does not check NotSupportedInHtml5. Global events skip this check entirely.
+                // does not check this event's NotSupportedInHtml5. Global events skip this check entirely.
                 if (this.ParentTag.NewInHtml5 || this.NewInHtml5) {
                     throw new InvalidOperationException(string.Format("Parent tag '{0}' or this tag '{1}' is introduced in HTML5. " +
                                                               "Not supported in HTML5 is applicable on tags from super to sub level, " +
