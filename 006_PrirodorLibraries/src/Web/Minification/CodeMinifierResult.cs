@@ -8,6 +8,7 @@ namespace Prirodor.Libraries.Web.Minification
 	using System;
 	using System.ComponentModel.DataAnnotations;
 	using System.Runtime.CompilerServices;
+	using System.Xml;
 	using System.Xml.Serialization;
 
 	/// <summary>
@@ -167,16 +168,32 @@ namespace Prirodor.Libraries.Web.Minification
 		/// The execution time.
 		/// </value>
 		[Display (Name = "CodeMinifierResult_ExecutionTime", ResourceType = typeof (CommonResources))]
-		[XmlElement ("execution-time")]
+		[XmlIgnore]
 		[ExportProperty]
 		public TimeSpan ExecutionTime
 		{
-			// Stored as a TimeSpan element directly, unlike the DNS records, which store durations
-			// as tick counts.
+			// Stored through ExecutionTimeValue as an XML duration string, unlike the DNS records,
+			// which store durations as tick counts.
 			[MethodImpl (MethodImplOptions.NoInlining)]
 			get;
 			[MethodImpl (MethodImplOptions.NoInlining)]
 			set;
+		}
+
+		/// <summary>
+		/// Gets or sets the execution time as an XML duration string.
+		/// </summary>
+		[XmlElement ("execution-time")]
+		public string ExecutionTimeValue
+		{
+			get
+			{
+				return XmlConvert.ToString (ExecutionTime);
+			}
+			set
+			{
+				ExecutionTime = string.IsNullOrEmpty (value) ? TimeSpan.Zero : XmlConvert.ToTimeSpan (value);
+			}
 		}
 
 		/// <summary>
