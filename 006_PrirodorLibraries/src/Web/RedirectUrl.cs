@@ -23,7 +23,7 @@ namespace Prirodor.Libraries.Web
     /// </summary>
     public class RedirectUrl : IExportable, INotifyPropertyChanged
     {
-        private readonly Uri _uri;
+        private Uri _uri;
         private int _number;
         private RequestMethod _requestMethod;
         private int _statusCode;
@@ -45,7 +45,11 @@ namespace Prirodor.Libraries.Web
         [ExportProperty]
         [XmlElement("url")]
         [Display(Name = "RedirectUrl_Url", ResourceType = typeof(CommonResources))]
-        public string Url => Uri != null ? Uri.ToString() : null;
+        public string Url
+        {
+            get { return Uri != null ? Uri.ToString() : null; }
+            set { _uri = value != null ? new Uri(value, UriKind.RelativeOrAbsolute) : null; }
+        }
 
         [ExportProperty]
         [XmlElement("request-method")]
