@@ -22,6 +22,16 @@ namespace Prirodor.Libraries.Tests
         }
 
         [Fact]
+        public void ConsecutiveLowercaseAgentsShareTheRules()
+        {
+            var robots = RobotsFile.Load("user-agent: A\nuser-agent: B\ndisallow: /private/\n", out var errors);
+
+            Assert.Empty(errors);
+            Assert.False(robots.IsAllowed(new Uri("http://example.com/private/x.html"), "A"));
+            Assert.False(robots.IsAllowed(new Uri("http://example.com/private/x.html"), "B"));
+        }
+
+        [Fact]
         public void ReportsAnInvalidLine()
         {
             RobotsFile.Load("User-agent: *\nthis is not a rule\n", out var errors);

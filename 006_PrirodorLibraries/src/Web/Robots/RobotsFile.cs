@@ -78,6 +78,8 @@ namespace Prirodor.Libraries.Web.Robots {
             string[] lines = content.Split(new string[] { "\n" }, StringSplitOptions.RemoveEmptyEntries);
             List<string> malformedErrors = new List<string>();
             RobotsFileItem item = null;
+            List<RobotsFileItem> group = new List<RobotsFileItem>();
+            bool groupOpen = false;
             foreach (string line in lines) {
                 if (!string.IsNullOrWhiteSpace(line)) {
                     string text = line.Trim();
@@ -90,25 +92,31 @@ namespace Prirodor.Libraries.Web.Robots {
                     }
                     string type = match.Groups["key"].Value;
                     string value = match.Groups["value"].Value;
-                    // Keys are compared case-sensitively, so "user-agent" or "disallow" fall
-                    // through to the invalid-line error.
-                    if (type.Equals("User-agent")) {
-                        // Every User-agent line starts a new group, even if the next line is
-                        // another User-agent. Consecutive agents therefore do not share the rules
-                        // that follow.
+                    // Keys are compared ignoring case, so "user-agent" or "disallow" are accepted.
+                    if (type.Equals("User-agent", StringComparison.OrdinalIgnoreCase)) {
+                        // Consecutive User-agent lines form one group and share the rules that
+                        // follow.
+                        if (!groupOpen)
+                            group.Clear();
                         item = new RobotsFileItem();
                         item.UserAgent = value;
                         ret.Items.Add(item);
+                        group.Add(item);
+                        groupOpen = true;
                     }
-                    else if (type.Equals("Allow") || type.Equals("Disallow")) {
+                    else if (type.Equals("Allow", StringComparison.OrdinalIgnoreCase) || type.Equals("Disallow", StringComparison.OrdinalIgnoreCase)) {
                         // Allow or Disallow lines that come before any User-agent are reported and
                         // dropped.
                         if (item == null)
                             malformedErrors.Add(TextHelper.StringFormat(CommonResources.RobotsFile_Text_UserAgentNotSpecified, text));
-                        else
-                            item.Values.Add(new RobotsFileItemValue((RobotCrawlingOption)Enum.Parse(typeof(RobotCrawlingOption), type), value));
+                        else {
+                            RobotCrawlingOption option = (RobotCrawlingOption)Enum.Parse(typeof(RobotCrawlingOption), type, true);
+                            foreach (RobotsFileItem groupItem in group)
+                                groupItem.Values.Add(new RobotsFileItemValue(option, value));
+                        }
+                        groupOpen = false;
                     }
-                    else if (type.Equals("Sitemap"))
+                    else if (type.Equals("Sitemap", StringComparison.OrdinalIgnoreCase))
                         ret.Sitemaps.Add(value);
                     else
                         malformedErrors.Add(TextHelper.StringFormat(CommonResources.RobotsFile_Text_InvalidLine, text));
@@ -199,9 +207,8 @@ namespace Prirodor.Libraries.Web.Robots {
 
             // An Allow rule overrides the chosen Disallow only when its path is strictly longer.
             // For example, "Disallow: /a" and "Allow: /a/b" give Allow for "/a/b/c", but on equal
-            // length the block wins. This uses a plain prefix test, not IsMatch, so '*' and '$'
-            // are taken literally here.
-            RobotsFileItemValue allowed = item.Values.FirstOrDefault(i => i.Option == RobotCrawlingOption.Allow && url.PathAndQuery.StartsWith(i.Path) && (disallowed == null || i.Path.Length > disallowed.Path.Length));
+            // length the block wins. This uses IsMatch, so '*' and '$' are handled as patterns.
+            RobotsFileItemValue allowed = item.Values.FirstOrDefault(i => i.Option == RobotCrawlingOption.Allow && IsMatch(url, i.Path) && (disallowed == null || i.Path.Length > disallowed.Path.Length));
             if (allowed != null)
                 return RobotCrawlingOption.Allow;
 
@@ -271,8 +278,7 @@ namespace Prirodor.Libraries.Web.Robots {
             // pattern is only anchored at the start, so it works as a prefix match.
             bool checkFullMath = TextHelper.EndsWith(path, '$');
             StringBuilder regexPath = new StringBuilder();
-            if (!checkFullMath)
-                regexPath.Append("^");
+            regexPath.Append("^");
             if (TextHelper.EndsWith(path, '$'))
                 path = path.Substring(0, path.Length - 1);
             // Each '*' becomes ".*" and everything else is escaped as literal text. For example,
