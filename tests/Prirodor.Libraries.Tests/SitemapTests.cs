@@ -35,6 +35,14 @@ namespace Prirodor.Libraries.Tests
         }
 
         [Fact]
+        public void IndexWritesLastmodInW3cDatetime()
+        {
+            var index = new SitemapIndex(new[] { new SitemapIndexItem { Location = "http://example.com/a.xml", LastModification = new System.DateTime(2024, 1, 31, 12, 0, 0, System.DateTimeKind.Utc) } });
+
+            Assert.Contains("<lastmod>2024-01-31T12:00:00Z</lastmod>", index.GenerateSitemap());
+        }
+
+        [Fact]
         public void MalformedXmlAndStrictValuesAreRejected()
         {
             Assert.Throws<XmlException>(() => Sitemap.LoadFromXml("<urlset><url><loc>http://example.com/</url>", SitemapParsingOptions.None));

@@ -273,10 +273,10 @@ namespace Prirodor.Libraries.Web.Sitemaps
             _writer.WriteElementString("loc", item.Location);
 
             // An entry with no date gets no lastmod element. The value is converted to UTC first,
-            // so 14:00 local at +02:00 is written as 12:00 GMT.
+            // so 14:00 local at +02:00 is written as 12:00:00Z.
             if (item.LastModification != null)
             {
-                _writer.WriteElementString("lastmod", item.LastModification.Value.ToUniversalTime().ToString(_culture.DateTimeFormat.RFC1123Pattern));
+                _writer.WriteElementString("lastmod", item.LastModification.Value.ToUniversalTime().ToString("yyyy-MM-dd'T'HH:mm:ss'Z'", _culture));
             }
 
             _writer.WriteEndElement();
