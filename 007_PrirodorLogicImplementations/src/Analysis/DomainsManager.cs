@@ -240,13 +240,15 @@ namespace Prirodor.Logic.Implementations.Analysis {
                     ReportProgress();
 
                     //if we have a task to execute, execute it
-                    if (_jobQueue.Count > 0) {
-                        // The next item starts as a new task from this one's finally block, which
-                        // keeps the chain going. _isRunning stays true until the queue is empty.
-                        InvokeTask(_jobQueue.Dequeue());
-                    }
-                    else {
-                        _isRunning = false;
+                    lock (_itemsLock) {
+                        if (_jobQueue.Count > 0) {
+                            // The next item starts as a new task from this one's finally block, which
+                            // keeps the chain going. _isRunning stays true until the queue is empty.
+                            InvokeTask(_jobQueue.Dequeue());
+                        }
+                        else {
+                            _isRunning = false;
+                        }
                     }
                 }
             });
@@ -342,16 +344,18 @@ namespace Prirodor.Logic.Implementations.Analysis {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static DateTime? TryParseWhoisDateTime(Regex r, string text) {
-            // A match lacking a group gives an empty Value, and int.Parse then throws. new
-            // DateTime also throws for out-of-range parts. Either exception ends the whole item
-            // through the handler in InvokeTask.
+            // A match lacking a group yields no date. new DateTime still throws for out-of-range
+            // parts, which ends the whole item through the handler in InvokeTask.
             var m = r.Match(text);
-            if (!m.Success) {
+            if (!m.Success || !m.Groups["Day"].Success || !m.Groups["Month"].Success || !m.Groups["Year"].Success) {
                 return null;
             }
 
             var day = int.Parse(m.Groups["Day"].Value);
-            var month = DateTime.ParseExact(m.Groups["Month"].Value, "MMM", CultureInfo.CurrentCulture).Month;
+            int month;
+            if (!int.TryParse(m.Groups["Month"].Value, out month)) {
+                month = DateTime.ParseExact(m.Groups["Month"].Value, "MMM", CultureInfo.CurrentCulture).Month;
+            }
             var year = int.Parse(m.Groups["Year"].Value);
             return new DateTime(year, month, day);
         }
