@@ -327,9 +327,9 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
             // Data URLs are stripped first so that base64 payloads cannot yield false address
             // matches.
             string tmp1 = AnalysisHelper.ClearDataUrl(a.Page.SourceCode);
-            // Text pages are scanned as raw source. Other pages are scanned as extracted plain
-            // text.
-            string tmp2 = a.Page.IsTextType ? tmp1 : a.Page.PlainText;
+            // Text and HTML pages are scanned as raw source. Other pages are scanned as extracted
+            // plain text.
+            string tmp2 = a.Page.IsTextType || a.Page.IsHtml ? tmp1 : a.Page.PlainText;
 
             emails.AddRange(PlainToEmails(tmp2, a, true));
 
