@@ -382,12 +382,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 					Resource.Tag = EmbeddedContentTag.Video;
 					// Only direct source children are selected. The first source that yields a
 					// link supplies Url and MimeType, and every valid source is added to Links.
-					IEnumerable<IBaseHtmlNode> Sources = Iframe.SelectNodes(@"source");
+					IEnumerable<IBaseHtmlNode> Sources = Iframe.SelectNodes(@"source") ?? Enumerable.Empty<IBaseHtmlNode>();
 
 					var Links = new List<Link>();
 
-					// Sources is enumerated without a null check, unlike the top-level SelectNodes
-					// results.
+					// When no source children are found, Sources is an empty sequence.
 					foreach (IHtmlNode Source in Sources)
 					{
 						string Href = Source.GetAttributeValue(HtmlAttributes.Src, null);
@@ -442,7 +441,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
 					var Resource = new PageEmbeddedContent();
 					Resource.Tag = EmbeddedContentTag.Audio;
-					IEnumerable<IBaseHtmlNode> Sources = Iframe.SelectNodes(@"source");
+					IEnumerable<IBaseHtmlNode> Sources = Iframe.SelectNodes(@"source") ?? Enumerable.Empty<IBaseHtmlNode>();
 
 					var Links = new List<Link>();
 
