@@ -333,10 +333,9 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
 						foreach (var word in words)
 						{
-							// This match is case-sensitive, while GetKeyword matches ignoring
-							// case, so a target keyword that differs only in case is merged into
-							// the target entry and counted there.
-							if (targetKeywordStrings.Contains(word))
+							// This match ignores case, like GetKeyword, so a target keyword that
+							// differs only in case is excluded too and not counted again.
+							if (targetKeywordStrings.Contains(word, StringComparer.OrdinalIgnoreCase))
 								continue;
 
 							var keyword = GetKeyword(keywords, word, isTargetKeyword: false);
