@@ -101,7 +101,8 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                 // An error status still carries a response, so its body and status are kept and
                 // the page goes on through the checks below with hasWebError set.
                 response = ex.Response;
-                SetBytesData(response, settings);
+                if (response != null)
+                    SetBytesData(response, settings);
 
                 loadTimeStopwatch.Stop();
 
