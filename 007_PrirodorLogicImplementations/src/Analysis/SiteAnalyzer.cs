@@ -887,8 +887,8 @@ namespace Prirodor.Logic.Implementations.Analysis
         private void DowloadSitemapIfRobotsTxtDoesntExist(Uri uri)
         {
             // The sitemap URL is built from the page URL, and each distinct sitemap URL is fetched
-            // only once per run. A failed download returns before the URL is recorded, so it is
-            // tried again for the next page on that site.
+            // only once per run. A failed download is recorded too, so it is not tried again for
+            // other pages on that site.
             lock (lockDownloadedSitemaps)
             {
                 var sitemap = Sitemap.CreateSitemapUrl(uri);
@@ -908,6 +908,7 @@ namespace Prirodor.Logic.Implementations.Analysis
                     if (Project.Settings.IncludeWarnings && Project.Settings.IsEnabled(WarningCode.MissingSitemapXml))
                         AddGlobalWarning(new AnalysisWarning(sitemap.ToString(), WarningCode.MissingSitemapXml, CommonResources.WarningText_MissingSitemapXml, ex.Message));
 
+                    downloadedSitemaps.Add(sitemap.ToString());
                     return;
                 }
 
@@ -940,9 +941,9 @@ namespace Prirodor.Logic.Implementations.Analysis
                     }
                     else if (Project.Settings.IsEnabled(WarningCode.SitemapXsdValidationResult) && !string.IsNullOrWhiteSpace(raw))
                     {
-                        // The text is re-encoded with the system default code page before
-                        // validation, so byte offsets in results follow that encoding.
-                        var validator = new XsdValidator(Encoding.Default.GetBytes(raw), XsdSchemas.SitemapSet);
+                        // The text is re-encoded as UTF-8 before validation, so byte offsets in
+                        // results follow that encoding.
+                        var validator = new XsdValidator(Encoding.UTF8.GetBytes(raw), XsdSchemas.SitemapSet);
                         string schema;
                         validator.Validate(out schema);
                         foreach (var i in validator.Results)
