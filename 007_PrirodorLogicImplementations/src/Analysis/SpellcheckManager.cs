@@ -169,10 +169,15 @@ namespace Prirodor.Logic.Implementations.Analysis
                     // The temporary extraction folder is removed on every path that returns
                     // normally. If an exception is thrown before this point, it is left behind.
                     Directory.Delete(dirToCopyFrom, true);
+                    if (overwriting)
+                        appHub.Invoke(() =>
+                        {
+                            foreach (var old in dictionaries.Where(i => i.Identifier.Equals(identifier)).ToList())
+                                dictionaries.Remove(old);
+                        }, System.Windows.Threading.DispatcherPriority.Normal);
                     var dict = LoadDict(tempDirPath);
-                    // On a reinstall the old entry is not removed from the collection, so the
-                    // dictionary appears twice until a restart. Both entries then match in
-                    // LoadDictIfNeeded, where Single throws.
+                    // On a reinstall the old entry is removed from the collection before the new
+                    // one is added, so the dictionary appears only once.
                     if (dict != null)
                         if (!overwriting)
                         {
