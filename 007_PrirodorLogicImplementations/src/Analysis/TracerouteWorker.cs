@@ -187,12 +187,15 @@ namespace Prirodor.Logic.Implementations.Analysis
 
             // Only starts a lookup directly when none is running and nothing is queued; otherwise
             // it queues the node to keep lookups in order.
-            if (!_busy && _items.Count == 0)
+            lock (_items)
             {
-                ResolvePtrRecord(item);
-                return;
+                if (!_busy && _items.Count == 0)
+                {
+                    ResolvePtrRecord(item);
+                    return;
+                }
+                _items.Enqueue(item);
             }
-            _items.Enqueue(item);
         }
 
         // Perform PTR record lookup
@@ -230,10 +233,16 @@ namespace Prirodor.Logic.Implementations.Analysis
                 {
                     // Runs even after cancellation or a failed lookup, so the next queued node is
                     // still started and the busy flag is cleared.
-                    _busy = false;
-                    if (_items.Count > 0)
+                    lock (_items)
                     {
-                        ResolvePtrRecord(_items.Dequeue());
+                        if (_items.Count > 0)
+                        {
+                            ResolvePtrRecord(_items.Dequeue());
+                        }
+                        else
+                        {
+                            _busy = false;
+                        }
                     }
                 }
             });
