@@ -196,7 +196,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Urls
                 #region Stop if response robots restrictions are detected.
                 string[] robotsValues = AnalysisHelper.GetHeaderRobots(response.Headers);
 
-                // A robots response header with noindex stops link extraction from this page,
+                // A robots response header with noindex or nofollow stops link extraction from this page,
                 // although the page itself is already in the result.
                 if (robotsValues.Any(MetaRobotsIndicatesNoIndexAndOrNoFollow))
                     return;
@@ -250,14 +250,17 @@ namespace Prirodor.Logic.Implementations.Analysis.Urls
         }
 
         /// <summary>
-        /// Despite the name, only noindex is tested; a nofollow value alone returns false.
+        /// Returns true when the value contains noindex, nofollow, or both.
         /// </summary>
         private bool MetaRobotsIndicatesNoIndexAndOrNoFollow(string value)
         {
             string remainingString;
-            if (!string.IsNullOrEmpty(value) &&
-                AnalysisHelper.ParseRobotsContent(value, out remainingString).Has(RobotContent.NoIndex))
-                return true;
+            if (!string.IsNullOrEmpty(value))
+            {
+                var content = AnalysisHelper.ParseRobotsContent(value, out remainingString);
+                if (content.Has(RobotContent.NoIndex) || content.Has(RobotContent.NoFollow))
+                    return true;
+            }
             return false;
         }
 
