@@ -250,7 +250,12 @@ namespace Prirodor.Logic.Implementations.Base
             ValidateSettingKey(settingKey);
             // A DateTime is stored as the long from ToBinary, which keeps its Kind; FromBinary
             // turns it back into the same instant and Kind.
-            return DateTime.FromBinary(GetLong(settingKey));
+            var value = GetValue(settingKey);
+            if (value is DateTime dateTime)
+            {
+                return dateTime;
+            }
+            return DateTime.FromBinary(Convert.ToInt64(value, CultureInfo.InvariantCulture));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
