@@ -99,8 +99,8 @@ namespace Prirodor.Logic.Implementations.Base
             // The array is copied out, so a caller that writes into it leaves the cached bytes
             // unchanged.
             bool success = contentBytes.TryGetValue(url, out result);
-            // A stored null comes back as a hit with a null result; calling ToArray on it throws.
-            if (success)
+            // A stored null comes back as a hit with a null result and is not copied.
+            if (success && result != null)
                 result = result.ToArray();
             return success;
         }
