@@ -41,9 +41,10 @@ namespace Prirodor.Logic.Implementations.Core
         {
             // The client receives the URL log itself, so its own fetches are recorded without
             // going through this class.
-            IWebClient webClient = new AdvancedWebClient(_urlsLog);
+            AdvancedWebClient webClient = new AdvancedWebClient(_urlsLog);
             webClient.UserAgent = _softwareDefaults.UserAgentWrite;
             webClient.Timeout = _softwareDefaults.DefaultRequestTimeout;
+            webClient.Proxy = _proxyManager.CreateProxy();
             return webClient;
         }
 
