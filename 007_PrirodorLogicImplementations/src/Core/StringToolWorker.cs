@@ -344,11 +344,12 @@ namespace Prirodor.Logic.Implementations.Core
                 SetUrlStatus();
             }
 
-            // clearFromHistory is never reset in this class, so once set, every later finish also
-            // removes the current URL from history.
+            // clearFromHistory is reset once used, so only the run that set it removes the current
+            // URL from history.
             if (clearFromHistory)
             {
                 urlInput?.RemoveFromHistory();
+                clearFromHistory = false;
             }
         }
 
