@@ -224,7 +224,23 @@ namespace Prirodor.Logic.Implementations.Core
                 }
 
                 workerEvent.Reset();
-                backgroundWorker.RunWorkerAsync(start);
+
+                // A synchronous run must not marshal its events back to the blocked caller, so
+                // the worker is started without the caller's synchronization context.
+                var callerContext = SynchronizationContext.Current;
+                if (!start.RunAsync)
+                {
+                    SynchronizationContext.SetSynchronizationContext(null);
+                }
+
+                try
+                {
+                    backgroundWorker.RunWorkerAsync(start);
+                }
+                finally
+                {
+                    SynchronizationContext.SetSynchronizationContext(callerContext);
+                }
 
                 if (!start.RunAsync)
                 {
@@ -400,8 +416,8 @@ namespace Prirodor.Logic.Implementations.Core
         {
             var args = (WorkerProgressEventArgs<TProgressType>) e.UserState;
 
-            // This runs on the thread that started the worker. The Progress setter raises a change
-            // only when the value differs.
+            // For an asynchronous run this runs on the thread that started the worker. The
+            // Progress setter raises a change only when the value differs.
             Progress = e.ProgressPercentage;
 
             OnWorkerProgress(args);
