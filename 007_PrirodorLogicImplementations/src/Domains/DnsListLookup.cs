@@ -145,6 +145,7 @@ namespace Prirodor.Logic.Implementations.Domains
             }
             else
             {
+                var baseQuery = query;
                 query = string.Join(".", query, list.Hostname);
                 IPAddress[] ipAddresses = null;
                 var time = TimeSpan.Zero;
@@ -184,10 +185,11 @@ namespace Prirodor.Logic.Implementations.Domains
                                 var returnCodeCount = GetReturnCodes(list, code).Length;
                                 // When several entries share the same return code text, an address
                                 // match alone can't tell them apart. Each such entry is queried
-                                // again through LookupServer, which applies its own timeout.
+                                // again through LookupServer under its own hostname, or the
+                                // list's when it has none, with its own timeout.
                                 if (returnCodeCount > 1)
                                 {
-                                    result.Add(this.LookupServer(code, query, timeout, type, input));
+                                    result.Add(this.LookupServer(code, string.IsNullOrEmpty(code.Hostname) ? query : baseQuery, timeout, type, input));
                                 }
                                 else
                                 {
