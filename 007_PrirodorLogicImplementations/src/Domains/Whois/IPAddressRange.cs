@@ -60,7 +60,8 @@ namespace Prirodor.Logic.Implementations.Domains.Whois
             //Asterix
             else if (Regex.Match(ipRangeString, @"^(\d{1,3}\.\d{1,3}\.\d{1,3}\.)\*$").Success)
             {
-                _begin = _end = IPAddress.Parse(ipRangeString);
+                _begin = IPAddress.Parse(ipRangeString.Replace("*", "0"));
+                _end = IPAddress.Parse(ipRangeString.Replace("*", "255"));
             }
             //Range
             else
