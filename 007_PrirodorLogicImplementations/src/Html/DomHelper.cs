@@ -246,10 +246,16 @@ namespace Prirodor.Logic.Implementations.Html
 					}
 				}
 
-				// The name is not regex-escaped, and the first matching close tag is taken, so
-				// nested same-name elements end at the inner close.
+				// The name is not regex-escaped; close tags of nested same-name elements are
+				// skipped so the element ends at its own close.
 				var rgxForElement = new Regex(@"</\s*" + element.GetOriginalName() + @"\s*>");
+				var nestedCount = 0;
+				foreach (var descendant in element.Descendants())
+					if (!descendant.IsEmpty && string.Equals(descendant.GetOriginalName(), element.GetOriginalName(), StringComparison.Ordinal))
+						nestedCount++;
 				var matchedForElement = rgxForElement.Match(contentFromStart);
+				for (var i = 0; i < nestedCount && matchedForElement.Success; i++)
+					matchedForElement = matchedForElement.NextMatch();
 				if (!matchedForElement.Success)
 					return 0;
 
