@@ -50,6 +50,14 @@ namespace Prirodor.Logic.Tests
         }
 
         [Fact]
+        public void ParseContent_TakesTheValueOfAFormulaCellNotItsFormula()
+        {
+            Parse(Xlsx(new Cell { CellReference = "C2", CellFormula = new CellFormula("B2*2"), CellValue = new CellValue("84") }),
+                "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet", out var xlsx);
+            Assert.Equal(new[] { "Name", "Apples", "42", "84" }, Lines(xlsx));
+        }
+
+        [Fact]
         public void ParseContent_ReadsRssTitlesAndSitemapLinks()
         {
             const string rss = "<?xml version=\"1.0\"?><rss version=\"2.0\"><channel><title>Site news</title>" +
@@ -123,7 +131,7 @@ namespace Prirodor.Logic.Tests
             }
         }
 
-        private static byte[] Xlsx()
+        private static byte[] Xlsx(params Cell[] moreCells)
         {
             using (var stream = new MemoryStream())
             {
@@ -136,8 +144,8 @@ namespace Prirodor.Logic.Tests
                     var sheetPart = workbook.AddNewPart<WorksheetPart>();
                     sheetPart.Worksheet = new Worksheet(new SheetData(
                         new Row(new Cell { CellReference = "A1", DataType = CellValues.SharedString, CellValue = new CellValue("0") }),
-                        new Row(new Cell { CellReference = "A2", DataType = CellValues.SharedString, CellValue = new CellValue("1") },
-                                new Cell { CellReference = "B2", CellValue = new CellValue("42") })));
+                        new Row(new[] { new Cell { CellReference = "A2", DataType = CellValues.SharedString, CellValue = new CellValue("1") },
+                                new Cell { CellReference = "B2", CellValue = new CellValue("42") } }.Concat(moreCells))));
                     workbook.Workbook.AppendChild(new Sheets(new Sheet { Id = workbook.GetIdOfPart(sheetPart), SheetId = 1, Name = "Sheet1" }));
                 }
                 return stream.ToArray();

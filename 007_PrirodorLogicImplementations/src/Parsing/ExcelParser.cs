@@ -143,7 +143,7 @@ namespace Prirodor.Logic.Implementations.Parsing
     [MethodImpl(MethodImplOptions.NoInlining)]
     private string GetCellValue(Cell cell)
     {
-      var innerText = cell.InnerText;
+      var innerText = cell.CellValue != null ? cell.CellValue.Text : cell.InnerText;
 
       // Cells without a data type, such as numbers, keep their raw inner text.
       if (cell.DataType != null)
