@@ -110,15 +110,18 @@ namespace Prirodor.Logic.Implementations.Plugins
 
 			PluginPackage package = new PluginPackage(softwareDefaults, tempDir);
 			package.Load(pluginsManager);
-			// The temp copy is deleted right after loading, so later checks work only from what
-			// the loaded package holds.
-			appTemp.DeleteDirectory(tempDir);
 
 			string[] signedFilesNames;
 
 			// Add-ons must not bundle the host's own signed assemblies; every matching file name
 			// is listed in the message.
-			if (ContainsAppAssemblies(package.Files, out signedFilesNames))
+			bool containsAppAssemblies = ContainsAppAssemblies(package.Files, out signedFilesNames);
+
+			// The temp copy is deleted after the signature check, so later checks work only from what
+			// the loaded package holds.
+			appTemp.DeleteDirectory(tempDir);
+
+			if (containsAppAssemblies)
 			{
 				throw new PackageValidationException(TextHelper.StringFormat(CommonResources.PluginDeploy_Text_ContainsAppAssemblies, string.Join(Environment.NewLine, signedFilesNames)));
 			}
