@@ -214,6 +214,10 @@ namespace Prirodor.Logic.Implementations.Plugins
 					CreatePackage(existingInstalled);
 					DeleteDirectory(directory);
 				}
+				else if (installedPackage != null && _installedPackages.Packages.Remove(installedPackage))
+				{
+					UpdatePackagesFile();
+				}
 				throw;
 			}
 		}
@@ -253,6 +257,7 @@ namespace Prirodor.Logic.Implementations.Plugins
 			{
 				AddPackage(installed);
 			}
+			Directory.CreateDirectory(_pluginDirectory);
 			//Removes package directory which is not saved in config file.
 			foreach (var directory in Directory.GetDirectories(_pluginDirectory))
 			{
@@ -471,7 +476,7 @@ namespace Prirodor.Logic.Implementations.Plugins
 			}
 			try
 			{
-				using (var streamReader = new StreamReader(File.Open(manifest, FileMode.Open)))
+				using (var streamReader = new StreamReader(File.Open(manifest, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
 				{
 					return (PluginPackageInfo)PluginPackageInfo.Serializer.Deserialize(streamReader);
 				}
@@ -497,7 +502,7 @@ namespace Prirodor.Logic.Implementations.Plugins
 			}
 			try
 			{
-				using (var streamReader = new StreamReader(File.Open(filename, FileMode.Open)))
+				using (var streamReader = new StreamReader(File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
 				{
 					return (PluginPackagesFile)PackagesSerializer.Deserialize(streamReader);
 				}
