@@ -47,7 +47,7 @@ namespace Prirodor.Logic.Implementations.Projects
             {
                 // The caller owns the returned reader and must dispose it to release the file
                 // handle.
-                return new StreamReader(File.Open(path, FileMode.Open));
+                return new StreamReader(File.Open(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
             }
         }
 
