@@ -346,13 +346,12 @@ namespace Prirodor.Logic.Implementations.Reports
                 var table = new Table();
                 var width = GetPageInnerWidth(UnitType.Centimeter);
                 // The title takes two thirds of the inner width and the logo the remaining third;
-                // the column widths are passed as "cm" strings because the width was measured in
+                // the column widths are given in centimetres because the width was measured in
                 // centimetres.
                 var mini = width / 3 * 2;
-                // The number is turned into text with the current culture, so where the decimal
-                // separator is a comma the unit string may not parse as expected.
-                table.AddColumn((Unit)(mini + "cm"));
-                table.AddColumn((Unit)(width - mini + "cm"));
+                // The widths are passed as numbers, so the current culture does not affect them.
+                table.AddColumn(Unit.FromCentimeter(mini));
+                table.AddColumn(Unit.FromCentimeter(width - mini));
                 var row = table.AddRow();
                 row.HeadingFormat = false;
                 row.Format.Alignment = ParagraphAlignment.Right;
@@ -416,13 +415,17 @@ namespace Prirodor.Logic.Implementations.Reports
             if (Convert.ToDouble(image.Width) > width)
                 headerImage.Width = Unit.FromCentimeter(headerTableCellWidth);
             // Logos taller than 3 cm at 96 DPI (about 113 pixels) are clamped to 3 cm high, and
-            // the width is recomputed from the aspect ratio so the image is not stretched. This
-            // overrides the width set just above, so a wide and tall logo may end up wider than
-            // the cell.
+            // the width is recomputed from the aspect ratio so the image is not stretched. If that
+            // width would exceed the cell, the logo is scaled down to the cell width instead.
             if (Convert.ToDouble(image.Height) > 3 / 0.02646)
             {
                 headerImage.Height = Unit.FromCentimeter(3);
                 headerImage.Width = new Unit((double)headerImage.Height * kf);
+                if (headerImage.Width.Centimeter > headerTableCellWidth)
+                {
+                    headerImage.Width = Unit.FromCentimeter(headerTableCellWidth);
+                    headerImage.Height = Unit.FromCentimeter(headerTableCellWidth / kf);
+                }
             }
         }
 
