@@ -248,10 +248,14 @@ namespace UvctWdoJZUtpcVp33W
             /// </summary>
             public void Remove(object key)
             {
-                // Removing a missing key leaves the table as is, then IndexOfKey returns -1 and
-                // RemoveAt(-1) throws.
+                // Removing a missing key leaves the table as is, and IndexOfKey returns -1 so
+                // the list is left as is too.
                 _table.Remove(key);
-                _list.RemoveAt(IndexOfKey(key));
+                int index = IndexOfKey(key);
+                if (index >= 0)
+                {
+                    _list.RemoveAt(index);
+                }
             }
 
             /// <summary>
