@@ -62,6 +62,8 @@ namespace Prirodor.UI.Controls
 
         private DetailedViewInfo[] _latestSource;
 
+        private bool _endedOnKeyDown;
+
         public SitePageQuickAccessControl()
         {
             _options = Common.Locator.Instance.GetInstance<IOptionsManager>();
@@ -96,6 +98,8 @@ namespace Prirodor.UI.Controls
 
             PreviewKeyDown += (a, d) =>
                 {
+                    // Return with nothing selected raises no event here, so key-up still closes.
+                    _endedOnKeyDown = d.Key == Key.Escape || (d.Key == Key.Return && _listBox.SelectedItem != null);
                     d.Handled = Navigate(d.Key);
 
                     // Data items are not ListBoxItem instances, so landing on one means the
@@ -113,7 +117,12 @@ namespace Prirodor.UI.Controls
                     // is filtered again after the key is released.
                     if (d.Key.In(Key.Return, Key.Return, Key.Escape))
                     {
-                        EndSelect(_listBox.SelectedItem, d.Key == Key.Return);
+                        if (!_endedOnKeyDown)
+                        {
+                            EndSelect(_listBox.SelectedItem, d.Key == Key.Return);
+                        }
+
+                        _endedOnKeyDown = false;
                     }
                     else if (!d.Key.In(Key.Left, Key.Right, Key.Down, Key.Up, Key.Home, Key.End, Key.PageUp, Key.PageDown))
                     {
