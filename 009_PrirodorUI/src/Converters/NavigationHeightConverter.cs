@@ -16,7 +16,7 @@ namespace Prirodor.UI.Converters
             var depth = ((TreeViewItem)value).GetDepth();
 
             // Depth 0 gives 30, every deeper level gives 24.
-            return depth == 0 ? 30 : 24;
+            return depth == 0 ? 30.0 : 24.0;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
