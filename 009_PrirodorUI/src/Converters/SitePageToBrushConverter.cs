@@ -45,9 +45,10 @@ namespace Prirodor.UI.Converters
           brush = AppColors.SuccessBrush;
           break;
         default:
-          // Any other category, including redirection, throws here, so such pages must not reach
-          // this converter.
-          throw new ArgumentOutOfRangeException();
+          // Any other category, including redirection, has no colour of its own and leaves the
+          // property unset unless the page has errors.
+          brush = null;
+          break;
       }
 
       // Runs after the category switch so errors win even on a successful status.
@@ -56,7 +57,7 @@ namespace Prirodor.UI.Converters
         brush = AppColors.ErrorBrush;
       }
 
-      return brush;
+      return brush ?? DependencyProperty.UnsetValue;
     }
 
     public object ConvertBack (object value, Type targetType, object parameter, CultureInfo culture)
