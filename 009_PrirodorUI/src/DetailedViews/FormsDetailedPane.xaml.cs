@@ -34,7 +34,14 @@ namespace Prirodor.UI.DetailedViews
         protected override void SelectedItemChanged()
         {
 
-            _sourceCodeViewer.SourceCode = SelectedItem.Page.GetSourceCode(SelectedItem.SourcePosition);
+            var item = SelectedItem;
+            if (item == null || item.Page == null || (object)item.SourcePosition == null)
+            {
+                _sourceCodeViewer.SourceCode = string.Empty;
+                return;
+            }
+
+            _sourceCodeViewer.SourceCode = item.Page.GetSourceCode(item.SourcePosition);
 
             
 
