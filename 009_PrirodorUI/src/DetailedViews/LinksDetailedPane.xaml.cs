@@ -44,7 +44,10 @@ namespace Prirodor.UI.DetailedViews
       if (!this.SelectedItem.Page.IsSgml || this.SelectedItem.SourcePosition == null)
         this._htmlPanel.Visibility = Visibility.Collapsed;
       else
+      {
+        this._htmlPanel.Visibility = Visibility.Visible;
         this._sourceCodeViewer.SourceCode = this.SelectedItem.Page.GetSourceCode(this.SelectedItem.SourcePosition);
+      }
     }
 
     protected override void OnBottomContentChanged()
