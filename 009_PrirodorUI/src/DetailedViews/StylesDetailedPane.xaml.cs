@@ -60,6 +60,9 @@ namespace Prirodor.UI.DetailedViews
         {
             // Shows only the text at the selected style's source position, so the viewer changes
             // with every new row pick.
+            if (SelectedItem == null)
+                return;
+
             var sourceCode = SelectedItem.Page.GetText(_htmlDocumentService, SelectedItem.SourcePosition);
             _sourceCodeViewer.SourceCode = sourceCode;
         }
