@@ -125,8 +125,11 @@ namespace Prirodor.UI.Dialogs
         private void OnWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // Set before Close so that the Closed handler sees the work as finished and does not
-            // exit the process.
-            workDone = true;
+            // exit the process. A failed initializer leaves it unset, so the process exits.
+            if (e.Error != null)
+                MessageBox.Show(e.Error.ToString(), SoftwareDefaults.ProductName, MessageBoxButton.OK, MessageBoxImage.Error);
+            else
+                workDone = true;
             // RunWorkerCompleted may arrive off the UI thread, so Close is marshalled through the
             // window dispatcher.
             WpfHelper.InvokeIfRequired(Dispatcher, Close);
