@@ -179,7 +179,7 @@ namespace Prirodor.UI.Dialogs
 			// save changes for existing template
 			if(ProjectTemplate?.IsChanged == true)
 			{
-				_projectTemplates.Reload(ProjectTemplate);
+				_projectTemplates.Save(ProjectTemplate);
 			}
 		}
 
