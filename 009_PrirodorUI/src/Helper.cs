@@ -258,7 +258,7 @@ namespace Prirodor.UI
 					// visual tree when content arrives.
 					var b = new UI.Browsers.ChromiumBrowser() { IsReadOnly = true, ShowTopBar = false };
 					section.Content = b;
-					var tag = mimeType.StartsWith("text/css", StringComparison.OrdinalIgnoreCase) ? API.Html.EmbeddedContentTag.CSS : API.Html.EmbeddedContentTag.HTML;
+					var tag = mimeType.StartsWith("text/css", StringComparison.OrdinalIgnoreCase) ? API.Html.EmbeddedContentTag.CSS : API.Html.EmbeddedContentTag.Iframe;
 					// Loading is deferred to ContextIdle so the newly added browser can initialise
 					// first. The whole data URL is passed as the resource address, and the
 					// reference URL gets a MIME-specific label.
