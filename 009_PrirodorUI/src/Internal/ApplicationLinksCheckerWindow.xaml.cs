@@ -159,6 +159,11 @@ namespace Prirodor.UI.Internal
         private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             _startButton.IsEnabled = true;
+            if (e.Error != null)
+            {
+                _dialogHelper.ShowError(e.Error.Message, "Application Links Checker", null);
+                return;
+            }
             // Counts only rows explicitly marked false, so a row that was never checked is not
             // counted as an issue.
             int errorsCount = _items.Count(i => i.Success == false);
@@ -210,13 +215,17 @@ namespace Prirodor.UI.Internal
 
                 this.InvokeIfRequired(() =>
                 {
-                    // With no response the previous status code is kept, and success is derived
-                    // from that value.
+                    // With no response the previous status code is kept, and the link is marked
+                    // as failed.
                     if (response != null)
                     {
                         link2.StatusCode = response.StatusCode;
+                        link2.Success = AnalysisHelper.IsStatusCodeSuccess(link2.StatusCode);
                     }
-                    link2.Success = AnalysisHelper.IsStatusCodeSuccess(link2.StatusCode);
+                    else
+                    {
+                        link2.Success = false;
+                    }
                 });
 
                 // The response is disposed only after the UI-thread delegate has read its status
