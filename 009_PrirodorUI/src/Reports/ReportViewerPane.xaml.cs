@@ -304,7 +304,10 @@ namespace Prirodor.UI.Reports
 
                             break;
                         case ReportFormat.Xps:
-                            using (XpsDocument xpsDocument = new XpsDocument(arg, System.IO.FileAccess.Write))
+                            // An existing package already holds a document sequence and a second
+                            // one cannot be added, so an overwritten file is removed first.
+                            System.IO.File.Delete(arg);
+                            using (XpsDocument xpsDocument = new XpsDocument(arg, System.IO.FileAccess.ReadWrite))
                             {
                                 var documentWriter = XpsDocument.CreateXpsDocumentWriter(xpsDocument);
                                 // The XPS output is written from the preview's paginator on the UI
@@ -387,26 +390,30 @@ namespace Prirodor.UI.Reports
         }
 
         /// <summary>
-        /// The viewer handlers assume a preview exists; documentViewer stays null until a MigraDoc
+        /// The viewer handlers do nothing without a preview; documentViewer stays null until a MigraDoc
         /// result has been shown.
         /// </summary>
         private void OnZoomToFit(object sender, RoutedEventArgs e)
         {
+            if (documentViewer == null) return;
             documentViewer.viewer.FitToHeight();
         }
 
         private void OnFitToWidth(object sender, RoutedEventArgs e)
         {
+            if (documentViewer == null) return;
             documentViewer.viewer.FitToWidth();
         }
 
         private void OnThumbmnails(object sender, RoutedEventArgs e)
         {
+            if (documentViewer == null) return;
             documentViewer.viewer.ViewThumbnails();
         }
 
         private void OnPageNumber(object sender, RoutedEventArgs e)
         {
+            if (documentViewer == null) return;
             // The page dialog is bounded by the preview's page count; a null answer means the user
             // cancelled.
             var number = PageNumberDialog.GetPageNumber(Window.GetWindow(this), documentViewer.viewer.PageCount);
