@@ -647,11 +647,11 @@ namespace Prirodor.UI.Ribbons
 			if (links != null)
 			{
 				// With several links the user picks one. A single-element array is used directly.
-				// An empty array throws IndexOutOfRange.
+				// An empty array yields null, so the download stops.
 				if (links.Length > 1)
 					return ChooseUrlDialog.Choose(links)?.AbsoluteUrl;
 				else
-					return links[0].AbsoluteUrl;
+					return links.FirstOrDefault()?.AbsoluteUrl;
 			}
 
 			var url = value as string;
