@@ -57,6 +57,13 @@ namespace Prirodor.UI.SettingsControls
           CancelCore();
           return;
         }
+        // Duplicate hostnames block the save, as with the Save command.
+        if (_defs.GroupBy(i => i.List.Hostname).Any(i => i.Count() > 1))
+        {
+          _dialogHelper.ShowError(CommonResources.DnsListsPane_Text_Duplicate, CommonResources.Title_DnsLists);
+          e.Cancel = true;
+          return;
+        }
         // If validation errors stop the save, the close is cancelled so the edits are not lost.
         if (!SaveCore())
         {
@@ -176,7 +183,11 @@ namespace Prirodor.UI.SettingsControls
           foreach (var item in code.List.ReturnCodes)
           {
             if (exists.List.ReturnCodes.All(i => i.ReturnCode != item.ReturnCode))
+            {
               exists.List.ReturnCodes.Add(item);
+              item.PropertyChanged += ItemOnPropertyChanged;
+              Changed = true;
+            }
           }
           continue;
         }
@@ -262,6 +273,7 @@ namespace Prirodor.UI.SettingsControls
       var parent = SelectedItem;
       var child = new Libraries.Settings.DnsList {Parent = parent};
       parent.ReturnCodes.Add(child);
+      child.PropertyChanged += ItemOnPropertyChanged;
       SelectedItem = child;
       Changed = true;
     }
@@ -272,8 +284,8 @@ namespace Prirodor.UI.SettingsControls
     {
 			a.PropertyChanged += ItemOnPropertyChanged;
 
-			// Only return codes present now are subscribed. Codes added later are not watched by
-			// this handler.
+			// Only return codes present now are subscribed here. Codes added later are subscribed
+			// where they are added.
 			foreach (var b in a.ReturnCodes)
 				b.PropertyChanged += ItemOnPropertyChanged;
     }
