@@ -60,11 +60,11 @@ namespace Prirodor.UI.SummarizedViews
         #region Click Commands
         void CopyUrlMenuItemClick(object sender, RoutedEventArgs e)
         {
-            var links = _grid.SelectedItems.Cast<PageResourceLink>().ToList();
+            var links = _grid.SelectedItems.Cast<SiteResourceLink>().ToList();
             if (!links.Any())
                 return;
 
-            Clipboard.SetText(links[0].GetAbsoluteUrl());
+            Clipboard.SetText(links[0].Url);
         }
         #endregion
     }
