@@ -121,7 +121,7 @@ namespace Common
         {
             lock (this.ThreadSafeObject)
                 if (this.CancellableTimerTask != null)
-                    if (this.CancellableTimerTask.IsAlive)
+                    if (this.CancellableTimerTask.IsAlive && this.CancellableTimerTask != Thread.CurrentThread)
                     {
                         // Abort throws ThreadAbortException in the sleeping thread, so
                         // OnFinishesExecution is skipped and Elapsed is not raised for a cancelled
