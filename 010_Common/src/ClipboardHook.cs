@@ -3,6 +3,7 @@ namespace Common
     using System;
     using System.Windows;
     using System.Windows.Interop;
+    using System.Runtime.InteropServices;
 
     /// <summary>
     /// Notifies when the clipboard is changed
@@ -18,6 +19,10 @@ namespace Common
 
         /// <summary>Next viewer in the clipboard chain</summary>
         private IntPtr nextClipboardViewer;
+
+        /// <summary>Removes a window from the clipboard viewer chain</summary>
+        [DllImport("user32.dll")]
+        private static extern bool ChangeClipboardChain(IntPtr hWndRemove, IntPtr hWndNewNext);
 
         /// <summary>Called when the clipboard is changed</summary>
         private EventHandler ClipboardChange_;
@@ -84,6 +89,12 @@ namespace Common
                     // in the chain.
                     this.OnClipboardChange();
                     User32.SendMessage(this.nextClipboardViewer, msg, wParam, lParam);
+                    break;
+
+                // Window is being destroyed: leave the chain and remove the hook
+                case 0x0002:
+                    ChangeClipboardChain(hwnd, this.nextClipboardViewer);
+                    HwndSource.FromHwnd(hwnd)?.RemoveHook(this.OnWindowsMessage);
                     break;
 
                 // Change the next viewer
