@@ -223,8 +223,8 @@ namespace Prirodor.PluginPacker {
                     // result.
                     var file = GetFullFilePath( pattern );
                     if ( !File.Exists( file ) ) {
-                        // If FailWithError returns without exiting, the missing file is still
-                        // added to the list on the next line.
+                        // FailWithError ends the tool, also in quiet mode, so the missing file
+                        // is never added to the list.
                         m_cmdArgumentParser.FailWithError( argument, ErrorFileNotFound, CommonResources.PluginPacker_Text_FileNotFound, pattern );
                     }
 

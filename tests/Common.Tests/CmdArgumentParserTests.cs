@@ -66,6 +66,19 @@ namespace Common.Tests
         }
 
         [Fact]
+        public void QuietFailureStillExitsWithItsCode()
+        {
+            var exits = new List<int>();
+            var parser = new CmdArgumentParser(new[] {
+                new CmdArgumentDefinition("-dir") { ParametersCount = CmdArgumentsCount.One } }, exits.Add);
+            var args = parser.Parse(new[] { "-q", "-dir", "missing" });
+
+            parser.FailWithError(args[0], 3, "not found");
+
+            Assert.Equal(new[] { 3 }, exits);
+        }
+
+        [Fact]
         public void RejectsMissingDefinitions()
         {
             Assert.Throws<ArgumentNullException>(() => new CmdArgumentParser(null, i => { }));

@@ -143,10 +143,10 @@ namespace Common.Cmd
 
         public void FailWithError(CmdArgument argument, int errorCode, string error, params object[] args)
         {
-            // In quiet mode this returns without calling Exit, so the caller continues after a
-            // failure; only the visible path ends the tool with errorCode.
+            // In quiet mode nothing is written, but the tool still ends with errorCode.
             if (IsQuietMode)
             {
+                Exit(errorCode);
                 return;
             }
 
