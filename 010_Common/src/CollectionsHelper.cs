@@ -239,7 +239,7 @@ namespace Common
 			{
 				// Comparison uses the element's Equals. The first match wins, and -1 means no
 				// match.
-				if (values[i].Equals(value))
+				if (Object.Equals(values[i], value))
 					return i;
 			}
 
@@ -557,10 +557,10 @@ namespace Common
 			if (array == null || array.Length == 0)
 				return new T[0];
 
-			// Except is a set difference with default equality. It removes every copy of item and
-			// also drops repeated copies of the other values. Example: {1, 1, 2, 3} without 3
-			// becomes {1, 2}. A new array is always returned.
-			return array.Except(new[] { item }).ToArray();
+			// Default equality is used. Every copy of item is removed and all other values are
+			// kept in order. Example: {1, 1, 2, 3} without 3 becomes {1, 1, 2}. A new array is
+			// always returned.
+			return array.Where(obj => !EqualityComparer<T>.Default.Equals(obj, item)).ToArray();
 		}
 
 		/// <summary>
