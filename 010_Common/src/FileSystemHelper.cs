@@ -90,9 +90,8 @@ namespace Common
       {
         throw new FileNotFoundException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2746), file);
       }
-      // Only the first 4096 bytes are read; a file larger than int.MaxValue bytes would wrap the
-      // cast, so the length is not checked against that.
-      int num = (int)new FileInfo(file).Length;
+      // Only the first 4096 bytes are read; the length is capped before it is cast to int.
+      int num = (int)Math.Min(new FileInfo(file).Length, 4096L);
       if (num > 4096)
       {
         num = 4096;
@@ -549,7 +548,7 @@ namespace Common
         throw new FileNotFoundException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2746), path);
       }
       byte[] array;
-      using (FileStream fileStream = File.Open(path, FileMode.Open))
+      using (FileStream fileStream = File.Open(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
       {
         array = fileStream.ReadStream(5, null);
       }
