@@ -13,8 +13,8 @@ namespace Common
 				{
 					int len_s = s.Length;
 					int len_t = t.Length;
-					if (len_s == 0) return len_t;
-					if (len_t == 0) return len_s;
+					if (len_s == 0) return len_t == 0 ? 0 : 100;
+					if (len_t == 0) return 100;
 
 					int cost;
 
@@ -72,10 +72,10 @@ namespace Common
 			}
 
 			if (iRows == 0)
-				return iCols;
+				return iCols == 0 ? 0 : 100;
 
 			if (iCols == 0)
-				return iRows;
+				return 100;
 
 			int nRowIter, nColIter;
 			char sCurrCol;

@@ -10,6 +10,7 @@ namespace Common.Tests
         [InlineData("kitten", "sitting", 42)]   // 3 edits of 7 characters
         [InlineData("same page", "same page", 0)]
         [InlineData("abc", "xyz", 100)]
+        [InlineData("", "page", 100)]           // one text empty
         public void GivesTheDistanceInPercent(string a, string b, int expected)
         {
             Assert.Equal(expected, Levenshtein.UnsafeVectorLevenshtein(a, b));
