@@ -269,11 +269,11 @@ namespace Common
         return 0;
       }
 
-      // With two elements the digits in the second element are counted after non-digits are
-      // removed.
-      if ( m.Length == 2 )
+      // With three elements the digits after the point in the second element are counted,
+      // without the trailing zeros that "F99" pads with.
+      if ( m.Length == 3 )
       {
-        string test = m[ 1 ];
+        string test = m[ 1 ].Substring( m[ 1 ].IndexOf( '.' ) + 1 ).TrimEnd( '0' );
         return NonNumericRegex.Replace( test, String.Empty ).Length;
       }
 
@@ -295,9 +295,9 @@ namespace Common
         return 0;
       }
 
-      if ( m.Length == 2 )
+      if ( m.Length == 3 )
       {
-        string test = m[ 1 ];
+        string test = m[ 1 ].Substring( m[ 1 ].IndexOf( '.' ) + 1 ).TrimEnd( '0' );
         return NonNumericRegex.Replace( test, String.Empty ).Length;
       }
 
@@ -319,9 +319,9 @@ namespace Common
         return 0;
       }
 
-      if ( m.Length == 2 )
+      if ( m.Length == 3 )
       {
-        string test = m[ 1 ];
+        string test = m[ 1 ].Substring( m[ 1 ].IndexOf( '.' ) + 1 ).TrimEnd( '0' );
         return NonNumericRegex.Replace( test, String.Empty ).Length;
       }
 
@@ -431,6 +431,11 @@ namespace Common
       PointF result;
       var scrollByX = false;
 
+      if ( ContainsInclusive( area, pointOut ))
+      {
+        return pointOut;
+      }
+
       // When pointOut lies within the X span of the area, only the top or bottom edge can be the
       // exit, so that edge is tried first.
       if ( pointOut.X < area.X || area.X + area.Width < pointOut.X )
@@ -445,7 +450,7 @@ namespace Common
 
       // The first border hit can fall outside the area along the other axis (a steep line leaving
       // through the top edge), so the other border is tried instead.
-      if ( !area.Contains( result ))
+      if ( !ContainsInclusive( area, result ))
       {
         if ( scrollByX )
         {
@@ -458,6 +463,13 @@ namespace Common
       }
 
       return result;
+    }
+
+
+    private static bool ContainsInclusive( RectangleF area, PointF point )
+    {
+      return area.X <= point.X && point.X <= area.X + area.Width
+          && area.Y <= point.Y && point.Y <= area.Y + area.Height;
     }
 
 
@@ -624,9 +636,9 @@ namespace Common
         }
         else
         {
-          // Direction comes from start versus end, not from the sign of step, so a negative step
-          // with start < end walks away from end and the loop does not stop.
-          tempSum = ( start < end ) ? tempSum + step : tempSum - step;
+          // Direction comes from start versus end, not from the sign of step, so only the size of
+          // step is used.
+          tempSum = ( start < end ) ? tempSum + Math.Abs( step ) : tempSum - Math.Abs( step );
         }
 
         // The last step is clamped onto end, so end is always the final element: (0, 10, 3) yields
