@@ -139,7 +139,7 @@ namespace Common {
 
             var list = new List<char>();
             foreach (char c in url) {
-                if (!ValidUrlCharacters.Contains(c)) {
+                if (!ValidUrlCharacters.Contains(c) && c != '%') {
                     list.Add(c);
                 }
             }
@@ -319,10 +319,9 @@ namespace Common {
             dataGroup = dataGroup.Replace(' ', '+');
 
             try {
-                // The base64 test looks at the media type parts only. The regex places the
-                // ";base64" marker in its own group, so a URL like "data:;base64,..." yields no
-                // "base64" part and its content is URL-decoded as text.
-                content = mediaTypeComponents.Contains("base64")
+                // The base64 test looks at the regex group that holds the ";base64" marker,
+                // since that marker is never part of the media type parts.
+                content = match.Groups["Base64Marker"].Success
                     ? Convert.FromBase64String(dataGroup)
                     : encoding.GetBytes(HttpUtility.UrlDecode(dataGroup));
                 return true;
