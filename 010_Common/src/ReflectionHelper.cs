@@ -105,19 +105,19 @@ namespace Common
             // first instance is used.
             var attributes = memberInfo.GetCustomAttributes(typeof (XmlAttributeAttribute), true);
             if (attributes.Length > 0)
-                return ((XmlAttributeAttribute) attributes[0]).AttributeName;
+                return NameOrMemberName(((XmlAttributeAttribute) attributes[0]).AttributeName, memberInfo);
 
             attributes = memberInfo.GetCustomAttributes(typeof (XmlElementAttribute), true);
             if (attributes.Length > 0)
-                return ((XmlElementAttribute) attributes[0]).ElementName;
+                return NameOrMemberName(((XmlElementAttribute) attributes[0]).ElementName, memberInfo);
 
             attributes = memberInfo.GetCustomAttributes(typeof (XmlArrayAttribute), true);
             if (attributes.Length > 0)
-                return ((XmlArrayAttribute) attributes[0]).ElementName;
+                return NameOrMemberName(((XmlArrayAttribute) attributes[0]).ElementName, memberInfo);
 
             attributes = memberInfo.GetCustomAttributes(typeof (XmlRootAttribute), true);
             if (attributes.Length > 0)
-                return ((XmlRootAttribute) attributes[0]).ElementName;
+                return NameOrMemberName(((XmlRootAttribute) attributes[0]).ElementName, memberInfo);
 
             // If none of the attributes is present, the caller chooses between an exception and a
             // null result.
@@ -125,6 +125,12 @@ namespace Common
                 throw new ArgumentException(string.Format(Resources.XmlNameFor, memberInfo.Name));
 
             return null;
+        }
+
+        private static string NameOrMemberName(string name, MemberInfo memberInfo)
+        {
+            // An attribute without an explicit name makes the serializer use the member name.
+            return string.IsNullOrEmpty(name) ? memberInfo.Name : name;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
