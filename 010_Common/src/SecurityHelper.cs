@@ -91,9 +91,9 @@ namespace Common {
 				throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(9260));
 			}
 			lock (SyncRoot) {
-				// ASCII turns each non-ASCII character into '?', so texts differing only in those
-				// characters give the same checksum.
-				using (var stream = new MemoryStream(System.Text.Encoding.ASCII.GetBytes(content))) {
+				// UTF-8 encodes every character distinctly, so texts differing only in non-ASCII
+				// characters give different checksums.
+				using (var stream = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(content))) {
 					return BitConverter.ToString(algorithm.ComputeHash(stream)).Replace(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1534), string.Empty);
 				}
 			}
