@@ -65,6 +65,7 @@ namespace Common
 
 			//close item and provider
 			this.builder.AppendFormat("</item>", name);
+			this.builder.Append("</provider>");
 		}
 
 		/// <summary>
