@@ -123,9 +123,9 @@ namespace Common
                 throw new ArgumentNotValidException("xpath");
             }
 
-            // The path is split on "/", so slashes inside predicates or string literals are split
-            // too.
-            string[] parts = xpath.Split(new[] { "/" }, StringSplitOptions.None);
+            // The path is split on "/" only outside predicates and string literals; steps inside
+            // parentheses, as in "(//a/b)[1]", are still split and prefixed.
+            string[] parts = SplitSteps(xpath);
 
             int index = -1;
             foreach (string part in parts)
@@ -193,6 +193,47 @@ namespace Common
             // Moves to the first element so that namespaces in scope are read at the root.
             navigator.MoveToFollowing(XPathNodeType.Element);
             return navigator.GetNamespacesInScope(XmlNamespaceScope.All);
+        }
+
+        private static string[] SplitSteps(string xpath)
+        {
+            List<string> parts = new List<string>();
+            StringBuilder current = new StringBuilder();
+            int depth = 0;
+            char quote = '\0';
+            foreach (char c in xpath)
+            {
+                if (quote != '\0')
+                {
+                    if (c == quote)
+                    {
+                        quote = '\0';
+                    }
+                }
+                else if (c == '\'' || c == '"')
+                {
+                    quote = c;
+                }
+                else if (c == '[')
+                {
+                    ++depth;
+                }
+                else if (c == ']' && depth > 0)
+                {
+                    --depth;
+                }
+                else if (c == '/' && depth == 0)
+                {
+                    parts.Add(current.ToString());
+                    current.Clear();
+                    continue;
+                }
+
+                current.Append(c);
+            }
+
+            parts.Add(current.ToString());
+            return parts.ToArray();
         }
 
         /// <summary>
