@@ -69,7 +69,7 @@ namespace Common
             // Only Text nodes are taken, so CDATA sections are left out of the result.
             foreach (XNode txt in el.DescendantNodes().Where(x => x.NodeType == XmlNodeType.Text))
             {
-                sb.Append(txt);
+                sb.Append(((XText)txt).Value);
                 sb.Append(separator);
             }
 
@@ -129,21 +129,9 @@ namespace Common
 
             string parentXPath = GetAbsoluteXPath(attribute.Parent) + "/";
 
-            // One-based position among all attributes of the parent, counted regardless of name.
-            int index = 1;
-            foreach (XAttribute attr in attribute.Parent.Attributes())
-            {
-                if (attribute == attr)
-                {
-                    break;
-                }
-
-                ++index;
-            }
-
-            // The parent path already begins with "/", so adding "/" and then "/@" places "//@"
-            // between the element and the attribute.
-            string suffix = "/@" + attribute.Name.LocalName + "[" + index + "]";
+            // The parent path is followed by "/" and then "@name"; an attribute name is unique on
+            // its element, so no position is needed.
+            string suffix = "@" + attribute.Name.LocalName;
 
             return parentXPath + suffix;
         }
@@ -157,8 +145,8 @@ namespace Common
 
             doc.LoadXml(xml);
             
-            // With format off, null settings give XmlWriter defaults, which ignore the encoding
-            // argument while the bytes are still decoded with it below.
+            // With format off, XmlWriter defaults are used apart from the encoding, which matches
+            // the decoding below.
             XmlWriterSettings settings = format ? new XmlWriterSettings
             {
                 Indent = true,
@@ -166,7 +154,7 @@ namespace Common
                 NewLineChars = "\r\n",
                 NewLineHandling = NewLineHandling.Replace,
                 Encoding = encoding
-            } : null;
+            } : new XmlWriterSettings { Encoding = encoding };
 
             using (XmlWriter writer = XmlWriter.Create(ms, settings))
             {
@@ -217,9 +205,9 @@ namespace Common
                 return -1;
             }
 
-            // Positions count every child node, including text and comments, not just same-named
-            // siblings.
+            // Positions count only the siblings that the node's own step would also select.
             int position = 1;
+            string name = GetNodeName(a);
 
             foreach (XNode node in a.Parent.Nodes())
             {
@@ -228,7 +216,10 @@ namespace Common
                     return position;
                 }
 
-                ++position;
+                if (name == "node()" || GetNodeName(node) == name)
+                {
+                    ++position;
+                }
             }
 
             // Reached only if the parent's child list does not contain the node.
