@@ -50,9 +50,8 @@ namespace Common.WPF.Converters
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             var result = Converter.Convert(value, targetType, parameter, culture);
-            // UnsetValue from the inner converter is not a bool, so casting it would throw; this
-            // holds only while a null value comes through as UnsetValue.
-            return (result != null && (bool)result) ? Visibility.Visible : Visibility.Collapsed;
+            // UnsetValue from the inner converter is not a bool, so it is treated as Collapsed.
+            return (result is bool && (bool)result) ? Visibility.Visible : Visibility.Collapsed;
         }
 
         /// <inheritdoc />
