@@ -9,6 +9,8 @@ namespace Common.WPF.Converters
     /// <inheritdoc />
     public sealed class EnumFlagToBooleanConverter : IValueConverter
     {
+        private Enum _currentValue;
+
         /// <inheritdoc />
         [MethodImpl(MethodImplOptions.NoInlining)]
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
@@ -22,6 +24,7 @@ namespace Common.WPF.Converters
 
             var enumValue = (Enum)value;
             var parameterValue = (Enum)parameter;
+            _currentValue = enumValue;
 
             // HasFlag throws when the flag is not of the same enum type as the value.
             return enumValue.HasFlag(parameterValue);
@@ -39,15 +42,16 @@ namespace Common.WPF.Converters
 
             var parameterValue = (Enum)parameter;
 
-            // The result starts from the parameter itself and not from the bound value.
-            var returnValue = parameterValue;
+            // The result starts from the last bound value, or from no flags when none is known yet.
+            var returnValue = _currentValue ?? (Enum)Enum.ToObject(parameterValue.GetType(), 0);
 
-            // True combines the parameter flag with itself, and false removes it from itself, so
-            // the result depends only on the parameter.
+            // True adds the parameter flag to the bound value, and false removes it, keeping the
+            // other flags.
             returnValue = boolValue ?
                             BitwiseOperations.Add<Enum>(returnValue, parameterValue) :
                             BitwiseOperations.Remove<Enum>(returnValue, parameterValue);
 
+            _currentValue = returnValue;
             return returnValue;
         }
     }
