@@ -76,9 +76,9 @@ namespace Common.WPF.Converters
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             var resultObject = EnumBooleanConverter.Convert(value, targetType, parameter, culture);
-            // UnsetValue, from a null value, is not a bool and would throw on the cast; a missing
-            // parameter yields false and so Collapsed.
-            return (resultObject != null && (bool)resultObject) ? Visibility.Visible : Visibility.Collapsed;
+            // UnsetValue, from a null value, is not a bool and so gives Collapsed; a missing
+            // parameter yields false and so Collapsed too.
+            return (resultObject is bool && (bool)resultObject) ? Visibility.Visible : Visibility.Collapsed;
         }
 
         /// <inheritdoc />
