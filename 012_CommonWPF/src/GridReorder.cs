@@ -124,9 +124,8 @@ namespace Common.WPF
                 if (IsIncludeTargetRange(elRow, elColumn, fromRow, fromColumn, toRow, toColumn))
                 {
                     // Wraps from the last column to column 0 of the next row. A grid with no
-                    // column definitions has a count of 0, so an element in column 0 is never
-                    // wrapped and just moves to column 1.
-                    if (elColumn == maxColumnCount - 1)
+                    // column definitions has one column, so its elements move down a row.
+                    if (elColumn == Math.Max(maxColumnCount, 1) - 1)
                     {
                         Grid.SetRow(element, elRow + 1);
                         Grid.SetColumn(element, 0);
@@ -155,7 +154,7 @@ namespace Common.WPF
                         if (elRow > 0)
                         {
                             Grid.SetRow(element, elRow - 1);
-                            Grid.SetColumn(element, maxColumnCount - 1);
+                            Grid.SetColumn(element, Math.Max(maxColumnCount, 1) - 1);
                         }
                     }
                     else
