@@ -100,11 +100,11 @@ namespace Common.WPF
         {
             var rndIndex = RandomGenerator.Next(0, AllColors.Length);
             var rndColor = AllColors[rndIndex];
-            // A null or empty exclude list skips the redraw loop. Otherwise the draw repeats until
-            // the colour is not excluded.
-            if (!ReferenceEquals(exclude, null) && exclude.Any())
+            // A null or empty exclude list skips the redraw loop. Otherwise, while some colour is
+            // still allowed, the draw repeats until the colour is not excluded.
+            if (!ReferenceEquals(exclude, null) && exclude.Any() && AllColors.Any(c => !exclude.Contains(ChangeAlpha(c, alpha))))
             {
-                while (exclude.Contains(rndColor))
+                while (exclude.Contains(ChangeAlpha(rndColor, alpha)))
                 {
                     rndIndex = RandomGenerator.Next(0, AllColors.Length);
                     rndColor = AllColors[rndIndex];
