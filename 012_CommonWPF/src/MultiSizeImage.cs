@@ -32,7 +32,7 @@ namespace Common.WPF
         {
             // For this container format the thumbnail's pixel format is used when one is present,
             // because the frame's own Format is not used to rank depth there.
-            if (item.Decoder.CodecInfo.ContainerFormat == new Guid("5163C41C-688F-4833-BDF5-3AD084B681E4")
+            if (item.Decoder is IconBitmapDecoder
                 && item.Thumbnail != null)
             {
                 return item.Thumbnail.Format.BitsPerPixel;
