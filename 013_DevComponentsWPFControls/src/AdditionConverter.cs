@@ -81,7 +81,7 @@ namespace DevComponents.WPF.Controls
 
             // Falls back to a user-defined + operator looked up by reflection and invoked with the
             // value and the double amount.
-            var addMethod = type.GetMethod("op_Add", BindingFlags.Static);
+            var addMethod = type.GetMethod("op_Add", BindingFlags.Static | BindingFlags.Public);
             if (addMethod != null)
             {
                 return addMethod.Invoke(null, new [] { value, addition });
