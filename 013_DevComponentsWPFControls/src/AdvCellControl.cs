@@ -1533,6 +1533,12 @@ namespace DevComponents.WPF.Controls
                 if (oldSelectionState != CellSelectionState.SelectedInactive)
                     ParentRow.ParentTable.IsActiveChanged += HandleParentTableIsActiveChanged;
             }
+            else if (newSelectionState == CellSelectionState.SelectedInactive)
+            {
+                // Coming straight from Unselected, nothing is subscribed yet.
+                if (oldSelectionState == CellSelectionState.Unselected)
+                    ParentRow.ParentTable.IsActiveChanged += HandleParentTableIsActiveChanged;
+            }
         }
 
         private void HandleParentTableIsActiveChanged(object sender, EventArgs e)
