@@ -567,6 +567,11 @@ namespace DevComponents.WPF.Controls
                 {
                     int index;
                     cell = FindExistingRealizedCell(column, out index);
+                    if (cell != null)
+                    {
+                        _RealizedCells.Remove(index);
+                        _RealizedCells[columnIndex] = cell;
+                    }
                 }
                 else if (cell.CellDefinition != column)
                 {
