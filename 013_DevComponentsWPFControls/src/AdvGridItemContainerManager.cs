@@ -496,7 +496,9 @@ namespace DevComponents.WPF.Controls
                         // the rest on a later pass. Example: 40 of 1,000 items giving an extent of
                         // 40 becomes 40 * 1000 / 40 + 1 = 1001. The +1 keeps the estimate above
                         // the current extent, so the scrollbar can still move past it.
-                        extent = ((extent * ItemCount) / i) + 1;
+                        // Only the top level estimates, since i is a local index inside a group.
+                        if (manager == this)
+                            extent = ((extent * ItemCount) / i) + 1;
                         ScheduleUpdateLayout(DispatcherPriority.Render);
                         break;
                     }
