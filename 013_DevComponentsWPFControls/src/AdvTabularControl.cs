@@ -959,13 +959,13 @@ namespace DevComponents.WPF.Controls
             }
 
             /// <summary>
-            /// Matches cells by column definition only, so every realized cell in a listed column
-            /// is selected, whatever its row.
+            /// Matches cells by column definition and row item, so only the realized cells listed
+            /// are selected. A null collection deselects every realized cell.
             /// </summary>
             public void EnsureSelection(AdvCellSelectionDataCollection newSelectedCells)
             {
                 foreach (var cell in _Table.ExistingCells)
-                    cell.IsSelected = cell.IsSelectableInternal && newSelectedCells.Any(c => c.Definition == cell.CellDefinition);
+                    cell.IsSelected = cell.IsSelectableInternal && newSelectedCells != null && newSelectedCells.Contains(cell);
             }
 
             /// <summary>
@@ -1403,7 +1403,7 @@ namespace DevComponents.WPF.Controls
                 _Table.RemoveHandler(UIElement.MouseUpEvent, new MouseButtonEventHandler(HandleMouseUp));
 
                 // if the mouse was released within a popup wait until the popup closes
-                var popup = ((UIElement)e.OriginalSource).GetVisualParent<Popup>();
+                var popup = ((DependencyObject)e.OriginalSource).GetVisualParent<Popup>();
                 if (popup != null)
                 {
                     popup.Closed += HandlePopupClosed;
@@ -2650,7 +2650,8 @@ namespace DevComponents.WPF.Controls
         {
             base.OnGotKeyboardFocus(e);
             // if the entire tree just got the keyboard focus then set focus to the row or cell that is going to be active
-            if (e.NewFocus == this && !((UIElement)e.OldFocus).IsVisualDescendentOf(this))
+            var oldFocus = e.OldFocus as UIElement;
+            if (e.NewFocus == this && (oldFocus == null || !oldFocus.IsVisualDescendentOf(this)))
             {
                 var row = GetActiveRow();
                 if (row != null)
