@@ -1085,7 +1085,7 @@ namespace DevComponents.WPF.Controls
         {
             var at = Host as AdvTabularControl;
             double offset;
-            if (ScrollMode != ScrollMode.Normal && at != null)
+            if (ScrollMode != ScrollMode.Normal && at != null && at.ColumnsPresenter != null)
                 offset = GetColumnItemScrollDistance(at.ColumnsPresenter, true);
             else
                 offset = Math.Min(10,
@@ -1098,7 +1098,7 @@ namespace DevComponents.WPF.Controls
         {
             var at = Host as AdvTabularControl;
             double offset;
-            if (ScrollMode != ScrollMode.Normal && at != null)
+            if (ScrollMode != ScrollMode.Normal && at != null && at.ColumnsPresenter != null)
                 offset = GetColumnItemScrollDistance(at.ColumnsPresenter, false);
             else
                 offset = Math.Min(10,
