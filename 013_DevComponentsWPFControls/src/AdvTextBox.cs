@@ -675,8 +675,12 @@ namespace DevComponents.WPF.Controls
             if (groupHandler != null)
             {
                 typedHandler = groupHandler.Handlers.OfType<T>().FirstOrDefault();
-                if (typedHandler == null)
+                if (typedHandler == null && create)
                     groupHandler.Handlers.Add(typedHandler = new T());
+            }
+            else if (!create)
+            {
+                return null;
             }
             else if (handler != null)
             {
@@ -722,6 +726,7 @@ namespace DevComponents.WPF.Controls
             if (!textBox.IsLoaded) return v; // defer these until loaded
 
             var response = textHandler.PreviewTextSet((string)v);
+            if (response == null) return v;
             // A rejected value becomes null, so Text ends up empty rather than keeping the
             // rejected input.
             if (response.Action == PreviewTextChangeAction.Reject) return null;
