@@ -127,7 +127,7 @@ namespace DevComponents.WPF.Controls
 
             // HasOverflowItems changes during layout, so the visibility update is deferred to
             // Background priority rather than changing the button mid-measure.
-            if (e.Property == HasOverflowItemsProperty)
+            if (e.Property == HasOverflowItemsProperty || e.Property == CustomObjectProperty || e.Property == AlwaysShowOverflowButtonProperty)
                 this.Dispatcher.BeginInvoke(new Action(SetOverflowButtonVisibility), System.Windows.Threading.DispatcherPriority.Background);
         }
 
