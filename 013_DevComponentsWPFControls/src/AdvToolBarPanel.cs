@@ -18,7 +18,10 @@ namespace DevComponents.WPF.Controls
         {
             Size desiredSize = base.MeasureOverride(constraint);
 
-            double excess = constraint.Width - desiredSize.Width;
+            _StretchingElementMap = null;
+            double excess = Orientation == Orientation.Horizontal
+                ? constraint.Width - desiredSize.Width
+                : constraint.Height - desiredSize.Height;
             if (!double.IsInfinity(excess) && excess >= 1)
             {
                 //Give stretch only to empty space
@@ -33,12 +36,14 @@ namespace DevComponents.WPF.Controls
                         {
                             FrameworkElement el = InternalChildren[i] as FrameworkElement;
                             Size szEl = el.DesiredSize;
-                            // Removes the part of a child's share that its MaxWidth cannot absorb.
+                            // Removes the part of a child's share that its maximum size cannot absorb.
                             // For example, a desired width of 50, a share of 30 and a MaxWidth of
                             // 60 take 20 off the space.
-                            if (szEl.Width + sz > el.MaxWidth)
+                            double len = Orientation == Orientation.Horizontal ? szEl.Width : szEl.Height;
+                            double max = Orientation == Orientation.Horizontal ? el.MaxWidth : el.MaxHeight;
+                            if (len + sz > max)
                             {
-                                space -= el.DesiredSize.Width + sz - el.MaxWidth;
+                                space -= len + sz - max;
                             }
                         }
                     }
