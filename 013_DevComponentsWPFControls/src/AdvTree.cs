@@ -414,6 +414,8 @@ namespace DevComponents.WPF.Controls
 				Dispatcher.BeginInvoke(DispatcherPriority.ContextIdle, new Action(() =>
 				{
 					var node = this.GetNodeAt(0);
+					if (node == null)
+						return;
 					node.IsSelected = true;
 					node.Focus();
 				}));
@@ -427,9 +429,11 @@ namespace DevComponents.WPF.Controls
 				// has scrolled to the end.
 				Dispatcher.BeginInvoke(DispatcherPriority.ContextIdle, new Action(() =>
 				{
-					// The last index comes from ExtentHeight, which treats the extent as a row
-					// count, as it is under logical scrolling.
-					var node = this.GetNodeAt((int)ScrollViewer.ExtentHeight - 1);
+					// The last index comes from the logical extent, which counts rows under both
+					// logical and physical scrolling.
+					var node = this.GetNodeAt(this.LogicalExtent - 1);
+					if (node == null)
+						return;
 					node.IsSelected = true;
 					node.Focus();
 				}));
