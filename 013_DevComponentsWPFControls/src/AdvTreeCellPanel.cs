@@ -117,7 +117,7 @@ namespace DevComponents.WPF.Controls {
 		{
 			AdvTabularControlPanel itemsHost = ParentRow.ParentTable.ItemsHost as AdvTabularControlPanel;
 			if(itemsHost != null)
-				return itemsHost.AvailableWidth + itemsHost.Margin.Left - _FirstCellOffset;
+				return itemsHost.AvailableWidth + itemsHost.Margin.Left - EnsureFirstCellOffset();
 			return base.GetRightBoundary();
 		}
 
