@@ -58,6 +58,7 @@ namespace DevComponents.WPF.Controls
             if (_AutoScrollHelper != null && _AutoScrollHelper.IsScrolling)
                 _AutoScrollHelper.Stop();
 
+            _CurrentDropData = null;
             base.OnDragComplete();
         }
 
@@ -199,6 +200,9 @@ namespace DevComponents.WPF.Controls
             double nodeHeight = (dropData.ReferenceNode != null ? dropData.ReferenceNode.StackingHeight : 0);
             Point point = TreeView.TranslatePoint(mousePosition, TreeView.ScrollViewer);
             _IsScrolling = _AutoScrollHelper.DoScroll(point, nodeHeight);
+            // Scrolling moves nodes under a still cursor, so the cached drop data no longer applies.
+            if (_IsScrolling)
+                _CurrentDropData = null;
             return _IsScrolling;
         }
 
