@@ -576,8 +576,8 @@ namespace DevComponents.WPF.Controls
          AdvTreeNode startNode = GetNodeAtFlattenedIndex(startIndex, true);
          itemsList.Add(startNode.Item);
 
-         // Only the start node and its expanded descendants are collected. Rows after the start
-         // node's subtree are not included.
+         // The start node's expanded descendants are collected first, followed by the rows after
+         // the start node's subtree.
          int remainingCount = endIndex - startIndex;
          if (remainingCount == 0)
          {
@@ -591,6 +591,19 @@ namespace DevComponents.WPF.Controls
             {
                return itemsList; // We got everything = return
             }
+         }
+
+         AdvTreeNode current = startNode;
+         while (current != null)
+         {
+            ItemContainerManager manager = current.ParentNode != null ? current.ParentNode.ItemContainerManager : this;
+            GetFlattenedRangeOfContainedItems(manager, manager.IndexFromContainer(current) + 1, ref remainingCount, itemsList);
+            if (remainingCount == 0)
+            {
+               return itemsList;
+            }
+
+            current = current.ParentNode;
          }
 
          return itemsList;
@@ -1095,7 +1108,6 @@ namespace DevComponents.WPF.Controls
          double logicalExtent;
          int height = 0;
          double initHeight = availableHeight;
-         _VisibleContainerToIndexMap.Clear();
 
          if (IsVirtualizing)
          {
@@ -1104,6 +1116,7 @@ namespace DevComponents.WPF.Controls
             {
                VirtualizeTrailingContainers(currentVisibleFlattennedIndex);
             }
+            _VisibleContainerToIndexMap.Clear();
 
             logicalExtent =
                UpdateLayoutRecure_Virtualizing(_Tree, logicalVerticalOffset, ref initHeight,
@@ -1119,6 +1132,7 @@ namespace DevComponents.WPF.Controls
          }
          else
          {
+            _VisibleContainerToIndexMap.Clear();
             double sumContainerHeights = 0;
 
             int newItemCount = 0;
@@ -1148,7 +1162,8 @@ namespace DevComponents.WPF.Controls
          }
          else
          {
-            FirstVisibleTreeIndex = LastVisibleTreeIndex = 0;
+            FirstVisibleTreeIndex = 0;
+            LastVisibleTreeIndex = -1;
          }
 
 
@@ -2137,6 +2152,7 @@ namespace DevComponents.WPF.Controls
                if (item != null)
                {
                   yield return (AdvTreeNode)manager.ContainerFromItem(item, create);
+                  continue;
                }
                else if (!child.ItemKey.IsAlive) // collected by runtime
                {
