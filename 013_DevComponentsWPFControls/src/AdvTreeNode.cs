@@ -175,6 +175,7 @@ namespace DevComponents.WPF.Controls
         private Image _ImageInstance;
         private ContentPresenter _PreHeaderPresenter;
         private EditingContentControl _Editor;
+        private bool _EditorHandlersAttached;
         private ColumnsPresenter _ColumnsPresenter;
         private ColumnDefinitionCollection _EffectiveColumnDefinitions;
         private ItemContainerManager _ItemContainerManager;
@@ -828,8 +829,7 @@ namespace DevComponents.WPF.Controls
 
 
         // The Delete key is bound to the delete-selected command while deletion is allowed.
-        // Removal relies on the collection matching an equal binding; a fresh instance is passed,
-        // so it has to compare by value to be found.
+        // Removal looks up the existing binding by its command and key.
         public static readonly DependencyProperty CanUserDeleteItemProperty =
             AdvTabularControl.CanUserDeleteItemProperty.AddOwner(typeof(AdvTreeNode),
                 new UIPropertyMetadata(false, (s, e) =>
@@ -841,7 +841,10 @@ namespace DevComponents.WPF.Controls
                                                   }
                                                   else
                                                   {
-                                                      tbl.InputBindings.Remove(new InputBinding(AdvTabularControl.DeleteSelectedCommand, new KeyGesture(Key.Delete)));
+                                                      var existing = tbl.InputBindings.OfType<InputBinding>().FirstOrDefault(b =>
+                                                          b.Command == AdvTabularControl.DeleteSelectedCommand && b.Gesture is KeyGesture g && g.Key == Key.Delete);
+                                                      if (existing != null)
+                                                          tbl.InputBindings.Remove(existing);
                                                   }
                                               }));
 
@@ -1515,6 +1518,14 @@ namespace DevComponents.WPF.Controls
             if (wasDisconnected && ColumnDefinitions != null)
             {
                 EnsureColumnDefinitionsParented(ColumnDefinitions);
+                ColumnDefinitions.RenderDataInvalidated -= ColumnDefinitions_RenderDataInvalidated;
+                ColumnDefinitions.RenderDataInvalidated += ColumnDefinitions_RenderDataInvalidated;
+                var sv = ParentTable.ScrollViewer;
+                if (sv != null)
+                {
+                    sv.ScrollChanged -= ParentTable_ScrollChanged;
+                    sv.ScrollChanged += ParentTable_ScrollChanged;
+                }
             }
 
             // A node without cells edits its header through the Editor part, so the editor is
@@ -2106,7 +2117,7 @@ namespace DevComponents.WPF.Controls
 
             // The event is consumed only when typing a non-blank key would start an edit. Blank
             // input passes on to other handlers.
-            e.Handled = IsEditable && !string.IsNullOrWhiteSpace(e.Text) &&
+            e.Handled = IsEditableInternal && !string.IsNullOrWhiteSpace(e.Text) &&
                         AdvCellControl.CanBeginEdit(e.RoutedEvent, BeginEditTriggerMode, IsSelected);
             if (!e.Handled)
                 return;
@@ -2178,7 +2189,7 @@ namespace DevComponents.WPF.Controls
                 var row = (AdvTreeNode)ParentTable.GetNextRowForKeyboardNavigation(this, NavigationDirection.Up, navigationMode);
                 if (row == null)
                     return false;
-                row.NavigateTo(NavigationDirection.Left, shouldDoExtendedSelection, false);
+                row.NavigateTo(NavigationDirection.Left, updateSelection, shouldDoExtendedSelection);
                 return true;
             }
 
@@ -3091,8 +3102,8 @@ namespace DevComponents.WPF.Controls
 
         #region Display and Collections
 
-        // Hooks are attached once, when the editor part is first found. A node with cells hides
-        // its header editor.
+        // Hooks are attached once, the first time the editor part is set up while editable. A
+        // node with cells hides its header editor.
         private void SetupEditor()
         {
             if (!IsEditable || HasCells)
@@ -3104,12 +3115,14 @@ namespace DevComponents.WPF.Controls
                 return;
             }
 
-            if (_Editor != null)
+            if (_EditorHandlersAttached)
                 return;
 
-            _Editor = GetTemplateChild("Editor") as EditingContentControl;
+            if (_Editor == null)
+                _Editor = GetTemplateChild("Editor") as EditingContentControl;
             if (_Editor == null)
                 return;
+            _EditorHandlersAttached = true;
 
             // When focus leaves during an edit, a commit is tried. A failed commit keeps the
             // editor open only while keep-focus-on-error is on.
