@@ -100,32 +100,27 @@ namespace DevComponents.WPF.Controls
                 AdvTreeNode parentNode = HostContainer as AdvTreeNode;
                 if (parentNode != null)
                 {
-                    IDisposable tempConnectionSequence = AdvRowControl.BeginTemporaryConnectionSequence();
-
-                    for (int i = 0; i < ItemCount; i++)
+                    // The sequence is disposed when enumeration reaches the end or the caller stops early.
+                    using (AdvRowControl.BeginTemporaryConnectionSequence())
                     {
-                        AdvTreeNode container = ContainerFromIndex(i, false) as AdvTreeNode;
-                        if (container == null)
+                        for (int i = 0; i < ItemCount; i++)
                         {
-                            object item = ItemFromIndex(i);
-                            container = HostContainer.GetContainerForItem(item) as AdvTreeNode;
+                            AdvTreeNode container = ContainerFromIndex(i, false) as AdvTreeNode;
+                            if (container == null)
+                            {
+                                object item = ItemFromIndex(i);
+                                container = HostContainer.GetContainerForItem(item) as AdvTreeNode;
+                                if (container != null)
+                                {
+                                    container.ConnectInternalTemporary(parentNode.ParentTable, parentNode, item);
+                                }
+                            }
+
                             if (container != null)
                             {
-                                container.ConnectInternalTemporary(parentNode.ParentTable, parentNode, item);
+                                yield return container;
                             }
                         }
-
-                        if (container != null)
-                        {
-                            yield return container;
-                        }
-                    }
-
-                    // The sequence is disposed only when enumeration reaches the end; if the
-                    // caller stops early it stays open.
-                    if (tempConnectionSequence != null)
-                    {
-                        tempConnectionSequence.Dispose();
                     }
                 }
             }
