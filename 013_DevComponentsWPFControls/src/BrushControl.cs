@@ -438,16 +438,14 @@ namespace DevComponents.WPF.Controls
                     }
                 }
 
-                // The stop is added in place to the current brush rather than to a clone. The
-                // wrapper index below assumes it became the last entry.
-                gradBrush.GradientStops.Add(new GradientStop(ActiveColor, stopOffset));
+                // The stop is added to a clone of the current brush, which is then assigned back.
+                // The wrapper index below assumes it became the last entry.
+                GradientBrush clone = gradBrush.Clone();
+                clone.GradientStops.Add(new GradientStop(ActiveColor, stopOffset));
+                Brush = clone;
 
-                GradientStopWrapper gsw = new GradientStopWrapper(this, gradBrush.GradientStops.Count - 1, stopOffset)
-                {
-                    Color = ActiveColor
-                };
+                GradientStopWrapper gsw = ActiveGradientStops[clone.GradientStops.Count - 1];
                 
-                ActiveGradientStops.Add(gsw);
                 // Selecting the new wrapper makes it the target of later ActiveColor changes
                 // through GradientStopIsSelectedChanged.
                 gsw.IsSelected = true;
@@ -904,11 +902,12 @@ namespace DevComponents.WPF.Controls
             {
                 // Writes the fields directly so that the Color and Offset setters, which push
                 // changes back into the brush, are skipped. Reset is called while the brush itself
-                // is being synchronized. Only the Offset change is announced here.
+                // is being synchronized. The Offset and Color changes are announced here.
                 _Color = color;
                 _Offset = offset;
                 SetPositionFromOffset();
                 OnPropertyChanged("Offset");
+                OnPropertyChanged("Color");
             }
 
             #endregion
@@ -1130,8 +1129,11 @@ namespace DevComponents.WPF.Controls
             private void TransferColor()
             {
                 GradientBrush gb = _ParentControl.Brush as GradientBrush;
-                // Assumes the brush is a GradientBrush and that GradientStopIndex is within its
-                // stops. There is no null or range check, unlike TransferOffset.
+                // Returns when the brush is not a GradientBrush. Assumes GradientStopIndex is
+                // within its stops.
+                if (gb == null)
+                    return;
+
                 GradientStop gs = gb.GradientStops[GradientStopIndex];
                 // Returning when the colour already matches avoids creating and assigning an
                 // identical brush. Brush assignment resynchronizes wrappers, which could otherwise
