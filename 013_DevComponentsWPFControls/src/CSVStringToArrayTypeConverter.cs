@@ -35,7 +35,7 @@ namespace DevComponents.WPF.Controls
             var parts = s.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             T[] result = new T[parts.Length];
             for (int i = 0; i < parts.Length; i++)
-                result[i] = (T)System.Convert.ChangeType(parts[i], typeof(T));
+                result[i] = (T)System.Convert.ChangeType(parts[i], typeof(T), culture ?? CultureInfo.InvariantCulture);
             return result;
         }
 
@@ -52,13 +52,13 @@ namespace DevComponents.WPF.Controls
 
             // concate all values
             StringBuilder sb = new StringBuilder();
-            sb.Append(a[0]);
+            sb.Append(System.Convert.ToString(a[0], culture ?? CultureInfo.InvariantCulture));
             for (int i = 1; i < a.Length; i++)
             {
                 // The separator includes a space. Parsing the output relies on ChangeType
                 // accepting leading whitespace for T.
                 sb.Append(", ");
-                sb.Append(a[i]);   
+                sb.Append(System.Convert.ToString(a[i], culture ?? CultureInfo.InvariantCulture));   
             }
             return sb.ToString();
         }
