@@ -29,6 +29,7 @@ namespace DevComponents.WPF.Controls
 		private IntPtr _Hwnd;
 
 		private HwndSource _HwndSource;
+		private CommandBinding[] _CommandBindings;
 		private FrameworkElement _ResizeGrip;
 
 		public static readonly RoutedEvent ResizeBorderClickEvent =
@@ -141,14 +142,19 @@ namespace DevComponents.WPF.Controls
 		public void Attach()
 		{
 			// map commands
-			_Window.CommandBindings.Add(new CommandBinding(WindowCommands.MinimizeCommand, MinimizeCommandExecuted, MinimizeCommandCanExecute));
-			_Window.CommandBindings.Add(new CommandBinding(WindowCommands.MaximizeCommand, MaximizeCommandExecuted, MaximizeCommandCanExecute));
-			_Window.CommandBindings.Add(new CommandBinding(WindowCommands.RestoreCommand, RestoreCommandExecuted, RestoreCommandCanExecute));
-			_Window.CommandBindings.Add(new CommandBinding(WindowCommands.MoveCommand, MoveCommandExecuted, MoveCommandCanExecute));
-			_Window.CommandBindings.Add(new CommandBinding(WindowCommands.SizeCommand, SizeCommandExecuted, SizeCommandCanExecute));
-			_Window.CommandBindings.Add(new CommandBinding(WindowCommands.CloseCommand, CloseCommandExecuted));
-            _Window.CommandBindings.Add(new CommandBinding(WindowCommands.ToggleFullScreenCommand, ToggleFullScreenCommandExecuted, ToggleFullScreenCommandCanExecute));
-			_Window.CommandBindings.Add(new CommandBinding(ApplicationCommands.Close, CloseCommandExecuted));
+			_CommandBindings = new[]
+			{
+				new CommandBinding(WindowCommands.MinimizeCommand, MinimizeCommandExecuted, MinimizeCommandCanExecute),
+				new CommandBinding(WindowCommands.MaximizeCommand, MaximizeCommandExecuted, MaximizeCommandCanExecute),
+				new CommandBinding(WindowCommands.RestoreCommand, RestoreCommandExecuted, RestoreCommandCanExecute),
+				new CommandBinding(WindowCommands.MoveCommand, MoveCommandExecuted, MoveCommandCanExecute),
+				new CommandBinding(WindowCommands.SizeCommand, SizeCommandExecuted, SizeCommandCanExecute),
+				new CommandBinding(WindowCommands.CloseCommand, CloseCommandExecuted),
+				new CommandBinding(WindowCommands.ToggleFullScreenCommand, ToggleFullScreenCommandExecuted, ToggleFullScreenCommandCanExecute),
+				new CommandBinding(ApplicationCommands.Close, CloseCommandExecuted)
+			};
+			foreach (var binding in _CommandBindings)
+				_Window.CommandBindings.Add(binding);
 
 			_Window.WindowStyle = WindowStyle.None;
 
@@ -175,11 +181,10 @@ namespace DevComponents.WPF.Controls
 		public void Detatch()
 		{
 			// The null check lets Detatch run twice, once from Closed and once from
-			// IsChromeless=false, without disposing twice.
+			// IsChromeless=false, without removing the hook twice.
 			if (_HwndSource != null)
 			{
 				_HwndSource.RemoveHook(WinProc);
-				_HwndSource.Dispose();
 				_HwndSource = null;
 			}
 
@@ -187,14 +192,10 @@ namespace DevComponents.WPF.Controls
 
 			_Window.ClearValue(Window.WindowStyleProperty);
 
-			_Window.CommandBindings.Remove(new CommandBinding(WindowCommands.MinimizeCommand, MinimizeCommandExecuted, MinimizeCommandCanExecute));
-			_Window.CommandBindings.Remove(new CommandBinding(WindowCommands.MaximizeCommand, MaximizeCommandExecuted, MaximizeCommandCanExecute));
-			_Window.CommandBindings.Remove(new CommandBinding(WindowCommands.RestoreCommand, RestoreCommandExecuted, RestoreCommandCanExecute));
-			_Window.CommandBindings.Remove(new CommandBinding(WindowCommands.MoveCommand, MoveCommandExecuted, MoveCommandCanExecute));
-			_Window.CommandBindings.Remove(new CommandBinding(WindowCommands.SizeCommand, SizeCommandExecuted, SizeCommandCanExecute));
-			_Window.CommandBindings.Remove(new CommandBinding(WindowCommands.CloseCommand, CloseCommandExecuted));
-            _Window.CommandBindings.Remove(new CommandBinding(WindowCommands.ToggleFullScreenCommand, ToggleFullScreenCommandExecuted, ToggleFullScreenCommandCanExecute));
-			_Window.CommandBindings.Remove(new CommandBinding(ApplicationCommands.Close, CloseCommandExecuted));
+			// The bindings added by Attach are removed by reference; a fresh equal binding would not be found.
+			if (_CommandBindings != null)
+				foreach (var binding in _CommandBindings)
+					_Window.CommandBindings.Remove(binding);
 
 			_Window.Closed -= HandleWindowClosed;
 			_Window.StateChanged -= HandleWindowStateChanged;
@@ -638,7 +639,7 @@ namespace DevComponents.WPF.Controls
 
 			// The coordinates are signed 16-bit values. Monitors left of or above the primary give
 			// negative values, which is why LOWORD/HIWORD sign-extend.
-			var position = new Point(LOWORD((int) lParam), HIWORD((int) lParam));
+			var position = new Point(LOWORD(unchecked((int) lParam.ToInt64())), HIWORD(unchecked((int) lParam.ToInt64())));
 			var translatePoint = _Window.PointFromScreen(position);
 
 			var borders = ResizeBorderThickness;
