@@ -114,7 +114,7 @@ namespace DevComponents.WPF.Controls
             RotationSpeedMultiplierProperty = DependencyProperty.Register("RotationSpeedMultiplier", typeof(double), typeof(CircularProgressControl),
                 new UIPropertyMetadata(1.0, (s, e) => ((CircularProgressControl)s).UpdateRotationRate((double)e.OldValue, (double)e.NewValue)));
             PalleteColorProperty = DependencyProperty.Register("PalleteColor", typeof(Color), typeof(CircularProgressControl),
-                new UIPropertyMetadata(null));
+                new UIPropertyMetadata(default(Color)));
             ContentProperty = DependencyProperty.Register("Content", typeof(Object), typeof(CircularProgressControl),
                 new UIPropertyMetadata((s,e)=>
                                        {
