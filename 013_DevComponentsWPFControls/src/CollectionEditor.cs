@@ -439,7 +439,7 @@ namespace DevComponents.WPF.Controls
       var type = e.Parameter as Type;
       // Value types can always be created by Activator; classes need a public parameterless
       // constructor. This check applies even when a NewItemProvider would create the item.
-      e.CanExecute = !IsReadOnly && CollectionType != null && !CollectionType.IsReadOnlyCollection() && type != null && (!type.IsClass || type.GetConstructor(Type.EmptyTypes) != null);
+      e.CanExecute = !IsReadOnly && CollectionType != null && !CollectionType.IsReadOnlyCollection() && type != null && (!type.IsInterface || NewItemProvider != null) && (!type.IsClass || type.GetConstructor(Type.EmptyTypes) != null);
     }// New command handlers
 
     private void HandleNewCommandExecuted(object sender, ExecutedRoutedEventArgs e)
