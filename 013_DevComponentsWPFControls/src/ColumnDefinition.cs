@@ -252,7 +252,7 @@ namespace DevComponents.WPF.Controls
 		/// Identifies the <see cref="BeginEditTriggerMode"/> dependency property.
 		/// </summary>
 		public static readonly DependencyProperty BeginEditTriggerModeProperty =
-			DependencyProperty.Register("BeginEditTrigger", typeof(BeginEditTriggerMode), typeof(ColumnDefinition),
+			DependencyProperty.Register("BeginEditTriggerMode", typeof(BeginEditTriggerMode), typeof(ColumnDefinition),
 										new PropertyMetadata(BeginEditTriggerMode.DoubleClickOrKeyDown));
 
 		/// <summary>
@@ -498,7 +498,7 @@ namespace DevComponents.WPF.Controls
 		/// <summary>
 		/// Identifies the <see cref="IsLocked"/> dependency property.
 		/// </summary>
-		public static readonly DependencyProperty IsLockedProperty = DependencyProperty.Register("Locked", typeof(bool), typeof(ColumnDefinition),
+		public static readonly DependencyProperty IsLockedProperty = DependencyProperty.Register("IsLocked", typeof(bool), typeof(ColumnDefinition),
 																								new UIPropertyMetadata(false));
 
 		/// <summary>
