@@ -1095,10 +1095,9 @@ namespace DevComponents.WPF.Controls
             {
                if (col == changedColumn)
                {
-                  // The changed column was met before its target slot, so the slot it would have
+                  // The changed column takes no slot in this pass, so the slot it would have
                   // taken is handed back to the next column.
-                  if (counter < changedIndex)
-                     counter--;
+                  counter--;
 
                   continue;
                }
@@ -1263,11 +1262,23 @@ namespace DevComponents.WPF.Controls
 
                // Example: levels A1, B2, and C set to 1 gives the order A1, C1, B2. A is counter 1
                // and collides, so it moves to 2; C keeps 1; B becomes 3.
-               if (counter == changedIndex && col != changedColumn)
-                  col.GroupByLevel = changedIndex + 1;
-               else if (prevGroupByLevel != counter)
+               if (col == changedColumn)
+               {
+                  counter--;
+                  continue;
+               }
+
+               if (counter == changedIndex)
+                  counter++;
+
+               if (prevGroupByLevel != counter)
                   col.GroupByLevel = counter;
             }
+
+            // A level past the end is not kept: the changed column then takes the last level, so
+            // the levels stay 1..n.
+            if (changedColumn != null && changedIndex > counter + 1)
+               changedColumn.GroupByLevel = counter + 1;
 
             _Updating = false;
 
