@@ -160,9 +160,9 @@ namespace DevComponents.WPF.Controls
         /// <summary>
         /// Gets or sets the CommandParameter property.
         /// </summary>
-        public ICommand CommandParameter
+        public object CommandParameter
         {
-            get { return (ICommand)GetValue(CommandParameterProperty); }
+            get { return GetValue(CommandParameterProperty); }
             set { SetCurrentValue(CommandParameterProperty, value); }
         }
 
@@ -217,9 +217,9 @@ namespace DevComponents.WPF.Controls
             // The routed Click is raised before the command runs, and the command runs whether or
             // not a handler marks the event handled.
             RaiseEvent(eventArgs);
-            if (Command != null && Command.CanExecute(CommandParameter))
+            if (Command != null && Command.CanExecute(GetValue(CommandParameterProperty)))
             {
-                Command.Execute(CommandParameter);
+                Command.Execute(GetValue(CommandParameterProperty));
             }
         }
 
@@ -689,14 +689,6 @@ namespace DevComponents.WPF.Controls
             // themselves.
             RaiseEvent(args);
 
-            // user handled it.
-            if (args.Handled)
-            {
-                // When handled, the menu is not attached, and UIElement headers detached above are
-                // not restored by this method.
-                return;
-            }
-
             // now attach the contextmenu so WPF knows what to do with our highly skilled work.
             RoutedEventHandler closeMenu = null;
             closeMenu = (a, b) =>
@@ -722,6 +714,22 @@ namespace DevComponents.WPF.Controls
                             };
 
             menu.Closed += closeMenu;
+
+            // user handled it.
+            if (args.Handled)
+            {
+                // When handled, the menu is not attached; UIElement headers detached above are
+                // restored when the menu closes, or now if the handler did not open it.
+                if (!menu.IsOpen && headersToPutBack != null)
+                {
+                    foreach (ColumnDefinition columnDefinition in headersToPutBack.Keys)
+                    {
+                        columnDefinition.Header = headersToPutBack[columnDefinition];
+                    }
+                }
+                return;
+            }
+
             // Assigned during ContextMenuOpening, so WPF opens this menu for the current request.
             ContextMenu = menu;
         }
