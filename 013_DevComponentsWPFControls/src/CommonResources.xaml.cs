@@ -19,10 +19,10 @@ namespace DevComponents.WPF.Controls
       // set additional values after main initialization so that they don't
       // throw component resource not found exceptions
 
-      this["HighlightColorKey"] = SystemColors.HighlightColor;
+      this[HighlightColorKey] = SystemColors.HighlightColor;
       // These two colors come from the current system colors at construction and do not follow
       // later system color changes.
-      this["HighlightForegroundColorKey"] = SystemColors.HighlightTextColor;
+      this[HighlightForegroundColorKey] = SystemColors.HighlightTextColor;
     }
 
     /// <summary>
