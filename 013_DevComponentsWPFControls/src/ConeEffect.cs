@@ -39,6 +39,7 @@ namespace DevComponents.WPF.Controls
             this.UpdateShaderValue(InputProperty);
             this.UpdateShaderValue(CenterProperty);
             this.UpdateShaderValue(AngleProperty);
+            this.UpdateShaderValue(MaxSampleAngleProperty);
 
         }
 
