@@ -706,7 +706,7 @@ namespace DevComponents.WPF.Controls
             // For an expanded field, focus that arrives from inside a subfield belongs to that
             // subfield, so this field does not react to it.
             if (HasItems && IsExpanded && e.OriginalSource != this)
-                if (((UIElement)e.OriginalSource).GetVisualParent<DataFormField>() != this)
+                if (((DependencyObject)e.OriginalSource).GetVisualParent<DataFormField>() != this)
                     return;
 
             if (!HasEditor)
@@ -809,7 +809,7 @@ namespace DevComponents.WPF.Controls
 
             // Clicks inside an expanded field's subfields are left to those subfields.
             if (HasItems && IsExpanded && e.OriginalSource != this)
-                if (((UIElement)e.OriginalSource).GetVisualParent<DataFormField>() != this)
+                if (((DependencyObject)e.OriginalSource).GetVisualParent<DataFormField>() != this)
                     return;
 
             if (IsFocused || IsKeyboardFocusWithin)
@@ -852,6 +852,7 @@ namespace DevComponents.WPF.Controls
             var expression = GetBindingExpression(ValueProperty);
             if (expression != null)
                 expression.UpdateTarget();
+            IsDirty = false;
         }
 
         /// <summary>
@@ -862,6 +863,7 @@ namespace DevComponents.WPF.Controls
             var expression = GetBindingExpression(ValueProperty);
             if (expression != null)
                 expression.UpdateSource();
+            IsDirty = false;
 
             // If the owning value is a value type, the updated copy has to be written back
             // through the owner's own binding. This is deferred until the current values
@@ -1102,8 +1104,11 @@ namespace DevComponents.WPF.Controls
                 return;
             }
 
-            if (e.Key == Key.Return && (BeginEditTrigger & DataFormFieldBeginEditTrigger.EnterKeyDown) == DataFormFieldBeginEditTrigger.EnterKeyDown)
+            if (e.Key == Key.Return && !e.Handled && (BeginEditTrigger & DataFormFieldBeginEditTrigger.EnterKeyDown) == DataFormFieldBeginEditTrigger.EnterKeyDown)
+            {
                 BeginEdit();
+                e.Handled = true;
+            }
         }
 
         private bool FocusNext(bool isTab)
@@ -1168,7 +1173,16 @@ namespace DevComponents.WPF.Controls
                 return ParentField;
 
             // Parent's next sibling
-            return ParentField != null ? ParentField.GetAdjacentField(1) : null;
+            return ParentField != null ? ParentField.GetNextFieldAfter() : null;
+        }
+
+        private DataFormField GetNextFieldAfter()
+        {
+            var parent = ParentField ?? (ItemsControl)ParentForm;
+            int newIndex = parent.ItemContainerGenerator.IndexFromContainer(this) + 1;
+            if (newIndex > 0 && newIndex < parent.Items.Count)
+                return parent.ItemContainerGenerator.ContainerFromIndex(newIndex) as DataFormField;
+            return ParentField != null ? ParentField.GetNextFieldAfter() : null;
         }
 
         private void HandleKeyDownEditing(KeyEventArgs e)
@@ -1319,8 +1333,8 @@ namespace DevComponents.WPF.Controls
                 return;
 
             // While editing, a valid change is written back at once when the form commits
-            // automatically. Otherwise the field is marked dirty, and that flag is never cleared
-            // anywhere in this class.
+            // automatically. Otherwise the field is marked dirty until its pending changes are
+            // committed or cleared.
             if (IsEditing)
             {
                 if (!HasError && ParentForm.CommitChanges)
