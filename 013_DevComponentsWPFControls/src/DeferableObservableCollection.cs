@@ -14,9 +14,12 @@ namespace DevComponents.WPF.Controls
 
         public IDisposable DeferCollectionChanged()
         {
-            // Starting a new deferral replaces any pending one; changes held by the replaced
-            // worker are then lost.
-            return _DeferCollectionChangedWorker = new DeferCollectionChangedWorker(this);
+            // Starting a deferral while one is pending joins the pending one.
+            if (_DeferCollectionChangedWorker == null)
+            {
+                _DeferCollectionChangedWorker = new DeferCollectionChangedWorker(this);
+            }
+            return _DeferCollectionChangedWorker;
         }
 
         /// <summary>
@@ -84,6 +87,9 @@ namespace DevComponents.WPF.Controls
             /// </summary>
             public void Dispose()
             {
+                if (_Collection._DeferCollectionChangedWorker != this)
+                    return;
+
                 // Cleared first so the raise below reaches base.OnCollectionChanged instead of
                 // being held again.
                 _Collection._DeferCollectionChangedWorker = null;
