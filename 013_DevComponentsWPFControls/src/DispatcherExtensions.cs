@@ -71,9 +71,11 @@ namespace DevComponents.WPF.Controls
 
             var op = dispatcher.BeginInvoke(method, priority, args);
             // The completion handler removes the entry, so the same method can be scheduled again
-            // once it has run.
+            // once it has run or been aborted.
             op.Completed += HandleOperationCompleted;
+            op.Aborted += HandleOperationCompleted;
             _Schedualed[op] = new Tuple<Dispatcher, Delegate>(dispatcher, method);
+            if (op.Status == DispatcherOperationStatus.Aborted) HandleOperationCompleted(op, EventArgs.Empty);
             return op;
         }
 
@@ -81,6 +83,8 @@ namespace DevComponents.WPF.Controls
         {
             var op = (DispatcherOperation)sender;
             op.Completed -= HandleOperationCompleted;
+            op.Aborted -= HandleOperationCompleted;
+            if (_Schedualed == null) return;
             _Schedualed.Remove(op);
             if (_Schedualed.Count == 0) _Schedualed = null;
         }
