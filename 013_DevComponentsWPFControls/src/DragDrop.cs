@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
+using System.Windows.Media;
 
 namespace DevComponents.WPF.Controls
 {
@@ -307,10 +308,10 @@ namespace DevComponents.WPF.Controls
             if (_ActiveDragHandler == null)
                 return;
 
-            // PreviewDragEnter raised by an element that contains the drag source, such as a
+            // PreviewDragEnter raised by an element inside the drag source, such as a
             // scrollbar inside the dragged item, is ignored so the current drop handler stays
             // active.
-            if (_ActiveDragHandler.DragSource != e.Source && _ActiveDragHandler.DragSource.IsDescendantOf((DependencyObject)e.Source))
+            if (_ActiveDragHandler.DragSource != e.Source && e.Source is Visual && ((Visual)e.Source).IsDescendantOf(_ActiveDragHandler.DragSource))
                 return;
 
             e.Handled = true;
