@@ -500,6 +500,7 @@ namespace DevComponents.WPF.Controls
                                 if (_AdornerWindow == null)
                                     _CurrentDragHandler.RemoveAdorner();
                                 RemoveActiveWindowOrPopupEventHandlers(_ActiveWindowOrPopup);
+                                _ActiveWindowOrPopup.AllowDrop = _ActiveWindowAllowsDrop;
                                 _ActiveWindowOrPopup = null;
                             }
                         }
