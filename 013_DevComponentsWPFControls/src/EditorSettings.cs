@@ -288,7 +288,6 @@ namespace DevComponents.WPF.Controls
                     if (number != null) return number;
                 }
 
-                if (targetType == typeof(DateTime)) DateTime.Parse(stringValue);
                 TypeConverter converter = settings.TypeConverter ?? TypeDescriptor.GetConverter(targetType);
                 if (converter.CanConvertFrom(typeof (string)))
                 {
