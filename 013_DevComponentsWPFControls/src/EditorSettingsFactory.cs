@@ -18,10 +18,11 @@ namespace DevComponents.WPF.Controls
             // When no attribute is present a fresh default instance is created, so assigning
             // TypeConverter below does not alter a shared attribute-free instance.
             EditorSettings settings = (EditorSettings)propertyInfo.GetCustomAttributes(typeof (EditorSettings), true).FirstOrDefault() ?? GetSettings(propertyInfo.PropertyType);
-            object att = propertyInfo.GetCustomAttributes(typeof (TypeConverter), true).FirstOrDefault();
+            object att = propertyInfo.GetCustomAttributes(typeof (TypeConverterAttribute), true).FirstOrDefault();
+            Type converterType = att != null ? Type.GetType(((TypeConverterAttribute) att).ConverterTypeName) : null;
             // A TypeConverter attribute on the property overrides whatever converter the settings
             // carried.
-            if (att != null) settings.TypeConverter = (TypeConverter) att;
+            if (converterType != null) settings.TypeConverter = (TypeConverter) Activator.CreateInstance(converterType);
             return settings;
         }
 
