@@ -501,9 +501,8 @@ namespace DevComponents.WPF.Controls
             var autoCompleteList = new System.Collections.Generic.List<string>(values.Length);
             foreach (var number in values)
             {
-                // Casting each value to int assumes an int-based enum; other underlying types make
-                // this cast throw.
-                autoCompleteList.Add(GetEnumName(enumType, (int)number, DisplayNames, values));
+                // Each value is converted to int, so values outside the int range throw here.
+                autoCompleteList.Add(GetEnumName(enumType, System.Convert.ToInt32(number), DisplayNames, values));
             }
             return autoCompleteList;
         }
@@ -588,7 +587,7 @@ namespace DevComponents.WPF.Controls
                 if (!isFlags) return GetEnumName(type, intValue, displayNames, enumValues);
                     
                 var result = new System.Text.StringBuilder();
-                foreach (int currentValue in enumValues)
+                foreach (int currentValue in enumValues.Cast<object>().Select(v => System.Convert.ToInt32(v)))
                 {
                     // The zero member shows only when the whole value is zero; otherwise each
                     // member whose bits are all set is listed. For A=1, B=2, 3 gives "A, B".
@@ -660,9 +659,9 @@ namespace DevComponents.WPF.Controls
                 // all computed names are compared.
                 if (displayNames.Contains(displayName))
                 {
-                    return (int)enumValues.GetValue(displayNames.IndexOf(displayName));
+                    return System.Convert.ToInt32(enumValues.GetValue(displayNames.IndexOf(displayName)));
                 }
-                foreach (int enumValue in enumValues)
+                foreach (int enumValue in enumValues.Cast<object>().Select(v => System.Convert.ToInt32(v)))
                 {
                     if (GetEnumName(type, enumValue, displayNames, enumValues) == displayName) 
                         return enumValue;

@@ -156,9 +156,9 @@ namespace DevComponents.WPF.Controls
 
 			var values = enumType.GetEnumValues();
 			var strings = new List<string>( values.Length );
-			// Each value is cast to int, so an enum whose underlying type is not int throws here.
-			foreach ( int value in values )
-				strings.Add( GetEnumName( enumType, value, DisplayNames, values ) );
+			// Each value is converted to int, so values outside the int range throw here.
+			foreach ( object value in values )
+				strings.Add( GetEnumName( enumType, System.Convert.ToInt32( value ), DisplayNames, values ) );
 			return strings;
 		}
 
@@ -261,10 +261,10 @@ namespace DevComponents.WPF.Controls
 						var values = Enum.GetValues( enumType );
 						// Text matches only if it equals a single value's name exactly,
 						// case-sensitive; joined flag text falls to the base converter.
-						foreach ( int enumValue in values )
+						foreach ( object enumValue in values )
 						{
-							if ( EnumEditorDescriptor.GetEnumName( enumType, enumValue, descriptor.DisplayNames, values ) == strValue )
-								return Enum.ToObject( enumType, enumValue );
+							if ( EnumEditorDescriptor.GetEnumName( enumType, System.Convert.ToInt32( enumValue ), descriptor.DisplayNames, values ) == strValue )
+								return enumValue;
 						}
 					}
 				}
