@@ -488,18 +488,21 @@ namespace DevComponents.WPF.Controls
                   });
 
       var enumValues = GetEnumValues(enumType);
+      var allValues = Enum.GetValues(enumType);
       var displayNames = DisplayNames as IList;
+      var nameIndex = -1;
 
       for (var index = 0; index < enumValues.Count; index++)
       {
         var value = enumValues[index];
+        nameIndex = Array.IndexOf(allValues, value, nameIndex + 1);
         string displayName = null;
 
         // Define display name
         if (displayNames == null)
           displayName = GetEnumName(enumType, value);
-        else if (displayNames.Count > index)
-          displayName = displayNames[index].ToString();
+        else if (displayNames.Count > nameIndex)
+          displayName = displayNames[nameIndex].ToString();
 
         if (!string.IsNullOrEmpty(displayName))
         {
