@@ -87,7 +87,7 @@ namespace DevComponents.WPF.Controls
         {
             _SubGroupItems = subGroups;
 
-            var oldGroups = _Items.Cast<CollectionViewGroupWrapper>().ToArray();
+            var oldGroups = (_Items ?? new object[0]).Cast<CollectionViewGroupWrapper>().ToArray();
             _Items = new object[subGroups.Count];
             var newGroups = subGroups.Cast<CollectionViewGroup>().ToArray();
 
@@ -208,9 +208,10 @@ namespace DevComponents.WPF.Controls
 
         public void Clear()
         {
-            // Clear raises no CollectionChanged.
+            // Clear raises Reset.
             _Items = new object[] { };
             _SubGroupItems = null;
+            OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
         }
 
         int IList.Add(object value)
@@ -368,14 +369,14 @@ namespace DevComponents.WPF.Controls
         { }
 
         /// <summary>
-        /// Unlike the base Update, this raises no Reset, and an empty or null group list clears the
+        /// Raises Reset like the base Update, and an empty or null group list clears the
         /// items.
         /// </summary>
         public void Update(ReadOnlyObservableCollection<object> groups)
         {
             if (groups != null && groups.Count > 0)
             {
-                UpdateSubGroups(groups);
+                base.Update(groups, false);
             }
             else
             {
