@@ -47,7 +47,7 @@ namespace DevComponents.WPF.Controls
             HslColor hsl = HslColor.FromRgb(color);
 
             // convert angle to radians
-            double theta = Math.Abs(Math.Tan(hsl.H * (Math.PI / 180)));
+            double theta = Math.Pow(Math.Tan(hsl.H * (Math.PI / 180)), 2);
 
             // calculate xn and yn in -1 to +1 grid
             double xn = Math.Sqrt(theta * hsl.S * hsl.S / (1 + theta));
