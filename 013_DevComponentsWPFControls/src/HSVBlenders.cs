@@ -85,9 +85,9 @@ namespace DevComponents.WPF.Controls
 
             //From Hsv, calculate Cartesian coordinates in canvas area (from color wheel)
             double tan = Math.Abs(Math.Tan(hsv.H*Math.PI/180)); //tangent
-            // With t = |tan H| and S as radius, y*y = t*S*S/(1+t). At H = 45, t = 1 and S = 1, so
+            // With t = |tan H| and S as radius, y*y = t*t*S*S/(1+t*t). At H = 45, t = 1 and S = 1, so
             // y = 0.707 and x = 0.707, a point on the circle's diagonal.
-            double y = Math.Sqrt(tan * hsv.S * hsv.S / (1 + tan)); //coordinate Y
+            double y = Math.Sqrt(tan * tan * hsv.S * hsv.S / (1 + tan * tan)); //coordinate Y
             // Takes x from the radius, so x*x + y*y = S*S and the point stays at distance S from
             // the centre.
             double x = Math.Sqrt(hsv.S * hsv.S - y * y); //coordinate X
