@@ -1071,7 +1071,11 @@ namespace DevComponents.WPF.Controls
                 DisconnectCollection();
 
             if (collection == null)
+            {
+                if (raiseCollectionChanged)
+                    OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
                 return;
+            }
 
             _Collection = collection;
 
@@ -1136,6 +1140,11 @@ namespace DevComponents.WPF.Controls
                 {
                     _ActiveFilter = filter;
                     _FilterSource = source;
+                }
+                else if (source == _FilterSource)
+                {
+                    _ActiveFilter = null;
+                    _FilterSource = CollectionViewPropertyValueSource.Default;
                 }
                 return false;
             }
