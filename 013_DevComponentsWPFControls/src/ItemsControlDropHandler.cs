@@ -166,8 +166,8 @@ namespace DevComponents.WPF.Controls
             dynamic targetData = Data;
             
             // A dropped collection is inserted element by element rather than as one item. A
-            // string also implements IEnumerable, so it takes this path too.
-            bool asGroup = Data is System.Collections.IEnumerable;
+            // string is treated as a single item.
+            bool asGroup = Data is System.Collections.IEnumerable && !(Data is string);
 
             if(sameComponentDrag )
             {
@@ -246,7 +246,7 @@ namespace DevComponents.WPF.Controls
                 var destinationCollectionMemberType = destCollection.GetType().GetCollectionMemberType();
                 
                 // add check to handle cases where an item is not being dropped on bindable lists. (usually results from drag from non wpf application)
-                if ( Data is IEnumerable )
+                if ( Data is IEnumerable && !(Data is string) )
                 {
                     if ( ((IEnumerable)Data).Cast<object>().Any( dataItem => !destinationCollectionMemberType.IsInstanceOfType( dataItem ) ) )
                         return false;
@@ -547,7 +547,7 @@ namespace DevComponents.WPF.Controls
             if (DropTarget == ActiveDragHandler.DragSource)
             {
                 // get dragged item index.
-                var targetData = Data as IEnumerable;
+                var targetData = Data is string ? null : Data as IEnumerable;
                 int sourceIndex;
                 if (targetData != null)
                 {
