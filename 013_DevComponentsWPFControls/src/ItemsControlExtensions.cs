@@ -132,9 +132,11 @@ namespace DevComponents.WPF.Controls
         /// </summary>
         public static void MoveItem(this ItemsControl itemsControl, object data, int newIndex)
         {
-            // Index is read from Items, which may be a sorted or filtered view, so it can differ
-            // from the position in ItemsSource.
-            var index = itemsControl.Items.IndexOf(data);
+            // Index is read from the collection that is changed, since Items may be a sorted or
+            // filtered view whose positions differ from those in ItemsSource.
+            int index = itemsControl.ItemsSource == null
+                ? itemsControl.Items.IndexOf(data)
+                : (int) ((dynamic) itemsControl.ItemsSource).IndexOf(data);
             if (index == newIndex)
                 return;
 
