@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Windows;
 using System.Windows.Data;
 
 namespace DevComponents.WPF.Controls
@@ -35,28 +36,47 @@ namespace DevComponents.WPF.Controls
         {
             // An optional parameter scales the sum; with no parameter the factor is 1.
             var multiple = parameter == null ? 1D : parameter.ToDouble();
+            if ((targetType == typeof(Double) || targetType == typeof(Decimal) || targetType == typeof(Int32) ||
+                 targetType == typeof(Int64)) && values.Any(v => !CanConvert(v, targetType, culture)))
+            {
+                return DependencyProperty.UnsetValue;
+            }
             if (targetType == typeof(Double))
             {
-                return values.Cast<double>().Sum() * multiple;
+                return values.Sum(v => System.Convert.ToDouble(v, culture)) * multiple;
             }
             if (targetType == typeof(Decimal))
             {
-                return values.Cast<decimal>().Sum() * (decimal)multiple;
+                return values.Sum(v => System.Convert.ToDecimal(v, culture)) * (decimal)multiple;
             }
             if (targetType == typeof(Int32))
             {
                 // The result is truncated toward zero, e.g. values 3, 4 with "0.5" give 3 from
                 // 3.5.
-                return (int)(values.Cast<int>().Sum() * multiple);
+                return (int)(values.Sum(v => System.Convert.ToInt32(v, culture)) * multiple);
             }
             if (targetType == typeof(Int64))
             {
-                return (long)(values.Cast<long>().Sum() * multiple);
+                return (long)(values.Sum(v => System.Convert.ToInt64(v, culture)) * multiple);
             }
 
             // For any other target type the first value passes through unchanged; an empty array
             // throws here.
             return values[0];
+        }
+
+        private static bool CanConvert(object value, Type targetType, CultureInfo culture)
+        {
+            // Unset values, nulls and text that does not parse as the target type cannot be added.
+            try
+            {
+                System.Convert.ChangeType(value, targetType, culture);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
 
         /// <summary>
