@@ -42,10 +42,9 @@ namespace DevComponents.WPF.Controls
                         valueObj = result;
                     }
                 }
-                // The type passed is always the current value's type, even after the swap puts the
-                // previous result in valueObj. A swapped non-double therefore takes the double
-                // branch and fails to cast.
-                result = MultiplicationConverter.PerformMultiplication(valueObj, value.GetType(), multiplier);
+                // The type passed is that of the value being scaled, which after the swap is the
+                // previous result in valueObj.
+                result = MultiplicationConverter.PerformMultiplication(valueObj, valueObj.GetType(), multiplier);
             }
             return result;
         }
