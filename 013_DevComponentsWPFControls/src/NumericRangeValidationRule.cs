@@ -58,9 +58,16 @@ namespace DevComponents.WPF.Controls
             // value is required.
             if (value == null)
                 return ValidationResult.ValidResult;
-            // Convert.ChangeType throws for values that cannot become a double, such as text that
-            // does not parse.
-            double currentValue = (double) Convert.ChangeType(value, typeof (double));
+            // Text that does not parse as a double in the given culture yields a failed result.
+            double currentValue;
+            try
+            {
+                currentValue = (double) Convert.ChangeType(value, typeof (double), cultureInfo);
+            }
+            catch (FormatException ex)
+            {
+                return new ValidationResult(false, ex.Message);
+            }
             // The maximum is checked first, so when Minimum exceeds Maximum an out-of-range value
             // reports the maximum message.
             if (currentValue > Maximum)
