@@ -223,7 +223,7 @@ namespace Prirodor.Logic.Implementations.Base
             {
                 // Any read or parse failure yields null so that Initialize can report the file
                 // instead of aborting.
-                using (TextReader textReader = new StreamReader(File.Open(filepath, FileMode.Open)))
+                using (TextReader textReader = new StreamReader(File.Open(filepath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                     return (ExportInfo)XmlSerializer.Deserialize(textReader);
             }
             catch
