@@ -42,7 +42,7 @@ namespace Prirodor.Logic.Implementations.Base
             {
                 try
                 {
-                    using (TextReader reader = new StreamReader(File.Open(fileManagerFilePath, FileMode.Open)))
+                    using (TextReader reader = new StreamReader(File.Open(fileManagerFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                     {
                         FileManagerLocations locations = (FileManagerLocations)SerializerFileManager.Deserialize(reader);
                         fileManagerLocations = locations;
