@@ -135,7 +135,7 @@ namespace Prirodor.Logic.Implementations.Analysis
                 DataRecoveryInfo info = null;
                 if (File.Exists(infoPath))
                 {
-                    using (var reader = new StreamReader(File.Open(infoPath, FileMode.Open)))
+                    using (var reader = new StreamReader(File.Open(infoPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                     {
                         info = (DataRecoveryInfo)DataRecoveryInfoSerializer.Deserialize(reader);
                     }
