@@ -112,7 +112,7 @@ namespace Prirodor.Logic.Implementations.Base
 
         private KBArticles LoadArticles()
         {
-            using (var textReader = new StreamReader(File.Open(_articlesFilePath, FileMode.Open)))
+            using (var textReader = new StreamReader(File.Open(_articlesFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
             {
                 return (KBArticles)Serializer.Deserialize(textReader);
             }
