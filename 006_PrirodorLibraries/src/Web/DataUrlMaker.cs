@@ -251,7 +251,7 @@ namespace Prirodor.Libraries.Web
             sb.Append(@";");
           }
 
-          sb.AppendFormat("charset={0}", System.Text.Encoding.GetEncoding(Encoding).BodyName);
+          sb.AppendFormat("charset={0}", System.Text.Encoding.GetEncoding(Encoding).WebName);
           hasMediaType = true;
         }
 
