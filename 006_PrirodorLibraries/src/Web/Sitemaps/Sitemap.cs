@@ -366,9 +366,9 @@ namespace Prirodor.Libraries.Web.Sitemaps
 
             if (item.LastModification != null)
             {
-                // The value is converted to UTC and formatted with the en-US RFC1123 pattern, for
-                // example "Mon, 01 Jan 2024 12:00:00 GMT".
-                _writer.WriteElementString("lastmod", item.LastModification.Value.ToUniversalTime().ToString(_culture.DateTimeFormat.RFC1123Pattern));
+                // The value is converted to UTC and written in the W3C Datetime format, for
+                // example "2024-01-01T12:00:00Z".
+                _writer.WriteElementString("lastmod", item.LastModification.Value.ToUniversalTime().ToString("yyyy-MM-dd'T'HH:mm:ss'Z'", _culture));
             }
 
             _writer.WriteEndElement();
