@@ -32,7 +32,7 @@ namespace Prirodor.UI.DetailedViews
 
     protected override void SelectedItemChanged()
     {
-      if (!SelectedItem.Page.IsSgml || SelectedItem.SourcePosition == null)
+      if (SelectedItem == null || !SelectedItem.Page.IsSgml || SelectedItem.SourcePosition == null)
       {
         _htmlPanel.Visibility = Visibility.Collapsed;
         return;
