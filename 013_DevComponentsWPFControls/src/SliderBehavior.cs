@@ -47,7 +47,7 @@ namespace DevComponents.WPF.Controls
 		private static void Slider_PreviewMouseDown(object sender, MouseButtonEventArgs e)
 		{
 			// ignore thumb since it handles the drag
-			if(((UIElement)e.OriginalSource).GetVisualParent<Thumb>(null, true, false) != null)
+			if(((DependencyObject)e.OriginalSource).GetVisualParent<Thumb>(null, true, false) != null)
 				return;
 
 			// center thumb to mouse position (needed if slider is too small so that the thumb doesn't stick
