@@ -65,7 +65,7 @@ namespace DevComponents.WPF.Controls
             return values[0];
         }
 
-        private static bool CanConvert(object value, Type targetType, CultureInfo culture)
+        internal static bool CanConvert(object value, Type targetType, CultureInfo culture)
         {
             // Unset values, nulls and text that does not parse as the target type cannot be added.
             try

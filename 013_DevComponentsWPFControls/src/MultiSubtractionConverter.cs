@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Windows;
 using System.Windows.Data;
 
 namespace DevComponents.WPF.Controls
@@ -33,23 +34,28 @@ namespace DevComponents.WPF.Controls
         /// </returns>
         public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
         {
+            if ((targetType == typeof(Double) || targetType == typeof(Decimal) || targetType == typeof(Int32) ||
+                 targetType == typeof(Int64)) && values.Any(v => !MultiAdditionConverter.CanConvert(v, targetType, culture)))
+            {
+                return DependencyProperty.UnsetValue;
+            }
             if (targetType == typeof(Double))
             {
                 // Negates the sum of all values, e.g. 3, 4 gives -7; it is not the first value
                 // minus the rest.
-                return values.Cast<double>().Sum() * -1;
+                return values.Sum(v => System.Convert.ToDouble(v, culture)) * -1;
             }
             if (targetType == typeof(Decimal))
             {
-                return values.Cast<decimal>().Sum() * -1;
+                return values.Sum(v => System.Convert.ToDecimal(v, culture)) * -1;
             }
             if (targetType == typeof(Int32))
             {
-                return values.Cast<int>().Sum() * -1;
+                return values.Sum(v => System.Convert.ToInt32(v, culture)) * -1;
             }
             if (targetType == typeof(Int64))
             {
-                return values.Cast<long>().Sum() * -1;
+                return values.Sum(v => System.Convert.ToInt64(v, culture)) * -1;
             }
 
             // For any other target type the first value passes through unchanged; an empty array
