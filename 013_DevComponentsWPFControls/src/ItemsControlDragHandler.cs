@@ -51,9 +51,9 @@ namespace DevComponents.WPF.Controls
         protected internal override void RemoveDataFromSource()
         {
             ItemsControl itemsControl = (ItemsControl)DragSource;
-            // Selections are arrays and count as multiple items. Any other data is removed as a
-            // single item.
-            System.Collections.IEnumerable dataEnumerable = Data as System.Collections.IEnumerable;
+            // Selections are arrays and count as multiple items. Any other data, a string too, is
+            // removed as a single item.
+            System.Collections.IEnumerable dataEnumerable = Data is string ? null : Data as System.Collections.IEnumerable;
 
             // Not multiple items?  Treat it as a single item.
             if (dataEnumerable != null)
