@@ -235,9 +235,9 @@ namespace DevComponents.WPF.Controls
             set { SetValue(CommandProperty, value); }
         }
 
-        public ICommand CommandParameter
+        public object CommandParameter
         {
-            get { return (ICommand)GetValue(CommandParameterProperty); }
+            get { return GetValue(CommandParameterProperty); }
             set { SetValue(CommandParameterProperty, value); }
         }
 
