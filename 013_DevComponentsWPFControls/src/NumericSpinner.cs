@@ -801,6 +801,8 @@ namespace DevComponents.WPF.Controls
             // focus is lost.
             if (!IsEditing)
                 UpdateDisplayFromValue(newValue);
+
+            OnValueChanged();
         }
 
         private void HandleIsTextBoxReadOnlyChanged(bool isTextBoxReadOnly)
@@ -882,7 +884,13 @@ namespace DevComponents.WPF.Controls
                 if (_IsNullable)
                     this.Value = null;
                 else 
-                    this.ClearValue(ValueProperty);
+                {
+                    BindingExpressionBase be = BindingOperations.GetBindingExpressionBase(this, ValueProperty);
+                    if (be != null)
+                        be.UpdateTarget();
+                    else
+                        this.ClearValue(ValueProperty);
+                }
             }
             else if (this.NullValueDisplayString != null && text == this.NullValueDisplayString)
             {
