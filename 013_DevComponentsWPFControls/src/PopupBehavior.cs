@@ -48,7 +48,7 @@ namespace DevComponents.WPF.Controls
     /// <summary>
     /// Prevent popup to be closed when descendant element is clicked (useful for elements that take longer time to update/load data)
     /// </summary>
-    public static readonly DependencyProperty SuppressCloseOnClickForProperty = DependencyProperty.RegisterAttached("SuppressCloseOnClickFor", typeof(bool), typeof(PopupBehavior), new PropertyMetadata(false));
+    public static readonly DependencyProperty SuppressCloseOnClickForProperty = DependencyProperty.RegisterAttached("SuppressCloseOnClickFor", typeof(bool), typeof(PopupBehavior), new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.Inherits));
 
     /// <summary>
     /// Close the popup on click of child element
@@ -376,6 +376,7 @@ namespace DevComponents.WPF.Controls
         // can no longer match it, and setting a property again creates a fresh helper.
         if (ToggleButton == null && !CloseOnClick && !CloseOnEnterKey && !CloseOnEscapeKey && !WaitForMouseUpToClose)
         {
+          CleanUpForPopupClosed();
           RemoveEventHandlers();
           Popup = null;
         }
@@ -591,7 +592,7 @@ namespace DevComponents.WPF.Controls
           // The forced StaysOpen is restored only if it is still a current value. If something has
           // since set a local value, that value is left untouched.
           if (DependencyPropertyHelper.GetValueSource(Popup, Popup.StaysOpenProperty).IsCurrent)
-            Popup.ClearValue(Popup.StaysOpenProperty);
+            Popup.InvalidateProperty(Popup.StaysOpenProperty);
         }
 
         // Unchecks the toggle button so it stays in step with the closed popup. Its Unchecked
@@ -799,8 +800,7 @@ namespace DevComponents.WPF.Controls
 
       private void KeepPopupOpenMomentarily()
       {
-        // If StaysOpen is already true, nothing is done. Otherwise the deferred ClearValue below
-        // would wipe a value the caller set deliberately. StaysOpen is held true only until
+        // If StaysOpen is already true, nothing is done. StaysOpen is held true only until
         // ContextIdle, so the button's Click or the child's MouseUp still sees the popup open.
         if (Popup.StaysOpen)
           return;
@@ -810,7 +810,7 @@ namespace DevComponents.WPF.Controls
         Popup.SetCurrentValue(Popup.StaysOpenProperty, true);
 
         // Popup.Click or PopupChild.MouseUp event is raised first and it needs to know original StaysOpen value
-        Popup.Dispatcher.BeginInvoke((Action)(() => Popup.ClearValue(Popup.StaysOpenProperty)), DispatcherPriority.ContextIdle); // Low is too late, SizeChanged can occur
+        Popup.Dispatcher.BeginInvoke((Action)(() => Popup.InvalidateProperty(Popup.StaysOpenProperty)), DispatcherPriority.ContextIdle); // Low is too late, SizeChanged can occur
       }
 
       #region ShouldClosePopupOnChildMouseUp
