@@ -381,7 +381,7 @@ namespace DevComponents.WPF.Controls
             base.OnRenderSizeChanged(sizeInfo);
             // The popup is aligned to the button's size, so it has to be placed again when the
             // button resizes while open.
-            if (IsOpen) { SetPopupPosition(); }
+            if (IsOpen && _Popup != null) { SetPopupPosition(); }
         }
         #endregion
 
