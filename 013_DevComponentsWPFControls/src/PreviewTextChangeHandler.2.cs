@@ -21,8 +21,8 @@ namespace DevComponents.WPF.Controls
 
         /// <summary>
         /// Handlers run in list order, and each one sees the text, caret and selection as coerced
-        /// by the ones before it. The first Reject stops the chain, and the last response is what
-        /// gets returned.
+        /// by the ones before it. The first Reject stops the chain, and the last non-Default response
+        /// is what gets returned.
         /// </summary>
         public override PreviewTextChangeResponse PreviewKeyPress(Key pressedKey, string currentText, int caretIndex, int selectionLength)
         {
@@ -30,7 +30,8 @@ namespace DevComponents.WPF.Controls
 
             foreach (PreviewTextChangeHandler h in Handlers)
             {
-                res = h.PreviewKeyPress(pressedKey, currentText, caretIndex, selectionLength);
+                PreviewTextChangeResponse hr = h.PreviewKeyPress(pressedKey, currentText, caretIndex, selectionLength);
+                res = hr.Action != PreviewTextChangeAction.Default ? hr : res;
                 if (res.Action == PreviewTextChangeAction.Reject)
                 {
                     break;
@@ -45,8 +46,8 @@ namespace DevComponents.WPF.Controls
                 }
             }
 
-            // Returns only the last handler's response, so if a later handler returns Default, an
-            // earlier Coerce is not reported to the caller.
+            // Returns the last non-Default response, so a later Default does not hide an earlier
+            // Coerce from the caller.
             return res;
         }
 
@@ -56,7 +57,8 @@ namespace DevComponents.WPF.Controls
 
             foreach (PreviewTextChangeHandler h in Handlers)
             {
-                res = h.PreviewTextSet(text);
+                PreviewTextChangeResponse hr = h.PreviewTextSet(text);
+                res = hr.Action != PreviewTextChangeAction.Default ? hr : res;
                 if (res.Action == PreviewTextChangeAction.Reject)
                 {
                     break;
@@ -80,7 +82,8 @@ namespace DevComponents.WPF.Controls
             {
                 // Each handler receives the same inputText; only the current text, caret and
                 // selection carry forward from earlier coercions.
-                res = h.PreviewTextInput(inputText, currentText, caretIndex, selectionLength);
+                PreviewTextChangeResponse hr = h.PreviewTextInput(inputText, currentText, caretIndex, selectionLength);
+                res = hr.Action != PreviewTextChangeAction.Default ? hr : res;
                 if (res.Action == PreviewTextChangeAction.Reject)
                 {
                     break;
@@ -102,7 +105,8 @@ namespace DevComponents.WPF.Controls
 
             foreach (PreviewTextChangeHandler h in Handlers)
             {
-                res = h.Refresh(currentText, caretIndex, selectionLength);
+                PreviewTextChangeResponse hr = h.Refresh(currentText, caretIndex, selectionLength);
+                res = hr.Action != PreviewTextChangeAction.Default ? hr : res;
                 if (res.Action == PreviewTextChangeAction.Reject)
                 {
                     break;
