@@ -140,32 +140,39 @@ namespace DevComponents.WPF.Controls
 					}
 				}
 
-				// The existing list is reused and cleared in place, so the bound object's list
-				// changes even if a later token fails to parse.
+				// The existing list is reused and cleared in place once every token has parsed.
 				var collection = ( pgProperty.Value as IList ) ?? ( Activator.CreateInstance( pgProperty.PropertyType ) as IList );
 				if ( collection == null )
 					return null;
-				collection.Clear();
 
 				var descriptor = pgProperty.EditorDescriptor as PrimitiveCollectionEditorDescriptor;
 
 				// Text equal to the placeholder returns null after the list is cleared.
 				if ( string.IsNullOrEmpty( str ) || ( descriptor != null && str == descriptor.Text ) )
+				{
+					collection.Clear();
 					return null;
+				}
 				var collectionType = pgProperty.PropertyType.GetCollectionMemberType();
 				// Items are split on commas only, so string items cannot hold commas; empty pieces
-				// are dropped and each piece is trimmed.
+				// are dropped and each piece is trimmed; a blank piece is kept only for strings.
 				var tokens = str.Split( new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries );
+				var items = new ArrayList();
 				if ( tokens.Length > 0 )
 				{
 					foreach ( var token in tokens.Select( token => token.Trim() ) )
 					{
+						if ( collectionType != typeof( string ) && token.Length == 0 )
+							continue;
 						// ChangeType uses the current culture and throws on text that does not
 						// parse.
 						var item = collectionType == typeof( string ) ? token  : System.Convert.ChangeType( token, collectionType );
-						collection.Add( item );
+						items.Add( item );
 					}
 				}
+				collection.Clear();
+				foreach ( var item in items )
+					collection.Add( item );
 
 				return collection;
 			}
