@@ -55,38 +55,45 @@ namespace DevComponents.WPF.Controls
                 var contentControl = (EditingContentControl) parameter;
                 var es = (PrimitiveCollectionEditorSettings) contentControl.EditorSettings;
 
-                // The existing list is reused and cleared in place; a new instance of PropertyType
-                // is created only when the content is not a list.
+                // The existing list is reused and cleared in place once every piece has converted; a
+                // new instance of PropertyType is created only when the content is not a list.
                 var lst = contentControl.Content as IList;
                 if (lst == null && es.PropertyType != null)
                     lst = Activator.CreateInstance(es.PropertyType) as IList;
                 if (lst == null)
                     return null;
 
-                // The list is cleared before the empty and placeholder checks, so those inputs
-                // return null and also leave the existing list empty.
-                lst.Clear();
+                // Empty and placeholder inputs return null and also leave the existing list empty.
                 var strValue = (string) value;
                 if (string.IsNullOrEmpty(strValue) || strValue == es.Text)
+                {
+                    lst.Clear();
                     return null;
+                }
 
                 Type memberType = (es.PropertyType != null)
                                       ? es.PropertyType.GetCollectionMemberType()
                                       : lst.GetType().GetCollectionMemberType();
-                // Empty pieces are dropped, so "1,,2" yields two values, but a piece that is only
-                // spaces trims to "" and is still converted.
+                // Empty pieces are dropped, so "1,,2" yields two values; a piece that is only
+                // spaces trims to "" and is kept only when the members are strings.
                 string[] valuesStrings = strValue.Split(new[] {','}, StringSplitOptions.RemoveEmptyEntries);
+                var items = new ArrayList();
                 if (valuesStrings.Length > 0)
                 {
                     object convertedObject;
                     foreach (string item in valuesStrings)
                     {
+                        if (memberType != typeof (string) && item.Trim().Length == 0)
+                            continue;
                         convertedObject = item.Trim();
                         if (memberType != typeof (string))
                             convertedObject = System.Convert.ChangeType(convertedObject, memberType);
-                        lst.Add(convertedObject);
+                        items.Add(convertedObject);
                     }
                 }
+                lst.Clear();
+                foreach (object item in items)
+                    lst.Add(item);
                 return lst;
             }
 
