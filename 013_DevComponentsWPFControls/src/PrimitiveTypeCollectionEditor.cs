@@ -232,7 +232,17 @@ namespace DevComponents.WPF.Controls
             // Null or empty text gives zero items. Splitting keeps empty entries, so "1; ; 2"
             // yields three entries.
             string[] items = string.IsNullOrEmpty(newText) ? new string[0] : newText.Split(new string[] { (TextDelimiter) }, StringSplitOptions.None);
-            WriteCollection(items);
+            // Entries are converted to a non-string member type; entries that fail to convert are skipped.
+            Type memberType=CollectionMemberType;
+            List<object> values=new List<object>();
+            foreach(string item in items)
+            {
+                if(memberType==null || memberType==typeof(string)) { values.Add(item); continue; }
+                try { values.Add(Convert.ChangeType(item, memberType)); }
+                catch(FormatException) {}
+                catch(OverflowException) {}
+            }
+            WriteCollection(values);
             // The editor is refreshed so it shows the collection as written, not the raw text.
             PopulateTextBox();
         }
@@ -351,6 +361,9 @@ namespace DevComponents.WPF.Controls
                 if(valuesList==null || valuesList.Count==0)
                 {
                     this.Collection=null;
+                    _ShouldUpdateCollectionFromText=false;
+                    Text=EmptyText;
+                    _ShouldUpdateCollectionFromText=true;
                     return;
                 }
             }
@@ -375,6 +388,8 @@ namespace DevComponents.WPF.Controls
         private void WriteArray(IList values)
         {
             Array col=Collection as Array;
+            if(values==null)
+                values=new object[0];
             // The existing array is reused only when its length matches; otherwise a new array of
             // CollectionMemberType replaces Collection, and the control then counts as its
             // creator.
