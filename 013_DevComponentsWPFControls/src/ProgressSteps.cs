@@ -288,6 +288,17 @@ namespace DevComponents.WPF.Controls
 
             foreach (var item in Steps)
             {
+                if (item == null)
+                {
+                    // No container has been generated for this item yet; keep numbering and
+                    // progress aligned with Items.
+                    r++;
+                    if (progress >= 0)
+                    {
+                        progress = Math.Max(progress - 1, 0);
+                    }
+                    continue;
+                }
                 item.StepNumber = r++;
                 // r has already been incremented here, so with 3 items the third step sees r = 4 >
                 // 3 and is flagged final.
@@ -323,7 +334,10 @@ namespace DevComponents.WPF.Controls
 
             foreach (var s in Steps)
             {
-                EnsureHotTrackMode(s, mode);
+                if (s != null)
+                {
+                    EnsureHotTrackMode(s, mode);
+                }
             }
         }
 
@@ -376,7 +390,10 @@ namespace DevComponents.WPF.Controls
             var progress = newProgress;
             foreach (var step in Steps)
             {
-                step.Progress = Math.Min(1.0, progress);
+                if (step != null)
+                {
+                    step.Progress = Math.Min(1.0, progress);
+                }
                 progress = Math.Max(0, progress - 1);
             }
             // The new value is passed in because the default of -1 means "read Progress".
