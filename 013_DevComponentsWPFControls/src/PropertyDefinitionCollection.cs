@@ -141,7 +141,7 @@ namespace DevComponents.WPF.Controls
                                 typeBasedDefinitions.Add(definedDefinition);
                         }
                     }
-                    else if (definedDefinition.TargetPropertyOwnerType != null && dp != null && definedDefinition.TargetPropertyOwnerType.IsAssignableFrom(dp.DependencyProperty.OwnerType))
+                    else if (definedDefinition.TargetPropertyType == null && definedDefinition.TargetPropertyOwnerType != null && dp != null && definedDefinition.TargetPropertyOwnerType.IsAssignableFrom(dp.DependencyProperty.OwnerType))
                     {
                         typeBasedDefinitions.Add(definedDefinition);
                     }
@@ -219,10 +219,9 @@ namespace DevComponents.WPF.Controls
         /// </summary>
         private static void Merge(PropertyDefinition effectiveDefinition, PropertyDefinition definedDefinition)
         {
-            // The grid property type is replaced only when the effective definition already has
-            // one, so a definition can never introduce this type into an effective definition that
-            // lacks it.
-            if (effectiveDefinition.PropertyGridPropertyType != null && definedDefinition.PropertyGridPropertyType != null)
+            // The grid property type is set only while the effective definition lacks one, so the
+            // first definition merged that supplies it wins.
+            if (effectiveDefinition.PropertyGridPropertyType == null && definedDefinition.PropertyGridPropertyType != null)
             {
                 effectiveDefinition.PropertyGridPropertyType = definedDefinition.PropertyGridPropertyType;
             }
