@@ -1123,9 +1123,9 @@ namespace DevComponents.WPF.Controls
             while (index < this.PropertyItemsControl.Items.Count - 1)
             {
                 PropertyGridItem tempPropertyItem = this.PropertyItemsControl.ItemContainerGenerator.ContainerFromIndex(index + 1) as PropertyGridItem;
-                // A row with no container does not stop the walk, so returnValue can become null
-                // when the next container has not been generated.
-                if (tempPropertyItem != null && tempPropertyItem.Property.Category != reference.Property.Category)
+                // A row with no container stops the walk, so returnValue stays the last generated
+                // row reached.
+                if (tempPropertyItem == null || tempPropertyItem.Property.Category != reference.Property.Category)
                 {
                     break;
                 }
