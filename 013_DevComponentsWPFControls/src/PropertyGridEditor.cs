@@ -684,7 +684,7 @@ namespace DevComponents.WPF.Controls {
             }
             if (this.IsKeyboardFocusWithin) {
                 if (IsDropDownOpen && _ValueStringDirty) {
-                    CommitPendingChanges(true);
+                    CommitPendingChanges(false);
                 }
                 return;
             }
