@@ -88,6 +88,8 @@ namespace DevComponents.WPF.Controls
         public void BringToTop(PropertyGridProperty property)
         {
             var ctl = (PropertyGridItem)ItemContainerGenerator.ContainerFromItem(property);
+            if (ctl == null)
+                return;
             // Scrolling to the far end first makes the following BringIntoView move upward, which
             // leaves the item at the top of the viewport.
             _ScrollViewer.ScrollToVerticalOffset(10000);
@@ -169,7 +171,7 @@ namespace DevComponents.WPF.Controls
         {
             // Keyboard focus entering the list is passed on to the selected row so that it lands
             // on that row and not on the list itself.
-            if (_SelectedItem != null)
+            if (_SelectedItem != null && e.OriginalSource == this)
             {
                 e.Handled = true;
                 _SelectedItem.Focus();
@@ -259,11 +261,13 @@ namespace DevComponents.WPF.Controls
             double left = 0;
             for (int i = 0; i < Items.Count; i++)
             {
-                var ctl = (PropertyGridItem)ItemContainerGenerator.ContainerFromIndex(i);
+                var container = ItemContainerGenerator.ContainerFromIndex(i);
                 // Stops without setting a position if any container is not yet generated, so a
                 // partly realized list never fits the column to only some rows.
-                if (ctl == null) return;
-                left = Math.Max(left, ctl.GetNameColumnDesiredWidth());
+                if (container == null) return;
+                var ctl = container as PropertyGridItem;
+                if (ctl != null)
+                    left = Math.Max(left, ctl.GetNameColumnDesiredWidth());
             }
             if (ParentPropertyGrid != null) left += ParentPropertyGrid.InnerLeftMargin;
             GridLinePosition = left;
@@ -274,7 +278,7 @@ namespace DevComponents.WPF.Controls
             foreach (object prop in Items)
             {
                 var ctl = (FrameworkElement)ItemContainerGenerator.ContainerFromItem(prop);
-                if (ctl != null)
+                if (ctl != null && prop is PropertyGridProperty)
                     if (ctl.TranslatePoint(new Point(), this).Y > 0)
                         return (PropertyGridProperty)prop;
             }
