@@ -753,7 +753,8 @@ namespace DevComponents.WPF.Controls
                     if (_SubPropertiesFlag == false && ShowSubProperties)
                     {
                         _SubProperties = LoadSubProperties();
-                        _SubPropertiesFlag = null;
+                        if (_SubProperties != null)
+                            _SubPropertiesFlag = null;
                     }
                 }
                 else if (_SubPropertiesFlag == null && (!ShowSubProperties))
@@ -1036,9 +1037,10 @@ namespace DevComponents.WPF.Controls
                 DependencyPropertyDescriptor dpd = DependencyPropertyDescriptor.FromProperty(Property);
                 if (dpd != null)
                 {
-                    // This cast expects a single DependencyObject target. With several targets
-                    // Target is null.
-                    DependencyObject targetObject = (DependencyObject)Target;
+                    // This cast expects DependencyObject targets. With several targets the first
+                    // one receives the member and a boxed copy of the result is then set on each of
+                    // the others, so no two targets share one box.
+                    DependencyObject targetObject = (DependencyObject)GetDefaultTarget();
                     // When the dependency property has no local value, a fresh default instance
                     // receives the member. It is then set locally, which avoids changing the
                     // shared default value object.
@@ -1055,6 +1057,14 @@ namespace DevComponents.WPF.Controls
                         // Re-Set value if it was set to trigger binding operation
                         targetObject.ClearValue(dpd.DependencyProperty);
                         targetObject.SetValue(dpd.DependencyProperty, Value);
+                    }
+                    if (Target == null && Targets != null)
+                    {
+                        foreach (object other in Targets)
+                        {
+                            if (other != targetObject)
+                                ((DependencyObject)other).SetValue(dpd.DependencyProperty, System.Runtime.CompilerServices.RuntimeHelpers.GetObjectValue(_Value));
+                        }
                     }
                 }
                 else
