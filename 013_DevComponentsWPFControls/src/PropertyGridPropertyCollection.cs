@@ -333,7 +333,10 @@ namespace DevComponents.WPF.Controls
         changed = this.SetTargets(this.Grid.SelectedObjects);
 
         if (this.Targets != null)
+        {
+          changed |= this.SetTarget(null);
           this.LoadPropertiesFromMultipleTargets();
+        }
 
         else
         {
@@ -439,6 +442,9 @@ namespace DevComponents.WPF.Controls
       this.LoadProperties(propertyDescriptors.Cast<PropertyDescriptor>(), this.TargetType, null);
 
       this.AddCustomProperties(this.Target);
+
+      if (this.Target != null && (this.ParentProperty == null || this.ParentProperty.Property == null))
+        this.DefaultProperty = GetDefaultProperty(this.Target);
     }
 
     private void LoadPropertiesFromMultipleTargets()
