@@ -191,7 +191,7 @@ namespace DevComponents.WPF.Controls
 
             // The DataContext binding is added only when no DataContext has been set, so an
             // explicit value is never overridden.
-            if (DataContextProperty.IsUnsetValue(this, true) && Mode == RadialMenuMode.ContextMenu)
+            if (DataContextProperty.IsUnsetValue(this, true) && Mode == RadialMenuMode.Button)
             {
                 // If we don't have a DataContext set we'll inherit it from the CenterButton.
                 this.Bind(DataContextProperty, CenterButton, DataContextProperty, BindingMode.OneWay);
@@ -529,7 +529,7 @@ namespace DevComponents.WPF.Controls
             // While the left button is held over the center button, a close request is refused.
             // This keeps a press on the center button from closing the menu before its click is
             // handled.
-            if (Mouse.LeftButton == MouseButtonState.Pressed)
+            if (Mouse.LeftButton == MouseButtonState.Pressed && CenterButton != null)
             {
                 var hitTestResult = VisualTreeHelper.HitTest(CenterButton, Mouse.GetPosition(CenterButton));
 
