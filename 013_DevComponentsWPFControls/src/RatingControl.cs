@@ -309,9 +309,9 @@ public class RatingControl : ItemsControl
 
         private static RatingItem GetItemUnderMouse()
         {
-            // Mouse.DirectlyOver can be an element outside this control, or a non-UIElement, which
-            // makes the cast throw.
-            RatingItem ri = VisualTreeExtensions.GetVisualParent<RatingItem>((UIElement) Mouse.DirectlyOver, null, true, false);
+            // Mouse.DirectlyOver can be an element outside this control, or a content element such
+            // as a Run, whose logical parent leads to the item.
+            RatingItem ri = VisualTreeExtensions.GetVisualParent<RatingItem>((DependencyObject) Mouse.DirectlyOver, null, true, false);
             return ri;
         }
 
@@ -344,10 +344,13 @@ public class RatingControl : ItemsControl
             // item is included. For example, an average of 3.4 gives 3.4 rounded up to 4.
             int cAverage = (int) System.Math.Ceiling(average);
    
-            // The loop casts each entry to RatingItem, so an ItemsSource of other types throws
-            // here.
-            foreach (RatingItem ri in Items)
+            // The loop updates the RatingItem container of each entry, skipping entries that have
+            // no container yet.
+            foreach (object item in Items)
             {
+                RatingItem ri = item as RatingItem ?? ItemContainerGenerator.ContainerFromItem(item) as RatingItem;
+                if (ri == null)
+                    continue;
                 if (ri.Value <= cAverage)
                 {
                     ri.State = RatingItem.RatingItemState.AverageRated;
@@ -361,7 +364,7 @@ public class RatingControl : ItemsControl
                 // 4 gets 1 - (4 - 3.4) = 0.4, items 1 to 3 get 1, and item 5 gets max(0, -0.6) =
                 // 0.
                 if(ri.Value > average)
-                    ri.AverageRatingFraction = System.Math.Max(0, 1 - (cAverage - average));
+                    ri.AverageRatingFraction = System.Math.Max(0, 1 - (ri.Value - average));
                 else
                     ri.AverageRatingFraction = 1;
             }
@@ -370,8 +373,11 @@ public class RatingControl : ItemsControl
         private void GoToRatedStates()
         {
             int rating = Rating;
-            foreach (RatingItem ri in Items)
+            foreach (object item in Items)
             {
+                RatingItem ri = item as RatingItem ?? ItemContainerGenerator.ContainerFromItem(item) as RatingItem;
+                if (ri == null)
+                    continue;
                 if (ri.Value <= rating)
                 {
                     ri.State = RatingItem.RatingItemState.Rated;
@@ -385,8 +391,11 @@ public class RatingControl : ItemsControl
 
         private void GoToPreviewState(int rating)
         {
-            foreach (RatingItem ri in Items)
+            foreach (object item in Items)
             {
+                RatingItem ri = item as RatingItem ?? ItemContainerGenerator.ContainerFromItem(item) as RatingItem;
+                if (ri == null)
+                    continue;
                 if (ri.Value <= rating)
                 {
                     ri.State = RatingItem.RatingItemState.PreviewRated;
