@@ -74,7 +74,8 @@ namespace DevComponents.WPF.Controls
         {
             return property.GetAttribute<DefaultValueAttribute>() == null &&
                    property.ComponentType.GetMethod("ShouldPersist" + property.Name,
-                                                    BindingFlags.Public | BindingFlags.NonPublic) == null;
+                                                    BindingFlags.Public | BindingFlags.NonPublic |
+                                                    BindingFlags.Instance | BindingFlags.Static) == null;
         }
 
         /// <summary>
