@@ -243,6 +243,7 @@ namespace DevComponents.WPF.Controls
 			}
 			private void TearDown()
 			{
+				_ScrollViewer.Loaded -= HandleScrollViewerLoaded;
 				if(_Timer == null)
 					return;
 
@@ -465,7 +466,7 @@ namespace DevComponents.WPF.Controls
 		}
 		/// <summary>
 		/// Clears Handled so the wheel event bubbles to a parent viewer. This happens when the
-		/// horizontal bar is not visible, or when this viewer is already at the vertical edge in
+		/// vertical bar is not visible, or when this viewer is already at the vertical edge in
 		/// the wheel's direction. Events nobody handled are left alone.
 		/// </summary>
 		private static void ScrollViewer_MouseWheel(object sender, MouseWheelEventArgs e)
@@ -474,7 +475,7 @@ namespace DevComponents.WPF.Controls
 				return;
 
 			var scrollviewer = (ScrollViewer)sender;
-			if(scrollviewer.ComputedHorizontalScrollBarVisibility != System.Windows.Visibility.Visible)
+			if(scrollviewer.ComputedVerticalScrollBarVisibility != System.Windows.Visibility.Visible)
 			{
 				e.Handled = false;
 				return;
