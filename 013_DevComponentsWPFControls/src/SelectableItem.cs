@@ -234,7 +234,8 @@ namespace DevComponents.WPF.Controls
         {
             // The item's own event also bubbles to the parent, so it is ignored here to avoid
             // unhighlighting itself.
-            if (e.OriginalSource != this)
+            var source = e.OriginalSource as SelectableItem;
+            if (source != null && source != this && source.IsHighlighted)
                 IsHighlighted = false;
         }
 
