@@ -154,9 +154,9 @@ namespace DevComponents.WPF.Controls
             get
             {
                 // Lazily replaced by an empty list so callers can enumerate without a null check;
-                // this also fills the field that PrepareEditor tests.
+                // the field stays null so PrepareEditor still sees it as unset.
                 if (_PossibleValues == null)
-                    _PossibleValues = new List<object>();
+                    return new List<object>();
                 return _PossibleValues;
             }
             set
