@@ -61,9 +61,18 @@ namespace DevComponents.WPF.Controls
 			if(slider.CaptureMouse())
 			{
                 slider.MouseMove += HandleSliderMouseMove;
-                slider.MouseLeftButtonUp += HandleSliderMouseUp;
+                slider.MouseUp += HandleSliderMouseUp;
+                slider.LostMouseCapture += HandleSliderLostMouseCapture;
 			}
 		}
+
+	    private static void HandleSliderLostMouseCapture(object sender, MouseEventArgs e)
+	    {
+	        var slider = (Slider) sender;
+	        slider.MouseMove -= HandleSliderMouseMove;
+	        slider.MouseUp -= HandleSliderMouseUp;
+	        slider.LostMouseCapture -= HandleSliderLostMouseCapture;
+	    }
 
 	    private static void HandleSliderMouseMove(object sender, MouseEventArgs e)
 	    {
@@ -76,7 +85,8 @@ namespace DevComponents.WPF.Controls
 	        var slider = (Slider) sender;
 	        slider.ReleaseMouseCapture();
 	        slider.MouseMove -= HandleSliderMouseMove;
-            slider.MouseLeftButtonUp -= HandleSliderMouseUp;
+            slider.MouseUp -= HandleSliderMouseUp;
+            slider.LostMouseCapture -= HandleSliderLostMouseCapture;
 	    }
 
 	    /// <summary>
@@ -89,8 +99,8 @@ namespace DevComponents.WPF.Controls
 			{
 				var value = (slider.Maximum - slider.Minimum) * pos.X / (slider.ActualWidth - slider.BorderThickness.Left - slider.BorderThickness.Right);
 				if(slider.IsDirectionReversed)
-					value = -value;
-				slider.Value = value;
+					value = slider.Maximum - slider.Minimum - value;
+				slider.Value = slider.Minimum + value;
 			}
 			else
 			{
@@ -99,7 +109,7 @@ namespace DevComponents.WPF.Controls
 				var value = (slider.Maximum - slider.Minimum) * pos.Y / (slider.ActualHeight - slider.BorderThickness.Top - slider.BorderThickness.Bottom);
 				if(!slider.IsDirectionReversed)
 					value = slider.Maximum - slider.Minimum - value;
-				slider.Value = value;
+				slider.Value = slider.Minimum + value;
 			}
 		}
 	}
