@@ -90,7 +90,8 @@ public class SlidingContentControl : ContentControl
             base.OnRenderSizeChanged(sizeInfo);
             // This runs with no animation and overwrites any transform in progress, so a resize
             // during a slide jumps to the final position.
-            UpdateTransform();
+            if (_ContentBorder != null)
+                UpdateTransform();
         }
 
         #endregion
@@ -227,8 +228,8 @@ public class SlidingContentControl : ContentControl
         }
 
         /// <summary>
-        /// Callers must make sure _ContentBorder is not null. OnRenderSizeChanged calls this even
-        /// when the template has no border part.
+        /// Callers must make sure _ContentBorder is not null. OnRenderSizeChanged checks this
+        /// before calling.
         /// </summary>
         private void UpdateTransform()
         {
