@@ -111,9 +111,9 @@ namespace DevComponents.WPF.Controls
 				if (values.Length > 0)
 					data.Points = int.Parse(values[0]);
 				if (values.Length > 1)
-					data.InnerDiameter = double.Parse(values[1]);
+					data.InnerDiameter = double.Parse(values[1], CultureInfo.InvariantCulture);
 				if (values.Length > 2)
-					data.OuterDiameter = double.Parse(values[2]);
+					data.OuterDiameter = double.Parse(values[2], CultureInfo.InvariantCulture);
 
 				return data;
 			}
