@@ -221,7 +221,7 @@ void CreateItemsFromClassType() {
 
 	var memberType=MemberType;
 
-	if (memberType==null&&Value!=null)
+	if (memberType==null&&Value!=null&&!(Value is string))
 		memberType=Value.GetType();
 
 	var classType=ClassType;
@@ -278,7 +278,9 @@ void CreateItemsFromClassType() {
 				item.Name;
 		}
 
-		if (Equals(item.Value, Value)) {
+		if (Value is string?
+			item.Value!=null&&item.Value.ToString()==(string)Value:
+			Equals(item.Value, Value)) {
 			item.IsSelected=true;
 			ValueString=item.DisplayName;
 		}
