@@ -80,13 +80,13 @@ public class StretchingStackPanel : StackPanel
                 // measured again with the ideal width, capped by what is left of the width.
                 if(child.DesiredSize.Width < idealWidth && CanResetWidth(child))
                 {
-                    double newWidth = Math.Min(idealWidth, remainingSize);
+                    double newWidth = Math.Max(child.DesiredSize.Width, Math.Min(idealWidth, remainingSize));
                     childSize.Width = newWidth;
                     child.Measure(childSize);
                 }
 
                 // remainingSize can go negative once wider children use it up. A later stretched
-                // child then gets a negative constraint.
+                // child then keeps at least its own desired width.
                 remainingSize -= child.DesiredSize.Width;
                 resizeDelta += child.DesiredSize.Width;
                 width = Math.Max(child.DesiredSize.Height, width);
@@ -131,7 +131,7 @@ public class StretchingStackPanel : StackPanel
             {
                 if (child.DesiredSize.Height < idealHeight && CanResetHeight(child))
                 {
-                    double newHeight = Math.Min(idealHeight, remainingSize);
+                    double newHeight = Math.Max(child.DesiredSize.Height, Math.Min(idealHeight, remainingSize));
                     childSize.Height = newHeight;
                     child.Measure(childSize);
                 }
@@ -174,7 +174,7 @@ public class StretchingStackPanel : StackPanel
                 {
                     // This uses the same rule as measure, so a stretched child gets the ideal
                     // width. Others keep their desired width even if they overflow.
-                    numberable = Math.Min(idealWidth, remainingSize);
+                    numberable = Math.Max(child.DesiredSize.Width, Math.Min(idealWidth, remainingSize));
                 }
 
                 childSize.Width = numberable;
@@ -213,7 +213,7 @@ public class StretchingStackPanel : StackPanel
                 double numberable = child.DesiredSize.Height;
                 if (child.DesiredSize.Height < idealHeight && CanResetHeight(child))
                 {
-                    numberable = Math.Min(idealHeight, remainingSize);
+                    numberable = Math.Max(child.DesiredSize.Height, Math.Min(idealHeight, remainingSize));
                 }
 
                 childSize.Height = numberable;
