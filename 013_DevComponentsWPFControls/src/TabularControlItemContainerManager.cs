@@ -407,10 +407,10 @@ namespace DevComponents.WPF.Controls
                 // state.
                 if (_ScrollBarVisibilityChanges % 2 == 0) // Even meaning no scrollbar present
                 {
-                    if (ScrollViewer.ComputedHorizontalScrollBarVisibility == Visibility.Collapsed)
+                    if (ScrollViewer.ComputedHorizontalScrollBarVisibility == Visibility.Visible)
                         _ScrollBarVisibilityChanges++;
                 }
-                else if (ScrollViewer.ComputedHorizontalScrollBarVisibility == Visibility.Visible) // Odd, the scrollbar is visible
+                else if (ScrollViewer.ComputedHorizontalScrollBarVisibility != Visibility.Visible) // Odd, the scrollbar is visible
                     _ScrollBarVisibilityChanges++;
             }
 
