@@ -882,7 +882,7 @@ namespace DevComponents.WPF.Controls
             {
                 TextBox textBox = (TextBox) sender;
                 Type type = RejectNonNumericOfType;
-                string text = textBox.Text + e.Text;
+                string text = textBox.Text.Remove(textBox.SelectionStart, textBox.SelectionLength).Insert(textBox.SelectionStart, e.Text);
                 if (text.Length == 0)
                     return;
                 e.Handled = !text.IsNumber(type);
