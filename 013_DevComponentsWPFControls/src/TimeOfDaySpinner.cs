@@ -574,7 +574,9 @@ namespace DevComponents.WPF.Controls
       else
         timeSpan = new TimeSpan(0, 0, 0);
       // In 12-hour mode, hours 13 to 23 fold down by twelve, so 15:30 shows as 3. Hour 0 stays 0
-      // and hour 12 stays 12. AmPm is not updated here.
+      // and hour 12 stays 12. AmPm is set to PM for the folded hours and to AM otherwise.
+      if (!this.Is24Hour)
+        this.AmPm = timeSpan.Hours > 12 ? CultureInfo.CurrentUICulture.DateTimeFormat.PMDesignator : CultureInfo.CurrentUICulture.DateTimeFormat.AMDesignator;
       if (this.Is24Hour || timeSpan.Hours <= 12)
         this.Hours = timeSpan.Hours;
       else
