@@ -182,13 +182,23 @@ namespace DevComponents.WPF.Controls
         }
         private void Show()
         {
+            if (!IsShowing)
+            {
+                return;
+            }
+
             SetPositionOnCanvas();
-            _Storyboard = CreateStoryboard(true);
+            var storyboard = _Storyboard = CreateStoryboard(true);
             // With a finite ShowDuration the storyboard's end means the toast has faded out, so
             // IsShowing is reset to false. With Forever it ends at full opacity and IsShowing
             // stays true.
             _Storyboard.Completed += (a, b) =>
             {
+                if (_Storyboard != storyboard)
+                {
+                    return;
+                }
+
                 _Storyboard = null;
                 if (ShowDuration.HasTimeSpan)
                 {
