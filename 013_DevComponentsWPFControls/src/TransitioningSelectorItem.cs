@@ -151,9 +151,9 @@ namespace DevComponents.WPF.Controls
         {
             base.OnHeaderChanged(oldHeader, newHeader);
 
-            // Handlers are added once a header first appears. A template with "MainGrid" applied
-            // afterwards does not move them, because the flag is already set.
-            if (oldHeader == null && newHeader != null)
+            // Handlers are added once a header first appears after the template is applied;
+            // before that, OnApplyTemplate adds them so they can find "MainGrid".
+            if (oldHeader == null && newHeader != null && VisualTreeHelper.GetChildrenCount(this) > 0)
             {
                 EnsureHeaderEventHandlers();
             }
