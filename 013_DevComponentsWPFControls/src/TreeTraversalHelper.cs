@@ -96,10 +96,11 @@ namespace DevComponents.WPF.Controls {
                     var children = property.GetValue(item, null) as IEnumerable;
                     if (children == null) { continue; }
 
+                    var depth = path.Count;
                     var found = FindItemInTree<T>(children, itemMatch, ref path);
-                    // A match that equals default(T), such as a null or zero value type, is
-                    // indistinguishable from not found and stops nothing.
-                    if (found != null) {
+                    // A match is recognised by the path having grown, since only a successful
+                    // child search pushes onto it.
+                    if (path.Count > depth) {
                         path.Push(item);
                         return found;
                     }
