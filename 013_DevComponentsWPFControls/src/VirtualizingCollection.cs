@@ -482,6 +482,7 @@ namespace DevComponents.WPF.Controls
             private readonly object[] _Items;
             private readonly bool[] _UsedItems;
             private readonly bool _AlwaysWrapItems;
+            private readonly SynchronizationContext _SynchContext;
 
             #endregion Fields
 
@@ -509,6 +510,7 @@ namespace DevComponents.WPF.Controls
                 _Items = new object[parentCollection.PageSize];
                 _UsedItems = new bool[parentCollection.PageSize];
                 _AlwaysWrapItems = alwaysWrapItems;
+                _SynchContext = SynchronizationContext.Current;
 
                 if (alwaysWrapItems)
                 {
@@ -708,7 +710,17 @@ namespace DevComponents.WPF.Controls
 
             private void ReleaseTimerCallback(object state)
             {
-                Release();
+                if (_SynchContext == null)
+                {
+                    Release();
+                    return;
+                }
+                // Release runs on the page's creating context, and only if the page is still idle and not released.
+                _SynchContext.Post(new SendOrPostCallback(s =>
+                {
+                    if (_ReleaseTimer != null && !_UsedItems.Any(b => b))
+                        Release();
+                }), null);
             }
 
             #endregion Callbacks
