@@ -94,9 +94,10 @@ namespace DevComponents.WPF.Controls
             var parent = descendent;
             var result = descendent;
 
-            // Follows visual parents only, so for a popup's content the root is the popup's own
+            // Follows visual parents only, except that content elements which are not visuals
+            // follow their logical parent, so for a popup's content the root is the popup's own
             // root, not the window.
-            while (null != (parent = VisualTreeHelper.GetParent(parent)))
+            while (null != (parent = GetParent(parent, !(parent is Visual || parent is Visual3D))))
             {
                 result = parent;
             }
