@@ -95,7 +95,7 @@ namespace DevComponents.WPF.Controls
 				}
 				else
 				{
-					il.Emit(OpCodes.Ldloca_S, 2);
+					il.Emit(OpCodes.Ldloca_S, (byte)2);
 					il.Emit(OpCodes.Initobj, invokeMethod.ReturnType); // initial value for returnValue is zero for value types
 				}
 			}
@@ -151,8 +151,8 @@ namespace DevComponents.WPF.Controls
 			for (int i = 1; i < arguments.Length; ++i)
 			{
 				// Argument slots are shifted by one because slot 0 holds the source instance;
-				// by-ref parameters pass their address so callees can write back.
-				il.Emit(arguments[i].IsByRef ? OpCodes.Ldarga_S : OpCodes.Ldarg_S, i);
+				// by-ref parameters already hold a reference, which is passed on so callees can write back.
+				il.Emit(OpCodes.Ldarg_S, (byte)i);
 			}
 
 			// Invoke the event.
