@@ -111,7 +111,7 @@ namespace DevComponents.WPF.Controls
         /// </summary>
         /// <value>The command to toggle the window between full screen and windowed.</value>
         public static readonly RoutedUICommand ToggleFullScreenCommand =
-            new RoutedUICommand(Strings.Close, "ToggleFullScreenCommand", typeof(WindowCommands));
+            new RoutedUICommand(Strings.FullScreen, "ToggleFullScreenCommand", typeof(WindowCommands));
 
         /// <summary>
         /// Gets the command to show a modal dialog window, styled by the parameter when it is a Style.
@@ -132,10 +132,11 @@ namespace DevComponents.WPF.Controls
         {
             // Owner is null when there is no Application, or no MainWindow yet. Centering on the
             // screen does not depend on an owner.
+            var owner = Application.Current != null ? Application.Current.MainWindow : null;
             var win = new Window
                           {
                               Owner =
-                                  Application.Current != null ? Application.Current.MainWindow : null,
+                                  owner,
                               WindowStartupLocation = WindowStartupLocation.CenterScreen
                           };
             if (p is Style)
