@@ -529,7 +529,7 @@ namespace DevComponents.WPF.Controls
 		protected virtual void OnBackRequested(WizardNavigationRequestEventArgs args)
 		{
 			if(CurrentPage != null)
-				CurrentPage.OnNextRequested(args);
+				CurrentPage.OnNavigateBackRequested(args);
 			else
 				RaiseEvent(args);
 		}
