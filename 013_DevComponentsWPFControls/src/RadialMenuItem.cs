@@ -526,10 +526,11 @@ namespace DevComponents.WPF.Controls
             if(!isChecked)
                 return;
 
-            // When an item becomes checked, every container in the same ring, collapsed ones
+            // When an item becomes checked, every other container in the same ring, collapsed ones
             // included, is set to unchecked.
             foreach (var item in GetMenuItems(ParentMenuItem ?? (ItemsControl)ParentMenu, false))
-                item.IsChecked = false;
+                if (item != this)
+                    item.IsChecked = false;
         }
         
         private void HandleCommandChanged(ICommand oldCommand, ICommand newCommand)
