@@ -14,7 +14,7 @@ namespace Common.Res {
         public static string Help_Disabled_Save {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_Disabled_Save", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_Disabled_Save", resourceCulture);
             }
         }
         
@@ -24,7 +24,7 @@ namespace Common.Res {
         public static string Help_Disabled_SitemapGenerator_SaveAs {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_Disabled_SitemapGenerator_SaveAs", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_Disabled_SitemapGenerator_SaveAs", resourceCulture);
             }
         }
         
@@ -34,7 +34,7 @@ namespace Common.Res {
         public static string Help_Disabled_SitemapUrlSource_LoadUrls {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_Disabled_SitemapUrlSource_LoadUrls", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_Disabled_SitemapUrlSource_LoadUrls", resourceCulture);
             }
         }
         
@@ -44,7 +44,7 @@ namespace Common.Res {
         public static string Help_Disabled_Start {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_Disabled_Start", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_Disabled_Start", resourceCulture);
             }
         }
         
@@ -54,7 +54,7 @@ namespace Common.Res {
         public static string Help_Disabled_Stop {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_Disabled_Stop", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_Disabled_Stop", resourceCulture);
             }
         }
         
@@ -64,7 +64,7 @@ namespace Common.Res {
         public static string Help_Disabled_TextUrlSource_LoadUrls {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_Disabled_TextUrlSource_LoadUrls", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_Disabled_TextUrlSource_LoadUrls", resourceCulture);
             }
         }
         
@@ -74,7 +74,7 @@ namespace Common.Res {
         public static string Help_Disabled_TraceroutePane_Trace {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_Disabled_TraceroutePane_Trace", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_Disabled_TraceroutePane_Trace", resourceCulture);
             }
         }
         
@@ -84,7 +84,7 @@ namespace Common.Res {
         public static string Help_Disabled_UndoRedo {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_Disabled_UndoRedo", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_Disabled_UndoRedo", resourceCulture);
             }
         }
         
@@ -94,7 +94,7 @@ namespace Common.Res {
         public static string Help_Disabled_UrlInfoPanel_Go {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_Disabled_UrlInfoPanel_Go", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_Disabled_UrlInfoPanel_Go", resourceCulture);
             }
         }
         
@@ -104,7 +104,7 @@ namespace Common.Res {
         public static string Help_Disabled_UrlNormalizerPanel_Normalize {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_Disabled_UrlNormalizerPanel_Normalize", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_Disabled_UrlNormalizerPanel_Normalize", resourceCulture);
             }
         }
         
@@ -114,7 +114,7 @@ namespace Common.Res {
         public static string Help_Disabled_WhoisPanel_SaveAs {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_Disabled_WhoisPanel_SaveAs", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_Disabled_WhoisPanel_SaveAs", resourceCulture);
             }
         }
         
@@ -124,7 +124,7 @@ namespace Common.Res {
         public static string Help_Disabled_WhoisPanel_SendQuery {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_Disabled_WhoisPanel_SendQuery", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_Disabled_WhoisPanel_SendQuery", resourceCulture);
             }
         }
         
@@ -134,7 +134,7 @@ namespace Common.Res {
         public static string Help_Disabled_Windows {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_Disabled_Windows", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_Disabled_Windows", resourceCulture);
             }
         }
         
@@ -144,7 +144,7 @@ namespace Common.Res {
         public static string Help_DisableWarning {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_DisableWarning", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_DisableWarning", resourceCulture);
             }
         }
         
@@ -154,7 +154,7 @@ namespace Common.Res {
         public static string Help_DnsListLookup {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_DnsListLookup", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_DnsListLookup", resourceCulture);
             }
         }
         
@@ -164,7 +164,7 @@ namespace Common.Res {
         public static string Help_DnsListLookupPane_Check {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_DnsListLookupPane_Check", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_DnsListLookupPane_Check", resourceCulture);
             }
         }
         
@@ -174,7 +174,7 @@ namespace Common.Res {
         public static string Help_DnsListLookupPane_Stop {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_DnsListLookupPane_Stop", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_DnsListLookupPane_Stop", resourceCulture);
             }
         }
         
@@ -184,7 +184,7 @@ namespace Common.Res {
         public static string Help_DnsLists {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_DnsLists", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_DnsLists", resourceCulture);
             }
         }
         
@@ -194,7 +194,7 @@ namespace Common.Res {
         public static string Help_DnsLog {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_DnsLog", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_DnsLog", resourceCulture);
             }
         }
         
@@ -204,7 +204,7 @@ namespace Common.Res {
         public static string Help_DnsLookup {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_DnsLookup", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_DnsLookup", resourceCulture);
             }
         }
         
@@ -214,7 +214,7 @@ namespace Common.Res {
         public static string Help_DnsLookupPane_SaveAs {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_DnsLookupPane_SaveAs", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_DnsLookupPane_SaveAs", resourceCulture);
             }
         }
         
@@ -224,7 +224,7 @@ namespace Common.Res {
         public static string Help_DnsLookupPane_SendQuery {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_DnsLookupPane_SendQuery", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_DnsLookupPane_SendQuery", resourceCulture);
             }
         }
         
@@ -234,7 +234,7 @@ namespace Common.Res {
         public static string Help_DockWindow {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_DockWindow", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_DockWindow", resourceCulture);
             }
         }
         
@@ -244,7 +244,7 @@ namespace Common.Res {
         public static string Help_DocumentExport_Save {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_DocumentExport_Save", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_DocumentExport_Save", resourceCulture);
             }
         }
         
@@ -254,7 +254,7 @@ namespace Common.Res {
         public static string Help_DomViewer {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_DomViewer", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_DomViewer", resourceCulture);
             }
         }
         
@@ -264,7 +264,7 @@ namespace Common.Res {
         public static string Help_DomViewerPanel_Browse {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_DomViewerPanel_Browse", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_DomViewerPanel_Browse", resourceCulture);
             }
         }
         
@@ -274,7 +274,7 @@ namespace Common.Res {
         public static string Help_DomViewerPanel_Load {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_DomViewerPanel_Load", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_DomViewerPanel_Load", resourceCulture);
             }
         }
         
@@ -284,7 +284,7 @@ namespace Common.Res {
         public static string Help_Download {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_Download", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_Download", resourceCulture);
             }
         }
         
@@ -294,7 +294,7 @@ namespace Common.Res {
         public static string Help_DownloadDictionaries {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_DownloadDictionaries", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_DownloadDictionaries", resourceCulture);
             }
         }
         
@@ -304,7 +304,7 @@ namespace Common.Res {
         public static string Help_EnableAll {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_EnableAll", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_EnableAll", resourceCulture);
             }
         }
         
@@ -314,7 +314,7 @@ namespace Common.Res {
         public static string Help_EnableWarning {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_EnableWarning", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_EnableWarning", resourceCulture);
             }
         }
         
@@ -324,7 +324,7 @@ namespace Common.Res {
         public static string Help_ExpandAll {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_ExpandAll", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_ExpandAll", resourceCulture);
             }
         }
         
@@ -334,7 +334,7 @@ namespace Common.Res {
         public static string Help_ExpandGroups {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_ExpandGroups", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_ExpandGroups", resourceCulture);
             }
         }
         
@@ -344,7 +344,7 @@ namespace Common.Res {
         public static string Help_ExportAnalysis {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_ExportAnalysis", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_ExportAnalysis", resourceCulture);
             }
         }
         
@@ -354,7 +354,7 @@ namespace Common.Res {
         public static string Help_ExportDetailedResults {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_ExportDetailedResults", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_ExportDetailedResults", resourceCulture);
             }
         }
         
@@ -364,7 +364,7 @@ namespace Common.Res {
         public static string Help_ExportKeywords {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_ExportKeywords", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_ExportKeywords", resourceCulture);
             }
         }
         
@@ -374,7 +374,7 @@ namespace Common.Res {
         public static string Help_ExportObject {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_ExportObject", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_ExportObject", resourceCulture);
             }
         }
         
@@ -384,7 +384,7 @@ namespace Common.Res {
         public static string Help_ExportPage {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_ExportPage", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_ExportPage", resourceCulture);
             }
         }
         
@@ -394,7 +394,7 @@ namespace Common.Res {
         public static string Help_ExportReportSettings {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_ExportReportSettings", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_ExportReportSettings", resourceCulture);
             }
         }
         
@@ -404,7 +404,7 @@ namespace Common.Res {
         public static string Help_ExportSummarizedResults {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_ExportSummarizedResults", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_ExportSummarizedResults", resourceCulture);
             }
         }
         
@@ -414,7 +414,7 @@ namespace Common.Res {
         public static string Help_ExportTable {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_ExportTable", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_ExportTable", resourceCulture);
             }
         }
         
@@ -424,7 +424,7 @@ namespace Common.Res {
         public static string Help_ExportToZip {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_ExportToZip", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_ExportToZip", resourceCulture);
             }
         }
         
@@ -434,7 +434,7 @@ namespace Common.Res {
         public static string Help_ExportUrls {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_ExportUrls", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_ExportUrls", resourceCulture);
             }
         }
         
@@ -444,7 +444,7 @@ namespace Common.Res {
         public static string Help_ExportUrlsToSitemap {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_ExportUrlsToSitemap", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_ExportUrlsToSitemap", resourceCulture);
             }
         }
         
@@ -454,7 +454,7 @@ namespace Common.Res {
         public static string Help_ExportUrlsToText {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_ExportUrlsToText", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_ExportUrlsToText", resourceCulture);
             }
         }
         
@@ -464,7 +464,7 @@ namespace Common.Res {
         public static string Help_FileUrlSource_Browse {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_FileUrlSource_Browse", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_FileUrlSource_Browse", resourceCulture);
             }
         }
         
@@ -474,7 +474,7 @@ namespace Common.Res {
         public static string Help_FileUrlSource_LoadUrls {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_FileUrlSource_LoadUrls", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_FileUrlSource_LoadUrls", resourceCulture);
             }
         }
         
@@ -484,7 +484,7 @@ namespace Common.Res {
         public static string Help_FilterNotEmptyOff {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_FilterNotEmptyOff", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_FilterNotEmptyOff", resourceCulture);
             }
         }
         
@@ -494,7 +494,7 @@ namespace Common.Res {
         public static string Help_FilterNotEmptyOn {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_FilterNotEmptyOn", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_FilterNotEmptyOn", resourceCulture);
             }
         }
         
@@ -504,7 +504,7 @@ namespace Common.Res {
         public static string Help_Filters {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_Filters", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_Filters", resourceCulture);
             }
         }
         
@@ -514,7 +514,7 @@ namespace Common.Res {
         public static string Help_FilterTable {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_FilterTable", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_FilterTable", resourceCulture);
             }
         }
         
@@ -524,7 +524,7 @@ namespace Common.Res {
         public static string Help_FindNext {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_FindNext", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_FindNext", resourceCulture);
             }
         }
         
@@ -534,7 +534,7 @@ namespace Common.Res {
         public static string Help_FindPrevious {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_FindPrevious", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_FindPrevious", resourceCulture);
             }
         }
         
@@ -544,7 +544,7 @@ namespace Common.Res {
         public static string Help_FindSimilarPagesSetupItem_Algorithm {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Help_FindSimilarPagesSetupItem_Algorithm", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Help_FindSimilarPagesSetupItem_Algorithm", resourceCulture);
             }
         }
     }

@@ -22,7 +22,7 @@ namespace Common.Res {
                 // is looked up. The second argument is the culture that GetString uses. When it is
                 // null, ResourceManager falls back to the current UI culture of the calling
                 // thread.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(45720), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(45720), CommonResources.resourceCulture);
             }
         }
         
@@ -34,7 +34,7 @@ namespace Common.Res {
                 // Each property resolves its key again on every read and does not cache the text.
                 // A change of culture between two reads can therefore return text in a different
                 // language.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(45806), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(45806), CommonResources.resourceCulture);
             }
         }
         
@@ -46,7 +46,7 @@ namespace Common.Res {
                 // The ids grow in the same order as the properties, but the gaps between them are
                 // uneven. No id can be derived from a neighbour's id; each one must be kept
                 // exactly as it is.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(45906), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(45906), CommonResources.resourceCulture);
             }
         }
         
@@ -57,7 +57,7 @@ namespace Common.Res {
             get {
                 // The Excel export has its own header key, separate from the CSV one above. The
                 // two texts can differ per culture even though the setting has the same name.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(46012), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(46012), CommonResources.resourceCulture);
             }
         }
         
@@ -68,7 +68,7 @@ namespace Common.Res {
             get {
                 // Same pattern: the resolved key and the shared culture field. If the resolved key
                 // is absent from the resource set, the result is null.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(46116), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(46116), CommonResources.resourceCulture);
             }
         }
         
@@ -79,7 +79,7 @@ namespace Common.Res {
             get {
                 // The text for the export dialog's property list is looked up for the culture held
                 // in the shared field, not for any culture of the dialog itself.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(46208), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(46208), CommonResources.resourceCulture);
             }
         }
         
@@ -90,7 +90,7 @@ namespace Common.Res {
             get {
                 // The id steps by 72 here (46300 - 46208), unlike the neighbouring steps. Spacing
                 // does not have to be regular, so do not renumber.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(46300), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(46300), CommonResources.resourceCulture);
             }
         }
         
@@ -101,7 +101,7 @@ namespace Common.Res {
             get {
                 // The XML encoding text uses its own key, distinct from the CSV encoding key at
                 // 45720. Editing one does not affect the other.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(46372), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(46372), CommonResources.resourceCulture);
             }
         }
         
@@ -112,7 +112,7 @@ namespace Common.Res {
             get {
                 // A missing translation of this key in a satellite assembly falls back to the
                 // neutral resources, and only then to null.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(46458), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(46458), CommonResources.resourceCulture);
             }
         }
         
@@ -124,7 +124,7 @@ namespace Common.Res {
                 // Same lookup shape as every other property here. It is a static getter with no
                 // parameters, so it is safe to evaluate in data bindings at design time only if
                 // the resource manager can load its resources there.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(46552), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(46552), CommonResources.resourceCulture);
             }
         }
         
@@ -135,7 +135,7 @@ namespace Common.Res {
             get {
                 // This key and the ItemName key above are independent. A root and an item name
                 // text can be translated separately.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(46638), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(46638), CommonResources.resourceCulture);
             }
         }
         
@@ -146,7 +146,7 @@ namespace Common.Res {
             get {
                 // The resolved key is case-sensitive unless the ResourceManager's IgnoreCase is
                 // set, so the resolver must return the exact casing used in the resource file.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(46724), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(46724), CommonResources.resourceCulture);
             }
         }
         
@@ -157,7 +157,7 @@ namespace Common.Res {
             get {
                 // The crawler input texts (ids 46774 to 46998) are read the same way. Adding a new
                 // one needs both a resource entry and a resolver id that yields its key.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(46774), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(46774), CommonResources.resourceCulture);
             }
         }
         
@@ -167,7 +167,7 @@ namespace Common.Res {
         public static string Help_CrawlerInputUrl_IncludeSubdomains {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(46856), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(46856), CommonResources.resourceCulture);
             }
         }
         
@@ -177,7 +177,7 @@ namespace Common.Res {
         public static string Help_CrawlerInputUrl_MaxDepth {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(46936), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(46936), CommonResources.resourceCulture);
             }
         }
         
@@ -187,7 +187,7 @@ namespace Common.Res {
         public static string Help_CrawlerInputUrl_UrlsLimit {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(46998), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(46998), CommonResources.resourceCulture);
             }
         }
         
@@ -198,7 +198,7 @@ namespace Common.Res {
             get {
                 // The text for starting a crawl from a URL source is looked up per read, with the
                 // culture given by the shared field.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47062), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47062), CommonResources.resourceCulture);
             }
         }
         
@@ -208,7 +208,7 @@ namespace Common.Res {
         public static string Help_CreateNewProject {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47136), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47136), CommonResources.resourceCulture);
             }
         }
         
@@ -218,7 +218,7 @@ namespace Common.Res {
         public static string Help_CreateProjectWizard {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47182), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47182), CommonResources.resourceCulture);
             }
         }
         
@@ -229,7 +229,7 @@ namespace Common.Res {
             get {
                 // The data extraction texts (regexes, tags, XPaths) each have their own id.
                 // Swapping two ids would swap the tooltips without any compile error.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47234), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47234), CommonResources.resourceCulture);
             }
         }
         
@@ -239,7 +239,7 @@ namespace Common.Res {
         public static string Help_DataExtractionByTags {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47294), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47294), CommonResources.resourceCulture);
             }
         }
         
@@ -249,7 +249,7 @@ namespace Common.Res {
         public static string Help_DataExtractionByXPaths {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47348), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47348), CommonResources.resourceCulture);
             }
         }
         
@@ -259,7 +259,7 @@ namespace Common.Res {
         public static string Help_DataUrlMaker {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47406), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47406), CommonResources.resourceCulture);
             }
         }
         
@@ -269,7 +269,7 @@ namespace Common.Res {
         public static string Help_DataUrlMakerPane_Browse {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47444), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47444), CommonResources.resourceCulture);
             }
         }
         
@@ -279,7 +279,7 @@ namespace Common.Res {
         public static string Help_DataUrlMakerPane_Load {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47504), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47504), CommonResources.resourceCulture);
             }
         }
         
@@ -289,7 +289,7 @@ namespace Common.Res {
         public static string Help_DecreaseContentSize {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47560), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47560), CommonResources.resourceCulture);
             }
         }
         
@@ -299,7 +299,7 @@ namespace Common.Res {
         public static string Help_Dictionaries {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47612), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47612), CommonResources.resourceCulture);
             }
         }
         
@@ -309,7 +309,7 @@ namespace Common.Res {
         public static string Help_DisableAll {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47650), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47650), CommonResources.resourceCulture);
             }
         }
         
@@ -321,7 +321,7 @@ namespace Common.Res {
                 // From here on, the Help_Disabled_* texts explain why a control is disabled. Like
                 // the others, they return null if the key is missing, so a disabled button may
                 // show no reason.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47684), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47684), CommonResources.resourceCulture);
             }
         }
         
@@ -331,7 +331,7 @@ namespace Common.Res {
         public static string Help_Disabled_AnalyzerRunning {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47740), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47740), CommonResources.resourceCulture);
             }
         }
         
@@ -341,7 +341,7 @@ namespace Common.Res {
         public static string Help_Disabled_BulkUrlNormalizerPanel_NormalizeUrls {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47802), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47802), CommonResources.resourceCulture);
             }
         }
         
@@ -351,7 +351,7 @@ namespace Common.Res {
         public static string Help_Disabled_CancelChanges {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47906), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47906), CommonResources.resourceCulture);
             }
         }
         
@@ -361,7 +361,7 @@ namespace Common.Res {
         public static string Help_Disabled_CertificateViewerPane_Export {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47964), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(47964), CommonResources.resourceCulture);
             }
         }
         
@@ -371,7 +371,7 @@ namespace Common.Res {
         public static string Help_Disabled_CertificateViewerPane_Go {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48052), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48052), CommonResources.resourceCulture);
             }
         }
         
@@ -381,7 +381,7 @@ namespace Common.Res {
         public static string Help_Disabled_ClearLog {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48132), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48132), CommonResources.resourceCulture);
             }
         }
         
@@ -391,7 +391,7 @@ namespace Common.Res {
         public static string Help_Disabled_CodeMinifierPane_Minify {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48180), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48180), CommonResources.resourceCulture);
             }
         }
         
@@ -401,7 +401,7 @@ namespace Common.Res {
         public static string Help_Disabled_CrawlerUrlSource_LoadUrls {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48258), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48258), CommonResources.resourceCulture);
             }
         }
         
@@ -411,7 +411,7 @@ namespace Common.Res {
         public static string Help_Disabled_DnsListLookupPane_Check {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48340), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48340), CommonResources.resourceCulture);
             }
         }
         
@@ -421,7 +421,7 @@ namespace Common.Res {
         public static string Help_Disabled_DnsLookupPane_SaveAs {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48418), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48418), CommonResources.resourceCulture);
             }
         }
         
@@ -431,7 +431,7 @@ namespace Common.Res {
         public static string Help_Disabled_DnsLookupPane_SendQuery {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48490), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48490), CommonResources.resourceCulture);
             }
         }
         
@@ -441,7 +441,7 @@ namespace Common.Res {
         public static string Help_Disabled_Download {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48568), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48568), CommonResources.resourceCulture);
             }
         }
         
@@ -451,7 +451,7 @@ namespace Common.Res {
         public static string Help_Disabled_ExportTable {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48616), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48616), CommonResources.resourceCulture);
             }
         }
         
@@ -461,7 +461,7 @@ namespace Common.Res {
         public static string Help_Disabled_ExportUrls {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48670), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48670), CommonResources.resourceCulture);
             }
         }
         
@@ -471,7 +471,7 @@ namespace Common.Res {
         public static string Help_Disabled_FileUrlSource_LoadUrls {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48722), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48722), CommonResources.resourceCulture);
             }
         }
         
@@ -481,7 +481,7 @@ namespace Common.Res {
         public static string Help_Disabled_HexViewerPanel_PasteFromClipboard {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48798), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48798), CommonResources.resourceCulture);
             }
         }
         
@@ -491,7 +491,7 @@ namespace Common.Res {
         public static string Help_Disabled_HtmlInfoPanel_Go {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48896), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48896), CommonResources.resourceCulture);
             }
         }
         
@@ -501,7 +501,7 @@ namespace Common.Res {
         public static string Help_Disabled_ItemNotSelected {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48960), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48960), CommonResources.resourceCulture);
             }
         }
         
@@ -511,7 +511,7 @@ namespace Common.Res {
         public static string Help_Disabled_Navigate {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(49022), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(49022), CommonResources.resourceCulture);
             }
         }
         
@@ -521,7 +521,7 @@ namespace Common.Res {
         public static string Help_Disabled_NotSpecifiedSource {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(49070), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(49070), CommonResources.resourceCulture);
             }
         }
         
@@ -531,7 +531,7 @@ namespace Common.Res {
         public static string Help_Disabled_OpenInBrowser {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(49138), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(49138), CommonResources.resourceCulture);
             }
         }
         
@@ -541,7 +541,7 @@ namespace Common.Res {
         public static string Help_Disabled_PostAnalysisTool {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(49196), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(49196), CommonResources.resourceCulture);
             }
         }
         
@@ -551,7 +551,7 @@ namespace Common.Res {
         public static string Help_Disabled_RecheckUrl {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(49260), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(49260), CommonResources.resourceCulture);
             }
         }
         
@@ -561,7 +561,7 @@ namespace Common.Res {
         public static string Help_Disabled_RedirectAnalyzerPane_Analyze {
             get {
                 // Same pattern: the resolved key and the shared culture.
-                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(49312), CommonResources.IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(49312), CommonResources.resourceCulture);
             }
         }
     }

@@ -9,7 +9,7 @@ namespace Common.Res {
         /// </summary>
         public static string InputUrlsWizardPart_Text_File {
             get {
-                return ResourceManager.GetString("InputUrlsWizardPart_Text_File", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("InputUrlsWizardPart_Text_File", resourceCulture);
             }
         }
         
@@ -18,7 +18,7 @@ namespace Common.Res {
         /// </summary>
         public static string InputUrlsWizardPart_Text_LoadUrls {
             get {
-                return ResourceManager.GetString("InputUrlsWizardPart_Text_LoadUrls", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("InputUrlsWizardPart_Text_LoadUrls", resourceCulture);
             }
         }
         
@@ -27,7 +27,7 @@ namespace Common.Res {
         /// </summary>
         public static string InputUrlsWizardPart_Text_Robot {
             get {
-                return ResourceManager.GetString("InputUrlsWizardPart_Text_Robot", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("InputUrlsWizardPart_Text_Robot", resourceCulture);
             }
         }
         
@@ -36,7 +36,7 @@ namespace Common.Res {
         /// </summary>
         public static string InputUrlsWizardPart_Text_Sitemap {
             get {
-                return ResourceManager.GetString("InputUrlsWizardPart_Text_Sitemap", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("InputUrlsWizardPart_Text_Sitemap", resourceCulture);
             }
         }
         
@@ -45,7 +45,7 @@ namespace Common.Res {
         /// </summary>
         public static string InputUrlsWizardPart_Text_Text {
             get {
-                return ResourceManager.GetString("InputUrlsWizardPart_Text_Text", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("InputUrlsWizardPart_Text_Text", resourceCulture);
             }
         }
         
@@ -54,7 +54,7 @@ namespace Common.Res {
         /// </summary>
         public static string InternalBacklink_Count {
             get {
-                return ResourceManager.GetString("InternalBacklink_Count", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("InternalBacklink_Count", resourceCulture);
             }
         }
         
@@ -63,7 +63,7 @@ namespace Common.Res {
         /// </summary>
         public static string InternalBacklink_Url {
             get {
-                return ResourceManager.GetString("InternalBacklink_Url", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("InternalBacklink_Url", resourceCulture);
             }
         }
         
@@ -72,7 +72,7 @@ namespace Common.Res {
         /// </summary>
         public static string InternalBacklinksPageControl_Text_LinksAnalysisDisabled {
             get {
-                return ResourceManager.GetString("InternalBacklinksPageControl_Text_LinksAnalysisDisabled", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("InternalBacklinksPageControl_Text_LinksAnalysisDisabled", resourceCulture);
             }
         }
         
@@ -81,7 +81,7 @@ namespace Common.Res {
         /// </summary>
         public static string IPInfo_Notation {
             get {
-                return ResourceManager.GetString("IPInfo_Notation", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("IPInfo_Notation", resourceCulture);
             }
         }
         
@@ -90,7 +90,7 @@ namespace Common.Res {
         /// </summary>
         public static string IPInfo_ReverseName {
             get {
-                return ResourceManager.GetString("IPInfo_ReverseName", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("IPInfo_ReverseName", resourceCulture);
             }
         }
         
@@ -99,7 +99,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExport_SetupWindow_CantRun {
             get {
-                return ResourceManager.GetString("JsCssExport_SetupWindow_CantRun", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("JsCssExport_SetupWindow_CantRun", resourceCulture);
             }
         }
         
@@ -108,7 +108,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExport_SetupWindow_ExtractCssFrom {
             get {
-                return ResourceManager.GetString("JsCssExport_SetupWindow_ExtractCssFrom", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("JsCssExport_SetupWindow_ExtractCssFrom", resourceCulture);
             }
         }
         
@@ -117,7 +117,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExport_SetupWindow_ExtractJsFrom {
             get {
-                return ResourceManager.GetString("JsCssExport_SetupWindow_ExtractJsFrom", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("JsCssExport_SetupWindow_ExtractJsFrom", resourceCulture);
             }
         }
         
@@ -126,7 +126,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExport_SetupWindow_ImportedCss {
             get {
-                return ResourceManager.GetString("JsCssExport_SetupWindow_ImportedCss", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("JsCssExport_SetupWindow_ImportedCss", resourceCulture);
             }
         }
         
@@ -135,7 +135,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExport_SetupWindow_ImportedJs {
             get {
-                return ResourceManager.GetString("JsCssExport_SetupWindow_ImportedJs", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("JsCssExport_SetupWindow_ImportedJs", resourceCulture);
             }
         }
         
@@ -144,7 +144,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExport_SetupWindow_ScriptTags {
             get {
-                return ResourceManager.GetString("JsCssExport_SetupWindow_ScriptTags", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("JsCssExport_SetupWindow_ScriptTags", resourceCulture);
             }
         }
         
@@ -153,7 +153,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExport_SetupWindow_StyleTags {
             get {
-                return ResourceManager.GetString("JsCssExport_SetupWindow_StyleTags", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("JsCssExport_SetupWindow_StyleTags", resourceCulture);
             }
         }
         
@@ -162,7 +162,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExport_SetupWindow_Text_NoCss {
             get {
-                return ResourceManager.GetString("JsCssExport_SetupWindow_Text_NoCss", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("JsCssExport_SetupWindow_Text_NoCss", resourceCulture);
             }
         }
         
@@ -171,7 +171,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExport_SetupWindow_Text_NoJs {
             get {
-                return ResourceManager.GetString("JsCssExport_SetupWindow_Text_NoJs", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("JsCssExport_SetupWindow_Text_NoJs", resourceCulture);
             }
         }
         
@@ -180,7 +180,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExportExtension_Description {
             get {
-                return ResourceManager.GetString("JsCssExportExtension_Description", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("JsCssExportExtension_Description", resourceCulture);
             }
         }
         
@@ -189,7 +189,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExportExtension_Name {
             get {
-                return ResourceManager.GetString("JsCssExportExtension_Name", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("JsCssExportExtension_Name", resourceCulture);
             }
         }
         
@@ -198,7 +198,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExportResult_DisplayName {
             get {
-                return ResourceManager.GetString("JsCssExportResult_DisplayName", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("JsCssExportResult_DisplayName", resourceCulture);
             }
         }
         
@@ -207,7 +207,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExportResult_Size {
             get {
-                return ResourceManager.GetString("JsCssExportResult_Size", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("JsCssExportResult_Size", resourceCulture);
             }
         }
         
@@ -216,7 +216,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExportResult_Type {
             get {
-                return ResourceManager.GetString("JsCssExportResult_Type", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("JsCssExportResult_Type", resourceCulture);
             }
         }
         
@@ -225,7 +225,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExportResult_Url {
             get {
-                return ResourceManager.GetString("JsCssExportResult_Url", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("JsCssExportResult_Url", resourceCulture);
             }
         }
         
@@ -234,7 +234,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExportResultType_Css {
             get {
-                return ResourceManager.GetString("JsCssExportResultType_Css", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("JsCssExportResultType_Css", resourceCulture);
             }
         }
         
@@ -243,7 +243,7 @@ namespace Common.Res {
         /// </summary>
         public static string JsCssExportResultType_Js {
             get {
-                return ResourceManager.GetString("JsCssExportResultType_Js", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("JsCssExportResultType_Js", resourceCulture);
             }
         }
         
@@ -252,7 +252,7 @@ namespace Common.Res {
         /// </summary>
         public static string KeywordPosition_Attribute {
             get {
-                return ResourceManager.GetString("KeywordPosition_Attribute", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("KeywordPosition_Attribute", resourceCulture);
             }
         }
         
@@ -261,7 +261,7 @@ namespace Common.Res {
         /// </summary>
         public static string KeywordPosition_Context {
             get {
-                return ResourceManager.GetString("KeywordPosition_Context", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("KeywordPosition_Context", resourceCulture);
             }
         }
         
@@ -270,7 +270,7 @@ namespace Common.Res {
         /// </summary>
         public static string KeywordPosition_Source {
             get {
-                return ResourceManager.GetString("KeywordPosition_Source", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("KeywordPosition_Source", resourceCulture);
             }
         }
         
@@ -279,7 +279,7 @@ namespace Common.Res {
         /// </summary>
         public static string KeywordPosition_SourcePosition {
             get {
-                return ResourceManager.GetString("KeywordPosition_SourcePosition", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("KeywordPosition_SourcePosition", resourceCulture);
             }
         }
         
@@ -288,7 +288,7 @@ namespace Common.Res {
         /// </summary>
         public static string KeywordPosition_Tag {
             get {
-                return ResourceManager.GetString("KeywordPosition_Tag", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("KeywordPosition_Tag", resourceCulture);
             }
         }
         
@@ -297,7 +297,7 @@ namespace Common.Res {
         /// </summary>
         public static string KeywordsAnalyzerPane_Text_ExtractedPlainText {
             get {
-                return ResourceManager.GetString("KeywordsAnalyzerPane_Text_ExtractedPlainText", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("KeywordsAnalyzerPane_Text_ExtractedPlainText", resourceCulture);
             }
         }
         
@@ -306,7 +306,7 @@ namespace Common.Res {
         /// </summary>
         public static string KeywordsExcludeList {
             get {
-                return ResourceManager.GetString("KeywordsExcludeList", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("KeywordsExcludeList", resourceCulture);
             }
         }
         
@@ -315,7 +315,7 @@ namespace Common.Res {
         /// </summary>
         public static string KeywordsReport_Text_NoKeywords {
             get {
-                return ResourceManager.GetString("KeywordsReport_Text_NoKeywords", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("KeywordsReport_Text_NoKeywords", resourceCulture);
             }
         }
         
@@ -324,7 +324,7 @@ namespace Common.Res {
         /// </summary>
         public static string Label_AnalysisInProgress {
             get {
-                return ResourceManager.GetString("Label_AnalysisInProgress", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Label_AnalysisInProgress", resourceCulture);
             }
         }
         
@@ -333,7 +333,7 @@ namespace Common.Res {
         /// </summary>
         public static string Label_EmptySelection {
             get {
-                return ResourceManager.GetString("Label_EmptySelection", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Label_EmptySelection", resourceCulture);
             }
         }
         
@@ -342,7 +342,7 @@ namespace Common.Res {
         /// </summary>
         public static string Label_NoResults {
             get {
-                return ResourceManager.GetString("Label_NoResults", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Label_NoResults", resourceCulture);
             }
         }
         
@@ -351,7 +351,7 @@ namespace Common.Res {
         /// </summary>
         public static string LicenseStatus_Free {
             get {
-                return ResourceManager.GetString("LicenseStatus_Free", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LicenseStatus_Free", resourceCulture);
             }
         }
         
@@ -360,7 +360,7 @@ namespace Common.Res {
         /// </summary>
         public static string LicenseStatus_Premium {
             get {
-                return ResourceManager.GetString("LicenseStatus_Premium", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LicenseStatus_Premium", resourceCulture);
             }
         }
         
@@ -369,7 +369,7 @@ namespace Common.Res {
         /// </summary>
         public static string LicenseStatus_Trial {
             get {
-                return ResourceManager.GetString("LicenseStatus_Trial", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LicenseStatus_Trial", resourceCulture);
             }
         }
         
@@ -378,7 +378,7 @@ namespace Common.Res {
         /// </summary>
         public static string LicenseType_Commercial {
             get {
-                return ResourceManager.GetString("LicenseType_Commercial", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LicenseType_Commercial", resourceCulture);
             }
         }
         
@@ -387,7 +387,7 @@ namespace Common.Res {
         /// </summary>
         public static string LicenseType_Free {
             get {
-                return ResourceManager.GetString("LicenseType_Free", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LicenseType_Free", resourceCulture);
             }
         }
         
@@ -396,7 +396,7 @@ namespace Common.Res {
         /// </summary>
         public static string LicenseType_Personal {
             get {
-                return ResourceManager.GetString("LicenseType_Personal", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LicenseType_Personal", resourceCulture);
             }
         }
         
@@ -405,7 +405,7 @@ namespace Common.Res {
         /// </summary>
         public static string LicenseType_Premium {
             get {
-                return ResourceManager.GetString("LicenseType_Premium", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LicenseType_Premium", resourceCulture);
             }
         }
         
@@ -414,7 +414,7 @@ namespace Common.Res {
         /// </summary>
         public static string Link_AbsoluteUrl {
             get {
-                return ResourceManager.GetString("Link_AbsoluteUrl", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Link_AbsoluteUrl", resourceCulture);
             }
         }
         
@@ -423,7 +423,7 @@ namespace Common.Res {
         /// </summary>
         public static string Link_ContentLength {
             get {
-                return ResourceManager.GetString("Link_ContentLength", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Link_ContentLength", resourceCulture);
             }
         }
         
@@ -432,7 +432,7 @@ namespace Common.Res {
         /// </summary>
         public static string Link_DataUrl {
             get {
-                return ResourceManager.GetString("Link_DataUrl", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Link_DataUrl", resourceCulture);
             }
         }
         
@@ -441,7 +441,7 @@ namespace Common.Res {
         /// </summary>
         public static string Link_DestinationType {
             get {
-                return ResourceManager.GetString("Link_DestinationType", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Link_DestinationType", resourceCulture);
             }
         }
         
@@ -450,7 +450,7 @@ namespace Common.Res {
         /// </summary>
         public static string Link_LinkCheck {
             get {
-                return ResourceManager.GetString("Link_LinkCheck", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Link_LinkCheck", resourceCulture);
             }
         }
         
@@ -459,7 +459,7 @@ namespace Common.Res {
         /// </summary>
         public static string Link_ResourceType {
             get {
-                return ResourceManager.GetString("Link_ResourceType", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Link_ResourceType", resourceCulture);
             }
         }
         
@@ -468,7 +468,7 @@ namespace Common.Res {
         /// </summary>
         public static string Link_UnicodeAbsoluteUrl {
             get {
-                return ResourceManager.GetString("Link_UnicodeAbsoluteUrl", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Link_UnicodeAbsoluteUrl", resourceCulture);
             }
         }
         
@@ -477,7 +477,7 @@ namespace Common.Res {
         /// </summary>
         public static string LinkCheck_CacheDuration {
             get {
-                return ResourceManager.GetString("LinkCheck_CacheDuration", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinkCheck_CacheDuration", resourceCulture);
             }
         }
         
@@ -486,7 +486,7 @@ namespace Common.Res {
         /// </summary>
         public static string LinkCheck_CheckDateTime {
             get {
-                return ResourceManager.GetString("LinkCheck_CheckDateTime", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinkCheck_CheckDateTime", resourceCulture);
             }
         }
     }

@@ -10,7 +10,7 @@ namespace Common.Res {
         public static string LinkCheck_ContentLength {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinkCheck_ContentLength", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinkCheck_ContentLength", resourceCulture);
             }
         }
         
@@ -20,7 +20,7 @@ namespace Common.Res {
         public static string LinkCheck_ContentType {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinkCheck_ContentType", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinkCheck_ContentType", resourceCulture);
             }
         }
         
@@ -30,7 +30,7 @@ namespace Common.Res {
         public static string LinkCheck_DestinationType {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinkCheck_DestinationType", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinkCheck_DestinationType", resourceCulture);
             }
         }
         
@@ -40,7 +40,7 @@ namespace Common.Res {
         public static string LinkCheck_ErrorMessage {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinkCheck_ErrorMessage", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinkCheck_ErrorMessage", resourceCulture);
             }
         }
         
@@ -50,7 +50,7 @@ namespace Common.Res {
         public static string LinkCheck_ExceptionStatus {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinkCheck_ExceptionStatus", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinkCheck_ExceptionStatus", resourceCulture);
             }
         }
 
@@ -60,7 +60,7 @@ namespace Common.Res {
         public static string LinkCheck_Headers {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinkCheck_Headers", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinkCheck_Headers", resourceCulture);
             }
         }
         
@@ -70,7 +70,7 @@ namespace Common.Res {
         public static string LinkCheck_IsCacheable {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinkCheck_IsCacheable", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinkCheck_IsCacheable", resourceCulture);
             }
         }
         
@@ -80,7 +80,7 @@ namespace Common.Res {
         public static string LinkCheck_LoadTime {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinkCheck_LoadTime", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinkCheck_LoadTime", resourceCulture);
             }
         }
         
@@ -90,7 +90,7 @@ namespace Common.Res {
         public static string LinkCheck_Minification {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinkCheck_Minification", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinkCheck_Minification", resourceCulture);
             }
         }
         
@@ -100,7 +100,7 @@ namespace Common.Res {
         public static string LinkCheck_MinifiedStatus {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinkCheck_MinifiedStatus", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinkCheck_MinifiedStatus", resourceCulture);
             }
         }
         
@@ -110,7 +110,7 @@ namespace Common.Res {
         public static string LinkCheck_Occurrences {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinkCheck_Occurrences", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinkCheck_Occurrences", resourceCulture);
             }
         }
         
@@ -120,7 +120,7 @@ namespace Common.Res {
         public static string LinkCheck_ResourceType {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinkCheck_ResourceType", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinkCheck_ResourceType", resourceCulture);
             }
         }
         
@@ -130,7 +130,7 @@ namespace Common.Res {
         public static string LinkCheck_Size {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinkCheck_Size", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinkCheck_Size", resourceCulture);
             }
         }
         
@@ -140,7 +140,7 @@ namespace Common.Res {
         public static string LinkCheck_Status {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinkCheck_Status", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinkCheck_Status", resourceCulture);
             }
         }
         
@@ -150,7 +150,7 @@ namespace Common.Res {
         public static string LinkCheck_StatusCode {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinkCheck_StatusCode", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinkCheck_StatusCode", resourceCulture);
             }
         }
         
@@ -160,7 +160,7 @@ namespace Common.Res {
         public static string LinkCheck_StatusDescription {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinkCheck_StatusDescription", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinkCheck_StatusDescription", resourceCulture);
             }
         }
         
@@ -170,7 +170,7 @@ namespace Common.Res {
         public static string LinkCheck_Url {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinkCheck_Url", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinkCheck_Url", resourceCulture);
             }
         }
         
@@ -180,7 +180,7 @@ namespace Common.Res {
         public static string LinkCheck_Valid {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinkCheck_Valid", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinkCheck_Valid", resourceCulture);
             }
         }
         
@@ -190,7 +190,7 @@ namespace Common.Res {
         public static string LinkCheckDashboardPanel_Text_ChartName {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinkCheckDashboardPanel_Text_ChartName", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinkCheckDashboardPanel_Text_ChartName", resourceCulture);
             }
         }
         
@@ -200,7 +200,7 @@ namespace Common.Res {
         public static string LinkCheckDashboardPanel_Text_NoResults {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinkCheckDashboardPanel_Text_NoResults", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinkCheckDashboardPanel_Text_NoResults", resourceCulture);
             }
         }
         
@@ -210,7 +210,7 @@ namespace Common.Res {
         public static string LinkCheckDashboardPanel_Text_Title {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinkCheckDashboardPanel_Text_Title", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinkCheckDashboardPanel_Text_Title", resourceCulture);
             }
         }
         
@@ -220,7 +220,7 @@ namespace Common.Res {
         public static string LinkCheckHeader_Key {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinkCheckHeader_Key", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinkCheckHeader_Key", resourceCulture);
             }
         }
         
@@ -230,7 +230,7 @@ namespace Common.Res {
         public static string LinkCheckHeader_Value {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinkCheckHeader_Value", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinkCheckHeader_Value", resourceCulture);
             }
         }
 
@@ -240,7 +240,7 @@ namespace Common.Res {
         public static string LinkOccurrence_Count {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinkOccurrence_Count", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinkOccurrence_Count", resourceCulture);
             }
         }
         
@@ -250,7 +250,7 @@ namespace Common.Res {
         public static string LinkOccurrence_Positions {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinkOccurrence_Positions", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinkOccurrence_Positions", resourceCulture);
             }
         }
         
@@ -260,7 +260,7 @@ namespace Common.Res {
         public static string LinkOccurrencePosition_Html {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinkOccurrencePosition_Html", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinkOccurrencePosition_Html", resourceCulture);
             }
         }
         
@@ -270,7 +270,7 @@ namespace Common.Res {
         public static string LinkOccurrencePosition_SourcePosition {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinkOccurrencePosition_SourcePosition", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinkOccurrencePosition_SourcePosition", resourceCulture);
             }
         }
         
@@ -280,7 +280,7 @@ namespace Common.Res {
         public static string LinkOccurrencesDetailedPanel_Text_NoPosition {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinkOccurrencesDetailedPanel_Text_NoPosition", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinkOccurrencesDetailedPanel_Text_NoPosition", resourceCulture);
             }
         }
         
@@ -290,7 +290,7 @@ namespace Common.Res {
         public static string LinksChecker_SetupWindow_Text_CantRun {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinksChecker_SetupWindow_Text_CantRun", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinksChecker_SetupWindow_Text_CantRun", resourceCulture);
             }
         }
         
@@ -300,7 +300,7 @@ namespace Common.Res {
         public static string LinksChecker_SetupWindow_Text_CantRunLinksChecker {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinksChecker_SetupWindow_Text_CantRunLinksChecker", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinksChecker_SetupWindow_Text_CantRunLinksChecker", resourceCulture);
             }
         }
         
@@ -310,7 +310,7 @@ namespace Common.Res {
         public static string LinksCheckerExtension_Description {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinksCheckerExtension_Description", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinksCheckerExtension_Description", resourceCulture);
             }
         }
         
@@ -320,7 +320,7 @@ namespace Common.Res {
         public static string LinksCheckerExtension_Name {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinksCheckerExtension_Name", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinksCheckerExtension_Name", resourceCulture);
             }
         }
         
@@ -330,7 +330,7 @@ namespace Common.Res {
         public static string LinksCheckerMode_Parallel {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinksCheckerMode_Parallel", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinksCheckerMode_Parallel", resourceCulture);
             }
         }
         
@@ -340,7 +340,7 @@ namespace Common.Res {
         public static string LinksCheckerMode_Serial {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinksCheckerMode_Serial", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinksCheckerMode_Serial", resourceCulture);
             }
         }
         
@@ -350,7 +350,7 @@ namespace Common.Res {
         public static string LinksCheckerReport_Text_NoRecords {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinksCheckerReport_Text_NoRecords", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinksCheckerReport_Text_NoRecords", resourceCulture);
             }
         }
         
@@ -360,7 +360,7 @@ namespace Common.Res {
         public static string LinksCheckerSetup_Error_NoDestinationTypes {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinksCheckerSetup_Error_NoDestinationTypes", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinksCheckerSetup_Error_NoDestinationTypes", resourceCulture);
             }
         }
         
@@ -370,7 +370,7 @@ namespace Common.Res {
         public static string LinksCheckerSetup_Error_NoResourceTypes {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinksCheckerSetup_Error_NoResourceTypes", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinksCheckerSetup_Error_NoResourceTypes", resourceCulture);
             }
         }
         
@@ -381,7 +381,7 @@ namespace Common.Res {
         public static string LinksCheckerWizardPart_Text_Description {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinksCheckerWizardPart_Text_Description", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinksCheckerWizardPart_Text_Description", resourceCulture);
             }
         }
         
@@ -391,7 +391,7 @@ namespace Common.Res {
         public static string LinksCheckerWizardPart_Text_DestinationTypes {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinksCheckerWizardPart_Text_DestinationTypes", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinksCheckerWizardPart_Text_DestinationTypes", resourceCulture);
             }
         }
         
@@ -401,7 +401,7 @@ namespace Common.Res {
         public static string LinksCheckerWizardPart_Text_ResourceTypes {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinksCheckerWizardPart_Text_ResourceTypes", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinksCheckerWizardPart_Text_ResourceTypes", resourceCulture);
             }
         }
         
@@ -411,7 +411,7 @@ namespace Common.Res {
         public static string LinksCheckerWizardPart_Text_Title {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinksCheckerWizardPart_Text_Title", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinksCheckerWizardPart_Text_Title", resourceCulture);
             }
         }
         
@@ -421,7 +421,7 @@ namespace Common.Res {
         public static string LoadLicenseDialog_Text_LicenseLoaded {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LoadLicenseDialog_Text_LicenseLoaded", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LoadLicenseDialog_Text_LicenseLoaded", resourceCulture);
             }
         }
         
@@ -431,7 +431,7 @@ namespace Common.Res {
         public static string MainWindow_Text_Days {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MainWindow_Text_Days", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MainWindow_Text_Days", resourceCulture);
             }
         }
         
@@ -441,7 +441,7 @@ namespace Common.Res {
         public static string MainWindow_Text_DaysLeftInTrial {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MainWindow_Text_DaysLeftInTrial", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MainWindow_Text_DaysLeftInTrial", resourceCulture);
             }
         }
         
@@ -451,7 +451,7 @@ namespace Common.Res {
         public static string MainWindow_Text_DomainsManager {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MainWindow_Text_DomainsManager", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MainWindow_Text_DomainsManager", resourceCulture);
             }
         }
         
@@ -461,7 +461,7 @@ namespace Common.Res {
         public static string MainWindow_Text_LinksChecker {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MainWindow_Text_LinksChecker", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MainWindow_Text_LinksChecker", resourceCulture);
             }
         }
         
@@ -471,7 +471,7 @@ namespace Common.Res {
         public static string MainWindow_Text_NoDataFilter {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MainWindow_Text_NoDataFilter", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MainWindow_Text_NoDataFilter", resourceCulture);
             }
         }
         
@@ -481,7 +481,7 @@ namespace Common.Res {
         public static string MainWindow_Text_Trial {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MainWindow_Text_Trial", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MainWindow_Text_Trial", resourceCulture);
             }
         }
         
@@ -491,7 +491,7 @@ namespace Common.Res {
         public static string MainWindow_Text_YouHave {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MainWindow_Text_YouHave", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MainWindow_Text_YouHave", resourceCulture);
             }
         }
         
@@ -501,7 +501,7 @@ namespace Common.Res {
         public static string MediaExport_SetupWindow_Text_CantRun {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MediaExport_SetupWindow_Text_CantRun", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MediaExport_SetupWindow_Text_CantRun", resourceCulture);
             }
         }
         
@@ -511,7 +511,7 @@ namespace Common.Res {
         public static string MediaExport_SetupWindow_Text_NoImages {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MediaExport_SetupWindow_Text_NoImages", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MediaExport_SetupWindow_Text_NoImages", resourceCulture);
             }
         }
         
@@ -521,7 +521,7 @@ namespace Common.Res {
         public static string MediaExport_SetupWindow_Text_NoSounds {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MediaExport_SetupWindow_Text_NoSounds", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MediaExport_SetupWindow_Text_NoSounds", resourceCulture);
             }
         }
         
@@ -531,7 +531,7 @@ namespace Common.Res {
         public static string MediaExport_SetupWindow_Text_NoVideos {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MediaExport_SetupWindow_Text_NoVideos", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MediaExport_SetupWindow_Text_NoVideos", resourceCulture);
             }
         }
     }

@@ -14,7 +14,7 @@ namespace Common.Res {
         public static string MediaExport_SetupWindow_Text_SelectAllImages {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MediaExport_SetupWindow_Text_SelectAllImages", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MediaExport_SetupWindow_Text_SelectAllImages", resourceCulture);
             }
         }
         
@@ -24,7 +24,7 @@ namespace Common.Res {
         public static string MediaExport_SetupWindow_Text_SelectAllSounds {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MediaExport_SetupWindow_Text_SelectAllSounds", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MediaExport_SetupWindow_Text_SelectAllSounds", resourceCulture);
             }
         }
         
@@ -34,7 +34,7 @@ namespace Common.Res {
         public static string MediaExport_SetupWindow_Text_SelectAllVideos {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MediaExport_SetupWindow_Text_SelectAllVideos", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MediaExport_SetupWindow_Text_SelectAllVideos", resourceCulture);
             }
         }
         
@@ -44,7 +44,7 @@ namespace Common.Res {
         public static string MediaExportExtension_Description {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MediaExportExtension_Description", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MediaExportExtension_Description", resourceCulture);
             }
         }
         
@@ -54,7 +54,7 @@ namespace Common.Res {
         public static string MediaExportExtension_Name {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MediaExportExtension_Name", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MediaExportExtension_Name", resourceCulture);
             }
         }
         
@@ -64,7 +64,7 @@ namespace Common.Res {
         public static string MediaExportResult_Type {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MediaExportResult_Type", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MediaExportResult_Type", resourceCulture);
             }
         }
         
@@ -74,7 +74,7 @@ namespace Common.Res {
         public static string MediaExportResultType_Audio {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MediaExportResultType_Audio", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MediaExportResultType_Audio", resourceCulture);
             }
         }
         
@@ -84,7 +84,7 @@ namespace Common.Res {
         public static string MediaExportResultType_Image {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MediaExportResultType_Image", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MediaExportResultType_Image", resourceCulture);
             }
         }
         
@@ -94,7 +94,7 @@ namespace Common.Res {
         public static string MediaExportResultType_Video {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MediaExportResultType_Video", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MediaExportResultType_Video", resourceCulture);
             }
         }
         
@@ -104,7 +104,7 @@ namespace Common.Res {
         public static string MediaPlayerControl_Text_CantLoad {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MediaPlayerControl_Text_CantLoad", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MediaPlayerControl_Text_CantLoad", resourceCulture);
             }
         }
         
@@ -114,7 +114,7 @@ namespace Common.Res {
         public static string MetaDescriptionSeoTip_Name {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MetaDescriptionSeoTip_Name", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MetaDescriptionSeoTip_Name", resourceCulture);
             }
         }
         
@@ -124,7 +124,7 @@ namespace Common.Res {
         public static string MigraDocReportGenerator_Text_GeneratedBy {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MigraDocReportGenerator_Text_GeneratedBy", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MigraDocReportGenerator_Text_GeneratedBy", resourceCulture);
             }
         }
         
@@ -134,7 +134,7 @@ namespace Common.Res {
         public static string MinificationResult_IsMinified {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MinificationResult_IsMinified", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MinificationResult_IsMinified", resourceCulture);
             }
         }
         
@@ -144,7 +144,7 @@ namespace Common.Res {
         public static string MinificationResult_MinifiedLength {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MinificationResult_MinifiedLength", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MinificationResult_MinifiedLength", resourceCulture);
             }
         }
         
@@ -154,7 +154,7 @@ namespace Common.Res {
         public static string MinificationResult_MinifiedPercent {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MinificationResult_MinifiedPercent", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MinificationResult_MinifiedPercent", resourceCulture);
             }
         }
         
@@ -164,7 +164,7 @@ namespace Common.Res {
         public static string MiscellaneousSettingsControl_Text_ApplicationErrors {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_ApplicationErrors", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_ApplicationErrors", resourceCulture);
             }
         }
         
@@ -174,7 +174,7 @@ namespace Common.Res {
         public static string MiscellaneousSettingsControl_Text_ClipboardChangeDetection {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_ClipboardChangeDetection", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_ClipboardChangeDetection", resourceCulture);
             }
         }
         
@@ -184,7 +184,7 @@ namespace Common.Res {
         public static string MiscellaneousSettingsControl_Text_DefaultView {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_DefaultView", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_DefaultView", resourceCulture);
             }
         }
         
@@ -194,7 +194,7 @@ namespace Common.Res {
         public static string MiscellaneousSettingsControl_Text_DefaultViewTarget {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_DefaultViewTarget", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_DefaultViewTarget", resourceCulture);
             }
         }
         
@@ -204,7 +204,7 @@ namespace Common.Res {
         public static string MiscellaneousSettingsControl_Text_NavigationPane {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_NavigationPane", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_NavigationPane", resourceCulture);
             }
         }
         
@@ -214,7 +214,7 @@ namespace Common.Res {
         public static string MiscellaneousSettingsControl_Text_NavigationPaneItemsAddition {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_NavigationPaneItemsAddition", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_NavigationPaneItemsAddition", resourceCulture);
             }
         }
         
@@ -224,7 +224,7 @@ namespace Common.Res {
         public static string MiscellaneousSettingsControl_Text_Notifications {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_Notifications", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_Notifications", resourceCulture);
             }
         }
         
@@ -235,7 +235,7 @@ namespace Common.Res {
         public static string MiscellaneousSettingsControl_Text_NotificationsDuration {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_NotificationsDuration", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_NotificationsDuration", resourceCulture);
             }
         }
         
@@ -245,7 +245,7 @@ namespace Common.Res {
         public static string MiscellaneousSettingsControl_Text_OpenDialogOnNewHandledErrors {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_OpenDialogOnNewHandledErrors", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_OpenDialogOnNewHandledErrors", resourceCulture);
             }
         }
         
@@ -255,7 +255,7 @@ namespace Common.Res {
         public static string MiscellaneousSettingsControl_Text_QuickAccessFeature {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_QuickAccessFeature", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_QuickAccessFeature", resourceCulture);
             }
         }
         
@@ -265,7 +265,7 @@ namespace Common.Res {
         public static string MiscellaneousSettingsControl_Text_QuickAccessSortingMethod {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_QuickAccessSortingMethod", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_QuickAccessSortingMethod", resourceCulture);
             }
         }
         
@@ -275,7 +275,7 @@ namespace Common.Res {
         public static string MiscellaneousSettingsControl_Text_ShowLineNumbers {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_ShowLineNumbers", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_ShowLineNumbers", resourceCulture);
             }
         }
         
@@ -285,7 +285,7 @@ namespace Common.Res {
         public static string MiscellaneousSettingsControl_Text_SourceCode {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_SourceCode", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_SourceCode", resourceCulture);
             }
         }
         
@@ -295,7 +295,7 @@ namespace Common.Res {
         public static string MiscellaneousSettingsControl_Text_SuggestUrlFromClipboard {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_SuggestUrlFromClipboard", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_SuggestUrlFromClipboard", resourceCulture);
             }
         }
         
@@ -305,7 +305,7 @@ namespace Common.Res {
         public static string MiscellaneousSettingsControl_Text_SuggestUrlFromClipboardOverwriteExisting {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_SuggestUrlFromClipboardOverwriteExisting", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("MiscellaneousSettingsControl_Text_SuggestUrlFromClipboardOverwriteExisting", resourceCulture);
             }
         }
         
@@ -315,7 +315,7 @@ namespace Common.Res {
         public static string NavigationPaneItemsAddition_Bottom {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("NavigationPaneItemsAddition_Bottom", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("NavigationPaneItemsAddition_Bottom", resourceCulture);
             }
         }
         
@@ -325,7 +325,7 @@ namespace Common.Res {
         public static string NavigationPaneItemsAddition_Top {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("NavigationPaneItemsAddition_Top", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("NavigationPaneItemsAddition_Top", resourceCulture);
             }
         }
         
@@ -335,7 +335,7 @@ namespace Common.Res {
         public static string NoFilter_Text_PropertyCantBeFiltered {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("NoFilter_Text_PropertyCantBeFiltered", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("NoFilter_Text_PropertyCantBeFiltered", resourceCulture);
             }
         }
         
@@ -345,7 +345,7 @@ namespace Common.Res {
         public static string Notification_AddedTargetKeyword {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_AddedTargetKeyword", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Notification_AddedTargetKeyword", resourceCulture);
             }
         }
         
@@ -355,7 +355,7 @@ namespace Common.Res {
         public static string Notification_ChangesCanceled {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_ChangesCanceled", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Notification_ChangesCanceled", resourceCulture);
             }
         }
         
@@ -365,7 +365,7 @@ namespace Common.Res {
         public static string Notification_ChangesSaved {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_ChangesSaved", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Notification_ChangesSaved", resourceCulture);
             }
         }
         
@@ -375,7 +375,7 @@ namespace Common.Res {
         public static string Notification_CodeCopiedToClipboard {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_CodeCopiedToClipboard", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Notification_CodeCopiedToClipboard", resourceCulture);
             }
         }
         
@@ -385,7 +385,7 @@ namespace Common.Res {
         public static string Notification_DataExport {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_DataExport", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Notification_DataExport", resourceCulture);
             }
         }
         
@@ -395,7 +395,7 @@ namespace Common.Res {
         public static string Notification_DataImported {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_DataImported", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Notification_DataImported", resourceCulture);
             }
         }
         
@@ -405,7 +405,7 @@ namespace Common.Res {
         public static string Notification_ExportingData {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_ExportingData", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Notification_ExportingData", resourceCulture);
             }
         }
         
@@ -415,7 +415,7 @@ namespace Common.Res {
         public static string Notification_ExportingReport {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_ExportingReport", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Notification_ExportingReport", resourceCulture);
             }
         }
         
@@ -425,7 +425,7 @@ namespace Common.Res {
         public static string Notification_ExportingUrls {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_ExportingUrls", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Notification_ExportingUrls", resourceCulture);
             }
         }
         
@@ -435,7 +435,7 @@ namespace Common.Res {
         public static string Notification_FilterDeleted {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_FilterDeleted", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Notification_FilterDeleted", resourceCulture);
             }
         }
         
@@ -445,7 +445,7 @@ namespace Common.Res {
         public static string Notification_Filtering {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_Filtering", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Notification_Filtering", resourceCulture);
             }
         }
         
@@ -455,7 +455,7 @@ namespace Common.Res {
         public static string Notification_FilterSaved {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_FilterSaved", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Notification_FilterSaved", resourceCulture);
             }
         }
         
@@ -465,7 +465,7 @@ namespace Common.Res {
         public static string Notification_GeneratingReport {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_GeneratingReport", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Notification_GeneratingReport", resourceCulture);
             }
         }
         
@@ -475,7 +475,7 @@ namespace Common.Res {
         public static string Notification_ImportError {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_ImportError", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Notification_ImportError", resourceCulture);
             }
         }
         
@@ -485,7 +485,7 @@ namespace Common.Res {
         public static string Notification_ImportingData {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_ImportingData", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Notification_ImportingData", resourceCulture);
             }
         }
         
@@ -495,7 +495,7 @@ namespace Common.Res {
         public static string Notification_InstallationCanceled {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_InstallationCanceled", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Notification_InstallationCanceled", resourceCulture);
             }
         }
         
@@ -505,7 +505,7 @@ namespace Common.Res {
         public static string Notification_ItemsRestored {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_ItemsRestored", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Notification_ItemsRestored", resourceCulture);
             }
         }
         
@@ -515,7 +515,7 @@ namespace Common.Res {
         public static string Notification_ItemsWereSorted {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_ItemsWereSorted", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Notification_ItemsWereSorted", resourceCulture);
             }
         }
         
@@ -525,7 +525,7 @@ namespace Common.Res {
         public static string Notification_KBLinksError {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_KBLinksError", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Notification_KBLinksError", resourceCulture);
             }
         }
         
@@ -535,7 +535,7 @@ namespace Common.Res {
         public static string Notification_KBLinksUpdated {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Notification_KBLinksUpdated", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Notification_KBLinksUpdated", resourceCulture);
             }
         }
     }

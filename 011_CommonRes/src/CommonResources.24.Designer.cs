@@ -9,7 +9,7 @@ namespace Common.Res {
         /// </summary>
         public static string OptimizationSettingsControl_Text_ContinuousSummarizedResultsDesc {
             get {
-                return ResourceManager.GetString("OptimizationSettingsControl_Text_ContinuousSummarizedResultsDesc", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("OptimizationSettingsControl_Text_ContinuousSummarizedResultsDesc", resourceCulture);
             }
         }
         
@@ -18,7 +18,7 @@ namespace Common.Res {
         /// </summary>
         public static string OverviewDetailedPane_Text_ShowMoreDomain {
             get {
-                return ResourceManager.GetString("OverviewDetailedPane_Text_ShowMoreDomain", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("OverviewDetailedPane_Text_ShowMoreDomain", resourceCulture);
             }
         }
         
@@ -27,7 +27,7 @@ namespace Common.Res {
         /// </summary>
         public static string OverviewDetailedPane_Text_ShowMoreHost {
             get {
-                return ResourceManager.GetString("OverviewDetailedPane_Text_ShowMoreHost", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("OverviewDetailedPane_Text_ShowMoreHost", resourceCulture);
             }
         }
         
@@ -36,7 +36,7 @@ namespace Common.Res {
         /// </summary>
         public static string OverviewDetailedPanel_Text_BrokenLink {
             get {
-                return ResourceManager.GetString("OverviewDetailedPanel_Text_BrokenLink", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("OverviewDetailedPanel_Text_BrokenLink", resourceCulture);
             }
         }
         
@@ -45,7 +45,7 @@ namespace Common.Res {
         /// </summary>
         public static string OverviewDetailedPanel_Text_BrokenLinks {
             get {
-                return ResourceManager.GetString("OverviewDetailedPanel_Text_BrokenLinks", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("OverviewDetailedPanel_Text_BrokenLinks", resourceCulture);
             }
         }
         
@@ -54,7 +54,7 @@ namespace Common.Res {
         /// </summary>
         public static string OverviewDetailedPanel_Text_DataExtraction {
             get {
-                return ResourceManager.GetString("OverviewDetailedPanel_Text_DataExtraction", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("OverviewDetailedPanel_Text_DataExtraction", resourceCulture);
             }
         }
         
@@ -63,7 +63,7 @@ namespace Common.Res {
         /// </summary>
         public static string OverviewDetailedPanel_Text_DataExtractions {
             get {
-                return ResourceManager.GetString("OverviewDetailedPanel_Text_DataExtractions", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("OverviewDetailedPanel_Text_DataExtractions", resourceCulture);
             }
         }
         
@@ -72,7 +72,7 @@ namespace Common.Res {
         /// </summary>
         public static string OverviewDetailedPanel_Text_Error {
             get {
-                return ResourceManager.GetString("OverviewDetailedPanel_Text_Error", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("OverviewDetailedPanel_Text_Error", resourceCulture);
             }
         }
         
@@ -81,7 +81,7 @@ namespace Common.Res {
         /// </summary>
         public static string OverviewDetailedPanel_Text_Errors {
             get {
-                return ResourceManager.GetString("OverviewDetailedPanel_Text_Errors", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("OverviewDetailedPanel_Text_Errors", resourceCulture);
             }
         }
         
@@ -90,7 +90,7 @@ namespace Common.Res {
         /// </summary>
         public static string OverviewDetailedPanel_Text_Keyword {
             get {
-                return ResourceManager.GetString("OverviewDetailedPanel_Text_Keyword", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("OverviewDetailedPanel_Text_Keyword", resourceCulture);
             }
         }
         
@@ -99,7 +99,7 @@ namespace Common.Res {
         /// </summary>
         public static string OverviewDetailedPanel_Text_Keywords {
             get {
-                return ResourceManager.GetString("OverviewDetailedPanel_Text_Keywords", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("OverviewDetailedPanel_Text_Keywords", resourceCulture);
             }
         }
         
@@ -108,7 +108,7 @@ namespace Common.Res {
         /// </summary>
         public static string OverviewDetailedPanel_Text_SeoTip {
             get {
-                return ResourceManager.GetString("OverviewDetailedPanel_Text_SeoTip", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("OverviewDetailedPanel_Text_SeoTip", resourceCulture);
             }
         }
         
@@ -117,7 +117,7 @@ namespace Common.Res {
         /// </summary>
         public static string OverviewDetailedPanel_Text_SeoTips {
             get {
-                return ResourceManager.GetString("OverviewDetailedPanel_Text_SeoTips", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("OverviewDetailedPanel_Text_SeoTips", resourceCulture);
             }
         }
         
@@ -126,7 +126,7 @@ namespace Common.Res {
         /// </summary>
         public static string OverviewDetailedPanel_Text_Warning {
             get {
-                return ResourceManager.GetString("OverviewDetailedPanel_Text_Warning", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("OverviewDetailedPanel_Text_Warning", resourceCulture);
             }
         }
         
@@ -135,7 +135,7 @@ namespace Common.Res {
         /// </summary>
         public static string OverviewDetailedPanel_Text_Warnings {
             get {
-                return ResourceManager.GetString("OverviewDetailedPanel_Text_Warnings", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("OverviewDetailedPanel_Text_Warnings", resourceCulture);
             }
         }
         
@@ -144,7 +144,7 @@ namespace Common.Res {
         /// </summary>
         public static string OverviewReport_Text_BrokenLinks {
             get {
-                return ResourceManager.GetString("OverviewReport_Text_BrokenLinks", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("OverviewReport_Text_BrokenLinks", resourceCulture);
             }
         }
         
@@ -153,7 +153,7 @@ namespace Common.Res {
         /// </summary>
         public static string OverviewReport_Text_Canceled {
             get {
-                return ResourceManager.GetString("OverviewReport_Text_Canceled", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("OverviewReport_Text_Canceled", resourceCulture);
             }
         }
         
@@ -162,7 +162,7 @@ namespace Common.Res {
         /// </summary>
         public static string OverviewReport_Text_ContentTypes {
             get {
-                return ResourceManager.GetString("OverviewReport_Text_ContentTypes", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("OverviewReport_Text_ContentTypes", resourceCulture);
             }
         }
         
@@ -171,7 +171,7 @@ namespace Common.Res {
         /// </summary>
         public static string OverviewReport_Text_Errors {
             get {
-                return ResourceManager.GetString("OverviewReport_Text_Errors", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("OverviewReport_Text_Errors", resourceCulture);
             }
         }
         
@@ -180,7 +180,7 @@ namespace Common.Res {
         /// </summary>
         public static string OverviewReport_Text_LinksChecker {
             get {
-                return ResourceManager.GetString("OverviewReport_Text_LinksChecker", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("OverviewReport_Text_LinksChecker", resourceCulture);
             }
         }
         
@@ -189,7 +189,7 @@ namespace Common.Res {
         /// </summary>
         public static string OverviewReport_Text_NoContentTypes {
             get {
-                return ResourceManager.GetString("OverviewReport_Text_NoContentTypes", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("OverviewReport_Text_NoContentTypes", resourceCulture);
             }
         }
         
@@ -198,7 +198,7 @@ namespace Common.Res {
         /// </summary>
         public static string OverviewReport_Text_NoErrors {
             get {
-                return ResourceManager.GetString("OverviewReport_Text_NoErrors", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("OverviewReport_Text_NoErrors", resourceCulture);
             }
         }
         
@@ -207,7 +207,7 @@ namespace Common.Res {
         /// </summary>
         public static string OverviewReport_Text_NoLinkCheck {
             get {
-                return ResourceManager.GetString("OverviewReport_Text_NoLinkCheck", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("OverviewReport_Text_NoLinkCheck", resourceCulture);
             }
         }
         
@@ -216,7 +216,7 @@ namespace Common.Res {
         /// </summary>
         public static string OverviewReport_Text_NoStatusCodes {
             get {
-                return ResourceManager.GetString("OverviewReport_Text_NoStatusCodes", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("OverviewReport_Text_NoStatusCodes", resourceCulture);
             }
         }
         
@@ -225,7 +225,7 @@ namespace Common.Res {
         /// </summary>
         public static string OverviewReport_Text_StatusCodes {
             get {
-                return ResourceManager.GetString("OverviewReport_Text_StatusCodes", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("OverviewReport_Text_StatusCodes", resourceCulture);
             }
         }
         
@@ -234,7 +234,7 @@ namespace Common.Res {
         /// </summary>
         public static string OverviewReport_Text_ValidLinks {
             get {
-                return ResourceManager.GetString("OverviewReport_Text_ValidLinks", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("OverviewReport_Text_ValidLinks", resourceCulture);
             }
         }
         
@@ -243,7 +243,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageAreaContent_Area {
             get {
-                return ResourceManager.GetString("PageAreaContent_Area", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageAreaContent_Area", resourceCulture);
             }
         }
         
@@ -252,7 +252,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageAreaContent_Content {
             get {
-                return ResourceManager.GetString("PageAreaContent_Content", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageAreaContent_Content", resourceCulture);
             }
         }
         
@@ -261,7 +261,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageChecksum_Algorithm {
             get {
-                return ResourceManager.GetString("PageChecksum_Algorithm", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageChecksum_Algorithm", resourceCulture);
             }
         }
         
@@ -270,7 +270,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageChecksum_Checksum {
             get {
-                return ResourceManager.GetString("PageChecksum_Checksum", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageChecksum_Checksum", resourceCulture);
             }
         }
         
@@ -279,7 +279,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageContent_DataExtraction {
             get {
-                return ResourceManager.GetString("PageContent_DataExtraction", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageContent_DataExtraction", resourceCulture);
             }
         }
         
@@ -288,7 +288,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageContent_Doctype {
             get {
-                return ResourceManager.GetString("PageContent_Doctype", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageContent_Doctype", resourceCulture);
             }
         }
         
@@ -297,7 +297,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageContent_Emails {
             get {
-                return ResourceManager.GetString("PageContent_Emails", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageContent_Emails", resourceCulture);
             }
         }
         
@@ -306,7 +306,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageContent_Headings {
             get {
-                return ResourceManager.GetString("PageContent_Headings", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageContent_Headings", resourceCulture);
             }
         }
         
@@ -315,7 +315,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageContent_Images {
             get {
-                return ResourceManager.GetString("PageContent_Images", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageContent_Images", resourceCulture);
             }
         }
         
@@ -324,7 +324,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageContent_Links {
             get {
-                return ResourceManager.GetString("PageContent_Links", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageContent_Links", resourceCulture);
             }
         }
         
@@ -333,7 +333,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageContent_Spellcheck {
             get {
-                return ResourceManager.GetString("PageContent_Spellcheck", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageContent_Spellcheck", resourceCulture);
             }
         }
         
@@ -342,7 +342,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageContentSize_Images {
             get {
-                return ResourceManager.GetString("PageContentSize_Images", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageContentSize_Images", resourceCulture);
             }
         }
         
@@ -351,7 +351,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageContentSize_ResourceLinks {
             get {
-                return ResourceManager.GetString("PageContentSize_ResourceLinks", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageContentSize_ResourceLinks", resourceCulture);
             }
         }
         
@@ -360,7 +360,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageContentSize_Resources {
             get {
-                return ResourceManager.GetString("PageContentSize_Resources", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageContentSize_Resources", resourceCulture);
             }
         }
         
@@ -369,7 +369,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageContentSize_ResourcesCacheable {
             get {
-                return ResourceManager.GetString("PageContentSize_ResourcesCacheable", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageContentSize_ResourcesCacheable", resourceCulture);
             }
         }
         
@@ -378,7 +378,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageContentSize_Scripts {
             get {
-                return ResourceManager.GetString("PageContentSize_Scripts", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageContentSize_Scripts", resourceCulture);
             }
         }
         
@@ -387,7 +387,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageContentSize_SourceCode {
             get {
-                return ResourceManager.GetString("PageContentSize_SourceCode", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageContentSize_SourceCode", resourceCulture);
             }
         }
         
@@ -396,7 +396,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageContentSize_State {
             get {
-                return ResourceManager.GetString("PageContentSize_State", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageContentSize_State", resourceCulture);
             }
         }
         
@@ -405,7 +405,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageContentSize_Total {
             get {
-                return ResourceManager.GetString("PageContentSize_Total", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageContentSize_Total", resourceCulture);
             }
         }
         
@@ -414,7 +414,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageCookie_Comment {
             get {
-                return ResourceManager.GetString("PageCookie_Comment", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageCookie_Comment", resourceCulture);
             }
         }
         
@@ -423,7 +423,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageCookie_CommentUrl {
             get {
-                return ResourceManager.GetString("PageCookie_CommentUrl", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageCookie_CommentUrl", resourceCulture);
             }
         }
         
@@ -432,7 +432,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageCookie_Discard {
             get {
-                return ResourceManager.GetString("PageCookie_Discard", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageCookie_Discard", resourceCulture);
             }
         }
         
@@ -441,7 +441,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageCookie_Domain {
             get {
-                return ResourceManager.GetString("PageCookie_Domain", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageCookie_Domain", resourceCulture);
             }
         }
         
@@ -450,7 +450,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageCookie_Expired {
             get {
-                return ResourceManager.GetString("PageCookie_Expired", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageCookie_Expired", resourceCulture);
             }
         }
         
@@ -459,7 +459,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageCookie_Expires {
             get {
-                return ResourceManager.GetString("PageCookie_Expires", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageCookie_Expires", resourceCulture);
             }
         }
         
@@ -468,7 +468,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageCookie_HttpOnly {
             get {
-                return ResourceManager.GetString("PageCookie_HttpOnly", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageCookie_HttpOnly", resourceCulture);
             }
         }
         
@@ -477,7 +477,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageCookie_Name {
             get {
-                return ResourceManager.GetString("PageCookie_Name", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageCookie_Name", resourceCulture);
             }
         }
         
@@ -486,7 +486,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageCookie_Path {
             get {
-                return ResourceManager.GetString("PageCookie_Path", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageCookie_Path", resourceCulture);
             }
         }
     }

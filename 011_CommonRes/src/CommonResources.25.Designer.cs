@@ -12,7 +12,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageCookie_Port {
             get {
-                return ResourceManager.GetString("PageCookie_Port", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageCookie_Port", resourceCulture);
             }
         }
         
@@ -21,7 +21,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageCookie_Secure {
             get {
-                return ResourceManager.GetString("PageCookie_Secure", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageCookie_Secure", resourceCulture);
             }
         }
         
@@ -30,7 +30,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageCookie_Timestamp {
             get {
-                return ResourceManager.GetString("PageCookie_Timestamp", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageCookie_Timestamp", resourceCulture);
             }
         }
         
@@ -39,7 +39,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageCookie_Value {
             get {
-                return ResourceManager.GetString("PageCookie_Value", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageCookie_Value", resourceCulture);
             }
         }
         
@@ -48,7 +48,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageCookie_Version {
             get {
-                return ResourceManager.GetString("PageCookie_Version", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageCookie_Version", resourceCulture);
             }
         }
         
@@ -57,7 +57,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageDataExtraction_Content {
             get {
-                return ResourceManager.GetString("PageDataExtraction_Content", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageDataExtraction_Content", resourceCulture);
             }
         }
         
@@ -66,7 +66,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageDataExtraction_ContentPreview {
             get {
-                return ResourceManager.GetString("PageDataExtraction_ContentPreview", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageDataExtraction_ContentPreview", resourceCulture);
             }
         }
         
@@ -75,7 +75,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageDataExtraction_ContentType {
             get {
-                return ResourceManager.GetString("PageDataExtraction_ContentType", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageDataExtraction_ContentType", resourceCulture);
             }
         }
         
@@ -84,7 +84,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageDataExtraction_Definition {
             get {
-                return ResourceManager.GetString("PageDataExtraction_Definition", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageDataExtraction_Definition", resourceCulture);
             }
         }
         
@@ -93,7 +93,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageDataExtraction_SourcePosition {
             get {
-                return ResourceManager.GetString("PageDataExtraction_SourcePosition", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageDataExtraction_SourcePosition", resourceCulture);
             }
         }
         
@@ -102,7 +102,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageEmail_AtSameDomain {
             get {
-                return ResourceManager.GetString("PageEmail_AtSameDomain", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageEmail_AtSameDomain", resourceCulture);
             }
         }
         
@@ -111,7 +111,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageEmail_DomainName {
             get {
-                return ResourceManager.GetString("PageEmail_DomainName", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageEmail_DomainName", resourceCulture);
             }
         }
         
@@ -120,7 +120,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageEmail_Email {
             get {
-                return ResourceManager.GetString("PageEmail_Email", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageEmail_Email", resourceCulture);
             }
         }
         
@@ -129,7 +129,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageEmail_Encrypted {
             get {
-                return ResourceManager.GetString("PageEmail_Encrypted", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageEmail_Encrypted", resourceCulture);
             }
         }
         
@@ -138,7 +138,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageEmail_ExportEmail {
             get {
-                return ResourceManager.GetString("PageEmail_ExportEmail", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageEmail_ExportEmail", resourceCulture);
             }
         }
         
@@ -147,7 +147,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageEmail_SourcePosition {
             get {
-                return ResourceManager.GetString("PageEmail_SourcePosition", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageEmail_SourcePosition", resourceCulture);
             }
         }
         
@@ -156,7 +156,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageEmbeddedContent_Height {
             get {
-                return ResourceManager.GetString("PageEmbeddedContent_Height", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageEmbeddedContent_Height", resourceCulture);
             }
         }
         
@@ -165,7 +165,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageEmbeddedContent_Links {
             get {
-                return ResourceManager.GetString("PageEmbeddedContent_Links", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageEmbeddedContent_Links", resourceCulture);
             }
         }
         
@@ -174,7 +174,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageEmbeddedContent_MimeType {
             get {
-                return ResourceManager.GetString("PageEmbeddedContent_MimeType", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageEmbeddedContent_MimeType", resourceCulture);
             }
         }
         
@@ -183,7 +183,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageEmbeddedContent_SourcePosition {
             get {
-                return ResourceManager.GetString("PageEmbeddedContent_SourcePosition", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageEmbeddedContent_SourcePosition", resourceCulture);
             }
         }
         
@@ -192,7 +192,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageEmbeddedContent_Tag {
             get {
-                return ResourceManager.GetString("PageEmbeddedContent_Tag", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageEmbeddedContent_Tag", resourceCulture);
             }
         }
         
@@ -201,7 +201,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageEmbeddedContent_Url {
             get {
-                return ResourceManager.GetString("PageEmbeddedContent_Url", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageEmbeddedContent_Url", resourceCulture);
             }
         }
         
@@ -210,7 +210,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageEmbeddedContent_Width {
             get {
-                return ResourceManager.GetString("PageEmbeddedContent_Width", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageEmbeddedContent_Width", resourceCulture);
             }
         }
         
@@ -219,7 +219,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageForm_Action {
             get {
-                return ResourceManager.GetString("PageForm_Action", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageForm_Action", resourceCulture);
             }
         }
         
@@ -228,7 +228,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageForm_Enctype {
             get {
-                return ResourceManager.GetString("PageForm_Enctype", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageForm_Enctype", resourceCulture);
             }
         }
         
@@ -237,7 +237,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageForm_Link {
             get {
-                return ResourceManager.GetString("PageForm_Link", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageForm_Link", resourceCulture);
             }
         }
         
@@ -246,7 +246,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageForm_Method {
             get {
-                return ResourceManager.GetString("PageForm_Method", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageForm_Method", resourceCulture);
             }
         }
         
@@ -255,7 +255,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageForm_Name {
             get {
-                return ResourceManager.GetString("PageForm_Name", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageForm_Name", resourceCulture);
             }
         }
         
@@ -264,7 +264,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageForm_SourcePosition {
             get {
-                return ResourceManager.GetString("PageForm_SourcePosition", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageForm_SourcePosition", resourceCulture);
             }
         }
         
@@ -273,7 +273,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageForm_Target {
             get {
-                return ResourceManager.GetString("PageForm_Target", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageForm_Target", resourceCulture);
             }
         }
         
@@ -282,7 +282,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageHeader_Key {
             get {
-                return ResourceManager.GetString("PageHeader_Key", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageHeader_Key", resourceCulture);
             }
         }
         
@@ -291,7 +291,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageHeader_Value {
             get {
-                return ResourceManager.GetString("PageHeader_Value", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageHeader_Value", resourceCulture);
             }
         }
         
@@ -300,7 +300,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageHeading_HeadingLevel {
             get {
-                return ResourceManager.GetString("PageHeading_HeadingLevel", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageHeading_HeadingLevel", resourceCulture);
             }
         }
         
@@ -309,7 +309,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageHeading_SourcePosition {
             get {
-                return ResourceManager.GetString("PageHeading_SourcePosition", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageHeading_SourcePosition", resourceCulture);
             }
         }
         
@@ -318,7 +318,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageHeading_Text {
             get {
-                return ResourceManager.GetString("PageHeading_Text", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageHeading_Text", resourceCulture);
             }
         }
         
@@ -327,7 +327,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageHtml_Dtd {
             get {
-                return ResourceManager.GetString("PageHtml_Dtd", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageHtml_Dtd", resourceCulture);
             }
         }
         
@@ -336,7 +336,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageHtml_DtdValidationError {
             get {
-                return ResourceManager.GetString("PageHtml_DtdValidationError", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageHtml_DtdValidationError", resourceCulture);
             }
         }
         
@@ -345,7 +345,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageHtml_EmbeddedContent {
             get {
-                return ResourceManager.GetString("PageHtml_EmbeddedContent", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageHtml_EmbeddedContent", resourceCulture);
             }
         }
         
@@ -354,7 +354,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageHtml_Forms {
             get {
-                return ResourceManager.GetString("PageHtml_Forms", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageHtml_Forms", resourceCulture);
             }
         }
         
@@ -363,7 +363,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageHtml_MetaTags {
             get {
-                return ResourceManager.GetString("PageHtml_MetaTags", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageHtml_MetaTags", resourceCulture);
             }
         }
         
@@ -372,7 +372,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageHtml_ResourceLinks {
             get {
-                return ResourceManager.GetString("PageHtml_ResourceLinks", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageHtml_ResourceLinks", resourceCulture);
             }
         }
         
@@ -381,7 +381,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageHtml_Scripts {
             get {
-                return ResourceManager.GetString("PageHtml_Scripts", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageHtml_Scripts", resourceCulture);
             }
         }
         
@@ -390,7 +390,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageHtml_Styles {
             get {
-                return ResourceManager.GetString("PageHtml_Styles", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageHtml_Styles", resourceCulture);
             }
         }
         
@@ -399,7 +399,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageHttp_Certificate {
             get {
-                return ResourceManager.GetString("PageHttp_Certificate", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageHttp_Certificate", resourceCulture);
             }
         }
         
@@ -408,7 +408,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageHttp_CharacterSet {
             get {
-                return ResourceManager.GetString("PageHttp_CharacterSet", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageHttp_CharacterSet", resourceCulture);
             }
         }
         
@@ -417,7 +417,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageHttp_Cookies {
             get {
-                return ResourceManager.GetString("PageHttp_Cookies", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageHttp_Cookies", resourceCulture);
             }
         }
         
@@ -426,7 +426,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageHttp_Headers {
             get {
-                return ResourceManager.GetString("PageHttp_Headers", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageHttp_Headers", resourceCulture);
             }
         }
         
@@ -435,7 +435,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageHttp_LastModified {
             get {
-                return ResourceManager.GetString("PageHttp_LastModified", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageHttp_LastModified", resourceCulture);
             }
         }
         
@@ -444,7 +444,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageHttp_Method {
             get {
-                return ResourceManager.GetString("PageHttp_Method", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageHttp_Method", resourceCulture);
             }
         }
         
@@ -453,7 +453,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageHttp_ProtocolVersion {
             get {
-                return ResourceManager.GetString("PageHttp_ProtocolVersion", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageHttp_ProtocolVersion", resourceCulture);
             }
         }
         
@@ -462,7 +462,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageHttp_RequestUrl {
             get {
-                return ResourceManager.GetString("PageHttp_RequestUrl", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageHttp_RequestUrl", resourceCulture);
             }
         }
         
@@ -471,7 +471,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageHttp_ResponseUrl {
             get {
-                return ResourceManager.GetString("PageHttp_ResponseUrl", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageHttp_ResponseUrl", resourceCulture);
             }
         }
         
@@ -480,7 +480,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageHttp_Server {
             get {
-                return ResourceManager.GetString("PageHttp_Server", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageHttp_Server", resourceCulture);
             }
         }
         
@@ -489,7 +489,7 @@ namespace Common.Res {
         /// </summary>
         public static string PageImage_AlternateText {
             get {
-                return ResourceManager.GetString("PageImage_AlternateText", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PageImage_AlternateText", resourceCulture);
             }
         }
     }

@@ -7,7 +7,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("SupportedContentType_TextPlain", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("SupportedContentType_TextPlain", resourceCulture);
       }
     }
     public static string SupportedContentType_TextXml
@@ -15,7 +15,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("SupportedContentType_TextXml", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("SupportedContentType_TextXml", resourceCulture);
       }
     }
     public static string SupportedContentType_Word
@@ -23,7 +23,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("SupportedContentType_Word", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("SupportedContentType_Word", resourceCulture);
       }
     }
     public static string SystemInfo_AvailablePhysicalMemory
@@ -31,7 +31,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("SystemInfo_AvailablePhysicalMemory", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("SystemInfo_AvailablePhysicalMemory", resourceCulture);
       }
     }
     public static string SystemInfo_AvailableVirtualMemory
@@ -39,7 +39,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("SystemInfo_AvailableVirtualMemory", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("SystemInfo_AvailableVirtualMemory", resourceCulture);
       }
     }
     public static string SystemInfo_DotNetVersion
@@ -47,7 +47,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("SystemInfo_DotNetVersion", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("SystemInfo_DotNetVersion", resourceCulture);
       }
     }
     public static string SystemInfo_OsFullName
@@ -55,7 +55,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("SystemInfo_OsFullName", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("SystemInfo_OsFullName", resourceCulture);
       }
     }
     public static string SystemInfo_OsServicePack
@@ -63,7 +63,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("SystemInfo_OsServicePack", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("SystemInfo_OsServicePack", resourceCulture);
       }
     }
     public static string SystemInfo_OsVersion
@@ -71,7 +71,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("SystemInfo_OsVersion", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("SystemInfo_OsVersion", resourceCulture);
       }
     }
     public static string SystemInfo_ProcessorCount
@@ -79,7 +79,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("SystemInfo_ProcessorCount", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("SystemInfo_ProcessorCount", resourceCulture);
       }
     }
     public static string SystemInfo_TotalPhysicalMemory
@@ -87,7 +87,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("SystemInfo_TotalPhysicalMemory", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("SystemInfo_TotalPhysicalMemory", resourceCulture);
       }
     }
     public static string SystemInfo_TotalVirtualMemory
@@ -95,7 +95,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("SystemInfo_TotalVirtualMemory", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("SystemInfo_TotalVirtualMemory", resourceCulture);
       }
     }
     public static string SystemInfo_WorkingSet
@@ -103,7 +103,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("SystemInfo_WorkingSet", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("SystemInfo_WorkingSet", resourceCulture);
       }
     }
     public static string TargetKeyword_Keyword
@@ -111,7 +111,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("TargetKeyword_Keyword", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("TargetKeyword_Keyword", resourceCulture);
       }
     }
     public static string TaskWorkerAction_Export
@@ -119,7 +119,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("TaskWorkerAction_Export", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("TaskWorkerAction_Export", resourceCulture);
       }
     }
     public static string TaskWorkerAction_Import
@@ -127,7 +127,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("TaskWorkerAction_Import", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("TaskWorkerAction_Import", resourceCulture);
       }
     }
     public static string TextArea_Text_NoResultsFound
@@ -135,7 +135,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("TextArea_Text_NoResultsFound", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("TextArea_Text_NoResultsFound", resourceCulture);
       }
     }
     public static string TextFilterControl_Text_CaseSensitivity
@@ -143,7 +143,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("TextFilterControl_Text_CaseSensitivity", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("TextFilterControl_Text_CaseSensitivity", resourceCulture);
       }
     }
     public static string TextFilterMode_Contains
@@ -151,7 +151,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("TextFilterMode_Contains", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("TextFilterMode_Contains", resourceCulture);
       }
     }
     public static string TextFilterMode_EndsWith
@@ -159,7 +159,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("TextFilterMode_EndsWith", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("TextFilterMode_EndsWith", resourceCulture);
       }
     }
     public static string TextFilterMode_Equals
@@ -167,7 +167,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("TextFilterMode_Equals", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("TextFilterMode_Equals", resourceCulture);
       }
     }
     public static string TextFilterMode_StartsWith
@@ -175,7 +175,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("TextFilterMode_StartsWith", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("TextFilterMode_StartsWith", resourceCulture);
       }
     }
     public static string TextItemsFilterTargets_Images
@@ -183,7 +183,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("TextItemsFilterTargets_Images", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("TextItemsFilterTargets_Images", resourceCulture);
       }
     }
     public static string TextItemsFilterTargets_Keywords
@@ -191,7 +191,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("TextItemsFilterTargets_Keywords", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("TextItemsFilterTargets_Keywords", resourceCulture);
       }
     }
     public static string TextItemsFilterTargets_Links
@@ -199,7 +199,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("TextItemsFilterTargets_Links", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("TextItemsFilterTargets_Links", resourceCulture);
       }
     }
     public static string TextItemsFilterTargets_MetaTags
@@ -207,7 +207,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("TextItemsFilterTargets_MetaTags", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("TextItemsFilterTargets_MetaTags", resourceCulture);
       }
     }
     public static string TextItemsFilterTargets_PlainText
@@ -215,7 +215,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("TextItemsFilterTargets_PlainText", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("TextItemsFilterTargets_PlainText", resourceCulture);
       }
     }
     public static string TextItemsFilterTargets_SourceCode
@@ -223,7 +223,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("TextItemsFilterTargets_SourceCode", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("TextItemsFilterTargets_SourceCode", resourceCulture);
       }
     }
     public static string TextItemsFilterTargets_Title
@@ -231,7 +231,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("TextItemsFilterTargets_Title", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("TextItemsFilterTargets_Title", resourceCulture);
       }
     }
     public static string TextItemsFilterTargets_Url
@@ -239,7 +239,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("TextItemsFilterTargets_Url", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("TextItemsFilterTargets_Url", resourceCulture);
       }
     }
     public static string TextUrlSource_Text
@@ -247,7 +247,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("TextUrlSource_Text", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("TextUrlSource_Text", resourceCulture);
       }
     }
     public static string Title_About
@@ -255,7 +255,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("Title_About", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("Title_About", resourceCulture);
       }
     }
     public static string Title_Add
@@ -263,7 +263,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("Title_Add", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("Title_Add", resourceCulture);
       }
     }
     public static string Title_AddDefault
@@ -271,7 +271,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("Title_AddDefault", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("Title_AddDefault", resourceCulture);
       }
     }
     public static string Title_AddFilter
@@ -279,7 +279,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("Title_AddFilter", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("Title_AddFilter", resourceCulture);
       }
     }
     public static string Title_AddItem
@@ -287,7 +287,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("Title_AddItem", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("Title_AddItem", resourceCulture);
       }
     }
     public static string Title_AddKeyword
@@ -295,7 +295,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("Title_AddKeyword", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("Title_AddKeyword", resourceCulture);
       }
     }
     public static string Title_AddNew
@@ -303,7 +303,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("Title_AddNew", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("Title_AddNew", resourceCulture);
       }
     }
     public static string Title_AddOmittedWord
@@ -311,7 +311,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("Title_AddOmittedWord", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("Title_AddOmittedWord", resourceCulture);
       }
     }
     public static string Title_AddReturnCode
@@ -319,7 +319,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("Title_AddReturnCode", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("Title_AddReturnCode", resourceCulture);
       }
     }
     public static string Title_AddTargetKeyword
@@ -327,7 +327,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("Title_AddTargetKeyword", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("Title_AddTargetKeyword", resourceCulture);
       }
     }
     public static string Title_AddToExceptions
@@ -335,7 +335,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("Title_AddToExceptions", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("Title_AddToExceptions", resourceCulture);
       }
     }
     public static string Title_AddUrl
@@ -343,7 +343,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("Title_AddUrl", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("Title_AddUrl", resourceCulture);
       }
     }
     public static string Title_Advanced
@@ -351,7 +351,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("Title_Advanced", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("Title_Advanced", resourceCulture);
       }
     }
     public static string Title_AllBrowsers
@@ -359,7 +359,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("Title_AllBrowsers", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("Title_AllBrowsers", resourceCulture);
       }
     }
     public static string Title_AllFiles
@@ -367,7 +367,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("Title_AllFiles", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("Title_AllFiles", resourceCulture);
       }
     }
     public static string Title_AllOptions
@@ -375,7 +375,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("Title_AllOptions", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("Title_AllOptions", resourceCulture);
       }
     }
     public static string Title_Analysis
@@ -383,7 +383,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("Title_Analysis", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("Title_Analysis", resourceCulture);
       }
     }
     public static string Title_AnalysisData
@@ -391,7 +391,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("Title_AnalysisData", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("Title_AnalysisData", resourceCulture);
       }
     }
     public static string Title_AnalysisStart
@@ -399,7 +399,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("Title_AnalysisStart", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("Title_AnalysisStart", resourceCulture);
       }
     }
     public static string Title_AnalysisWarnings
@@ -407,7 +407,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("Title_AnalysisWarnings", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("Title_AnalysisWarnings", resourceCulture);
       }
     }
     public static string Title_PrirodorTrialPeriod
@@ -415,7 +415,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("Title_PrirodorTrialPeriod", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("Title_PrirodorTrialPeriod", resourceCulture);
       }
     }
     public static string Title_Analyze
@@ -423,7 +423,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("Title_Analyze", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("Title_Analyze", resourceCulture);
       }
     }
     public static string Title_AnalyzerSetup
@@ -431,7 +431,7 @@ namespace Common.Res
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return ResourceManager.GetString("Title_AnalyzerSetup", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+        return ResourceManager.GetString("Title_AnalyzerSetup", resourceCulture);
       }
     }
   }

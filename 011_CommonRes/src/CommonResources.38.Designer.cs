@@ -13,7 +13,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Html {
             get {
-                return ResourceManager.GetString("Title_Html", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Html", resourceCulture);
             }
         }
         
@@ -22,7 +22,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_HtmlInfo {
             get {
-                return ResourceManager.GetString("Title_HtmlInfo", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_HtmlInfo", resourceCulture);
             }
         }
         
@@ -31,7 +31,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Http {
             get {
-                return ResourceManager.GetString("Title_Http", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Http", resourceCulture);
             }
         }
         
@@ -40,7 +40,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_HttpHeaders {
             get {
-                return ResourceManager.GetString("Title_HttpHeaders", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_HttpHeaders", resourceCulture);
             }
         }
         
@@ -49,7 +49,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Image {
             get {
-                return ResourceManager.GetString("Title_Image", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Image", resourceCulture);
             }
         }
         
@@ -58,7 +58,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Images {
             get {
-                return ResourceManager.GetString("Title_Images", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Images", resourceCulture);
             }
         }
         
@@ -67,7 +67,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Import {
             get {
-                return ResourceManager.GetString("Title_Import", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Import", resourceCulture);
             }
         }
         
@@ -76,7 +76,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_ImportAnalysis {
             get {
-                return ResourceManager.GetString("Title_ImportAnalysis", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_ImportAnalysis", resourceCulture);
             }
         }
         
@@ -85,7 +85,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_ImportKeywords {
             get {
-                return ResourceManager.GetString("Title_ImportKeywords", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_ImportKeywords", resourceCulture);
             }
         }
         
@@ -94,7 +94,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_ImportTemplate {
             get {
-                return ResourceManager.GetString("Title_ImportTemplate", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_ImportTemplate", resourceCulture);
             }
         }
         
@@ -103,7 +103,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Info {
             get {
-                return ResourceManager.GetString("Title_Info", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Info", resourceCulture);
             }
         }
         
@@ -112,7 +112,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_InitializationErrors {
             get {
-                return ResourceManager.GetString("Title_InitializationErrors", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_InitializationErrors", resourceCulture);
             }
         }
         
@@ -121,7 +121,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Install {
             get {
-                return ResourceManager.GetString("Title_Install", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Install", resourceCulture);
             }
         }
         
@@ -130,7 +130,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_InstallDictionaries {
             get {
-                return ResourceManager.GetString("Title_InstallDictionaries", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_InstallDictionaries", resourceCulture);
             }
         }
         
@@ -139,7 +139,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_InstallDictionary {
             get {
-                return ResourceManager.GetString("Title_InstallDictionary", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_InstallDictionary", resourceCulture);
             }
         }
         
@@ -148,7 +148,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Installed {
             get {
-                return ResourceManager.GetString("Title_Installed", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Installed", resourceCulture);
             }
         }
         
@@ -157,7 +157,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_InstallPackage {
             get {
-                return ResourceManager.GetString("Title_InstallPackage", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_InstallPackage", resourceCulture);
             }
         }
         
@@ -166,7 +166,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_InvalidLicenseDetails {
             get {
-                return ResourceManager.GetString("Title_InvalidLicenseDetails", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_InvalidLicenseDetails", resourceCulture);
             }
         }
         
@@ -175,7 +175,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_InvertSelection {
             get {
-                return ResourceManager.GetString("Title_InvertSelection", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_InvertSelection", resourceCulture);
             }
         }
         
@@ -184,7 +184,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_IPAddresses {
             get {
-                return ResourceManager.GetString("Title_IPAddresses", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_IPAddresses", resourceCulture);
             }
         }
         
@@ -193,7 +193,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_IssuedBy {
             get {
-                return ResourceManager.GetString("Title_IssuedBy", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_IssuedBy", resourceCulture);
             }
         }
         
@@ -202,7 +202,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_ItemsImport {
             get {
-                return ResourceManager.GetString("Title_ItemsImport", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_ItemsImport", resourceCulture);
             }
         }
         
@@ -211,7 +211,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Keywords {
             get {
-                return ResourceManager.GetString("Title_Keywords", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Keywords", resourceCulture);
             }
         }
         
@@ -220,7 +220,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_KeywordsAnalyzer {
             get {
-                return ResourceManager.GetString("Title_KeywordsAnalyzer", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_KeywordsAnalyzer", resourceCulture);
             }
         }
         
@@ -229,7 +229,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_KeywordsImport {
             get {
-                return ResourceManager.GetString("Title_KeywordsImport", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_KeywordsImport", resourceCulture);
             }
         }
         
@@ -238,7 +238,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_KnowledgeBase {
             get {
-                return ResourceManager.GetString("Title_KnowledgeBase", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_KnowledgeBase", resourceCulture);
             }
         }
         
@@ -247,7 +247,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_License {
             get {
-                return ResourceManager.GetString("Title_License", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_License", resourceCulture);
             }
         }
         
@@ -256,7 +256,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_LicenseAcceptance {
             get {
-                return ResourceManager.GetString("Title_LicenseAcceptance", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_LicenseAcceptance", resourceCulture);
             }
         }
         
@@ -265,7 +265,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Licensing {
             get {
-                return ResourceManager.GetString("Title_Licensing", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Licensing", resourceCulture);
             }
         }
         
@@ -274,7 +274,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_LinkCheck {
             get {
-                return ResourceManager.GetString("Title_LinkCheck", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_LinkCheck", resourceCulture);
             }
         }
         
@@ -283,7 +283,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_LinksChecker {
             get {
-                return ResourceManager.GetString("Title_LinksChecker", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_LinksChecker", resourceCulture);
             }
         }
         
@@ -292,7 +292,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Load {
             get {
-                return ResourceManager.GetString("Title_Load", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Load", resourceCulture);
             }
         }
         
@@ -301,7 +301,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Loaded {
             get {
-                return ResourceManager.GetString("Title_Loaded", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Loaded", resourceCulture);
             }
         }
         
@@ -310,7 +310,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_LoadLicense {
             get {
-                return ResourceManager.GetString("Title_LoadLicense", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_LoadLicense", resourceCulture);
             }
         }
         
@@ -319,7 +319,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_LocationsHistory {
             get {
-                return ResourceManager.GetString("Title_LocationsHistory", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_LocationsHistory", resourceCulture);
             }
         }
         
@@ -328,7 +328,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Log {
             get {
-                return ResourceManager.GetString("Title_Log", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Log", resourceCulture);
             }
         }
         
@@ -337,7 +337,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Logo {
             get {
-                return ResourceManager.GetString("Title_Logo", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Logo", resourceCulture);
             }
         }
         
@@ -346,7 +346,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_MainWindow {
             get {
-                return ResourceManager.GetString("Title_MainWindow", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_MainWindow", resourceCulture);
             }
         }
         
@@ -355,7 +355,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Manage {
             get {
-                return ResourceManager.GetString("Title_Manage", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Manage", resourceCulture);
             }
         }
         
@@ -364,7 +364,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Minified {
             get {
-                return ResourceManager.GetString("Title_Minified", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Minified", resourceCulture);
             }
         }
         
@@ -373,7 +373,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Minify {
             get {
-                return ResourceManager.GetString("Title_Minify", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Minify", resourceCulture);
             }
         }
         
@@ -382,7 +382,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_MinimizeAll {
             get {
-                return ResourceManager.GetString("Title_MinimizeAll", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_MinimizeAll", resourceCulture);
             }
         }
         
@@ -391,7 +391,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_MissingExtensions {
             get {
-                return ResourceManager.GetString("Title_MissingExtensions", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_MissingExtensions", resourceCulture);
             }
         }
         
@@ -400,7 +400,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Mode {
             get {
-                return ResourceManager.GetString("Title_Mode", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Mode", resourceCulture);
             }
         }
         
@@ -409,7 +409,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Navigate {
             get {
-                return ResourceManager.GetString("Title_Navigate", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Navigate", resourceCulture);
             }
         }
         
@@ -418,7 +418,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_NavigateBack {
             get {
-                return ResourceManager.GetString("Title_NavigateBack", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_NavigateBack", resourceCulture);
             }
         }
         
@@ -427,7 +427,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_NavigateForward {
             get {
-                return ResourceManager.GetString("Title_NavigateForward", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_NavigateForward", resourceCulture);
             }
         }
         
@@ -436,7 +436,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_NavigateToResult {
             get {
-                return ResourceManager.GetString("Title_NavigateToResult", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_NavigateToResult", resourceCulture);
             }
         }
         
@@ -445,7 +445,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_NavigateXXX {
             get {
-                return ResourceManager.GetString("Title_NavigateXXX", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_NavigateXXX", resourceCulture);
             }
         }
         
@@ -454,7 +454,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_NetworkNotAvailable {
             get {
-                return ResourceManager.GetString("Title_NetworkNotAvailable", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_NetworkNotAvailable", resourceCulture);
             }
         }
         
@@ -463,7 +463,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_New {
             get {
-                return ResourceManager.GetString("Title_New", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_New", resourceCulture);
             }
         }
         
@@ -472,7 +472,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Next {
             get {
-                return ResourceManager.GetString("Title_Next", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Next", resourceCulture);
             }
         }
         
@@ -481,7 +481,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_No {
             get {
-                return ResourceManager.GetString("Title_No", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_No", resourceCulture);
             }
         }
         
@@ -490,7 +490,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_NoRecentProjects {
             get {
-                return ResourceManager.GetString("Title_NoRecentProjects", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_NoRecentProjects", resourceCulture);
             }
         }
         
@@ -499,7 +499,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Normal {
             get {
-                return ResourceManager.GetString("Title_Normal", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Normal", resourceCulture);
             }
         }
     }

@@ -10,331 +10,331 @@ namespace Common.Res {
 
         public static string Title_RecentProjects {
             get {
-                return ResourceManager.GetString("Title_RecentProjects", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_RecentProjects", resourceCulture);
             }
         }
         
         public static string Title_RecheckUrl {
             get {
-                return ResourceManager.GetString("Title_RecheckUrl", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_RecheckUrl", resourceCulture);
             }
         }
         
         public static string Title_Record {
             get {
-                return ResourceManager.GetString("Title_Record", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Record", resourceCulture);
             }
         }
         
         public static string Title_Redirect {
             get {
-                return ResourceManager.GetString("Title_Redirect", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Redirect", resourceCulture);
             }
         }
         
         public static string Title_RedirectAnalyzer {
             get {
-                return ResourceManager.GetString("Title_RedirectAnalyzer", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_RedirectAnalyzer", resourceCulture);
             }
         }
         
         public static string Title_Redo {
             get {
-                return ResourceManager.GetString("Title_Redo", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Redo", resourceCulture);
             }
         }
         
         public static string Title_Refresh {
             get {
-                return ResourceManager.GetString("Title_Refresh", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Refresh", resourceCulture);
             }
         }
         
         public static string Title_Reinstall {
             get {
-                return ResourceManager.GetString("Title_Reinstall", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Reinstall", resourceCulture);
             }
         }
         
         public static string Title_Reload {
             get {
-                return ResourceManager.GetString("Title_Reload", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Reload", resourceCulture);
             }
         }
         
         public static string Title_Remove {
             get {
-                return ResourceManager.GetString("Title_Remove", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Remove", resourceCulture);
             }
         }
         
         public static string Title_RemoveAll {
             get {
-                return ResourceManager.GetString("Title_RemoveAll", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_RemoveAll", resourceCulture);
             }
         }
         
         public static string Title_RemoveException {
             get {
-                return ResourceManager.GetString("Title_RemoveException", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_RemoveException", resourceCulture);
             }
         }
         
         public static string Title_RemoveFilter {
             get {
-                return ResourceManager.GetString("Title_RemoveFilter", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_RemoveFilter", resourceCulture);
             }
         }
         
         public static string Title_RemoveFromList {
             get {
-                return ResourceManager.GetString("Title_RemoveFromList", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_RemoveFromList", resourceCulture);
             }
         }
         
         public static string Title_RemoveItem {
             get {
-                return ResourceManager.GetString("Title_RemoveItem", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_RemoveItem", resourceCulture);
             }
         }
         
         public static string Title_RemoveItems {
             get {
-                return ResourceManager.GetString("Title_RemoveItems", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_RemoveItems", resourceCulture);
             }
         }
         
         public static string Title_RemoveProcessed {
             get {
-                return ResourceManager.GetString("Title_RemoveProcessed", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_RemoveProcessed", resourceCulture);
             }
         }
         
         public static string Title_RemoveProcessedWithoutErrors {
             get {
-                return ResourceManager.GetString("Title_RemoveProcessedWithoutErrors", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_RemoveProcessedWithoutErrors", resourceCulture);
             }
         }
         
         public static string Title_RemoveTargetKeyword {
             get {
-                return ResourceManager.GetString("Title_RemoveTargetKeyword", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_RemoveTargetKeyword", resourceCulture);
             }
         }
         
         public static string Title_RemoveUrl {
             get {
-                return ResourceManager.GetString("Title_RemoveUrl", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_RemoveUrl", resourceCulture);
             }
         }
         
         public static string Title_Replace {
             get {
-                return ResourceManager.GetString("Title_Replace", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Replace", resourceCulture);
             }
         }
         
         public static string Title_Report {
             get {
-                return ResourceManager.GetString("Title_Report", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Report", resourceCulture);
             }
         }
         
         public static string Title_ReportBug {
             get {
-                return ResourceManager.GetString("Title_ReportBug", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_ReportBug", resourceCulture);
             }
         }
         
         public static string Title_ReportGeneration {
             get {
-                return ResourceManager.GetString("Title_ReportGeneration", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_ReportGeneration", resourceCulture);
             }
         }
         
         public static string Title_ReportHistory {
             get {
-                return ResourceManager.GetString("Title_ReportHistory", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_ReportHistory", resourceCulture);
             }
         }
         
         public static string Title_Reports {
             get {
-                return ResourceManager.GetString("Title_Reports", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Reports", resourceCulture);
             }
         }
         
         public static string Title_Reset {
             get {
-                return ResourceManager.GetString("Title_Reset", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Reset", resourceCulture);
             }
         }
         
         public static string Title_ResetToDefault {
             get {
-                return ResourceManager.GetString("Title_ResetToDefault", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_ResetToDefault", resourceCulture);
             }
         }
         
         public static string Title_Resize {
             get {
-                return ResourceManager.GetString("Title_Resize", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Resize", resourceCulture);
             }
         }
         
         public static string Title_Resolve {
             get {
-                return ResourceManager.GetString("Title_Resolve", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Resolve", resourceCulture);
             }
         }
         
         public static string Title_ResponseUrl {
             get {
-                return ResourceManager.GetString("Title_ResponseUrl", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_ResponseUrl", resourceCulture);
             }
         }
         
         public static string Title_Result {
             get {
-                return ResourceManager.GetString("Title_Result", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Result", resourceCulture);
             }
         }
         
         public static string Title_ReviewData {
             get {
-                return ResourceManager.GetString("Title_ReviewData", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_ReviewData", resourceCulture);
             }
         }
         
         public static string Title_Save {
             get {
-                return ResourceManager.GetString("Title_Save", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Save", resourceCulture);
             }
         }
         
         public static string Title_SaveAs {
             get {
-                return ResourceManager.GetString("Title_SaveAs", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_SaveAs", resourceCulture);
             }
         }
         
         public static string Title_SaveAsXXX {
             get {
-                return ResourceManager.GetString("Title_SaveAsXXX", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_SaveAsXXX", resourceCulture);
             }
         }
         
         public static string Title_SaveFilter {
             get {
-                return ResourceManager.GetString("Title_SaveFilter", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_SaveFilter", resourceCulture);
             }
         }
         
         public static string Title_SaveFormattedXml {
             get {
-                return ResourceManager.GetString("Title_SaveFormattedXml", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_SaveFormattedXml", resourceCulture);
             }
         }
         
         public static string Title_SaveProject {
             get {
-                return ResourceManager.GetString("Title_SaveProject", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_SaveProject", resourceCulture);
             }
         }
         
         public static string Title_SaveShortcut {
             get {
-                return ResourceManager.GetString("Title_SaveShortcut", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_SaveShortcut", resourceCulture);
             }
         }
         
         public static string Title_SaveSource {
             get {
-                return ResourceManager.GetString("Title_SaveSource", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_SaveSource", resourceCulture);
             }
         }
         
         public static string Title_SaveTemplate {
             get {
-                return ResourceManager.GetString("Title_SaveTemplate", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_SaveTemplate", resourceCulture);
             }
         }
         
         public static string Title_Search {
             get {
-                return ResourceManager.GetString("Title_Search", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Search", resourceCulture);
             }
         }
         
         public static string Title_SearchEngine {
             get {
-                return ResourceManager.GetString("Title_SearchEngine", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_SearchEngine", resourceCulture);
             }
         }
         
         public static string Title_SearchEngines {
             get {
-                return ResourceManager.GetString("Title_SearchEngines", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_SearchEngines", resourceCulture);
             }
         }
         
         public static string Title_SearchOnWeb {
             get {
-                return ResourceManager.GetString("Title_SearchOnWeb", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_SearchOnWeb", resourceCulture);
             }
         }
         
         public static string Title_SearchUrls {
             get {
-                return ResourceManager.GetString("Title_SearchUrls", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_SearchUrls", resourceCulture);
             }
         }
         
         public static string Title_Select {
             get {
-                return ResourceManager.GetString("Title_Select", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Select", resourceCulture);
             }
         }
         
         public static string Title_SelectedFiles {
             get {
-                return ResourceManager.GetString("Title_SelectedFiles", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_SelectedFiles", resourceCulture);
             }
         }
         
         public static string Title_SelectPagesToExport {
             get {
-                return ResourceManager.GetString("Title_SelectPagesToExport", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_SelectPagesToExport", resourceCulture);
             }
         }
         
         public static string Title_Send {
             get {
-                return ResourceManager.GetString("Title_Send", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Send", resourceCulture);
             }
         }
         
         public static string Title_SendFeedback {
             get {
-                return ResourceManager.GetString("Title_SendFeedback", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_SendFeedback", resourceCulture);
             }
         }
         
         public static string Title_SendQuery {
             get {
-                return ResourceManager.GetString("Title_SendQuery", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_SendQuery", resourceCulture);
             }
         }
         
         public static string Title_Seo {
             get {
-                return ResourceManager.GetString("Title_Seo", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Seo", resourceCulture);
             }
         }
         
         public static string Title_Set {
             get {
-                return ResourceManager.GetString("Title_Set", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Set", resourceCulture);
             }
         }
     }

@@ -7,7 +7,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_FileUploadFormHasIncorrectEncoding {
             get {
-                return ResourceManager.GetString("WarningCode_FileUploadFormHasIncorrectEncoding", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_FileUploadFormHasIncorrectEncoding", resourceCulture);
             }
         }
         
@@ -16,7 +16,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_FormHasNoInputs {
             get {
-                return ResourceManager.GetString("WarningCode_FormHasNoInputs", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_FormHasNoInputs", resourceCulture);
             }
         }
         
@@ -26,7 +26,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_HostnameOrIpAddressBlacklisted {
             get {
-                return ResourceManager.GetString("WarningCode_HostnameOrIpAddressBlacklisted", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_HostnameOrIpAddressBlacklisted", resourceCulture);
             }
         }
         
@@ -36,7 +36,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_HtmlCodeExceedsSizeLimit {
             get {
-                return ResourceManager.GetString("WarningCode_HtmlCodeExceedsSizeLimit", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_HtmlCodeExceedsSizeLimit", resourceCulture);
             }
         }
         
@@ -46,7 +46,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_HtmlNotMinified {
             get {
-                return ResourceManager.GetString("WarningCode_HtmlNotMinified", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_HtmlNotMinified", resourceCulture);
             }
         }
         
@@ -56,7 +56,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_ImageCacheDurationIsBelowLimit {
             get {
-                return ResourceManager.GetString("WarningCode_ImageCacheDurationIsBelowLimit", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_ImageCacheDurationIsBelowLimit", resourceCulture);
             }
         }
         
@@ -66,7 +66,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_ImageExceedsSizeLimit {
             get {
-                return ResourceManager.GetString("WarningCode_ImageExceedsSizeLimit", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_ImageExceedsSizeLimit", resourceCulture);
             }
         }
         
@@ -76,7 +76,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_ImageNotCacheable {
             get {
-                return ResourceManager.GetString("WarningCode_ImageNotCacheable", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_ImageNotCacheable", resourceCulture);
             }
         }
         
@@ -85,7 +85,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_ImagesOnPageExceedSizeLimit {
             get {
-                return ResourceManager.GetString("WarningCode_ImagesOnPageExceedSizeLimit", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_ImagesOnPageExceedSizeLimit", resourceCulture);
             }
         }
         
@@ -94,7 +94,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_ImageTagMissingAltAttribute {
             get {
-                return ResourceManager.GetString("WarningCode_ImageTagMissingAltAttribute", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_ImageTagMissingAltAttribute", resourceCulture);
             }
         }
         
@@ -103,7 +103,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_ImportedResourceLinkExceedsSizeLimit {
             get {
-                return ResourceManager.GetString("WarningCode_ImportedResourceLinkExceedsSizeLimit", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_ImportedResourceLinkExceedsSizeLimit", resourceCulture);
             }
         }
         
@@ -112,7 +112,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_ImportedResourceLinksOnPageExceedSizeLimit {
             get {
-                return ResourceManager.GetString("WarningCode_ImportedResourceLinksOnPageExceedSizeLimit", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_ImportedResourceLinksOnPageExceedSizeLimit", resourceCulture);
             }
         }
         
@@ -122,7 +122,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_ImportedResourcesExceedSizeLimit {
             get {
-                return ResourceManager.GetString("WarningCode_ImportedResourcesExceedSizeLimit", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_ImportedResourcesExceedSizeLimit", resourceCulture);
             }
         }
         
@@ -132,7 +132,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_ImportedScriptExceedsSizeLimit {
             get {
-                return ResourceManager.GetString("WarningCode_ImportedScriptExceedsSizeLimit", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_ImportedScriptExceedsSizeLimit", resourceCulture);
             }
         }
         
@@ -141,7 +141,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_ImportedScriptsOnPageExceedSizeLimit {
             get {
-                return ResourceManager.GetString("WarningCode_ImportedScriptsOnPageExceedSizeLimit", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_ImportedScriptsOnPageExceedSizeLimit", resourceCulture);
             }
         }
         
@@ -150,7 +150,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_InvalidAttributeValue {
             get {
-                return ResourceManager.GetString("WarningCode_InvalidAttributeValue", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_InvalidAttributeValue", resourceCulture);
             }
         }
         
@@ -160,7 +160,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_InvalidDoctypePosition {
             get {
-                return ResourceManager.GetString("WarningCode_InvalidDoctypePosition", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_InvalidDoctypePosition", resourceCulture);
             }
         }
         
@@ -170,7 +170,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_JavaScriptNotMinified {
             get {
-                return ResourceManager.GetString("WarningCode_JavaScriptNotMinified", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_JavaScriptNotMinified", resourceCulture);
             }
         }
         
@@ -179,7 +179,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_LinkCheckFailed {
             get {
-                return ResourceManager.GetString("WarningCode_LinkCheckFailed", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_LinkCheckFailed", resourceCulture);
             }
         }
         
@@ -189,7 +189,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_LinkContentIsEmpty {
             get {
-                return ResourceManager.GetString("WarningCode_LinkContentIsEmpty", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_LinkContentIsEmpty", resourceCulture);
             }
         }
         
@@ -198,7 +198,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_LongLoadingTime {
             get {
-                return ResourceManager.GetString("WarningCode_LongLoadingTime", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_LongLoadingTime", resourceCulture);
             }
         }
         
@@ -207,7 +207,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_MissingDoctypeInHtmlPage {
             get {
-                return ResourceManager.GetString("WarningCode_MissingDoctypeInHtmlPage", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_MissingDoctypeInHtmlPage", resourceCulture);
             }
         }
         
@@ -217,7 +217,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_MissingRobotsTxt {
             get {
-                return ResourceManager.GetString("WarningCode_MissingRobotsTxt", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_MissingRobotsTxt", resourceCulture);
             }
         }
         
@@ -227,7 +227,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_MissingSitemapXml {
             get {
-                return ResourceManager.GetString("WarningCode_MissingSitemapXml", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_MissingSitemapXml", resourceCulture);
             }
         }
         
@@ -237,7 +237,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_MultipleDoctypeDeclarations {
             get {
-                return ResourceManager.GetString("WarningCode_MultipleDoctypeDeclarations", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_MultipleDoctypeDeclarations", resourceCulture);
             }
         }
         
@@ -247,7 +247,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_ObsoleteDnsRecordType {
             get {
-                return ResourceManager.GetString("WarningCode_ObsoleteDnsRecordType", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_ObsoleteDnsRecordType", resourceCulture);
             }
         }
         
@@ -257,7 +257,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_OpenTagNotFound {
             get {
-                return ResourceManager.GetString("WarningCode_OpenTagNotFound", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_OpenTagNotFound", resourceCulture);
             }
         }
         
@@ -266,7 +266,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_PageContainsFlash {
             get {
-                return ResourceManager.GetString("WarningCode_PageContainsFlash", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_PageContainsFlash", resourceCulture);
             }
         }
         
@@ -276,7 +276,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_PageContainsUnencryptedEmailAddress {
             get {
-                return ResourceManager.GetString("WarningCode_PageContainsUnencryptedEmailAddress", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_PageContainsUnencryptedEmailAddress", resourceCulture);
             }
         }
         
@@ -285,7 +285,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_PageMissingFavicon {
             get {
-                return ResourceManager.GetString("WarningCode_PageMissingFavicon", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_PageMissingFavicon", resourceCulture);
             }
         }
         
@@ -295,7 +295,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_PageTitleMissing {
             get {
-                return ResourceManager.GetString("WarningCode_PageTitleMissing", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_PageTitleMissing", resourceCulture);
             }
         }
         
@@ -304,7 +304,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_PluginWarning {
             get {
-                return ResourceManager.GetString("WarningCode_PluginWarning", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_PluginWarning", resourceCulture);
             }
         }
         
@@ -313,7 +313,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_RedirectedUrlDisallowedInRobotsTxt {
             get {
-                return ResourceManager.GetString("WarningCode_RedirectedUrlDisallowedInRobotsTxt", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_RedirectedUrlDisallowedInRobotsTxt", resourceCulture);
             }
         }
         
@@ -323,7 +323,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_RedirectFromLandingPage {
             get {
-                return ResourceManager.GetString("WarningCode_RedirectFromLandingPage", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_RedirectFromLandingPage", resourceCulture);
             }
         }
         
@@ -333,7 +333,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_ResourceLinkCacheDurationIsBelowLimit {
             get {
-                return ResourceManager.GetString("WarningCode_ResourceLinkCacheDurationIsBelowLimit", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_ResourceLinkCacheDurationIsBelowLimit", resourceCulture);
             }
         }
         
@@ -343,7 +343,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_ResourceLinkNotCacheable {
             get {
-                return ResourceManager.GetString("WarningCode_ResourceLinkNotCacheable", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_ResourceLinkNotCacheable", resourceCulture);
             }
         }
         
@@ -353,7 +353,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_RobotsTxtParsingErrors {
             get {
-                return ResourceManager.GetString("WarningCode_RobotsTxtParsingErrors", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_RobotsTxtParsingErrors", resourceCulture);
             }
         }
         
@@ -363,7 +363,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_ScriptCacheDurationIsBelowLimit {
             get {
-                return ResourceManager.GetString("WarningCode_ScriptCacheDurationIsBelowLimit", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_ScriptCacheDurationIsBelowLimit", resourceCulture);
             }
         }
         
@@ -373,7 +373,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_ScriptNotCacheable {
             get {
-                return ResourceManager.GetString("WarningCode_ScriptNotCacheable", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_ScriptNotCacheable", resourceCulture);
             }
         }
         
@@ -382,7 +382,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_SecuredPageContainsUnsecuredResources {
             get {
-                return ResourceManager.GetString("WarningCode_SecuredPageContainsUnsecuredResources", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_SecuredPageContainsUnsecuredResources", resourceCulture);
             }
         }
         
@@ -391,7 +391,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_SitemapXsdValidationResult {
             get {
-                return ResourceManager.GetString("WarningCode_SitemapXsdValidationResult", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_SitemapXsdValidationResult", resourceCulture);
             }
         }
         
@@ -401,7 +401,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_StartTagSignNotEncoded {
             get {
-                return ResourceManager.GetString("WarningCode_StartTagSignNotEncoded", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_StartTagSignNotEncoded", resourceCulture);
             }
         }
         
@@ -411,7 +411,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_StyleSheetNotMinified {
             get {
-                return ResourceManager.GetString("WarningCode_StyleSheetNotMinified", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_StyleSheetNotMinified", resourceCulture);
             }
         }
         
@@ -420,7 +420,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_TagAttributeOrEventIsNotSupportedInFirefox {
             get {
-                return ResourceManager.GetString("WarningCode_TagAttributeOrEventIsNotSupportedInFirefox", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_TagAttributeOrEventIsNotSupportedInFirefox", resourceCulture);
             }
         }
         
@@ -429,7 +429,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_TagAttributeOrEventIsNotSupportedInGoogleChrome {
             get {
-                return ResourceManager.GetString("WarningCode_TagAttributeOrEventIsNotSupportedInGoogleChrome", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_TagAttributeOrEventIsNotSupportedInGoogleChrome", resourceCulture);
             }
         }
         
@@ -438,7 +438,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_TagAttributeOrEventIsNotSupportedInInternetExplorer {
             get {
-                return ResourceManager.GetString("WarningCode_TagAttributeOrEventIsNotSupportedInInternetExplorer", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_TagAttributeOrEventIsNotSupportedInInternetExplorer", resourceCulture);
             }
         }
         
@@ -447,7 +447,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_TagAttributeOrEventIsNotSupportedInOpera {
             get {
-                return ResourceManager.GetString("WarningCode_TagAttributeOrEventIsNotSupportedInOpera", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_TagAttributeOrEventIsNotSupportedInOpera", resourceCulture);
             }
         }
         
@@ -456,7 +456,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_TagAttributeOrEventIsNotSupportedInSafari {
             get {
-                return ResourceManager.GetString("WarningCode_TagAttributeOrEventIsNotSupportedInSafari", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_TagAttributeOrEventIsNotSupportedInSafari", resourceCulture);
             }
         }
         
@@ -465,7 +465,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_TagCannotBeInsideParent {
             get {
-                return ResourceManager.GetString("WarningCode_TagCannotBeInsideParent", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_TagCannotBeInsideParent", resourceCulture);
             }
         }
         
@@ -474,7 +474,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_TagIsEmpty {
             get {
-                return ResourceManager.GetString("WarningCode_TagIsEmpty", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_TagIsEmpty", resourceCulture);
             }
         }
         
@@ -483,7 +483,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_TagIsNewInHtml5 {
             get {
-                return ResourceManager.GetString("WarningCode_TagIsNewInHtml5", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_TagIsNewInHtml5", resourceCulture);
             }
         }
         
@@ -492,7 +492,7 @@ namespace Common.Res {
         /// </summary>
         public static string WarningCode_TagIsNotSupportedInAllBrowsers {
             get {
-                return ResourceManager.GetString("WarningCode_TagIsNotSupportedInAllBrowsers", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_TagIsNotSupportedInAllBrowsers", resourceCulture);
             }
         }
     }

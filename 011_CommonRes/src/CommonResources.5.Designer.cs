@@ -9,7 +9,7 @@ namespace Common.Res {
         /// </summary>
         public static string DashboardPanel_Text_ShowAll {
             get {
-                return ResourceManager.GetString("DashboardPanel_Text_ShowAll", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DashboardPanel_Text_ShowAll", resourceCulture);
             }
         }
         
@@ -18,7 +18,7 @@ namespace Common.Res {
         /// </summary>
         public static string DataExtractionDefinition_Definition {
             get {
-                return ResourceManager.GetString("DataExtractionDefinition_Definition", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DataExtractionDefinition_Definition", resourceCulture);
             }
         }
         
@@ -27,7 +27,7 @@ namespace Common.Res {
         /// </summary>
         public static string DataExtractionDefinition_Error_DefinitionMissing {
             get {
-                return ResourceManager.GetString("DataExtractionDefinition_Error_DefinitionMissing", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DataExtractionDefinition_Error_DefinitionMissing", resourceCulture);
             }
         }
         
@@ -36,7 +36,7 @@ namespace Common.Res {
         /// </summary>
         public static string DataExtractionDefinition_Error_DefinitionNotValid {
             get {
-                return ResourceManager.GetString("DataExtractionDefinition_Error_DefinitionNotValid", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DataExtractionDefinition_Error_DefinitionNotValid", resourceCulture);
             }
         }
         
@@ -45,7 +45,7 @@ namespace Common.Res {
         /// </summary>
         public static string DataExtractionDefinition_Type {
             get {
-                return ResourceManager.GetString("DataExtractionDefinition_Type", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DataExtractionDefinition_Type", resourceCulture);
             }
         }
         
@@ -54,7 +54,7 @@ namespace Common.Res {
         /// </summary>
         public static string DataExtractionSettingsPanel_Text_ByRegexes {
             get {
-                return ResourceManager.GetString("DataExtractionSettingsPanel_Text_ByRegexes", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DataExtractionSettingsPanel_Text_ByRegexes", resourceCulture);
             }
         }
         
@@ -63,7 +63,7 @@ namespace Common.Res {
         /// </summary>
         public static string DataExtractionSettingsPanel_Text_ByTagsAttributes {
             get {
-                return ResourceManager.GetString("DataExtractionSettingsPanel_Text_ByTagsAttributes", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DataExtractionSettingsPanel_Text_ByTagsAttributes", resourceCulture);
             }
         }
         
@@ -72,7 +72,7 @@ namespace Common.Res {
         /// </summary>
         public static string DataExtractionSettingsPanel_Text_CollectPositions {
             get {
-                return ResourceManager.GetString("DataExtractionSettingsPanel_Text_CollectPositions", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DataExtractionSettingsPanel_Text_CollectPositions", resourceCulture);
             }
         }
         
@@ -81,7 +81,7 @@ namespace Common.Res {
         /// </summary>
         public static string DataExtractionSettingsPanel_Text_OtherSettings {
             get {
-                return ResourceManager.GetString("DataExtractionSettingsPanel_Text_OtherSettings", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DataExtractionSettingsPanel_Text_OtherSettings", resourceCulture);
             }
         }
         
@@ -90,7 +90,7 @@ namespace Common.Res {
         /// </summary>
         public static string DataFilter_Text_Filtering {
             get {
-                return ResourceManager.GetString("DataFilter_Text_Filtering", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DataFilter_Text_Filtering", resourceCulture);
             }
         }
         
@@ -99,7 +99,7 @@ namespace Common.Res {
         /// </summary>
         public static string DataFilter_Text_NoFiltersDefined {
             get {
-                return ResourceManager.GetString("DataFilter_Text_NoFiltersDefined", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DataFilter_Text_NoFiltersDefined", resourceCulture);
             }
         }
         
@@ -108,7 +108,7 @@ namespace Common.Res {
         /// </summary>
         public static string DataFilterControl_Text_Intro {
             get {
-                return ResourceManager.GetString("DataFilterControl_Text_Intro", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DataFilterControl_Text_Intro", resourceCulture);
             }
         }
         
@@ -117,7 +117,7 @@ namespace Common.Res {
         /// </summary>
         public static string DataOption_All {
             get {
-                return ResourceManager.GetString("DataOption_All", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DataOption_All", resourceCulture);
             }
         }
         
@@ -126,7 +126,7 @@ namespace Common.Res {
         /// </summary>
         public static string DataOption_Errors {
             get {
-                return ResourceManager.GetString("DataOption_Errors", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DataOption_Errors", resourceCulture);
             }
         }
         
@@ -135,7 +135,7 @@ namespace Common.Res {
         /// </summary>
         public static string DataOption_Filtered {
             get {
-                return ResourceManager.GetString("DataOption_Filtered", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DataOption_Filtered", resourceCulture);
             }
         }
         
@@ -144,7 +144,7 @@ namespace Common.Res {
         /// </summary>
         public static string DataOption_Success {
             get {
-                return ResourceManager.GetString("DataOption_Success", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DataOption_Success", resourceCulture);
             }
         }
         
@@ -153,7 +153,7 @@ namespace Common.Res {
         /// </summary>
         public static string DataUrl_ContentLength {
             get {
-                return ResourceManager.GetString("DataUrl_ContentLength", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DataUrl_ContentLength", resourceCulture);
             }
         }
         
@@ -162,7 +162,7 @@ namespace Common.Res {
         /// </summary>
         public static string DataUrl_Data {
             get {
-                return ResourceManager.GetString("DataUrl_Data", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DataUrl_Data", resourceCulture);
             }
         }
         
@@ -171,7 +171,7 @@ namespace Common.Res {
         /// </summary>
         public static string DataUrl_DataEncoding {
             get {
-                return ResourceManager.GetString("DataUrl_DataEncoding", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DataUrl_DataEncoding", resourceCulture);
             }
         }
         
@@ -180,7 +180,7 @@ namespace Common.Res {
         /// </summary>
         public static string DataUrl_Definition {
             get {
-                return ResourceManager.GetString("DataUrl_Definition", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DataUrl_Definition", resourceCulture);
             }
         }
         
@@ -189,7 +189,7 @@ namespace Common.Res {
         /// </summary>
         public static string DataUrl_MediaType {
             get {
-                return ResourceManager.GetString("DataUrl_MediaType", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DataUrl_MediaType", resourceCulture);
             }
         }
         
@@ -198,7 +198,7 @@ namespace Common.Res {
         /// </summary>
         public static string DataUrlMakerPane_Text_Base64 {
             get {
-                return ResourceManager.GetString("DataUrlMakerPane_Text_Base64", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DataUrlMakerPane_Text_Base64", resourceCulture);
             }
         }
         
@@ -207,7 +207,7 @@ namespace Common.Res {
         /// </summary>
         public static string DataUrlMakerPane_Text_Encoding {
             get {
-                return ResourceManager.GetString("DataUrlMakerPane_Text_Encoding", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DataUrlMakerPane_Text_Encoding", resourceCulture);
             }
         }
         
@@ -216,7 +216,7 @@ namespace Common.Res {
         /// </summary>
         public static string DefaultProjectTemplates_Text_FullAnalysisDesc {
             get {
-                return ResourceManager.GetString("DefaultProjectTemplates_Text_FullAnalysisDesc", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DefaultProjectTemplates_Text_FullAnalysisDesc", resourceCulture);
             }
         }
         
@@ -225,7 +225,7 @@ namespace Common.Res {
         /// </summary>
         public static string DefaultProjectTemplates_Text_FullAnalysisName {
             get {
-                return ResourceManager.GetString("DefaultProjectTemplates_Text_FullAnalysisName", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DefaultProjectTemplates_Text_FullAnalysisName", resourceCulture);
             }
         }
         
@@ -234,7 +234,7 @@ namespace Common.Res {
         /// </summary>
         public static string DefaultProjectTemplates_Text_FullSeoDesc {
             get {
-                return ResourceManager.GetString("DefaultProjectTemplates_Text_FullSeoDesc", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DefaultProjectTemplates_Text_FullSeoDesc", resourceCulture);
             }
         }
         
@@ -243,7 +243,7 @@ namespace Common.Res {
         /// </summary>
         public static string DefaultProjectTemplates_Text_FullSeoName {
             get {
-                return ResourceManager.GetString("DefaultProjectTemplates_Text_FullSeoName", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DefaultProjectTemplates_Text_FullSeoName", resourceCulture);
             }
         }
         
@@ -252,7 +252,7 @@ namespace Common.Res {
         /// </summary>
         public static string DefaultProjectTemplates_Text_NoAnalysisDesc {
             get {
-                return ResourceManager.GetString("DefaultProjectTemplates_Text_NoAnalysisDesc", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DefaultProjectTemplates_Text_NoAnalysisDesc", resourceCulture);
             }
         }
         
@@ -261,7 +261,7 @@ namespace Common.Res {
         /// </summary>
         public static string DefaultProjectTemplates_Text_NoAnalysisName {
             get {
-                return ResourceManager.GetString("DefaultProjectTemplates_Text_NoAnalysisName", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DefaultProjectTemplates_Text_NoAnalysisName", resourceCulture);
             }
         }
         
@@ -270,7 +270,7 @@ namespace Common.Res {
         /// </summary>
         public static string DetailedResultsFilter_Text_FilterNotApplied {
             get {
-                return ResourceManager.GetString("DetailedResultsFilter_Text_FilterNotApplied", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DetailedResultsFilter_Text_FilterNotApplied", resourceCulture);
             }
         }
         
@@ -279,7 +279,7 @@ namespace Common.Res {
         /// </summary>
         public static string DetailedResultsPanel_Text_KeepScrollBarAtBottom {
             get {
-                return ResourceManager.GetString("DetailedResultsPanel_Text_KeepScrollBarAtBottom", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DetailedResultsPanel_Text_KeepScrollBarAtBottom", resourceCulture);
             }
         }
         
@@ -288,7 +288,7 @@ namespace Common.Res {
         /// </summary>
         public static string DetailedView_Browser {
             get {
-                return ResourceManager.GetString("DetailedView_Browser", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DetailedView_Browser", resourceCulture);
             }
         }
         
@@ -297,7 +297,7 @@ namespace Common.Res {
         /// </summary>
         public static string DetailedView_Certificate {
             get {
-                return ResourceManager.GetString("DetailedView_Certificate", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DetailedView_Certificate", resourceCulture);
             }
         }
         
@@ -306,7 +306,7 @@ namespace Common.Res {
         /// </summary>
         public static string DetailedView_Checksum {
             get {
-                return ResourceManager.GetString("DetailedView_Checksum", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DetailedView_Checksum", resourceCulture);
             }
         }
         
@@ -315,7 +315,7 @@ namespace Common.Res {
         /// </summary>
         public static string DetailedView_ContentSize {
             get {
-                return ResourceManager.GetString("DetailedView_ContentSize", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DetailedView_ContentSize", resourceCulture);
             }
         }
         
@@ -324,7 +324,7 @@ namespace Common.Res {
         /// </summary>
         public static string DetailedView_Cookies {
             get {
-                return ResourceManager.GetString("DetailedView_Cookies", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DetailedView_Cookies", resourceCulture);
             }
         }
         
@@ -333,7 +333,7 @@ namespace Common.Res {
         /// </summary>
         public static string DetailedView_DataExtraction {
             get {
-                return ResourceManager.GetString("DetailedView_DataExtraction", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DetailedView_DataExtraction", resourceCulture);
             }
         }
         
@@ -342,7 +342,7 @@ namespace Common.Res {
         /// </summary>
         public static string DetailedView_Doctype {
             get {
-                return ResourceManager.GetString("DetailedView_Doctype", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DetailedView_Doctype", resourceCulture);
             }
         }
         
@@ -351,7 +351,7 @@ namespace Common.Res {
         /// </summary>
         public static string DetailedView_Dom {
             get {
-                return ResourceManager.GetString("DetailedView_Dom", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DetailedView_Dom", resourceCulture);
             }
         }
         
@@ -360,7 +360,7 @@ namespace Common.Res {
         /// </summary>
         public static string DetailedView_Dtd {
             get {
-                return ResourceManager.GetString("DetailedView_Dtd", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DetailedView_Dtd", resourceCulture);
             }
         }
         
@@ -369,7 +369,7 @@ namespace Common.Res {
         /// </summary>
         public static string DetailedView_Emails {
             get {
-                return ResourceManager.GetString("DetailedView_Emails", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DetailedView_Emails", resourceCulture);
             }
         }
         
@@ -378,7 +378,7 @@ namespace Common.Res {
         /// </summary>
         public static string DetailedView_EmbeddedContent {
             get {
-                return ResourceManager.GetString("DetailedView_EmbeddedContent", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DetailedView_EmbeddedContent", resourceCulture);
             }
         }
         
@@ -387,7 +387,7 @@ namespace Common.Res {
         /// </summary>
         public static string DetailedView_Errors {
             get {
-                return ResourceManager.GetString("DetailedView_Errors", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DetailedView_Errors", resourceCulture);
             }
         }
         
@@ -396,7 +396,7 @@ namespace Common.Res {
         /// </summary>
         public static string DetailedView_Forms {
             get {
-                return ResourceManager.GetString("DetailedView_Forms", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DetailedView_Forms", resourceCulture);
             }
         }
         
@@ -405,7 +405,7 @@ namespace Common.Res {
         /// </summary>
         public static string DetailedView_Headers {
             get {
-                return ResourceManager.GetString("DetailedView_Headers", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DetailedView_Headers", resourceCulture);
             }
         }
         
@@ -414,7 +414,7 @@ namespace Common.Res {
         /// </summary>
         public static string DetailedView_Headings {
             get {
-                return ResourceManager.GetString("DetailedView_Headings", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DetailedView_Headings", resourceCulture);
             }
         }
         
@@ -423,7 +423,7 @@ namespace Common.Res {
         /// </summary>
         public static string DetailedView_Hex {
             get {
-                return ResourceManager.GetString("DetailedView_Hex", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DetailedView_Hex", resourceCulture);
             }
         }
         
@@ -432,7 +432,7 @@ namespace Common.Res {
         /// </summary>
         public static string DetailedView_Images {
             get {
-                return ResourceManager.GetString("DetailedView_Images", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DetailedView_Images", resourceCulture);
             }
         }
         
@@ -441,7 +441,7 @@ namespace Common.Res {
         /// </summary>
         public static string DetailedView_InternalBacklinks {
             get {
-                return ResourceManager.GetString("DetailedView_InternalBacklinks", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DetailedView_InternalBacklinks", resourceCulture);
             }
         }
         
@@ -450,7 +450,7 @@ namespace Common.Res {
         /// </summary>
         public static string DetailedView_Keywords {
             get {
-                return ResourceManager.GetString("DetailedView_Keywords", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DetailedView_Keywords", resourceCulture);
             }
         }
         
@@ -459,7 +459,7 @@ namespace Common.Res {
         /// </summary>
         public static string DetailedView_LinkOccurrences {
             get {
-                return ResourceManager.GetString("DetailedView_LinkOccurrences", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DetailedView_LinkOccurrences", resourceCulture);
             }
         }
         
@@ -468,7 +468,7 @@ namespace Common.Res {
         /// </summary>
         public static string DetailedView_Links {
             get {
-                return ResourceManager.GetString("DetailedView_Links", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DetailedView_Links", resourceCulture);
             }
         }
         
@@ -477,7 +477,7 @@ namespace Common.Res {
         /// </summary>
         public static string DetailedView_LinksChecker {
             get {
-                return ResourceManager.GetString("DetailedView_LinksChecker", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DetailedView_LinksChecker", resourceCulture);
             }
         }
         
@@ -486,7 +486,7 @@ namespace Common.Res {
         /// </summary>
         public static string DetailedView_LoadingTime {
             get {
-                return ResourceManager.GetString("DetailedView_LoadingTime", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DetailedView_LoadingTime", resourceCulture);
             }
         }
     }

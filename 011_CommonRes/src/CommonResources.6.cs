@@ -20,7 +20,7 @@ namespace Common.Res {
                 // chooses the culture. If that field is null, the thread's current UI culture is
                 // used. The lookup falls back through parent cultures to the neutral resources:
                 // for de-AT it tries de-AT, then de, then the neutral set.
-                return ResourceManager.GetString("Title_Normalize", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Normalize", resourceCulture);
             }
         }
         
@@ -33,7 +33,7 @@ namespace Common.Res {
                 // swapping them compiles and runs without error and silently shows the other
                 // caption. The accessors are listed in case-insensitive key order, so this one
                 // comes before NormalizeUrls even though "U" sorts before "d" by character code.
-                return ResourceManager.GetString("Title_NormalizedUrls", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_NormalizedUrls", resourceCulture);
             }
         }
         
@@ -44,7 +44,7 @@ namespace Common.Res {
             get {
                 // This is the "Normalize" form of the near-identical pair. It is not
                 // interchangeable with "Title_NormalizedUrls" above.
-                return ResourceManager.GetString("Title_NormalizeUrls", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_NormalizeUrls", resourceCulture);
             }
         }
         
@@ -56,7 +56,7 @@ namespace Common.Res {
                 // Nothing is cached in the property, so each read looks the caption up again for
                 // the culture in effect at that moment. A caller that stores the returned string
                 // keeps the old language after a culture change until it reads the property again.
-                return ResourceManager.GetString("Title_NoSearchEnginesDefined", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_NoSearchEnginesDefined", resourceCulture);
             }
         }
         
@@ -65,7 +65,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_NoStoredFilters {
             get {
-                return ResourceManager.GetString("Title_NoStoredFilters", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_NoStoredFilters", resourceCulture);
             }
         }
         
@@ -74,7 +74,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_NoTemplates {
             get {
-                return ResourceManager.GetString("Title_NoTemplates", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_NoTemplates", resourceCulture);
             }
         }
         
@@ -83,7 +83,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Numbers {
             get {
-                return ResourceManager.GetString("Title_Numbers", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Numbers", resourceCulture);
             }
         }
         
@@ -92,7 +92,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Occurrences {
             get {
-                return ResourceManager.GetString("Title_Occurrences", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Occurrences", resourceCulture);
             }
         }
         
@@ -104,7 +104,7 @@ namespace Common.Res {
                 // "Title_Off" and "Title_On" are separate keys. A toggle that shows one of them
                 // needs both present in every culture it supports, or one state falls back to
                 // neutral text.
-                return ResourceManager.GetString("Title_Off", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Off", resourceCulture);
             }
         }
         
@@ -113,7 +113,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Ok {
             get {
-                return ResourceManager.GetString("Title_Ok", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Ok", resourceCulture);
             }
         }
         
@@ -122,7 +122,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_On {
             get {
-                return ResourceManager.GetString("Title_On", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_On", resourceCulture);
             }
         }
         
@@ -131,7 +131,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Open {
             get {
-                return ResourceManager.GetString("Title_Open", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Open", resourceCulture);
             }
         }
         
@@ -140,7 +140,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_OpenBothUrls {
             get {
-                return ResourceManager.GetString("Title_OpenBothUrls", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_OpenBothUrls", resourceCulture);
             }
         }
         
@@ -149,7 +149,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_OpenFile {
             get {
-                return ResourceManager.GetString("Title_OpenFile", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_OpenFile", resourceCulture);
             }
         }
         
@@ -158,7 +158,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_OpenFilter {
             get {
-                return ResourceManager.GetString("Title_OpenFilter", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_OpenFilter", resourceCulture);
             }
         }
         
@@ -167,7 +167,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_OpenInWindow {
             get {
-                return ResourceManager.GetString("Title_OpenInWindow", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_OpenInWindow", resourceCulture);
             }
         }
         
@@ -176,7 +176,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_OpenLicenseFile {
             get {
-                return ResourceManager.GetString("Title_OpenLicenseFile", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_OpenLicenseFile", resourceCulture);
             }
         }
         
@@ -185,7 +185,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_OpenProject {
             get {
-                return ResourceManager.GetString("Title_OpenProject", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_OpenProject", resourceCulture);
             }
         }
         
@@ -197,7 +197,7 @@ namespace Common.Res {
                 // The digit is part of the key, so "Title_OpenUrl1" and "Title_OpenUrl2" are
                 // separate entries. Renumbering them means renaming both the .ResX entries and
                 // these literals together.
-                return ResourceManager.GetString("Title_OpenUrl1", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_OpenUrl1", resourceCulture);
             }
         }
         
@@ -208,7 +208,7 @@ namespace Common.Res {
             get {
                 // Together with "Title_OpenBothUrls", this key and "Title_OpenUrl1" make a set of
                 // three. Dropping one from the .ResX turns only that caption into null.
-                return ResourceManager.GetString("Title_OpenUrl2", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_OpenUrl2", resourceCulture);
             }
         }
         
@@ -217,7 +217,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_OpenUrlInBrowser {
             get {
-                return ResourceManager.GetString("Title_OpenUrlInBrowser", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_OpenUrlInBrowser", resourceCulture);
             }
         }
         
@@ -226,7 +226,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Operator {
             get {
-                return ResourceManager.GetString("Title_Operator", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Operator", resourceCulture);
             }
         }
         
@@ -235,7 +235,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Options {
             get {
-                return ResourceManager.GetString("Title_Options", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Options", resourceCulture);
             }
         }
         
@@ -244,7 +244,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_OptionsReset {
             get {
-                return ResourceManager.GetString("Title_OptionsReset", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_OptionsReset", resourceCulture);
             }
         }
         
@@ -253,7 +253,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Original {
             get {
-                return ResourceManager.GetString("Title_Original", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Original", resourceCulture);
             }
         }
         
@@ -262,7 +262,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Overview {
             get {
-                return ResourceManager.GetString("Title_Overview", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Overview", resourceCulture);
             }
         }
         
@@ -272,7 +272,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_OverwriteFiles {
             get {
-                return ResourceManager.GetString("Title_OverwriteFiles", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_OverwriteFiles", resourceCulture);
             }
         }
         
@@ -284,7 +284,7 @@ namespace Common.Res {
                 // A culture-specific .ResX may hold only some of the keys. For every key it lacks,
                 // this lookup returns the neutral text rather than null, so a partly translated
                 // set shows mixed languages.
-                return ResourceManager.GetString("Title_PackageId", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_PackageId", resourceCulture);
             }
         }
         
@@ -293,7 +293,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_PackageInstallation {
             get {
-                return ResourceManager.GetString("Title_PackageInstallation", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_PackageInstallation", resourceCulture);
             }
         }
         
@@ -305,7 +305,7 @@ namespace Common.Res {
                 // The property name and the key name are the same string here. Keep them aligned,
                 // because code that reads the property never sees the key, and a mismatch shows up
                 // only as a null caption at run time.
-                return ResourceManager.GetString("Title_PackageReinstallation", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_PackageReinstallation", resourceCulture);
             }
         }
         
@@ -314,7 +314,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Page {
             get {
-                return ResourceManager.GetString("Title_Page", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Page", resourceCulture);
             }
         }
         
@@ -323,7 +323,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Parse {
             get {
-                return ResourceManager.GetString("Title_Parse", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Parse", resourceCulture);
             }
         }
         
@@ -332,7 +332,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Paste {
             get {
-                return ResourceManager.GetString("Title_Paste", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Paste", resourceCulture);
             }
         }
         
@@ -341,7 +341,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_PasteFromClipboard {
             get {
-                return ResourceManager.GetString("Title_PasteFromClipboard", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_PasteFromClipboard", resourceCulture);
             }
         }
         
@@ -350,7 +350,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Pause {
             get {
-                return ResourceManager.GetString("Title_Pause", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Pause", resourceCulture);
             }
         }
         
@@ -359,7 +359,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Pin {
             get {
-                return ResourceManager.GetString("Title_Pin", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Pin", resourceCulture);
             }
         }
         
@@ -368,7 +368,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Play {
             get {
-                return ResourceManager.GetString("Title_Play", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Play", resourceCulture);
             }
         }
         
@@ -377,7 +377,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Plugin {
             get {
-                return ResourceManager.GetString("Title_Plugin", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Plugin", resourceCulture);
             }
         }
         
@@ -386,7 +386,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_PluginErrors {
             get {
-                return ResourceManager.GetString("Title_PluginErrors", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_PluginErrors", resourceCulture);
             }
         }
         
@@ -395,7 +395,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_PluginPackageInstallation {
             get {
-                return ResourceManager.GetString("Title_PluginPackageInstallation", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_PluginPackageInstallation", resourceCulture);
             }
         }
         
@@ -404,7 +404,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_PluginPackageUninstallation {
             get {
-                return ResourceManager.GetString("Title_PluginPackageUninstallation", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_PluginPackageUninstallation", resourceCulture);
             }
         }
         
@@ -413,7 +413,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Plugins {
             get {
-                return ResourceManager.GetString("Title_Plugins", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Plugins", resourceCulture);
             }
         }
         
@@ -422,7 +422,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Position {
             get {
-                return ResourceManager.GetString("Title_Position", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Position", resourceCulture);
             }
         }
         
@@ -431,7 +431,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_PostAnalysisTools {
             get {
-                return ResourceManager.GetString("Title_PostAnalysisTools", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_PostAnalysisTools", resourceCulture);
             }
         }
         
@@ -440,7 +440,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_PremiumFeature {
             get {
-                return ResourceManager.GetString("Title_PremiumFeature", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_PremiumFeature", resourceCulture);
             }
         }
         
@@ -449,7 +449,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_PremiumTrialExpired {
             get {
-                return ResourceManager.GetString("Title_PremiumTrialExpired", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_PremiumTrialExpired", resourceCulture);
             }
         }
         
@@ -458,7 +458,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Previous {
             get {
-                return ResourceManager.GetString("Title_Previous", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Previous", resourceCulture);
             }
         }
         
@@ -467,7 +467,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Print {
             get {
-                return ResourceManager.GetString("Title_Print", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Print", resourceCulture);
             }
         }
         
@@ -476,7 +476,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_Project {
             get {
-                return ResourceManager.GetString("Title_Project", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Project", resourceCulture);
             }
         }
         
@@ -485,7 +485,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_ProjectSettings {
             get {
-                return ResourceManager.GetString("Title_ProjectSettings", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_ProjectSettings", resourceCulture);
             }
         }
         
@@ -494,7 +494,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_ProjectTemplate {
             get {
-                return ResourceManager.GetString("Title_ProjectTemplate", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_ProjectTemplate", resourceCulture);
             }
         }
         
@@ -503,7 +503,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_ProjectTemplates {
             get {
-                return ResourceManager.GetString("Title_ProjectTemplates", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_ProjectTemplates", resourceCulture);
             }
         }
         
@@ -512,7 +512,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_ProjectUnload {
             get {
-                return ResourceManager.GetString("Title_ProjectUnload", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_ProjectUnload", resourceCulture);
             }
         }
         
@@ -521,7 +521,7 @@ namespace Common.Res {
         /// </summary>
         public static string Title_ProjectWizard {
             get {
-                return ResourceManager.GetString("Title_ProjectWizard", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_ProjectWizard", resourceCulture);
             }
         }
         
@@ -533,7 +533,7 @@ namespace Common.Res {
                 // Null is the only signal of a missing key, since GetString(string, CultureInfo)
                 // does not throw for an absent name. Code that formats or measures these captions
                 // has to allow for null on every accessor in this class.
-                return ResourceManager.GetString("Title_PublicSuffixList", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_PublicSuffixList", resourceCulture);
             }
         }
     }

@@ -14,378 +14,378 @@ namespace Common.Res {
         public static string DialogText_WizardOpenDictionaries {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DialogText_WizardOpenDictionaries", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DialogText_WizardOpenDictionaries", resourceCulture);
             }
         }
         
         public static string DialogText_XWasntFound {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DialogText_XWasntFound", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DialogText_XWasntFound", resourceCulture);
             }
         }
 
         public static string DictionariesWindow_Text_NoData {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DictionariesWindow_Text_NoData", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DictionariesWindow_Text_NoData", resourceCulture);
             }
         }
         
         public static string DnsList_AllowsTxtRecord {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsList_AllowsTxtRecord", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsList_AllowsTxtRecord", resourceCulture);
             }
         }
         
         public static string DnsList_Error_ReturnCodes {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsList_Error_ReturnCodes", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsList_Error_ReturnCodes", resourceCulture);
             }
         }
         
         public static string DnsList_Hostname {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsList_Hostname", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsList_Hostname", resourceCulture);
             }
         }
         
         public static string DnsList_InputType {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsList_InputType", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsList_InputType", resourceCulture);
             }
         }
         
         public static string DnsList_ListType {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsList_ListType", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsList_ListType", resourceCulture);
             }
         }
         
         public static string DnsList_Name {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsList_Name", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsList_Name", resourceCulture);
             }
         }
         
         public static string DnsList_Operator {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsList_Operator", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsList_Operator", resourceCulture);
             }
         }
         
         public static string DnsList_ReturnCode {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsList_ReturnCode", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsList_ReturnCode", resourceCulture);
             }
         }
         
         public static string DnsList_ReturnCodes {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsList_ReturnCodes", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsList_ReturnCodes", resourceCulture);
             }
         }
         
         public static string DnsList_Website {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsList_Website", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsList_Website", resourceCulture);
             }
         }
 
         public static string DnsListLookup_Text_Timeout {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsListLookup_Text_Timeout", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsListLookup_Text_Timeout", resourceCulture);
             }
         }
         
         public static string DnsListLookupResult_Error {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsListLookupResult_Error", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsListLookupResult_Error", resourceCulture);
             }
         }
         
         public static string DnsListLookupResult_Input {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsListLookupResult_Input", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsListLookupResult_Input", resourceCulture);
             }
         }
         
         public static string DnsListLookupResult_IsListed {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsListLookupResult_IsListed", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsListLookupResult_IsListed", resourceCulture);
             }
         }
         
         public static string DnsListLookupResult_List {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsListLookupResult_List", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsListLookupResult_List", resourceCulture);
             }
         }
         
         public static string DnsListLookupResult_Query {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsListLookupResult_Query", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsListLookupResult_Query", resourceCulture);
             }
         }
         
         public static string DnsListLookupResult_QueryTime {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsListLookupResult_QueryTime", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsListLookupResult_QueryTime", resourceCulture);
             }
         }
         
         public static string DnsListLookupResult_QueryType {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsListLookupResult_QueryType", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsListLookupResult_QueryType", resourceCulture);
             }
         }
         
         public static string DnsListLookupResult_Status {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsListLookupResult_Status", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsListLookupResult_Status", resourceCulture);
             }
         }
         
         public static string DnsListLookupResult_Text_Blacklisted {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsListLookupResult_Text_Blacklisted", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsListLookupResult_Text_Blacklisted", resourceCulture);
             }
         }
         
         public static string DnsListLookupResult_Text_Graylisted {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsListLookupResult_Text_Graylisted", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsListLookupResult_Text_Graylisted", resourceCulture);
             }
         }
         
         public static string DnsListLookupResult_Text_NoBlacklist {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsListLookupResult_Text_NoBlacklist", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsListLookupResult_Text_NoBlacklist", resourceCulture);
             }
         }
         
         public static string DnsListLookupResult_Text_NotListed {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsListLookupResult_Text_NotListed", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsListLookupResult_Text_NotListed", resourceCulture);
             }
         }
         
         public static string DnsListLookupResult_Text_Whitelisted {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsListLookupResult_Text_Whitelisted", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsListLookupResult_Text_Whitelisted", resourceCulture);
             }
         }
         
         public static string DnsListLookupResult_Text_Yellowlisted {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsListLookupResult_Text_Yellowlisted", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsListLookupResult_Text_Yellowlisted", resourceCulture);
             }
         }
         
         public static string DnsListLookupResult_TxtRecordData {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsListLookupResult_TxtRecordData", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsListLookupResult_TxtRecordData", resourceCulture);
             }
         }
         
         public static string DnsListLookupResultWindow_Text_AggregateZone {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsListLookupResultWindow_Text_AggregateZone", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsListLookupResultWindow_Text_AggregateZone", resourceCulture);
             }
         }
         
         public static string DnsListsPane_Text_Duplicate {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsListsPane_Text_Duplicate", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsListsPane_Text_Duplicate", resourceCulture);
             }
         }
         
         public static string DnsLogItem_Created {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsLogItem_Created", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsLogItem_Created", resourceCulture);
             }
         }
         
         public static string DnsLogItem_Name {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsLogItem_Name", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsLogItem_Name", resourceCulture);
             }
         }
         
         public static string DnsLogItem_RecordType {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsLogItem_RecordType", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsLogItem_RecordType", resourceCulture);
             }
         }
         
         public static string DnsLogWindow_Text_XQueries {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsLogWindow_Text_XQueries", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsLogWindow_Text_XQueries", resourceCulture);
             }
         }
         
         public static string DnsLookup_Text_NoRecords {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsLookup_Text_NoRecords", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsLookup_Text_NoRecords", resourceCulture);
             }
         }
         
         public static string DnsLookupPane_Text_Header {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsLookupPane_Text_Header", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsLookupPane_Text_Header", resourceCulture);
             }
         }
         
         public static string DnsRecord_Class {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsRecord_Class", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsRecord_Class", resourceCulture);
             }
         }
         
         public static string DnsRecord_Hostname {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsRecord_Hostname", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsRecord_Hostname", resourceCulture);
             }
         }
         
         public static string DnsRecord_Result {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsRecord_Result", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsRecord_Result", resourceCulture);
             }
         }
         
         public static string DnsRecord_Ttl {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsRecord_Ttl", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsRecord_Ttl", resourceCulture);
             }
         }
         
         public static string DnsRecord_Type {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsRecord_Type", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsRecord_Type", resourceCulture);
             }
         }
         
         public static string DnsRecordGroup_Hostname {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsRecordGroup_Hostname", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsRecordGroup_Hostname", resourceCulture);
             }
         }
         
         public static string DnsRecordGroup_QueryTime {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsRecordGroup_QueryTime", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsRecordGroup_QueryTime", resourceCulture);
             }
         }
         
         public static string DnsRecordGroup_Records {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsRecordGroup_Records", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsRecordGroup_Records", resourceCulture);
             }
         }
         
         public static string DnsRecordGroup_Type {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DnsRecordGroup_Type", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DnsRecordGroup_Type", resourceCulture);
             }
         }
         
         public static string DoctypeDeclaration_Class {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DoctypeDeclaration_Class", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DoctypeDeclaration_Class", resourceCulture);
             }
         }
         
         public static string DoctypeDeclaration_Declaration {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DoctypeDeclaration_Declaration", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DoctypeDeclaration_Declaration", resourceCulture);
             }
         }
         
         public static string DoctypeDeclaration_Description {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DoctypeDeclaration_Description", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DoctypeDeclaration_Description", resourceCulture);
             }
         }
         
         public static string DoctypeDeclaration_FPI {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DoctypeDeclaration_FPI", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DoctypeDeclaration_FPI", resourceCulture);
             }
         }
         
         public static string DoctypeDeclaration_IsHtml5 {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DoctypeDeclaration_IsHtml5", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DoctypeDeclaration_IsHtml5", resourceCulture);
             }
         }
         
         public static string DoctypeDeclaration_Language {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DoctypeDeclaration_Language", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DoctypeDeclaration_Language", resourceCulture);
             }
         }
         
         public static string DoctypeDeclaration_OwnerIdentifier {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DoctypeDeclaration_OwnerIdentifier", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DoctypeDeclaration_OwnerIdentifier", resourceCulture);
             }
         }
         
         public static string DoctypeDeclaration_Parsed {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DoctypeDeclaration_Parsed", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DoctypeDeclaration_Parsed", resourceCulture);
             }
         }
     }

@@ -9,7 +9,7 @@ namespace Common.Res {
         public static string Common_FrozenObject {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Common_FrozenObject", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Common_FrozenObject", resourceCulture);
             }
         }
         
@@ -19,7 +19,7 @@ namespace Common.Res {
         public static string DefaultValidUrlCharacters {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DefaultValidUrlCharacters", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DefaultValidUrlCharacters", resourceCulture);
             }
         }
         
@@ -29,7 +29,7 @@ namespace Common.Res {
         public static string DialogText_UpdateProgress_Downloading {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("DialogText_UpdateProgress_Downloading", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("DialogText_UpdateProgress_Downloading", resourceCulture);
             }
         }
         
@@ -39,7 +39,7 @@ namespace Common.Res {
         public static string ErrorText_NotSupportedPluginResultType {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("ErrorText_NotSupportedPluginResultType", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("ErrorText_NotSupportedPluginResultType", resourceCulture);
             }
         }
         
@@ -49,7 +49,7 @@ namespace Common.Res {
         public static string Exc_ValueIsNullOrEmpty {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Exc_ValueIsNullOrEmpty", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Exc_ValueIsNullOrEmpty", resourceCulture);
             }
         }
         
@@ -59,7 +59,7 @@ namespace Common.Res {
         public static string Exception_CantStartAnalysis {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Exception_CantStartAnalysis", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Exception_CantStartAnalysis", resourceCulture);
             }
         }
         
@@ -69,7 +69,7 @@ namespace Common.Res {
         public static string Exception_FileNotFound {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Exception_FileNotFound", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Exception_FileNotFound", resourceCulture);
             }
         }
         
@@ -79,7 +79,7 @@ namespace Common.Res {
         public static string Exception_UrlsAreEmpty {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Exception_UrlsAreEmpty", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Exception_UrlsAreEmpty", resourceCulture);
             }
         }
         
@@ -89,7 +89,7 @@ namespace Common.Res {
         public static string FallbackName {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("FallbackName", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("FallbackName", resourceCulture);
             }
         }
         
@@ -99,7 +99,7 @@ namespace Common.Res {
         public static string Format_MinifiedStatus {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Format_MinifiedStatus", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Format_MinifiedStatus", resourceCulture);
             }
         }
         
@@ -109,7 +109,7 @@ namespace Common.Res {
         public static string HTMLException_EventAlreadyExists {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("HTMLException_EventAlreadyExists", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("HTMLException_EventAlreadyExists", resourceCulture);
             }
         }
         
@@ -119,7 +119,7 @@ namespace Common.Res {
         public static string LinkCheck_HttpStatusCode {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("LinkCheck_HttpStatusCode", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("LinkCheck_HttpStatusCode", resourceCulture);
             }
         }
         
@@ -129,7 +129,7 @@ namespace Common.Res {
         public static string ObjectExcelExport_Exception_CouldNotInitialize {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("ObjectExcelExport_Exception_CouldNotInitialize", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("ObjectExcelExport_Exception_CouldNotInitialize", resourceCulture);
             }
         }
         
@@ -139,7 +139,7 @@ namespace Common.Res {
         public static string ObjectExcelExport_Exception_CouldNotSerializeRoot {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("ObjectExcelExport_Exception_CouldNotSerializeRoot", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("ObjectExcelExport_Exception_CouldNotSerializeRoot", resourceCulture);
             }
         }
         
@@ -149,7 +149,7 @@ namespace Common.Res {
         public static string PluginPacker_Argument_Directory {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("PluginPacker_Argument_Directory", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PluginPacker_Argument_Directory", resourceCulture);
             }
         }
         
@@ -159,7 +159,7 @@ namespace Common.Res {
         public static string PluginPacker_Argument_Files {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("PluginPacker_Argument_Files", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PluginPacker_Argument_Files", resourceCulture);
             }
         }
         
@@ -169,7 +169,7 @@ namespace Common.Res {
         public static string PluginPacker_Argument_FilesFilter {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("PluginPacker_Argument_FilesFilter", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PluginPacker_Argument_FilesFilter", resourceCulture);
             }
         }
         
@@ -179,7 +179,7 @@ namespace Common.Res {
         public static string PluginPacker_Argument_PackageId {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("PluginPacker_Argument_PackageId", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PluginPacker_Argument_PackageId", resourceCulture);
             }
         }
         
@@ -189,7 +189,7 @@ namespace Common.Res {
         public static string PluginPacker_Argument_PackageName {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("PluginPacker_Argument_PackageName", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PluginPacker_Argument_PackageName", resourceCulture);
             }
         }
         
@@ -199,7 +199,7 @@ namespace Common.Res {
         public static string PluginPacker_Argument_PackageVersion {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("PluginPacker_Argument_PackageVersion", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PluginPacker_Argument_PackageVersion", resourceCulture);
             }
         }
         
@@ -209,7 +209,7 @@ namespace Common.Res {
         public static string PluginPacker_Text_Files {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("PluginPacker_Text_Files", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("PluginPacker_Text_Files", resourceCulture);
             }
         }
         
@@ -219,7 +219,7 @@ namespace Common.Res {
         public static string Range_Of {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Range_Of", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Range_Of", resourceCulture);
             }
         }
         
@@ -229,7 +229,7 @@ namespace Common.Res {
         public static string StatusFormat_AnalyzingUrlCount {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("StatusFormat_AnalyzingUrlCount", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("StatusFormat_AnalyzingUrlCount", resourceCulture);
             }
         }
         
@@ -239,7 +239,7 @@ namespace Common.Res {
         public static string Title_ContextExportAllZip {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Title_ContextExportAllZip", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_ContextExportAllZip", resourceCulture);
             }
         }
         
@@ -249,7 +249,7 @@ namespace Common.Res {
         public static string Title_ContextExportSelectedZip {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Title_ContextExportSelectedZip", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_ContextExportSelectedZip", resourceCulture);
             }
         }
         
@@ -259,7 +259,7 @@ namespace Common.Res {
         public static string Title_Edit {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Title_Edit", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Edit", resourceCulture);
             }
         }
         
@@ -269,7 +269,7 @@ namespace Common.Res {
         public static string Title_EnableWarning {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Title_EnableWarning", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_EnableWarning", resourceCulture);
             }
         }
         
@@ -279,7 +279,7 @@ namespace Common.Res {
         public static string Title_Error {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Title_Error", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Error", resourceCulture);
             }
         }
         
@@ -289,7 +289,7 @@ namespace Common.Res {
         public static string Title_ErrorOccurred {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Title_ErrorOccurred", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_ErrorOccurred", resourceCulture);
             }
         }
         
@@ -299,7 +299,7 @@ namespace Common.Res {
         public static string Title_Errors {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Title_Errors", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Errors", resourceCulture);
             }
         }
         
@@ -309,7 +309,7 @@ namespace Common.Res {
         public static string Title_ExportHtml {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Title_ExportHtml", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_ExportHtml", resourceCulture);
             }
         }
         
@@ -319,7 +319,7 @@ namespace Common.Res {
         public static string Title_ExportResult {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Title_ExportResult", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_ExportResult", resourceCulture);
             }
         }
         
@@ -329,7 +329,7 @@ namespace Common.Res {
         public static string Title_ExportTable {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Title_ExportTable", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_ExportTable", resourceCulture);
             }
         }
         
@@ -339,7 +339,7 @@ namespace Common.Res {
         public static string Title_ExportUrls {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Title_ExportUrls", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_ExportUrls", resourceCulture);
             }
         }
         
@@ -349,7 +349,7 @@ namespace Common.Res {
         public static string Title_Features {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Title_Features", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Features", resourceCulture);
             }
         }
         
@@ -359,7 +359,7 @@ namespace Common.Res {
         public static string Title_File {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Title_File", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_File", resourceCulture);
             }
         }
         
@@ -369,7 +369,7 @@ namespace Common.Res {
         public static string Title_FileNotFound {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Title_FileNotFound", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_FileNotFound", resourceCulture);
             }
         }
         
@@ -379,7 +379,7 @@ namespace Common.Res {
         public static string Title_Filter {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Title_Filter", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Filter", resourceCulture);
             }
         }
         
@@ -389,7 +389,7 @@ namespace Common.Res {
         public static string Title_FreeLicense {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Title_FreeLicense", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_FreeLicense", resourceCulture);
             }
         }
         
@@ -399,7 +399,7 @@ namespace Common.Res {
         public static string Title_FullScreen {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Title_FullScreen", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_FullScreen", resourceCulture);
             }
         }
         
@@ -409,7 +409,7 @@ namespace Common.Res {
         public static string Title_General {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Title_General", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_General", resourceCulture);
             }
         }
         
@@ -419,7 +419,7 @@ namespace Common.Res {
         public static string Title_Go {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Title_Go", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Go", resourceCulture);
             }
         }
         
@@ -429,7 +429,7 @@ namespace Common.Res {
         public static string Title_GoToReferenceLink {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Title_GoToReferenceLink", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_GoToReferenceLink", resourceCulture);
             }
         }
         
@@ -439,7 +439,7 @@ namespace Common.Res {
         public static string Title_GraphicsViewer {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Title_GraphicsViewer", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_GraphicsViewer", resourceCulture);
             }
         }
         
@@ -449,7 +449,7 @@ namespace Common.Res {
         public static string Title_Help {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Title_Help", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Help", resourceCulture);
             }
         }
         
@@ -459,7 +459,7 @@ namespace Common.Res {
         public static string Title_HexViewer {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Title_HexViewer", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_HexViewer", resourceCulture);
             }
         }
         
@@ -469,7 +469,7 @@ namespace Common.Res {
         public static string Title_Home {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Title_Home", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Home", resourceCulture);
             }
         }
         
@@ -479,7 +479,7 @@ namespace Common.Res {
         public static string Title_Seconds {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("Title_Seconds", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("Title_Seconds", resourceCulture);
             }
         }
         
@@ -489,7 +489,7 @@ namespace Common.Res {
         public static string WarningCode_DataUrlParseException {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("WarningCode_DataUrlParseException", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_DataUrlParseException", resourceCulture);
             }
         }
         
@@ -499,7 +499,7 @@ namespace Common.Res {
         public static string WarningCode_ResourceLinksNotFound {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("WarningCode_ResourceLinksNotFound", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("WarningCode_ResourceLinksNotFound", resourceCulture);
             }
         }
         
@@ -509,7 +509,7 @@ namespace Common.Res {
         public static string XsdValidator_ResultFormat {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return ResourceManager.GetString("XsdValidator_ResultFormat", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("XsdValidator_ResultFormat", resourceCulture);
             }
         }
         
@@ -518,7 +518,7 @@ namespace Common.Res {
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string GetResourceString(string name) {
-            return ResourceManager.GetString(name, IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+            return ResourceManager.GetString(name, resourceCulture);
         }
     }
 }

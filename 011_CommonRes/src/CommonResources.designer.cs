@@ -6,7 +6,7 @@ namespace Common.Res {
         
         private static global::System.Resources.ResourceManager resourceMan;
         
-        private static global::System.Globalization.CultureInfo IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM;
+        private static global::System.Globalization.CultureInfo resourceCulture;
 
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
         internal CommonResources() {
@@ -26,10 +26,10 @@ namespace Common.Res {
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         public static global::System.Globalization.CultureInfo Culture {
             get {
-                return IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM;
+                return resourceCulture;
             }
             set {
-                IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM = value;
+                resourceCulture = value;
             }
         }
         
@@ -38,7 +38,7 @@ namespace Common.Res {
         /// </summary>
         public static string AboutWindow_Text_AllRightsReserved {
             get {
-                return ResourceManager.GetString("AboutWindow_Text_AllRightsReserved", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AboutWindow_Text_AllRightsReserved", resourceCulture);
             }
         }
         
@@ -47,7 +47,7 @@ namespace Common.Res {
         /// </summary>
         public static string AboutWindow_Text_Copyright {
             get {
-                return ResourceManager.GetString("AboutWindow_Text_Copyright", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AboutWindow_Text_Copyright", resourceCulture);
             }
         }
         
@@ -56,7 +56,7 @@ namespace Common.Res {
         /// </summary>
         public static string AboutWindow_Text_LastUpdate {
             get {
-                return ResourceManager.GetString("AboutWindow_Text_LastUpdate", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AboutWindow_Text_LastUpdate", resourceCulture);
             }
         }
         
@@ -65,7 +65,7 @@ namespace Common.Res {
         /// </summary>
         public static string AboutWindow_Text_LicensedTo {
             get {
-                return ResourceManager.GetString("AboutWindow_Text_LicensedTo", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AboutWindow_Text_LicensedTo", resourceCulture);
             }
         }
         
@@ -74,7 +74,7 @@ namespace Common.Res {
         /// </summary>
         public static string AboutWindow_Text_PluginsInstalled {
             get {
-                return ResourceManager.GetString("AboutWindow_Text_PluginsInstalled", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AboutWindow_Text_PluginsInstalled", resourceCulture);
             }
         }
         
@@ -83,7 +83,7 @@ namespace Common.Res {
         /// </summary>
         public static string AboutWindow_Text_RunsOn {
             get {
-                return ResourceManager.GetString("AboutWindow_Text_RunsOn", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AboutWindow_Text_RunsOn", resourceCulture);
             }
         }
         
@@ -92,7 +92,7 @@ namespace Common.Res {
         /// </summary>
         public static string AboutWindow_Text_Unlicensed {
             get {
-                return ResourceManager.GetString("AboutWindow_Text_Unlicensed", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AboutWindow_Text_Unlicensed", resourceCulture);
             }
         }
         
@@ -101,7 +101,7 @@ namespace Common.Res {
         /// </summary>
         public static string AboutWindow_Text_Version {
             get {
-                return ResourceManager.GetString("AboutWindow_Text_Version", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AboutWindow_Text_Version", resourceCulture);
             }
         }
         
@@ -110,7 +110,7 @@ namespace Common.Res {
         /// </summary>
         public static string AdvancedSettingsPanel_Text_AdvancedSettings {
             get {
-                return ResourceManager.GetString("AdvancedSettingsPanel_Text_AdvancedSettings", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AdvancedSettingsPanel_Text_AdvancedSettings", resourceCulture);
             }
         }
         
@@ -119,7 +119,7 @@ namespace Common.Res {
         /// </summary>
         public static string AdvancedSettingsPanel_Text_UrlModification {
             get {
-                return ResourceManager.GetString("AdvancedSettingsPanel_Text_UrlModification", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AdvancedSettingsPanel_Text_UrlModification", resourceCulture);
             }
         }
         
@@ -128,7 +128,7 @@ namespace Common.Res {
         /// </summary>
         public static string AfterExportOption_DoNothing {
             get {
-                return ResourceManager.GetString("AfterExportOption_DoNothing", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AfterExportOption_DoNothing", resourceCulture);
             }
         }
         
@@ -137,7 +137,7 @@ namespace Common.Res {
         /// </summary>
         public static string AfterExportOption_OpenFile {
             get {
-                return ResourceManager.GetString("AfterExportOption_OpenFile", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AfterExportOption_OpenFile", resourceCulture);
             }
         }
         
@@ -146,7 +146,7 @@ namespace Common.Res {
         /// </summary>
         public static string AfterExportOption_OpenFileExplorer {
             get {
-                return ResourceManager.GetString("AfterExportOption_OpenFileExplorer", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AfterExportOption_OpenFileExplorer", resourceCulture);
             }
         }
         
@@ -155,7 +155,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_AverageSizeKb {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_AverageSizeKb", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_AverageSizeKb", resourceCulture);
             }
         }
         
@@ -164,7 +164,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_AverageSpeed {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_AverageSpeed", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_AverageSpeed", resourceCulture);
             }
         }
         
@@ -173,7 +173,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Certificates {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Certificates", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_Certificates", resourceCulture);
             }
         }
         
@@ -182,7 +182,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_ContentSize {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_ContentSize", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_ContentSize", resourceCulture);
             }
         }
         
@@ -191,7 +191,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_ContentSizeByPage {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_ContentSizeByPage", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_ContentSizeByPage", resourceCulture);
             }
         }
         
@@ -200,7 +200,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_ContentTypes {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_ContentTypes", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_ContentTypes", resourceCulture);
             }
         }
         
@@ -209,7 +209,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Cookies {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Cookies", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_Cookies", resourceCulture);
             }
         }
         
@@ -218,7 +218,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_DataExtraction {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_DataExtraction", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_DataExtraction", resourceCulture);
             }
         }
         
@@ -227,7 +227,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_DataUrls {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_DataUrls", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_DataUrls", resourceCulture);
             }
         }
         
@@ -236,7 +236,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Doctypes {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Doctypes", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_Doctypes", resourceCulture);
             }
         }
         
@@ -245,7 +245,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_DomainsInfo {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_DomainsInfo", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_DomainsInfo", resourceCulture);
             }
         }
         
@@ -254,7 +254,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Downloaded {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Downloaded", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_Downloaded", resourceCulture);
             }
         }
         
@@ -263,7 +263,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_DownloadedBytes {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_DownloadedBytes", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_DownloadedBytes", resourceCulture);
             }
         }
         
@@ -272,7 +272,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Dtd {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Dtd", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_Dtd", resourceCulture);
             }
         }
         
@@ -281,7 +281,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_DuplicateContent {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_DuplicateContent", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_DuplicateContent", resourceCulture);
             }
         }
         
@@ -290,7 +290,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_ElapsedTime {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_ElapsedTime", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_ElapsedTime", resourceCulture);
             }
         }
         
@@ -299,7 +299,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Emails {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Emails", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_Emails", resourceCulture);
             }
         }
         
@@ -308,7 +308,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_EmbeddedContent {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_EmbeddedContent", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_EmbeddedContent", resourceCulture);
             }
         }
         
@@ -317,7 +317,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Errors {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Errors", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_Errors", resourceCulture);
             }
         }
         
@@ -326,7 +326,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Forms {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Forms", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_Forms", resourceCulture);
             }
         }
         
@@ -335,7 +335,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Headers {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Headers", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_Headers", resourceCulture);
             }
         }
         
@@ -344,7 +344,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Headings {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Headings", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_Headings", resourceCulture);
             }
         }
         
@@ -353,7 +353,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Images {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Images", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_Images", resourceCulture);
             }
         }
         
@@ -362,7 +362,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Keywords {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Keywords", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_Keywords", resourceCulture);
             }
         }
         
@@ -371,7 +371,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Links {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Links", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_Links", resourceCulture);
             }
         }
         
@@ -380,7 +380,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_LinksChecker {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_LinksChecker", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_LinksChecker", resourceCulture);
             }
         }
         
@@ -389,7 +389,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_MetaTags {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_MetaTags", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_MetaTags", resourceCulture);
             }
         }
         
@@ -398,7 +398,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_ResourceLinks {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_ResourceLinks", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_ResourceLinks", resourceCulture);
             }
         }
         
@@ -407,7 +407,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Scripts {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Scripts", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_Scripts", resourceCulture);
             }
         }
         
@@ -416,7 +416,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_SeoTips {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_SeoTips", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_SeoTips", resourceCulture);
             }
         }
         
@@ -425,7 +425,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_SkippedUrls {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_SkippedUrls", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_SkippedUrls", resourceCulture);
             }
         }
         
@@ -434,7 +434,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Spellcheck {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Spellcheck", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_Spellcheck", resourceCulture);
             }
         }
         
@@ -443,7 +443,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_StatusCodes {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_StatusCodes", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_StatusCodes", resourceCulture);
             }
         }
         
@@ -452,7 +452,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Styles {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Styles", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_Styles", resourceCulture);
             }
         }
         
@@ -461,7 +461,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_Text_AllTypes {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_Text_AllTypes", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_Text_AllTypes", resourceCulture);
             }
         }
         
@@ -470,7 +470,7 @@ namespace Common.Res {
         /// </summary>
         public static string AnalysisDataSummary_UrlsCount {
             get {
-                return ResourceManager.GetString("AnalysisDataSummary_UrlsCount", IOBKFDDOFEOANPCHKCGJCMFIPALBKEDHILHM);
+                return ResourceManager.GetString("AnalysisDataSummary_UrlsCount", resourceCulture);
             }
         }
     }
