@@ -2,7 +2,7 @@ namespace Common.Res {
     public partial class CommonResources {
         /// <summary>
         /// Each property fetches one localized text by key. Every getter asks
-        /// ResourceManager.GetString for the key returned by ProtectedStrings.Decoder.Decode for
+        /// ResourceManager.GetString for the key returned by the hidden-string routine for
         /// its integer, in the culture held by resourceCulture. If that field
         /// is null, the resource manager uses the current UI culture. If a key is absent in the
         /// requested culture, lookup falls back through parent cultures to the neutral resources.
