@@ -100,8 +100,8 @@ namespace Prirodor.Libraries.Projects
 			this._intraRequestDelay = 5000;
 			// The code page number of UTF-8 is stored rather than an Encoding object, which keeps
 			// the value a plain serializable integer.
-			this.IKDJKECLFLGCMEHHHNNINPKMKNEMMGIKFOLD = System.Text.Encoding.UTF8.CodePage;
-			this.DAHDAAKKPJGEBDAJCNLOKEFMJIJMPNEEGMDB = CacheLevel.BypassCache;
+			this.defaultEncodingCodePage = System.Text.Encoding.UTF8.CodePage;
+			this.cachePolicyLevel = CacheLevel.BypassCache;
 			this._timeout = 300;
 			this._detectExcludedPagesNotExplicitlyDisallowedInRobotsTxt = true;
 			this._restrictToInternalPages = true;

@@ -16,18 +16,18 @@ namespace Prirodor.Libraries.Projects
 {
     public partial class ProjectSettings : AChangeTracker, INotifyPropertyChanged, IDataErrorInfo
     {
-        private int AIHGGPLLPCPFKINPNIDCONDNOJKJHICJBEON;
-        private RequestMethod AOLBPACBPEEMEKPLBKHLLKGONINHICNNJPEE;
-        private bool CNPLJKPHHEENLGEBNLNJFMMCJBMGJCDJBJNF;
-        private Http.CacheLevel DAHDAAKKPJGEBDAJCNLOKEFMJIJMPNEEGMDB;
-        private string FPOADEIKIDMBADNGFPJFOLIEBFOKMJFMFAIE;
-        private int IKDJKECLFLGCMEHHHNNINPKMKNEMMGIKFOLD;
-        private string JFFLBDDIDKNICLEGGLKCFLKKNEKMMIAGOGPO;
-        private bool KPMNPIEHFOPDNMBLJAKBELIDECHOLNENADKE;
-        private Tuple<PropertyInfo, string, AffectedWarningsAttribute, PartlyAffectedWarningsAttribute>[] LKPHJNCKALIFIKEKLIGEADCPNDCDHHIJKOPN;
-        private SchemeType NLHMIGOGPGBFHKACFMADAKMOCOEMNKNEADFD;
-        private bool OEPCNFNBFODLBPBHNKNMBIHBKBOONLGAHINL;
-        private int OFGHLDECOGAEGOFHODMLOPLCOAOKGHPGGONK;
+        private int maximumAutomaticRedirections;
+        private RequestMethod requestMethod;
+        private bool appendQueryString;
+        private Http.CacheLevel cachePolicyLevel;
+        private string queryString;
+        private int defaultEncodingCodePage;
+        private string sentData;
+        private bool sendChunked;
+        private Tuple<PropertyInfo, string, AffectedWarningsAttribute, PartlyAffectedWarningsAttribute>[] propInfoCache;
+        private SchemeType schemeType;
+        private bool allowAutoRedirect;
+        private int readWriteTimeout;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void RemoveException(WarningCode code, string url)
@@ -181,7 +181,7 @@ namespace Prirodor.Libraries.Projects
             // attributes changed afterwards are not picked up. Only properties carrying
             // AffectedWarningsAttribute are listed, and each must also carry DisplayAttribute,
             // since its name is read without a null check.
-            if (LKPHJNCKALIFIKEKLIGEADCPNDCDHHIJKOPN == null)
+            if (propInfoCache == null)
             {
                 var info = new System.Collections.Generic.List<Tuple<PropertyInfo, string, AffectedWarningsAttribute, PartlyAffectedWarningsAttribute>>();
                 foreach (var property in typeof(ProjectSettings).GetProperties())
@@ -193,9 +193,9 @@ namespace Prirodor.Libraries.Projects
                     var displayName = property.GetAttribute<DisplayAttribute>();
                     info.Add(new Tuple<PropertyInfo, string, AffectedWarningsAttribute, PartlyAffectedWarningsAttribute>(property, displayName.GetName(), affectedWarnings, partlyAffectedWarnings));
                 }
-                LKPHJNCKALIFIKEKLIGEADCPNDCDHHIJKOPN = info.ToArray();
+                propInfoCache = info.ToArray();
             }
-            return LKPHJNCKALIFIKEKLIGEADCPNDCDHHIJKOPN;
+            return propInfoCache;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -212,17 +212,17 @@ namespace Prirodor.Libraries.Projects
         public RequestMethod RequestMethod
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return AOLBPACBPEEMEKPLBKHLLKGONINHICNNJPEE; }
+            get { return requestMethod; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 // Setting an equal value does nothing, so no change is recorded and no event is
                 // raised. The old value is passed to TrackChange before the field is overwritten,
                 // since the tracker needs both values.
-                if (value != AOLBPACBPEEMEKPLBKHLLKGONINHICNNJPEE)
+                if (value != requestMethod)
                 {
-                    TrackChange(AOLBPACBPEEMEKPLBKHLLKGONINHICNNJPEE, value, ReflectionHelper.GetPropertyName(() => RequestMethod));
-                    AOLBPACBPEEMEKPLBKHLLKGONINHICNNJPEE = value;
+                    TrackChange(requestMethod, value, ReflectionHelper.GetPropertyName(() => RequestMethod));
+                    requestMethod = value;
                     OnPropertyChanged(ReflectionHelper.GetPropertyName(() => RequestMethod));
                     // Bindings on SentData are refreshed as well, because what the sent data means
                     // depends on the request method.
@@ -237,14 +237,14 @@ namespace Prirodor.Libraries.Projects
         public bool AllowAutoRedirect
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return OEPCNFNBFODLBPBHNKNMBIHBKBOONLGAHINL; }
+            get { return allowAutoRedirect; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                if (value != OEPCNFNBFODLBPBHNKNMBIHBKBOONLGAHINL)
+                if (value != allowAutoRedirect)
                 {
-                    TrackChange(OEPCNFNBFODLBPBHNKNMBIHBKBOONLGAHINL, value, ReflectionHelper.GetPropertyName(() => AllowAutoRedirect));
-                    OEPCNFNBFODLBPBHNKNMBIHBKBOONLGAHINL = value;
+                    TrackChange(allowAutoRedirect, value, ReflectionHelper.GetPropertyName(() => AllowAutoRedirect));
+                    allowAutoRedirect = value;
                     OnPropertyChanged(ReflectionHelper.GetPropertyName(() => AllowAutoRedirect));
                 }
             }
@@ -256,14 +256,14 @@ namespace Prirodor.Libraries.Projects
         public int MaximumAutomaticRedirections
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return AIHGGPLLPCPFKINPNIDCONDNOJKJHICJBEON; }
+            get { return maximumAutomaticRedirections; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                if (value != AIHGGPLLPCPFKINPNIDCONDNOJKJHICJBEON)
+                if (value != maximumAutomaticRedirections)
                 {
-                    TrackChange(AIHGGPLLPCPFKINPNIDCONDNOJKJHICJBEON, value, ReflectionHelper.GetPropertyName(() => MaximumAutomaticRedirections));
-                    AIHGGPLLPCPFKINPNIDCONDNOJKJHICJBEON = value;
+                    TrackChange(maximumAutomaticRedirections, value, ReflectionHelper.GetPropertyName(() => MaximumAutomaticRedirections));
+                    maximumAutomaticRedirections = value;
                     OnPropertyChanged(ReflectionHelper.GetPropertyName(() => MaximumAutomaticRedirections));
                 }
             }
@@ -275,14 +275,14 @@ namespace Prirodor.Libraries.Projects
         public int ReadWriteTimeout
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return OFGHLDECOGAEGOFHODMLOPLCOAOKGHPGGONK; }
+            get { return readWriteTimeout; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                if (value != OFGHLDECOGAEGOFHODMLOPLCOAOKGHPGGONK)
+                if (value != readWriteTimeout)
                 {
-                    TrackChange(OFGHLDECOGAEGOFHODMLOPLCOAOKGHPGGONK, value, ReflectionHelper.GetPropertyName(() => ReadWriteTimeout));
-                    OFGHLDECOGAEGOFHODMLOPLCOAOKGHPGGONK = value;
+                    TrackChange(readWriteTimeout, value, ReflectionHelper.GetPropertyName(() => ReadWriteTimeout));
+                    readWriteTimeout = value;
                     OnPropertyChanged(ReflectionHelper.GetPropertyName(() => ReadWriteTimeout));
                 }
             }
@@ -294,14 +294,14 @@ namespace Prirodor.Libraries.Projects
         public bool SendChunked
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return KPMNPIEHFOPDNMBLJAKBELIDECHOLNENADKE; }
+            get { return sendChunked; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                if (value != KPMNPIEHFOPDNMBLJAKBELIDECHOLNENADKE)
+                if (value != sendChunked)
                 {
-                    TrackChange(KPMNPIEHFOPDNMBLJAKBELIDECHOLNENADKE, value, ReflectionHelper.GetPropertyName(() => SendChunked));
-                    KPMNPIEHFOPDNMBLJAKBELIDECHOLNENADKE = value;
+                    TrackChange(sendChunked, value, ReflectionHelper.GetPropertyName(() => SendChunked));
+                    sendChunked = value;
                     OnPropertyChanged(ReflectionHelper.GetPropertyName(() => SendChunked));
                     // SentData and RequestMethod are announced as well, because chunked sending
                     // affects how both are shown or checked.
@@ -317,16 +317,16 @@ namespace Prirodor.Libraries.Projects
         public string SentData
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return JFFLBDDIDKNICLEGGLKCFLKKNEKMMIAGOGPO; }
+            get { return sentData; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 // Strings are compared by value, and null differs from an empty string, so
                 // switching between the two counts as a change.
-                if (value != JFFLBDDIDKNICLEGGLKCFLKKNEKMMIAGOGPO)
+                if (value != sentData)
                 {
-                    TrackChange(JFFLBDDIDKNICLEGGLKCFLKKNEKMMIAGOGPO, value, ReflectionHelper.GetPropertyName(() => SentData));
-                    JFFLBDDIDKNICLEGGLKCFLKKNEKMMIAGOGPO = value;
+                    TrackChange(sentData, value, ReflectionHelper.GetPropertyName(() => SentData));
+                    sentData = value;
                     OnPropertyChanged(ReflectionHelper.GetPropertyName(() => SentData));
                 }
             }
@@ -338,14 +338,14 @@ namespace Prirodor.Libraries.Projects
         public string QueryString
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return FPOADEIKIDMBADNGFPJFOLIEBFOKMJFMFAIE; }
+            get { return queryString; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                if (value != FPOADEIKIDMBADNGFPJFOLIEBFOKMJFMFAIE)
+                if (value != queryString)
                 {
-                    TrackChange(FPOADEIKIDMBADNGFPJFOLIEBFOKMJFMFAIE, value, ReflectionHelper.GetPropertyName(() => QueryString));
-                    FPOADEIKIDMBADNGFPJFOLIEBFOKMJFMFAIE = value;
+                    TrackChange(queryString, value, ReflectionHelper.GetPropertyName(() => QueryString));
+                    queryString = value;
                     OnPropertyChanged(ReflectionHelper.GetPropertyName(() => QueryString));
                 }
             }
@@ -357,14 +357,14 @@ namespace Prirodor.Libraries.Projects
         public bool AppendQueryString
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return CNPLJKPHHEENLGEBNLNJFMMCJBMGJCDJBJNF; }
+            get { return appendQueryString; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                if (value != CNPLJKPHHEENLGEBNLNJFMMCJBMGJCDJBJNF)
+                if (value != appendQueryString)
                 {
-                    TrackChange(CNPLJKPHHEENLGEBNLNJFMMCJBMGJCDJBJNF, value, ReflectionHelper.GetPropertyName(() => AppendQueryString));
-                    CNPLJKPHHEENLGEBNLNJFMMCJBMGJCDJBJNF = value;
+                    TrackChange(appendQueryString, value, ReflectionHelper.GetPropertyName(() => AppendQueryString));
+                    appendQueryString = value;
                     OnPropertyChanged(ReflectionHelper.GetPropertyName(() => AppendQueryString));
                 }
             }
@@ -376,14 +376,14 @@ namespace Prirodor.Libraries.Projects
         public SchemeType SchemeType
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return NLHMIGOGPGBFHKACFMADAKMOCOEMNKNEADFD; }
+            get { return schemeType; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                if (value != NLHMIGOGPGBFHKACFMADAKMOCOEMNKNEADFD)
+                if (value != schemeType)
                 {
-                    TrackChange(NLHMIGOGPGBFHKACFMADAKMOCOEMNKNEADFD, value, ReflectionHelper.GetPropertyName(() => SchemeType));
-                    NLHMIGOGPGBFHKACFMADAKMOCOEMNKNEADFD = value;
+                    TrackChange(schemeType, value, ReflectionHelper.GetPropertyName(() => SchemeType));
+                    schemeType = value;
                     OnPropertyChanged(ReflectionHelper.GetPropertyName(() => SchemeType));
                 }
             }
@@ -395,16 +395,16 @@ namespace Prirodor.Libraries.Projects
         public int DefaultEncodingCodePage
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return IKDJKECLFLGCMEHHHNNINPKMKNEMMGIKFOLD; }
+            get { return defaultEncodingCodePage; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 // The code page is stored without checking that it is valid; the value is checked
                 // only where it is used.
-                if (value != IKDJKECLFLGCMEHHHNNINPKMKNEMMGIKFOLD)
+                if (value != defaultEncodingCodePage)
                 {
-                    TrackChange(IKDJKECLFLGCMEHHHNNINPKMKNEMMGIKFOLD, value, ReflectionHelper.GetPropertyName(() => DefaultEncodingCodePage));
-                    IKDJKECLFLGCMEHHHNNINPKMKNEMMGIKFOLD = value;
+                    TrackChange(defaultEncodingCodePage, value, ReflectionHelper.GetPropertyName(() => DefaultEncodingCodePage));
+                    defaultEncodingCodePage = value;
                     OnPropertyChanged(ReflectionHelper.GetPropertyName(() => DefaultEncodingCodePage));
                 }
             }
@@ -416,14 +416,14 @@ namespace Prirodor.Libraries.Projects
         public Http.CacheLevel CachePolicyLevel
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return DAHDAAKKPJGEBDAJCNLOKEFMJIJMPNEEGMDB; }
+            get { return cachePolicyLevel; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                if (value != DAHDAAKKPJGEBDAJCNLOKEFMJIJMPNEEGMDB)
+                if (value != cachePolicyLevel)
                 {
-                    TrackChange(DAHDAAKKPJGEBDAJCNLOKEFMJIJMPNEEGMDB, value, ReflectionHelper.GetPropertyName(() => CachePolicyLevel));
-                    DAHDAAKKPJGEBDAJCNLOKEFMJIJMPNEEGMDB = value;
+                    TrackChange(cachePolicyLevel, value, ReflectionHelper.GetPropertyName(() => CachePolicyLevel));
+                    cachePolicyLevel = value;
                     OnPropertyChanged(ReflectionHelper.GetPropertyName(() => CachePolicyLevel));
                 }
             }

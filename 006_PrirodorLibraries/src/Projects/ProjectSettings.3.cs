@@ -273,7 +273,7 @@ namespace Prirodor.Libraries.Projects {
             // Either condition forces a rebuild. The null check covers the first call, when the
             // remembered code page may already equal DefaultEncodingCodePage while no Encoding
             // object exists.
-            if(LPICONPKGPJCHCEOMIEHEGDLACPEDNONEHLN != IKDJKECLFLGCMEHHHNNINPKMKNEMMGIKFOLD || MEPHHBPCCEKLFKOGALBNDOEADKDIGJEJDHLF == null) {
+            if(LPICONPKGPJCHCEOMIEHEGDLACPEDNONEHLN != defaultEncodingCodePage || MEPHHBPCCEKLFKOGALBNDOEADKDIGJEJDHLF == null) {
                 // Encoding.GetEncoding throws for a code page the platform does not know. In that
                 // case the cache and the remembered code page stay unchanged, and the next call
                 // tries again.
