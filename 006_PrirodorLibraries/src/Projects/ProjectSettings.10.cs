@@ -110,9 +110,9 @@ namespace Prirodor.Libraries.Projects
 			this._checkExternalResourceLinks = true;
 			this._treatRedirectsAsLinkErrors = true;
 			this._checkSemanticUrlCasing = true;
-			this.OBEBBGEICOKFGFCIKAMHLIGLFPDHMLIJODDA = new ObservableCollection<SpellcheckDictionaryInfo>();
-			this.DPPAEJDBBLEPHGLHIPMLIKFMDEEIFJMKLFLA = new ObservableCollection<StringItem>();
-			this.FKNKNEMNHGAGEOCBNMPBGGDAMFJCPJLGAPOB = new ObservableCollection<SpellCheckTagExclusion>();
+			this.spellcheckDictionaries = new ObservableCollection<SpellcheckDictionaryInfo>();
+			this.spellcheckOmittedWords = new ObservableCollection<StringItem>();
+			this.spellcheckTagExclusions = new ObservableCollection<SpellCheckTagExclusion>();
 			this._spellCheckUrls = true;
 			this._spellCheckMetaNames = true;
 			this._spellCheckMetaDescription = true;

@@ -266,8 +266,8 @@ namespace Prirodor.Libraries.Projects
             result.IPEPFHMKAKIPFOMMAPLEKGGOGMMHCMHGFAAC = new ObservableCollection<TargetKeyword>();
             result.ANHAFHOFOJJAPIOLGJGBNLLFDCIEBLKLHNCN = new ObservableCollection<PluginMetadata>();
             result.dataExtractionRegexDefinitions = new ObservableCollection<RegexDataExtractionDefinition>();
-            result.OBEBBGEICOKFGFCIKAMHLIGLFPDHMLIJODDA = new ObservableCollection<SpellcheckDictionaryInfo>();
-            result.DPPAEJDBBLEPHGLHIPMLIKFMDEEIFJMKLFLA = new ObservableCollection<StringItem>();
+            result.spellcheckDictionaries = new ObservableCollection<SpellcheckDictionaryInfo>();
+            result.spellcheckOmittedWords = new ObservableCollection<StringItem>();
             result.EGHJDHIBEIMBDAEDIFIHGPJEMHBGCJJKKIKB = new ObservableCollection<SupportedContentType>();
             result.dataExtractionTagDefinitions = new ObservableCollection<TagDataExtractionDefinition>();
             result.dataExtractionXPathDefinitions = new ObservableCollection<XPathDataExtractionDefinition>();
@@ -284,7 +284,7 @@ namespace Prirodor.Libraries.Projects
             result.NOMOICBDKFIHCIDPGEJDHHEAONPNPMHBFLKB = new ObservableCollection<StringItem>();
             result.KCLGFCEBIBMODLMOCEEJCJCBIFHIOPJHCBJE = new ObservableCollection<StringItem>();
             result.EBCDFDNMBDBAFILHGCDNLENNOMFEFBJNEJFJ = new ObservableCollection<StringItem>();
-            result.FKNKNEMNHGAGEOCBNMPBGGDAMFJCPJLGAPOB = new ObservableCollection<SpellCheckTagExclusion>();
+            result.spellcheckTagExclusions = new ObservableCollection<SpellCheckTagExclusion>();
             // The new lists are empty at this point. Contents are copied only after every field
             // has its own collection, so no copy writes into a list shared with the source.
             result.CopyCollections(this);

@@ -56,9 +56,9 @@ namespace Prirodor.Libraries.Projects
 			IPEPFHMKAKIPFOMMAPLEKGGOGMMHCMHGFAAC.CollectionChanged += new NotifyCollectionChangedEventHandler(TargetKeywordsCollectionChanged);
 			ANHAFHOFOJJAPIOLGJGBNLLFDCIEBLKLHNCN.CollectionChanged += new NotifyCollectionChangedEventHandler(SeoTipsCollectionChanged);
 			dataExtractionRegexDefinitions.CollectionChanged += new NotifyCollectionChangedEventHandler(OnDataExtractionRegexDefinitionsChanged);
-			FKNKNEMNHGAGEOCBNMPBGGDAMFJCPJLGAPOB.CollectionChanged += new NotifyCollectionChangedEventHandler(OnSpellcheckTagExclusionsChanged);
-			OBEBBGEICOKFGFCIKAMHLIGLFPDHMLIJODDA.CollectionChanged += new NotifyCollectionChangedEventHandler(OnSpellcheckDictionariesChanged);
-			DPPAEJDBBLEPHGLHIPMLIKFMDEEIFJMKLFLA.CollectionChanged += new NotifyCollectionChangedEventHandler(OnSpellcheckOmittedWordsChanged);
+			spellcheckTagExclusions.CollectionChanged += new NotifyCollectionChangedEventHandler(OnSpellcheckTagExclusionsChanged);
+			spellcheckDictionaries.CollectionChanged += new NotifyCollectionChangedEventHandler(OnSpellcheckDictionariesChanged);
+			spellcheckOmittedWords.CollectionChanged += new NotifyCollectionChangedEventHandler(OnSpellcheckOmittedWordsChanged);
 			EGHJDHIBEIMBDAEDIFIHGPJEMHBGCJJKKIKB.CollectionChanged += new NotifyCollectionChangedEventHandler(ContentTypes_Changed);
 			dataExtractionTagDefinitions.CollectionChanged += new NotifyCollectionChangedEventHandler(OnDataExtractionTagDefinitionsChanged);
 			dataExtractionXPathDefinitions.CollectionChanged += new NotifyCollectionChangedEventHandler(OnDataExtractionXPathDefinitionsChanged);

@@ -13,25 +13,25 @@ using Common.Res;
 
 namespace Prirodor.Libraries.Projects {
     public partial class ProjectSettings : AChangeTracker {
-        private bool AJPHIMCPEKPDNHLJJBNLNGLKFBHPNDHOCLBO;
-        private int? BNDKGHBKDCHEOKPPHOBDNICGCIFPJCELHHFP;
-        private bool CBCAFKLOGBPKAPOBEDOOLFPBJLEMIBHHNCDA;
-        private bool CCEPOJABEBODLCEMPBCOCPKOOHJPJHCICJCM;
-        private bool DOFJMIJKHCKNDGIJHPJIGKJKKGHDMNHNJDIH;
-        private ObservableCollection<StringItem> DPPAEJDBBLEPHGLHIPMLIKFMDEEIFJMKLFLA;
-        private int? EOBKCJLCGBKKJNBOMCJJAEFFNJBDEKEDICKJ;
-        private ObservableCollection<SpellCheckTagExclusion> FKNKNEMNHGAGEOCBNMPBGGDAMFJCPJLGAPOB;
-        private int HHDHMMIAAEHMAJCPOJBBFFEKNHBFLFHELKBO;
-        private bool JAIPGLNCEOPEKMIGDDDONNBCDJAKLCGPLIAJ;
-        private bool JIOIGNFKCICIHLFOPKFBHFBNEOHBPEDBCJEE;
-        private int JLBNCDHHKKDCMJECBMFLOMGEIGHCPKACKNLN;
-        private bool LAMHKMIGBCCOAFGFKLBFGGNHNNCLOPAJADFH;
-        private bool LNDNCNOPMGGGCLPBDKNNOPJBLDOBIMNKMHBE;
-        private int LPICONPKGPJCHCEOMIEHEGDLACPEDNONEHLN;
-        private Encoding MEPHHBPCCEKLFKOGALBNDOEADKDIGJEJDHLF;
-        private int? MHCJPMOAEFFHHPDACCBNPJLAALPGNNICAJEC;
-        private ObservableCollection<SpellcheckDictionaryInfo> OBEBBGEICOKFGFCIKAMHLIGLFPDHMLIJODDA;
-        private bool OIBCIKEONFHKDAAPBCJBLNBGAIMGDJKPPILO;
+        private bool removeDuplicates;
+        private int? urlsLimit;
+        private bool includeHeaders;
+        private bool serializeHtml;
+        private bool skipAnalysisForOutsideRedirects;
+        private ObservableCollection<StringItem> spellcheckOmittedWords;
+        private int? downloadSpeedLimit;
+        private ObservableCollection<SpellCheckTagExclusion> spellcheckTagExclusions;
+        private int idleTime;
+        private bool skipAnalysisForUnsupportedContentTypes;
+        private bool serializeXPaths;
+        private int requestTimeout;
+        private bool skipAnalysisForDuplicates;
+        private bool serializeNonHtml;
+        private int cachedEncodingCodePage;
+        private Encoding cachedEncoding;
+        private int? downloadBytesLimit;
+        private ObservableCollection<SpellcheckDictionaryInfo> spellcheckDictionaries;
+        private bool skipAnalysisForErrorPages;
 
 
 	#region Analysis
@@ -45,17 +45,17 @@ namespace Prirodor.Libraries.Projects {
         [ProjectSettingsGroup(ProjectSettingsGroup.AnalyzerSetup)]
         public int? DownloadBytesLimit {
             get {
-                return MHCJPMOAEFFHHPDACCBNPJLAALPGNNICAJEC;
+                return downloadBytesLimit;
             }
             set {
                 // Null counts as a value here: going from null to a number, or back to null, is
                 // recorded as a change. Setting the same value again does nothing, so TrackChange
                 // sees only real changes.
-                if (MHCJPMOAEFFHHPDACCBNPJLAALPGNNICAJEC != value) {
+                if (downloadBytesLimit != value) {
                     // TrackChange is given the old value before the field is overwritten, so the
                     // record holds both sides of the change.
-                    TrackChange(MHCJPMOAEFFHHPDACCBNPJLAALPGNNICAJEC, value, nameof(DownloadBytesLimit));
-                    MHCJPMOAEFFHHPDACCBNPJLAALPGNNICAJEC = value;
+                    TrackChange(downloadBytesLimit, value, nameof(DownloadBytesLimit));
+                    downloadBytesLimit = value;
                     // The change is announced only after the field is written, so handlers that
                     // read the property get the new value.
                     OnPropertyChanged(nameof(DownloadBytesLimit));
@@ -71,12 +71,12 @@ namespace Prirodor.Libraries.Projects {
         [ProjectSettingsGroup(ProjectSettingsGroup.AnalyzerSetup)]
         public int RequestTimeout {
             get {
-                return JLBNCDHHKKDCMJECBMFLOMGEIGHCPKACKNLN;
+                return requestTimeout;
             }
             set {
-                if (JLBNCDHHKKDCMJECBMFLOMGEIGHCPKACKNLN != value) {
-                    TrackChange(JLBNCDHHKKDCMJECBMFLOMGEIGHCPKACKNLN, value, nameof(RequestTimeout));
-                    JLBNCDHHKKDCMJECBMFLOMGEIGHCPKACKNLN = value;
+                if (requestTimeout != value) {
+                    TrackChange(requestTimeout, value, nameof(RequestTimeout));
+                    requestTimeout = value;
                     OnPropertyChanged(nameof(RequestTimeout));
                 }
             }
@@ -90,12 +90,12 @@ namespace Prirodor.Libraries.Projects {
         [Display(Name = nameof(CommonResources.ProjectSettings_UrlsLimit), ResourceType = typeof(CommonResources))]
         public int? UrlsLimit {
             get {
-                return BNDKGHBKDCHEOKPPHOBDNICGCIFPJCELHHFP;
+                return urlsLimit;
             }
             set {
-                if (BNDKGHBKDCHEOKPPHOBDNICGCIFPJCELHHFP != value) {
-                    TrackChange(BNDKGHBKDCHEOKPPHOBDNICGCIFPJCELHHFP, value, nameof(UrlsLimit));
-                    BNDKGHBKDCHEOKPPHOBDNICGCIFPJCELHHFP = value;
+                if (urlsLimit != value) {
+                    TrackChange(urlsLimit, value, nameof(UrlsLimit));
+                    urlsLimit = value;
                     OnPropertyChanged(nameof(UrlsLimit));
                 }
             }
@@ -105,7 +105,7 @@ namespace Prirodor.Libraries.Projects {
         [XmlElement("idle-time")]
         public int IdleTime {
             get {
-                return HHDHMMIAAEHMAJCPOJBBFFEKNHBFLFHELKBO;
+                return idleTime;
             }
             set {
                 // Values below 300 are raised to 300 before the comparison, so setting 0, a
@@ -114,9 +114,9 @@ namespace Prirodor.Libraries.Projects {
                 if (value < 300) {
                     value = 300;
                 }
-                if (value != HHDHMMIAAEHMAJCPOJBBFFEKNHBFLFHELKBO) {
-                    TrackChange(HHDHMMIAAEHMAJCPOJBBFFEKNHBFLFHELKBO, value, nameof(IdleTime));
-                    HHDHMMIAAEHMAJCPOJBBFFEKNHBFLFHELKBO = value;
+                if (value != idleTime) {
+                    TrackChange(idleTime, value, nameof(IdleTime));
+                    idleTime = value;
                     OnPropertyChanged(nameof(IdleTime));
                 }
             }
@@ -130,12 +130,12 @@ namespace Prirodor.Libraries.Projects {
         [Display(Name = nameof(CommonResources.ProjectSettings_DownloadSpeedLimit), ResourceType = typeof(CommonResources))]
         public int? DownloadSpeedLimit {
             get {
-                return EOBKCJLCGBKKJNBOMCJJAEFFNJBDEKEDICKJ;
+                return downloadSpeedLimit;
             }
             set {
-                if(EOBKCJLCGBKKJNBOMCJJAEFFNJBDEKEDICKJ != value) {
-                    TrackChange(EOBKCJLCGBKKJNBOMCJJAEFFNJBDEKEDICKJ, value, nameof(DownloadSpeedLimit));
-                    EOBKCJLCGBKKJNBOMCJJAEFFNJBDEKEDICKJ = value;
+                if(downloadSpeedLimit != value) {
+                    TrackChange(downloadSpeedLimit, value, nameof(DownloadSpeedLimit));
+                    downloadSpeedLimit = value;
                     OnPropertyChanged(nameof(DownloadSpeedLimit));
                 }
             }
@@ -145,12 +145,12 @@ namespace Prirodor.Libraries.Projects {
         [ProjectSettingsGroup(ProjectSettingsGroup.AnalyzerSetup)]
         public bool RemoveDuplicates {
             get {
-                return AJPHIMCPEKPDNHLJJBNLNGLKFBHPNDHOCLBO;
+                return removeDuplicates;
             }
             set {
-                if(value != AJPHIMCPEKPDNHLJJBNLNGLKFBHPNDHOCLBO) {
-                    TrackChange(AJPHIMCPEKPDNHLJJBNLNGLKFBHPNDHOCLBO, value, nameof(RemoveDuplicates));
-                    AJPHIMCPEKPDNHLJJBNLNGLKFBHPNDHOCLBO = value;
+                if(value != removeDuplicates) {
+                    TrackChange(removeDuplicates, value, nameof(RemoveDuplicates));
+                    removeDuplicates = value;
                     OnPropertyChanged(nameof(RemoveDuplicates));
                 }
             }
@@ -161,12 +161,12 @@ namespace Prirodor.Libraries.Projects {
         [Display(Name = nameof(CommonResources.ProjectSettings_SkipAnalysisForErrorPages), ResourceType = typeof(CommonResources))]
         public bool SkipAnalysisForErrorPages {
             get {
-                return OIBCIKEONFHKDAAPBCJBLNBGAIMGDJKPPILO;
+                return skipAnalysisForErrorPages;
             }
             set {
-                if(value != OIBCIKEONFHKDAAPBCJBLNBGAIMGDJKPPILO) {
-                    TrackChange(OIBCIKEONFHKDAAPBCJBLNBGAIMGDJKPPILO, value, nameof(SkipAnalysisForErrorPages));
-                    OIBCIKEONFHKDAAPBCJBLNBGAIMGDJKPPILO = value;
+                if(value != skipAnalysisForErrorPages) {
+                    TrackChange(skipAnalysisForErrorPages, value, nameof(SkipAnalysisForErrorPages));
+                    skipAnalysisForErrorPages = value;
                     OnPropertyChanged(nameof(SkipAnalysisForErrorPages));
                 }
             }
@@ -176,12 +176,12 @@ namespace Prirodor.Libraries.Projects {
         [XmlElement("skip-analysis-for-redirects")]
         public bool SkipAnalysisForOutsideRedirects {
             get {
-                return DOFJMIJKHCKNDGIJHPJIGKJKKGHDMNHNJDIH;
+                return skipAnalysisForOutsideRedirects;
             }
             set {
-                if(value != DOFJMIJKHCKNDGIJHPJIGKJKKGHDMNHNJDIH) {
-                    TrackChange(DOFJMIJKHCKNDGIJHPJIGKJKKGHDMNHNJDIH, value, nameof(SkipAnalysisForOutsideRedirects));
-                    DOFJMIJKHCKNDGIJHPJIGKJKKGHDMNHNJDIH = value;
+                if(value != skipAnalysisForOutsideRedirects) {
+                    TrackChange(skipAnalysisForOutsideRedirects, value, nameof(SkipAnalysisForOutsideRedirects));
+                    skipAnalysisForOutsideRedirects = value;
                     OnPropertyChanged(nameof(SkipAnalysisForOutsideRedirects));
                 }
             }
@@ -191,12 +191,12 @@ namespace Prirodor.Libraries.Projects {
         [XmlElement("skip-analysis-for-unsupported-types")]
         public bool SkipAnalysisForUnsupportedContentTypes {
             get {
-                return JAIPGLNCEOPEKMIGDDDONNBCDJAKLCGPLIAJ;
+                return skipAnalysisForUnsupportedContentTypes;
             }
             set {
-                if(value != JAIPGLNCEOPEKMIGDDDONNBCDJAKLCGPLIAJ) {
-                    TrackChange(JAIPGLNCEOPEKMIGDDDONNBCDJAKLCGPLIAJ, value, nameof(SkipAnalysisForUnsupportedContentTypes));
-                    JAIPGLNCEOPEKMIGDDDONNBCDJAKLCGPLIAJ = value;
+                if(value != skipAnalysisForUnsupportedContentTypes) {
+                    TrackChange(skipAnalysisForUnsupportedContentTypes, value, nameof(SkipAnalysisForUnsupportedContentTypes));
+                    skipAnalysisForUnsupportedContentTypes = value;
                     OnPropertyChanged(nameof(SkipAnalysisForUnsupportedContentTypes));
                 }
             }
@@ -206,12 +206,12 @@ namespace Prirodor.Libraries.Projects {
         [Display(Name = nameof(CommonResources.ProjectSettings_SkipAnalysisForDuplicates), ResourceType = typeof(CommonResources))]
         public bool SkipAnalysisForDuplicates {
             get {
-                return LAMHKMIGBCCOAFGFKLBFGGNHNNCLOPAJADFH;
+                return skipAnalysisForDuplicates;
             }
             set {
-                if(value != LAMHKMIGBCCOAFGFKLBFGGNHNNCLOPAJADFH) {
-                    TrackChange(LAMHKMIGBCCOAFGFKLBFGGNHNNCLOPAJADFH, value, nameof(SkipAnalysisForDuplicates));
-                    LAMHKMIGBCCOAFGFKLBFGGNHNNCLOPAJADFH = value;
+                if(value != skipAnalysisForDuplicates) {
+                    TrackChange(skipAnalysisForDuplicates, value, nameof(SkipAnalysisForDuplicates));
+                    skipAnalysisForDuplicates = value;
                     OnPropertyChanged(nameof(SkipAnalysisForDuplicates));
                 }
             }
@@ -222,12 +222,12 @@ namespace Prirodor.Libraries.Projects {
         [XmlElement("serialize-html")]
         public bool SerializeHtml {
             get {
-                return CCEPOJABEBODLCEMPBCOCPKOOHJPJHCICJCM;
+                return serializeHtml;
             }
             set {
-                if (value != CCEPOJABEBODLCEMPBCOCPKOOHJPJHCICJCM) {
-                    TrackChange(CCEPOJABEBODLCEMPBCOCPKOOHJPJHCICJCM, value, nameof(SerializeHtml));
-                    CCEPOJABEBODLCEMPBCOCPKOOHJPJHCICJCM = value;
+                if (value != serializeHtml) {
+                    TrackChange(serializeHtml, value, nameof(SerializeHtml));
+                    serializeHtml = value;
                     OnPropertyChanged(nameof(SerializeHtml));
                 }
             }
@@ -237,12 +237,12 @@ namespace Prirodor.Libraries.Projects {
         [ProjectSettingsGroup(ProjectSettingsGroup.AnalyzerSetup)]
         public bool SerializeNonHtml {
             get {
-                return LNDNCNOPMGGGCLPBDKNNOPJBLDOBIMNKMHBE;
+                return serializeNonHtml;
             }
             set {
-                if (value != LNDNCNOPMGGGCLPBDKNNOPJBLDOBIMNKMHBE) {
-                    TrackChange(LNDNCNOPMGGGCLPBDKNNOPJBLDOBIMNKMHBE, value, nameof(SerializeNonHtml));
-                    LNDNCNOPMGGGCLPBDKNNOPJBLDOBIMNKMHBE = value;
+                if (value != serializeNonHtml) {
+                    TrackChange(serializeNonHtml, value, nameof(SerializeNonHtml));
+                    serializeNonHtml = value;
                     OnPropertyChanged(nameof(SerializeNonHtml));
                 }
             }
@@ -252,12 +252,12 @@ namespace Prirodor.Libraries.Projects {
         [ProjectSettingsGroup(ProjectSettingsGroup.AnalyzerSetup)]
         public bool SerializeXPaths {
             get {
-                return JIOIGNFKCICIHLFOPKFBHFBNEOHBPEDBCJEE;
+                return serializeXPaths;
             }
             set {
-                if (value != JIOIGNFKCICIHLFOPKFBHFBNEOHBPEDBCJEE) {
-                    TrackChange(JIOIGNFKCICIHLFOPKFBHFBNEOHBPEDBCJEE, value, nameof(SerializeXPaths));
-                    JIOIGNFKCICIHLFOPKFBHFBNEOHBPEDBCJEE = value;
+                if (value != serializeXPaths) {
+                    TrackChange(serializeXPaths, value, nameof(SerializeXPaths));
+                    serializeXPaths = value;
                     OnPropertyChanged(nameof(SerializeXPaths));
                 }
             }
@@ -273,16 +273,16 @@ namespace Prirodor.Libraries.Projects {
             // Either condition forces a rebuild. The null check covers the first call, when the
             // remembered code page may already equal DefaultEncodingCodePage while no Encoding
             // object exists.
-            if(LPICONPKGPJCHCEOMIEHEGDLACPEDNONEHLN != defaultEncodingCodePage || MEPHHBPCCEKLFKOGALBNDOEADKDIGJEJDHLF == null) {
+            if(cachedEncodingCodePage != defaultEncodingCodePage || cachedEncoding == null) {
                 // Encoding.GetEncoding throws for a code page the platform does not know. In that
                 // case the cache and the remembered code page stay unchanged, and the next call
                 // tries again.
-                MEPHHBPCCEKLFKOGALBNDOEADKDIGJEJDHLF = Encoding.GetEncoding(DefaultEncodingCodePage);
+                cachedEncoding = Encoding.GetEncoding(DefaultEncodingCodePage);
                 // The code page is stored only after GetEncoding succeeds, so a failed lookup is
                 // never remembered as cached.
-                LPICONPKGPJCHCEOMIEHEGDLACPEDNONEHLN = DefaultEncodingCodePage;
+                cachedEncodingCodePage = DefaultEncodingCodePage;
             }
-            return MEPHHBPCCEKLFKOGALBNDOEADKDIGJEJDHLF;
+            return cachedEncoding;
         }
         #endregion
 
@@ -299,7 +299,7 @@ namespace Prirodor.Libraries.Projects {
         [XmlArray("spellcheck-dictionaries")]
         public ObservableCollection<SpellcheckDictionaryInfo> SpellcheckDictionaries {
             get {
-                return OBEBBGEICOKFGFCIKAMHLIGLFPDHMLIJODDA;
+                return spellcheckDictionaries;
             }
         }
 	
@@ -313,7 +313,7 @@ namespace Prirodor.Libraries.Projects {
         [XmlArrayItem("i")]
         public ObservableCollection<StringItem> SpellcheckOmittedWords {
             get {
-                return DPPAEJDBBLEPHGLHIPMLIKFMDEEIFJMKLFLA;
+                return spellcheckOmittedWords;
             }
         }
         /// <summary>
@@ -338,7 +338,7 @@ namespace Prirodor.Libraries.Projects {
         [Display(Name =nameof(CommonResources.ProjectSettings_SpellcheckTagExclusions), ResourceType = typeof(CommonResources))]
         public ObservableCollection<SpellCheckTagExclusion> SpellcheckTagExclusions {
             get {
-                return FKNKNEMNHGAGEOCBNMPBGGDAMFJCPJLGAPOB;
+                return spellcheckTagExclusions;
             }
         }
         /// <summary>
@@ -367,12 +367,12 @@ namespace Prirodor.Libraries.Projects {
         [AffectedWarnings()]
         public bool IncludeHeaders {
             get {
-                return CBCAFKLOGBPKAPOBEDOOLFPBJLEMIBHHNCDA;
+                return includeHeaders;
             }
             set {
-                if (value != CBCAFKLOGBPKAPOBEDOOLFPBJLEMIBHHNCDA) {
-                    TrackChange(CBCAFKLOGBPKAPOBEDOOLFPBJLEMIBHHNCDA, value, nameof(IncludeHeaders));
-                    CBCAFKLOGBPKAPOBEDOOLFPBJLEMIBHHNCDA = value;
+                if (value != includeHeaders) {
+                    TrackChange(includeHeaders, value, nameof(IncludeHeaders));
+                    includeHeaders = value;
                     OnPropertyChanged(nameof(IncludeHeaders));
                     // This runs only when IncludeHeaders really changes, after the change is
                     // tracked and announced, so listeners of the property event see the new value
