@@ -7,24 +7,24 @@ namespace Prirodor.Libraries.Projects
 {
     public partial class ProjectSettings : AChangeTracker, INotifyPropertyChanged, IDataErrorInfo
     {
-        private bool BMJMFBEGGIFEPCFDFFOBDHPJBLCLIGIHEDJG;
-        private bool DBEBDFBMBJLAKNBNDFJGANEEMNKGJKMHMJIM;
-        private bool DODDMFLCIJEBPHNMGLBGFDFMGHDKPPELEOAJ;
-        private bool EALANDACBOPKKKANCHDIFEAEMIADLIAAMKPD;
-        private bool FENIBDDBDMOCHPDKBFOMGGFLCLCNFDDLNAEM;
-        private bool FFCPCLLICOIDFODLMCKKAECLAKINNLPDPGFP;
-        private bool FJGIPIGFDGMKCHMNJBJLELLADJMKAKPCFMIB;
-        private bool GMFPDHPKNAGFPMGAGJJPPCKEJJJMGPKLAHOK;
-        private bool HKEEOJEOBDNEAAPHDONMKMMBIIIFBONFPEOE;
-        private bool IKCNABILLFHFECJKMJBFLKIAOOMHHAKGCIKF;
-        private bool JEJNADJIOPGDNHJJMIKFJLMGMPOODDIALKIJ;
-        private bool KCOGPAEPCPJEANKGGAJKCBMJPNGAAFNFILIG;
-        private bool KENMEKJFMMEPBEAAKBFPOIFLGNGGDMHJOAPP;
-        private bool LCEMCODNHLKPGIJELIOKCPAEPOMBMFAGLEGC;
-        private bool LFIGNONIDPOHECKPPJHGMIILGDAHOKHIMEHF;
-        private bool MDFBHLBAHCBOEPIIKDFKGFDOBMPIGDJICGGC;
-        private bool MGNPAAFOCKBFLMJPFNBMKBHKKOAHENOGLNOK;
-        private bool MPINGMJJENIAAAOHNLFLDLFPBEEEOINDLOEK;
+        private bool includeTargetKeywords;
+        private bool includeContentSize;
+        private bool includeSeoTips;
+        private bool includeRegexDataExtraction;
+        private bool includeSpellcheck;
+        private bool includeLoadingTime;
+        private bool includeImages;
+        private bool includeCookies;
+        private bool includeEmails;
+        private bool includeCertificates;
+        private bool includeKeywords;
+        private bool includeLinks;
+        private bool includeTagDataExtraction;
+        private bool includeDuplicateContent;
+        private bool includeInternalBacklinks;
+        private bool includeHeadings;
+        private bool includeChecksum;
+        private bool includeXPathDataExtraction;
 
         #region Properties
 
@@ -37,19 +37,19 @@ namespace Prirodor.Libraries.Projects
         [XmlElement("include-cookies")]
         public bool IncludeCookies
         {
-            get => GMFPDHPKNAGFPMGAGJJPPCKEJJJMGPKLAHOK;
+            get => includeCookies;
             set
             {
                 // Returning early on an equal value keeps an unchanged assignment, such as the XML
                 // reader writing the same value back, from recording a change, revalidating or
                 // raising PropertyChanged.
-                if (value == GMFPDHPKNAGFPMGAGJJPPCKEJJJMGPKLAHOK) return;
+                if (value == includeCookies) return;
 
                 // TrackChange has to run before the field is assigned, because it takes the old
                 // value from the field; swapping these two lines would record the new value as
                 // both old and new.
-                TrackChange(GMFPDHPKNAGFPMGAGJJPPCKEJJJMGPKLAHOK, value, nameof(IncludeCookies));
-                GMFPDHPKNAGFPMGAGJJPPCKEJJJMGPKLAHOK = value;
+                TrackChange(includeCookies, value, nameof(IncludeCookies));
+                includeCookies = value;
 
                 // Validation runs before the change notification so that bindings reading
                 // IDataErrorInfo on PropertyChanged see errors for the new value.
@@ -71,15 +71,15 @@ namespace Prirodor.Libraries.Projects
         {
             // This switch lists four affected warnings, 30201 to 30204, and the setter follows the
             // same order as IncludeCookies: compare, track, assign, validate, notify.
-            get => IKCNABILLFHFECJKMJBFLKIAOOMHHAKGCIKF;
+            get => includeCertificates;
             set
             {
                 // An equal value leaves the change record and listeners untouched.
-                if (value == IKCNABILLFHFECJKMJBFLKIAOOMHHAKGCIKF) return;
+                if (value == includeCertificates) return;
 
                 // The old value is read here before the assignment below replaces it.
-                TrackChange(IKCNABILLFHFECJKMJBFLKIAOOMHHAKGCIKF, value, nameof(IncludeCertificates));
-                IKCNABILLFHFECJKMJBFLKIAOOMHHAKGCIKF = value;
+                TrackChange(includeCertificates, value, nameof(IncludeCertificates));
+                includeCertificates = value;
 
                 Validate(nameof(IncludeCertificates));
                 OnPropertyChanged(nameof(IncludeCertificates));
@@ -97,15 +97,15 @@ namespace Prirodor.Libraries.Projects
         {
             // Warnings 40208 and 40209 are listed both here and under IncludeImages, so either
             // switch is tied to them.
-            get => DBEBDFBMBJLAKNBNDFJGANEEMNKGJKMHMJIM;
+            get => includeContentSize;
             set
             {
                 // An equal value leaves the change record and listeners untouched.
-                if (value == DBEBDFBMBJLAKNBNDFJGANEEMNKGJKMHMJIM) return;
+                if (value == includeContentSize) return;
 
                 // The old value is read here before the assignment below replaces it.
-                TrackChange(DBEBDFBMBJLAKNBNDFJGANEEMNKGJKMHMJIM, value, nameof(IncludeContentSize));
-                DBEBDFBMBJLAKNBNDFJGANEEMNKGJKMHMJIM = value;
+                TrackChange(includeContentSize, value, nameof(IncludeContentSize));
+                includeContentSize = value;
 
                 Validate(nameof(IncludeContentSize));
                 OnPropertyChanged(nameof(IncludeContentSize));
@@ -122,15 +122,15 @@ namespace Prirodor.Libraries.Projects
         public bool IncludeChecksum
         {
             // Only one warning, 40103, is listed for this switch.
-            get => MGNPAAFOCKBFLMJPFNBMKBHKKOAHENOGLNOK;
+            get => includeChecksum;
             set
             {
                 // An equal value leaves the change record and listeners untouched.
-                if (value == MGNPAAFOCKBFLMJPFNBMKBHKKOAHENOGLNOK) return;
+                if (value == includeChecksum) return;
 
                 // The old value is read here before the assignment below replaces it.
-                TrackChange(MGNPAAFOCKBFLMJPFNBMKBHKKOAHENOGLNOK, value, nameof(IncludeChecksum));
-                MGNPAAFOCKBFLMJPFNBMKBHKKOAHENOGLNOK = value;
+                TrackChange(includeChecksum, value, nameof(IncludeChecksum));
+                includeChecksum = value;
 
                 Validate(nameof(IncludeChecksum));
                 OnPropertyChanged(nameof(IncludeChecksum));
@@ -146,13 +146,13 @@ namespace Prirodor.Libraries.Projects
         [XmlElement("include-loading-time")]
         public bool IncludeLoadingTime
         {
-            get => FFCPCLLICOIDFODLMCKKAECLAKINNLPDPGFP;
+            get => includeLoadingTime;
             set
             {
-                if (value == FFCPCLLICOIDFODLMCKKAECLAKINNLPDPGFP) return;
+                if (value == includeLoadingTime) return;
 
-                TrackChange(FFCPCLLICOIDFODLMCKKAECLAKINNLPDPGFP, value, nameof(IncludeLoadingTime));
-                FFCPCLLICOIDFODLMCKKAECLAKINNLPDPGFP = value;
+                TrackChange(includeLoadingTime, value, nameof(IncludeLoadingTime));
+                includeLoadingTime = value;
 
                 Validate(nameof(IncludeLoadingTime));
                 OnPropertyChanged(nameof(IncludeLoadingTime));
@@ -169,15 +169,15 @@ namespace Prirodor.Libraries.Projects
         public bool IncludeInternalBacklinks
         {
             // Warning 60102 is also listed under IncludeLinks, so both switches are tied to it.
-            get => LFIGNONIDPOHECKPPJHGMIILGDAHOKHIMEHF;
+            get => includeInternalBacklinks;
             set
             {
                 // An equal value leaves the change record and listeners untouched.
-                if (value == LFIGNONIDPOHECKPPJHGMIILGDAHOKHIMEHF) return;
+                if (value == includeInternalBacklinks) return;
 
                 // The old value is read here before the assignment below replaces it.
-                TrackChange(LFIGNONIDPOHECKPPJHGMIILGDAHOKHIMEHF, value, nameof(IncludeInternalBacklinks));
-                LFIGNONIDPOHECKPPJHGMIILGDAHOKHIMEHF = value;
+                TrackChange(includeInternalBacklinks, value, nameof(IncludeInternalBacklinks));
+                includeInternalBacklinks = value;
 
                 Validate(nameof(IncludeInternalBacklinks));
                 OnPropertyChanged(nameof(IncludeInternalBacklinks));
@@ -193,13 +193,13 @@ namespace Prirodor.Libraries.Projects
         [XmlElement("include-keywords")]
         public bool IncludeKeywords
         {
-            get => JEJNADJIOPGDNHJJMIKFJLMGMPOODDIALKIJ;
+            get => includeKeywords;
             set
             {
-                if (value == JEJNADJIOPGDNHJJMIKFJLMGMPOODDIALKIJ) return;
+                if (value == includeKeywords) return;
 
-                TrackChange(JEJNADJIOPGDNHJJMIKFJLMGMPOODDIALKIJ, value, nameof(IncludeKeywords));
-                JEJNADJIOPGDNHJJMIKFJLMGMPOODDIALKIJ = value;
+                TrackChange(includeKeywords, value, nameof(IncludeKeywords));
+                includeKeywords = value;
 
                 Validate(nameof(IncludeKeywords));
                 OnPropertyChanged(nameof(IncludeKeywords));
@@ -215,13 +215,13 @@ namespace Prirodor.Libraries.Projects
         [XmlElement("include-target-keywords")]
         public bool IncludeTargetKeywords
         {
-            get => BMJMFBEGGIFEPCFDFFOBDHPJBLCLIGIHEDJG;
+            get => includeTargetKeywords;
             set
             {
-                if (value == BMJMFBEGGIFEPCFDFFOBDHPJBLCLIGIHEDJG) return;
+                if (value == includeTargetKeywords) return;
 
-                TrackChange(BMJMFBEGGIFEPCFDFFOBDHPJBLCLIGIHEDJG, value, nameof(IncludeTargetKeywords));
-                BMJMFBEGGIFEPCFDFFOBDHPJBLCLIGIHEDJG = value;
+                TrackChange(includeTargetKeywords, value, nameof(IncludeTargetKeywords));
+                includeTargetKeywords = value;
 
                 Validate(nameof(IncludeTargetKeywords));
                 OnPropertyChanged(nameof(IncludeTargetKeywords));
@@ -237,13 +237,13 @@ namespace Prirodor.Libraries.Projects
         [XmlElement("include-seo-tips")]
         public bool IncludeSeoTips
         {
-            get => DODDMFLCIJEBPHNMGLBGFDFMGHDKPPELEOAJ;
+            get => includeSeoTips;
             set
             {
-                if (value == DODDMFLCIJEBPHNMGLBGFDFMGHDKPPELEOAJ) return;
+                if (value == includeSeoTips) return;
 
-                TrackChange(DODDMFLCIJEBPHNMGLBGFDFMGHDKPPELEOAJ, value, nameof(IncludeSeoTips));
-                DODDMFLCIJEBPHNMGLBGFDFMGHDKPPELEOAJ = value;
+                TrackChange(includeSeoTips, value, nameof(IncludeSeoTips));
+                includeSeoTips = value;
 
                 Validate(nameof(IncludeSeoTips));
                 OnPropertyChanged(nameof(IncludeSeoTips));
@@ -259,13 +259,13 @@ namespace Prirodor.Libraries.Projects
         [XmlElement("include-duplicate-content")]
         public bool IncludeDuplicateContent
         {
-            get => LCEMCODNHLKPGIJELIOKCPAEPOMBMFAGLEGC;
+            get => includeDuplicateContent;
             set
             {
-                if (value == LCEMCODNHLKPGIJELIOKCPAEPOMBMFAGLEGC) return;
+                if (value == includeDuplicateContent) return;
 
-                TrackChange(LCEMCODNHLKPGIJELIOKCPAEPOMBMFAGLEGC, value, nameof(IncludeDuplicateContent));
-                LCEMCODNHLKPGIJELIOKCPAEPOMBMFAGLEGC = value;
+                TrackChange(includeDuplicateContent, value, nameof(IncludeDuplicateContent));
+                includeDuplicateContent = value;
 
                 Validate(nameof(IncludeDuplicateContent));
                 OnPropertyChanged(nameof(IncludeDuplicateContent));
@@ -284,15 +284,15 @@ namespace Prirodor.Libraries.Projects
         {
             // This switch lists 60102 as affected, shared with IncludeInternalBacklinks, and 40210
             // only as partly affected, which IncludeImages also lists as partly affected.
-            get => KCOGPAEPCPJEANKGGAJKCBMJPNGAAFNFILIG;
+            get => includeLinks;
             set
             {
                 // An equal value leaves the change record and listeners untouched.
-                if (value == KCOGPAEPCPJEANKGGAJKCBMJPNGAAFNFILIG) return;
+                if (value == includeLinks) return;
 
                 // The old value is read here before the assignment below replaces it.
-                TrackChange(KCOGPAEPCPJEANKGGAJKCBMJPNGAAFNFILIG, value, nameof(IncludeLinks));
-                KCOGPAEPCPJEANKGGAJKCBMJPNGAAFNFILIG = value;
+                TrackChange(includeLinks, value, nameof(IncludeLinks));
+                includeLinks = value;
 
                 Validate(nameof(IncludeLinks));
                 OnPropertyChanged(nameof(IncludeLinks));
@@ -311,15 +311,15 @@ namespace Prirodor.Libraries.Projects
         {
             // This switch has the longest lists: five affected warnings and five partly affected
             // ones, including 40210 shared with IncludeLinks.
-            get => FJGIPIGFDGMKCHMNJBJLELLADJMKAKPCFMIB;
+            get => includeImages;
             set
             {
                 // An equal value leaves the change record and listeners untouched.
-                if (value == FJGIPIGFDGMKCHMNJBJLELLADJMKAKPCFMIB) return;
+                if (value == includeImages) return;
 
                 // The old value is read here before the assignment below replaces it.
-                TrackChange(FJGIPIGFDGMKCHMNJBJLELLADJMKAKPCFMIB, value, nameof(IncludeImages));
-                FJGIPIGFDGMKCHMNJBJLELLADJMKAKPCFMIB = value;
+                TrackChange(includeImages, value, nameof(IncludeImages));
+                includeImages = value;
 
                 // Validation runs before notification here too, so listeners read current errors.
                 Validate(nameof(IncludeImages));
@@ -336,13 +336,13 @@ namespace Prirodor.Libraries.Projects
         [XmlElement("include-headings")]
         public bool IncludeHeadings
         {
-            get => MDFBHLBAHCBOEPIIKDFKGFDOBMPIGDJICGGC;
+            get => includeHeadings;
             set
             {
-                if (value == MDFBHLBAHCBOEPIIKDFKGFDOBMPIGDJICGGC) return;
+                if (value == includeHeadings) return;
 
-                TrackChange(MDFBHLBAHCBOEPIIKDFKGFDOBMPIGDJICGGC, value, nameof(IncludeHeadings));
-                MDFBHLBAHCBOEPIIKDFKGFDOBMPIGDJICGGC = value;
+                TrackChange(includeHeadings, value, nameof(IncludeHeadings));
+                includeHeadings = value;
 
                 Validate(nameof(IncludeHeadings));
                 OnPropertyChanged(nameof(IncludeHeadings));
@@ -358,13 +358,13 @@ namespace Prirodor.Libraries.Projects
         [XmlElement("include-spellcheck")]
         public bool IncludeSpellcheck
         {
-            get => FENIBDDBDMOCHPDKBFOMGGFLCLCNFDDLNAEM;
+            get => includeSpellcheck;
             set
             {
-                if (value == FENIBDDBDMOCHPDKBFOMGGFLCLCNFDDLNAEM) return;
+                if (value == includeSpellcheck) return;
 
-                TrackChange(FENIBDDBDMOCHPDKBFOMGGFLCLCNFDDLNAEM, value, nameof(IncludeSpellcheck));
-                FENIBDDBDMOCHPDKBFOMGGFLCLCNFDDLNAEM = value;
+                TrackChange(includeSpellcheck, value, nameof(IncludeSpellcheck));
+                includeSpellcheck = value;
 
                 Validate(nameof(IncludeSpellcheck));
                 OnPropertyChanged(nameof(IncludeSpellcheck));
@@ -381,15 +381,15 @@ namespace Prirodor.Libraries.Projects
         public bool IncludeEmails
         {
             // Only one warning, 50603, is listed for this switch.
-            get => HKEEOJEOBDNEAAPHDONMKMMBIIIFBONFPEOE;
+            get => includeEmails;
             set
             {
                 // An equal value leaves the change record and listeners untouched.
-                if (value == HKEEOJEOBDNEAAPHDONMKMMBIIIFBONFPEOE) return;
+                if (value == includeEmails) return;
 
                 // The old value is read here before the assignment below replaces it.
-                TrackChange(HKEEOJEOBDNEAAPHDONMKMMBIIIFBONFPEOE, value, nameof(IncludeEmails));
-                HKEEOJEOBDNEAAPHDONMKMMBIIIFBONFPEOE = value;
+                TrackChange(includeEmails, value, nameof(IncludeEmails));
+                includeEmails = value;
 
                 Validate(nameof(IncludeEmails));
                 OnPropertyChanged(nameof(IncludeEmails));
@@ -408,15 +408,15 @@ namespace Prirodor.Libraries.Projects
             // The XML element name here is include-regex-extraction, which differs from the
             // property name; renaming the element would stop saved projects from loading this
             // value.
-            get => EALANDACBOPKKKANCHDIFEAEMIADLIAAMKPD;
+            get => includeRegexDataExtraction;
             set
             {
                 // An equal value leaves the change record and listeners untouched.
-                if (value == EALANDACBOPKKKANCHDIFEAEMIADLIAAMKPD) return;
+                if (value == includeRegexDataExtraction) return;
 
                 // The old value is read here before the assignment below replaces it.
-                TrackChange(EALANDACBOPKKKANCHDIFEAEMIADLIAAMKPD, value, nameof(IncludeRegexDataExtraction));
-                EALANDACBOPKKKANCHDIFEAEMIADLIAAMKPD = value;
+                TrackChange(includeRegexDataExtraction, value, nameof(IncludeRegexDataExtraction));
+                includeRegexDataExtraction = value;
 
                 Validate(nameof(IncludeRegexDataExtraction));
                 OnPropertyChanged(nameof(IncludeRegexDataExtraction));
@@ -434,15 +434,15 @@ namespace Prirodor.Libraries.Projects
         {
             // The XML element name here is include-xpath-extraction; it must stay as is for saved
             // projects to keep this value.
-            get => MPINGMJJENIAAAOHNLFLDLFPBEEEOINDLOEK;
+            get => includeXPathDataExtraction;
             set
             {
                 // An equal value leaves the change record and listeners untouched.
-                if (value == MPINGMJJENIAAAOHNLFLDLFPBEEEOINDLOEK) return;
+                if (value == includeXPathDataExtraction) return;
 
                 // The old value is read here before the assignment below replaces it.
-                TrackChange(MPINGMJJENIAAAOHNLFLDLFPBEEEOINDLOEK, value, nameof(IncludeXPathDataExtraction));
-                MPINGMJJENIAAAOHNLFLDLFPBEEEOINDLOEK = value;
+                TrackChange(includeXPathDataExtraction, value, nameof(IncludeXPathDataExtraction));
+                includeXPathDataExtraction = value;
 
                 Validate(nameof(IncludeXPathDataExtraction));
                 OnPropertyChanged(nameof(IncludeXPathDataExtraction));
@@ -460,15 +460,15 @@ namespace Prirodor.Libraries.Projects
         {
             // The XML element name here is include-tag-extraction; it must stay as is for saved
             // projects to keep this value.
-            get => KENMEKJFMMEPBEAAKBFPOIFLGNGGDMHJOAPP;
+            get => includeTagDataExtraction;
             set
             {
                 // An equal value leaves the change record and listeners untouched.
-                if (value == KENMEKJFMMEPBEAAKBFPOIFLGNGGDMHJOAPP) return;
+                if (value == includeTagDataExtraction) return;
 
                 // The old value is read here before the assignment below replaces it.
-                TrackChange(KENMEKJFMMEPBEAAKBFPOIFLGNGGDMHJOAPP, value, nameof(IncludeTagDataExtraction));
-                KENMEKJFMMEPBEAAKBFPOIFLGNGGDMHJOAPP = value;
+                TrackChange(includeTagDataExtraction, value, nameof(IncludeTagDataExtraction));
+                includeTagDataExtraction = value;
 
                 Validate(nameof(IncludeTagDataExtraction));
                 OnPropertyChanged(nameof(IncludeTagDataExtraction));
