@@ -8,23 +8,23 @@ namespace Prirodor.Libraries.Projects
 {       
     public partial class ProjectSettings : AChangeTracker, INotifyPropertyChanged, IDataErrorInfo
     {
-        private bool BFEIEAEJFELADJFGHNMILNLJMBBIKCAHCPFI;
-        private bool CMMFMJHJFAIBKFOGODELDKGICFIPAEDGBKPK;
-        private bool DAEJJDLJAOONMFMGAMBMKHLFJMJAEPGDJNGD;
-        private bool ELNGCKPBGLFLKPFCFLCGEIEPANIPCEBOFPDG;
-        private bool FJJBKGNHAJCAEMIJFEBFLKCMCBCGFLAPIIHB;
-        private bool GHAFOFCPPGDJADEHOHPDJMDLBGOKHOKMAJKM;
-        private bool HJEAEACHCBOCMOKGLENCCMELCLAHNMPNOKGE;
-        private bool HKNDLKJIDLBFDLCCIIJOKBPAMGDEHONDKOPI;
-        private bool LIPMJLLLCOHMDLHOBIOHDPPDEBPACLDMGPPF;
-        private bool LPNDJNOIEJDKNKOJHHGFKMDKONJMNMIGLKBC;
-        private bool LPOPIMDMEPBPIPECKFFAADHECIMNDIDOPCJG;
-        private bool MJBMNLKHGPMNMFHFJHHCJJEOEGEEPPPJPJAD;
-        private bool MMCFOEENPFGJDBIFNNEDDKHFAGGMBIOEOBEF;
-        private bool NEEFEJFMAHHLOGDPEKKMMPADOFJFAPGLICAG;
-        private bool NLNJALJHNIDDGGPJPCJBEIONKODMANJMHPKE;
-        private bool OAIBGEBMJPDFHKJMIJDMIDLMNFFOLPOJDDKL;
-        private bool PGPCMHDNPOPFBEDIBNHKMBMMFHJDBKODNGOM;
+        private bool includeMinification;
+        private bool includeStyles;
+        private bool includeWarnings;
+        private bool includeDoctypes;
+        private bool includeEmbeddedContent;
+        private bool includeDtd;
+        private bool includeMetaTags;
+        private bool includeLinksChecker;
+        private bool includeResourceLinks;
+        private bool includeHtmlSource;
+        private bool includeScripts;
+        private bool includeDnsLists;
+        private bool includeDns;
+        private bool includeWhois;
+        private bool includeForms;
+        private bool includePlugins;
+        private bool includeContentTypes;
 
         /// <summary>
         /// The XmlElement name is the key used when settings are saved and loaded. Renaming it
@@ -36,19 +36,19 @@ namespace Prirodor.Libraries.Projects
         [AffectedWarnings(60201, 60202, 60203, 60204, 60205)]
         public bool IncludeDoctypes
         {
-            get { return ELNGCKPBGLFLKPFCFLCGEIEPANIPCEBOFPDG; }
+            get { return includeDoctypes; }
             set
             {
                 // Setting the current value again does nothing: no undo entry is recorded and no
                 // events are raised. This stops bindings that write back an unchanged value from
                 // piling up entries or setting off loops.
-                if (value != ELNGCKPBGLFLKPFCFLCGEIEPANIPCEBOFPDG)
+                if (value != includeDoctypes)
                 {
                     // TrackChange takes the old value first and the new one second, so it has to
                     // run while the field still holds the old value. Moving it below the
                     // assignment would record the same value twice.
-                    TrackChange(ELNGCKPBGLFLKPFCFLCGEIEPANIPCEBOFPDG, value);
-                    ELNGCKPBGLFLKPFCFLCGEIEPANIPCEBOFPDG = value;
+                    TrackChange(includeDoctypes, value);
+                    includeDoctypes = value;
                     // The property-changed event for the user interface is raised before
                     // OnSettingChanged, and every setter in this class keeps that order. Both use
                     // the property name as a string, which has to match the property exactly or
@@ -64,13 +64,13 @@ namespace Prirodor.Libraries.Projects
         [AffectedWarnings(50804, 50803, 50801, 50802)]
         public bool IncludeDtd
         {
-            get { return GHAFOFCPPGDJADEHOHPDJMDLBGOKHOKMAJKM; }
+            get { return includeDtd; }
             set
             {
-                if (value != GHAFOFCPPGDJADEHOHPDJMDLBGOKHOKMAJKM)
+                if (value != includeDtd)
                 {
-                    TrackChange(GHAFOFCPPGDJADEHOHPDJMDLBGOKHOKMAJKM, value);
-                    GHAFOFCPPGDJADEHOHPDJMDLBGOKHOKMAJKM = value;
+                    TrackChange(includeDtd, value);
+                    includeDtd = value;
                     OnPropertyChanged("IncludeDtd");
                     RaiseWarningsRelatedPropertyChanged("IncludeDtd");
                 }
@@ -82,16 +82,16 @@ namespace Prirodor.Libraries.Projects
         [AffectedWarnings(50201, 50202, 50203, 50305, 50306, 50904, 50901, 51001, 51004, 51005, 51006, 51007, 51008, 50204, 50304, 50301, 50302, 50303, 50905, 50902, 50906, 50903, 51002, 51003)]
         public bool IncludeHtmlSource
         {
-            get { return LPNDJNOIEJDKNKOJHHGFKMDKONJMNMIGLKBC; }
+            get { return includeHtmlSource; }
             set
             {
-                if (value != LPNDJNOIEJDKNKOJHHGFKMDKONJMNMIGLKBC)
+                if (value != includeHtmlSource)
                 {
                     // Same pattern as the other switches: record the old and new value for undo,
                     // store the new value, then notify the user interface and the settings
                     // listeners.
-                    TrackChange(LPNDJNOIEJDKNKOJHHGFKMDKONJMNMIGLKBC, value);
-                    LPNDJNOIEJDKNKOJHHGFKMDKONJMNMIGLKBC = value;
+                    TrackChange(includeHtmlSource, value);
+                    includeHtmlSource = value;
                     OnPropertyChanged("IncludeHtmlSource");
                     RaiseWarningsRelatedPropertyChanged("IncludeHtmlSource");
                 }
@@ -104,13 +104,13 @@ namespace Prirodor.Libraries.Projects
         [PartlyAffectedWarnings(50206)]
         public bool IncludeMetaTags
         {
-            get { return HJEAEACHCBOCMOKGLENCCMELCLAHNMPNOKGE; }
+            get { return includeMetaTags; }
             set
             {
-                if (value != HJEAEACHCBOCMOKGLENCCMELCLAHNMPNOKGE)
+                if (value != includeMetaTags)
                 {
-                    TrackChange(HJEAEACHCBOCMOKGLENCCMELCLAHNMPNOKGE, value);
-                    HJEAEACHCBOCMOKGLENCCMELCLAHNMPNOKGE = value;
+                    TrackChange(includeMetaTags, value);
+                    includeMetaTags = value;
                     OnPropertyChanged("IncludeMetaTags");
                     RaiseWarningsRelatedPropertyChanged("IncludeMetaTags");
                 }
@@ -122,13 +122,13 @@ namespace Prirodor.Libraries.Projects
         [AffectedWarnings(50501, 50502)]
         public bool IncludeForms
         {
-            get { return NLNJALJHNIDDGGPJPCJBEIONKODMANJMHPKE; }
+            get { return includeForms; }
             set
             {
-                if (value != NLNJALJHNIDDGGPJPCJBEIONKODMANJMHPKE)
+                if (value != includeForms)
                 {
-                    TrackChange(NLNJALJHNIDDGGPJPCJBEIONKODMANJMHPKE, value);
-                    NLNJALJHNIDDGGPJPCJBEIONKODMANJMHPKE = value;
+                    TrackChange(includeForms, value);
+                    includeForms = value;
                     OnPropertyChanged("IncludeForms");
                     RaiseWarningsRelatedPropertyChanged("IncludeForms");
                 }
@@ -141,16 +141,16 @@ namespace Prirodor.Libraries.Projects
         [PartlyAffectedWarnings(50601, 60101, 40309, 40210)]
         public bool IncludeScripts
         {
-            get { return LPOPIMDMEPBPIPECKFFAADHECIMNDIDOPCJG; }
+            get { return includeScripts; }
             set
             {
-                if (value != LPOPIMDMEPBPIPECKFFAADHECIMNDIDOPCJG)
+                if (value != includeScripts)
                 {
                     // Scripts fully affect four link codes. The partial list overlaps with
                     // resource links and embedded content, so turning only one of them off can
                     // leave those warnings partly in effect.
-                    TrackChange(LPOPIMDMEPBPIPECKFFAADHECIMNDIDOPCJG, value);
-                    LPOPIMDMEPBPIPECKFFAADHECIMNDIDOPCJG = value;
+                    TrackChange(includeScripts, value);
+                    includeScripts = value;
                     OnPropertyChanged("IncludeScripts");
                     RaiseWarningsRelatedPropertyChanged("IncludeScripts");
                 }
@@ -162,13 +162,13 @@ namespace Prirodor.Libraries.Projects
         [AffectedWarnings(new int[] { })]
         public bool IncludeStyles
         {
-            get { return CMMFMJHJFAIBKFOGODELDKGICFIPAEDGBKPK; }
+            get { return includeStyles; }
             set
             {
-                if (value != CMMFMJHJFAIBKFOGODELDKGICFIPAEDGBKPK)
+                if (value != includeStyles)
                 {
-                    TrackChange(CMMFMJHJFAIBKFOGODELDKGICFIPAEDGBKPK, value);
-                    CMMFMJHJFAIBKFOGODELDKGICFIPAEDGBKPK = value;
+                    TrackChange(includeStyles, value);
+                    includeStyles = value;
                     OnPropertyChanged("IncludeStyles");
                     RaiseWarningsRelatedPropertyChanged("IncludeStyles");
                 }
@@ -181,13 +181,13 @@ namespace Prirodor.Libraries.Projects
         [PartlyAffectedWarnings(50206, 50601, 50101, 60101, 40309, 40210)]
         public bool IncludeResourceLinks
         {
-            get { return LIPMJLLLCOHMDLHOBIOHDPPDEBPACLDMGPPF; }
+            get { return includeResourceLinks; }
             set
             {
-                if (value != LIPMJLLLCOHMDLHOBIOHDPPDEBPACLDMGPPF)
+                if (value != includeResourceLinks)
                 {
-                    TrackChange(LIPMJLLLCOHMDLHOBIOHDPPDEBPACLDMGPPF, value);
-                    LIPMJLLLCOHMDLHOBIOHDPPDEBPACLDMGPPF = value;
+                    TrackChange(includeResourceLinks, value);
+                    includeResourceLinks = value;
                     OnPropertyChanged("IncludeResourceLinks");
                     RaiseWarningsRelatedPropertyChanged("IncludeResourceLinks");
                 }
@@ -200,13 +200,13 @@ namespace Prirodor.Libraries.Projects
         [PartlyAffectedWarnings(50601, 50602, 60101, 40309, 40210)]
         public bool IncludeEmbeddedContent
         {
-            get { return FJJBKGNHAJCAEMIJFEBFLKCMCBCGFLAPIIHB; }
+            get { return includeEmbeddedContent; }
             set
             {
-                if (value != FJJBKGNHAJCAEMIJFEBFLKCMCBCGFLAPIIHB)
+                if (value != includeEmbeddedContent)
                 {
-                    TrackChange(FJJBKGNHAJCAEMIJFEBFLKCMCBCGFLAPIIHB, value);
-                    FJJBKGNHAJCAEMIJFEBFLKCMCBCGFLAPIIHB = value;
+                    TrackChange(includeEmbeddedContent, value);
+                    includeEmbeddedContent = value;
                     OnPropertyChanged("IncludeEmbeddedContent");
                     RaiseWarningsRelatedPropertyChanged("IncludeEmbeddedContent");
                 }
@@ -218,13 +218,13 @@ namespace Prirodor.Libraries.Projects
         [AffectedWarnings(10101)]
         public bool IncludePlugins
         {
-            get { return OAIBGEBMJPDFHKJMIJDMIDLMNFFOLPOJDDKL; }
+            get { return includePlugins; }
             set
             {
-                if (value != OAIBGEBMJPDFHKJMIJDMIDLMNFFOLPOJDDKL)
+                if (value != includePlugins)
                 {
-                    TrackChange(OAIBGEBMJPDFHKJMIJDMIDLMNFFOLPOJDDKL, value);
-                    OAIBGEBMJPDFHKJMIJDMIDLMNFFOLPOJDDKL = value;
+                    TrackChange(includePlugins, value);
+                    includePlugins = value;
                     OnPropertyChanged("IncludePlugins");
                     // Plugins also raise a change for HasPluginsEnabled, so bindings on that
                     // derived property refresh when this switch flips. Any other setting that
@@ -239,13 +239,13 @@ namespace Prirodor.Libraries.Projects
         [AffectedWarnings(true)] [ProjectSettingsGroup(ProjectSettingsGroup.Features)] [Display(Name = "ProjectSettings_IncludeWarnings", ResourceType = typeof(Common.Res.CommonResources))]
         public bool IncludeWarnings
         {
-            get { return DAEJJDLJAOONMFMGAMBMKHLFJMJAEPGDJNGD; }
+            get { return includeWarnings; }
             set
             {
-                if (value != DAEJJDLJAOONMFMGAMBMKHLFJMJAEPGDJNGD)
+                if (value != includeWarnings)
                 {
-                    TrackChange(DAEJJDLJAOONMFMGAMBMKHLFJMJAEPGDJNGD, value);
-                    DAEJJDLJAOONMFMGAMBMKHLFJMJAEPGDJNGD = value;
+                    TrackChange(includeWarnings, value);
+                    includeWarnings = value;
                     OnPropertyChanged("IncludeWarnings");
                     RaiseWarningsRelatedPropertyChanged("IncludeWarnings");
                 }
@@ -258,13 +258,13 @@ namespace Prirodor.Libraries.Projects
         [PartlyAffectedWarnings(40202)]
         public bool IncludeLinksChecker
         {
-            get { return HKNDLKJIDLBFDLCCIIJOKBPAMGDEHONDKOPI; }
+            get { return includeLinksChecker; }
             set
             {
-                if (value != HKNDLKJIDLBFDLCCIIJOKBPAMGDEHONDKOPI)
+                if (value != includeLinksChecker)
                 {
-                    TrackChange(HKNDLKJIDLBFDLCCIIJOKBPAMGDEHONDKOPI, value);
-                    HKNDLKJIDLBFDLCCIIJOKBPAMGDEHONDKOPI = value;
+                    TrackChange(includeLinksChecker, value);
+                    includeLinksChecker = value;
                     OnPropertyChanged("IncludeLinksChecker");
                     RaiseWarningsRelatedPropertyChanged("IncludeLinksChecker");
                 }
@@ -276,13 +276,13 @@ namespace Prirodor.Libraries.Projects
         [AffectedWarnings(new int[] { })]
         public bool IncludeContentTypes
         {
-            get { return PGPCMHDNPOPFBEDIBNHKMBMMFHJDBKODNGOM; }
+            get { return includeContentTypes; }
             set
             {
-                if (value != PGPCMHDNPOPFBEDIBNHKMBMMFHJDBKODNGOM)
+                if (value != includeContentTypes)
                 {
-                    TrackChange(PGPCMHDNPOPFBEDIBNHKMBMMFHJDBKODNGOM, value);
-                    PGPCMHDNPOPFBEDIBNHKMBMMFHJDBKODNGOM = value;
+                    TrackChange(includeContentTypes, value);
+                    includeContentTypes = value;
                     OnPropertyChanged("IncludeContentTypes");
                     RaiseWarningsRelatedPropertyChanged("IncludeContentTypes");
                 }
@@ -294,13 +294,13 @@ namespace Prirodor.Libraries.Projects
         [AffectedWarnings(new int[] { })]
         public bool IncludeMinification
         {
-            get { return BFEIEAEJFELADJFGHNMILNLJMBBIKCAHCPFI; }
+            get { return includeMinification; }
             set
             {
-                if (value != BFEIEAEJFELADJFGHNMILNLJMBBIKCAHCPFI)
+                if (value != includeMinification)
                 {
-                    TrackChange(BFEIEAEJFELADJFGHNMILNLJMBBIKCAHCPFI, value);
-                    BFEIEAEJFELADJFGHNMILNLJMBBIKCAHCPFI = value;
+                    TrackChange(includeMinification, value);
+                    includeMinification = value;
                     OnPropertyChanged("IncludeMinification");
                     RaiseWarningsRelatedPropertyChanged("IncludeMinification");
                 }
@@ -312,13 +312,13 @@ namespace Prirodor.Libraries.Projects
         [AffectedWarnings(20501)]
         public bool IncludeDns
         {
-            get { return MMCFOEENPFGJDBIFNNEDDKHFAGGMBIOEOBEF; }
+            get { return includeDns; }
             set
             {
-                if (value != MMCFOEENPFGJDBIFNNEDDKHFAGGMBIOEOBEF)
+                if (value != includeDns)
                 {
-                    TrackChange(MMCFOEENPFGJDBIFNNEDDKHFAGGMBIOEOBEF, value);
-                    MMCFOEENPFGJDBIFNNEDDKHFAGGMBIOEOBEF = value;
+                    TrackChange(includeDns, value);
+                    includeDns = value;
                     OnPropertyChanged("IncludeDns");
                     RaiseWarningsRelatedPropertyChanged("IncludeDns");
                 }
@@ -330,13 +330,13 @@ namespace Prirodor.Libraries.Projects
         [AffectedWarnings(20402)]
         public bool IncludeDnsLists
         {
-            get { return MJBMNLKHGPMNMFHFJHHCJJEOEGEEPPPJPJAD; }
+            get { return includeDnsLists; }
             set
             {
-                if (value != MJBMNLKHGPMNMFHFJHHCJJEOEGEEPPPJPJAD)
+                if (value != includeDnsLists)
                 {
-                    TrackChange(MJBMNLKHGPMNMFHFJHHCJJEOEGEEPPPJPJAD, value);
-                    MJBMNLKHGPMNMFHFJHHCJJEOEGEEPPPJPJAD = value;
+                    TrackChange(includeDnsLists, value);
+                    includeDnsLists = value;
                     OnPropertyChanged("IncludeDnsLists");
                     RaiseWarningsRelatedPropertyChanged("IncludeDnsLists");
                 }
@@ -348,13 +348,13 @@ namespace Prirodor.Libraries.Projects
         [AffectedWarnings(20401)]
         public bool IncludeWhois
         {
-            get { return NEEFEJFMAHHLOGDPEKKMMPADOFJFAPGLICAG; }
+            get { return includeWhois; }
             set
             {
-                if (value != NEEFEJFMAHHLOGDPEKKMMPADOFJFAPGLICAG)
+                if (value != includeWhois)
                 {
-                    TrackChange(NEEFEJFMAHHLOGDPEKKMMPADOFJFAPGLICAG, value);
-                    NEEFEJFMAHHLOGDPEKKMMPADOFJFAPGLICAG = value;
+                    TrackChange(includeWhois, value);
+                    includeWhois = value;
                     OnPropertyChanged("IncludeWhois");
                     RaiseWarningsRelatedPropertyChanged("IncludeWhois");
                 }
