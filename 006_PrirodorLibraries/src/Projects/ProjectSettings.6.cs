@@ -18,16 +18,16 @@ namespace Prirodor.Libraries.Projects
 {
     public partial class ProjectSettings : AChangeTracker, INotifyPropertyChanged, IDataErrorInfo
     {
-        private ObservableCollection<StringItem> BNDONMIOFFOIAGCAPPFDIALFCFMALCBOEKFE;
-        private ObservableCollection<SupportedContentType> BPKNGMKDCMOPPPFIOFJMMKBIPDDHOFEBLBJC;
-        private ObservableCollection<SupportedContentType> EBCLEMOLKJIJBKGBBKGIMKIPCLFHMNBNINIO;
-        private ObservableCollection<SupportedContentType> EGHJDHIBEIMBDAEDIFIHGPJEMHBGCJJKKIKB;
-        private ObservableCollection<SupportedContentType> GGEKLJBNOPBFBFDLPJBJIJHIKGPNMJNAMOHM;
-        private bool HAGJAHDNJKJFBGLOGELHKPIBDIBJCKMJBNGO;
-        private bool HNIIDLBAFAHJHANEJIHEOPCAAMJFBIAFIAPC;
-        private bool IGCBDMAPBBIGJKPLIFKNGIENKENPBOODEFML;
-        private ObservableCollection<StringItem> NAFGLKLHDHGMJGLPDADFDJBPOBPKHDNNEJED;
-        private bool PGMAJCLAFNGKFBMCPIEIIIKLKKINKOAIOHFM;
+        private ObservableCollection<StringItem> ignoredGlobalAttributesAndEvents;
+        private ObservableCollection<SupportedContentType> collectLinksContentTypes;
+        private ObservableCollection<SupportedContentType> collectKeywordsContentTypes;
+        private ObservableCollection<SupportedContentType> contentTypes;
+        private ObservableCollection<SupportedContentType> collectSpellcheckContentTypes;
+        private bool collectLinksInAllContentTypes;
+        private bool analyzeAllContentTypes;
+        private bool collectSpellcheckInAllContentTypes;
+        private ObservableCollection<StringItem> ignoredTagsAndAttributes;
+        private bool collectKeywordsInAllContentTypes;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         void YieldsWarnings([CallerMemberName] string propertyName = null)
@@ -113,17 +113,17 @@ namespace Prirodor.Libraries.Projects
         public bool AnalyzeAllContentTypes
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return HNIIDLBAFAHJHANEJIHEOPCAAMJFBIAFIAPC;}
+            get { return analyzeAllContentTypes;}
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 // Assigning the current value records no change and raises no notification.
-                if (value!= HNIIDLBAFAHJHANEJIHEOPCAAMJFBIAFIAPC)
+                if (value!= analyzeAllContentTypes)
                 {
                     // The change is recorded while the field still holds the old value, so the
                     // tracker receives both the old and the new value.
-                    this.TrackChange(HNIIDLBAFAHJHANEJIHEOPCAAMJFBIAFIAPC, value, nameof(AnalyzeAllContentTypes));
-                    HNIIDLBAFAHJHANEJIHEOPCAAMJFBIAFIAPC = value;
+                    this.TrackChange(analyzeAllContentTypes, value, nameof(AnalyzeAllContentTypes));
+                    analyzeAllContentTypes = value;
                     this.OnPropertyChanged(nameof(AnalyzeAllContentTypes));
                 }
             }
@@ -139,7 +139,7 @@ namespace Prirodor.Libraries.Projects
         public ObservableCollection<SupportedContentType> ContentTypes
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return EGHJDHIBEIMBDAEDIFIHGPJEMHBGCJJKKIKB; }
+            get { return contentTypes; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { }
         }
@@ -153,15 +153,15 @@ namespace Prirodor.Libraries.Projects
         public bool CollectLinksInAllContentTypes
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return HAGJAHDNJKJFBGLOGELHKPIBDIBJCKMJBNGO; }
+            get { return collectLinksInAllContentTypes; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 // Assigning the current value records no change and raises no notification.
-                if (value != HAGJAHDNJKJFBGLOGELHKPIBDIBJCKMJBNGO)
+                if (value != collectLinksInAllContentTypes)
                 {
-                    this.TrackChange(HAGJAHDNJKJFBGLOGELHKPIBDIBJCKMJBNGO, value, nameof(CollectLinksInAllContentTypes));
-                    HAGJAHDNJKJFBGLOGELHKPIBDIBJCKMJBNGO = value;
+                    this.TrackChange(collectLinksInAllContentTypes, value, nameof(CollectLinksInAllContentTypes));
+                    collectLinksInAllContentTypes = value;
                     this.OnPropertyChanged(nameof(CollectLinksInAllContentTypes));
                 }
             }
@@ -177,7 +177,7 @@ namespace Prirodor.Libraries.Projects
         public ObservableCollection<SupportedContentType> CollectLinksContentTypes
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return BPKNGMKDCMOPPPFIOFJMMKBIPDDHOFEBLBJC; }
+            get { return collectLinksContentTypes; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {  }
         }
@@ -191,15 +191,15 @@ namespace Prirodor.Libraries.Projects
         public bool CollectKeywordsInAllContentTypes
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return PGMAJCLAFNGKFBMCPIEIIIKLKKINKOAIOHFM; }
+            get { return collectKeywordsInAllContentTypes; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 // Assigning the current value records no change and raises no notification.
-                if (value != PGMAJCLAFNGKFBMCPIEIIIKLKKINKOAIOHFM)
+                if (value != collectKeywordsInAllContentTypes)
                 {
-                    this.TrackChange(PGMAJCLAFNGKFBMCPIEIIIKLKKINKOAIOHFM, value, nameof(CollectKeywordsInAllContentTypes));
-                    PGMAJCLAFNGKFBMCPIEIIIKLKKINKOAIOHFM = value;
+                    this.TrackChange(collectKeywordsInAllContentTypes, value, nameof(CollectKeywordsInAllContentTypes));
+                    collectKeywordsInAllContentTypes = value;
                     this.OnPropertyChanged(nameof(CollectKeywordsInAllContentTypes));
                 }
             }
@@ -215,7 +215,7 @@ namespace Prirodor.Libraries.Projects
         public ObservableCollection<SupportedContentType> CollectKeywordsContentTypes
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return EBCLEMOLKJIJBKGBBKGIMKIPCLFHMNBNINIO; }
+            get { return collectKeywordsContentTypes; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {  }
         }
@@ -229,15 +229,15 @@ namespace Prirodor.Libraries.Projects
         public bool CollectSpellcheckInAllContentTypes
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return IGCBDMAPBBIGJKPLIFKNGIENKENPBOODEFML; }
+            get { return collectSpellcheckInAllContentTypes; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 // Assigning the current value records no change and raises no notification.
-                if (value != IGCBDMAPBBIGJKPLIFKNGIENKENPBOODEFML)
+                if (value != collectSpellcheckInAllContentTypes)
                 {
-                    this.TrackChange(IGCBDMAPBBIGJKPLIFKNGIENKENPBOODEFML, value, nameof(CollectSpellcheckInAllContentTypes));
-                    IGCBDMAPBBIGJKPLIFKNGIENKENPBOODEFML = value;
+                    this.TrackChange(collectSpellcheckInAllContentTypes, value, nameof(CollectSpellcheckInAllContentTypes));
+                    collectSpellcheckInAllContentTypes = value;
                     this.OnPropertyChanged(nameof(CollectSpellcheckInAllContentTypes));
                 }
             }
@@ -253,7 +253,7 @@ namespace Prirodor.Libraries.Projects
         public ObservableCollection<SupportedContentType> CollectSpellcheckContentTypes
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return GGEKLJBNOPBFBFDLPJBJIJHIKGPNMJNAMOHM; }
+            get { return collectSpellcheckContentTypes; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { }
         }
@@ -370,7 +370,7 @@ namespace Prirodor.Libraries.Projects
         [XmlArrayItem("i")]
         [Display(Name = nameof(CommonResources.ProjectSettings_IgnoredTagsAndAttributes), ResourceType = typeof(CommonResources))]
         public ObservableCollection<StringItem> IgnoredTagsAndAttributes { [MethodImpl(MethodImplOptions.NoInlining)]
-        get { return NAFGLKLHDHGMJGLPDADFDJBPOBPKHDNNEJED; } }
+        get { return ignoredTagsAndAttributes; } }
 
         /// <summary>
         /// Gets the list of the ignored global attributes and events.
@@ -380,7 +380,7 @@ namespace Prirodor.Libraries.Projects
         [XmlArrayItem("i")]
         [Display(Name = nameof(CommonResources.ProjectSettings_IgnoredGlobalAttributesAndEvents), ResourceType = typeof(CommonResources))]
         public ObservableCollection<StringItem> IgnoredGlobalAttributesAndEvents { [MethodImpl(MethodImplOptions.NoInlining)]
-        get { return BNDONMIOFFOIAGCAPPFDIALFCFMALCBOEKFE; } }
+        get { return ignoredGlobalAttributesAndEvents; } }
 
         /// <summary>
         /// Determines whether the specified tag name is configured as "ignored".
