@@ -159,9 +159,9 @@ namespace Prirodor.Libraries.Projects
 			this.collectSpellcheckContentTypes = new ObservableCollection<SupportedContentType>();
 			this.ignoredTagsAndAttributes = new ObservableCollection<StringItem>();
 			this.KCLGFCEBIBMODLMOCEEJCJCBIFHIOPJHCBJE = new ObservableCollection<StringItem>();
-			this.EPLLAJNLFLCAPJMCEKBNCJOMCALJDNGEBFIM = new ObservableCollection<CustomHeader>();
-			this.LHNCNBGCOPHDIDDDGMIDLHEIEOPKBEJBGGHN = new ObservableCollection<DestinationType>();
-			this.AEAGEDMOPDOPJAFPKJIODHBLCBOGKMFPNBIK = new ObservableCollection<ResourceType>();
+			this.customHeaders = new ObservableCollection<CustomHeader>();
+			this.linksCheckerDestinationTypes = new ObservableCollection<DestinationType>();
+			this.linksCheckerResourceTypes = new ObservableCollection<ResourceType>();
 			this._maxRedirectsPerUrl = 2;
 			this._collectLimit = 5000;
             this._imagePreviewSize = 300;
@@ -170,7 +170,7 @@ namespace Prirodor.Libraries.Projects
 			this._checkOpenGraph = true;
 			this.ignoredGlobalAttributesAndEvents = new ObservableCollection<StringItem>();
 			this.ILLBFFCFPCCJMKDLJLPNJEEFHFDEKDCCAAIP = new ObservableCollection<PluginMetadata>();
-			this.AJMBEOOKEFPBCEBOCHLKMBHJLMGJCEIBOLIK = new ObservableCollection<StringItem>();
+			this.linksCheckerExclusions = new ObservableCollection<StringItem>();
 			this.IPEPFHMKAKIPFOMMAPLEKGGOGMMHCMHGFAAC = new ObservableCollection<TargetKeyword>();
 			this.ANHAFHOFOJJAPIOLGJGBNLLFDCIEBLKLHNCN = new ObservableCollection<PluginMetadata>();
 			this.OBINKBAFBMOLDFLJEBIPOJBMAEJDGLKAHPLL = new ObservableCollection<PageArea>();

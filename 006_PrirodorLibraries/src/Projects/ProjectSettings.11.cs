@@ -168,7 +168,7 @@ namespace Prirodor.Libraries.Projects
 
             // Custom headers are applied after the standard ones. Set overwrites an earlier value
             // for the same name, and entries with a blank key are skipped.
-            foreach (CustomHeader header in this.EPLLAJNLFLCAPJMCEKBNCJOMCALJDNGEBFIM)
+            foreach (CustomHeader header in this.customHeaders)
             {
                 if (!string.IsNullOrWhiteSpace(header.Key))
                 {
@@ -261,7 +261,7 @@ namespace Prirodor.Libraries.Projects
             // handlers.
             result.ClearEventHandlers();
 
-            result.EPLLAJNLFLCAPJMCEKBNCJOMCALJDNGEBFIM = new ObservableCollection<CustomHeader>();
+            result.customHeaders = new ObservableCollection<CustomHeader>();
             result.ILLBFFCFPCCJMKDLJLPNJEEFHFDEKDCCAAIP = new ObservableCollection<PluginMetadata>();
             result.IPEPFHMKAKIPFOMMAPLEKGGOGMMHCMHGFAAC = new ObservableCollection<TargetKeyword>();
             result.ANHAFHOFOJJAPIOLGJGBNLLFDCIEBLKLHNCN = new ObservableCollection<PluginMetadata>();
@@ -271,15 +271,15 @@ namespace Prirodor.Libraries.Projects
             result.contentTypes = new ObservableCollection<SupportedContentType>();
             result.dataExtractionTagDefinitions = new ObservableCollection<TagDataExtractionDefinition>();
             result.dataExtractionXPathDefinitions = new ObservableCollection<XPathDataExtractionDefinition>();
-            result.LHNCNBGCOPHDIDDDGMIDLHEIEOPKBEJBGGHN = new ObservableCollection<DestinationType>();
-            result.AEAGEDMOPDOPJAFPKJIODHBLCBOGKMFPNBIK = new ObservableCollection<ResourceType>();
+            result.linksCheckerDestinationTypes = new ObservableCollection<DestinationType>();
+            result.linksCheckerResourceTypes = new ObservableCollection<ResourceType>();
             result.OBINKBAFBMOLDFLJEBIPOJBMAEJDGLKAHPLL = new ObservableCollection<PageArea>();
             result.collectLinksContentTypes = new ObservableCollection<SupportedContentType>();
             result.collectKeywordsContentTypes = new ObservableCollection<SupportedContentType>();
             result.collectSpellcheckContentTypes = new ObservableCollection<SupportedContentType>();
             result.ignoredTagsAndAttributes = new ObservableCollection<StringItem>();
             result.ignoredGlobalAttributesAndEvents = new ObservableCollection<StringItem>();
-            result.AJMBEOOKEFPBCEBOCHLKMBHJLMGJCEIBOLIK = new ObservableCollection<StringItem>();
+            result.linksCheckerExclusions = new ObservableCollection<StringItem>();
             result.OOHIDHGBCOJMDIBCPMOLOHLAFMODMKIGGAAJ = new ObservableCollection<StringItem>();
             result.NOMOICBDKFIHCIDPGEJDHHEAONPNPMHBFLKB = new ObservableCollection<StringItem>();
             result.KCLGFCEBIBMODLMOCEEJCJCBIFHIOPJHCBJE = new ObservableCollection<StringItem>();

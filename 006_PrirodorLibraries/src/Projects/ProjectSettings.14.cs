@@ -51,7 +51,7 @@ namespace Prirodor.Libraries.Projects
 		{
 			// Each list gets its own handler; a list left out of this method reports no added,
 			// removed or edited items.
-			EPLLAJNLFLCAPJMCEKBNCJOMCALJDNGEBFIM.CollectionChanged += new NotifyCollectionChangedEventHandler(OnCustomHeadersChanged);
+			customHeaders.CollectionChanged += new NotifyCollectionChangedEventHandler(OnCustomHeadersChanged);
 			ILLBFFCFPCCJMKDLJLPNJEEFHFDEKDCCAAIP.CollectionChanged += new NotifyCollectionChangedEventHandler(OnPluginsChanged);
 			IPEPFHMKAKIPFOMMAPLEKGGOGMMHCMHGFAAC.CollectionChanged += new NotifyCollectionChangedEventHandler(TargetKeywordsCollectionChanged);
 			ANHAFHOFOJJAPIOLGJGBNLLFDCIEBLKLHNCN.CollectionChanged += new NotifyCollectionChangedEventHandler(SeoTipsCollectionChanged);
@@ -62,15 +62,15 @@ namespace Prirodor.Libraries.Projects
 			contentTypes.CollectionChanged += new NotifyCollectionChangedEventHandler(ContentTypes_Changed);
 			dataExtractionTagDefinitions.CollectionChanged += new NotifyCollectionChangedEventHandler(OnDataExtractionTagDefinitionsChanged);
 			dataExtractionXPathDefinitions.CollectionChanged += new NotifyCollectionChangedEventHandler(OnDataExtractionXPathDefinitionsChanged);
-			LHNCNBGCOPHDIDDDGMIDLHEIEOPKBEJBGGHN.CollectionChanged += new NotifyCollectionChangedEventHandler(OnLinksCheckerDestinationTypesChanged);
-			AEAGEDMOPDOPJAFPKJIODHBLCBOGKMFPNBIK.CollectionChanged += new NotifyCollectionChangedEventHandler(OnLinksCheckerResourceTypesChanged);
+			linksCheckerDestinationTypes.CollectionChanged += new NotifyCollectionChangedEventHandler(OnLinksCheckerDestinationTypesChanged);
+			linksCheckerResourceTypes.CollectionChanged += new NotifyCollectionChangedEventHandler(OnLinksCheckerResourceTypesChanged);
 			OBINKBAFBMOLDFLJEBIPOJBMAEJDGLKAHPLL.CollectionChanged += new NotifyCollectionChangedEventHandler(DuplicateContentAreasCollectionChanged);
 			collectLinksContentTypes.CollectionChanged += new NotifyCollectionChangedEventHandler(CollectLinksContentTypes_Changed);
 			collectKeywordsContentTypes.CollectionChanged += new NotifyCollectionChangedEventHandler(CollectKeywordsContentTypes_Changed);
 			collectSpellcheckContentTypes.CollectionChanged += new NotifyCollectionChangedEventHandler(CollectSpellcheckContentTypes_Changed);
 			ignoredTagsAndAttributes.CollectionChanged += new NotifyCollectionChangedEventHandler(IgnoredTagsAndAttributes_Changed);
 			ignoredGlobalAttributesAndEvents.CollectionChanged += new NotifyCollectionChangedEventHandler(OnIgnoredGlobalAttributesAndEventsChanged);
-			AJMBEOOKEFPBCEBOCHLKMBHJLMGJCEIBOLIK.CollectionChanged += new NotifyCollectionChangedEventHandler(OnLinksCheckerExclusionsChanged);
+			linksCheckerExclusions.CollectionChanged += new NotifyCollectionChangedEventHandler(OnLinksCheckerExclusionsChanged);
 			OOHIDHGBCOJMDIBCPMOLOHLAFMODMKIGGAAJ.CollectionChanged += new NotifyCollectionChangedEventHandler(ExcludedKeywordsCollectionChanged);
 			EBCDFDNMBDBAFILHGCDNLENNOMFEFBJNEJFJ.CollectionChanged += new NotifyCollectionChangedEventHandler(SemanticUrlDisallowedStatementsCollectionChanged);
 			NOMOICBDKFIHCIDPGEJDHHEAONPNPMHBFLKB.CollectionChanged += new NotifyCollectionChangedEventHandler(UrlNormalizationRemovedVariablesCollectionChanged);

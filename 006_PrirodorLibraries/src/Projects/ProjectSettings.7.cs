@@ -14,10 +14,10 @@ namespace Prirodor.Libraries.Projects
 {
 	public partial class ProjectSettings : AChangeTracker
 	{
-		private ObservableCollection<ResourceType> AEAGEDMOPDOPJAFPKJIODHBLCBOGKMFPNBIK;
-		private ObservableCollection<StringItem> AJMBEOOKEFPBCEBOCHLKMBHJLMGJCEIBOLIK;
-		private ObservableCollection<CustomHeader> EPLLAJNLFLCAPJMCEKBNCJOMCALJDNGEBFIM;
-		private ObservableCollection<DestinationType> LHNCNBGCOPHDIDDDGMIDLHEIEOPKBEJBGGHN;
+		private ObservableCollection<ResourceType> linksCheckerResourceTypes;
+		private ObservableCollection<StringItem> linksCheckerExclusions;
+		private ObservableCollection<CustomHeader> customHeaders;
+		private ObservableCollection<DestinationType> linksCheckerDestinationTypes;
 		private string accept;
 		private string acceptEncoding;
 		private string acceptLanguage;
@@ -209,7 +209,7 @@ namespace Prirodor.Libraries.Projects
 		[XmlArrayItem("i")]
 		[Display(Name = "ProjectSettings_CustomHeaders", ResourceType = typeof(CommonResources))]
 		[ProjectSettingsGroup(ProjectSettingsGroup.HttpHeaders)]
-		public ObservableCollection<CustomHeader> CustomHeaders => EPLLAJNLFLCAPJMCEKBNCJOMCALJDNGEBFIM;
+		public ObservableCollection<CustomHeader> CustomHeaders => customHeaders;
 
 		/// <summary>
 		/// Same sequence as the other collection handlers: record removed and added headers,
@@ -230,13 +230,13 @@ namespace Prirodor.Libraries.Projects
 		[XmlArrayItem("i")]
 		[Display(Name = "ProjectSettings_LinksCheckerResourceTypes", ResourceType = typeof(CommonResources))]
 		[ProjectSettingsGroup(ProjectSettingsGroup.LinksChecker)]
-		public ObservableCollection<ResourceType> LinksCheckerResourceTypes => AEAGEDMOPDOPJAFPKJIODHBLCBOGKMFPNBIK;
+		public ObservableCollection<ResourceType> LinksCheckerResourceTypes => linksCheckerResourceTypes;
 
         [XmlArray("links-checker-destination-types")]
 		[XmlArrayItem("i")]
 		[Display(Name = "ProjectSettings_LinksCheckerDestinationTypes", ResourceType = typeof(CommonResources))]
 		[ProjectSettingsGroup(ProjectSettingsGroup.LinksChecker)]
-		public ObservableCollection<DestinationType> LinksCheckerDestinationTypes => LHNCNBGCOPHDIDDDGMIDLHEIEOPKBEJBGGHN;
+		public ObservableCollection<DestinationType> LinksCheckerDestinationTypes => linksCheckerDestinationTypes;
 
         [XmlElement("links-checker-mode")]
 		[Display(Name = "ProjectSettings_LinksCheckerMode", ResourceType = typeof(CommonResources))]
@@ -386,7 +386,7 @@ namespace Prirodor.Libraries.Projects
 		[XmlArrayItem("i")]
 		[Display(Name = "ProjectSettings_LinksCheckerExclusions", ResourceType = typeof(CommonResources))]
 		[ProjectSettingsGroup(ProjectSettingsGroup.LinksChecker)]
-		public ObservableCollection<StringItem> LinksCheckerExclusions => AJMBEOOKEFPBCEBOCHLKMBHJLMGJCEIBOLIK;
+		public ObservableCollection<StringItem> LinksCheckerExclusions => linksCheckerExclusions;
 
 		/// <summary>
 		/// This handler records the change and notifies the property but does not forward the
