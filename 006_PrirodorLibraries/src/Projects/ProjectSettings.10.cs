@@ -169,12 +169,12 @@ namespace Prirodor.Libraries.Projects
 			this._checkMobileAdaptation = true;
 			this._checkOpenGraph = true;
 			this.ignoredGlobalAttributesAndEvents = new ObservableCollection<StringItem>();
-			this.ILLBFFCFPCCJMKDLJLPNJEEFHFDEKDCCAAIP = new ObservableCollection<PluginMetadata>();
+			this.plugins = new ObservableCollection<PluginMetadata>();
 			this.linksCheckerExclusions = new ObservableCollection<StringItem>();
-			this.IPEPFHMKAKIPFOMMAPLEKGGOGMMHCMHGFAAC = new ObservableCollection<TargetKeyword>();
-			this.ANHAFHOFOJJAPIOLGJGBNLLFDCIEBLKLHNCN = new ObservableCollection<PluginMetadata>();
-			this.OBINKBAFBMOLDFLJEBIPOJBMAEJDGLKAHPLL = new ObservableCollection<PageArea>();
-			this.OOHIDHGBCOJMDIBCPMOLOHLAFMODMKIGGAAJ = new ObservableCollection<StringItem>();
+			this.targetKeywords = new ObservableCollection<TargetKeyword>();
+			this.seoTips = new ObservableCollection<PluginMetadata>();
+			this.duplicateContentAreas = new ObservableCollection<PageArea>();
+			this.excludedKeywords = new ObservableCollection<StringItem>();
 			this.NOMOICBDKFIHCIDPGEJDHHEAONPNPMHBFLKB = new ObservableCollection<StringItem>();
 			this.EBCDFDNMBDBAFILHGCDNLENNOMFEFBJNEJFJ = new ObservableCollection<StringItem>();
 			// Errors starts as an empty array rather than null, so readers can enumerate it

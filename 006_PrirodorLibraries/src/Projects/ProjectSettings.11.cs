@@ -262,9 +262,9 @@ namespace Prirodor.Libraries.Projects
             result.ClearEventHandlers();
 
             result.customHeaders = new ObservableCollection<CustomHeader>();
-            result.ILLBFFCFPCCJMKDLJLPNJEEFHFDEKDCCAAIP = new ObservableCollection<PluginMetadata>();
-            result.IPEPFHMKAKIPFOMMAPLEKGGOGMMHCMHGFAAC = new ObservableCollection<TargetKeyword>();
-            result.ANHAFHOFOJJAPIOLGJGBNLLFDCIEBLKLHNCN = new ObservableCollection<PluginMetadata>();
+            result.plugins = new ObservableCollection<PluginMetadata>();
+            result.targetKeywords = new ObservableCollection<TargetKeyword>();
+            result.seoTips = new ObservableCollection<PluginMetadata>();
             result.dataExtractionRegexDefinitions = new ObservableCollection<RegexDataExtractionDefinition>();
             result.spellcheckDictionaries = new ObservableCollection<SpellcheckDictionaryInfo>();
             result.spellcheckOmittedWords = new ObservableCollection<StringItem>();
@@ -273,14 +273,14 @@ namespace Prirodor.Libraries.Projects
             result.dataExtractionXPathDefinitions = new ObservableCollection<XPathDataExtractionDefinition>();
             result.linksCheckerDestinationTypes = new ObservableCollection<DestinationType>();
             result.linksCheckerResourceTypes = new ObservableCollection<ResourceType>();
-            result.OBINKBAFBMOLDFLJEBIPOJBMAEJDGLKAHPLL = new ObservableCollection<PageArea>();
+            result.duplicateContentAreas = new ObservableCollection<PageArea>();
             result.collectLinksContentTypes = new ObservableCollection<SupportedContentType>();
             result.collectKeywordsContentTypes = new ObservableCollection<SupportedContentType>();
             result.collectSpellcheckContentTypes = new ObservableCollection<SupportedContentType>();
             result.ignoredTagsAndAttributes = new ObservableCollection<StringItem>();
             result.ignoredGlobalAttributesAndEvents = new ObservableCollection<StringItem>();
             result.linksCheckerExclusions = new ObservableCollection<StringItem>();
-            result.OOHIDHGBCOJMDIBCPMOLOHLAFMODMKIGGAAJ = new ObservableCollection<StringItem>();
+            result.excludedKeywords = new ObservableCollection<StringItem>();
             result.NOMOICBDKFIHCIDPGEJDHHEAONPNPMHBFLKB = new ObservableCollection<StringItem>();
             result.KCLGFCEBIBMODLMOCEEJCJCBIFHIOPJHCBJE = new ObservableCollection<StringItem>();
             result.EBCDFDNMBDBAFILHGCDNLENNOMFEFBJNEJFJ = new ObservableCollection<StringItem>();

@@ -52,9 +52,9 @@ namespace Prirodor.Libraries.Projects
 			// Each list gets its own handler; a list left out of this method reports no added,
 			// removed or edited items.
 			customHeaders.CollectionChanged += new NotifyCollectionChangedEventHandler(OnCustomHeadersChanged);
-			ILLBFFCFPCCJMKDLJLPNJEEFHFDEKDCCAAIP.CollectionChanged += new NotifyCollectionChangedEventHandler(OnPluginsChanged);
-			IPEPFHMKAKIPFOMMAPLEKGGOGMMHCMHGFAAC.CollectionChanged += new NotifyCollectionChangedEventHandler(TargetKeywordsCollectionChanged);
-			ANHAFHOFOJJAPIOLGJGBNLLFDCIEBLKLHNCN.CollectionChanged += new NotifyCollectionChangedEventHandler(SeoTipsCollectionChanged);
+			plugins.CollectionChanged += new NotifyCollectionChangedEventHandler(OnPluginsChanged);
+			targetKeywords.CollectionChanged += new NotifyCollectionChangedEventHandler(TargetKeywordsCollectionChanged);
+			seoTips.CollectionChanged += new NotifyCollectionChangedEventHandler(SeoTipsCollectionChanged);
 			dataExtractionRegexDefinitions.CollectionChanged += new NotifyCollectionChangedEventHandler(OnDataExtractionRegexDefinitionsChanged);
 			spellcheckTagExclusions.CollectionChanged += new NotifyCollectionChangedEventHandler(OnSpellcheckTagExclusionsChanged);
 			spellcheckDictionaries.CollectionChanged += new NotifyCollectionChangedEventHandler(OnSpellcheckDictionariesChanged);
@@ -64,14 +64,14 @@ namespace Prirodor.Libraries.Projects
 			dataExtractionXPathDefinitions.CollectionChanged += new NotifyCollectionChangedEventHandler(OnDataExtractionXPathDefinitionsChanged);
 			linksCheckerDestinationTypes.CollectionChanged += new NotifyCollectionChangedEventHandler(OnLinksCheckerDestinationTypesChanged);
 			linksCheckerResourceTypes.CollectionChanged += new NotifyCollectionChangedEventHandler(OnLinksCheckerResourceTypesChanged);
-			OBINKBAFBMOLDFLJEBIPOJBMAEJDGLKAHPLL.CollectionChanged += new NotifyCollectionChangedEventHandler(DuplicateContentAreasCollectionChanged);
+			duplicateContentAreas.CollectionChanged += new NotifyCollectionChangedEventHandler(DuplicateContentAreasCollectionChanged);
 			collectLinksContentTypes.CollectionChanged += new NotifyCollectionChangedEventHandler(CollectLinksContentTypes_Changed);
 			collectKeywordsContentTypes.CollectionChanged += new NotifyCollectionChangedEventHandler(CollectKeywordsContentTypes_Changed);
 			collectSpellcheckContentTypes.CollectionChanged += new NotifyCollectionChangedEventHandler(CollectSpellcheckContentTypes_Changed);
 			ignoredTagsAndAttributes.CollectionChanged += new NotifyCollectionChangedEventHandler(IgnoredTagsAndAttributes_Changed);
 			ignoredGlobalAttributesAndEvents.CollectionChanged += new NotifyCollectionChangedEventHandler(OnIgnoredGlobalAttributesAndEventsChanged);
 			linksCheckerExclusions.CollectionChanged += new NotifyCollectionChangedEventHandler(OnLinksCheckerExclusionsChanged);
-			OOHIDHGBCOJMDIBCPMOLOHLAFMODMKIGGAAJ.CollectionChanged += new NotifyCollectionChangedEventHandler(ExcludedKeywordsCollectionChanged);
+			excludedKeywords.CollectionChanged += new NotifyCollectionChangedEventHandler(ExcludedKeywordsCollectionChanged);
 			EBCDFDNMBDBAFILHGCDNLENNOMFEFBJNEJFJ.CollectionChanged += new NotifyCollectionChangedEventHandler(SemanticUrlDisallowedStatementsCollectionChanged);
 			NOMOICBDKFIHCIDPGEJDHHEAONPNPMHBFLKB.CollectionChanged += new NotifyCollectionChangedEventHandler(UrlNormalizationRemovedVariablesCollectionChanged);
 			KCLGFCEBIBMODLMOCEEJCJCBIFHIOPJHCBJE.CollectionChanged += new NotifyCollectionChangedEventHandler(OnUrlNormalizationDirectoryIndexesCollectionChanged);

@@ -16,23 +16,23 @@ namespace Prirodor.Libraries.Projects
 {
     public partial class ProjectSettings : AChangeTracker, INotifyPropertyChanged, IDataErrorInfo
     {
-        private int AHOKFDHLEKIPPJJIDKHPODBAOGPMJADJBKBH;
-        private ObservableCollection<PluginMetadata> ANHAFHOFOJJAPIOLGJGBNLLFDCIEBLKLHNCN;
-        private int BJJBLFJIDHJMFDDDNLNPEOGNCHGNDHLPHLGM;
-        private int DCCGIEGDAMKPOJHKNMHEEMLCLPGHFHJHLJJK;
-        private int FBDLJBHDMOCABBMPMMOMCBDCDIJMJMCDLIFI;
-        private int FCOHMMOKANMDGLNOHJCIHPCHCDPBNMMIBLNF;
-        private int FIFHGCDILPDODNHCMODPOKDENLPDGDACLNDF;
-        private int IDKPBOAMFBOALJCEOJMBFPMPJJPKKFOJNJCD;
-        private ObservableCollection<PluginMetadata> ILLBFFCFPCCJMKDLJLPNJEEFHFDEKDCCAAIP;
-        private ObservableCollection<TargetKeyword> IPEPFHMKAKIPFOMMAPLEKGGOGMMHCMHGFAAC;
-        private int KNONKKGFPPOFBNFGPAMIIDIGMLCPLHDPDAFO;
-        private int MMEMDICAENFDGLABCMDHNFIBAKDCHDBCMEJP;
-        private int NLFLIBPAPMFALFDLJLFCFLPKPBHOGECKLFKN;
-        private int OAPHDLANENGJMADHAIMGEEPCKDEOLFNJPMON;
-        private ObservableCollection<PageArea> OBINKBAFBMOLDFLJEBIPOJBMAEJDGLKAHPLL;
-        private int OKGFGNOIDCEHOCHPLMFGPPIFOPPLHCGLNNJM;
-        private ObservableCollection<StringItem> OOHIDHGBCOJMDIBCPMOLOHLAFMODMKIGGAAJ;
+        private int maxH2Length;
+        private ObservableCollection<PluginMetadata> seoTips;
+        private int maxH3Length;
+        private int maxH1Length;
+        private int minH2Length;
+        private int minH1Length;
+        private int minMetaDescriptionLength;
+        private int minH3Length;
+        private ObservableCollection<PluginMetadata> plugins;
+        private ObservableCollection<TargetKeyword> targetKeywords;
+        private int maxTitleLength;
+        private int minTitleLength;
+        private int pluginExecutionTimeout;
+        private int maxUrlLength;
+        private ObservableCollection<PageArea> duplicateContentAreas;
+        private int maxMetaDescriptionLength;
+        private ObservableCollection<StringItem> excludedKeywords;
 
         /// <summary>
         /// This is get-only and exposes the backing collection itself. Callers change the list in
@@ -41,7 +41,7 @@ namespace Prirodor.Libraries.Projects
         [ProjectSettingsGroup(ProjectSettingsGroup.Plugins)]
         [Display(Name = nameof(CommonResources.ProjectSettings_Plugins), ResourceType = typeof(CommonResources))]
         [XmlArray("plugins"), XmlArrayItem("i")]
-        public ObservableCollection<PluginMetadata> Plugins => ILLBFFCFPCCJMKDLJLPNJEEFHFDEKDCCAAIP;
+        public ObservableCollection<PluginMetadata> Plugins => plugins;
 
 
         /// <summary>
@@ -52,7 +52,7 @@ namespace Prirodor.Libraries.Projects
         [XmlElement("plugin-execution-timeout")]
         public int PluginExecutionTimeout
         {
-            get { return NLFLIBPAPMFALFDLJLFCFLPKPBHOGECKLFKN; }
+            get { return pluginExecutionTimeout; }
             // Every setter here follows the same order: skip when the value is unchanged, pass the
             // old and new value to TrackChange while the field still holds the old one, then
             // assign and notify. Swapping the first two steps would record the new value as both
@@ -61,17 +61,17 @@ namespace Prirodor.Libraries.Projects
             {
                 // An unchanged value returns early, so writing the same number again records no
                 // change and raises no PropertyChanged.
-                if (value != NLFLIBPAPMFALFDLJLFCFLPKPBHOGECKLFKN)
+                if (value != pluginExecutionTimeout)
                 {
-                    TrackChange(NLFLIBPAPMFALFDLJLFCFLPKPBHOGECKLFKN, value, nameof(PluginExecutionTimeout));
-                    NLFLIBPAPMFALFDLJLFCFLPKPBHOGECKLFKN = value;
+                    TrackChange(pluginExecutionTimeout, value, nameof(PluginExecutionTimeout));
+                    pluginExecutionTimeout = value;
                     OnPropertyChanged(nameof(PluginExecutionTimeout));
                 }
             }
         }
 
         [XmlIgnore]
-        internal bool HasPluginsEnabled => IncludePlugins && ILLBFFCFPCCJMKDLJLPNJEEFHFDEKDCCAAIP.Count > 0;
+        internal bool HasPluginsEnabled => IncludePlugins && plugins.Count > 0;
 
         #region events
         private void OnLinksCheckerDestinationTypesChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
@@ -137,11 +137,11 @@ namespace Prirodor.Libraries.Projects
         [ProjectSettingsGroup(ProjectSettingsGroup.SEO)]
         [Display(Name = nameof(CommonResources.ProjectSettings_TargetKeywords), ResourceType = typeof(CommonResources))]
         [XmlArray("target-keywords"), XmlArrayItem("i")]
-        public ObservableCollection<TargetKeyword> TargetKeywords => IPEPFHMKAKIPFOMMAPLEKGGOGMMHCMHGFAAC;
+        public ObservableCollection<TargetKeyword> TargetKeywords => targetKeywords;
         [ProjectSettingsGroup(ProjectSettingsGroup.SEO)]
         [Display(Name = nameof(CommonResources.ProjectSettings_DuplicateContentAreas), ResourceType = typeof(CommonResources))]
         [XmlArray("duplicate-content-areas"), XmlArrayItem("i")]
-        public ObservableCollection<PageArea> DuplicateContentAreas => OBINKBAFBMOLDFLJEBIPOJBMAEJDGLKAHPLL;
+        public ObservableCollection<PageArea> DuplicateContentAreas => duplicateContentAreas;
 
         /// <summary>
         /// SeoTips holds PluginMetadata items, the same item type as Plugins, and is saved under
@@ -150,7 +150,7 @@ namespace Prirodor.Libraries.Projects
         [ProjectSettingsGroup(ProjectSettingsGroup.SEO)]
         [Display(Name = nameof(CommonResources.ProjectSettings_SeoTips), ResourceType = typeof(CommonResources))]
         [XmlArray("seo-tips"), XmlArrayItem("i")]
-        public ObservableCollection<PluginMetadata> SeoTips => ANHAFHOFOJJAPIOLGJGBNLLFDCIEBLKLHNCN;
+        public ObservableCollection<PluginMetadata> SeoTips => seoTips;
 
         /// <summary>
         /// The limits below are plain ints, and their setters do no range checks. A minimum larger
@@ -161,13 +161,13 @@ namespace Prirodor.Libraries.Projects
         [XmlElement("seo-max-url")]
         public int MaxUrlLength
         {
-            get { return OAPHDLANENGJMADHAIMGEEPCKDEOLFNJPMON; }
+            get { return maxUrlLength; }
             set
             {
-                if (value != OAPHDLANENGJMADHAIMGEEPCKDEOLFNJPMON)
+                if (value != maxUrlLength)
                 {
-                    TrackChange(OAPHDLANENGJMADHAIMGEEPCKDEOLFNJPMON, value, nameof(MaxUrlLength));
-                    OAPHDLANENGJMADHAIMGEEPCKDEOLFNJPMON = value;
+                    TrackChange(maxUrlLength, value, nameof(MaxUrlLength));
+                    maxUrlLength = value;
                     OnPropertyChanged(nameof(MaxUrlLength));
                 }
             }
@@ -182,13 +182,13 @@ namespace Prirodor.Libraries.Projects
         [XmlElement("seo-min-title")]
         public int MinTitleLength
         {
-            get { return MMEMDICAENFDGLABCMDHNFIBAKDCHDBCMEJP; }
+            get { return minTitleLength; }
             set
             {
-                if (value != MMEMDICAENFDGLABCMDHNFIBAKDCHDBCMEJP)
+                if (value != minTitleLength)
                 {
-                    TrackChange(MMEMDICAENFDGLABCMDHNFIBAKDCHDBCMEJP, value, nameof(MinTitleLength));
-                    MMEMDICAENFDGLABCMDHNFIBAKDCHDBCMEJP = value;
+                    TrackChange(minTitleLength, value, nameof(MinTitleLength));
+                    minTitleLength = value;
                     OnPropertyChanged(nameof(MinTitleLength));
                 }
             }
@@ -199,13 +199,13 @@ namespace Prirodor.Libraries.Projects
         [XmlElement("seo-max-title")]
         public int MaxTitleLength
         {
-            get { return KNONKKGFPPOFBNFGPAMIIDIGMLCPLHDPDAFO; }
+            get { return maxTitleLength; }
             set
             {
-                if (value != KNONKKGFPPOFBNFGPAMIIDIGMLCPLHDPDAFO)
+                if (value != maxTitleLength)
                 {
-                    TrackChange(KNONKKGFPPOFBNFGPAMIIDIGMLCPLHDPDAFO, value, nameof(MaxTitleLength));
-                    KNONKKGFPPOFBNFGPAMIIDIGMLCPLHDPDAFO = value;
+                    TrackChange(maxTitleLength, value, nameof(MaxTitleLength));
+                    maxTitleLength = value;
                     OnPropertyChanged(nameof(MaxTitleLength));
                 }
             }
@@ -216,13 +216,13 @@ namespace Prirodor.Libraries.Projects
         [XmlElement("seo-min-meta-desc")]
         public int MinMetaDescriptionLength
         {
-            get { return FIFHGCDILPDODNHCMODPOKDENLPDGDACLNDF; }
+            get { return minMetaDescriptionLength; }
             set
             {
-                if (value != FIFHGCDILPDODNHCMODPOKDENLPDGDACLNDF)
+                if (value != minMetaDescriptionLength)
                 {
-                    TrackChange(FIFHGCDILPDODNHCMODPOKDENLPDGDACLNDF, value, nameof(MinMetaDescriptionLength));
-                    FIFHGCDILPDODNHCMODPOKDENLPDGDACLNDF = value;
+                    TrackChange(minMetaDescriptionLength, value, nameof(MinMetaDescriptionLength));
+                    minMetaDescriptionLength = value;
                     OnPropertyChanged(nameof(MinMetaDescriptionLength));
                 }
             }
@@ -233,13 +233,13 @@ namespace Prirodor.Libraries.Projects
         [XmlElement("seo-max-meta-desc")]
         public int MaxMetaDescriptionLength
         {
-            get { return OKGFGNOIDCEHOCHPLMFGPPIFOPPLHCGLNNJM; }
+            get { return maxMetaDescriptionLength; }
             set
             {
-                if (value != OKGFGNOIDCEHOCHPLMFGPPIFOPPLHCGLNNJM)
+                if (value != maxMetaDescriptionLength)
                 {
-                    TrackChange(OKGFGNOIDCEHOCHPLMFGPPIFOPPLHCGLNNJM, value, nameof(MaxMetaDescriptionLength));
-                    OKGFGNOIDCEHOCHPLMFGPPIFOPPLHCGLNNJM = value;
+                    TrackChange(maxMetaDescriptionLength, value, nameof(MaxMetaDescriptionLength));
+                    maxMetaDescriptionLength = value;
                     OnPropertyChanged(nameof(MaxMetaDescriptionLength));
                 }
             }
@@ -250,13 +250,13 @@ namespace Prirodor.Libraries.Projects
         [XmlElement("seo-min-h1")]
         public int MinH1Length
         {
-            get { return FCOHMMOKANMDGLNOHJCIHPCHCDPBNMMIBLNF; }
+            get { return minH1Length; }
             set
             {
-                if (value != FCOHMMOKANMDGLNOHJCIHPCHCDPBNMMIBLNF)
+                if (value != minH1Length)
                 {
-                    TrackChange(FCOHMMOKANMDGLNOHJCIHPCHCDPBNMMIBLNF, value, nameof(MinH1Length));
-                    FCOHMMOKANMDGLNOHJCIHPCHCDPBNMMIBLNF = value;
+                    TrackChange(minH1Length, value, nameof(MinH1Length));
+                    minH1Length = value;
                     OnPropertyChanged(nameof(MinH1Length));
                 }
             }
@@ -267,13 +267,13 @@ namespace Prirodor.Libraries.Projects
         [XmlElement("seo-max-h1")]
         public int MaxH1Length
         {
-            get { return DCCGIEGDAMKPOJHKNMHEEMLCLPGHFHJHLJJK; }
+            get { return maxH1Length; }
             set
             {
-                if (value != DCCGIEGDAMKPOJHKNMHEEMLCLPGHFHJHLJJK)
+                if (value != maxH1Length)
                 {
-                    TrackChange(DCCGIEGDAMKPOJHKNMHEEMLCLPGHFHJHLJJK, value, nameof(MaxH1Length));
-                    DCCGIEGDAMKPOJHKNMHEEMLCLPGHFHJHLJJK = value;
+                    TrackChange(maxH1Length, value, nameof(MaxH1Length));
+                    maxH1Length = value;
                     OnPropertyChanged(nameof(MaxH1Length));
                 }
             }
@@ -284,13 +284,13 @@ namespace Prirodor.Libraries.Projects
         [XmlElement("seo-min-h2")]
         public int MinH2Length
         {
-            get { return FBDLJBHDMOCABBMPMMOMCBDCDIJMJMCDLIFI; }
+            get { return minH2Length; }
             set
             {
-                if (value != FBDLJBHDMOCABBMPMMOMCBDCDIJMJMCDLIFI)
+                if (value != minH2Length)
                 {
-                    TrackChange(FBDLJBHDMOCABBMPMMOMCBDCDIJMJMCDLIFI, value, nameof(MinH2Length));
-                    FBDLJBHDMOCABBMPMMOMCBDCDIJMJMCDLIFI = value;
+                    TrackChange(minH2Length, value, nameof(MinH2Length));
+                    minH2Length = value;
                     OnPropertyChanged(nameof(MinH2Length));
                 }
             }
@@ -301,13 +301,13 @@ namespace Prirodor.Libraries.Projects
         [XmlElement("seo-max-h2")]
         public int MaxH2Length
         {
-            get { return AHOKFDHLEKIPPJJIDKHPODBAOGPMJADJBKBH; }
+            get { return maxH2Length; }
             set
             {
-                if (value != AHOKFDHLEKIPPJJIDKHPODBAOGPMJADJBKBH)
+                if (value != maxH2Length)
                 {
-                    TrackChange(AHOKFDHLEKIPPJJIDKHPODBAOGPMJADJBKBH, value, nameof(MaxH2Length));
-                    AHOKFDHLEKIPPJJIDKHPODBAOGPMJADJBKBH = value;
+                    TrackChange(maxH2Length, value, nameof(MaxH2Length));
+                    maxH2Length = value;
                     OnPropertyChanged(nameof(MaxH2Length));
                 }
             }
@@ -318,13 +318,13 @@ namespace Prirodor.Libraries.Projects
         [XmlElement("seo-min-h3")]
         public int MinH3Length
         {
-            get { return IDKPBOAMFBOALJCEOJMBFPMPJJPKKFOJNJCD; }
+            get { return minH3Length; }
             set
             {
-                if (value != IDKPBOAMFBOALJCEOJMBFPMPJJPKKFOJNJCD)
+                if (value != minH3Length)
                 {
-                    TrackChange(IDKPBOAMFBOALJCEOJMBFPMPJJPKKFOJNJCD, value, nameof(MinH3Length));
-                    IDKPBOAMFBOALJCEOJMBFPMPJJPKKFOJNJCD = value;
+                    TrackChange(minH3Length, value, nameof(MinH3Length));
+                    minH3Length = value;
                     OnPropertyChanged(nameof(MinH3Length));
                 }
             }
@@ -335,13 +335,13 @@ namespace Prirodor.Libraries.Projects
         [XmlElement("seo-max-h3")]
         public int MaxH3Length
         {
-            get { return BJJBLFJIDHJMFDDDNLNPEOGNCHGNDHLPHLGM; }
+            get { return maxH3Length; }
             set
             {
-                if (value != BJJBLFJIDHJMFDDDNLNPEOGNCHGNDHLPHLGM)
+                if (value != maxH3Length)
                 {
-                    TrackChange(BJJBLFJIDHJMFDDDNLNPEOGNCHGNDHLPHLGM, value, nameof(MaxH3Length));
-                    BJJBLFJIDHJMFDDDNLNPEOGNCHGNDHLPHLGM = value;
+                    TrackChange(maxH3Length, value, nameof(MaxH3Length));
+                    maxH3Length = value;
                     OnPropertyChanged(nameof(MaxH3Length));
                 }
             }
@@ -350,6 +350,6 @@ namespace Prirodor.Libraries.Projects
         [ProjectSettingsGroup(ProjectSettingsGroup.SEO)]
         [Display(Name = nameof(CommonResources.ProjectSettings_ExcludedKeywords), ResourceType = typeof(CommonResources))]
         [XmlArray("excluded-keywords"), XmlArrayItem("i")]
-        public ObservableCollection<StringItem> ExcludedKeywords => OOHIDHGBCOJMDIBCPMOLOHLAFMODMKIGGAAJ;
+        public ObservableCollection<StringItem> ExcludedKeywords => excludedKeywords;
     }
 }
