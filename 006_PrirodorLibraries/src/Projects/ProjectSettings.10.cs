@@ -158,7 +158,7 @@ namespace Prirodor.Libraries.Projects
 			this._exportToRawRelPath = true;
 			this.collectSpellcheckContentTypes = new ObservableCollection<SupportedContentType>();
 			this.ignoredTagsAndAttributes = new ObservableCollection<StringItem>();
-			this.KCLGFCEBIBMODLMOCEEJCJCBIFHIOPJHCBJE = new ObservableCollection<StringItem>();
+			this._urlNormalizationDirectoryIndexes = new ObservableCollection<StringItem>();
 			this.customHeaders = new ObservableCollection<CustomHeader>();
 			this.linksCheckerDestinationTypes = new ObservableCollection<DestinationType>();
 			this.linksCheckerResourceTypes = new ObservableCollection<ResourceType>();
@@ -175,8 +175,8 @@ namespace Prirodor.Libraries.Projects
 			this.seoTips = new ObservableCollection<PluginMetadata>();
 			this.duplicateContentAreas = new ObservableCollection<PageArea>();
 			this.excludedKeywords = new ObservableCollection<StringItem>();
-			this.NOMOICBDKFIHCIDPGEJDHHEAONPNPMHBFLKB = new ObservableCollection<StringItem>();
-			this.EBCDFDNMBDBAFILHGCDNLENNOMFEFBJNEJFJ = new ObservableCollection<StringItem>();
+			this._urlNormalizationRemovedVariables = new ObservableCollection<StringItem>();
+			this._semanticUrlDisallowedStatements = new ObservableCollection<StringItem>();
 			// Errors starts as an empty array rather than null, so readers can enumerate it
 			// without a null check.
 			this._errors = new ProjectSettingsError[0];

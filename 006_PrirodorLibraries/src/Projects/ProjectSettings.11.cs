@@ -281,9 +281,9 @@ namespace Prirodor.Libraries.Projects
             result.ignoredGlobalAttributesAndEvents = new ObservableCollection<StringItem>();
             result.linksCheckerExclusions = new ObservableCollection<StringItem>();
             result.excludedKeywords = new ObservableCollection<StringItem>();
-            result.NOMOICBDKFIHCIDPGEJDHHEAONPNPMHBFLKB = new ObservableCollection<StringItem>();
-            result.KCLGFCEBIBMODLMOCEEJCJCBIFHIOPJHCBJE = new ObservableCollection<StringItem>();
-            result.EBCDFDNMBDBAFILHGCDNLENNOMFEFBJNEJFJ = new ObservableCollection<StringItem>();
+            result._urlNormalizationRemovedVariables = new ObservableCollection<StringItem>();
+            result._urlNormalizationDirectoryIndexes = new ObservableCollection<StringItem>();
+            result._semanticUrlDisallowedStatements = new ObservableCollection<StringItem>();
             result.spellcheckTagExclusions = new ObservableCollection<SpellCheckTagExclusion>();
             // The new lists are empty at this point. Contents are copied only after every field
             // has its own collection, so no copy writes into a list shared with the source.

@@ -72,9 +72,9 @@ namespace Prirodor.Libraries.Projects
 			ignoredGlobalAttributesAndEvents.CollectionChanged += new NotifyCollectionChangedEventHandler(OnIgnoredGlobalAttributesAndEventsChanged);
 			linksCheckerExclusions.CollectionChanged += new NotifyCollectionChangedEventHandler(OnLinksCheckerExclusionsChanged);
 			excludedKeywords.CollectionChanged += new NotifyCollectionChangedEventHandler(ExcludedKeywordsCollectionChanged);
-			EBCDFDNMBDBAFILHGCDNLENNOMFEFBJNEJFJ.CollectionChanged += new NotifyCollectionChangedEventHandler(SemanticUrlDisallowedStatementsCollectionChanged);
-			NOMOICBDKFIHCIDPGEJDHHEAONPNPMHBFLKB.CollectionChanged += new NotifyCollectionChangedEventHandler(UrlNormalizationRemovedVariablesCollectionChanged);
-			KCLGFCEBIBMODLMOCEEJCJCBIFHIOPJHCBJE.CollectionChanged += new NotifyCollectionChangedEventHandler(OnUrlNormalizationDirectoryIndexesCollectionChanged);
+			_semanticUrlDisallowedStatements.CollectionChanged += new NotifyCollectionChangedEventHandler(SemanticUrlDisallowedStatementsCollectionChanged);
+			_urlNormalizationRemovedVariables.CollectionChanged += new NotifyCollectionChangedEventHandler(UrlNormalizationRemovedVariablesCollectionChanged);
+			_urlNormalizationDirectoryIndexes.CollectionChanged += new NotifyCollectionChangedEventHandler(OnUrlNormalizationDirectoryIndexesCollectionChanged);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -17,9 +17,9 @@ namespace Prirodor.Libraries.Projects
 {
     public partial class ProjectSettings : AChangeTracker, INotifyPropertyChanged, IDataErrorInfo
     {
-        private ObservableCollection<StringItem> EBCDFDNMBDBAFILHGCDNLENNOMFEFBJNEJFJ;
-        private ObservableCollection<StringItem> KCLGFCEBIBMODLMOCEEJCJCBIFHIOPJHCBJE;
-        private ObservableCollection<StringItem> NOMOICBDKFIHCIDPGEJDHHEAONPNPMHBFLKB;
+        private ObservableCollection<StringItem> _semanticUrlDisallowedStatements;
+        private ObservableCollection<StringItem> _urlNormalizationDirectoryIndexes;
+        private ObservableCollection<StringItem> _urlNormalizationRemovedVariables;
         private bool _analysisUrlsNormalization;
         private bool _checkSemanticUrl;
         private IUrlNormalizer _detailedUrlNormalizer;
@@ -160,7 +160,7 @@ namespace Prirodor.Libraries.Projects
         {
             get
             {
-                return EBCDFDNMBDBAFILHGCDNLENNOMFEFBJNEJFJ;
+                return _semanticUrlDisallowedStatements;
             }
         }
 
@@ -379,7 +379,7 @@ namespace Prirodor.Libraries.Projects
         {
             get
             {
-                return KCLGFCEBIBMODLMOCEEJCJCBIFHIOPJHCBJE;
+                return _urlNormalizationDirectoryIndexes;
             }
         }
 
@@ -391,7 +391,7 @@ namespace Prirodor.Libraries.Projects
         {
             get
             {
-                return NOMOICBDKFIHCIDPGEJDHHEAONPNPMHBFLKB;
+                return _urlNormalizationRemovedVariables;
             }
         }
 
