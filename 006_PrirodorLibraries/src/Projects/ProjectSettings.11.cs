@@ -32,7 +32,7 @@ namespace Prirodor.Libraries.Projects
     /// </summary>
     public partial class ProjectSettings : AChangeTracker, IDataErrorInfo
     {
-        private bool KDJCGLCDLANLLKDFDKLAHMFIAAHMLGOHMBDL;
+        private bool errorsChecked;
 
         #region Static Methods
 
@@ -218,7 +218,7 @@ namespace Prirodor.Libraries.Projects
         {
             // Once the check has run, the flag makes later calls return at once and leave Errors
             // unchanged.
-            if (this.KDJCGLCDLANLLKDFDKLAHMFIAAHMLGOHMBDL)
+            if (this.errorsChecked)
             {
                 return;
             }
@@ -240,7 +240,7 @@ namespace Prirodor.Libraries.Projects
 
             this.Errors = errors.ToArray();
             // The flag is set only after Errors holds the full result.
-            this.KDJCGLCDLANLLKDFDKLAHMFIAAHMLGOHMBDL = true;
+            this.errorsChecked = true;
         }
 
         /// <summary>

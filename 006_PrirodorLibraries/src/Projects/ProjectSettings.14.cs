@@ -102,7 +102,7 @@ namespace Prirodor.Libraries.Projects
 		{
 			// The flag is cleared before listeners run, so a handler that reads it already sees
 			// the changed state.
-			KDJCGLCDLANLLKDFDKLAHMFIAAHMLGOHMBDL = false;
+			errorsChecked = false;
 			PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
 			// Runs after PropertyChanged, so warning listeners are notified only once ordinary
 			// bindings have been told.
@@ -213,7 +213,7 @@ namespace Prirodor.Libraries.Projects
 		private void Validate(string propertyName)
 		{
 			// The errors found by CheckForErrors no longer hold once a value has changed.
-			KDJCGLCDLANLLKDFDKLAHMFIAAHMLGOHMBDL = false;
+			errorsChecked = false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
