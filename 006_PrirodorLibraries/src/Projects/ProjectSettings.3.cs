@@ -111,8 +111,8 @@ namespace Prirodor.Libraries.Projects {
                 // Values below 300 are raised to 300 before the comparison, so setting 0, a
                 // negative number or anything under 300 stores 300. If the field already holds
                 // 300, such a set records no change and raises no notification.
-                if (value < 300) {
-                    value = 300;
+                if (value < AnalysisHelper.MinimumIdleTime) {
+                    value = AnalysisHelper.MinimumIdleTime;
                 }
                 if (value != idleTime) {
                     TrackChange(idleTime, value, nameof(IdleTime));

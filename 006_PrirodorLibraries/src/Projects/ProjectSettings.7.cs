@@ -273,9 +273,9 @@ namespace Prirodor.Libraries.Projects
                 // Values below 300 are raised to 300 before the equality check, so setting 100
                 // stores 300. If the field is already 300, setting any smaller value records no
                 // change and raises no notification.
-                if (value < 300)
+                if (value < AnalysisHelper.MinimumIdleTime)
                 {
-                    value = 300;
+                    value = AnalysisHelper.MinimumIdleTime;
                 }
                 if (value != this.linksCheckerIdleTime)
 				{
