@@ -120,12 +120,11 @@ namespace Prirodor.Libraries.Projects
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void RaiseWarningsRelatedPropertyChanged(string propertyName)
 		{
-			var target = new { propertyName = propertyName };
 			var handler = WarningsRelatedPropertyChanged;
 			// The event fires only when the handler is subscribed and the name matches Item1.Name
 			// of an entry from that list; other property names raise nothing here, and a null name
 			// never matches.
-			if (handler != null && GetPropInfo().Any(i => i.Item1.Name == target.propertyName)) { handler(this, EventArgs.Empty); }
+			if (handler != null && GetPropInfo().Any(i => i.Item1.Name == propertyName)) { handler(this, EventArgs.Empty); }
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
