@@ -245,9 +245,9 @@ namespace Prirodor.Libraries.Projects
                     // everything below 'A', above 'z', and the gap between 'Z' and 'a', so
                     // "X-Foo_1" fails on '_' and '1'. Null names are skipped, and only the first
                     // offending name is put into the message.
-                    string duplicateCustomHeader = this.CustomHeaders.SelectMany(customHeader => new[] { customHeader.Key }).FirstOrDefault(headerName => headerName != null && headerName.Any(customHeaderCharacter => customHeaderCharacter != '-' && (customHeaderCharacter < 'A' || customHeaderCharacter > 'z' || customHeaderCharacter > 'Z' && customHeaderCharacter < 'a')));
-                    if (duplicateCustomHeader != null)
-                        return string.Format(CommonResources.ProjectSettings_Error_CustomHeaders, duplicateCustomHeader);
+                    string invalidHeaderName = this.CustomHeaders.SelectMany(customHeader => new[] { customHeader.Key }).FirstOrDefault(headerName => headerName != null && headerName.Any(customHeaderCharacter => customHeaderCharacter != '-' && (customHeaderCharacter < 'A' || customHeaderCharacter > 'z' || customHeaderCharacter > 'Z' && customHeaderCharacter < 'a')));
+                    if (invalidHeaderName != null)
+                        return string.Format(CommonResources.ProjectSettings_Error_CustomHeaders, invalidHeaderName);
                 }
                 // An empty query string is accepted, and only a non-empty one is validated.
                 if (columnName == ReflectionHelper.GetPropertyName(() => this.QueryString) && !string.IsNullOrEmpty(this.QueryString) && !NetHelper.IsValidUrlQuery(this.QueryString))
