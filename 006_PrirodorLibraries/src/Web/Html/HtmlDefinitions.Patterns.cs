@@ -4,16 +4,16 @@ using System.Text.RegularExpressions;
 namespace Prirodor.Libraries.Web.Html {
     public static partial class HtmlDefinitions {
 
-        internal static readonly Regex APMJBBOBDEGFCNBLPNDCLPJDMNPFNJACFHBO;
-        internal static readonly Regex PABADLHPFFJKEOGEACLHJDEFBKJDBDPOJMCA;
-        internal static readonly Regex CJMENPOPDHCGFALKGBNDKBPIJKOKKCFJNGBM;
-        internal static readonly Regex NNOBCDKAPJOGHMHGLKOEHCCOCGIICOJEOKKP;
-        internal static readonly Regex BMJAIHJKJDJGGODJDNKLNJDFGMJJNKMFENGJ;
-        internal static readonly Regex OJMOICOGPHENOBJHOKFJBHLPDPCDEKFLIAEL;
-        internal static readonly Regex HNICNLDNMFJIDFHMFLGHDBLMAAMGGFGBAIOF;
-        internal static readonly Regex DAIOHFGCBKMIFCCEINDKMLNNCPCCALCDAKMC;
-        internal static readonly Regex OAAJGOEMHPEBHGILPEALHFNHJLBPFKICGNIN;
-        internal static readonly Regex NDDBGCDKGGHDIHAFKMEPGKLGKHHKHEGJGHEC;
+        internal static readonly Regex HomePageRegex;
+        internal static readonly Regex SchemeJavascriptRegex;
+        internal static readonly Regex LinkRelRegex;
+        internal static readonly Regex SrcsetRegex;
+        internal static readonly Regex LengthRegex;
+        internal static readonly Regex ImageAlignOrBaselineRegex;
+        internal static readonly Regex ExtendedAlignRegex;
+        internal static readonly Regex ImageAlignRegex;
+        internal static readonly Regex LeftRightTopAlignRegex;
+        internal static readonly Regex CellAlignRegex;
 
         internal static Regex IdRegEx;
         internal static Regex VersionRegex;
@@ -51,27 +51,27 @@ namespace Prirodor.Libraries.Web.Html {
         /// </summary>
         static HtmlDefinitions() {
             #region Regexes
-            APMJBBOBDEGFCNBLPNDCLPJDMNPFNJACFHBO = new Regex(Common.TextHelper.HomePageRegex, RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.CultureInvariant);
+            HomePageRegex = new Regex(Common.TextHelper.HomePageRegex, RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.CultureInvariant);
             // Catches a scheme-like prefix immediately followed by ":javascript:" at the very
             // start of the value, ignoring case.
-            PABADLHPFFJKEOGEACLHJDEFBKJDBDPOJMCA = new Regex(@"^\w[\w\.\-]*\:javascript\:", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.CultureInvariant);
+            SchemeJavascriptRegex = new Regex(@"^\w[\w\.\-]*\:javascript\:", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.CultureInvariant);
             // The whole value must be one or more listed keywords separated by whitespace, so an
             // empty value or any unlisted word makes the match fail.
-            CJMENPOPDHCGFALKGBNDKBPIJKOKKCFJNGBM = new Regex(@"^(alternate|archives|associate|author|bookmark|canonical|categories|certificate|christmas-ornament|chrome|colophone|colorschememapping|confirmational|contact|copyright|enclosure|footnote|glossary|help|imprint|index|license|link| made|map|me|micropub|microsummary|moved|next|pingback|powered-by|previous|profile|publisher|search|service|start|stylesheet|subresource|success|temporary|terms_of_use|termination|timesheet|toc|translates|ugc|up|webmention)(\s+(alternate|archives|associate|author|bookmark|canonical|categories|certificate|christmas-ornament|chrome|colophone|colorschememapping|confirmational|contact|copyright|enclosure|footnote|glossary|help|imprint|index|license|link| made|map|me|micropub|microsummary|moved|next|pingback|powered-by|previous|profile|publisher|search|service|start|stylesheet|subresource|success|temporary|terms_of_use|termination|timesheet|toc|translates|ugc|up|webmention))*$", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.CultureInvariant);
+            LinkRelRegex = new Regex(@"^(alternate|archives|associate|author|bookmark|canonical|categories|certificate|christmas-ornament|chrome|colophone|colorschememapping|confirmational|contact|copyright|enclosure|footnote|glossary|help|imprint|index|license|link| made|map|me|micropub|microsummary|moved|next|pingback|powered-by|previous|profile|publisher|search|service|start|stylesheet|subresource|success|temporary|terms_of_use|termination|timesheet|toc|translates|ugc|up|webmention)(\s+(alternate|archives|associate|author|bookmark|canonical|categories|certificate|christmas-ornament|chrome|colophone|colorschememapping|confirmational|contact|copyright|enclosure|footnote|glossary|help|imprint|index|license|link| made|map|me|micropub|microsummary|moved|next|pingback|powered-by|previous|profile|publisher|search|service|start|stylesheet|subresource|success|temporary|terms_of_use|termination|timesheet|toc|translates|ugc|up|webmention))*$", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.CultureInvariant);
             // Accepts comma-separated entries, each an optional leading part ended by whitespace
             // and then a descriptor: digits plus w or h, or a number plus x. For example, "small
             // 300w,large 600w" matches.
-            NNOBCDKAPJOGHMHGLKOEHCCOCGIICOJEOKKP = new Regex(@"^((?<media>[^\,]*)\s+)?(?<descriptor>(\d+w)|(\d+h)|((\d+(\.\d+)?|\.\d+)x))(\,((?<media>[^\,]*)\s+)?(?<descriptor>(\d+w)|(\d+h)|((\d+(\.\d+)?|\.\d+)x)))*$", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.CultureInvariant);
+            SrcsetRegex = new Regex(@"^((?<media>[^\,]*)\s+)?(?<descriptor>(\d+w)|(\d+h)|((\d+(\.\d+)?|\.\d+)x))(\,((?<media>[^\,]*)\s+)?(?<descriptor>(\d+w)|(\d+h)|((\d+(\.\d+)?|\.\d+)x)))*$", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.CultureInvariant);
             // Requires a number directly followed by one unit, with no space or sign, so "12.5px"
             // and "50%" match, while "12.px" and "-3px" do not.
-            BMJAIHJKJDJGGODJDNKLNJDFGMJJNKMFENGJ = new Regex(@"^(\d+(\.\d+)?)(%|(cm|mm)|(in|pica|pt|px))$", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.CultureInvariant);
+            LengthRegex = new Regex(@"^(\d+(\.\d+)?)(%|(cm|mm)|(in|pica|pt|px))$", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.CultureInvariant);
             // Each keyword pattern is anchored at both ends, so the whole value must be exactly
             // one keyword.
-            OJMOICOGPHENOBJHOKFJBHLPDPCDEKFLIAEL = new Regex(@"^(baseline|bottom|left|middle|right|top)$", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.CultureInvariant);
-            HNICNLDNMFJIDFHMFLGHDBLMAAMGGFGBAIOF = new Regex(@"^(baseline|bottom|center|left|middle|right|stretch|top)$", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.CultureInvariant);
-            DAIOHFGCBKMIFCCEINDKMLNNCPCCALCDAKMC = new Regex(@"^(bottom|left|middle|right|top)$", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.CultureInvariant);
-            OAAJGOEMHPEBHGILPEALHFNHJLBPFKICGNIN = new Regex(@"^(left|right|top)$", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.CultureInvariant);
-            NDDBGCDKGGHDIHAFKMEPGKLGKHHKHEGJGHEC = new Regex(@"^(center|char|justify|left|right)$", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.CultureInvariant);
+            ImageAlignOrBaselineRegex = new Regex(@"^(baseline|bottom|left|middle|right|top)$", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.CultureInvariant);
+            ExtendedAlignRegex = new Regex(@"^(baseline|bottom|center|left|middle|right|stretch|top)$", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.CultureInvariant);
+            ImageAlignRegex = new Regex(@"^(bottom|left|middle|right|top)$", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.CultureInvariant);
+            LeftRightTopAlignRegex = new Regex(@"^(left|right|top)$", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.CultureInvariant);
+            CellAlignRegex = new Regex(@"^(center|char|justify|left|right)$", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.CultureInvariant);
             #endregion Regexes
             #region Tags collection init
             // These lists start empty and must be filled before any lookup can find a definition.
