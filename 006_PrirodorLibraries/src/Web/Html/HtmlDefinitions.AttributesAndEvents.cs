@@ -25,7 +25,7 @@ namespace Prirodor.Libraries.Web.Html
       #if !DEBUG
       [MethodImpl(MethodImplOptions.NoInlining)]
       #endif
-      private static void Initialize_0()
+      private static void DefineGlobalAttributes()
       {
          Attribute("title", WebBrowsers.All, "W3C Core attribute.").Lock();
          Attribute("style", WebBrowsers.All, "W3C Core attribute.").Lock();
@@ -53,7 +53,7 @@ namespace Prirodor.Libraries.Web.Html
       #if !DEBUG
       [MethodImpl(MethodImplOptions.NoInlining)]
       #endif
-      private static void Initialize_1()
+      private static void DefineGlobalEvents()
       {
          Event("onblur", HtmlEventType.Form, WebBrowsers.All, "After an element has lost focus.").Lock();
          Event("onchange", HtmlEventType.Form, WebBrowsers.All, "When contents have been changed and focus is lost.").Lock();
@@ -202,7 +202,7 @@ namespace Prirodor.Libraries.Web.Html
       #if !DEBUG
       [MethodImpl(MethodImplOptions.NoInlining)]
       #endif
-      private static void Finalize_0()
+      private static void VerifyAllLocked()
       {
          foreach (HtmlTagDefinition definition in Tags)
          {

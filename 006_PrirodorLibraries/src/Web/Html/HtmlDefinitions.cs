@@ -88,7 +88,7 @@ namespace Prirodor.Libraries.Web.Html
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Initialize()
         {
-            // A second call throws instead of being ignored, because the Initialize* steps append
+            // A second call throws instead of being ignored, because the Define* steps append
             // to the static lists and running them again would duplicate every entry.
             if (Initialized)
             {
@@ -97,8 +97,8 @@ namespace Prirodor.Libraries.Web.Html
             InitializePatterns();
             // Global attributes and events are filled before tags, presumably so tag definitions
             // can refer to them; the call to InitializePatterns comes first for the same reason.
-            Initialize_0();
-            Initialize_1();
+            DefineGlobalAttributes();
+            DefineGlobalEvents();
             DefineElements();
             Initialized = true;
         }
