@@ -5,7 +5,7 @@ namespace Prirodor.Libraries.Web.Html
 {
     public static partial class HtmlDefinitions
     {
-        private sealed partial class j
+        private sealed partial class HiddenAttributeSets
         {
             /// <summary>
             /// Each method fills only the collection passed as i and reads no other state. It does
