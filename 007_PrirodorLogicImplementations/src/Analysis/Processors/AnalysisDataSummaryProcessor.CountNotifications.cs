@@ -15,116 +15,53 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
         /// </summary>
         private void NotifyAllCountsChanged()
         {
-            // Every local in this method is assigned the same summary field, so all notifications
-            // go to a single object; the separate locals change nothing about which object is
-            // notified.
-            AnalysisDataSummary statusCodesSummary;
             // summary is dereferenced without a check, so calling this method while the field is
             // null throws on the first notification and none of the later counts are raised.
-            statusCodesSummary = _summary;
             // Each property name comes from a lambda rather than a string literal, so renaming a
             // property on AnalysisDataSummary updates this call or fails to compile instead of
             // silently raising a name that no binding listens for.
-            statusCodesSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.StatusCodesCount));
-            AnalysisDataSummary linksCheckerSummary;
-            linksCheckerSummary = _summary;
-            linksCheckerSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.LinksCheckerCount));
-            AnalysisDataSummary brokenLinksSummary;
-            brokenLinksSummary = _summary;
-            brokenLinksSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.BrokenLinksCount));
-            AnalysisDataSummary warningsSummary;
-            warningsSummary = _summary;
-            warningsSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.WarningsCount));
-            AnalysisDataSummary linksSummary;
-            linksSummary = _summary;
-            linksSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.LinksCount));
-            AnalysisDataSummary imagesSummary;
-            imagesSummary = _summary;
-            imagesSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.ImagesCount));
-            AnalysisDataSummary keywordsSummary;
-            keywordsSummary = _summary;
-            keywordsSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.KeywordsCount));
-            AnalysisDataSummary emailsSummary;
-            emailsSummary = _summary;
-            emailsSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.EmailsCount));
-            AnalysisDataSummary headingsSummary;
-            headingsSummary = _summary;
-            headingsSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.HeadingsCount));
-            AnalysisDataSummary resourceLinksSummary;
-            resourceLinksSummary = _summary;
-            resourceLinksSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.ResourceLinksCount));
-            AnalysisDataSummary metaTagsSummary;
-            metaTagsSummary = _summary;
-            metaTagsSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.MetaTagsCount));
-            AnalysisDataSummary scriptsSummary;
-            scriptsSummary = _summary;
-            scriptsSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.ScriptsCount));
-            AnalysisDataSummary duplicateContentSummary;
-            duplicateContentSummary = _summary;
-            duplicateContentSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.DuplicateContentCount));
-            AnalysisDataSummary seoTipsSummary;
-            seoTipsSummary = _summary;
-            seoTipsSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.SeoTipsCount));
-            AnalysisDataSummary spellcheckSummary;
-            spellcheckSummary = _summary;
-            spellcheckSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.SpellcheckCount));
-            AnalysisDataSummary stylesSummary;
-            stylesSummary = _summary;
-            stylesSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.StylesCount));
-            AnalysisDataSummary contentTypesSummary;
-            contentTypesSummary = _summary;
-            contentTypesSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.ContentTypesCount));
-            AnalysisDataSummary embeddedContentSummary;
-            embeddedContentSummary = _summary;
-            embeddedContentSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.EmbeddedContentCount));
-            AnalysisDataSummary dataExtractionSummary;
-            dataExtractionSummary = _summary;
-            dataExtractionSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.DataExtractionCount));
-            AnalysisDataSummary doctypesSummary;
-            doctypesSummary = _summary;
-            doctypesSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.DoctypesCount));
-            AnalysisDataSummary contentSizeSummary;
-            contentSizeSummary = _summary;
-            contentSizeSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.ContentSizeCount));
-            // From here on one local is reassigned before each call; it still refers to the same
-            // summary, so the reassignments have no effect on the outcome.
-            AnalysisDataSummary currentSummary;
-            currentSummary = _summary;
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.StatusCodesCount));
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.LinksCheckerCount));
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.BrokenLinksCount));
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.WarningsCount));
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.LinksCount));
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.ImagesCount));
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.KeywordsCount));
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.EmailsCount));
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.HeadingsCount));
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.ResourceLinksCount));
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.MetaTagsCount));
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.ScriptsCount));
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.DuplicateContentCount));
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.SeoTipsCount));
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.SpellcheckCount));
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.StylesCount));
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.ContentTypesCount));
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.EmbeddedContentCount));
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.DataExtractionCount));
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.DoctypesCount));
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.ContentSizeCount));
             // ContentSizeByPageCount is a separate property from ContentSizeCount above; each is
             // raised on its own, so a display bound to either one refreshes.
-            currentSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.ContentSizeByPageCount));
-            currentSummary = _summary;
-            currentSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.CertificatesCount));
-            currentSummary = _summary;
-            currentSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.DtdCount));
-            currentSummary = _summary;
-            currentSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.FormsCount));
-            currentSummary = _summary;
-            currentSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.HeadersCount));
-            currentSummary = _summary;
-            currentSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.CookiesCount));
-            currentSummary = _summary;
-            currentSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.DataUrlsCount));
-            currentSummary = _summary;
-            currentSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.DomainsInfoCount));
-            currentSummary = _summary;
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.ContentSizeByPageCount));
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.CertificatesCount));
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.DtdCount));
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.FormsCount));
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.HeadersCount));
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.CookiesCount));
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.DataUrlsCount));
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.DomainsInfoCount));
             // The group totals are raised after the individual counts, so a handler that reacts to
             // a group total runs after every individual count above has already been announced.
-            currentSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.GeneralGroupCount));
-            currentSummary = _summary;
-            currentSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.SeoGroupCount));
-            currentSummary = _summary;
-            currentSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.ContentGroupCount));
-            currentSummary = _summary;
-            currentSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.HttpGroupCount));
-            currentSummary = _summary;
-            currentSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.LoadGroupCount));
-            currentSummary = _summary;
-            currentSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.HtmlGroupCount));
-            currentSummary = _summary;
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.GeneralGroupCount));
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.SeoGroupCount));
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.ContentGroupCount));
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.HttpGroupCount));
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.LoadGroupCount));
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.HtmlGroupCount));
             // AllCount is raised last, after every individual count and group total. Keep it last
             // if a handler reads the other counts when this notification arrives.
-            currentSummary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.AllCount));
+            _summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName((AnalysisDataSummary s) => s.AllCount));
         }
     }
 }
