@@ -61,7 +61,7 @@ namespace Common
 			this.builder.AppendFormat("<item name=\"{0}\">", name);
 
 			//append item content
-			this.JKEOJHKFBMPFALPNPHONOGOLICBHBPPIJFEN(this.source, null);
+			this.AppendItemContent(this.source, null);
 
 			//close item and provider
 			this.builder.AppendFormat("</item>", name);

@@ -586,7 +586,7 @@ namespace Common
 		/// other objects as nested item elements. An object already written is not written again,
 		/// so reference cycles end; properties of the excluded types are left out.
 		/// </summary>
-		private void JKEOJHKFBMPFALPNPHONOGOLICBHBPPIJFEN(object value, string name)
+		private void AppendItemContent(object value, string name)
 		{
 			if (name != null)
 				this.builder.AppendFormat("<item name=\"{0}\">", EncodeName(name));
@@ -604,7 +604,7 @@ namespace Common
 					if (type == null || type.IsPrimitive || type.IsEnum || propertyValue is string || propertyValue is decimal || propertyValue is DateTime)
 						this.builder.AppendFormat("<property name=\"{0}\">{1}</property>", EncodeName(property.Name), EncodeValue(propertyValue));
 					else
-						this.JKEOJHKFBMPFALPNPHONOGOLICBHBPPIJFEN(propertyValue, property.Name);
+						this.AppendItemContent(propertyValue, property.Name);
 				}
 			}
 
