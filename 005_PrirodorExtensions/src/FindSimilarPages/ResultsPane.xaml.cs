@@ -92,7 +92,7 @@ namespace Prirodor.Extensions.FindSimilarPages
 			}
 		}
 
-		private void BothSelectedResults2MenuItem_Click(object sender, System.Windows.RoutedEventArgs e)
+		private void BothSelectedResultsMenuItem_Click(object sender, System.Windows.RoutedEventArgs e)
 		{
 		    var selectedItem = _dataGrid.SelectedItem as FindSimilarPagesResult;
 			if (selectedItem != null)
