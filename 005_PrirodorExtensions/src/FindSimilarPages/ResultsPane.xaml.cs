@@ -73,7 +73,7 @@ namespace Prirodor.Extensions.FindSimilarPages
 			}
 		}
 
-		private void SelectedResultMenuItemId(object sender, System.Windows.RoutedEventArgs e)
+		private void SelectedResult1MenuItem_Click(object sender, System.Windows.RoutedEventArgs e)
 		{
 			var selectedItem = _dataGrid.SelectedItem as FindSimilarPagesResult;
 			if (selectedItem != null)
