@@ -132,30 +132,30 @@ namespace Prirodor.Libraries.Http
 			{
 				// Lock-free add: the combined delegate is retried until no other thread has
 				// changed the field in between.
-				PropertyChangedEventHandler propertyChangedEventHandler = propertyChanged;
-				PropertyChangedEventHandler propertyChangedEventHandler2;
+				PropertyChangedEventHandler current = propertyChanged;
+				PropertyChangedEventHandler previous;
 				do
 				{
-					propertyChangedEventHandler2 = propertyChangedEventHandler;
-					PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)Delegate.Combine(propertyChangedEventHandler2, value);
-					propertyChangedEventHandler = System.Threading.Interlocked.CompareExchange(ref propertyChanged, value2, propertyChangedEventHandler2);
+					previous = current;
+					PropertyChangedEventHandler combined = (PropertyChangedEventHandler)Delegate.Combine(previous, value);
+					current = System.Threading.Interlocked.CompareExchange(ref propertyChanged, combined, previous);
 				}
-				while ((object)propertyChangedEventHandler != propertyChangedEventHandler2);
+				while ((object)current != previous);
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
 				// Same compare-and-retry loop as add, so a concurrent add and remove cannot lose a
 				// subscriber.
-				PropertyChangedEventHandler propertyChangedEventHandler = propertyChanged;
-				PropertyChangedEventHandler propertyChangedEventHandler2;
+				PropertyChangedEventHandler current = propertyChanged;
+				PropertyChangedEventHandler previous;
 				do
 				{
-					propertyChangedEventHandler2 = propertyChangedEventHandler;
-					PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)Delegate.Remove(propertyChangedEventHandler2, value);
-					propertyChangedEventHandler = System.Threading.Interlocked.CompareExchange(ref propertyChanged, value2, propertyChangedEventHandler2);
+					previous = current;
+					PropertyChangedEventHandler removed = (PropertyChangedEventHandler)Delegate.Remove(previous, value);
+					current = System.Threading.Interlocked.CompareExchange(ref propertyChanged, removed, previous);
 				}
-				while ((object)propertyChangedEventHandler != propertyChangedEventHandler2);
+				while ((object)current != previous);
 			}
 		}
 
