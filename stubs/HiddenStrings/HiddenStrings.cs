@@ -1,4 +1,4 @@
-// Stand-in for the product's hidden-string table (GUIDE §5): the product's own texts are not
+// Stand-in for the product's hidden-string table: the product's own texts are not
 // recovered here, so every number reads as empty text. It decodes nothing.
 namespace MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL
 {

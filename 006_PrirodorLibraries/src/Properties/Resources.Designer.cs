@@ -1,5 +1,5 @@
 // The texts of this part (names, header names, patterns and messages). The product's own
-// table is not in the repository; each entry holds the plain text its name gives (GUIDE §5).
+// table is not in the repository; each entry holds the plain text its name gives.
 namespace Prirodor.Libraries.Properties
 {
     using System.Globalization;

@@ -1,5 +1,5 @@
 // The texts of this part (file and column names and messages). The product's own table is not in
-// the repository; each entry holds the plain text its name gives (GUIDE §5).
+// the repository; each entry holds the plain text its name gives.
 namespace Prirodor.Logic.Properties
 {
     using System.Globalization;

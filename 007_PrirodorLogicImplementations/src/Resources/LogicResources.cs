@@ -1,6 +1,6 @@
 // The texts and bundled files of this part. The product's own table is not in the repository;
 // each text holds the plain text its name gives, and the files are plain copies of public data
-// (the public suffix list) or their plainest working form (GUIDE §5).
+// (the public suffix list) or their plainest working form.
 namespace Prirodor.Logic.Resources
 {
     using System.Globalization;

@@ -1,5 +1,5 @@
 // The bundled XML schemas: plainest working forms of the sitemap protocol's schemas and of the
-// W3C schemas they import (GUIDE §5).
+// W3C schemas they import.
 namespace Prirodor.Logic.Implementations.Xsd
 {
     using System.IO;
