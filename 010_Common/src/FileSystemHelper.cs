@@ -229,17 +229,15 @@ namespace Common
       // Directory.Delete call without the recursive flag only succeeds on an emptied folder; any
       // failure throws and leaves a partial delete.
       string[] filesRecursive = FileSystemHelper.GetFilesRecursive(directoryPath);
-      string[] array = filesRecursive;
-      for (int i = 0; i < array.Length; i++)
+      for (int i = 0; i < filesRecursive.Length; i++)
       {
-        string path = array[i];
+        string path = filesRecursive[i];
         File.Delete(path);
       }
       string[] directories = Directory.GetDirectories(directoryPath);
-      string[] array2 = directories;
-      for (int i = 0; i < array2.Length; i++)
+      for (int i = 0; i < directories.Length; i++)
       {
-        string path2 = array2[i];
+        string path2 = directories[i];
         Directory.Delete(path2, true);
       }
       Directory.Delete(directoryPath);
@@ -259,10 +257,9 @@ namespace Common
       // Same order as DeleteRecursive, but every single failure is ignored and the top folder
       // itself is kept.
       string[] filesRecursive = FileSystemHelper.GetFilesRecursive(directoryPath);
-      string[] array = filesRecursive;
-      for (int i = 0; i < array.Length; i++)
+      for (int i = 0; i < filesRecursive.Length; i++)
       {
-        string path = array[i];
+        string path = filesRecursive[i];
         try
         {
           File.Delete(path);
@@ -272,10 +269,9 @@ namespace Common
         }
       }
       string[] directories = Directory.GetDirectories(directoryPath);
-      string[] array2 = directories;
-      for (int i = 0; i < array2.Length; i++)
+      for (int i = 0; i < directories.Length; i++)
       {
-        string path2 = array2[i];
+        string path2 = directories[i];
         try
         {
           Directory.Delete(path2, true);
@@ -396,10 +392,9 @@ namespace Common
         throw new ArgumentEmptyException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2952));
       }
       List<string> list = new List<string>();
-      string[] array = filters;
-      for (int i = 0; i < array.Length; i++)
+      for (int i = 0; i < filters.Length; i++)
       {
-        string filter = array[i];
+        string filter = filters[i];
         // Each filter is searched separately through all subfolders, so a file matched by two
         // filters appears twice in the result.
         list.AddRange(Directory.GetFiles(directoryPath, filter, SearchOption.AllDirectories));
@@ -420,17 +415,15 @@ namespace Common
       }
       List<string> list = new List<string>();
       string[] files = Directory.GetFiles(directoryPath);
-      string[] array = files;
-      for (int i = 0; i < array.Length; i++)
+      for (int i = 0; i < files.Length; i++)
       {
-        string item = array[i];
+        string item = files[i];
         list.Add(item);
       }
       string[] directories = Directory.GetDirectories(directoryPath);
-      string[] array2 = directories;
-      for (int i = 0; i < array2.Length; i++)
+      for (int i = 0; i < directories.Length; i++)
       {
-        string subdirectoryPath = array2[i];
+        string subdirectoryPath = directories[i];
         // Depth-first: a folder's own files come before the files of its subfolders.
         list.AddRange(FileSystemHelper.GetFilesRecursive(subdirectoryPath));
       }
@@ -463,10 +456,9 @@ namespace Common
         Directory.CreateDirectory(destination);
       }
       string[] fileSystemEntries = Directory.GetFileSystemEntries(source);
-      string[] array = fileSystemEntries;
-      for (int i = 0; i < array.Length; i++)
+      for (int i = 0; i < fileSystemEntries.Length; i++)
       {
-        string text = array[i];
+        string text = fileSystemEntries[i];
         if (Directory.Exists(text))
         {
           FileSystemHelper.CopyDirectory(text, Path.Combine(destination, Path.GetFileName(text)));
@@ -521,10 +513,9 @@ namespace Common
       text = text.Replace('.', '_');
       text = text.Replace('/', '-');
       char[] reservedCharacters = FileSystemHelper.ReservedCharacters;
-      char[] array = reservedCharacters;
-      for (int i = 0; i < array.Length; i++)
+      for (int i = 0; i < reservedCharacters.Length; i++)
       {
-        char reservedChar = array[i];
+        char reservedChar = reservedCharacters[i];
         text = text.Replace(reservedChar, '_');
       }
       // Trailing characters are trimmed until the last one matches TextWithoutUnderscoreRegex;
