@@ -91,30 +91,30 @@ namespace Common
         throw new FileNotFoundException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2746), file);
       }
       // Only the first 4096 bytes are read; the length is capped before it is cast to int.
-      int num = (int)Math.Min(new FileInfo(file).Length, 4096L);
-      if (num > 4096)
+      int byteCount = (int)Math.Min(new FileInfo(file).Length, 4096L);
+      if (byteCount > 4096)
       {
-        num = 4096;
+        byteCount = 4096;
       }
       FileStream fileStream = File.OpenRead(file);
-      byte[] array = new byte[num];
-      // A single Read may return fewer than num bytes; any unread tail stays zero in the buffer
+      byte[] buffer = new byte[byteCount];
+      // A single Read may return fewer than byteCount bytes; any unread tail stays zero in the buffer
       // passed to FindMimeFromData.
-      fileStream.Read(array, 0, num);
+      fileStream.Read(buffer, 0, byteCount);
       fileStream.Close();
       IntPtr ppwzMimeOut;
       // The file path is passed as the URL hint so urlmon can weigh the extension with the sniffed
       // bytes; a nonzero HRESULT is turned into the matching managed exception.
-      int exceptionForHR = FileSystemHelper.FindMimeFromData(IntPtr.Zero, file, array, num, null, 0, out ppwzMimeOut, 0);
+      int exceptionForHR = FileSystemHelper.FindMimeFromData(IntPtr.Zero, file, buffer, byteCount, null, 0, out ppwzMimeOut, 0);
       if (exceptionForHR != 0)
       {
         throw Marshal.GetExceptionForHR(exceptionForHR);
       }
-      string result2 = Marshal.PtrToStringUni(ppwzMimeOut);
+      string mimeType = Marshal.PtrToStringUni(ppwzMimeOut);
       // The output string is allocated by urlmon with CoTaskMemAlloc, so it must be freed here
       // after it is copied into a managed string.
       Marshal.FreeCoTaskMem(ppwzMimeOut);
-      return result2;
+      return mimeType;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -128,24 +128,24 @@ namespace Common
       {
         throw new ArgumentEmptyException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(1098));
       }
-      int num = data.Length;
-      if (num > 4096)
+      int byteCount = data.Length;
+      if (byteCount > 4096)
       {
-        num = 4096;
+        byteCount = 4096;
       }
-      byte[] array = new byte[num];
-      Array.Copy(data, array, num);
+      byte[] buffer = new byte[byteCount];
+      Array.Copy(data, buffer, byteCount);
       IntPtr ppwzMimeOut;
       // No URL hint is passed here, so the result rests only on the first 4096 bytes of data,
       // copied into a buffer of exactly that size.
-      int exceptionForHR = FileSystemHelper.FindMimeFromData(IntPtr.Zero, null, array, num, null, 0, out ppwzMimeOut, 0);
+      int exceptionForHR = FileSystemHelper.FindMimeFromData(IntPtr.Zero, null, buffer, byteCount, null, 0, out ppwzMimeOut, 0);
       if (exceptionForHR != 0)
       {
         throw Marshal.GetExceptionForHR(exceptionForHR);
       }
-      string result2 = Marshal.PtrToStringUni(ppwzMimeOut);
+      string mimeType = Marshal.PtrToStringUni(ppwzMimeOut);
       Marshal.FreeCoTaskMem(ppwzMimeOut);
-      return result2;
+      return mimeType;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -237,8 +237,8 @@ namespace Common
       string[] directories = Directory.GetDirectories(directoryPath);
       for (int i = 0; i < directories.Length; i++)
       {
-        string path2 = directories[i];
-        Directory.Delete(path2, true);
+        string subdirectoryPath = directories[i];
+        Directory.Delete(subdirectoryPath, true);
       }
       Directory.Delete(directoryPath);
     }
@@ -271,10 +271,10 @@ namespace Common
       string[] directories = Directory.GetDirectories(directoryPath);
       for (int i = 0; i < directories.Length; i++)
       {
-        string path2 = directories[i];
+        string subdirectoryPath = directories[i];
         try
         {
-          Directory.Delete(path2, true);
+          Directory.Delete(subdirectoryPath, true);
         }
         catch
         {
@@ -458,15 +458,15 @@ namespace Common
       string[] fileSystemEntries = Directory.GetFileSystemEntries(source);
       for (int i = 0; i < fileSystemEntries.Length; i++)
       {
-        string text = fileSystemEntries[i];
-        if (Directory.Exists(text))
+        string entryPath = fileSystemEntries[i];
+        if (Directory.Exists(entryPath))
         {
-          FileSystemHelper.CopyDirectory(text, Path.Combine(destination, Path.GetFileName(text)));
+          FileSystemHelper.CopyDirectory(entryPath, Path.Combine(destination, Path.GetFileName(entryPath)));
         }
         else
         {
           // Existing files in the destination are overwritten.
-          File.Copy(text, Path.Combine(destination, Path.GetFileName(text)), true);
+          File.Copy(entryPath, Path.Combine(destination, Path.GetFileName(entryPath)), true);
         }
       }
     }
@@ -476,12 +476,12 @@ namespace Common
     {
       // A new GUID gives a name that does not clash with other temp folders; the folder is only
       // created when create is true.
-      string text = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+      string tempPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
       if (create)
       {
-        Directory.CreateDirectory(text);
+        Directory.CreateDirectory(tempPath);
       }
-      return text;
+      return tempPath;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -503,11 +503,11 @@ namespace Common
       {
         extension = extension.Substring(1, extension.Length - 1);
       }
-      string leftPart = uri.GetLeftPart(UriPartial.Scheme);
-      string leftPart2 = uri.GetLeftPart(UriPartial.Query);
+      string schemePrefix = uri.GetLeftPart(UriPartial.Scheme);
+      string addressWithQuery = uri.GetLeftPart(UriPartial.Query);
       // Takes the part of the address after the scheme up to and including the query, lowercased,
       // with the fragment left out.
-      string text = uri.Scheme + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3016) + leftPart2.Substring(leftPart.Length, leftPart2.Length - leftPart.Length).ToLowerInvariant();
+      string text = uri.Scheme + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3016) + addressWithQuery.Substring(schemePrefix.Length, addressWithQuery.Length - schemePrefix.Length).ToLowerInvariant();
       // Dots and slashes are replaced first so dots become underscores and path separators become
       // dashes before the remaining reserved characters are cleared.
       text = text.Replace('.', '_');
@@ -538,19 +538,19 @@ namespace Common
       {
         throw new FileNotFoundException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2746), path);
       }
-      byte[] array;
+      byte[] header;
       using (FileStream fileStream = File.Open(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
       {
-        array = fileStream.ReadStream(5, null);
+        header = fileStream.ReadStream(5, null);
       }
       // Files under 5 bytes are never treated as XML.
-      if (array.Length < 5)
+      if (header.Length < 5)
       {
         return false;
       }
       // The header bytes are decoded with the system's ANSI code page, not with any encoding the
       // file declares.
-      return TextHelper.IsXml(Encoding.Default.GetString(array));
+      return TextHelper.IsXml(Encoding.Default.GetString(header));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -562,8 +562,8 @@ namespace Common
       }
       // Returns the text from the last dot to the end; with no dot, LastIndexOf gives -1 and
       // Substring throws.
-      int num = filter.LastIndexOf('.');
-      return filter.Substring(num, filter.Length - num);
+      int dotIndex = filter.LastIndexOf('.');
+      return filter.Substring(dotIndex, filter.Length - dotIndex);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
