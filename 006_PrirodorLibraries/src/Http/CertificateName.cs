@@ -176,8 +176,7 @@ namespace Prirodor.Libraries.Http
 				return null;
 			}
 			CertificateName certificateName = new CertificateName();
-			string[] array2 = array;
-			foreach (string name2 in array2)
+			foreach (string name2 in array)
 			{
 				// Parts are trimmed before the prefix test, so "CN=x, O=y" still matches "O=" for
 				// a part the regex left whole.
