@@ -170,17 +170,17 @@ namespace Prirodor.Libraries.Http
 			}
 			// Split never returns an empty array for a non-empty input, so the length check below
 			// is a guard only.
-			string[] array = SeparatorRegex.Split(name);
-			if (array.Length == 0)
+			string[] parts = SeparatorRegex.Split(name);
+			if (parts.Length == 0)
 			{
 				return null;
 			}
 			CertificateName certificateName = new CertificateName();
-			foreach (string name2 in array)
+			foreach (string part in parts)
 			{
 				// Parts are trimmed before the prefix test, so "CN=x, O=y" still matches "O=" for
 				// a part the regex left whole.
-				string text = name2.Trim();
+				string text = part.Trim();
 				// Prefixes are compared case-sensitively, and a part with no recognised prefix is
 				// skipped without error.
 				if (text.StartsWith("C="))
@@ -210,14 +210,14 @@ namespace Prirodor.Libraries.Http
 				else if (text.StartsWith("OU="))
 				{
 					// Repeated OU parts are joined in order, so "OU=A,OU=B" gives "A, B".
-					string text2 = TextHelper.RemoveSurroundingQuotations(text.Substring(3, text.Length - 3));
+					string unit = TextHelper.RemoveSurroundingQuotations(text.Substring(3, text.Length - 3));
 					if (string.IsNullOrEmpty(certificateName.OrganizationUnit))
 					{
-						certificateName.OrganizationUnit = text2;
+						certificateName.OrganizationUnit = unit;
 					}
 					else
 					{
-						certificateName.OrganizationUnit = certificateName.OrganizationUnit + ", " + text2;
+						certificateName.OrganizationUnit = certificateName.OrganizationUnit + ", " + unit;
 					}
 				}
 			}
