@@ -408,32 +408,32 @@ namespace Prirodor.Libraries.Analysis {
 				return true;
 			}
 			string filterText = filterText_cache;
-			bool filtered2 = false;
+			bool textMatched = false;
 			if (Target.Has(TextItemsFilterTargets.Url)) {
-				filtered2 |= p.Url.ContainsIgnoreCase(filterText) || (p.ResponseUrl ?? string.Empty).ContainsIgnoreCase(filterText);
+				textMatched |= p.Url.ContainsIgnoreCase(filterText) || (p.ResponseUrl ?? string.Empty).ContainsIgnoreCase(filterText);
 			}
 			if (Target.Has(TextItemsFilterTargets.Title)) {
-				filtered2 |= (p.Title ?? string.Empty).ContainsIgnoreCase(filterText);
+				textMatched |= (p.Title ?? string.Empty).ContainsIgnoreCase(filterText);
 			}
 			if (Target.Has(TextItemsFilterTargets.Keywords)) {
-				filtered2 |= p.Seo.Keywords.Any((PageKeyword i) => (i.Keyword ?? string.Empty).ContainsIgnoreCase(filterText));
+				textMatched |= p.Seo.Keywords.Any((PageKeyword i) => (i.Keyword ?? string.Empty).ContainsIgnoreCase(filterText));
 			}
 			if (Target.Has(TextItemsFilterTargets.MetaTags)) {
-				filtered2 |= p.Html.MetaTags.Any((PageMetaTag i) => (i.Content ?? string.Empty).ContainsIgnoreCase(filterText));
+				textMatched |= p.Html.MetaTags.Any((PageMetaTag i) => (i.Content ?? string.Empty).ContainsIgnoreCase(filterText));
 			}
 			if (Target.Has(TextItemsFilterTargets.Images)) {
-				filtered2 |= p.Content.Images.Any((PageImage i) => (i.AlternateText ?? string.Empty).ContainsIgnoreCase(filterText) || (i.Url ?? string.Empty).ContainsIgnoreCase(filterText));
+				textMatched |= p.Content.Images.Any((PageImage i) => (i.AlternateText ?? string.Empty).ContainsIgnoreCase(filterText) || (i.Url ?? string.Empty).ContainsIgnoreCase(filterText));
 			}
 			if (Target.Has(TextItemsFilterTargets.Links)) {
-				filtered2 |= p.Content.Links.Any((PageLink i) => (i.Text ?? string.Empty).ContainsIgnoreCase(filterText) || (i.Url ?? string.Empty).ContainsIgnoreCase(filterText));
+				textMatched |= p.Content.Links.Any((PageLink i) => (i.Text ?? string.Empty).ContainsIgnoreCase(filterText) || (i.Url ?? string.Empty).ContainsIgnoreCase(filterText));
 			}
 			if (Target.Has(TextItemsFilterTargets.SourceCode)) {
-				filtered2 |= (p.SourceCode ?? string.Empty).ContainsIgnoreCase(filterText);
+				textMatched |= (p.SourceCode ?? string.Empty).ContainsIgnoreCase(filterText);
 			}
 			if (Target.Has(TextItemsFilterTargets.PlainText)) {
-				filtered2 |= (p.PlainText ?? string.Empty).ContainsIgnoreCase(filterText);
+				textMatched |= (p.PlainText ?? string.Empty).ContainsIgnoreCase(filterText);
 			}
-			return filtered2;
+			return textMatched;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		void DetailedResultsFilterInner() {
