@@ -518,25 +518,25 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 
 			// If present, suggestions.xml holds SiteRestriction items. Each one is cast to
 			// SkippedUrl and merged with the entries from skipped.xml.
-			var skippedEntry = stream.Entries.SingleOrDefault(i => i.FullName == "suggestions.xml");
+			var suggestionsEntry = stream.Entries.SingleOrDefault(i => i.FullName == "suggestions.xml");
 			var restrictions = new List<SiteRestriction>();
+			if (suggestionsEntry != null)
+			{
+				using (MemoryStream mem = new MemoryStream())
+				{
+					suggestionsEntry.Extract(mem);
+					restrictions.AddRange((SiteRestriction[])RestrictionsSerializer.Deserialize(mem));
+				}
+			}
+
+			var skippedEntry = stream.Entries.SingleOrDefault(i => i.FullName == "skipped.xml");
+			var skippedUrls = new List<SkippedUrl>();
 			if (skippedEntry != null)
 			{
 				using (MemoryStream mem = new MemoryStream())
 				{
 					skippedEntry.Extract(mem);
-					restrictions.AddRange((SiteRestriction[])RestrictionsSerializer.Deserialize(mem));
-				}
-			}
-
-			var skippedEntry2 = stream.Entries.SingleOrDefault(i => i.FullName == "skipped.xml");
-			var skipped2 = new List<SkippedUrl>();
-			if (skippedEntry2 != null)
-			{
-				using (MemoryStream mem = new MemoryStream())
-				{
-					skippedEntry2.Extract(mem);
-					skipped2.AddRange((SkippedUrl[])SkippedUrlsSerializer.Deserialize(mem));
+					skippedUrls.AddRange((SkippedUrl[])SkippedUrlsSerializer.Deserialize(mem));
 				}
 			}
 
@@ -649,7 +649,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 				factory.AddSkippedUrl((SkippedUrl)restriction);
 			}
 
-			foreach (var skipped in skipped2)
+			foreach (var skipped in skippedUrls)
 			{
 				factory.AddSkippedUrl(skipped);
 			}
