@@ -110,12 +110,12 @@ namespace Prirodor.Logic.Implementations.Analysis
                     try
                     {
                         response = netProvider.GetWebResponse(UrlLogSource.Analyzer, request);
-                        var res2 = AnalysisHelper.GetBytesData(response, null, settings.DownloadSpeedLimit);
+                        var download = AnalysisHelper.GetBytesData(response, null, settings.DownloadSpeedLimit);
                         // A failed read with no exception leaves data null; the item is still not
                         // marked CantLoad, but the size check below keeps it out of res.
-                        if (res2.Success)
+                        if (download.Success)
                         {
-                            data = res2.ContentBytes;
+                            data = download.ContentBytes;
                             // Only successful downloads are cached, so failures are retried on the
                             // next run.
                             resourcesCache.AddContentBytes(url, data);
