@@ -326,23 +326,23 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
             // Data URLs are stripped first so that base64 payloads cannot yield false address
             // matches.
-            string tmp1 = AnalysisHelper.ClearDataUrl(a.Page.SourceCode);
+            string source = AnalysisHelper.ClearDataUrl(a.Page.SourceCode);
             // Text and HTML pages are scanned as raw source. Other pages are scanned as extracted
             // plain text.
-            string tmp2 = a.Page.IsTextType || a.Page.IsHtml ? tmp1 : a.Page.PlainText;
+            string scanText = a.Page.IsTextType || a.Page.IsHtml ? source : a.Page.PlainText;
 
-            emails.AddRange(PlainToEmails(tmp2, a, true));
+            emails.AddRange(PlainToEmails(scanText, a, true));
 
             if (a.Page.IsHtml)
             {
-                tmp2 = WebUtility.HtmlDecode(tmp1);
+                scanText = WebUtility.HtmlDecode(source);
                 // The second pass scans the HTML-decoded source, so it also finds addresses
                 // written as character entities. Any address already found in the plain text is
                 // dropped, and repeats are collapsed, so only addresses that were hidden by entity
                 // encoding get marked Encrypted.
-                PageEmail[] array = PlainToEmails(tmp2, a, false).Where(i => !emails.Any(e => e.Email.Equals(i.Email))).DistinctBy(e => e.Email).ToArray();
-                array.ForEach(i => i.Encrypted = true);
-                emails.AddRange(array);
+                PageEmail[] encodedEmails = PlainToEmails(scanText, a, false).Where(i => !emails.Any(e => e.Email.Equals(i.Email))).DistinctBy(e => e.Email).ToArray();
+                encodedEmails.ForEach(i => i.Encrypted = true);
+                emails.AddRange(encodedEmails);
             }
 
             // Only addresses from the first pass can stay unencrypted, so they are the only ones
