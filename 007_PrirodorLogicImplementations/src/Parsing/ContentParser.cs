@@ -273,7 +273,7 @@ namespace Prirodor.Logic.Implementations.Parsing
       var stringBuilder = new StringBuilder();
 
       string currentXPath = null;
-      List<string> list2 = null;
+      List<string> groupTexts = null;
 
       // Groups consecutive fragments that share an XPath onto one line. For example, three
       // fragments at /html/body/p[1] followed by one at /html/body/p[2] give two lines, with the
@@ -282,18 +282,18 @@ namespace Prirodor.Logic.Implementations.Parsing
       {
         var tagText = list[i];
 
-        if (list2 != null)
+        if (groupTexts != null)
         {
           // A change of XPath closes the open group, and the current fragment then falls through
           // to be handled as a new entry.
           if (currentXPath != tagText.SourcePosition.XPath)
           {
-            stringBuilder.AppendLine(string.Join(" ", list2));
-            list2 = null;
+            stringBuilder.AppendLine(string.Join(" ", groupTexts));
+            groupTexts = null;
           }
           else
           {
-            list2.Add(tagText.FormattedText);
+            groupTexts.Add(tagText.FormattedText);
             continue;
           }
         }
@@ -306,15 +306,15 @@ namespace Prirodor.Logic.Implementations.Parsing
         }
         else
         {
-          list2 = new List<string>();
+          groupTexts = new List<string>();
           currentXPath = tagText.SourcePosition.XPath;
-          list2.Add(tagText.FormattedText);
+          groupTexts.Add(tagText.FormattedText);
         }
       }
 
       // Flushes a group still open when the list ends, which would otherwise be lost.
-      if (list2 != null)
-        stringBuilder.AppendLine(string.Join(" ", list2));
+      if (groupTexts != null)
+        stringBuilder.AppendLine(string.Join(" ", groupTexts));
 
       // Entities are decoded only after joining, so text such as "&amp;" comes out as "&" in the
       // final output.
