@@ -320,11 +320,11 @@ namespace Prirodor.Logic.Implementations.Plugins
 		public override PluginWrapper<TPlugin>[] GetPlugins<TPlugin>(IEnumerable<PluginMetadata> plugins)
 		{
 			var result = new List<PluginWrapper<TPlugin>>();
-			var array = plugins.ToArray();
-			result.AddRange(base.GetPlugins<TPlugin>(array));
+			var metadata = plugins.ToArray();
+			result.AddRange(base.GetPlugins<TPlugin>(metadata));
 			foreach (var package in GetInstalledPackages())
 			{
-				result.AddRange(package.GetPlugins<TPlugin>(array));
+				result.AddRange(package.GetPlugins<TPlugin>(metadata));
 			}
 			return result.ToArray();
 		}
