@@ -713,19 +713,19 @@ namespace DevComponents.WPF.Controls
                 r6 = 0.0;
 
             // Compute calculated path.
-            var num = 2.0 * r2 * Math.Sin(theta / 2.0);
-            var num2 = r2 * Math.Cos(theta / 2.0);
-            var num3 = 2.0 * r6 * Math.Sin(theta / 2.0);
-            var num4 = r6 * Math.Cos(theta / 2.0);
+            var outerChord = 2.0 * r2 * Math.Sin(theta / 2.0);
+            var outerChordDistance = r2 * Math.Cos(theta / 2.0);
+            var innerChord = 2.0 * r6 * Math.Sin(theta / 2.0);
+            var innerChordDistance = r6 * Math.Cos(theta / 2.0);
 
             // Set start and first line segment.
             var pathFigure = new PathFigure { IsClosed = true, IsFilled = true };
             // The chord is centered in the r2-wide box, with the arc top at y = 0. Using the
             // example above, the start is at about (11.7, 7.6).
-            double x = (r2 - num) / 2.0;
-            double y = r2 - num2;
+            double x = (r2 - outerChord) / 2.0;
+            double y = r2 - outerChordDistance;
             pathFigure.StartPoint = new Point(x, y);
-            x = x + num;
+            x = x + outerChord;
 
             // First arc segement towards outer edge.
             var segment = new ArcSegment();
@@ -736,14 +736,14 @@ namespace DevComponents.WPF.Controls
 
             pathFigure.Segments.Add(segment);
 
-            x = num3 + (r2 - num3) / 2.0;
-            y = y + num2 - num4;
+            x = innerChord + (r2 - innerChord) / 2.0;
+            y = y + outerChordDistance - innerChordDistance;
 
             // Line segment across from outer edge to inner edge.
             var lineSegment = new LineSegment();
             lineSegment.Point = new Point(x, y);
             pathFigure.Segments.Add(lineSegment);
-            x = x - num3;
+            x = x - innerChord;
 
             // Second arc segment towards starting point along inner edge.
             var segment2 = new ArcSegment();
