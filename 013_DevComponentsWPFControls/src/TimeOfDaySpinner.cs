@@ -240,17 +240,17 @@ namespace DevComponents.WPF.Controls
       // the time of the set only and is not re-run when Is24Hour changes.
       CoerceValueCallback valueCallback = (DependencyObject s, object v) =>
         {
-          int num = (int) v;
-          if (num < 0)
+          int hours = (int) v;
+          if (hours < 0)
             return (object) 0;
           if ((bool) s.GetValue(TimeOfDaySpinner.Is24HourProperty))
           {
-            if (num > 23)
+            if (hours > 23)
               return (object) 23;
           }
-          else if (num > 12)
+          else if (hours > 12)
             return (object) 12;
-          return (object) num;
+          return (object) hours;
         };
       TimeOfDaySpinner.HoursProperty = DependencyProperty.Register("Hours", typeof (int), typeof (TimeOfDaySpinner), (PropertyMetadata) new UIPropertyMetadata((object) 0, (PropertyChangedCallback) null, valueCallback));
       TimeOfDaySpinner.IsReadOnlyProperty = DependencyProperty.Register("IsReadOnly", typeof (bool), typeof (TimeOfDaySpinner), (PropertyMetadata) new UIPropertyMetadata((object) false));
@@ -448,17 +448,17 @@ namespace DevComponents.WPF.Controls
               this.UndoTextBoxChange(textBox, true);
               break;
             }
-            int result1 = text.ToNumber<int>((string) null);
+            int typedHours = text.ToNumber<int>((string) null);
             if (this.Is24Hour)
             {
-              if (result1 > 23)
+              if (typedHours > 23)
               {
                 this.UndoTextBoxChange(textBox, false);
                 break;
               }
               break;
             }
-            if (result1 > 12)
+            if (typedHours > 12)
             {
               this.UndoTextBoxChange(textBox, false);
               break;
@@ -475,8 +475,8 @@ namespace DevComponents.WPF.Controls
               this.UndoTextBoxChange(textBox, true);
               break;
             }
-            int result2 = text.ToNumber<int>((string) null);
-            if (result2 > 59)
+            int typedMinutes = text.ToNumber<int>((string) null);
+            if (typedMinutes > 59)
               this.UndoTextBoxChange(textBox, false);
             break;
           case "Seconds":
@@ -490,8 +490,8 @@ namespace DevComponents.WPF.Controls
               this.UndoTextBoxChange(textBox, true);
               break;
             }
-            int result3 = text.ToNumber<int>((string) null);
-            if (result3 > 59)
+            int typedSeconds = text.ToNumber<int>((string) null);
+            if (typedSeconds > 59)
             {
               this.UndoTextBoxChange(textBox, false);
               break;
@@ -500,32 +500,32 @@ namespace DevComponents.WPF.Controls
           // Typed text matching a designator ignoring case is replaced by the culture's exact
           // form, so the exact comparisons in UpdateValue and IncrementFocused succeed.
           case "AmPm":
-            string upper1 = text.ToUpper(CultureInfo.CurrentUICulture);
-            string upper2 = CultureInfo.CurrentUICulture.DateTimeFormat.AMDesignator.ToUpper(CultureInfo.CurrentUICulture);
-            string upper3 = CultureInfo.CurrentUICulture.DateTimeFormat.PMDesignator.ToUpper(CultureInfo.CurrentUICulture);
-            if (upper1 == upper2)
+            string typedUpper = text.ToUpper(CultureInfo.CurrentUICulture);
+            string amUpper = CultureInfo.CurrentUICulture.DateTimeFormat.AMDesignator.ToUpper(CultureInfo.CurrentUICulture);
+            string pmUpper = CultureInfo.CurrentUICulture.DateTimeFormat.PMDesignator.ToUpper(CultureInfo.CurrentUICulture);
+            if (typedUpper == amUpper)
             {
               textBox.Text = CultureInfo.CurrentUICulture.DateTimeFormat.AMDesignator;
               break;
             }
-            if (upper1 == upper3)
+            if (typedUpper == pmUpper)
             {
               textBox.Text = CultureInfo.CurrentUICulture.DateTimeFormat.PMDesignator;
               break;
             }
             // A partial entry is kept only while it is a substring of the AM or PM designator.
-            if (!upper2.Contains(upper1) && !upper3.Contains(upper1))
+            if (!amUpper.Contains(typedUpper) && !pmUpper.Contains(typedUpper))
             {
               this.UndoTextBoxChange(textBox, false);
               break;
             }
             // A single letter is expanded to the full designator only when the AM and PM
             // designators start with different letters, because otherwise one letter is ambiguous.
-            if (text.Length == 1 && !upper2.StartsWith(upper3.Substring(0, 1)))
+            if (text.Length == 1 && !amUpper.StartsWith(pmUpper.Substring(0, 1)))
             {
-              if (upper2.StartsWith(upper1))
+              if (amUpper.StartsWith(typedUpper))
                 textBox.Text = CultureInfo.CurrentUICulture.DateTimeFormat.AMDesignator;
-              else if (upper3.StartsWith(upper1))
+              else if (pmUpper.StartsWith(typedUpper))
                 textBox.Text = CultureInfo.CurrentUICulture.DateTimeFormat.PMDesignator;
               textBox.SelectionStart = textBox.Text.Length;
               textBox.SelectionLength = 0;
@@ -606,16 +606,16 @@ namespace DevComponents.WPF.Controls
         return;
       if (seconds < 0 || seconds >= 60)
         return;
-      object obj = this.Value;
+      object currentValue = this.Value;
       // The kind of the existing Value is kept. A TimeSpan stays a TimeSpan. Otherwise a DateTime
       // is built on the existing date, or on today's date when Value is null or not a DateTime.
-      if (obj is TimeSpan)
+      if (currentValue is TimeSpan)
       {
         this.Value = (object) new TimeSpan(hours, minutes, seconds);
       }
       else
       {
-        DateTime dateTime = obj is DateTime ? (DateTime) obj : DateTime.Now;
+        DateTime dateTime = currentValue is DateTime ? (DateTime) currentValue : DateTime.Now;
         this.Value = (object) new DateTime(dateTime.Year, dateTime.Month, dateTime.Day, hours, minutes, seconds);
       }
     }
