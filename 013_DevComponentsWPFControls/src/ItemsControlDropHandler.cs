@@ -600,7 +600,7 @@ namespace DevComponents.WPF.Controls
         {
             // hit tests don't quite work ... you need to test a bit away from the margin
             // based on if the move is ahead of behind.
-            var position2 = position;
+            var probePoint = position;
             int off = 0;
             System.Windows.UIElement retElement = null;
             // Hit tests right on a margin or gap between containers miss. The probe alternates
@@ -609,7 +609,7 @@ namespace DevComponents.WPF.Controls
             // a hit test returns nothing.
             while (retElement == null && Math.Abs(off) < 20)
             {
-                var result = System.Windows.Media.VisualTreeHelper.HitTest((System.Windows.Media.Visual)DropTarget, position2);
+                var result = System.Windows.Media.VisualTreeHelper.HitTest((System.Windows.Media.Visual)DropTarget, probePoint);
                 if (result == null)
                     break;
 
@@ -628,11 +628,11 @@ namespace DevComponents.WPF.Controls
                         off++;
                     if (Orientation == System.Windows.Controls.Orientation.Vertical)
                     {
-                        position2.Y += off;
+                        probePoint.Y += off;
                     }
                     else
                     {
-                        position2.X += off;
+                        probePoint.X += off;
                     }
                 }
             }
