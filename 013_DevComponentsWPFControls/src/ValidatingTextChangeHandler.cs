@@ -97,11 +97,11 @@ namespace DevComponents.WPF.Controls
         /// </summary>
         public static bool IsNumeric(string str, NumberStyles style, CultureInfo culture)
         {
-            double num;
+            double parsed;
             // The second parse runs only if the first fails. A null str becomes "0" after the
             // append, so null is reported as numeric.
-            return double.TryParse(str, style, culture, out num) ||
-                   double.TryParse(str + "0", style, culture, out num);
+            return double.TryParse(str, style, culture, out parsed) ||
+                   double.TryParse(str + "0", style, culture, out parsed);
         }
 
         #endregion
