@@ -623,14 +623,14 @@ namespace DevComponents.WPF.Controls
                 return;
             // The target never exceeds the number of items without a realized container: with 10
             // items and 8 realized, at most 2 are parked even though the cache size is 4.
-            int num = System.Math.Min(VirtualizedContainerCacheSize, this.ItemCountInternal - _RealizedContainers.Count);
-            if (_VirtualizedContainers.Count >= num)
+            int targetCount = System.Math.Min(VirtualizedContainerCacheSize, this.ItemCountInternal - _RealizedContainers.Count);
+            if (_VirtualizedContainers.Count >= targetCount)
                 return;
 
             // Spare containers are built from the first item, then prepared and cleared at once,
             // so they enter the cache as blank elements already in the panel.
             object firstItem = HostContainer.Items[0];
-            for (int i = _VirtualizedContainers.Count; i < num; i++)
+            for (int i = _VirtualizedContainers.Count; i < targetCount; i++)
             {
                 FrameworkElement container = HostContainer.GetContainerForItem(firstItem);
                 Panel.Children.Add(container);
