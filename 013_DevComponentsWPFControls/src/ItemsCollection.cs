@@ -632,9 +632,9 @@ namespace DevComponents.WPF.Controls
             }
             else
             {
-                object obj = list[index];
+                object removedItem = list[index];
                 list.RemoveAt(index);
-                OnCollectionChanged(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, new[] { obj }, index));
+                OnCollectionChanged(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, new[] { removedItem }, index));
             }
         }
 
