@@ -88,9 +88,9 @@ namespace DevComponents.WPF.Controls
             // stored hash codes.
             if (key1.IsAlive)
             {
-                var obj = key1.Item;
-                if(obj != null)
-                    return obj.Equals(key2.Item);
+                var item = key1.Item;
+                if(item != null)
+                    return item.Equals(key2.Item);
             }
             return key1.GetHashCode() == key2.GetHashCode();
         }
