@@ -11,10 +11,10 @@ namespace Common
 			// Sends the whole buffer in one request; data must not be null because its length is
 			// read first.
 			FtpWebRequest request = (FtpWebRequest)WebRequest.Create(url);
-			request.Method = (string)MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3376);
+			request.Method = MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3376);
 			request.Credentials = new NetworkCredential(user, password);
 			// ContentLength has to be set before GetRequestStream opens the upload.
-			request.ContentLength = (long)data.Length;
+			request.ContentLength = data.Length;
 			Stream requestStream = request.GetRequestStream();
 			requestStream.Write(data, 0, data.Length);
 			requestStream.Close();
