@@ -145,8 +145,7 @@ namespace Prirodor.Logic.Implementations.Analysis
 			{
 				// Whatever the catalogue returns goes straight back to the reader; the base class
 				// is not consulted here.
-				var stream = m_dtdFilesCatalog.ResolveEntity(absoluteUri);
-				return stream;
+				return m_dtdFilesCatalog.ResolveEntity(absoluteUri);
 			}
 
 			/// <summary>

@@ -276,8 +276,7 @@ namespace Prirodor.Logic.Implementations.Plugins
 		/// <inheritdoc />
 		public override PluginWrapper<TPlugin> GetPlugin<TPlugin>(string identifier)
 		{
-			var plugin = base.GetPlugin<TPlugin>(identifier) ?? GetInstalledPackages().Select(i => i.GetPlugin<TPlugin>(identifier)).FirstOrDefault(i => i != null);
-			return plugin;
+			return base.GetPlugin<TPlugin>(identifier) ?? GetInstalledPackages().Select(i => i.GetPlugin<TPlugin>(identifier)).FirstOrDefault(i => i != null);
 		}
 
 		/// <inheritdoc />
