@@ -113,8 +113,7 @@ namespace DevComponents.WPF.Controls
                 }
             }
                                              
-            var hsv = new HsvColor(h, s, max / 255.0);
-            return hsv;
+            return new HsvColor(h, s, max / 255.0);
         }
 
         /// <summary>

@@ -1536,8 +1536,7 @@ namespace DevComponents.WPF.Controls
             var resetBinding = new Binding("ResetCommand");
             resetMenuItem.SetBinding(MenuItem.CommandProperty, resetBinding);
 
-            var returnValue = new ContextMenu { Items = { resetMenuItem } };
-            return returnValue;
+            return new ContextMenu { Items = { resetMenuItem } };
         }
 
         #endregion

@@ -14,14 +14,12 @@ namespace DevComponents.WPF.Controls
 	{
 		public object Convert( object value, Type targetType, object parameter, CultureInfo culture )
 		{
-			var newValue = ReverseBrush( value as LinearGradientBrush ) ?? value;
-			return newValue;
+			return ReverseBrush( value as LinearGradientBrush ) ?? value;
 		}
 
 		public object ConvertBack( object value, Type targetType, object parameter, CultureInfo culture )
 		{
-			var newValue = ReverseBrush( value as LinearGradientBrush ) ?? value;
-			return newValue;
+			return ReverseBrush( value as LinearGradientBrush ) ?? value;
 		}
 
 		private static object ReverseBrush( LinearGradientBrush brush )
