@@ -85,7 +85,7 @@ namespace DevComponents.WPF.Controls
       }
       set
       {
-        this.SetCurrentValue(TimeOfDaySpinner.AmPmProperty, (object) value);
+        this.SetCurrentValue(TimeOfDaySpinner.AmPmProperty, value);
       }
     }
 
@@ -100,7 +100,7 @@ namespace DevComponents.WPF.Controls
       }
       set
       {
-        this.SetCurrentValue(TimeOfDaySpinner.ButtonVisibilityProperty, (object) value);
+        this.SetCurrentValue(TimeOfDaySpinner.ButtonVisibilityProperty, value);
       }
     }
 
@@ -116,7 +116,7 @@ namespace DevComponents.WPF.Controls
       }
       set
       {
-        this.SetCurrentValue(TimeOfDaySpinner.HoursProperty, (object) value);
+        this.SetCurrentValue(TimeOfDaySpinner.HoursProperty, value);
       }
     }
 
@@ -132,7 +132,7 @@ namespace DevComponents.WPF.Controls
       }
       set
       {
-        this.SetCurrentValue(TimeOfDaySpinner.IsReadOnlyProperty, (object) value);
+        this.SetCurrentValue(TimeOfDaySpinner.IsReadOnlyProperty, value);
       }
     }
 
@@ -147,7 +147,7 @@ namespace DevComponents.WPF.Controls
       }
       set
       {
-        this.SetCurrentValue(TimeOfDaySpinner.Is24HourProperty, (object) value);
+        this.SetCurrentValue(TimeOfDaySpinner.Is24HourProperty, value);
       }
     }
 
@@ -163,7 +163,7 @@ namespace DevComponents.WPF.Controls
       }
       set
       {
-        this.SetCurrentValue(TimeOfDaySpinner.MinutesProperty, (object) value);
+        this.SetCurrentValue(TimeOfDaySpinner.MinutesProperty, value);
       }
     }
 
@@ -179,7 +179,7 @@ namespace DevComponents.WPF.Controls
       }
       set
       {
-        this.SetCurrentValue(TimeOfDaySpinner.RepeatButtonStyleProperty, (object) value);
+        this.SetCurrentValue(TimeOfDaySpinner.RepeatButtonStyleProperty, value);
       }
     }
 
@@ -195,7 +195,7 @@ namespace DevComponents.WPF.Controls
       }
       set
       {
-        this.SetCurrentValue(TimeOfDaySpinner.SecondsProperty, (object) value);
+        this.SetCurrentValue(TimeOfDaySpinner.SecondsProperty, value);
       }
     }
 
@@ -210,7 +210,7 @@ namespace DevComponents.WPF.Controls
       }
       set
       {
-        this.SetValue(TimeOfDaySpinner.ShowSecondsProperty, (object) value);
+        this.SetValue(TimeOfDaySpinner.ShowSecondsProperty, value);
       }
     }
 
@@ -242,15 +242,15 @@ namespace DevComponents.WPF.Controls
         {
           int hours = (int) v;
           if (hours < 0)
-            return (object) 0;
+            return 0;
           if ((bool) s.GetValue(TimeOfDaySpinner.Is24HourProperty))
           {
             if (hours > 23)
-              return (object) 23;
+              return 23;
           }
           else if (hours > 12)
-            return (object) 12;
-          return (object) hours;
+            return 12;
+          return hours;
         };
       TimeOfDaySpinner.HoursProperty = DependencyProperty.Register("Hours", typeof (int), typeof (TimeOfDaySpinner), (PropertyMetadata) new UIPropertyMetadata((object) 0, (PropertyChangedCallback) null, valueCallback));
       TimeOfDaySpinner.IsReadOnlyProperty = DependencyProperty.Register("IsReadOnly", typeof (bool), typeof (TimeOfDaySpinner), (PropertyMetadata) new UIPropertyMetadata((object) false));
@@ -259,7 +259,7 @@ namespace DevComponents.WPF.Controls
       TimeOfDaySpinner.RepeatButtonStyleProperty = DependencyProperty.Register("RepeatButtonStyle", typeof (Style), typeof (TimeOfDaySpinner), (PropertyMetadata) new UIPropertyMetadata((PropertyChangedCallback) null));
       TimeOfDaySpinner.SecondsProperty = DependencyProperty.Register("Seconds", typeof (int), typeof (TimeOfDaySpinner), (PropertyMetadata) new UIPropertyMetadata((object) 0));
       TimeOfDaySpinner.ShowSecondsProperty = DependencyProperty.Register("ShowSeconds", typeof (bool), typeof (TimeOfDaySpinner), new PropertyMetadata((object) true));
-      object defaultValue = (object) null;
+      object defaultValue = null;
       // The metadata callback runs HandleValueChanged on every Value change, and OnPropertyChanged
       // calls it again for the same change. ValueChanged can therefore be raised more than once
       // per change.
@@ -409,7 +409,7 @@ namespace DevComponents.WPF.Controls
     /// </summary>
     protected virtual void OnValueChanged()
     {
-      RoutedEventArgs e = new RoutedEventArgs(TimeOfDaySpinner.ValueChangedEvent, (object) this);
+      RoutedEventArgs e = new RoutedEventArgs(TimeOfDaySpinner.ValueChangedEvent, this);
       this.RaiseEvent(e);
     }
 
@@ -611,12 +611,12 @@ namespace DevComponents.WPF.Controls
       // is built on the existing date, or on today's date when Value is null or not a DateTime.
       if (currentValue is TimeSpan)
       {
-        this.Value = (object) new TimeSpan(hours, minutes, seconds);
+        this.Value = new TimeSpan(hours, minutes, seconds);
       }
       else
       {
         DateTime dateTime = currentValue is DateTime ? (DateTime) currentValue : DateTime.Now;
-        this.Value = (object) new DateTime(dateTime.Year, dateTime.Month, dateTime.Day, hours, minutes, seconds);
+        this.Value = new DateTime(dateTime.Year, dateTime.Month, dateTime.Day, hours, minutes, seconds);
       }
     }
 
