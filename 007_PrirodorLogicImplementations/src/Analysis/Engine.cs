@@ -1184,7 +1184,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 	/// </summary>
 	private void StartAnalysis()
 	{
-		int limit = 1000;
+		int limit = AnalysisHelper.ExtensiveUrlsCountLimit;
 		int count = Analyzer.Project.UrlSource.ResultUrls.Count;
 		if (count > limit &&
 			!_optionsManager.GetBool(ApplicationOptions.DontShowExtensiveAnalysisWarningSettingKey))
