@@ -51,8 +51,8 @@ namespace DevComponents.WPF.Controls
                 do
                 {
                     comparand = initialValue;
-                    var value1 = (LocationChangingEventHandler)Delegate.Combine(comparand, value);
-                    initialValue = System.Threading.Interlocked.CompareExchange(ref _locationChanging, value1, comparand);
+                    var combined = (LocationChangingEventHandler)Delegate.Combine(comparand, value);
+                    initialValue = System.Threading.Interlocked.CompareExchange(ref _locationChanging, combined, comparand);
                 } while (initialValue != comparand);
             }
             // Same compare-and-swap loop as add; removing a handler that was never added leaves
@@ -64,8 +64,8 @@ namespace DevComponents.WPF.Controls
                 do
                 {
                     comparand = locationChanging;
-                    var value1 = (LocationChangingEventHandler)Delegate.Remove(comparand, value);
-                    locationChanging = System.Threading.Interlocked.CompareExchange(ref _locationChanging, value1, comparand);
+                    var remaining = (LocationChangingEventHandler)Delegate.Remove(comparand, value);
+                    locationChanging = System.Threading.Interlocked.CompareExchange(ref _locationChanging, remaining, comparand);
                 } while (locationChanging != comparand);
             }
         }
