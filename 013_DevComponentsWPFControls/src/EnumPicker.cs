@@ -518,20 +518,20 @@ namespace DevComponents.WPF.Controls
       if (Sort)
         Items.SortDescriptions.Add(new SortDescription("DisplayName", ListSortDirection.Ascending));
 
-      var value1 = Value;
+      var currentValue = Value;
 
       // Take care that only valid values are selected, otherwise set to default value.
-      if (value1 != null && !enumType.IsValidEnumValue(value1))
+      if (currentValue != null && !enumType.IsValidEnumValue(currentValue))
       {
         ClearValue(ValueProperty);
-        value1 = null;
+        currentValue = null;
       }
 
-      if (value1 == null && !IsNullable)
-        Value = value1 = enumType.DefaultValue();
+      if (currentValue == null && !IsNullable)
+        Value = currentValue = enumType.DefaultValue();
 
       // Mark all selected items
-      SelectItemsFromValue(value1);
+      SelectItemsFromValue(currentValue);
       UpdateDisplayValue();
 
       // Save display names
