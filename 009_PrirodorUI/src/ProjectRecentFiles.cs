@@ -58,8 +58,7 @@ namespace Prirodor.UI
             itemsControl.Items.Clear();
             if (array.Length != 0)
             {
-                string[] array2 = array;
-                foreach (string text in array2)
+                foreach (string text in array)
                 {
                     // The full path goes to the command parameter and the tooltip. The header
                     // shows only the file name, so two projects with the same name in different
