@@ -52,18 +52,18 @@ namespace Prirodor.UI
         /// </summary>
         private void FillRecentFiles(ItemsControl itemsControl, IEngine engine)
         {
-            string[] array = _recentFiles.GetRecentFiles(Settings.ProjectsRecent);
+            string[] recentFiles = _recentFiles.GetRecentFiles(Settings.ProjectsRecent);
             // Clearing first lets a change notification rebuild the whole menu without leaving
             // duplicate entries.
             itemsControl.Items.Clear();
-            if (array.Length != 0)
+            if (recentFiles.Length != 0)
             {
-                foreach (string text in array)
+                foreach (string filePath in recentFiles)
                 {
                     // The full path goes to the command parameter and the tooltip. The header
                     // shows only the file name, so two projects with the same name in different
                     // folders can look alike.
-                    ButtonDropDown buttonDropDown = new ButtonDropDown{Header = Path.GetFileName(text), Padding = new Thickness(4.0, 0.0, 0.0, 0.0), Command = engine.OpenProjectCommand, CommandParameter = text, ToolTip = text, Style = UIHelper.GetStyle(AppStyle.RibbonMediumButton)};
+                    ButtonDropDown buttonDropDown = new ButtonDropDown{Header = Path.GetFileName(filePath), Padding = new Thickness(4.0, 0.0, 0.0, 0.0), Command = engine.OpenProjectCommand, CommandParameter = filePath, ToolTip = filePath, Style = UIHelper.GetStyle(AppStyle.RibbonMediumButton)};
                     buttonDropDown.ContextMenu = new ContextMenu
                     {
                         Items =
@@ -72,7 +72,7 @@ namespace Prirodor.UI
                             {
                                 Header = CommonResources.Title_RemoveFromList, 
                                 Icon = VectorIcons.ToImage(VectorIcon.Tools, VectorIconSize.S16),
-                                Command = RemoveCommand, CommandParameter = text
+                                Command = RemoveCommand, CommandParameter = filePath
                             }
                         }
                     };
@@ -80,15 +80,15 @@ namespace Prirodor.UI
                     itemsControl.Items.Add(buttonDropDown);
                 }
                 itemsControl.Items.Add(new Separator {HorizontalAlignment = HorizontalAlignment.Stretch, HorizontalContentAlignment = HorizontalAlignment.Stretch, Margin = new Thickness(0.0), Padding = new Thickness(0.0)});
-                ButtonDropDown buttonDropDown2 = new ButtonDropDown
+                ButtonDropDown clearButton = new ButtonDropDown
                 {
                     Header = CommonResources.Title_ClearThisList, 
                     Image = VectorIcons.ToImage(VectorIcon.Tools, VectorIconSize.S16), 
                     Command = ClearCommand, 
                     Style = UIHelper.GetStyle(AppStyle.RibbonMediumButton)
                 };
-                ToolTipService.SetInitialShowDelay(buttonDropDown2, UIHelper.ToolTipInitialShowDelay);
-                itemsControl.Items.Add(buttonDropDown2);
+                ToolTipService.SetInitialShowDelay(clearButton, UIHelper.ToolTipInitialShowDelay);
+                itemsControl.Items.Add(clearButton);
             }
             else
             {
