@@ -152,12 +152,12 @@ namespace Prirodor.UI.Dialogs
             }
 
             UpdateInfo updateInfo;
-            bool dwg;
+            bool error;
 
-            var canUpdate = UpdateCheckDialog.CanUpdate(url, true, out updateInfo, out dwg);
+            var canUpdate = UpdateCheckDialog.CanUpdate(url, true, out updateInfo, out error);
 
             // Displays dialog with error message
-            if (dwg)
+            if (error)
             {
                 UpdateFailedDialog.Open();
                 return;
