@@ -76,10 +76,10 @@ namespace Prirodor.Base.Model
                     return;
                 }
             }
-            var element2 = (ScrollViewer)sender;
+            var senderScrollViewer = (ScrollViewer)sender;
             // Delta is positive when the wheel turns away from the user, so subtracting it moves
             // the view up; one notch of 120 gives 120 units.
-            element2.ScrollToVerticalOffset(element2.VerticalOffset - e.Delta);
+            senderScrollViewer.ScrollToVerticalOffset(senderScrollViewer.VerticalOffset - e.Delta);
             // Marking it handled stops the wheel from also reaching outer scroll viewers.
             e.Handled = true;
         }
