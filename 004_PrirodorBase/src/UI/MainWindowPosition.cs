@@ -42,9 +42,9 @@ namespace Prirodor.Base.UI
                 var me = window as ISplitWindow;
                 if (me != null)
                 {
-                    var left2 = registrySettings.GetKey<string>("LeftPart", "MainWindow");
+                    var leftPart = registrySettings.GetKey<string>("LeftPart", "MainWindow");
                     // An empty or missing pane value leaves that pane's width unchanged.
-                    if (!string.IsNullOrEmpty(left2)) me.LeftPart = (GridLength)Converter.ConvertFromString(left2);
+                    if (!string.IsNullOrEmpty(leftPart)) me.LeftPart = (GridLength)Converter.ConvertFromString(leftPart);
                     var right = registrySettings.GetKey<string>("RightPart", "MainWindow");
                     if (!string.IsNullOrEmpty(right)) me.RightPart = (GridLength)Converter.ConvertFromString(right);
                 }
