@@ -12,7 +12,7 @@ namespace Prirodor.UI.Converters
     /// <summary>
     /// Formats: the time alone for today, date and time otherwise.
     /// </summary>
-    private static class PrirodorToot
+    private static class Formats
     {
       public const string TimeOnlyFormat = @"hh\:mm";
       public const string DateTimeFormat = "g";
@@ -33,10 +33,10 @@ namespace Prirodor.UI.Converters
       // Compares against the local current date, so the format switches at local midnight.
       if (dateTime.Date == DateTime.Today)
       {
-        return dateTime.TimeOfDay.ToString (PrirodorToot.TimeOnlyFormat);
+        return dateTime.TimeOfDay.ToString (Formats.TimeOnlyFormat);
       }
 
-      return dateTime.ToString (PrirodorToot.DateTimeFormat);
+      return dateTime.ToString (Formats.DateTimeFormat);
     }
 
     public object ConvertBack (object value, Type targetType, object parameter, CultureInfo culture)
