@@ -67,9 +67,9 @@ namespace Prirodor.UI.DetailedViews
             if (a is Browser browser) NetHelper.OpenUrl(Page.Url, browser);
             else
             {
-                foreach (var browser2 in AppHelper.InstalledBrowsers)
+                foreach (var installedBrowser in AppHelper.InstalledBrowsers)
                 {
-                    NetHelper.OpenUrl(Page.Url, browser2);
+                    NetHelper.OpenUrl(Page.Url, installedBrowser);
                 }
             }
         }
