@@ -58,8 +58,8 @@ namespace Prirodor.UI.SummarizedViews
             _domainControl.Visibility = SelectedItem is DomainInfo ? Visibility.Visible : Visibility.Collapsed;
             _hostControl.Visibility = SelectedItem is HostInfo ? Visibility.Visible : Visibility.Collapsed;
 
-            var p=SelectedItem as DomainInfo;
-            if (p!=null)
+            var domain=SelectedItem as DomainInfo;
+            if (domain!=null)
             {
                 WpfHelper.SetupBinding(_domainControl, FrameworkElement.DataContextProperty, ReflectionHelper<DomainsSummarizedPane>.GetPath(i=>i.SelectedItem), this);
             }
@@ -67,8 +67,8 @@ namespace Prirodor.UI.SummarizedViews
             {
                 // An entry that is neither a domain nor a host leaves both detail controls
                 // unbound.
-                var p2=SelectedItem as HostInfo;
-                if (p2!=null)
+                var host=SelectedItem as HostInfo;
+                if (host!=null)
                 {
                     WpfHelper.SetupBinding(_hostControl, FrameworkElement.DataContextProperty, ReflectionHelper<DomainsSummarizedPane>.GetPath(i=>i.SelectedItem), this);
                 }
