@@ -90,8 +90,7 @@ namespace Prirodor.Base
     {
       // Only the inner Drawing is reused, so the image takes no brush-level settings such as
       // Stretch or Viewbox.
-      var result = new DrawingImage(){Drawing=outerBrush.Drawing};
-      return result;
+      return new DrawingImage(){Drawing=outerBrush.Drawing};
     }
         
     private Image CreateImage(DrawingBrush outerBrush)

@@ -104,8 +104,7 @@ namespace Prirodor.Base.Controls
         public IEnumerable FilteredItemsSource
 		{
 			get {
-                var res = GetValue(FilteredItemsSourceProperty) as IEnumerable;
-				return res;
+				return GetValue(FilteredItemsSourceProperty) as IEnumerable;
 			} 
 			set {
                 if (value == null)

@@ -41,8 +41,7 @@ namespace Prirodor.Base.Export
                     // Distinct keeps the first occurrence of each entry in file order and compares
                     // case-sensitively, so "Abc" and "abc" both stay.
                     var distinct = filtered.Distinct();
-                    var array = distinct.ToArray();
-                    return array;
+                    return distinct.ToArray();
                 })
                 .OnFinish(args => finishAction(args.Result))
                 .Run();

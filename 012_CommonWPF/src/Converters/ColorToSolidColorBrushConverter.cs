@@ -16,8 +16,7 @@ namespace Common.WPF.Converters
             // A null colour gives a null brush, not UnsetValue.
             if (value != null)
             {
-                var brush = new SolidColorBrush((Color)value);
-                return brush;
+                return new SolidColorBrush((Color)value);
             }
             return null;
         }
