@@ -360,16 +360,9 @@ namespace Prirodor.UI.Controls
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateGroupCheckBox(ProjectSettingsGroup group)
         {
-            // The parameter is wrapped in an anonymous object and only read through it in the
-            // lambdas below.
-            var hack = new
-            {
-                group
-            };
-
-            CheckBox checkBox = this._groupCheckBoxesCache[hack.@group];
-            int checkedCount = Properties.Where(i => i.Group == hack.@group).ToArray().Length;
-            int groupCount = this._allProperties.Where(i => i.Group == hack.@group).ToArray().Length;
+            CheckBox checkBox = this._groupCheckBoxesCache[group];
+            int checkedCount = Properties.Where(i => i.Group == group).ToArray().Length;
+            int groupCount = this._allProperties.Where(i => i.Group == group).ToArray().Length;
             using (new Suspend(b => this._updating = b))
             {
                 // Maps the count to three states, for example 0 of 5 gives false, 5 of 5 true and
