@@ -57,7 +57,7 @@ namespace Prirodor.Extensions.DocumentExport
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override WorkerResult<IAnalyzerExtensionResult[]> DoWork(WorkerStart<AnalyzerExtensionRun, IAnalyzerExtensionResult[]> start)
         {
-            DocumentExportSetup setup = ((DocumentExportSetup)(start.Parameter.Setup));
+            DocumentExportSetup setup = (DocumentExportSetup)start.Parameter.Setup;
             List<DocumentExportResult> results = new List<DocumentExportResult>();
             this.SetStart(((setup.PdfUrls.Count + setup.WordUrls.Count) 
                         + setup.ExcelUrls.Count));
@@ -83,7 +83,7 @@ namespace Prirodor.Extensions.DocumentExport
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override T CreateResult<T>(string url, params object[] args)
         {
-            return ((T)((object)(new DocumentExportResult(url, ((DocumentExportResultType)(args[0]))))));
+            return (T)(object)new DocumentExportResult(url, (DocumentExportResultType)args[0]);
         }
     }
 }

@@ -83,7 +83,7 @@ namespace Prirodor.Extensions.DocumentExport
                 do
                 {
                     previous = current;
-                    PropertyChangedEventHandler combined = ((PropertyChangedEventHandler)(System.Delegate.Combine(previous, value)));
+                    PropertyChangedEventHandler combined = (PropertyChangedEventHandler)System.Delegate.Combine(previous, value);
                     current = System.Threading.Interlocked.CompareExchange(ref this._propertyChanged, combined, previous);
                 }
                 while ((current != previous));
@@ -96,7 +96,7 @@ namespace Prirodor.Extensions.DocumentExport
                 do
                 {
                     previous = current;
-                    PropertyChangedEventHandler removed = ((PropertyChangedEventHandler)(System.Delegate.Remove(previous, value)));
+                    PropertyChangedEventHandler removed = (PropertyChangedEventHandler)System.Delegate.Remove(previous, value);
                     current = System.Threading.Interlocked.CompareExchange(ref this._propertyChanged, removed, previous);
                 }
                 while ((current != previous));

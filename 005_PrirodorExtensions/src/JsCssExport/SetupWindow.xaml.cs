@@ -35,7 +35,7 @@ namespace Prirodor.Extensions.JsCssExport
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return ((ProjectSettings)(this.GetValue(SettingsProperty)));
+                return (ProjectSettings)this.GetValue(SettingsProperty);
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
