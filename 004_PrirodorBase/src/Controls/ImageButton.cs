@@ -33,9 +33,9 @@ namespace Prirodor.Base.Controls
 		public object CommandParameter { get { return GetValue(CommandParameterProperty); } set { SetValue(CommandParameterProperty, value); } }
 		public IInputElement CommandTarget { get { return GetValue(CommandTargetProperty) as IInputElement; } set { SetValue(CommandTargetProperty, value); } }
 		public bool CanExecute { get { return (bool)GetValue(CanExecuteProperty); } set { SetValue(CanExecuteProperty, value); } }
-		public UI.VectorIcon Icon { get { return ((UI.VectorIcon)(GetValue(IconProperty))); } set { SetValue(IconProperty, value); } }
-		public double NormalOpacity { get { return ((double)(GetValue(NormalOpacityProperty))); } set { SetValue(NormalOpacityProperty, value); } }
-		public bool ExecuteOnPreviewMouseDown { get { return ((bool)(GetValue(ExecuteOnPreviewMouseDownProperty))); } set { SetValue(ExecuteOnPreviewMouseDownProperty, value); } }
+		public UI.VectorIcon Icon { get { return (UI.VectorIcon)GetValue(IconProperty); } set { SetValue(IconProperty, value); } }
+		public double NormalOpacity { get { return (double)GetValue(NormalOpacityProperty); } set { SetValue(NormalOpacityProperty, value); } }
+		public bool ExecuteOnPreviewMouseDown { get { return (bool)GetValue(ExecuteOnPreviewMouseDownProperty); } set { SetValue(ExecuteOnPreviewMouseDownProperty, value); } }
 		public event RoutedEventHandler MouseClick { add { AddHandler(MouseClickEvent, value); } remove { RemoveHandler(MouseClickEvent, value); } }
 		public event RoutedEventHandler PreviewMouseClick { add { AddHandler(PreviewMouseClickEvent, value); } remove { RemoveHandler(PreviewMouseClickEvent, value); } }
 
