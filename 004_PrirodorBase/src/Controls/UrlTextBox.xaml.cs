@@ -138,7 +138,7 @@ namespace Prirodor.Base.Controls
 		/// </summary>
 		public object Watermark
 		{
-			get { return (object)GetValue(WatermarkProperty); }
+			get { return GetValue(WatermarkProperty); }
 			set { SetValue(WatermarkProperty, value); }
 		}
 		#endregion

@@ -41,7 +41,7 @@ namespace Prirodor.UI.ResultControls
     /// </summary>
     public object Item
     {
-      get { return (object)GetValue(ItemProperty); }
+      get { return GetValue(ItemProperty); }
       set { SetValue(ItemProperty, value); }
     }
 

@@ -119,7 +119,7 @@ namespace Prirodor.UI.Ribbons
 
 		public object Item
 		{
-			get { return (object)GetValue(ItemProperty); }
+			get { return GetValue(ItemProperty); }
 			set { SetValue(ItemProperty, value); }
 		}
 
