@@ -117,7 +117,7 @@ namespace Prirodor.UI.Options {
             Window window = Window.GetWindow(this);
             // The trailing true is passed for each registration; the handler reads the current
             // value with GetBool rather than trusting a cached field.
-            base.OptionsManager.RegisterSettingChanged(window, ApplicationOptions.ContinuousDetailedResultsSettingKey, ((Action<OptionKey>)((OptionKey a) => {
+            base.OptionsManager.RegisterSettingChanged(window, ApplicationOptions.ContinuousDetailedResultsSettingKey, (OptionKey a) => {
                 // SuspendChanged is raised around the assignment so the setter's Changed call does
                 // not count this refresh as a user edit; it is lowered again after the key is
                 // removed.
@@ -127,19 +127,19 @@ namespace Prirodor.UI.Options {
                 // that came from the options manager itself.
                 base.ChangedValuesKeys.Remove(a);
                 SuspendChanged = false;
-            })), true);
-            base.OptionsManager.RegisterSettingChanged(window, ApplicationOptions.ContinuousSummarizedResultsSettingKey, ((Action<OptionKey>)((OptionKey a) => {
+            }, true);
+            base.OptionsManager.RegisterSettingChanged(window, ApplicationOptions.ContinuousSummarizedResultsSettingKey, (OptionKey a) => {
                 SuspendChanged = true;
                 this.ContinuousSummarizedResults = base.OptionsManager.GetBool(a);
                 base.ChangedValuesKeys.Remove(a);
                 SuspendChanged = false;
-            })), true);
-            base.OptionsManager.RegisterSettingChanged(window, ApplicationOptions.ContinuousSummarizedResultsCountsSettingKey, ((Action<OptionKey>)((OptionKey a) => {
+            }, true);
+            base.OptionsManager.RegisterSettingChanged(window, ApplicationOptions.ContinuousSummarizedResultsCountsSettingKey, (OptionKey a) => {
                 SuspendChanged = true;
                 this.ContinuousSummarizedResultsCounts = base.OptionsManager.GetBool(a);
                 base.ChangedValuesKeys.Remove(a);
                 SuspendChanged = false;
-            })), true);
+            }, true);
         }
     }
 }
