@@ -45,7 +45,7 @@ namespace Prirodor.Base.UI
     {
         public static readonly Type[] TooltipWithoutBubbleTypes;
         public static readonly eRibbonVisualStyle RibbonStyle = (eRibbonVisualStyle)9;
-        public static readonly DevComponents.WPF.Controls.VisualStyle VisualStyle = (DevComponents.WPF.Controls.VisualStyle)9;
+        public static readonly DevComponents.WPF.Controls.VisualStyle VisualStyle = DevComponents.WPF.Controls.VisualStyle.Office2016Colorful;
         public static readonly int ToolTipInitialShowDelay = 100;
         public static readonly int RibbonToolTipInitialShowDelay = 1000;
 
