@@ -34,7 +34,7 @@ namespace Prirodor.UI.Ribbons
 		private readonly Guid _homeTabId;
 		private Guid? _prevSelectedTabId;
 		private ObservableCollection<RibbonTab> _contextTabs;
-		private bool _IGNORESELECTIONCHANGED;
+		private bool _ignoreSelectionChanged;
 		private readonly Dictionary<Guid, int> _selectTabCounts;
 
 		private readonly ILicensesManager _licenseManager;
@@ -97,9 +97,9 @@ namespace Prirodor.UI.Ribbons
 					throw new Exception("Every primary RibbonTab has to have RibbonTab.Id property set.");
 			}
 
-			// TabChanged returns early while _IGNORESELECTIONCHANGED is set. Removing and adding
+			// TabChanged returns early while _ignoreSelectionChanged is set. Removing and adding
 			// tabs and setting SelectedItem here therefore never count as user selections.
-			using (new Suspend(val => this._IGNORESELECTIONCHANGED = val))
+			using (new Suspend(val => this._ignoreSelectionChanged = val))
 			{
 				if (newContextTab.Count > 0)
 				{
@@ -268,7 +268,7 @@ namespace Prirodor.UI.Ribbons
 
 		private void TabChanged(object sender, SelectionChangedEventArgs e)
 		{
-			if (this._IGNORESELECTIONCHANGED)
+			if (this._ignoreSelectionChanged)
 				return;
 
 			_prevSelectedTabId = GetTabId(SelectedTab);
