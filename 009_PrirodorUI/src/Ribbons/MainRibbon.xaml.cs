@@ -77,7 +77,7 @@ namespace Prirodor.UI.Ribbons
 			InitializeComponent();
 			UIHelper.ApplyScheme(this);
 
-			Loaded += WHENLOADED;
+			Loaded += OnLoaded;
 			_appHub.Windows.CollectionChanged += CurrentWorkspacesCollectionChanged;
 
 			// The home tab must stay the first item in the XAML.
@@ -176,7 +176,7 @@ namespace Prirodor.UI.Ribbons
 			}
 		}
 
-		void WHENLOADED(object sender, RoutedEventArgs e)
+		void OnLoaded(object sender, RoutedEventArgs e)
 		{
 			if (WpfHelper.IsInDesignMode(this)) return;
 
