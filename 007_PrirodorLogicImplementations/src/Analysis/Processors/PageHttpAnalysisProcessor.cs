@@ -26,9 +26,9 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 	[LicenseProvider(typeof(LicenseCore.LicenseEngineProvider))]
 	public class PageHttpAnalysisProcessor : BaseAnalysisProcessor, Libraries.Interfaces.Processors.IPageHttpAnalysisProcessor
 	{
-		private PageHttp HTTPANALYSIS;
-		private readonly IDomainHelper DOMAINHELPER;
-		private readonly IResourcesCache RESOURCESCACHE;
+		private PageHttp _pageHttp;
+		private readonly IDomainHelper _domainHelper;
+		private readonly IResourcesCache _resourcesCache;
 
 
 		//
@@ -43,8 +43,8 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
 		public PageHttpAnalysisProcessor(IDomainHelper domainHelper, IResourcesCache resourcesCache) : base()
 		{
-			DOMAINHELPER = domainHelper ?? throw new ArgumentNullException(nameof(domainHelper));
-			RESOURCESCACHE = resourcesCache ?? throw new ArgumentNullException(nameof(resourcesCache));
+			_domainHelper = domainHelper ?? throw new ArgumentNullException(nameof(domainHelper));
+			_resourcesCache = resourcesCache ?? throw new ArgumentNullException(nameof(resourcesCache));
 		}
 
 
@@ -56,32 +56,32 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 		{
 			// Each instance analyzes one target only; a second call throws instead of overwriting
 			// the first result.
-			if (HTTPANALYSIS != null) {
+			if (_pageHttp != null) {
 				throw new InvalidOperationException("[target] is already set.");
 			}
 
 			// The target is stored before the context is checked, so a null context still leaves
 			// the instance marked as used.
-			HTTPANALYSIS = target ?? throw new ArgumentNullException(nameof(target));
+			_pageHttp = target ?? throw new ArgumentNullException(nameof(target));
 			if (context == null) {
 				throw new ArgumentNullException(nameof(context));
 			}
 
-			HTTPANALYSIS.RequestUrl = new UrlInfo(context.Page.Uri);
-			HTTPANALYSIS.RequestUrl.UpdateDomain(DOMAINHELPER);
+			_pageHttp.RequestUrl = new UrlInfo(context.Page.Uri);
+			_pageHttp.RequestUrl.UpdateDomain(_domainHelper);
 
 			// ResponseUrl is only set when the page has a response URI; otherwise it stays as the
 			// target held it.
 			if (context.Page.ResponseUri != null) {
-				HTTPANALYSIS.ResponseUrl = new UrlInfo(context.Page.ResponseUri);
-				HTTPANALYSIS.ResponseUrl.UpdateDomain(DOMAINHELPER);
+				_pageHttp.ResponseUrl = new UrlInfo(context.Page.ResponseUri);
+				_pageHttp.ResponseUrl.UpdateDomain(_domainHelper);
 			}
 
-			HTTPANALYSIS.ProtocolVersionObj = context.Response.ProtocolVersion;
-			HTTPANALYSIS.CharacterSet = context.Response.CharacterSet;
-			HTTPANALYSIS.LastModified = context.Response.LastModified;
-			HTTPANALYSIS.Server = context.Response.Server;
-			HTTPANALYSIS.Method = context.Response.Method;
+			_pageHttp.ProtocolVersionObj = context.Response.ProtocolVersion;
+			_pageHttp.CharacterSet = context.Response.CharacterSet;
+			_pageHttp.LastModified = context.Response.LastModified;
+			_pageHttp.Server = context.Response.Server;
+			_pageHttp.Method = context.Response.Method;
 
 			// Certificate analysis runs first, so its warnings are raised before the URL warnings
 			// from StartHttpAnalysis.
@@ -102,12 +102,12 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 				return;
 			}
 
-			var CSHARP = new List<PageCookie>();
-			foreach (Cookie JAVA in AnalysisHelper.GetCookies(context.Page.Cookies)) {
-				CSHARP.Add(new PageCookie(JAVA));
+			var cookies = new List<PageCookie>();
+			foreach (Cookie cookie in AnalysisHelper.GetCookies(context.Page.Cookies)) {
+				cookies.Add(new PageCookie(cookie));
 			}
 
-			HTTPANALYSIS.Cookies = CSHARP.ToArray();
+			_pageHttp.Cookies = cookies.ToArray();
 		}
 
 
@@ -118,7 +118,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 		private void StartHeaderAnalysis(IAnalysisContext context)
 		{
 			if (context.Settings.IncludeHeaders) {
-				HTTPANALYSIS.Headers = AnalysisHelper.GetHeaders(context.Response.Headers);
+				_pageHttp.Headers = AnalysisHelper.GetHeaders(context.Response.Headers);
 			}
 		}
 
@@ -135,44 +135,44 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
 			// With no certificate on the service point, as for plain HTTP, nothing is recorded and
 			// no certificate warnings are raised.
-			X509Certificate TLSCERTIFICATE = context.Request.ServicePoint.Certificate;
-			if (TLSCERTIFICATE == null) {
+			X509Certificate x509Certificate = context.Request.ServicePoint.Certificate;
+			if (x509Certificate == null) {
 				return;
 			}
 
-			var TLSCERTIFICATE2 = new X509Certificate2(TLSCERTIFICATE);
-			Certificate CERTIFICATE;
+			var x509Certificate2 = new X509Certificate2(x509Certificate);
+			Certificate certificate;
 
 			// Certificates are shared through the cache by thumbprint, so one parsed Certificate
 			// can back many pages.
-			if (RESOURCESCACHE.GetCertificate(TLSCERTIFICATE2.Thumbprint, out ICertificate TLSCERTIFICATECOMMON)) {
-				CERTIFICATE = (Certificate)TLSCERTIFICATECOMMON;
+			if (_resourcesCache.GetCertificate(x509Certificate2.Thumbprint, out ICertificate cachedCertificate)) {
+				certificate = (Certificate)cachedCertificate;
 			} else {
-				CERTIFICATE = new Certificate();
-				CERTIFICATE.Parse(TLSCERTIFICATE2, true);
-				RESOURCESCACHE.AddCertificate(CERTIFICATE);
+				certificate = new Certificate();
+				certificate.Parse(x509Certificate2, true);
+				_resourcesCache.AddCertificate(certificate);
 			}
 
-			HTTPANALYSIS.Certificate = CERTIFICATE;
+			_pageHttp.Certificate = certificate;
 			if (context.Settings.IncludeWarnings) {
-				if (context.Settings.IsEnabled(WarningCode.CertificateNotValid) && !HTTPANALYSIS.Certificate.Valid) {
+				if (context.Settings.IsEnabled(WarningCode.CertificateNotValid) && !_pageHttp.Certificate.Valid) {
 					context.OnWarning(new AnalysisWarning(WarningCode.CertificateNotValid));
 				}
-				if (context.Settings.IsEnabled(WarningCode.CertificateIsSelfSigned) && HTTPANALYSIS.Certificate.SelfSigned) {
+				if (context.Settings.IsEnabled(WarningCode.CertificateIsSelfSigned) && _pageHttp.Certificate.SelfSigned) {
 					context.OnWarning(new AnalysisWarning(WarningCode.CertificateIsSelfSigned));
 				}
 				if (context.Settings.IsEnabled(WarningCode.CertificateHasWeakSignatureAlgorithm)
-					&& HTTPANALYSIS.Certificate.SignatureAlgorithm.StartsWith("sha1", StringComparison.OrdinalIgnoreCase)) {
+					&& _pageHttp.Certificate.SignatureAlgorithm.StartsWith("sha1", StringComparison.OrdinalIgnoreCase)) {
 					context.OnWarning(new AnalysisWarning(WarningCode.CertificateHasWeakSignatureAlgorithm, CommonResources.WarningText_CertificateUsesSHA1));
 				}
 				if (context.Settings.IsEnabled(WarningCode.CertificateExpiresAfterDays)) {
 					// Days left are rounded up against today's date; with 2.3 days to expiry this
 					// gives 3, and any part of a day counts as a full one.
-					double TALLY = Math.Ceiling((HTTPANALYSIS.Certificate.ExpiresOn - DateTime.Today).TotalDays);
+					double daysLeft = Math.Ceiling((_pageHttp.Certificate.ExpiresOn - DateTime.Today).TotalDays);
 					// Negative values mean already expired and raise no expiry warning; the limit
 					// is inclusive.
-					if (TALLY >= 0 && TALLY <= context.Settings.GetLimit(WarningCode.CertificateExpiresAfterDays)) {
-						context.OnWarning(new AnalysisWarning(WarningCode.CertificateExpiresAfterDays, CommonResources.WarningText_CertificateExpiresAfterDays, TALLY));
+					if (daysLeft >= 0 && daysLeft <= context.Settings.GetLimit(WarningCode.CertificateExpiresAfterDays)) {
+						context.OnWarning(new AnalysisWarning(WarningCode.CertificateExpiresAfterDays, CommonResources.WarningText_CertificateExpiresAfterDays, daysLeft));
 					}
 				}
 			}
@@ -202,16 +202,16 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 		{
 			// One buffer serves both checks, so the query check receives whatever the path check
 			// left in it.
-			char[] UNSAFECHARS = null;
+			char[] unsafeChars = null;
 			if (context.Settings.IsEnabled(WarningCode.UrlPathContainsUnsafeCharacters)
-				&& Common.NetHelper.UrlPathContainsUnsafeCharacters(url, out UNSAFECHARS)) {
+				&& Common.NetHelper.UrlPathContainsUnsafeCharacters(url, out unsafeChars)) {
 				context.OnWarning(new AnalysisWarning(WarningCode.UrlPathContainsUnsafeCharacters,
-					CommonResources.WarningText_UrlPathUnsafeCharacters, string.Concat(UNSAFECHARS)) { CustomUrl = url });
+					CommonResources.WarningText_UrlPathUnsafeCharacters, string.Concat(unsafeChars)) { CustomUrl = url });
 			}
 			if (context.Settings.IsEnabled(WarningCode.UrlQueryContainsUnsafeCharacters)
-				&& Common.NetHelper.UrlQueryContainsUnsafeCharacters(url, out UNSAFECHARS)) {
+				&& Common.NetHelper.UrlQueryContainsUnsafeCharacters(url, out unsafeChars)) {
 				context.OnWarning(new AnalysisWarning(WarningCode.UrlQueryContainsUnsafeCharacters,
-					CommonResources.WarningText_UrlQueryUnsafeCharacters, string.Concat(UNSAFECHARS)) { CustomUrl = url });
+					CommonResources.WarningText_UrlQueryUnsafeCharacters, string.Concat(unsafeChars)) { CustomUrl = url });
 			}
 		}
 	}
