@@ -25,8 +25,8 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 	[LicenseProvider(typeof(LicenseCore.LicenseEngineProvider))]
 	public class PageLoadAnalysisProcessor : BaseAnalysisProcessor, Libraries.Interfaces.Processors.IPageLoadAnalysisProcessor
 	{
-		private PageLoad LOAD;
-		private readonly ICodeMinifier CODEMINIFIER;
+		private PageLoad _pageLoad;
+		private readonly ICodeMinifier _codeMinifier;
 
 
 		//
@@ -41,7 +41,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
 		public PageLoadAnalysisProcessor(ICodeMinifier codeMinifier) : base()
 		{
-			CODEMINIFIER = codeMinifier ?? throw new ArgumentNullException(nameof(codeMinifier));
+			_codeMinifier = codeMinifier ?? throw new ArgumentNullException(nameof(codeMinifier));
 		}
 
 
@@ -51,18 +51,18 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
 		public void Analyze(PageLoad target, IAnalysisContext context)
 		{
-			if (LOAD != null) {
+			if (_pageLoad != null) {
 				throw new InvalidOperationException("[target] is already set.");
 			}
 
 			// As with the HTTP processor, the target is kept before the context is validated, so a
 			// null context still uses up the instance.
-			LOAD = target ?? throw new ArgumentNullException(nameof(target));
+			_pageLoad = target ?? throw new ArgumentNullException(nameof(target));
 			if (context == null) {
 				throw new ArgumentNullException(nameof(context));
 			}
 
-			// Minification must run before StartLoadAnalysis, which reads LOAD.Minification for
+			// Minification must run before StartLoadAnalysis, which reads _pageLoad.Minification for
 			// its warning.
 			StartContentSizeAnalysis(context);
 			StartLoadTimeAnalysis(context);
@@ -79,7 +79,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 		private void StartMinificationAnalysis(IAnalysisContext context)
 		{
 			if (context.Settings.IncludeMinification && context.Page.IsHtml && (!string.IsNullOrEmpty(context.Page.SourceCode))) {
-				LOAD.Minification = AnalysisHelper.CreateMinificationResult(CODEMINIFIER, context.Page.Url, context.Page.SourceCode, CodeMinifyLanguage.Html, context.Page.Encoding);
+				_pageLoad.Minification = AnalysisHelper.CreateMinificationResult(_codeMinifier, context.Page.Url, context.Page.SourceCode, CodeMinifyLanguage.Html, context.Page.Encoding);
 			}
 		}
 
@@ -93,12 +93,12 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 			if (!context.Settings.IncludeContentSize) {
 				return;
 			}
-			LOAD.ContentSize = new PageContentSize();
-			LOAD.ContentSize.SourceCode = context.Page.DownloadedContentLength;
-			LOAD.ContentSize.Total = context.Page.DownloadedContentLength;
+			_pageLoad.ContentSize = new PageContentSize();
+			_pageLoad.ContentSize.SourceCode = context.Page.DownloadedContentLength;
+			_pageLoad.ContentSize.Total = context.Page.DownloadedContentLength;
 			// With the links checker on, the size holds only the page source so far and is marked
 			// Incomplete.
-			LOAD.ContentSize.State = context.Settings.IncludeLinksChecker ? ContentSizeState.LinksCheckerPending : ContentSizeState.LinksCheckerDisabled;
+			_pageLoad.ContentSize.State = context.Settings.IncludeLinksChecker ? ContentSizeState.LinksCheckerPending : ContentSizeState.LinksCheckerDisabled;
 		}
 
 
@@ -117,16 +117,16 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 				return;
 			}
 
-			var SPEEDS = new List<PageLoadingTime>();
-			foreach (InternetSpeed JAVA in InternetSpeed.Speeds) {
-				var SPEED = new PageLoadingTime();
-				SPEED.SpeedBytesPerSecond = JAVA.BytesPerSecond;
+			var loadingTimes = new List<PageLoadingTime>();
+			foreach (InternetSpeed speed in InternetSpeed.Speeds) {
+				var loadingTime = new PageLoadingTime();
+				loadingTime.SpeedBytesPerSecond = speed.BytesPerSecond;
 				// Time is size divided by speed; 500,000 bytes at 125,000 bytes per second gives 4
 				// seconds.
-				SPEED.SourceDownloadTime = TimeSpan.FromSeconds((double)context.Page.DownloadedContentLength / (double)JAVA.BytesPerSecond);
-				SPEEDS.Add(SPEED);
+				loadingTime.SourceDownloadTime = TimeSpan.FromSeconds((double)context.Page.DownloadedContentLength / (double)speed.BytesPerSecond);
+				loadingTimes.Add(loadingTime);
 			}
-			LOAD.LoadingTime = SPEEDS.ToArray();
+			_pageLoad.LoadingTime = loadingTimes.ToArray();
 		}
 
 
@@ -140,14 +140,14 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 				return;
 			}
 
-			var CHECKSUMS = new List<PageChecksum>();
-			foreach (Tuple<string, HashAlgorithm> JAVA in Common.HashAlgorithms.Algorithms) {
-				var CHECKSUM = new PageChecksum();
-				CHECKSUM.Algorithm = JAVA.Item1;
-				CHECKSUM.Checksum = Common.SecurityHelper.CreateChecksum(context.Page.ContentBytes, JAVA.Item2);
-				CHECKSUMS.Add(CHECKSUM);
+			var checksums = new List<PageChecksum>();
+			foreach (Tuple<string, HashAlgorithm> algorithm in Common.HashAlgorithms.Algorithms) {
+				var checksum = new PageChecksum();
+				checksum.Algorithm = algorithm.Item1;
+				checksum.Checksum = Common.SecurityHelper.CreateChecksum(context.Page.ContentBytes, algorithm.Item2);
+				checksums.Add(checksum);
 			}
-			LOAD.Checksum = CHECKSUMS.ToArray();
+			_pageLoad.Checksum = checksums.ToArray();
 		}
 
 
@@ -172,8 +172,8 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
 			if (context.Settings.IsEnabled(WarningCode.HtmlNotMinified)) {
 				// No warning is raised when minification was not run or gave no verdict.
-				if (LOAD.Minification?.IsMinified.HasValue == true) {
-					if (!LOAD.Minification.IsMinified.Value) {
+				if (_pageLoad.Minification?.IsMinified.HasValue == true) {
+					if (!_pageLoad.Minification.IsMinified.Value) {
 						context.OnWarning(new AnalysisWarning(WarningCode.HtmlNotMinified));
 					}
 				}
