@@ -88,19 +88,19 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
         /// hyperlinks, URLs found in XML attribute and text values, or URLs in plain text. Entries
         /// whose Link cannot be created are dropped.
         /// </summary>
-        private void AnalyzeLinks(IAnalysisContext a)
+        private void AnalyzeLinks(IAnalysisContext context)
         {
-            if (!a.Settings.IncludeLinks)
+            if (!context.Settings.IncludeLinks)
                 return;
 
-            if (!a.Settings.CollectLinks(a.Page.SupportedContentType))
+            if (!context.Settings.CollectLinks(context.Page.SupportedContentType))
                 return;
 
             List<PageLink> links = new List<PageLink>();
 
-            if (a.Page.IsHtml)
+            if (context.Page.IsHtml)
             {
-                IEnumerable<IBaseHtmlNode> nodes = a.Document.DocumentNode.SelectNodes("//a[@href] | //area[@href] | //link[@href]");
+                IEnumerable<IBaseHtmlNode> nodes = context.Document.DocumentNode.SelectNodes("//a[@href] | //area[@href] | //link[@href]");
 
                 if (nodes != null)
                 {
@@ -108,13 +108,13 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                     {
                         // Links are skipped when the tag is empty, outside body, or inside a
                         // textarea, where markup is only text.
-                        if (EmptyTag(a, node) || !AnalysisHelper.HasParent(node, HtmlElements.Body) || AnalysisHelper.HasParent(node, HtmlElements.Textarea))
+                        if (EmptyTag(context, node) || !AnalysisHelper.HasParent(node, HtmlElements.Body) || AnalysisHelper.HasParent(node, HtmlElements.Textarea))
                             continue;
 
                         PageLink link = new PageLink();
                         link.Text = node.InnerText.InnerTrim();
                         link.Url = NetHelper.DecodeHtmlLink(node.GetAttributeValue(HtmlAttributes.Href, null));
-                        link.Link = Link.Create(a, _domainHelper, ResourceType.Link, link.Url);
+                        link.Link = Link.Create(context, _domainHelper, ResourceType.Link, link.Url);
 
                         if (link.Link != null)
                         {
@@ -127,21 +127,21 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                             link.Media = node.GetAttributeValue(HtmlAttributes.Media, null);
                             link.Target = node.GetAttributeValue(HtmlAttributes.Target, null);
                             link.Type = node.GetAttributeValue(HtmlAttributes.Type, null);
-                            link.SourcePosition = SourcePosition.Create(node, a);
+                            link.SourcePosition = SourcePosition.Create(node, context);
 
                             links.Add(link);
                         }
                     }
                 }
             }
-            else if (a.Page.Parser != null)
+            else if (context.Page.Parser != null)
             {
-                foreach (KeyValuePair<string, string> kvp in a.Page.Parser.Hyperlinks)
+                foreach (KeyValuePair<string, string> kvp in context.Page.Parser.Hyperlinks)
                 {
                     PageLink link = new PageLink();
                     link.Text = kvp.Key;
                     link.Url = kvp.Value;
-                    link.Link = Link.Create(a, _domainHelper, ResourceType.Link, link.Url);
+                    link.Link = Link.Create(context, _domainHelper, ResourceType.Link, link.Url);
 
                     if (link.Link == null)
                         continue;
@@ -151,13 +151,13 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                     links.Add(link);
                 }
             }
-            else if (a.Page.IsXml)
+            else if (context.Page.IsXml)
             {
                 // Malformed XML ends the scan without an error, and links read before the failure
                 // are kept.
                 try
                 {
-                    using (Stream stream = StreamHelper.CreateStream(a.Page.ContentBytes))
+                    using (Stream stream = StreamHelper.CreateStream(context.Page.ContentBytes))
                     using (XmlTextReader xml = new XmlTextReader(stream))
                     {
                         while (xml.Read())
@@ -175,13 +175,13 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                                         if (string.Equals(xml.Name, "xmlns", StringComparison.OrdinalIgnoreCase) || xml.Name.StartsWith("xmlns:", StringComparison.OrdinalIgnoreCase))
                                             continue;
 
-                                        links.AddRange(ValueLinks(a, xml));
+                                        links.AddRange(ValueLinks(context, xml));
                                     }
 
                                     break;
                                 case XmlNodeType.Text:
                                 case XmlNodeType.CDATA:
-                                    links.AddRange(ValueLinks(a, xml));
+                                    links.AddRange(ValueLinks(context, xml));
                                     break;
                             }
                         }
@@ -191,16 +191,16 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                 {
                 }
             }
-            else if (a.Page.IsTextType)
+            else if (context.Page.IsTextType)
             {
-                List<string> lines = AnalysisHelper.ParseLinks(a.Page.SourceCode).ToList();
+                List<string> lines = AnalysisHelper.ParseLinks(context.Page.SourceCode).ToList();
 
                 foreach (string line in lines)
                 {
                     PageLink link = new PageLink();
                     link.Text = line;
                     link.Url = line;
-                    link.Link = Link.Create(a, _domainHelper, ResourceType.Link, line);
+                    link.Link = Link.Create(context, _domainHelper, ResourceType.Link, line);
 
                     if (link.Link == null)
                         continue;
@@ -213,10 +213,10 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
             // With the nofollow exclusion on, rel="nofollow" links are not queued for checking,
             // but they are still reported in Links and checked for data URLs.
-            IEnumerable<PageLink> tmp = a.Settings.LinksCheckerExcludeNoFollowLinks ? links.Where(i => !string.Equals(i.Rel, "nofollow", StringComparison.OrdinalIgnoreCase)) : links;
-            a.LinkCheckManager.Add(tmp, a.Page);
+            IEnumerable<PageLink> tmp = context.Settings.LinksCheckerExcludeNoFollowLinks ? links.Where(i => !string.Equals(i.Rel, "nofollow", StringComparison.OrdinalIgnoreCase)) : links;
+            context.LinkCheckManager.Add(tmp, context.Page);
 
-            CheckDataUrls(a, links);
+            CheckDataUrls(context, links);
             _pageContent.Links = links.ToArray();
         }
 
@@ -224,22 +224,22 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
         /// Extracts every URL from the reader's current attribute or text value. All of them share
         /// the reader's current position.
         /// </summary>
-        private PageLink[] ValueLinks(IAnalysisContext a, XmlTextReader b)
+        private PageLink[] ValueLinks(IAnalysisContext context, XmlTextReader reader)
         {
             List<PageLink> links = new List<PageLink>();
 
-            foreach (string s in AnalysisHelper.ParseLinks(b.Value))
+            foreach (string s in AnalysisHelper.ParseLinks(reader.Value))
             {
                 PageLink link = new PageLink();
                 link.Url = NetHelper.DecodeHtmlLink(s);
                 link.Text = link.Url;
-                link.Link = Link.Create(a, _domainHelper, ResourceType.Link, link.Url);
+                link.Link = Link.Create(context, _domainHelper, ResourceType.Link, link.Url);
 
                 if (link.Link == null)
                     continue;
 
                 link.OnInitialization();
-                link.SourcePosition = SourcePosition.Create(b, a);
+                link.SourcePosition = SourcePosition.Create(reader, context);
 
                 links.Add(link);
             }
@@ -251,28 +251,28 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
         #region Analyze images
 
-        private void AnalyzeImages(IAnalysisContext a)
+        private void AnalyzeImages(IAnalysisContext context)
         {
-            if (!a.Settings.IncludeImages)
+            if (!context.Settings.IncludeImages)
                 return;
 
             List<PageImage> images = new List<PageImage>();
 
-            if (a.Page.IsHtml)
+            if (context.Page.IsHtml)
             {
-                IEnumerable<IBaseHtmlNode> nodes = a.Document.DocumentNode.SelectNodes("//" + HtmlElements.Img);
+                IEnumerable<IBaseHtmlNode> nodes = context.Document.DocumentNode.SelectNodes("//" + HtmlElements.Img);
 
                 if (nodes != null)
                 {
                     foreach (IHtmlNode node in nodes)
                     {
-                        if (EmptyTag(a, node) || !AnalysisHelper.HasParent(node, HtmlElements.Body) || AnalysisHelper.HasParent(node, HtmlElements.Textarea))
+                        if (EmptyTag(context, node) || !AnalysisHelper.HasParent(node, HtmlElements.Body) || AnalysisHelper.HasParent(node, HtmlElements.Textarea))
                             continue;
 
                         PageImage img = new PageImage();
                         img.Url = NetHelper.DecodeHtmlLink(node.GetAttributeValue(HtmlAttributes.Src, null));
                         img.AlternateText = node.GetAttributeValue(HtmlAttributes.Alt, null);
-                        img.Link = Link.Create(a, _domainHelper, ResourceType.Image, img.Url);
+                        img.Link = Link.Create(context, _domainHelper, ResourceType.Image, img.Url);
 
                         if (img.Link == null)
                             continue;
@@ -285,31 +285,31 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                         img.Width = string.IsNullOrEmpty(w) ? null : (int?)MathHelper.IntParse(w);
                         string h = node.GetAttributeValue(HtmlAttributes.Height, null);
                         img.Height = string.IsNullOrEmpty(h) ? null : (int?)MathHelper.IntParse(h);
-                        img.SourcePosition = SourcePosition.Create(node, a);
+                        img.SourcePosition = SourcePosition.Create(node, context);
 
                         images.Add(img);
 
                         // An alt of only whitespace counts as missing.
-                        if (a.Settings.IncludeWarnings && a.Settings.IsEnabled(WarningCode.ImageTagMissingAltAttribute))
+                        if (context.Settings.IncludeWarnings && context.Settings.IsEnabled(WarningCode.ImageTagMissingAltAttribute))
                         {
                             if (string.IsNullOrWhiteSpace(img.AlternateText))
-                                a.OnWarning(new AnalysisWarning(img.SourcePosition, WarningCode.ImageTagMissingAltAttribute));
+                                context.OnWarning(new AnalysisWarning(img.SourcePosition, WarningCode.ImageTagMissingAltAttribute));
                         }
                     }
                 }
             }
 
-            if (a.Settings.IncludeWarnings && a.Settings.IsEnabled(WarningCode.DataUrlParseException))
+            if (context.Settings.IncludeWarnings && context.Settings.IsEnabled(WarningCode.DataUrlParseException))
             {
                 // Non-data-URL images ending in .svg are flagged under the data-URL code. The
                 // filter reads Link.Uri, which assumes every Link that was kept has a Uri.
                 foreach (PageImage img in images.Where(i => !i.Link.IsDataUrl && i.Link.Uri.AbsolutePath.EndsWith(".svg", StringComparison.OrdinalIgnoreCase)).ToArray())
-                    a.OnWarning(new AnalysisWarning(img.SourcePosition, WarningCode.DataUrlParseException) { CustomUrl = img.GetAbsoluteUrl() });
+                    context.OnWarning(new AnalysisWarning(img.SourcePosition, WarningCode.DataUrlParseException) { CustomUrl = img.GetAbsoluteUrl() });
             }
 
-            a.LinkCheckManager.Add(images, a.Page);
+            context.LinkCheckManager.Add(images, context.Page);
 
-            CheckDataUrls(a, images);
+            CheckDataUrls(context, images);
             _pageContent.Images = images.ToArray();
         }
 
@@ -317,46 +317,46 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
         #region Analyze emails
 
-        private void AnalyzeEmails(IAnalysisContext a)
+        private void AnalyzeEmails(IAnalysisContext context)
         {
-            if (!a.Settings.IncludeEmails)
+            if (!context.Settings.IncludeEmails)
                 return;
 
             List<PageEmail> emails = new List<PageEmail>();
 
             // Data URLs are stripped first so that base64 payloads cannot yield false address
             // matches.
-            string source = AnalysisHelper.ClearDataUrl(a.Page.SourceCode);
+            string source = AnalysisHelper.ClearDataUrl(context.Page.SourceCode);
             // Text and HTML pages are scanned as raw source. Other pages are scanned as extracted
             // plain text.
-            string scanText = a.Page.IsTextType || a.Page.IsHtml ? source : a.Page.PlainText;
+            string scanText = context.Page.IsTextType || context.Page.IsHtml ? source : context.Page.PlainText;
 
-            emails.AddRange(PlainToEmails(scanText, a, true));
+            emails.AddRange(PlainToEmails(scanText, context, true));
 
-            if (a.Page.IsHtml)
+            if (context.Page.IsHtml)
             {
                 scanText = WebUtility.HtmlDecode(source);
                 // The second pass scans the HTML-decoded source, so it also finds addresses
                 // written as character entities. Any address already found in the plain text is
                 // dropped, and repeats are collapsed, so only addresses that were hidden by entity
                 // encoding get marked Encrypted.
-                PageEmail[] encodedEmails = PlainToEmails(scanText, a, false).Where(i => !emails.Any(e => e.Email.Equals(i.Email))).DistinctBy(e => e.Email).ToArray();
+                PageEmail[] encodedEmails = PlainToEmails(scanText, context, false).Where(i => !emails.Any(e => e.Email.Equals(i.Email))).DistinctBy(e => e.Email).ToArray();
                 encodedEmails.ForEach(i => i.Encrypted = true);
                 emails.AddRange(encodedEmails);
             }
 
             // Only addresses from the first pass can stay unencrypted, so they are the only ones
             // that carry a SourcePosition for the warning.
-            if (a.Page.IsHtml && a.Settings.IncludeWarnings && a.Settings.IsEnabled(WarningCode.PageContainsUnencryptedEmailAddress))
+            if (context.Page.IsHtml && context.Settings.IncludeWarnings && context.Settings.IsEnabled(WarningCode.PageContainsUnencryptedEmailAddress))
             {
                 foreach (PageEmail email in emails.Where(i => !i.Encrypted))
-                    a.OnWarning(new AnalysisWarning(email.SourcePosition, WarningCode.PageContainsUnencryptedEmailAddress, CommonResources.WarningText_PageContainsUnencryptedEmailAddress, email.Email));
+                    context.OnWarning(new AnalysisWarning(email.SourcePosition, WarningCode.PageContainsUnencryptedEmailAddress, CommonResources.WarningText_PageContainsUnencryptedEmailAddress, email.Email));
             }
 
             _pageContent.Emails = emails.ToArray();
         }
 
-        private static PageEmail[] PlainToEmails(string text, IAnalysisContext a, bool includeSourcePosition)
+        private static PageEmail[] PlainToEmails(string text, IAnalysisContext context, bool includeSourcePosition)
         {
             List<PageEmail> emails = new List<PageEmail>();
 
@@ -374,8 +374,8 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                     if (!email.Success) continue;
                     PageEmail pageEmail = new PageEmail(email.Value);
 
-                    if (string.Equals(a.Page.Http.ResponseUrl.DomainName, pageEmail.DomainName, StringComparison.OrdinalIgnoreCase) ||
-                        string.Equals(a.Page.Http.ResponseUrl.Host, pageEmail.DomainName, StringComparison.OrdinalIgnoreCase))
+                    if (string.Equals(context.Page.Http.ResponseUrl.DomainName, pageEmail.DomainName, StringComparison.OrdinalIgnoreCase) ||
+                        string.Equals(context.Page.Http.ResponseUrl.Host, pageEmail.DomainName, StringComparison.OrdinalIgnoreCase))
                     {
                         pageEmail.AtSameDomain = true;
                     }
@@ -385,14 +385,14 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                         // match.Index is an offset into the text that was scanned, so it maps to a
                         // node only when that text lines up with the document stream. A text node
                         // is replaced by its parent element.
-                        IHtmlNode node = AnalysisHelper.GetNodeByStreamPosition(a.Document, match.Index);
+                        IHtmlNode node = AnalysisHelper.GetNodeByStreamPosition(context.Document, match.Index);
 
                         if (node != null)
                         {
                             if (node.NodeType == HtmlNodeType.Text)
                                 node = node.ParentNode;
 
-                            pageEmail.SourcePosition = SourcePosition.Create(node, a);
+                            pageEmail.SourcePosition = SourcePosition.Create(node, context);
                         }
                     }
 
@@ -410,22 +410,22 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
         #region Analyze spellcheck
 
-        private void AnalyzeSpellcheck(IAnalysisContext a)
+        private void AnalyzeSpellcheck(IAnalysisContext context)
         {
-            if (!a.Settings.IncludeSpellcheck)
+            if (!context.Settings.IncludeSpellcheck)
                 return;
 
-            if (!a.Settings.SpellcheckDictionaries.Any())
+            if (!context.Settings.SpellcheckDictionaries.Any())
                 return;
 
-            if (!a.Settings.CollectSpellcheck(a.Page.SupportedContentType))
+            if (!context.Settings.CollectSpellcheck(context.Page.SupportedContentType))
                 return;
 
             List<PageSpellcheck> spellchecks = new List<PageSpellcheck>();
 
-            if (a.Page.IsHtml)
+            if (context.Page.IsHtml)
             {
-                foreach (IHtmlNode node in a.Document.DocumentNode.DescendantsAndSelf())
+                foreach (IHtmlNode node in context.Document.DocumentNode.DescendantsAndSelf())
                 {
                     // Only leaf nodes are checked, so each piece of text is taken once. In head,
                     // only title and description or keywords meta tags are checked.
@@ -453,7 +453,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                     {
                         TagText tagText = tagTexts[i];
 
-                        if (a.Settings.SpellcheckTagExclusions.Any(x => x.IsMatch(tagText)))
+                        if (context.Settings.SpellcheckTagExclusions.Any(x => x.IsMatch(tagText)))
                             continue;
 
                         foreach (string minWord in AnalysisHelper.ParseKeywords(AnalysisHelper.CleanPlainText(tagText.Text)))
@@ -461,7 +461,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                             // Words accepted by the dictionaries are skipped. Unknown words are
                             // grouped per exact-case text, with up to 3 words of context around
                             // each occurrence.
-                            if (a.WordsCache.IsValid(minWord))
+                            if (context.WordsCache.IsValid(minWord))
                                 continue;
 
                             PageSpellcheck spellcheck = GetSpellcheck(minWord, spellchecks);
@@ -472,13 +472,13 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
             }
             else
             {
-                string[] lines = TextHelper.ToLines(a.Page.PlainText, true);
+                string[] lines = TextHelper.ToLines(context.Page.PlainText, true);
 
                 foreach (string line in lines)
                 {
                     foreach (string minWord in AnalysisHelper.ParseKeywords(AnalysisHelper.CleanPlainText(line)))
                     {
-                        if (a.WordsCache.IsValid(minWord))
+                        if (context.WordsCache.IsValid(minWord))
                             continue;
 
                         PageSpellcheck spellcheck = GetSpellcheck(minWord, spellchecks);
@@ -510,22 +510,22 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
         #region Analyze headings
 
-        private void AnalyzeHeadings(IAnalysisContext a)
+        private void AnalyzeHeadings(IAnalysisContext context)
         {
-            if (!a.Settings.IncludeHeadings)
+            if (!context.Settings.IncludeHeadings)
                 return;
 
             List<PageHeading> headings = new List<PageHeading>();
 
-            if (a.Page.IsHtml)
+            if (context.Page.IsHtml)
             {
-                IEnumerable<IBaseHtmlNode> nodes = a.Document.DocumentNode.SelectNodes("//h1 | //h2 | //h3 | //h4 | //h5 | //h6");
+                IEnumerable<IBaseHtmlNode> nodes = context.Document.DocumentNode.SelectNodes("//h1 | //h2 | //h3 | //h4 | //h5 | //h6");
 
                 if (nodes != null)
                 {
                     foreach (IHtmlNode node in nodes)
                     {
-                        if (EmptyTag(a, node) || !AnalysisHelper.HasParent(node, HtmlElements.Body) || AnalysisHelper.HasParent(node, HtmlElements.Textarea))
+                        if (EmptyTag(context, node) || !AnalysisHelper.HasParent(node, HtmlElements.Body) || AnalysisHelper.HasParent(node, HtmlElements.Textarea))
                             continue;
 
                         PageHeading pageHeading = new PageHeading();
@@ -533,17 +533,17 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                         // Parses "h1" through "h6" into HeadingLevel by upper-casing the tag name,
                         // so HeadingLevel needs members H1 to H6.
                         pageHeading.HeadingLevel = (HeadingLevel)Enum.Parse(typeof(HeadingLevel), node.Name.ToUpperInvariant(), false);
-                        pageHeading.SourcePosition = SourcePosition.Create(node, a);
+                        pageHeading.SourcePosition = SourcePosition.Create(node, context);
 
                         headings.Add(pageHeading);
                     }
                 }
             }
-            else if (a.Page.SupportedContentType == SupportedContentType.Word)
+            else if (context.Page.SupportedContentType == SupportedContentType.Word)
             {
                 // A direct cast throws if a Word page carries a parser of another type. A null
                 // parser is skipped.
-                WordParser wordParser = (WordParser)a.Page.Parser;
+                WordParser wordParser = (WordParser)context.Page.Parser;
 
                 if (wordParser != null)
                 {
@@ -556,11 +556,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                     }
                 }
             }
-            else if (a.Page.SupportedContentType == SupportedContentType.Rss)
+            else if (context.Page.SupportedContentType == SupportedContentType.Rss)
             {
                 // The feed title becomes H1 and each item title becomes H2. Blank titles are
                 // skipped.
-                RssParser rssParser = (RssParser)a.Page.Parser;
+                RssParser rssParser = (RssParser)context.Page.Parser;
 
                 if (rssParser?.Feed != null)
                 {
@@ -592,31 +592,31 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
         #region Analyze data extraction
 
-        private void AnalyzeDataExtraction(IAnalysisContext a)
+        private void AnalyzeDataExtraction(IAnalysisContext context)
         {
-            if (!a.Settings.IncludeRegexDataExtraction && !a.Settings.IncludeTagDataExtraction && !a.Settings.IncludeXPathDataExtraction)
+            if (!context.Settings.IncludeRegexDataExtraction && !context.Settings.IncludeTagDataExtraction && !context.Settings.IncludeXPathDataExtraction)
                 return;
 
             List<PageDataExtraction> dataExtraction = new List<PageDataExtraction>();
-            dataExtraction.AddRange(ProcessDataExtractionRegex(a));
+            dataExtraction.AddRange(ProcessDataExtractionRegex(context));
 
             // Tag and XPath extraction need a DOM tree. Regex extraction runs on any page.
-            if (a.Page.DomTree != null)
+            if (context.Page.DomTree != null)
             {
-                dataExtraction.AddRange(ProcessDataExtractionTag(a));
-                dataExtraction.AddRange(ProcessDataExtractionXPath(a));
+                dataExtraction.AddRange(ProcessDataExtractionTag(context));
+                dataExtraction.AddRange(ProcessDataExtractionXPath(context));
             }
 
             _pageContent.DataExtraction = dataExtraction.ToArray();
         }
 
-        private static PageDataExtraction[] ProcessDataExtractionRegex(IAnalysisContext a)
+        private static PageDataExtraction[] ProcessDataExtractionRegex(IAnalysisContext context)
         {
-            if (!a.Settings.IncludeRegexDataExtraction)
+            if (!context.Settings.IncludeRegexDataExtraction)
                 return new PageDataExtraction[0];
 
             List<PageDataExtraction> extractions = new List<PageDataExtraction>();
-            RegexDataExtractionDefinition[] definitions = a.Settings.DataExtractionRegexDefinitions.Where(i => !i.IsEmpty).ToArray();
+            RegexDataExtractionDefinition[] definitions = context.Settings.DataExtractionRegexDefinitions.Where(i => !i.IsEmpty).ToArray();
 
             foreach (RegexDataExtractionDefinition definition in definitions)
             {
@@ -625,7 +625,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                 if (regex == null)
                     continue;
 
-                string target = definition.Target == RegexDataExtractionTarget.SourceCode ? a.Page.SourceCode : a.Page.PlainText;
+                string target = definition.Target == RegexDataExtractionTarget.SourceCode ? context.Page.SourceCode : context.Page.PlainText;
 
                 if (string.IsNullOrEmpty(target))
                     continue;
@@ -638,16 +638,16 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
                     // Only source-code matches map to a node, because PlainText offsets do not
                     // match the DOM stream.
-                    if (definition.Target == RegexDataExtractionTarget.SourceCode && a.Page.DomTree != null)
+                    if (definition.Target == RegexDataExtractionTarget.SourceCode && context.Page.DomTree != null)
                     {
-                        DomNode node = a.Page.DomTree.SearchByPosition(match.Index);
+                        DomNode node = context.Page.DomTree.SearchByPosition(match.Index);
 
                         if (node != null)
                         {
                             if (node.Type == DomNodeType.Text)
                                 node = node.Parent;
 
-                            extraction.SourcePosition = SourcePosition.Create(node, a);
+                            extraction.SourcePosition = SourcePosition.Create(node, context);
                         }
                     }
 
@@ -658,13 +658,13 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
             return extractions.ToArray();
         }
 
-        private static PageDataExtraction[] ProcessDataExtractionXPath(IAnalysisContext a)
+        private static PageDataExtraction[] ProcessDataExtractionXPath(IAnalysisContext context)
         {
-            if (!a.Settings.IncludeXPathDataExtraction)
+            if (!context.Settings.IncludeXPathDataExtraction)
                 return new PageDataExtraction[0];
 
             List<PageDataExtraction> extractions = new List<PageDataExtraction>();
-            XPathDataExtractionDefinition[] definitions = a.Settings.DataExtractionXPathDefinitions.Where(i => i.IsValid).ToArray();
+            XPathDataExtractionDefinition[] definitions = context.Settings.DataExtractionXPathDefinitions.Where(i => i.IsValid).ToArray();
 
             if (definitions.Length == 0)
                 return new PageDataExtraction[0];
@@ -673,12 +673,12 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
             {
                 // CheckTarget returns true when the definition must be skipped for this page's
                 // kind.
-                if (CheckTarget(a, definition))
+                if (CheckTarget(context, definition))
                     continue;
 
-                if (a.Page.IsHtml)
+                if (context.Page.IsHtml)
                 {
-                    IEnumerable<IBaseHtmlNode> nodes = a.Document.DocumentNode.SelectNodes(definition.Definition);
+                    IEnumerable<IBaseHtmlNode> nodes = context.Document.DocumentNode.SelectNodes(definition.Definition);
 
                     if (nodes != null)
                     {
@@ -691,12 +691,12 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                             if (node is IHtmlNode)
                             {
                                 IHtmlNode n = (IHtmlNode)node;
-                                extraction.SourcePosition = SourcePosition.Create(n, a);
+                                extraction.SourcePosition = SourcePosition.Create(n, context);
 
                                 switch (definition.DataFormat)
                                 {
                                     case SgmlDataExtractionDataFormat.Outer:
-                                        extraction.Content = a.Page.GetSourceCode(extraction.SourcePosition);
+                                        extraction.Content = context.Page.GetSourceCode(extraction.SourcePosition);
                                         extraction.ContentType = DataExtractionContentType.SourceCode;
                                         break;
                                     case SgmlDataExtractionDataFormat.Inner:
@@ -714,7 +714,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                             else
                             {
                                 IHtmlAttribute n = (IHtmlAttribute)node;
-                                extraction.SourcePosition = SourcePosition.Create(n, a);
+                                extraction.SourcePosition = SourcePosition.Create(n, context);
 
                                 switch (definition.DataFormat)
                                 {
@@ -737,7 +737,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
                             // Position data is cleared after the content is read, because
                             // OuterHtml is cut from the source using that position.
-                            if (!a.Settings.DataExtractionPosition)
+                            if (!context.Settings.DataExtractionPosition)
                                 extraction.SourcePosition.ClearPositionData();
 
                             extractions.Add(extraction);
@@ -745,23 +745,23 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                     }
                 }
 
-                if (a.Page.IsXml)
+                if (context.Page.IsXml)
                 {
-                    XPathNavigator[] nodes = XPathHelper.Select(a.Page.SourceCode, definition.Definition);
+                    XPathNavigator[] nodes = XPathHelper.Select(context.Page.SourceCode, definition.Definition);
 
                     if (nodes != null)
                     {
                         foreach (XPathNavigator node in nodes)
                         {
                             PageDataExtraction extraction = new PageDataExtraction(definition);
-                            extraction.SourcePosition = SourcePosition.Create(node, a);
+                            extraction.SourcePosition = SourcePosition.Create(node, context);
 
                             switch (definition.DataFormat)
                             {
                                 case SgmlDataExtractionDataFormat.Outer:
                                     // The exact source slice is preferred, and re-serialized
                                     // OuterXml is used when no stream position is available.
-                                    extraction.Content = extraction.SourcePosition.StreamPosition != null ? extraction.SourcePosition.StreamPosition.GetSubstring(a.Page.SourceCode) : node.OuterXml;
+                                    extraction.Content = extraction.SourcePosition.StreamPosition != null ? extraction.SourcePosition.StreamPosition.GetSubstring(context.Page.SourceCode) : node.OuterXml;
                                     extraction.ContentType = DataExtractionContentType.SourceCode;
                                     break;
                                 case SgmlDataExtractionDataFormat.Inner:
@@ -776,7 +776,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                                     throw new ArgumentOutOfRangeException();
                             }
 
-                            if (!a.Settings.DataExtractionPosition)
+                            if (!context.Settings.DataExtractionPosition)
                                 extraction.SourcePosition.ClearPositionData();
 
                             extractions.Add(extraction);
@@ -788,12 +788,12 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
             return extractions.ToArray();
         }
 
-        private static PageDataExtraction[] ProcessDataExtractionTag(IAnalysisContext a)
+        private static PageDataExtraction[] ProcessDataExtractionTag(IAnalysisContext context)
         {
-            if (!a.Settings.IncludeTagDataExtraction)
+            if (!context.Settings.IncludeTagDataExtraction)
                 return new PageDataExtraction[0];
 
-            TagDataExtractionDefinition[] definitions = a.Settings.DataExtractionTagDefinitions.Where(i => i.IsValid).ToArray();
+            TagDataExtractionDefinition[] definitions = context.Settings.DataExtractionTagDefinitions.Where(i => i.IsValid).ToArray();
 
             if (definitions.Length == 0)
                 return new PageDataExtraction[0];
@@ -804,26 +804,26 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
             // Tag nodes without a name are skipped here. Elsewhere they mark an unencoded "<"
             // sign.
-            foreach (DomNode node in a.Page.DomTree.GetChildrenRecursively())
+            foreach (DomNode node in context.Page.DomTree.GetChildrenRecursively())
             { //process also tag extractors with attribute
                 if (node.Type != DomNodeType.Element || string.IsNullOrEmpty(node.Name))
                     continue;
 
                 foreach (TagDataExtractionDefinition definition in tagDefinitions)
                 {
-                    if (CheckTarget(a, definition))
+                    if (CheckTarget(context, definition))
                         continue;
 
                     if (!definition.IsMatch(node))
                         continue;
 
                     PageDataExtraction extraction = new PageDataExtraction(definition);
-                    extraction.SourcePosition = SourcePosition.Create(node, a);
+                    extraction.SourcePosition = SourcePosition.Create(node, context);
 
                     switch (definition.DataFormat)
                     {
                         case SgmlDataExtractionDataFormat.Outer:
-                            extraction.Content = a.Page.GetSourceCode(extraction.SourcePosition);
+                            extraction.Content = context.Page.GetSourceCode(extraction.SourcePosition);
                             extraction.ContentType = DataExtractionContentType.SourceCode;
                             break;
                         case SgmlDataExtractionDataFormat.Inner:
@@ -838,7 +838,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                             throw new ArgumentOutOfRangeException();
                     }
 
-                    if (!a.Settings.DataExtractionPosition)
+                    if (!context.Settings.DataExtractionPosition)
                         extraction.SourcePosition.ClearPositionData();
 
                     extractions.Add(extraction);
@@ -847,7 +847,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                 // Attribute definitions with no tag apply to every element.
                 foreach (TagDataExtractionDefinition definition in attributeDefinitions.Where(i => string.IsNullOrEmpty(i.Tag) || string.Equals(i.Tag, node.Name, StringComparison.OrdinalIgnoreCase)))
                 {
-                    if (CheckTarget(a, definition))
+                    if (CheckTarget(context, definition))
                         continue;
 
                     foreach (DomNodeAttribute atr in node.Attributes)
@@ -859,8 +859,8 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
                         // Here the position is set only when enabled, so SourcePosition can be
                         // null, unlike the element branch.
-                        if (a.Settings.DataExtractionPosition)
-                            extraction.SourcePosition = SourcePosition.Create(atr, a);
+                        if (context.Settings.DataExtractionPosition)
+                            extraction.SourcePosition = SourcePosition.Create(atr, context);
 
                         switch (definition.DataFormat)
                         {
@@ -892,14 +892,14 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
         /// Definitions that target both HTML and XML are never skipped. Otherwise a page of a kind
         /// the definition does not target is skipped.
         /// </summary>
-        private static bool CheckTarget(IAnalysisContext a, SgmlDataExtractionDefinition b)
+        private static bool CheckTarget(IAnalysisContext context, SgmlDataExtractionDefinition definition)
         {
-            if (b.Targets != (SgmlDataExtractionTargets.Html | SgmlDataExtractionTargets.Xml))
+            if (definition.Targets != (SgmlDataExtractionTargets.Html | SgmlDataExtractionTargets.Xml))
             {
-                if (!b.Targets.HasFlag(SgmlDataExtractionTargets.Html) && a.Page.IsHtml)
+                if (!definition.Targets.HasFlag(SgmlDataExtractionTargets.Html) && context.Page.IsHtml)
                     return true;
 
-                if (!b.Targets.HasFlag(SgmlDataExtractionTargets.Xml) && a.Page.IsXml)
+                if (!definition.Targets.HasFlag(SgmlDataExtractionTargets.Xml) && context.Page.IsXml)
                     return true;
             }
 
@@ -910,19 +910,19 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
         #region Analyze Doctypes
 
-        private void AnalyzeDoctypes(IAnalysisContext a)
+        private void AnalyzeDoctypes(IAnalysisContext context)
         {
             // The doctype is parsed when any of the three settings needs it, but its warnings are
             // emitted only when IncludeDoctypes is on.
-            if (!a.Settings.IncludeDoctypes && !a.Settings.IncludeHtmlSource && !a.Settings.IncludeDtd)
+            if (!context.Settings.IncludeDoctypes && !context.Settings.IncludeHtmlSource && !context.Settings.IncludeDtd)
                 return;
 
-            _pageContent.Doctype = DoctypeParser.ParseDoctype(a, out List<AnalysisWarning> warnings);
+            _pageContent.Doctype = DoctypeParser.ParseDoctype(context, out List<AnalysisWarning> warnings);
 
-            if (a.Settings.IncludeWarnings && a.Settings.IncludeDoctypes)
+            if (context.Settings.IncludeWarnings && context.Settings.IncludeDoctypes)
             {
                 foreach (AnalysisWarning warning in warnings)
-                    a.OnWarning(warning);
+                    context.OnWarning(warning);
             }
         }
 
@@ -930,11 +930,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
         #region Documents
 
-        private static void AnalyzeXsdSchema(IAnalysisContext a)
+        private static void AnalyzeXsdSchema(IAnalysisContext context)
         {
             XsdSchemaSet schemaSet = null;
 
-            if (a.Page.SupportedContentType == SupportedContentType.Sitemap)
+            if (context.Page.SupportedContentType == SupportedContentType.Sitemap)
                 schemaSet = XsdSchemas.SitemapSet;
 
             if (schemaSet == null)
@@ -942,20 +942,20 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
             // Only sitemaps are validated today, and validation runs even when warnings are off.
             // The errorMessage output is not used.
-            XsdValidator xsdValidator = new XsdValidator(a.Page.ContentBytes, schemaSet);
+            XsdValidator xsdValidator = new XsdValidator(context.Page.ContentBytes, schemaSet);
             xsdValidator.Validate(out string errorMessage);
 
-            if (!a.Settings.IncludeWarnings)
+            if (!context.Settings.IncludeWarnings)
                 return;
 
             foreach (XsdValidationResult result in xsdValidator.Results)
             {
                 // The stream position is computed so the warning can point into the source.
-                result.SourcePosition?.ComputeStreamPosition(a);
+                result.SourcePosition?.ComputeStreamPosition(context);
 
                 AnalysisWarning warning = null;
 
-                if (a.Settings.IncludeWarnings && a.Page.SupportedContentType == SupportedContentType.Sitemap && a.Settings.IsEnabled(WarningCode.SitemapXsdValidationResult))
+                if (context.Settings.IncludeWarnings && context.Page.SupportedContentType == SupportedContentType.Sitemap && context.Settings.IsEnabled(WarningCode.SitemapXsdValidationResult))
                     warning = new AnalysisWarning(WarningCode.SitemapXsdValidationResult, $"{result.Severity}: {result.Message}");
 
                 if (warning == null)
@@ -964,19 +964,19 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                 if (result.SourcePosition != null)
                     warning.SourcePositions = new[] { result.SourcePosition };
 
-                a.OnWarning(warning);
+                context.OnWarning(warning);
             }
         }
 
-        private static void AnalyzeXssIssues(IAnalysisContext a)
+        private static void AnalyzeXssIssues(IAnalysisContext context)
         {
-            if (!a.Settings.IncludeWarnings)
+            if (!context.Settings.IncludeWarnings)
                 return;
 
-            if (a.Page.DomTree == null)
+            if (context.Page.DomTree == null)
                 return;
 
-            foreach (DomNode node in a.Page.DomTree.GetChildrenRecursively())
+            foreach (DomNode node in context.Page.DomTree.GetChildrenRecursively())
             {
                 // Comment nodes are never inspected. A nameless tag node means a literal "<" sign,
                 // and it is reported with its parent's content.
@@ -986,8 +986,8 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                 if (node.Type == DomNodeType.Comment)
                     continue;
 
-                if (a.Settings.IsEnabled(WarningCode.StartTagSignNotEncoded) && node.Type == DomNodeType.Element && string.IsNullOrWhiteSpace(node.Name))
-                    a.OnWarning(new AnalysisWarning(node, WarningCode.StartTagSignNotEncoded, CommonResources.WarningText_TagSignNotEncoded, Environment.NewLine, node.Parent.InnerHtml.Trim()));
+                if (context.Settings.IsEnabled(WarningCode.StartTagSignNotEncoded) && node.Type == DomNodeType.Element && string.IsNullOrWhiteSpace(node.Name))
+                    context.OnWarning(new AnalysisWarning(node, WarningCode.StartTagSignNotEncoded, CommonResources.WarningText_TagSignNotEncoded, Environment.NewLine, node.Parent.InnerHtml.Trim()));
 
                 // Text checks run only on leaf nodes, so each text is inspected once.
                 if (node.HasChildren)
@@ -998,17 +998,17 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
                 if (string.IsNullOrWhiteSpace(text))
                     continue;
 
-                if (a.Settings.IsEnabled(WarningCode.AmpersandNotEncoded))
+                if (context.Settings.IsEnabled(WarningCode.AmpersandNotEncoded))
                 {
                     foreach (string warning in InvalidCharsInspector.GetAmpersandWarnings(text))
-                        a.OnWarning(new AnalysisWarning(node, WarningCode.AmpersandNotEncoded, warning));
+                        context.OnWarning(new AnalysisWarning(node, WarningCode.AmpersandNotEncoded, warning));
                 }
 
-                if (!a.Settings.IsEnabled(WarningCode.EndTagSignNotEncoded))
+                if (!context.Settings.IsEnabled(WarningCode.EndTagSignNotEncoded))
                     continue;
 
                 foreach (string warning in InvalidCharsInspector.GetEndTagSignsWarnings(text))
-                    a.OnWarning(new AnalysisWarning(node, WarningCode.EndTagSignNotEncoded, warning));
+                    context.OnWarning(new AnalysisWarning(node, WarningCode.EndTagSignNotEncoded, warning));
             }
         }
 
