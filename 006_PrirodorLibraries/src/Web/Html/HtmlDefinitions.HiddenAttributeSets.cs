@@ -14,7 +14,7 @@ namespace Prirodor.Libraries.Web.Html
             /// into its caller.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void hj(HtmlAttributesCollection i)
+            internal void AddAttributeSet01(HtmlAttributesCollection i)
             {
                 // Each entry follows the same shape. Add takes the attribute name, the browsers
                 // that support it and a description. The chained calls then change that entry:
@@ -27,11 +27,11 @@ namespace Prirodor.Libraries.Web.Html
                 i.Add(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(6566), WebBrowsers.Chrome | WebBrowsers.Firefox | WebBrowsers.Safari | WebBrowsers.Opera, MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(41878)).Html5();
                 i.Add(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(41980), WebBrowsers.All, MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(42004)).Html5();
                 // The value must match the shared MIME type pattern from Common.TextHelper. The
-                // same pattern is used again in ht and hw, so changing it in TextHelper affects
+                // same pattern is used again in AddAttributeSet11 and AddAttributeSet14, so changing it in TextHelper affects
                 // all three.
                 i.Add(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(42118), WebBrowsers.All, MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(42144)).Html5().Regex(Common.TextHelper.MimeTypeRegex);
                 // A pattern field on HtmlDefinitions is shared by every entry that passes it.
-                // Editing the field changes the rule for each of them, here and in hw.
+                // Editing the field changes the rule for each of them, here and in AddAttributeSet14.
                 i.Add(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(42260), WebBrowsers.All, MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(42284)).Html5().Regex(HtmlDefinitions.LinkRelRegex);
                 i.Add(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(42398), WebBrowsers.All, MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(42430)).Html5().Minimized();
                 i.Add(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(42552), WebBrowsers.All, MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(42576)).Html5();
@@ -43,7 +43,7 @@ namespace Prirodor.Libraries.Web.Html
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void hk(HtmlAttributesCollection i)
+            internal void AddAttributeSet02(HtmlAttributesCollection i)
             {
                 // Both entries in this method use the same value pattern but have different
                 // descriptions.
@@ -52,18 +52,18 @@ namespace Prirodor.Libraries.Web.Html
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void hl(HtmlAttributesCollection i)
+            internal void AddAttributeSet03(HtmlAttributesCollection i)
             {
                 // This entry is tagged as pre-HTML5 only and its value is checked against a shared
-                // pattern. hs registers the same name and pattern with a different description.
+                // pattern. AddAttributeSet10 registers the same name and pattern with a different description.
                 i.Add(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(43208), WebBrowsers.All, MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(43222)).NotHtml5().Regex(HtmlDefinitions.LengthRegex);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void hm(HtmlAttributesCollection i)
+            internal void AddAttributeSet04(HtmlAttributesCollection i)
             {
                 // Here the pattern is given as a string, not a shared Regex field. Only this entry
-                // and the matching one in hn use it.
+                // and the matching one in AddAttributeSet05 use it.
                 i.Add(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(43208), WebBrowsers.Opera, MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(43328)).NotHtml5().Regex(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(43426));
                 // WebBrowsers.None records that no listed browser supports the attribute. The
                 // entry is still added so that it can be recognised.
@@ -75,9 +75,9 @@ namespace Prirodor.Libraries.Web.Html
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void hn(HtmlAttributesCollection i)
+            internal void AddAttributeSet05(HtmlAttributesCollection i)
             {
-                // This method repeats hm with the same names, flags and patterns. Only the
+                // This method repeats AddAttributeSet04 with the same names, flags and patterns. Only the
                 // descriptions differ, so matching changes must be made in both methods by hand.
                 i.Add(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(43208), WebBrowsers.Opera, MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(43940)).NotHtml5().Regex(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(43426));
                 i.Add(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(43498), WebBrowsers.None, MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(43940)).NotHtml5();
@@ -88,28 +88,28 @@ namespace Prirodor.Libraries.Web.Html
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void ho(HtmlAttributesCollection i)
+            internal void AddAttributeSet06(HtmlAttributesCollection i)
             {
                 i.Add(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(4406), WebBrowsers.All, MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(44484));
                 i.Add(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(44580), WebBrowsers.All, MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(44600));
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void hp(HtmlAttributesCollection i)
+            internal void AddAttributeSet07(HtmlAttributesCollection i)
             {
-                // hq adds the same name with Opera removed from the browser flags. Keep the two
+                // AddAttributeSet08 adds the same name with Opera removed from the browser flags. Keep the two
                 // methods in mind together when changing browser support.
                 i.Add(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(44704), WebBrowsers.Chrome | WebBrowsers.Safari | WebBrowsers.Opera, MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(44716)).Minimized();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void hq(HtmlAttributesCollection i)
+            internal void AddAttributeSet08(HtmlAttributesCollection i)
             {
                 i.Add(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(44704), WebBrowsers.Chrome | WebBrowsers.Safari, MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(44820)).Minimized();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void hr(HtmlAttributesCollection i)
+            internal void AddAttributeSet09(HtmlAttributesCollection i)
             {
                 // An attribute with no supporting browser can still be marked Minimized, so those
                 // two settings are independent of each other.
@@ -117,13 +117,13 @@ namespace Prirodor.Libraries.Web.Html
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void hs(HtmlAttributesCollection i)
+            internal void AddAttributeSet10(HtmlAttributesCollection i)
             {
                 i.Add(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(43208), WebBrowsers.All, MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(45042)).NotHtml5().Regex(HtmlDefinitions.LengthRegex);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void ht(HtmlAttributesCollection i)
+            internal void AddAttributeSet11(HtmlAttributesCollection i)
             {
                 i.Add(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(20878), WebBrowsers.All, MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(45140)).Regex(HtmlDefinitions.CellAlignRegex);
                 i.Add(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(20670), WebBrowsers.All, MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(45244));
@@ -132,9 +132,9 @@ namespace Prirodor.Libraries.Web.Html
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void hu(HtmlAttributesCollection i)
+            internal void AddAttributeSet12(HtmlAttributesCollection i)
             {
-                // The same name appears in hj with WebBrowsers.All. Browser support is recorded
+                // The same name appears in AddAttributeSet01 with WebBrowsers.All. Browser support is recorded
                 // separately in each collection, not shared between them.
                 i.Add(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(41748), WebBrowsers.Chrome | WebBrowsers.Firefox | WebBrowsers.Opera, MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(45544)).Html5().Minimized();
                 i.Add(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(6566), WebBrowsers.Opera, MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(45658)).Html5();
@@ -142,7 +142,7 @@ namespace Prirodor.Libraries.Web.Html
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void hv(HtmlAttributesCollection i)
+            internal void AddAttributeSet13(HtmlAttributesCollection i)
             {
                 i.Add(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39198), WebBrowsers.All, MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(45870));
                 i.Add(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39320), WebBrowsers.All, MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(45970));
@@ -150,7 +150,7 @@ namespace Prirodor.Libraries.Web.Html
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void hw(HtmlAttributesCollection i)
+            internal void AddAttributeSet14(HtmlAttributesCollection i)
             {
                 // This entry is both unsupported by any listed browser and tagged pre-HTML5, yet
                 // its value is still checked against the MIME type pattern.
@@ -167,7 +167,7 @@ namespace Prirodor.Libraries.Web.Html
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void hx(HtmlAttributesCollection i)
+            internal void AddAttributeSet15(HtmlAttributesCollection i)
             {
                 // The name, description and value pattern for this entry are each passed as
                 // strings.
@@ -184,14 +184,14 @@ namespace Prirodor.Libraries.Web.Html
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void hy(HtmlAttributesCollection i)
+            internal void AddAttributeSet16(HtmlAttributesCollection i)
             {
                 i.Add(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48288), WebBrowsers.All, MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48300));
                 i.Add(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48406), WebBrowsers.All, MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48418));
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void hz(HtmlAttributesCollection i)
+            internal void AddAttributeSet17(HtmlAttributesCollection i)
             {
                 // The description is passed as null, unlike every other entry in this class. Any
                 // code that reads descriptions from these collections has to allow for a missing
@@ -200,59 +200,59 @@ namespace Prirodor.Libraries.Web.Html
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void ia(HtmlAttributesCollection i)
+            internal void AddAttributeSet18(HtmlAttributesCollection i)
             {
-                // This same entry is added in ia, ib, ic, ie, ig and ih, with identical
+                // This same entry is added in AddAttributeSet18, AddAttributeSet19, AddAttributeSet20, AddAttributeSet21, AddAttributeSet22 and AddAttributeSet23, with identical
                 // description and pattern.
                 i.Add(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(43208), WebBrowsers.All, MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48542)).NotHtml5().Regex(HtmlDefinitions.ImageAlignOrBaselineRegex);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void ib(HtmlAttributesCollection i)
+            internal void AddAttributeSet19(HtmlAttributesCollection i)
             {
-                // This body is identical to ia, ic, ie, ig and ih. Each method fills only the
+                // This body is identical to AddAttributeSet18, AddAttributeSet20, AddAttributeSet21, AddAttributeSet22 and AddAttributeSet23. Each method fills only the
                 // collection it is given, so an edit here does not reach the other five.
                 i.Add(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(43208), WebBrowsers.All, MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48542)).NotHtml5().Regex(HtmlDefinitions.ImageAlignOrBaselineRegex);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void ic(HtmlAttributesCollection i)
+            internal void AddAttributeSet20(HtmlAttributesCollection i)
             {
                 i.Add(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(43208), WebBrowsers.All, MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48542)).NotHtml5().Regex(HtmlDefinitions.ImageAlignOrBaselineRegex);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void ie(HtmlAttributesCollection i)
+            internal void AddAttributeSet21(HtmlAttributesCollection i)
             {
                 i.Add(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(43208), WebBrowsers.All, MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48542)).NotHtml5().Regex(HtmlDefinitions.ImageAlignOrBaselineRegex);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void ig(HtmlAttributesCollection i)
+            internal void AddAttributeSet22(HtmlAttributesCollection i)
             {
                 i.Add(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(43208), WebBrowsers.All, MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48542)).NotHtml5().Regex(HtmlDefinitions.ImageAlignOrBaselineRegex);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void ih(HtmlAttributesCollection i)
+            internal void AddAttributeSet23(HtmlAttributesCollection i)
             {
                 i.Add(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(43208), WebBrowsers.All, MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48542)).NotHtml5().Regex(HtmlDefinitions.ImageAlignOrBaselineRegex);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void ii(HtmlAttributesCollection i)
+            internal void AddAttributeSet24(HtmlAttributesCollection i)
             {
                 // In this method every entry is tagged NotHtml5, and the one marked Minimized may
                 // appear without a value.
                 i.Add(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(43208), WebBrowsers.All, MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48638)).NotHtml5().Regex(HtmlDefinitions.ExtendedAlignRegex);
                 i.Add(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48734), WebBrowsers.All, MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48752)).NotHtml5().Minimized();
-                // The pattern on this entry is the same shared field used in hk, ht and hx.
+                // The pattern on this entry is the same shared field used in AddAttributeSet02, AddAttributeSet11 and AddAttributeSet15.
                 i.Add(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(39438), WebBrowsers.All, MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48852)).NotHtml5().Regex(HtmlDefinitions.CellAlignRegex);
                 i.Add(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(20864), WebBrowsers.All, MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(48946)).NotHtml5();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void ij(HtmlAttributesCollection i)
+            internal void AddAttributeSet25(HtmlAttributesCollection i)
             {
                 // The first entry is marked HTML5 only. The second has no version tag or value
                 // pattern.
