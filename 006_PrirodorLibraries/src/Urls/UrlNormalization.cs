@@ -316,9 +316,9 @@ namespace Prirodor.Libraries.Urls
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private string RemoveDirectoryIndex(string a)
+        private string RemoveDirectoryIndex(string url)
         {
-            var uri = new Uri(a);
+            var uri = new Uri(url);
 
             foreach (var index in _directoryIndexes)
             {
@@ -330,7 +330,7 @@ namespace Prirodor.Libraries.Urls
                     // TrimEnd strips any trailing run of the index's characters, not the exact
                     // suffix. For example, "/x/index.html" becomes "/x/", but "/mix/index.html"
                     // also loses the "x" of "mix" because 'x' is in "index.html".
-                    a = path.TrimEnd(index.ToCharArray())
+                    url = path.TrimEnd(index.ToCharArray())
                         + uri.Query
                         + UrlNormalization.PickTheFragment(uri);
 
@@ -339,31 +339,31 @@ namespace Prirodor.Libraries.Urls
                 }
             }
 
-            return a;
+            return url;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static string RemoveTheFragment(string a)
+        private static string RemoveTheFragment(string url)
         {
-            var hash = a.IndexOf('#');
+            var hash = url.IndexOf('#');
 
             if (hash >= 0)
             {
-                a = a.Substring(0, hash);
+                url = url.Substring(0, hash);
             }
 
-            return a;
+            return url;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static string ReplaceIpWithDomainName(string a)
+        private static string ReplaceIpWithDomainName(string url)
         {
-            var uri = new Uri(a);
+            var uri = new Uri(url);
 
             // DNS names and other host types pass through unchanged.
             if (uri.HostNameType != UriHostNameType.IPv6 && uri.HostNameType != UriHostNameType.IPv4)
             {
-                return a;
+                return url;
             }
 
             try
@@ -382,26 +382,26 @@ namespace Prirodor.Libraries.Urls
                 // ignored
             }
 
-            return a;
+            return url;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static string LimitProtocols(string a)
+        private static string LimitProtocols(string url)
         {
             var https = Uri.UriSchemeHttps + Uri.SchemeDelimiter;
 
-            if (a.IndexOf(https, StringComparison.Ordinal) == 0)
+            if (url.IndexOf(https, StringComparison.Ordinal) == 0)
             {
-                a = Uri.UriSchemeHttp + Uri.SchemeDelimiter + a.Substring(https.Length, a.Length - https.Length);
+                url = Uri.UriSchemeHttp + Uri.SchemeDelimiter + url.Substring(https.Length, url.Length - https.Length);
             }
 
-            return a;
+            return url;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static string RemoveDuplicateSlashes(string a)
+        private static string RemoveDuplicateSlashes(string url)
         {
-            var uri = new Uri(a);
+            var uri = new Uri(url);
             var path = uri.AbsolutePath;
 
             if (path.IndexOf("//", StringComparison.Ordinal) >= 0)
@@ -409,36 +409,36 @@ namespace Prirodor.Libraries.Urls
                 var newPath = path.Replace("//", "/");
                 // The query and fragment follow the cleaned path unchanged. A single Replace turns
                 // "///" into "//" rather than "/".
-                a = uri.GetLeftPart(UriPartial.Authority)
+                url = uri.GetLeftPart(UriPartial.Authority)
                     + newPath
                     + uri.Query
                     + UrlNormalization.PickTheFragment(uri);
             }
 
-            return a;
+            return url;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static string AddWwwAsTheFirstDomainLabel(string a)
+        private static string AddWwwAsTheFirstDomainLabel(string url)
         {
-            if (a.IndexOf("www.", StringComparison.Ordinal) == -1 && new Uri(a).Host.Split('.').Length == 2)
+            if (url.IndexOf("www.", StringComparison.Ordinal) == -1 && new Uri(url).Host.Split('.').Length == 2)
             {
-                a = a.Replace("https://", "https://www.");
-                a = a.Replace("http://", "http://www.");
+                url = url.Replace("https://", "https://www.");
+                url = url.Replace("http://", "http://www.");
             }
 
-            return a;
+            return url;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static string SortTheQueryParameters(string a)
+        private static string SortTheQueryParameters(string url)
         {
-            var uri = new Uri(a);
+            var uri = new Uri(url);
 
             // An empty query, or a bare "?", is left as is.
             if (string.IsNullOrEmpty(uri.Query) || string.Equals(uri.Query, "?", StringComparison.Ordinal))
             {
-                return a;
+                return url;
             }
 
             var parameters = HttpUtility.ParseQueryString(uri.Query);
@@ -449,17 +449,17 @@ namespace Prirodor.Libraries.Urls
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static string PickTheFragment(Uri a)
+        private static string PickTheFragment(Uri uri)
         {
             // Read from AbsoluteUri so the fragment comes back with its leading '#'; empty when
             // there is none.
-            var fragmentStart = a.AbsoluteUri.IndexOf('#');
+            var fragmentStart = uri.AbsoluteUri.IndexOf('#');
             if (fragmentStart == -1)
             {
                 return string.Empty;
             }
 
-            return a.AbsoluteUri.Substring(fragmentStart, a.AbsoluteUri.Length - fragmentStart);
+            return uri.AbsoluteUri.Substring(fragmentStart, uri.AbsoluteUri.Length - fragmentStart);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -481,12 +481,12 @@ namespace Prirodor.Libraries.Urls
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private string RemoveUnusedQueryVariables(string a)
+        private string RemoveUnusedQueryVariables(string url)
         {
-            var uri = new Uri(a);
+            var uri = new Uri(url);
             if (string.IsNullOrEmpty(uri.Query) || string.Equals(uri.Query, "?", StringComparison.Ordinal))
             {
-                return a;
+                return url;
             }
 
             var parameters = HttpUtility.ParseQueryString(uri.Query);
@@ -497,16 +497,16 @@ namespace Prirodor.Libraries.Urls
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static string BuildQueryStringExceptExcluded(NameValueCollection a, string[] b)
+        private static string BuildQueryStringExceptExcluded(NameValueCollection parameters, string[] excludeParameters)
         {
             var stringBuilder = new StringBuilder("?");
 
             // Keeps the original key order; excluded names match case-insensitively.
-            foreach (var key in a.AllKeys)
+            foreach (var key in parameters.AllKeys)
             {
-                if (!b.Contains(key, StringComparer.OrdinalIgnoreCase))
+                if (!excludeParameters.Contains(key, StringComparer.OrdinalIgnoreCase))
                 {
-                    stringBuilder.AppendFormat("{0}={1}&", key, HttpUtility.UrlEncode(a[key]));
+                    stringBuilder.AppendFormat("{0}={1}&", key, HttpUtility.UrlEncode(parameters[key]));
                 }
             }
 
@@ -517,16 +517,16 @@ namespace Prirodor.Libraries.Urls
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static string RemoveTheQuestionMarkWhenTheQueryIsEmpty(string a)
+        private static string RemoveTheQuestionMarkWhenTheQueryIsEmpty(string url)
         {
-            var uri = new Uri(a);
+            var uri = new Uri(url);
 
             if (uri.Query.EndsWith("?"))
             {
-                a = uri.GetLeftPart(UriPartial.Query).TrimEnd('?') + uri.Fragment;
+                url = uri.GetLeftPart(UriPartial.Query).TrimEnd('?') + uri.Fragment;
             }
 
-            return a;
+            return url;
         }
     }
 }
