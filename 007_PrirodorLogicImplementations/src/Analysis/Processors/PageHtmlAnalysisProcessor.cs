@@ -104,15 +104,15 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 		/// <summary>
 		/// Validates the DTD.
 		/// </summary>
-		/// <param name="a">The a.</param>
-		private void ValidateDtd(IAnalysisContext a)
+		/// <param name="context">The context.</param>
+		private void ValidateDtd(IAnalysisContext context)
 		{
 			// DTD validation runs only when enabled, when a doctype was parsed, when it is not
 			// HTML5 and when its FPI is not in the catalog's ignore list.
-			if (!a.Settings.IncludeDtd)
+			if (!context.Settings.IncludeDtd)
 				return;
 
-			var DtdPublic = a.Page.Content.Doctype;
+			var DtdPublic = context.Page.Content.Doctype;
 
 			if (DtdPublic == null)
 				return;
@@ -126,26 +126,26 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 				return;
 
 			// The validator works on the raw content bytes, not on the parsed document.
-			var Validator = new DtdValidator(DtdFilesCatalog, a.Page.ContentBytes);
+			var Validator = new DtdValidator(DtdFilesCatalog, context.Page.ContentBytes);
 			Validator.Validate(out string GeneralError);
 
 			// The general error is stored even when warnings are off, so callers can read it from
 			// the result.
 			Result.DtdValidationError = GeneralError;
 
-			if ((a.Settings.IncludeWarnings) && (!string.IsNullOrEmpty(GeneralError)))
+			if ((context.Settings.IncludeWarnings) && (!string.IsNullOrEmpty(GeneralError)))
 			{
-				if (a.Settings.IsEnabled(WarningCode.CantValidateDtd))
-					a.OnWarning(new AnalysisWarning(WarningCode.CantValidateDtd, GeneralError));
+				if (context.Settings.IsEnabled(WarningCode.CantValidateDtd))
+					context.OnWarning(new AnalysisWarning(WarningCode.CantValidateDtd, GeneralError));
 			}
 
 			foreach (var ValidatorResult in Validator.Results)
 			{
 				// Source positions from the validator are resolved into stream positions before
 				// being attached to warnings.
-				ValidatorResult.SourcePosition?.ComputeStreamPosition(a);
+				ValidatorResult.SourcePosition?.ComputeStreamPosition(context);
 
-				if ((a.Settings.IncludeWarnings))
+				if ((context.Settings.IncludeWarnings))
 				{
 					AnalysisWarning w = null;
 
@@ -153,14 +153,14 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 					// separate from ordinary validity warnings and errors.
 					if (ValidatorResult.Exception)
 					{
-						if (a.Settings.IsEnabled(WarningCode.DtdValidationException))
+						if (context.Settings.IsEnabled(WarningCode.DtdValidationException))
 							w = new AnalysisWarning(WarningCode.DtdValidationException, ValidatorResult.Message);
 					}
 					else
 					{
-						if ((ValidatorResult.Severity == XmlSeverityType.Warning) && (a.Settings.IsEnabled(WarningCode.DtdValidationWarning)))
+						if ((ValidatorResult.Severity == XmlSeverityType.Warning) && (context.Settings.IsEnabled(WarningCode.DtdValidationWarning)))
 							w = new AnalysisWarning(WarningCode.DtdValidationWarning, ValidatorResult.Message);
-						else if ((ValidatorResult.Severity == XmlSeverityType.Error) && (a.Settings.IsEnabled(WarningCode.DtdValidationError)))
+						else if ((ValidatorResult.Severity == XmlSeverityType.Error) && (context.Settings.IsEnabled(WarningCode.DtdValidationError)))
 							w = new AnalysisWarning(WarningCode.DtdValidationError, ValidatorResult.Message);
 					}
 
@@ -169,7 +169,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 						if (ValidatorResult.SourcePosition != null)
 							w.SourcePositions = new[] { ValidatorResult.SourcePosition };
 
-						a.OnWarning(w);
+						context.OnWarning(w);
 					}
 				}
 			}
@@ -181,15 +181,15 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 		/// <summary>
 		/// Checks the secured connections.
 		/// </summary>
-		/// <param name="a">The a.</param>
-		private void CheckSecuredConnections(IAnalysisContext a)
+		/// <param name="context">The context.</param>
+		private void CheckSecuredConnections(IAnalysisContext context)
 		{
 			// This method only produces warnings, so it does nothing when warnings are off.
-			if (!a.Settings.IncludeWarnings)
+			if (!context.Settings.IncludeWarnings)
 				return;
 
 			// The check applies only when the response URL is secured.
-			if ((a.Settings.IsEnabled(WarningCode.SecuredPageContainsUnsecuredResources)) && (a.Page.Http.ResponseUrl.IsSecured))
+			if ((context.Settings.IsEnabled(WarningCode.SecuredPageContainsUnsecuredResources)) && (context.Page.Http.ResponseUrl.IsSecured))
 			{
 				// This local list hides the Result field, so the field is reached through
 				// this.Result in the lines below.
@@ -198,7 +198,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 				Result.AddRange(this.Result.ResourceLinks.Select(i => i.Link));
 				Result.AddRange(this.Result.Scripts.Select(i => i.Link));
 				// Images come from the page content model, not from this processor.
-				Result.AddRange(a.Page.Content.Images.Select(i => i.Link));
+				Result.AddRange(context.Page.Content.Images.Select(i => i.Link));
 				Result.AddRange(this.Result.EmbeddedContent.SelectMany(i => i.Links));
 
 				var Unsecured = Result
@@ -229,7 +229,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 					// check above guarantees.
 					Items.Remove(Items.Length - 2, 2);
 
-					a.OnWarning(new AnalysisWarning(WarningCode.SecuredPageContainsUnsecuredResources, Items.ToString()));
+					context.OnWarning(new AnalysisWarning(WarningCode.SecuredPageContainsUnsecuredResources, Items.ToString()));
 				}
 			}
 		}
@@ -237,22 +237,22 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 		/// <summary>
 		/// Extracts the embedded content.
 		/// </summary>
-		/// <param name="a">The a.</param>
-		private void ExtractEmbeddedContent(IAnalysisContext a)
+		/// <param name="context">The context.</param>
+		private void ExtractEmbeddedContent(IAnalysisContext context)
 		{
-			if (!a.Settings.IncludeEmbeddedContent)
+			if (!context.Settings.IncludeEmbeddedContent)
 				return;
 
 			var EmbeddedContent = new List<PageEmbeddedContent>();
 
 			// IFrame
-			IEnumerable<IBaseHtmlNode> Iframes = a.Document.DocumentNode.SelectNodes(@"//" + HtmlElements.Iframe);
+			IEnumerable<IBaseHtmlNode> Iframes = context.Document.DocumentNode.SelectNodes(@"//" + HtmlElements.Iframe);
 			if (Iframes != null)
 			{
 				foreach (IHtmlNode Iframe in Iframes)
 				{
 					// Ignore not valid.
-					if (EmptyTag(a, Iframe))
+					if (EmptyTag(context, Iframe))
 						continue;
 					// Ignore templates.
 					if (!Iframe.HasParent(HtmlElements.Body))
@@ -268,7 +268,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 					Resource.Url = NetHelper.DecodeHtmlLink(Iframe.GetAttributeValue(HtmlAttributes.Src, null));
 					if (Resource.Url == null)
 						continue;
-					var Link = Prirodor.Libraries.LinksChecking.Link.Create(a, DomainHelper, ResourceType.Embedded, Resource.Url);
+					var Link = Prirodor.Libraries.LinksChecking.Link.Create(context, DomainHelper, ResourceType.Embedded, Resource.Url);
 					if (Link == null)
 						continue;
 					Resource.Links = new[] { Link };
@@ -280,19 +280,19 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 					var rHeight = Iframe.GetAttributeValue(HtmlAttributes.Height, null);
 					Resource.Height = string.IsNullOrEmpty(rHeight) ? (int?)null : MathHelper.IntParse(rHeight);
 
-					Resource.SourcePosition = SourcePosition.Create(Iframe, a);
+					Resource.SourcePosition = SourcePosition.Create(Iframe, context);
 					EmbeddedContent.Add(Resource);
 				}
 			}
 
 			// Embed
-			Iframes = a.Document.DocumentNode.SelectNodes(@"//" + HtmlElements.Embed);
+			Iframes = context.Document.DocumentNode.SelectNodes(@"//" + HtmlElements.Embed);
 			if (Iframes != null)
 			{
 				foreach (IHtmlNode Iframe in Iframes)
 				{
 					// Ignore not valid.
-					if (EmptyTag(a, Iframe))
+					if (EmptyTag(context, Iframe))
 						continue;
 					// Ignore templates.
 					if (!Iframe.HasParent(HtmlElements.Body))
@@ -306,7 +306,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 					Resource.Url = NetHelper.DecodeHtmlLink(Iframe.GetAttributeValue(HtmlAttributes.Src, null));
 					if (Resource.Url == null)
 						continue;
-					var Link = Prirodor.Libraries.LinksChecking.Link.Create(a, DomainHelper, ResourceType.Embedded, Resource.Url);
+					var Link = Prirodor.Libraries.LinksChecking.Link.Create(context, DomainHelper, ResourceType.Embedded, Resource.Url);
 					if (Link == null)
 						continue;
 					Resource.Links = new[] { Link };
@@ -318,19 +318,19 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
 					Resource.MimeType = Iframe.GetAttributeValue(HtmlAttributes.Type, null);
 
-					Resource.SourcePosition = SourcePosition.Create(Iframe, a);
+					Resource.SourcePosition = SourcePosition.Create(Iframe, context);
 					EmbeddedContent.Add(Resource);
 				}
 			}
 
 			// Object
-			Iframes = a.Document.DocumentNode.SelectNodes(@"//" + HtmlElements.Object);
+			Iframes = context.Document.DocumentNode.SelectNodes(@"//" + HtmlElements.Object);
 			if (Iframes != null)
 			{
 				foreach (IHtmlNode Iframe in Iframes)
 				{
 					// Ignore not valid.
-					if (EmptyTag(a, Iframe))
+					if (EmptyTag(context, Iframe))
 						continue;
 					// Ignore templates.
 					if (!Iframe.HasParent(HtmlElements.Body))
@@ -345,7 +345,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 					Resource.Url = NetHelper.DecodeHtmlLink(Iframe.GetAttributeValue(HtmlAttributes.Data, null));
 					if (Resource.Url == null)
 						continue;
-					var Link = Prirodor.Libraries.LinksChecking.Link.Create(a, DomainHelper, ResourceType.Embedded, Resource.Url);
+					var Link = Prirodor.Libraries.LinksChecking.Link.Create(context, DomainHelper, ResourceType.Embedded, Resource.Url);
 					if (Link == null)
 						continue;
 					Resource.Links = new[] { Link };
@@ -357,19 +357,19 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
 					Resource.MimeType = Iframe.GetAttributeValue(HtmlAttributes.Type, null);
 
-					Resource.SourcePosition = SourcePosition.Create(Iframe, a);
+					Resource.SourcePosition = SourcePosition.Create(Iframe, context);
 					EmbeddedContent.Add(Resource);
 				}
 			}
 
 			// Video
-			Iframes = a.Document.DocumentNode.SelectNodes(@"//" + HtmlElements.Video);
+			Iframes = context.Document.DocumentNode.SelectNodes(@"//" + HtmlElements.Video);
 			if (Iframes != null)
 			{
 				foreach (IHtmlNode Iframe in Iframes)
 				{
 					// Ignore not valid.
-					if (EmptyTag(a, Iframe))
+					if (EmptyTag(context, Iframe))
 						continue;
 					// Ignore templates.
 					if (!Iframe.HasParent(HtmlElements.Body))
@@ -395,7 +395,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 						if (Href == null)
 							continue;
 
-						var Link = Prirodor.Libraries.LinksChecking.Link.Create(a, DomainHelper, ResourceType.Embedded, Href);
+						var Link = Prirodor.Libraries.LinksChecking.Link.Create(context, DomainHelper, ResourceType.Embedded, Href);
 						if (Link == null)
 							continue;
 
@@ -418,19 +418,19 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 					string aHeight = Iframe.GetAttributeValue(HtmlAttributes.Height, null);
 					Resource.Height = string.IsNullOrEmpty(aHeight) ? (int?)null : MathHelper.IntParse(aHeight);
 
-					Resource.SourcePosition = SourcePosition.Create(Iframe, a);
+					Resource.SourcePosition = SourcePosition.Create(Iframe, context);
 					EmbeddedContent.Add(Resource);
 				}
 			}
 
 			// Audio
-			Iframes = a.Document.DocumentNode.SelectNodes(@"//" + HtmlElements.Audio);
+			Iframes = context.Document.DocumentNode.SelectNodes(@"//" + HtmlElements.Audio);
 			if (Iframes != null)
 			{
 				foreach (IHtmlNode Iframe in Iframes)
 				{
 					// Ignore not valid.
-					if (EmptyTag(a, Iframe))
+					if (EmptyTag(context, Iframe))
 						continue;
 					// Ignore templates.
 					if (!Iframe.HasParent(HtmlElements.Body))
@@ -453,7 +453,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 						if (Href == null)
 							continue;
 
-						var Link = Prirodor.Libraries.LinksChecking.Link.Create(a, DomainHelper, ResourceType.Embedded, Href);
+						var Link = Prirodor.Libraries.LinksChecking.Link.Create(context, DomainHelper, ResourceType.Embedded, Href);
 						if (Link == null)
 							continue;
 
@@ -476,14 +476,14 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 					string aHeight = Iframe.GetAttributeValue(HtmlAttributes.Height, null);
 					Resource.Height = string.IsNullOrEmpty(aHeight) ? (int?)null : MathHelper.IntParse(aHeight);
 
-					Resource.SourcePosition = SourcePosition.Create(Iframe, a);
+					Resource.SourcePosition = SourcePosition.Create(Iframe, context);
 					EmbeddedContent.Add(Resource);
 				}
 			}
 
-			if (a.Settings.IncludeWarnings)
+			if (context.Settings.IncludeWarnings)
 			{
-				if (a.Settings.IsEnabled(WarningCode.PageContainsFlash))
+				if (context.Settings.IsEnabled(WarningCode.PageContainsFlash))
 				{
 					// Only embed and object elements are checked for this warning.
 					var pluginEmbeddedContents = EmbeddedContent
@@ -499,15 +499,15 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 					// Distinct removes items that matched both rules, so each element warns only
 					// once.
 					foreach (var Ec in swfEmbeddedContents.Concat(otherEmbeddedContents).Distinct().ToArray())
-						a.OnWarning(new AnalysisWarning(Ec.SourcePosition, WarningCode.PageContainsFlash) { CustomUrl = Ec.GetAbsoluteUrl() });
+						context.OnWarning(new AnalysisWarning(Ec.SourcePosition, WarningCode.PageContainsFlash) { CustomUrl = Ec.GetAbsoluteUrl() });
 				}
 			}
 
 			// The links are queued for checking before the data-URL check runs and before the
 			// result is stored.
-			a.LinkCheckManager.Add(EmbeddedContent, a.Page);
+			context.LinkCheckManager.Add(EmbeddedContent, context.Page);
 
-			CheckDataUrls(a, EmbeddedContent);
+			CheckDataUrls(context, EmbeddedContent);
 
 			Result.EmbeddedContent = EmbeddedContent.ToArray();
 		}
@@ -515,22 +515,22 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 		/// <summary>
 		/// Extracts the styles.
 		/// </summary>
-		/// <param name="a">The a.</param>
-		private void ExtractStyles(IAnalysisContext a)
+		/// <param name="context">The context.</param>
+		private void ExtractStyles(IAnalysisContext context)
 		{
-			if (!a.Settings.IncludeStyles)
+			if (!context.Settings.IncludeStyles)
 				return;
 
 			var Styles = new List<PageStyle>();
 
 			// Styles
-			IEnumerable<IBaseHtmlNode> AStyles = a.Document.DocumentNode.SelectNodes(@"//" + HtmlElements.Style);
+			IEnumerable<IBaseHtmlNode> AStyles = context.Document.DocumentNode.SelectNodes(@"//" + HtmlElements.Style);
 			if (AStyles != null)
 			{
 				foreach (IHtmlNode AStyle in AStyles)
 				{
 					// Ignore not valid.
-					if (EmptyTag(a, AStyle))
+					if (EmptyTag(context, AStyle))
 						continue;
 					// Ignore text areas.
 					if (AStyle.HasParent(HtmlElements.Textarea))
@@ -541,7 +541,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 					Style.Media = AStyle.GetAttributeValue(HtmlAttributes.Media, null);
 					// Scoped only records whether the attribute is present; its value is ignored.
 					Style.Scoped = AStyle.ContainsAttribute(HtmlAttributes.Scoped);
-					Style.SourcePosition = SourcePosition.Create(AStyle, a);
+					Style.SourcePosition = SourcePosition.Create(AStyle, context);
 					Styles.Add(Style);
 				}
 			}
@@ -552,22 +552,22 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 		/// <summary>
 		/// Extracts the scripts.
 		/// </summary>
-		/// <param name="a">A.</param>
-		private void ExtractScripts(IAnalysisContext a)
+		/// <param name="context">The context.</param>
+		private void ExtractScripts(IAnalysisContext context)
 		{
-			if (!a.Settings.IncludeScripts)
+			if (!context.Settings.IncludeScripts)
 				return;
 
 			var Scripts = new List<PageScript>();
 
 			// Scripts
-			IEnumerable<IBaseHtmlNode> AScripts = a.Document.DocumentNode.SelectNodes(@"//" + HtmlElements.Script);
+			IEnumerable<IBaseHtmlNode> AScripts = context.Document.DocumentNode.SelectNodes(@"//" + HtmlElements.Script);
 			if (AScripts != null)
 			{
 				foreach (IHtmlNode AScript in AScripts)
 				{
 					// Ignore not valid.
-					if (EmptyTag(a, AScript))
+					if (EmptyTag(context, AScript))
 						continue;
 					// Ignore text areas.
 					if (AScript.HasParent(HtmlElements.Textarea))
@@ -581,16 +581,16 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 					// and its Link is whatever Link.Create returns for null.
 					Script.Source = NetHelper.DecodeHtmlLink(AScript.GetAttributeValue(HtmlAttributes.Src, null));
 					Script.Charset = AScript.GetAttributeValue(HtmlAttributes.Charset, null);
-					Script.Link = Prirodor.Libraries.LinksChecking.Link.Create(a, DomainHelper, ResourceType.Script, Script.Source);
-					Script.SourcePosition = SourcePosition.Create(AScript, a);
+					Script.Link = Prirodor.Libraries.LinksChecking.Link.Create(context, DomainHelper, ResourceType.Script, Script.Source);
+					Script.SourcePosition = SourcePosition.Create(AScript, context);
 					Scripts.Add(Script);
 				}
 			}
 
 			// Scripts are queued for link checking before the data-URL check runs.
-			a.LinkCheckManager.Add(Scripts, a.Page);
+			context.LinkCheckManager.Add(Scripts, context.Page);
 
-			CheckDataUrls(a, Scripts);
+			CheckDataUrls(context, Scripts);
 
 			Result.Scripts = Scripts.ToArray();
 		}
@@ -598,23 +598,23 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 		/// <summary>
 		/// Extracts the resource links.
 		/// </summary>
-		/// <param name="a">A.</param>
-		private void ExtractResourceLinks(IAnalysisContext a)
+		/// <param name="context">The context.</param>
+		private void ExtractResourceLinks(IAnalysisContext context)
 		{
-			if (!a.Settings.IncludeResourceLinks)
+			if (!context.Settings.IncludeResourceLinks)
 				return;
 
 			var ResourceLinks = new List<PageResourceLink>();
 
 			// Resource links
-			IEnumerable<IBaseHtmlNode> Links = a.Document.DocumentNode.SelectNodes(@"//" + HtmlElements.Link);
+			IEnumerable<IBaseHtmlNode> Links = context.Document.DocumentNode.SelectNodes(@"//" + HtmlElements.Link);
 
 			if (Links != null)
 			{
 				foreach (IHtmlNode Link in Links)
 				{
 					// Ignore not valid.
-					if (EmptyTag(a, Link))
+					if (EmptyTag(context, Link))
 						continue;
 					// Ignore not in head.
 					if (!Link.HasDirectParent(HtmlElements.Head))
@@ -626,45 +626,45 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 					ResourceLink.Rel = Link.GetAttributeValue(HtmlAttributes.Rel, null);
 					ResourceLink.Media = Link.GetAttributeValue(HtmlAttributes.Media, null);
 					ResourceLink.HrefLang = Link.GetAttributeValue(HtmlAttributes.HrefLang, null);
-					ResourceLink.Link = Prirodor.Libraries.LinksChecking.Link.Create(a, DomainHelper, ResourceType.ResourceLink, ResourceLink.Href);
-					ResourceLink.SourcePosition = SourcePosition.Create(Link, a);
+					ResourceLink.Link = Prirodor.Libraries.LinksChecking.Link.Create(context, DomainHelper, ResourceType.ResourceLink, ResourceLink.Href);
+					ResourceLink.SourcePosition = SourcePosition.Create(Link, context);
 					ResourceLinks.Add(ResourceLink);
 				}
 			}
 
-			if (a.Settings.IncludeWarnings)
+			if (context.Settings.IncludeWarnings)
 			{
-				if (a.Settings.IsEnabled(WarningCode.ResourceLinksNotFound))
+				if (context.Settings.IsEnabled(WarningCode.ResourceLinksNotFound))
 				{
 					// One warning is issued when no collected link has an expected rel, such as
 					// canonical. A page with no link elements at all also gets this warning.
 					if (!ResourceLinks.Any(i => ExpectedRels.Any(e => string.Equals(e, i.Rel, StringComparison.OrdinalIgnoreCase))))
-						a.OnWarning(new AnalysisWarning(WarningCode.ResourceLinksNotFound));
+						context.OnWarning(new AnalysisWarning(WarningCode.ResourceLinksNotFound));
 				}
 			}
 
-			a.LinkCheckManager.Add(ResourceLinks, a.Page);
+			context.LinkCheckManager.Add(ResourceLinks, context.Page);
 
-			CheckDataUrls(a, ResourceLinks);
+			CheckDataUrls(context, ResourceLinks);
 
 			Result.ResourceLinks = ResourceLinks.ToArray();
 
 			// Duplicates are found by absolute URL, type and rel; links that could not be resolved
 			// are left out.
 			Prirodor.Libraries.Analysis.AnalysisHelper.ReportDuplicates(ResourceLinks.Where(e => e.Link != null),
-				i => new { i.Link.AbsoluteUrl, i.Type, i.Rel }, a);
+				i => new { i.Link.AbsoluteUrl, i.Type, i.Rel }, context);
 		}
 
 		/// <summary>
 		/// Extracts the meta tags.
 		/// </summary>
-		/// <param name="a">A.</param>
-		private void ExtractMetaTags(IAnalysisContext a)
+		/// <param name="context">The context.</param>
+		private void ExtractMetaTags(IAnalysisContext context)
 		{
-			if (!a.Settings.IncludeMetaTags)
+			if (!context.Settings.IncludeMetaTags)
 				return;
 
-			IEnumerable<IBaseHtmlNode> MetaTags = a.Document.DocumentNode.SelectNodes(@"//" + HtmlElements.Meta);
+			IEnumerable<IBaseHtmlNode> MetaTags = context.Document.DocumentNode.SelectNodes(@"//" + HtmlElements.Meta);
 			// When the document has no meta tags, MetaTags on the result stays unset and the
 			// encoding check is skipped.
 			if (MetaTags == null)
@@ -675,7 +675,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 			foreach (IHtmlNode MetaTag in MetaTags)
 			{
 				// Ignore not valid.
-				if (EmptyTag(a, MetaTag))
+				if (EmptyTag(context, MetaTag))
 					continue;
 				// Ignore not in head.
 				if (!MetaTag.HasDirectParent(HtmlElements.Head))
@@ -686,7 +686,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 				string HttpEquiv = MetaTag.GetAttributeValue(HtmlAttributes.HttpEquiv, null);
 				string Charset = MetaTag.GetAttributeValue(HtmlAttributes.Charset, null);
 				var Tag = new PageMetaTag(Name, Content, HttpEquiv, Charset);
-				Tag.SourcePosition = SourcePosition.Create(MetaTag, a);
+				Tag.SourcePosition = SourcePosition.Create(MetaTag, context);
 				List.Add(Tag);
 			}
 
@@ -695,10 +695,10 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 			// Duplicates are keyed by name, charset and http-equiv; content is not part of the
 			// key.
 			Prirodor.Libraries.Analysis.AnalysisHelper.ReportDuplicates(List,
-				i => new { i.Name, i.Charset, i.HttpEquiv }, a);
+				i => new { i.Name, i.Charset, i.HttpEquiv }, context);
 
 			// The declared encoding is compared only when the page has a detected encoding.
-			if ((a.Page.Encoding != null) && (a.Settings.IncludeWarnings) && (a.Settings.IsEnabled(WarningCode.DeclaredAndStreamEncodingDontMatch)))
+			if ((context.Page.Encoding != null) && (context.Settings.IncludeWarnings) && (context.Settings.IsEnabled(WarningCode.DeclaredAndStreamEncodingDontMatch)))
 			{
 				// A meta charset attribute takes precedence; the http-equiv content-type form is
 				// checked only when no meta tag carries a charset.
@@ -707,8 +707,8 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 				{
 					// The comparison trims the declared value and ignores case, so " UTF-8 "
 					// matches "utf-8".
-					if (!string.Equals(a.Page.Encoding.WebName, Charset.Charset.Trim(), StringComparison.OrdinalIgnoreCase))
-						a.OnWarning(new AnalysisWarning(WarningCode.DeclaredAndStreamEncodingDontMatch, CommonResources.WarningText_DeclaredEncoding, Charset.Charset.Trim(), a.Page.Encoding.WebName));
+					if (!string.Equals(context.Page.Encoding.WebName, Charset.Charset.Trim(), StringComparison.OrdinalIgnoreCase))
+						context.OnWarning(new AnalysisWarning(WarningCode.DeclaredAndStreamEncodingDontMatch, CommonResources.WarningText_DeclaredEncoding, Charset.Charset.Trim(), context.Page.Encoding.WebName));
 				}
 				else
 				{
@@ -720,8 +720,8 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 					{
 						string Enc = TextHelper.ParseMetaEncoding(Charset.Content);
 						// If the charset cannot be parsed out of the content, no warning is given.
-						if ((Enc != null) && (!string.Equals(a.Page.Encoding.WebName, Enc, StringComparison.OrdinalIgnoreCase)))
-							a.OnWarning(new AnalysisWarning(WarningCode.DeclaredAndStreamEncodingDontMatch, CommonResources.WarningText_DeclaredEncoding, Enc, a.Page.Encoding.WebName));
+						if ((Enc != null) && (!string.Equals(context.Page.Encoding.WebName, Enc, StringComparison.OrdinalIgnoreCase)))
+							context.OnWarning(new AnalysisWarning(WarningCode.DeclaredAndStreamEncodingDontMatch, CommonResources.WarningText_DeclaredEncoding, Enc, context.Page.Encoding.WebName));
 					}
 				}
 			}
@@ -730,16 +730,16 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 		/// <summary>
 		/// Extracts the forms.
 		/// </summary>
-		/// <param name="a">A.</param>
-		private void ExtractForms(IAnalysisContext a)
+		/// <param name="context">The context.</param>
+		private void ExtractForms(IAnalysisContext context)
 		{
-			if (!a.Settings.IncludeForms)
+			if (!context.Settings.IncludeForms)
 				return;
 
 			var Pagel = new List<PageForm>();
 
 			// Forms
-			IEnumerable<IBaseHtmlNode> Forms = a.Document.DocumentNode.SelectNodes(@"//" + HtmlElements.Form);
+			IEnumerable<IBaseHtmlNode> Forms = context.Document.DocumentNode.SelectNodes(@"//" + HtmlElements.Form);
 			if (Forms != null)
 			{
 				foreach (IHtmlNode Form in Forms)
@@ -753,37 +753,37 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
 					// An empty form is left out of the results, but the warning checks below still
 					// run for it.
-					if (!EmptyTag(a, Form))
+					if (!EmptyTag(context, Form))
 					{
 						var Label = new PageForm();
 						// A form with no action points at the page's own response URL.
-						Label.Action = Form.GetAttributeValue(HtmlAttributes.Action, null) ?? a.Page.ResponseUrl;
+						Label.Action = Form.GetAttributeValue(HtmlAttributes.Action, null) ?? context.Page.ResponseUrl;
 						// The method defaults to GET when the attribute is missing.
 						Label.Method = Form.GetAttributeValue(HtmlAttributes.Method, @"GET");
 						Label.Enctype = Form.GetAttributeValue(HtmlAttributes.Enctype, null);
 						Label.Target = Form.GetAttributeValue(HtmlAttributes.Target, null);
 						Label.Name = Form.GetAttributeValue(HtmlAttributes.Name, null);
-						Label.SourcePosition = SourcePosition.Create(Form, a);
-						Label.Link = Prirodor.Libraries.LinksChecking.Link.Create(a, DomainHelper, ResourceType.Link, Label.Action);
+						Label.SourcePosition = SourcePosition.Create(Form, context);
+						Label.Link = Prirodor.Libraries.LinksChecking.Link.Create(context, DomainHelper, ResourceType.Link, Label.Action);
 						Pagel.Add(Label);
 					}
 
-					if (a.Settings.IncludeWarnings)
+					if (context.Settings.IncludeWarnings)
 					{
-						if (a.Settings.IsEnabled(WarningCode.FileUploadFormHasIncorrectEncoding))
+						if (context.Settings.IsEnabled(WarningCode.FileUploadFormHasIncorrectEncoding))
 						{
 							// A form with file inputs must use multipart/form-data; the enctype
 							// check ignores case.
 							if (Prirodor.Libraries.Analysis.AnalysisHelper.ContainsFileInputs(Form) && !string.Equals(Form.GetAttributeValue(HtmlAttributes.Enctype, null), @"multipart/form-data", StringComparison.OrdinalIgnoreCase))
-								a.OnWarning(new AnalysisWarning(Form, WarningCode.FileUploadFormHasIncorrectEncoding));
+								context.OnWarning(new AnalysisWarning(Form, WarningCode.FileUploadFormHasIncorrectEncoding));
 						}
 
-						if (a.Settings.IsEnabled(WarningCode.FormHasNoInputs))
+						if (context.Settings.IsEnabled(WarningCode.FormHasNoInputs))
 						{
 							// SelectChildren looks only at input, button, select and textarea
 							// elements.
 							if (Form.SelectChildren(@"input", @"button", @"select", @"textarea").Length == 0)
-								a.OnWarning(new AnalysisWarning(Form, WarningCode.FormHasNoInputs));
+								context.OnWarning(new AnalysisWarning(Form, WarningCode.FormHasNoInputs));
 						}
 					}
 				}
@@ -795,29 +795,29 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 		/// <summary>
 		/// Parses the content.
 		/// </summary>
-		/// <param name="a">The a.</param>
-		private static void ParseContent(IAnalysisContext a)
+		/// <param name="context">The context.</param>
+		private static void ParseContent(IAnalysisContext context)
 		{
 			// The source checks (ids, parse errors, tag validation) run only when HTML source
 			// analysis is on.
-			if (a.Settings.IncludeHtmlSource)
+			if (context.Settings.IncludeHtmlSource)
 			{
-				FindForgottenId(a);
-				ParseErrors(a);
-				ValidateTags(a);
+				FindForgottenId(context);
+				ParseErrors(context);
+				ValidateTags(context);
 			}
 		}
 
 		/// <summary>
 		/// Finds the forgotten identifier.
 		/// </summary>
-		/// <param name="a">A.</param>
-		private static void FindForgottenId(IAnalysisContext a)
+		/// <param name="context">The context.</param>
+		private static void FindForgottenId(IAnalysisContext context)
 		{
-			if (!a.Settings.IncludeWarnings)
+			if (!context.Settings.IncludeWarnings)
 				return;
 
-			var Doc = a.Document;
+			var Doc = context.Document;
 			var KnownTags = new List<PageTag>();
 
 			foreach (IHtmlNode n in Doc.DocumentNode.DescendantsAndSelf())
@@ -832,11 +832,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 				var Tag = new PageTag();
 				Tag.TagName = n.Name;
 				Tag.Id = Id;
-				Tag.SourcePosition = SourcePosition.Create(n, a);
+				Tag.SourcePosition = SourcePosition.Create(n, context);
 				KnownTags.Add(Tag);
 			}
 
-			if (a.Settings.IsEnabled(WarningCode.DuplicateId))
+			if (context.Settings.IsEnabled(WarningCode.DuplicateId))
 			{
 				// Check for duplicates.
 				var Duplicates = Prirodor.Libraries.Analysis.AnalysisHelper.FindDuplicatesGrouped(
@@ -854,29 +854,29 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 						.Select(i => i.SourcePosition)
 						.Where(i => i != null)
 						.ToArray();
-					a.OnWarning(Warning);
+					context.OnWarning(Warning);
 				}
 			}
 
-			if (a.Settings.IsEnabled(WarningCode.EmptyId))
+			if (context.Settings.IsEnabled(WarningCode.EmptyId))
 			{
 				foreach (var Tag in KnownTags.Where(i => string.IsNullOrWhiteSpace(i.Id)))
-					a.OnWarning(new AnalysisWarning(Tag.SourcePosition, WarningCode.EmptyId));
+					context.OnWarning(new AnalysisWarning(Tag.SourcePosition, WarningCode.EmptyId));
 			}
 		}
 
 		/// <summary>
 		/// Validates the tags.
 		/// </summary>
-		/// <param name="a">A.</param>
-		private static void ValidateTags(IAnalysisContext a)
+		/// <param name="context">The context.</param>
+		private static void ValidateTags(IAnalysisContext context)
 		{
-			if (!a.Settings.IncludeWarnings)
+			if (!context.Settings.IncludeWarnings)
 				return;
 
-			var Doctype = a.Page.Content.Doctype;
+			var Doctype = context.Page.Content.Doctype;
 
-			foreach (IHtmlNode Node in a.Document.DocumentNode.DescendantsAndSelf())
+			foreach (IHtmlNode Node in context.Document.DocumentNode.DescendantsAndSelf())
 			{
 				// Only element nodes with a name are checked.
 				if (Node.NodeType != HtmlNodeType.Element)
@@ -890,8 +890,8 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 				// do-not-validate parent raise no warning.
 				if (Tag == null)
 				{
-					if ((a.Settings.IsEnabled(WarningCode.UnknownTag)) && (!a.Settings.IsIgnoredTag(Node.Name)) && (!AnalysisHelper.HasDontValidateParent(Node)))
-						a.OnWarning(new AnalysisWarning(Node, WarningCode.UnknownTag, CommonResources.WarningText_TagUnknownInHtml, Node.Name));
+					if ((context.Settings.IsEnabled(WarningCode.UnknownTag)) && (!context.Settings.IsIgnoredTag(Node.Name)) && (!AnalysisHelper.HasDontValidateParent(Node)))
+						context.OnWarning(new AnalysisWarning(Node, WarningCode.UnknownTag, CommonResources.WarningText_TagUnknownInHtml, Node.Name));
 
 					continue;
 				}
@@ -900,24 +900,24 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 				// without one.
 				if ((Doctype != null) && (Doctype.Parsed))
 				{
-					if ((a.Settings.IsEnabled(WarningCode.TagIsNotSupportedInHtml5)) && (Doctype.IsHtml5) && (Tag.NotSupportedInHtml5))
+					if ((context.Settings.IsEnabled(WarningCode.TagIsNotSupportedInHtml5)) && (Doctype.IsHtml5) && (Tag.NotSupportedInHtml5))
 					{
 						var Warning = new AnalysisWarning(Node, WarningCode.TagIsNotSupportedInHtml5, CommonResources.WarningText_TagNotSupportedInHtml5, Node.Name);
 						if (!string.IsNullOrEmpty(Tag.ReferenceLink))
 							Warning.HelpLink = Tag.ReferenceLink;
-						a.OnWarning(Warning);
+						context.OnWarning(Warning);
 					}
 
-					if ((a.Settings.IsEnabled(WarningCode.TagIsNewInHtml5)) && (!Doctype.IsHtml5) && (Tag.NewInHtml5))
+					if ((context.Settings.IsEnabled(WarningCode.TagIsNewInHtml5)) && (!Doctype.IsHtml5) && (Tag.NewInHtml5))
 					{
 						var Warning = new AnalysisWarning(Node, WarningCode.TagIsNewInHtml5, CommonResources.WarningText_TagNewInHtml5, Node.Name);
 						if (!string.IsNullOrEmpty(Tag.ReferenceLink))
 							Warning.HelpLink = Tag.ReferenceLink;
-						a.OnWarning(Warning);
+						context.OnWarning(Warning);
 					}
 				}
 
-				if (a.Settings.IsEnabled(WarningCode.TagIsNotSupportedInAllBrowsers))
+				if (context.Settings.IsEnabled(WarningCode.TagIsNotSupportedInAllBrowsers))
 				{
 					// A tag whose support value is None also triggers every per-browser warning
 					// that is enabled.
@@ -926,62 +926,62 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 						var Warning = new AnalysisWarning(Node, WarningCode.TagIsNotSupportedInAllBrowsers, CommonResources.WarningText_TagNotSupportedInAllBrowsers, Node.Name);
 						if (!string.IsNullOrEmpty(Tag.ReferenceLink))
 							Warning.HelpLink = Tag.ReferenceLink;
-						a.OnWarning(Warning);
+						context.OnWarning(Warning);
 					}
 				}
 
-				if (a.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInGoogleChrome))
+				if (context.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInGoogleChrome))
 				{
 					if (!Tag.BrowserSupport.HasFlag(WebBrowsers.Chrome))
 					{
 						var Warning = new AnalysisWarning(Node, WarningCode.TagAttributeOrEventIsNotSupportedInGoogleChrome, CommonResources.WarningText_TagNotSupportedInChrome, Node.Name);
 						if (!string.IsNullOrEmpty(Tag.ReferenceLink))
 							Warning.HelpLink = Tag.ReferenceLink;
-						a.OnWarning(Warning);
+						context.OnWarning(Warning);
 					}
 				}
 
-				if (a.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInInternetExplorer))
+				if (context.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInInternetExplorer))
 				{
 					if (!Tag.BrowserSupport.HasFlag(WebBrowsers.InternetExplorer))
 					{
 						var Warning = new AnalysisWarning(Node, WarningCode.TagAttributeOrEventIsNotSupportedInInternetExplorer, CommonResources.WarningText_TagNotSupportedInIE, Node.Name);
 						if (!string.IsNullOrEmpty(Tag.ReferenceLink))
 							Warning.HelpLink = Tag.ReferenceLink;
-						a.OnWarning(Warning);
+						context.OnWarning(Warning);
 					}
 				}
 
-				if (a.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInFirefox))
+				if (context.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInFirefox))
 				{
 					if (!Tag.BrowserSupport.HasFlag(WebBrowsers.Firefox))
 					{
 						var Warning = new AnalysisWarning(Node, WarningCode.TagAttributeOrEventIsNotSupportedInFirefox, CommonResources.WarningText_TagNotSupportedInFirefox, Node.Name);
 						if (!string.IsNullOrEmpty(Tag.ReferenceLink))
 							Warning.HelpLink = Tag.ReferenceLink;
-						a.OnWarning(Warning);
+						context.OnWarning(Warning);
 					}
 				}
 
-				if (a.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInSafari))
+				if (context.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInSafari))
 				{
 					if (!Tag.BrowserSupport.HasFlag(WebBrowsers.Safari))
 					{
 						var Warning = new AnalysisWarning(Node, WarningCode.TagAttributeOrEventIsNotSupportedInSafari, CommonResources.WarningText_TagNotSupportedInSafari, Node.Name);
 						if (!string.IsNullOrEmpty(Tag.ReferenceLink))
 							Warning.HelpLink = Tag.ReferenceLink;
-						a.OnWarning(Warning);
+						context.OnWarning(Warning);
 					}
 				}
 
-				if (a.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInOpera))
+				if (context.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInOpera))
 				{
 					if (!Tag.BrowserSupport.HasFlag(WebBrowsers.Opera))
 					{
 						var Warning = new AnalysisWarning(Node, WarningCode.TagAttributeOrEventIsNotSupportedInOpera, CommonResources.WarningText_TagNotSupportedInOpera, Node.Name);
 						if (!string.IsNullOrEmpty(Tag.ReferenceLink))
 							Warning.HelpLink = Tag.ReferenceLink;
-						a.OnWarning(Warning);
+						context.OnWarning(Warning);
 					}
 				}
 
@@ -991,12 +991,12 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 					continue;
 
 				// An empty ValidInTags list means the tag may appear under any parent.
-				if ((a.Settings.IsEnabled(WarningCode.TagCannotBeInsideParent)) && (Tag.ValidInTags.Length != 0) && (!Tag.ValidInTags.Contains(Node.ParentNode.Name)))
+				if ((context.Settings.IsEnabled(WarningCode.TagCannotBeInsideParent)) && (Tag.ValidInTags.Length != 0) && (!Tag.ValidInTags.Contains(Node.ParentNode.Name)))
 				{
 					var Warning = new AnalysisWarning(Node, WarningCode.TagCannotBeInsideParent, CommonResources.WarningText_TagNotInvalidInsideTag, Node.Name, Node.ParentNode.Name);
 					if (!string.IsNullOrEmpty(Tag.ReferenceLink))
 						Warning.HelpLink = Tag.ReferenceLink;
-					a.OnWarning(Warning);
+					context.OnWarning(Warning);
 				}
 
 				IHtmlAttribute[] Attributes = Node.Attributes.ToArray();
@@ -1007,10 +1007,10 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 					// Search duplicates.
 					if ((!ProcessedAttributes.Contains(Att.Name, StringComparer.OrdinalIgnoreCase)) && (Attributes.Where(i => string.Equals(i.Name, Att.Name, StringComparison.OrdinalIgnoreCase)).ToArray().Length > 1))
 					{
-						if (a.Settings.IsEnabled(WarningCode.DuplicateAttribute))
+						if (context.Settings.IsEnabled(WarningCode.DuplicateAttribute))
 						{
 							var Warning = new AnalysisWarning(Node, WarningCode.DuplicateAttribute, CommonResources.WarningText_DuplicateAttribute, Att.Name, Node.Name);
-							a.OnWarning(Warning);
+							context.OnWarning(Warning);
 						}
 
 						ProcessedAttributes.Add(Att.Name);
@@ -1022,70 +1022,70 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
 					// An attribute is unknown only when it is neither an attribute nor an event
 					// and no ignore setting covers it.
-					if ((TagAttribute == null) && (TagEvent == null) && (!a.Settings.IsIgnoredTagAndAttribute(Node.Name, Att.Name)) && (!a.Settings.IsIgnoredGlobalAttributeOrEvent(Att.Name)))
+					if ((TagAttribute == null) && (TagEvent == null) && (!context.Settings.IsIgnoredTagAndAttribute(Node.Name, Att.Name)) && (!context.Settings.IsIgnoredGlobalAttributeOrEvent(Att.Name)))
 					{
-						if (a.Settings.IsEnabled(WarningCode.UnknownAttribute))
+						if (context.Settings.IsEnabled(WarningCode.UnknownAttribute))
 						{
 							var Warning = new AnalysisWarning(Att, WarningCode.UnknownAttribute, CommonResources.WarningText_AttributeIsUnknownForTag, Att.Name, Node.Name);
 							if (!string.IsNullOrEmpty(Tag.ReferenceLink))
 								Warning.HelpLink = Tag.ReferenceLink;
-							a.OnWarning(Warning);
+							context.OnWarning(Warning);
 						}
 					}
 					else
 					{
 						// Values are validated only against attribute definitions; event
 						// attributes are not checked here.
-						if ((a.Settings.IsEnabled(WarningCode.InvalidAttributeValue) && (TagAttribute != null) && (!TagAttribute.IsValidValue(Att.Value))))
+						if ((context.Settings.IsEnabled(WarningCode.InvalidAttributeValue) && (TagAttribute != null) && (!TagAttribute.IsValidValue(Att.Value))))
 						{
 							var Warning = new AnalysisWarning(Att, WarningCode.InvalidAttributeValue, CommonResources.WarningText_AttributeValueIsNotValid, Att.Value, Node.Name, Att.Name);
 							if (!string.IsNullOrEmpty(TagAttribute.ReferenceLink))
 								Warning.HelpLink = TagAttribute.ReferenceLink;
-							a.OnWarning(Warning);
+							context.OnWarning(Warning);
 						}
 						// Error for events without value.
-						if ((a.Settings.IsEnabled(WarningCode.EmptyEventValue)) && (TagEvent != null) && (string.IsNullOrWhiteSpace(Att.Value)))
+						if ((context.Settings.IsEnabled(WarningCode.EmptyEventValue)) && (TagEvent != null) && (string.IsNullOrWhiteSpace(Att.Value)))
 						{
 							var Warning = new AnalysisWarning(Att, WarningCode.EmptyEventValue, CommonResources.WarningText_EmptyValueForEvent, Att.Name);
 							if (!string.IsNullOrEmpty(TagEvent.ReferenceLink))
 								Warning.HelpLink = TagEvent.ReferenceLink;
-							a.OnWarning(Warning);
+							context.OnWarning(Warning);
 						}
 
 						if ((Doctype != null) && (Doctype.Parsed))
 						{
 							if (TagAttribute != null)
 							{
-								if ((a.Settings.IsEnabled(WarningCode.AttributeIsNotSupportedInHtml5)) && (Doctype.IsHtml5) && (TagAttribute.NotSupportedInHtml5))
+								if ((context.Settings.IsEnabled(WarningCode.AttributeIsNotSupportedInHtml5)) && (Doctype.IsHtml5) && (TagAttribute.NotSupportedInHtml5))
 								{
 									var Warning = new AnalysisWarning(Att, WarningCode.AttributeIsNotSupportedInHtml5, CommonResources.WarningText_AttributeNotSupportedInHtml5, Att.Name);
 									if (!string.IsNullOrEmpty(TagAttribute.ReferenceLink))
 										Warning.HelpLink = TagAttribute.ReferenceLink;
-									a.OnWarning(Warning);
+									context.OnWarning(Warning);
 								}
-								if ((a.Settings.IsEnabled(WarningCode.AttributeIsNewInHtml5)) && (!Doctype.IsHtml5) && (TagAttribute.NewInHtml5))
+								if ((context.Settings.IsEnabled(WarningCode.AttributeIsNewInHtml5)) && (!Doctype.IsHtml5) && (TagAttribute.NewInHtml5))
 								{
 									var Warning = new AnalysisWarning(Att, WarningCode.AttributeIsNewInHtml5, CommonResources.WarningText_AttributeNewInHtml5, Att.Name);
 									if (!string.IsNullOrEmpty(TagAttribute.ReferenceLink))
 										Warning.HelpLink = TagAttribute.ReferenceLink;
-									a.OnWarning(Warning);
+									context.OnWarning(Warning);
 								}
 							}
 							if (TagEvent != null)
 							{
-								if ((a.Settings.IsEnabled(WarningCode.EventIsNotSupportedInHtml5)) && (Doctype.IsHtml5) && (TagEvent.NotSupportedInHtml5))
+								if ((context.Settings.IsEnabled(WarningCode.EventIsNotSupportedInHtml5)) && (Doctype.IsHtml5) && (TagEvent.NotSupportedInHtml5))
 								{
 									var Warning = new AnalysisWarning(Att, WarningCode.EventIsNotSupportedInHtml5, CommonResources.WarningText_EventNotSupportedInHtml5, Att.Name);
 									if (!string.IsNullOrEmpty(TagEvent.ReferenceLink))
 										Warning.HelpLink = TagEvent.ReferenceLink;
-									a.OnWarning(Warning);
+									context.OnWarning(Warning);
 								}
-								if ((a.Settings.IsEnabled(WarningCode.EventIsNewInHtml5)) && (!Doctype.IsHtml5) && (TagEvent.NewInHtml5))
+								if ((context.Settings.IsEnabled(WarningCode.EventIsNewInHtml5)) && (!Doctype.IsHtml5) && (TagEvent.NewInHtml5))
 								{
 									var Warning = new AnalysisWarning(Att, WarningCode.EventIsNewInHtml5, CommonResources.WarningText_EventNewInHtml5, Att.Name);
 									if (!string.IsNullOrEmpty(TagEvent.ReferenceLink))
 										Warning.HelpLink = TagEvent.ReferenceLink;
-									a.OnWarning(Warning);
+									context.OnWarning(Warning);
 								}
 							}
 						}
@@ -1094,7 +1094,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 						// as both gets only the attribute browser checks.
 						if (TagAttribute != null)
 						{
-							if (a.Settings.IsEnabled(WarningCode.AttributeIsNotSupportedInAllBrowsers))
+							if (context.Settings.IsEnabled(WarningCode.AttributeIsNotSupportedInAllBrowsers))
 							{
 								if (TagAttribute.BrowserSupport == WebBrowsers.None)
 								{
@@ -1102,14 +1102,14 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 										CommonResources.WarningText_AttributeNotSupportedInAllBrowsers, Att.Name);
 									if (!string.IsNullOrEmpty(TagAttribute.ReferenceLink))
 										Warning.HelpLink = TagAttribute.ReferenceLink;
-									a.OnWarning(Warning);
+									context.OnWarning(Warning);
 								}
 							}
 
 							// The per-browser attribute and event checks reuse the Tag* warning
 							// codes, so turning on a tag code also turns on the matching attribute
 							// and event warnings.
-							if (a.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInGoogleChrome))
+							if (context.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInGoogleChrome))
 							{
 								if (!TagAttribute.BrowserSupport.HasFlag(WebBrowsers.Chrome))
 								{
@@ -1117,11 +1117,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 										CommonResources.WarningText_AttributeNotSupportedInChrome, Att.Name);
 									if (!string.IsNullOrEmpty(TagAttribute.ReferenceLink))
 										Warning.HelpLink = TagAttribute.ReferenceLink;
-									a.OnWarning(Warning);
+									context.OnWarning(Warning);
 								}
 							}
 
-							if (a.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInInternetExplorer))
+							if (context.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInInternetExplorer))
 							{
 								if (!TagAttribute.BrowserSupport.HasFlag(WebBrowsers.InternetExplorer))
 								{
@@ -1130,11 +1130,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 									if (!string.IsNullOrEmpty(TagAttribute.ReferenceLink))
 										Warning.HelpLink = TagAttribute.ReferenceLink;
 
-									a.OnWarning(Warning);
+									context.OnWarning(Warning);
 								}
 							}
 
-							if (a.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInFirefox))
+							if (context.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInFirefox))
 							{
 								if (!TagAttribute.BrowserSupport.HasFlag(WebBrowsers.Firefox))
 								{
@@ -1143,11 +1143,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 									if (!string.IsNullOrEmpty(TagAttribute.ReferenceLink))
 										Warning.HelpLink = TagAttribute.ReferenceLink;
 
-									a.OnWarning(Warning);
+									context.OnWarning(Warning);
 								}
 							}
 
-							if (a.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInSafari))
+							if (context.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInSafari))
 							{
 								if (!TagAttribute.BrowserSupport.HasFlag(WebBrowsers.Safari))
 								{
@@ -1155,11 +1155,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 										CommonResources.WarningText_AttributeNotSupportedInSafari, Att.Name);
 									if (!string.IsNullOrEmpty(TagAttribute.ReferenceLink))
 										Warning.HelpLink = TagAttribute.ReferenceLink;
-									a.OnWarning(Warning);
+									context.OnWarning(Warning);
 								}
 							}
 
-							if (a.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInOpera))
+							if (context.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInOpera))
 							{
 								if (!TagAttribute.BrowserSupport.HasFlag(WebBrowsers.Opera))
 								{
@@ -1167,13 +1167,13 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 										CommonResources.WarningText_AttributeNotSupportedInOpera, Att.Name);
 									if (!string.IsNullOrEmpty(TagAttribute.ReferenceLink))
 										Warning.HelpLink = TagAttribute.ReferenceLink;
-									a.OnWarning(Warning);
+									context.OnWarning(Warning);
 								}
 							}
 						}
 						else if (TagEvent != null)
 						{
-							if (a.Settings.IsEnabled(WarningCode.EventIsNotSupportedInAllBrowsers))
+							if (context.Settings.IsEnabled(WarningCode.EventIsNotSupportedInAllBrowsers))
 							{
 								if (TagEvent.BrowserSupport == WebBrowsers.None)
 								{
@@ -1181,11 +1181,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 										CommonResources.WarningText_EventNotSupportedInAllBrowsers, Att.Name);
 									if (!string.IsNullOrEmpty(TagEvent.ReferenceLink))
 										Warning.HelpLink = TagEvent.ReferenceLink;
-									a.OnWarning(Warning);
+									context.OnWarning(Warning);
 								}
 							}
 
-							if (a.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInGoogleChrome))
+							if (context.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInGoogleChrome))
 							{
 								if (!TagEvent.BrowserSupport.HasFlag(WebBrowsers.Chrome))
 								{
@@ -1193,11 +1193,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 										CommonResources.WarningText_EventNotSupportedInChrome, Att.Name);
 									if (!string.IsNullOrEmpty(TagEvent.ReferenceLink))
 										Warning.HelpLink = TagEvent.ReferenceLink;
-									a.OnWarning(Warning);
+									context.OnWarning(Warning);
 								}
 							}
 
-							if (a.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInInternetExplorer))
+							if (context.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInInternetExplorer))
 							{
 								if (!TagEvent.BrowserSupport.HasFlag(WebBrowsers.InternetExplorer))
 								{
@@ -1206,11 +1206,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 									if (!string.IsNullOrEmpty(TagEvent.ReferenceLink))
 										Warning.HelpLink = TagEvent.ReferenceLink;
 
-									a.OnWarning(Warning);
+									context.OnWarning(Warning);
 								}
 							}
 
-							if (a.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInFirefox))
+							if (context.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInFirefox))
 							{
 								if (!TagEvent.BrowserSupport.HasFlag(WebBrowsers.Firefox))
 								{
@@ -1219,11 +1219,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 									if (!string.IsNullOrEmpty(TagEvent.ReferenceLink))
 										Warning.HelpLink = TagEvent.ReferenceLink;
 
-									a.OnWarning(Warning);
+									context.OnWarning(Warning);
 								}
 							}
 
-							if (a.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInSafari))
+							if (context.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInSafari))
 							{
 								if (!TagEvent.BrowserSupport.HasFlag(WebBrowsers.Safari))
 								{
@@ -1231,11 +1231,11 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 										CommonResources.WarningText_EventNotSupportedInSafari, Att.Name);
 									if (!string.IsNullOrEmpty(TagEvent.ReferenceLink))
 										Warning.HelpLink = TagEvent.ReferenceLink;
-									a.OnWarning(Warning);
+									context.OnWarning(Warning);
 								}
 							}
 
-							if (a.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInOpera))
+							if (context.Settings.IsEnabled(WarningCode.TagAttributeOrEventIsNotSupportedInOpera))
 							{
 								if (!TagEvent.BrowserSupport.HasFlag(WebBrowsers.Opera))
 								{
@@ -1243,7 +1243,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 										CommonResources.WarningText_EventNotSupportedInOpera, Att.Name);
 									if (!string.IsNullOrEmpty(TagEvent.ReferenceLink))
 										Warning.HelpLink = TagEvent.ReferenceLink;
-									a.OnWarning(Warning);
+									context.OnWarning(Warning);
 								}
 							}
 						}
@@ -1255,19 +1255,19 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 		/// <summary>
 		/// Parses the errors.
 		/// </summary>
-		/// <param name="a">The a.</param>
-		private static void ParseErrors(IAnalysisContext a)
+		/// <param name="context">The context.</param>
+		private static void ParseErrors(IAnalysisContext context)
 		{
-			if (!a.Settings.IncludeWarnings)
+			if (!context.Settings.IncludeWarnings)
 				return;
 
-			foreach (IHtmlParsingError Error in a.Document.ParseErrors)
+			foreach (IHtmlParsingError Error in context.Document.ParseErrors)
 			{
 				// CreateParseWarning may return null for an error; such errors are skipped.
-				AnalysisWarning Warning = AnalysisWarning.CreateParseWarning(a.Page.Id, Error);
+				AnalysisWarning Warning = AnalysisWarning.CreateParseWarning(context.Page.Id, Error);
 
-				if ((Warning != null) && (a.Settings.IsEnabled(Warning.Code)))
-					a.OnWarning(Warning);
+				if ((Warning != null) && (context.Settings.IsEnabled(Warning.Code)))
+					context.OnWarning(Warning);
 			}
 		}
 	}
