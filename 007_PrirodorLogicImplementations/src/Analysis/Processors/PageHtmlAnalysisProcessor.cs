@@ -246,26 +246,26 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 			var EmbeddedContent = new List<PageEmbeddedContent>();
 
 			// IFrame
-			IEnumerable<IBaseHtmlNode> Iframes = context.Document.DocumentNode.SelectNodes(@"//" + HtmlElements.Iframe);
-			if (Iframes != null)
+			IEnumerable<IBaseHtmlNode> Nodes = context.Document.DocumentNode.SelectNodes(@"//" + HtmlElements.Iframe);
+			if (Nodes != null)
 			{
-				foreach (IHtmlNode Iframe in Iframes)
+				foreach (IHtmlNode Node in Nodes)
 				{
 					// Ignore not valid.
-					if (EmptyTag(context, Iframe))
+					if (EmptyTag(context, Node))
 						continue;
 					// Ignore templates.
-					if (!Iframe.HasParent(HtmlElements.Body))
+					if (!Node.HasParent(HtmlElements.Body))
 						continue;
 					// Ignore text areas.
-					if (Iframe.HasParent(HtmlElements.Textarea))
+					if (Node.HasParent(HtmlElements.Textarea))
 						continue;
 
 					var Resource = new PageEmbeddedContent();
 					Resource.Tag = EmbeddedContentTag.Iframe;
 					// A missing src makes the URL null, and the element is dropped. An element
 					// whose link cannot be built is dropped too.
-					Resource.Url = NetHelper.DecodeHtmlLink(Iframe.GetAttributeValue(HtmlAttributes.Src, null));
+					Resource.Url = NetHelper.DecodeHtmlLink(Node.GetAttributeValue(HtmlAttributes.Src, null));
 					if (Resource.Url == null)
 						continue;
 					var Link = Prirodor.Libraries.LinksChecking.Link.Create(context, DomainHelper, ResourceType.Embedded, Resource.Url);
@@ -273,37 +273,37 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 						continue;
 					Resource.Links = new[] { Link };
 
-					var rWidth = Iframe.GetAttributeValue(HtmlAttributes.Width, null);
+					var rWidth = Node.GetAttributeValue(HtmlAttributes.Width, null);
 					// An empty or missing width or height gives null; any other text is passed to
 					// MathHelper.IntParse.
 					Resource.Width = string.IsNullOrEmpty(rWidth) ? (int?)null : MathHelper.IntParse(rWidth);
-					var rHeight = Iframe.GetAttributeValue(HtmlAttributes.Height, null);
+					var rHeight = Node.GetAttributeValue(HtmlAttributes.Height, null);
 					Resource.Height = string.IsNullOrEmpty(rHeight) ? (int?)null : MathHelper.IntParse(rHeight);
 
-					Resource.SourcePosition = SourcePosition.Create(Iframe, context);
+					Resource.SourcePosition = SourcePosition.Create(Node, context);
 					EmbeddedContent.Add(Resource);
 				}
 			}
 
 			// Embed
-			Iframes = context.Document.DocumentNode.SelectNodes(@"//" + HtmlElements.Embed);
-			if (Iframes != null)
+			Nodes = context.Document.DocumentNode.SelectNodes(@"//" + HtmlElements.Embed);
+			if (Nodes != null)
 			{
-				foreach (IHtmlNode Iframe in Iframes)
+				foreach (IHtmlNode Node in Nodes)
 				{
 					// Ignore not valid.
-					if (EmptyTag(context, Iframe))
+					if (EmptyTag(context, Node))
 						continue;
 					// Ignore templates.
-					if (!Iframe.HasParent(HtmlElements.Body))
+					if (!Node.HasParent(HtmlElements.Body))
 						continue;
 					// Ignore text areas.
-					if (Iframe.HasParent(HtmlElements.Textarea))
+					if (Node.HasParent(HtmlElements.Textarea))
 						continue;
 
 					var Resource = new PageEmbeddedContent();
 					Resource.Tag = EmbeddedContentTag.Embed;
-					Resource.Url = NetHelper.DecodeHtmlLink(Iframe.GetAttributeValue(HtmlAttributes.Src, null));
+					Resource.Url = NetHelper.DecodeHtmlLink(Node.GetAttributeValue(HtmlAttributes.Src, null));
 					if (Resource.Url == null)
 						continue;
 					var Link = Prirodor.Libraries.LinksChecking.Link.Create(context, DomainHelper, ResourceType.Embedded, Resource.Url);
@@ -311,38 +311,38 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 						continue;
 					Resource.Links = new[] { Link };
 
-					string rWidth = Iframe.GetAttributeValue(HtmlAttributes.Width, null);
+					string rWidth = Node.GetAttributeValue(HtmlAttributes.Width, null);
 					Resource.Width = string.IsNullOrEmpty(rWidth) ? (int?)null : MathHelper.IntParse(rWidth);
-					string rHeight = Iframe.GetAttributeValue(HtmlAttributes.Height, null);
+					string rHeight = Node.GetAttributeValue(HtmlAttributes.Height, null);
 					Resource.Height = string.IsNullOrEmpty(rHeight) ? (int?)null : MathHelper.IntParse(rHeight);
 
-					Resource.MimeType = Iframe.GetAttributeValue(HtmlAttributes.Type, null);
+					Resource.MimeType = Node.GetAttributeValue(HtmlAttributes.Type, null);
 
-					Resource.SourcePosition = SourcePosition.Create(Iframe, context);
+					Resource.SourcePosition = SourcePosition.Create(Node, context);
 					EmbeddedContent.Add(Resource);
 				}
 			}
 
 			// Object
-			Iframes = context.Document.DocumentNode.SelectNodes(@"//" + HtmlElements.Object);
-			if (Iframes != null)
+			Nodes = context.Document.DocumentNode.SelectNodes(@"//" + HtmlElements.Object);
+			if (Nodes != null)
 			{
-				foreach (IHtmlNode Iframe in Iframes)
+				foreach (IHtmlNode Node in Nodes)
 				{
 					// Ignore not valid.
-					if (EmptyTag(context, Iframe))
+					if (EmptyTag(context, Node))
 						continue;
 					// Ignore templates.
-					if (!Iframe.HasParent(HtmlElements.Body))
+					if (!Node.HasParent(HtmlElements.Body))
 						continue;
 					// Ignore text areas.
-					if (Iframe.HasParent(HtmlElements.Textarea))
+					if (Node.HasParent(HtmlElements.Textarea))
 						continue;
 
 					var Resource = new PageEmbeddedContent();
 					Resource.Tag = EmbeddedContentTag.Object;
 					// For object elements the URL comes from the data attribute instead of src.
-					Resource.Url = NetHelper.DecodeHtmlLink(Iframe.GetAttributeValue(HtmlAttributes.Data, null));
+					Resource.Url = NetHelper.DecodeHtmlLink(Node.GetAttributeValue(HtmlAttributes.Data, null));
 					if (Resource.Url == null)
 						continue;
 					var Link = Prirodor.Libraries.LinksChecking.Link.Create(context, DomainHelper, ResourceType.Embedded, Resource.Url);
@@ -350,39 +350,39 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 						continue;
 					Resource.Links = new[] { Link };
 
-					string rWidth = Iframe.GetAttributeValue(HtmlAttributes.Width, null);
+					string rWidth = Node.GetAttributeValue(HtmlAttributes.Width, null);
 					Resource.Width = string.IsNullOrEmpty(rWidth) ? (int?)null : MathHelper.IntParse(rWidth);
-					string rHeight = Iframe.GetAttributeValue(HtmlAttributes.Height, null);
+					string rHeight = Node.GetAttributeValue(HtmlAttributes.Height, null);
 					Resource.Height = string.IsNullOrEmpty(rHeight) ? (int?)null : MathHelper.IntParse(rHeight);
 
-					Resource.MimeType = Iframe.GetAttributeValue(HtmlAttributes.Type, null);
+					Resource.MimeType = Node.GetAttributeValue(HtmlAttributes.Type, null);
 
-					Resource.SourcePosition = SourcePosition.Create(Iframe, context);
+					Resource.SourcePosition = SourcePosition.Create(Node, context);
 					EmbeddedContent.Add(Resource);
 				}
 			}
 
 			// Video
-			Iframes = context.Document.DocumentNode.SelectNodes(@"//" + HtmlElements.Video);
-			if (Iframes != null)
+			Nodes = context.Document.DocumentNode.SelectNodes(@"//" + HtmlElements.Video);
+			if (Nodes != null)
 			{
-				foreach (IHtmlNode Iframe in Iframes)
+				foreach (IHtmlNode Node in Nodes)
 				{
 					// Ignore not valid.
-					if (EmptyTag(context, Iframe))
+					if (EmptyTag(context, Node))
 						continue;
 					// Ignore templates.
-					if (!Iframe.HasParent(HtmlElements.Body))
+					if (!Node.HasParent(HtmlElements.Body))
 						continue;
 					// Ignore text areas.
-					if (Iframe.HasParent(HtmlElements.Textarea))
+					if (Node.HasParent(HtmlElements.Textarea))
 						continue;
 
 					var Resource = new PageEmbeddedContent();
 					Resource.Tag = EmbeddedContentTag.Video;
 					// Only direct source children are selected. The first source that yields a
 					// link supplies Url and MimeType, and every valid source is added to Links.
-					IEnumerable<IBaseHtmlNode> Sources = Iframe.SelectNodes(@"source") ?? Enumerable.Empty<IBaseHtmlNode>();
+					IEnumerable<IBaseHtmlNode> Sources = Node.SelectNodes(@"source") ?? Enumerable.Empty<IBaseHtmlNode>();
 
 					var Links = new List<Link>();
 
@@ -413,35 +413,35 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 					if (Resource.Links.Length == 0)
 						continue;
 
-					string aWidth = Iframe.GetAttributeValue(HtmlAttributes.Width, null);
+					string aWidth = Node.GetAttributeValue(HtmlAttributes.Width, null);
 					Resource.Width = string.IsNullOrEmpty(aWidth) ? (int?)null : MathHelper.IntParse(aWidth);
-					string aHeight = Iframe.GetAttributeValue(HtmlAttributes.Height, null);
+					string aHeight = Node.GetAttributeValue(HtmlAttributes.Height, null);
 					Resource.Height = string.IsNullOrEmpty(aHeight) ? (int?)null : MathHelper.IntParse(aHeight);
 
-					Resource.SourcePosition = SourcePosition.Create(Iframe, context);
+					Resource.SourcePosition = SourcePosition.Create(Node, context);
 					EmbeddedContent.Add(Resource);
 				}
 			}
 
 			// Audio
-			Iframes = context.Document.DocumentNode.SelectNodes(@"//" + HtmlElements.Audio);
-			if (Iframes != null)
+			Nodes = context.Document.DocumentNode.SelectNodes(@"//" + HtmlElements.Audio);
+			if (Nodes != null)
 			{
-				foreach (IHtmlNode Iframe in Iframes)
+				foreach (IHtmlNode Node in Nodes)
 				{
 					// Ignore not valid.
-					if (EmptyTag(context, Iframe))
+					if (EmptyTag(context, Node))
 						continue;
 					// Ignore templates.
-					if (!Iframe.HasParent(HtmlElements.Body))
+					if (!Node.HasParent(HtmlElements.Body))
 						continue;
 					// Ignore text areas.
-					if (Iframe.HasParent(HtmlElements.Textarea))
+					if (Node.HasParent(HtmlElements.Textarea))
 						continue;
 
 					var Resource = new PageEmbeddedContent();
 					Resource.Tag = EmbeddedContentTag.Audio;
-					IEnumerable<IBaseHtmlNode> Sources = Iframe.SelectNodes(@"source") ?? Enumerable.Empty<IBaseHtmlNode>();
+					IEnumerable<IBaseHtmlNode> Sources = Node.SelectNodes(@"source") ?? Enumerable.Empty<IBaseHtmlNode>();
 
 					var Links = new List<Link>();
 
@@ -471,12 +471,12 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 					if (Resource.Links.Length == 0)
 						continue;
 
-					string aWidth = Iframe.GetAttributeValue(HtmlAttributes.Width, null);
+					string aWidth = Node.GetAttributeValue(HtmlAttributes.Width, null);
 					Resource.Width = string.IsNullOrEmpty(aWidth) ? (int?)null : MathHelper.IntParse(aWidth);
-					string aHeight = Iframe.GetAttributeValue(HtmlAttributes.Height, null);
+					string aHeight = Node.GetAttributeValue(HtmlAttributes.Height, null);
 					Resource.Height = string.IsNullOrEmpty(aHeight) ? (int?)null : MathHelper.IntParse(aHeight);
 
-					Resource.SourcePosition = SourcePosition.Create(Iframe, context);
+					Resource.SourcePosition = SourcePosition.Create(Node, context);
 					EmbeddedContent.Add(Resource);
 				}
 			}
