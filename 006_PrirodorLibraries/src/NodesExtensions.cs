@@ -25,10 +25,9 @@ namespace Prirodor.Libraries
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static Node SetSummaryCount(this Node node, Expression<Func<AnalysisDataSummary, int>> selectorExpression, IEngine engine)
 		{
-			var p1 = Expression.Parameter(typeof(IEngine));
-			// Builds the engine-to-summary part of the path from reflected getters, so renaming
-			// Analyzer, Data or Summary changes this path.
-			var p1Path = ReflectionHelper<IEngine>.GetPath<AnalysisDataSummary>(Expression.Lambda<Func<IEngine, AnalysisDataSummary>>(Expression.Property(Expression.Property(Expression.Property(p1, typeof(IEngine).GetMethod("get_Analyzer")), typeof(ISiteAnalyzer).GetMethod("get_Data")), typeof(AnalysisData).GetMethod("get_Summary")), p1));
+			// Builds the engine-to-summary part of the path, so renaming Analyzer, Data or Summary
+			// changes this path.
+			var p1Path = ReflectionHelper<IEngine>.GetPath(e => e.Analyzer.Data.Summary);
 			var p2Path = ReflectionHelper<AnalysisDataSummary>.GetPath(selectorExpression);
 			// The binding path is the summary path, then a dot, then the path taken from the
 			// selector.
@@ -43,10 +42,8 @@ namespace Prirodor.Libraries
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static Node SetDetailedCount(this Node node, Expression<Func<SitePage, int>> selectorExpression)
 		{
-			var p1 = Expression.Parameter(typeof(Node));
-			// The DataContext getter is looked up with both public and non-public flags, and the
-			// path starts at the node's own DataContext.
-			var p1Path = ReflectionHelper<Node>.GetPath(Expression.Lambda<Func<Node, object>>(Expression.Property(p1, typeof(Node).GetProperty("DataContext", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetGetMethod()), p1));
+			// The path starts at the node's own DataContext.
+			var p1Path = ReflectionHelper<Node>.GetPath(n => n.DataContext);
 			var p2Path = ReflectionHelper<SitePage>.GetPath(selectorExpression);
 			var path = string.Join(".", new[] { p1Path, p2Path });
 
@@ -59,10 +56,8 @@ namespace Prirodor.Libraries
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static Node SetContentTypeToVisibility(this Node node, SupportedContentType type)
 		{
-			var p1 = Expression.Parameter(typeof(Node));
-			var p1Path = ReflectionHelper<Node>.GetPath(Expression.Lambda<Func<Node, object>>(Expression.Property(p1, typeof(Node).GetProperty("DataContext", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetGetMethod()), p1));
-			var p2 = Expression.Parameter(typeof(SitePage));
-			var p2Path = ReflectionHelper<SitePage>.GetPath(Expression.Lambda<Func<SitePage, SupportedContentType>>(Expression.Property(p2, typeof(SitePage).GetMethod("get_SupportedContentType")), p2));
+			var p1Path = ReflectionHelper<Node>.GetPath(n => n.DataContext);
+			var p2Path = ReflectionHelper<SitePage>.GetPath(p => p.SupportedContentType);
 			var path = string.Join(".", new[] { p1Path, p2Path });
 
 			// The requested content type is passed to the converter as its parameter.
@@ -73,10 +68,8 @@ namespace Prirodor.Libraries
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static Node SetDetailedViewVisibility(this Node node, DetailedView view, ISiteAnalyzer siteAnalyzer, IDetailedViewManager detailedViewManager)
 		{
-			var p1 = Expression.Parameter(typeof(Node));
-			var path1 = ReflectionHelper<Node>.GetPath(Expression.Lambda<Func<Node, object>>(Expression.Property(p1, typeof(Node).GetProperty("DataContext", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetGetMethod()), p1));
-			var p2 = Expression.Parameter(typeof(ISiteAnalyzer));
-			var path2 = ReflectionHelper<ISiteAnalyzer>.GetPath(Expression.Lambda<Func<ISiteAnalyzer, ProjectSettings>>(Expression.Property(Expression.Property(Expression.Property(p2, typeof(ISiteAnalyzer).GetMethod("get_Data")), typeof(AnalysisData).GetMethod("get_Summary")), typeof(AnalysisDataSummary).GetMethod("get_Settings")), p2));
+			var path1 = ReflectionHelper<Node>.GetPath(n => n.DataContext);
+			var path2 = ReflectionHelper<ISiteAnalyzer>.GetPath(a => a.Data.Summary.Settings);
 			// Order matters to the converter: page, project settings, then the view manager
 			// itself, because the last binding has no path.
 			var bindings = new BindingBase[]
