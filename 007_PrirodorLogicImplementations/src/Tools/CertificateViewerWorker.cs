@@ -111,9 +111,9 @@ namespace Prirodor.Logic.Implementations.Tools
                 // Stored separately from the parsed result so the Export and Show commands can use
                 // the full X509Certificate2.
                 _x509Certificate = new X509Certificate2(certificate);
-                var hashZ = new Certificate();
-                hashZ.Parse(_x509Certificate, true);
-                return CreateResult(start, hashZ);
+                var parsedCertificate = new Certificate();
+                parsedCertificate.Parse(_x509Certificate, true);
+                return CreateResult(start, parsedCertificate);
             }
 
             // A null result clears the displayed certificate. _x509Certificate is not reset here,
