@@ -736,7 +736,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 			if (!context.Settings.IncludeForms)
 				return;
 
-			var Pagel = new List<PageForm>();
+			var ResultForms = new List<PageForm>();
 
 			// Forms
 			IEnumerable<IBaseHtmlNode> Forms = context.Document.DocumentNode.SelectNodes(@"//" + HtmlElements.Form);
@@ -755,17 +755,17 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 					// run for it.
 					if (!EmptyTag(context, Form))
 					{
-						var Label = new PageForm();
+						var ResultForm = new PageForm();
 						// A form with no action points at the page's own response URL.
-						Label.Action = Form.GetAttributeValue(HtmlAttributes.Action, null) ?? context.Page.ResponseUrl;
+						ResultForm.Action = Form.GetAttributeValue(HtmlAttributes.Action, null) ?? context.Page.ResponseUrl;
 						// The method defaults to GET when the attribute is missing.
-						Label.Method = Form.GetAttributeValue(HtmlAttributes.Method, @"GET");
-						Label.Enctype = Form.GetAttributeValue(HtmlAttributes.Enctype, null);
-						Label.Target = Form.GetAttributeValue(HtmlAttributes.Target, null);
-						Label.Name = Form.GetAttributeValue(HtmlAttributes.Name, null);
-						Label.SourcePosition = SourcePosition.Create(Form, context);
-						Label.Link = Prirodor.Libraries.LinksChecking.Link.Create(context, DomainHelper, ResourceType.Link, Label.Action);
-						Pagel.Add(Label);
+						ResultForm.Method = Form.GetAttributeValue(HtmlAttributes.Method, @"GET");
+						ResultForm.Enctype = Form.GetAttributeValue(HtmlAttributes.Enctype, null);
+						ResultForm.Target = Form.GetAttributeValue(HtmlAttributes.Target, null);
+						ResultForm.Name = Form.GetAttributeValue(HtmlAttributes.Name, null);
+						ResultForm.SourcePosition = SourcePosition.Create(Form, context);
+						ResultForm.Link = Prirodor.Libraries.LinksChecking.Link.Create(context, DomainHelper, ResourceType.Link, ResultForm.Action);
+						ResultForms.Add(ResultForm);
 					}
 
 					if (context.Settings.IncludeWarnings)
@@ -789,7 +789,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 				}
 			}
 
-			Result.Forms = Pagel.ToArray();
+			Result.Forms = ResultForms.ToArray();
 		}
 
 		/// <summary>
