@@ -51,13 +51,13 @@ namespace Prirodor.Logic.Implementations.Base
             {
                 if (field.FieldType == typeof (OptionKey))
                 {
-                    var asd = field.GetValue(null) as OptionKey;
-                    if (asd == null)
+                    var optionKey = field.GetValue(null) as OptionKey;
+                    if (optionKey == null)
                     {
                         throw new InitializationException("Nevalidna settings klasa - svako polje tog statistickog konstruktora mora biti eksplicitni ili implicitni OptionKey a nema");
                     }
 
-                    _optionsManager.AddSettingKey(asd);
+                    _optionsManager.AddSettingKey(optionKey);
                 }
             }
         }
