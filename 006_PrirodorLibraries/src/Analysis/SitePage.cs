@@ -513,8 +513,8 @@ namespace Prirodor.Libraries.Analysis
 			{
 				// Codes that are not members of StatusCode map to -1 so the export converter and
 				// AnalysisHelper.StatusCodeToType always receive a defined-looking value; for
-				// example 299 becomes (StatusCode)(-1).
-				return Enum.IsDefined(typeof(StatusCode), StatusCode) ? (StatusCode)StatusCode : (StatusCode)(-1);
+				// example 299 becomes StatusCode.Undefined.
+				return Enum.IsDefined(typeof(StatusCode), StatusCode) ? (StatusCode)StatusCode : Prirodor.API.Http.StatusCode.Undefined;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]

@@ -90,7 +90,7 @@ namespace Prirodor.Libraries.LinksChecking
 				// enum lacks, are reported as -1 so the localizing converter and the validity
 				// check always receive a defined value.
 				if (!Enum.IsDefined(typeof(StatusCode), StatusCode))
-					return (StatusCode)(-1);
+					return Prirodor.API.Http.StatusCode.Undefined;
 
 				return (StatusCode)StatusCode;
 			}

@@ -72,7 +72,7 @@ namespace Prirodor.Libraries.Web
             {
                 // A code with no matching enum member maps to -1, not to an undefined cast value,
                 // so localization and display names get a consistent fallback.
-                return Enum.IsDefined(typeof(StatusCode), StatusCode) ? (StatusCode) StatusCode : unchecked((StatusCode) (-1));
+                return Enum.IsDefined(typeof(StatusCode), StatusCode) ? (StatusCode) StatusCode : Prirodor.API.Http.StatusCode.Undefined;
             }
             set { StatusCode = (int) value; }
         }

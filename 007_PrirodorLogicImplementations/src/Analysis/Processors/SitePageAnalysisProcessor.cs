@@ -121,7 +121,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
                 // A status of -1 with no recorded error means no usable status was obtained; an
                 // error is added so the page never looks successful.
-                if ((int)_page.StatusDescription == -1 && !_page.Errors.Any())
+                if (_page.StatusDescription == StatusCode.Undefined && !_page.Errors.Any())
                 {
                     _page.Errors.Add(new SitePageWebError(_page, TextHelper.StringFormat(CommonResources.SitePageAnalysisProcessor_Text_UnknownStatusCode, _page.StatusCode), _page.StatusDescription));
                 }
