@@ -98,7 +98,7 @@ namespace Prirodor.Logic.Implementations.Tools
 			WebResponseException webResponseException = args.Result?.WebResponseException;
 			// A response that is missing or has status code 0 means no HTTP reply was received, so
 			// the entry is cleared from history.
-			if(webResponseException != null && (webResponseException.Response == null || webResponseException.Response.StatusCode == 0))
+			if(webResponseException != null && (webResponseException.Response == null || webResponseException.Response.StatusCode == Prirodor.API.Http.StatusCode.None))
 			{
 				SetClearFromHistory();
 			}
