@@ -97,7 +97,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 			_pageLoad.ContentSize.SourceCode = context.Page.DownloadedContentLength;
 			_pageLoad.ContentSize.Total = context.Page.DownloadedContentLength;
 			// With the links checker on, the size holds only the page source so far and is marked
-			// Incomplete.
+			// LinksCheckerPending.
 			_pageLoad.ContentSize.State = context.Settings.IncludeLinksChecker ? ContentSizeState.LinksCheckerPending : ContentSizeState.LinksCheckerDisabled;
 		}
 
