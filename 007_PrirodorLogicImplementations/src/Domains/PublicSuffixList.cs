@@ -123,7 +123,7 @@ namespace Prirodor.Logic.Implementations.Domains
             var worker = taskWorkerFactory.Create(CommonResources.Title_PublicSuffixList);
 
             // Sets the work, which saves the download to the list's file (no save dialog runs)
-            worker.SetQuiet().DoWork((w, p) => File.WriteAllBytes(pathToDomainSuffixesFile, IndividualWork(p)))
+            worker.SetQuiet().DoWork((w, p) => File.WriteAllBytes(pathToDomainSuffixesFile, DownloadList(p)))
 
                   // Sets the finish work
                   .OnFinish(args =>
@@ -195,7 +195,7 @@ namespace Prirodor.Logic.Implementations.Domains
         /// Blocks on Result inside the worker, so a failed download surfaces as an
         /// AggregateException and the worker reports failure.
         /// </summary>
-        private byte[] IndividualWork(string name)
+        private byte[] DownloadList(string name)
         {
             return netProvider.DownloadBytes(UrlLogSource.Internal, new Uri("https://publicsuffix.org/list/effective_tld_names.dat"))
                               .Result;
