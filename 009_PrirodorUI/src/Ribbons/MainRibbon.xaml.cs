@@ -421,7 +421,7 @@ namespace Prirodor.UI.Ribbons
 			}
 		}
 
-		void WINDOWSMENU_ACTIVAVE(object sender, EventArgs e)
+		void WindowsButton_PopupOpened(object sender, EventArgs e)
 		{
 			this._windowsButton.Items.Clear();
 
