@@ -95,7 +95,7 @@ namespace Prirodor.UI.Browsers
 
 		public ChromiumBrowser()
 		{
-			Loaded += OnLogoaded;
+			Loaded += OnLoaded;
 		}
 
 		#endregion
@@ -222,9 +222,9 @@ namespace Prirodor.UI.Browsers
 
 		#region Event handlers
 
-		private void OnLogoaded(object sender, RoutedEventArgs args)
+		private void OnLoaded(object sender, RoutedEventArgs args)
 		{
-			Loaded -= OnLogoaded;
+			Loaded -= OnLoaded;
 
 			if(_htmlToLoadAfterLoad != null)
 			{
