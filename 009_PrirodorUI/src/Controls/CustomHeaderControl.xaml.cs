@@ -82,7 +82,7 @@ namespace Prirodor.UI.Controls
         /// Raises Remove only; the owner must take the header out, since the control never detaches
         /// itself.
         /// </summary>
-        private void BUTTON_Remove_Clicked(object sender, RoutedEventArgs e)
+        private void RemoveButton_OnMouseClick(object sender, RoutedEventArgs e)
         {
             Remove?.Invoke(this, EventArgs.Empty);
         }
