@@ -31,7 +31,7 @@ namespace Prirodor.UI.SettingsControls
     /// Registers the count of the top-level node collection with the pane's node. This runs once,
     /// on the first load, not in the constructor.
     /// </summary>
-    private void OnLoadedFirstTime(object a, EventArgs d)
+    private void OnLoadedFirstTime(object sender, EventArgs e)
     {
       Node.SetCount(_nodes, ReflectionHelper<ObservableCollection<Libraries.Settings.DnsList>>.GetPath(x => x.Count));
     }
@@ -45,14 +45,14 @@ namespace Prirodor.UI.SettingsControls
         // Selects this pane's node so the user sees which pane the prompt is about.
         Node.IsSelected = true;
 
-				var a = _dialogHelper.Show(CommonResources.DialogText_WindowContainsUnsavedItems, CommonResources.Title_DnsLists,
+				var result = _dialogHelper.Show(CommonResources.DialogText_WindowContainsUnsavedItems, CommonResources.Title_DnsLists,
           MessageBoxButton.YesNoCancel, DialogWindowImage.Question, MessageBoxResult.Yes, null);
-        if (a == MessageBoxResult.Cancel)
+        if (result == MessageBoxResult.Cancel)
         {
           e.Cancel = true;
           return;
         }
-        if (a == MessageBoxResult.No)
+        if (result == MessageBoxResult.No)
         {
           CancelCore();
           return;
@@ -73,26 +73,26 @@ namespace Prirodor.UI.SettingsControls
       }
     }
 
-    private void AddButton_OnClick(object a, RoutedEventArgs d)
+    private void AddButton_OnClick(object sender, RoutedEventArgs e)
     {
-			var b = new Libraries.Settings.DnsListDefinition();
-			var c = new Libraries.Settings.DnsList
+			var definition = new Libraries.Settings.DnsListDefinition();
+			var list = new Libraries.Settings.DnsList
 			{
 				InputType = API.Domains.DnsListInputType.IPv4,
 				ListType = API.Domains.DnsListType.Blacklist,
 				AllowsTxtRecord = true,
 			};
-			b.List = c;
+			definition.List = list;
 
 			// _defs and _nodes are kept in step: each definition's List is the matching top-level
 			// node.
-			_defs.Add(b);
-			_nodes.Add(b.List);
+			_defs.Add(definition);
+			_nodes.Add(definition.List);
       // Subscribes to the new list so later edits mark the pane as changed.
-      InitClosing(b.List);
+      InitClosing(definition.List);
 
       _treeView.ScrollViewer.ScrollToEnd();
-      SelectedItem = b.List;
+      SelectedItem = definition.List;
 					Changed = true;
     }
 
@@ -130,20 +130,20 @@ namespace Prirodor.UI.SettingsControls
       Changed = false;
     }
 
-    private void SaveCommand_OnCanExecute(object a, CanExecuteRoutedEventArgs d)
+    private void SaveCommand_OnCanExecute(object sender, CanExecuteRoutedEventArgs e)
     {
-      d.CanExecute = Changed;
+      e.CanExecute = Changed;
     }
 
     private bool SaveCore()
     {
       // Gathers validation errors from every top-level list. A single error blocks saving all of
       // them.
-      var a = _nodes.SelectMany(x => Common.ReflectionHelper.GetErrors(x)).ToArray();
-      if (a.Length > 0)
+      var errors = _nodes.SelectMany(x => Common.ReflectionHelper.GetErrors(x)).ToArray();
+      if (errors.Length > 0)
       {
-        var b = string.Format(CommonResources.DialogText_ItemContainsErrors, string.Join(Environment.NewLine, a));
-        _dialogHelper.ShowError(b, CommonResources.Title_DnsLists);
+        var message = string.Format(CommonResources.DialogText_ItemContainsErrors, string.Join(Environment.NewLine, errors));
+        _dialogHelper.ShowError(message, CommonResources.Title_DnsLists);
         return false;
       }
 
@@ -154,11 +154,11 @@ namespace Prirodor.UI.SettingsControls
       return true;
     }
 
-    private void SaveCommand_OnExecuted(object a, ExecutedRoutedEventArgs d)
+    private void SaveCommand_OnExecuted(object sender, ExecutedRoutedEventArgs e)
     {
       // Two lists with the same hostname block the save. Empty hostnames count as equal too.
-      var b = _defs.GroupBy(i => i.List.Hostname).Any(i => i.Count() > 1);
-      if (b)
+      var hasDuplicates = _defs.GroupBy(i => i.List.Hostname).Any(i => i.Count() > 1);
+      if (hasDuplicates)
       {
         _dialogHelper.ShowError(CommonResources.DnsListsPane_Text_Duplicate, CommonResources.Title_DnsLists);
         return;
@@ -168,9 +168,9 @@ namespace Prirodor.UI.SettingsControls
         _appHub.ShowNotification(CommonResources.Notification_ChangesSaved);
     }
 
-    private void RestoreDefaultsButton_OnClick(object a, RoutedEventArgs d)
+    private void RestoreDefaultsButton_OnClick(object sender, RoutedEventArgs e)
     {
-      var c = 0;
+      var added = 0;
       foreach (var code in _manager.CreateDefault())
       {
         // Defaults are matched to existing definitions by Id. SingleOrDefault throws if two
@@ -194,31 +194,31 @@ namespace Prirodor.UI.SettingsControls
         _defs.Add(code);
         _nodes.Add(code.List);
         InitClosing(code.List);
-        // c counts only the lists that were added, not the merged codes.
-        c++;
+        // added counts new lists only, not the merged codes.
+        added++;
         Changed = true;
       }
 
       CommandManager.InvalidateRequerySuggested();
 
       Focus();
-      _appHub.ShowNotification(CommonResources.Notification_ItemsRestored, c);
+      _appHub.ShowNotification(CommonResources.Notification_ItemsRestored, added);
     }
 
-    private void CancelCommand_OnExecuted(object a, ExecutedRoutedEventArgs d)
+    private void CancelCommand_OnExecuted(object sender, ExecutedRoutedEventArgs e)
     {
       CancelCore();
       _appHub.ShowNotification(CommonResources.Notification_ChangesCanceled);
     }
 
-    private void CancelCommand_OnCanExecute(object a, CanExecuteRoutedEventArgs d)
+    private void CancelCommand_OnCanExecute(object sender, CanExecuteRoutedEventArgs e)
     {
-      d.CanExecute = Changed;
+      e.CanExecute = Changed;
     }
 
-    private void RemoveButton_OnMouseClick(object a, RoutedEventArgs d)
+    private void RemoveButton_OnMouseClick(object sender, RoutedEventArgs e)
     {
-      var item = (Libraries.Settings.DnsList) ((Base.Controls.ImageButton) a).Tag;
+      var item = (Libraries.Settings.DnsList) ((Base.Controls.ImageButton) sender).Tag;
       Remove(item);
     }
 
@@ -237,15 +237,15 @@ namespace Prirodor.UI.SettingsControls
           return;
         }
 
-        var d = _defs.Single(i => i.List == item);
+        var definition = _defs.Single(i => i.List == item);
 
-        _defs.Remove(d);
+        _defs.Remove(definition);
         _nodes.Remove(item);
 
         // Deleting a top-level list takes effect in the manager at once, not on Save. A definition
         // whose Id is empty is only dropped from the pane.
-        if (d.Id != Guid.Empty)
-          _manager.Delete(d);
+        if (definition.Id != Guid.Empty)
+          _manager.Delete(definition);
       }
       else
       {
@@ -267,7 +267,7 @@ namespace Prirodor.UI.SettingsControls
       }
     }
 
-    private void AddReturnCodeButton_OnClick(object a, RoutedEventArgs d)
+    private void AddReturnCodeButton_OnClick(object sender, RoutedEventArgs e)
     {
       // A list must be selected first; with no selection, parent is null and adding throws.
       var parent = SelectedItem;
@@ -280,32 +280,32 @@ namespace Prirodor.UI.SettingsControls
 
 		#region event
 
-    private void InitClosing(Libraries.Settings.DnsList a)
+    private void InitClosing(Libraries.Settings.DnsList list)
     {
-			a.PropertyChanged += ItemOnPropertyChanged;
+			list.PropertyChanged += ItemOnPropertyChanged;
 
 			// Only return codes present now are subscribed here. Codes added later are subscribed
 			// where they are added.
-			foreach (var b in a.ReturnCodes)
-				b.PropertyChanged += ItemOnPropertyChanged;
+			foreach (var returnCode in list.ReturnCodes)
+				returnCode.PropertyChanged += ItemOnPropertyChanged;
     }
 
-    private void CloseClosing(Libraries.Settings.DnsList a)
+    private void CloseClosing(Libraries.Settings.DnsList list)
     {
-      a.PropertyChanged -= ItemOnPropertyChanged;
+      list.PropertyChanged -= ItemOnPropertyChanged;
 
-      foreach (var b in a.ReturnCodes)
-        b.PropertyChanged -= ItemOnPropertyChanged;
+      foreach (var returnCode in list.ReturnCodes)
+        returnCode.PropertyChanged -= ItemOnPropertyChanged;
     }
 
-    private void ItemOnPropertyChanged(object a, System.ComponentModel.PropertyChangedEventArgs d)
+    private void ItemOnPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
     {
       Changed = true;
 			// Forces Save and Cancel to re-query CanExecute, which depends on Changed.
 			CommandManager.InvalidateRequerySuggested();
     }
 
-    private static void OnSelectedItemChanged(DependencyObject a, DependencyPropertyChangedEventArgs d)
+    private static void OnSelectedItemChanged(DependencyObject sender, DependencyPropertyChangedEventArgs e)
     {
       // Command availability is re-evaluated whenever the selection changes.
       CommandManager.InvalidateRequerySuggested();

@@ -68,7 +68,7 @@ namespace Prirodor.UI.SettingsControls
 			LoadedFirstTime += OnLoadedFirstTime;
 		}
 
-		private void DeleteMenuItem_OnClick(object a, RoutedEventArgs d)
+		private void DeleteMenuItem_OnClick(object sender, RoutedEventArgs e)
 		{
 			// The tree's current selection is cast directly, so the menu item expects a DnsList to
 			// be selected.
