@@ -89,7 +89,7 @@ namespace Prirodor.UI.SettingsControls
 			_defs.Add(definition);
 			_nodes.Add(definition.List);
       // Subscribes to the new list so later edits mark the pane as changed.
-      InitClosing(definition.List);
+      SubscribeToChanges(definition.List);
 
       _treeView.ScrollViewer.ScrollToEnd();
       SelectedItem = definition.List;
@@ -100,7 +100,7 @@ namespace Prirodor.UI.SettingsControls
     {
       // Handlers are detached before the nodes are cleared. Otherwise the old instances would keep
       // setting Changed.
-      _nodes.ForEach(x => CloseClosing(x));
+      _nodes.ForEach(x => UnsubscribeFromChanges(x));
       _nodes.Clear();
 
       _defs.Clear();
@@ -111,7 +111,7 @@ namespace Prirodor.UI.SettingsControls
 
       _treeView.ItemsSource = _nodes;
 
-      _nodes.ForEach(x => InitClosing(x));
+      _nodes.ForEach(x => SubscribeToChanges(x));
     }
 
     private void CancelCore()
@@ -193,7 +193,7 @@ namespace Prirodor.UI.SettingsControls
         }
         _defs.Add(code);
         _nodes.Add(code.List);
-        InitClosing(code.List);
+        SubscribeToChanges(code.List);
         // added counts new lists only, not the merged codes.
         added++;
         Changed = true;
@@ -226,14 +226,14 @@ namespace Prirodor.UI.SettingsControls
     {
       // The list is detached first so that the removal itself does not set Changed. If the user
       // declines, it is reattached.
-      CloseClosing(item);
+      UnsubscribeFromChanges(item);
 
       if (item.Parent == null)
       {
         var result = _dialogHelper.ShowYesNo(CommonResources.DialogText_DeleteDnsList, CommonResources.Title_DnsLists, null, true);
         if (!result)
         {
-          InitClosing(item);
+          SubscribeToChanges(item);
           return;
         }
 
@@ -280,7 +280,7 @@ namespace Prirodor.UI.SettingsControls
 
 		#region event
 
-    private void InitClosing(Libraries.Settings.DnsList list)
+    private void SubscribeToChanges(Libraries.Settings.DnsList list)
     {
 			list.PropertyChanged += ItemOnPropertyChanged;
 
@@ -290,7 +290,7 @@ namespace Prirodor.UI.SettingsControls
 				returnCode.PropertyChanged += ItemOnPropertyChanged;
     }
 
-    private void CloseClosing(Libraries.Settings.DnsList list)
+    private void UnsubscribeFromChanges(Libraries.Settings.DnsList list)
     {
       list.PropertyChanged -= ItemOnPropertyChanged;
 
