@@ -66,12 +66,12 @@ namespace Prirodor.UI.Controls
         /// <summary>
         ///     Occurs when any dependency property changed.
         /// </summary>
-        private static void OnPropertyChanged(DependencyObject sender, DependencyPropertyChangedEventArgs e) => ((UrlParameterControl)sender).Compare_Processing();
+        private static void OnPropertyChanged(DependencyObject sender, DependencyPropertyChangedEventArgs e) => ((UrlParameterControl)sender).UpdateCompareValue();
 
         /// <summary>
         ///     Updates the value of the dependency property <see cref="UrlParameterControl.CompareValue"/> when needed.
         /// </summary>
-        private void Compare_Processing()
+        private void UpdateCompareValue()
         {
             // While either Index or Compare is null, CompareValue keeps whatever it last held
             // rather than being cleared.
