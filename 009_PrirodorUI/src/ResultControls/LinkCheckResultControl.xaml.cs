@@ -83,7 +83,7 @@ namespace Prirodor.UI.ResultControls
       UIHelper.ExportTabularControlResult(sender);
     }
 
-    private void MenitonsFilterMenu_Click(object sender, RoutedEventArgs e)
+    private void ToggleFilterMenuItem_OnClick(object sender, RoutedEventArgs e)
     {
       // Toggles the data filter of the tabular control that owns the clicked menu item.
       DataFiltering.ToggleIsOpen(UIHelper.GetSenderTabularControl(sender));
