@@ -21,18 +21,18 @@ namespace Prirodor.UI.Ribbons
             // by the time Loaded fires.
             _projectTemplates = Locator.Instance.GetInstance<IProjectTemplates>();
             InitializeComponent();
-            Loaded += _Loaded;
+            Loaded += OnLoaded;
         }
 
-        private void _Loaded(object sender, RoutedEventArgs e)
+        private void OnLoaded(object sender, RoutedEventArgs e)
         {
             // The handler is attached on every Loaded event and never detached, so each reload of
             // the tab adds another subscription.
             _projectTemplates.Changed += _projectTemplates_Changed;
-            _UpdateTemplates();
+            UpdateTemplates();
         }
 
-        private void _UpdateTemplates()
+        private void UpdateTemplates()
         {
             var templates = _projectTemplates.Items;
             // Clearing first means every refresh rebuilds the whole list, so entries for removed
@@ -75,7 +75,7 @@ namespace Prirodor.UI.Ribbons
 
         private void _projectTemplates_Changed(object sender, EventArgs e)
         {
-            _UpdateTemplates();
+            UpdateTemplates();
         }
     }
 }
