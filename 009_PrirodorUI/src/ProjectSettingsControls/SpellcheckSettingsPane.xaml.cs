@@ -37,13 +37,13 @@ namespace Prirodor.UI.ProjectSettingsControls
 
         public INavigation Navigation => _navigation;
 
-        void TokenItemsControl_Sort(object sender, EventArgs e)
+        void OmittedWords_Sort(object sender, EventArgs e)
         {
             SiteAnalyzer.Project.Settings.SpellcheckOmittedWords.SortAlphabetically();
             AppHub.ShowNotification(CommonResources.Notification_ItemsWereSorted);
         }
 
-        void TokenItemsControl_Sort_1(object sender, EventArgs e)
+        void TagExclusions_Sort(object sender, EventArgs e)
         {
             // Tag exclusions are sorted by Definition, unlike the omitted words, which use
             // SortAlphabetically.

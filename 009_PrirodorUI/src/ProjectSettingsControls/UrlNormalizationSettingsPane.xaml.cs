@@ -48,13 +48,13 @@ namespace Prirodor.UI.ProjectSettingsControls
                 SiteAnalyzer.Project.Settings.UrlNormalizationSettings &= ~option;
         }
 
-        void TokenItemsControl_Sort(object sender, EventArgs e)
+        void DirectoryIndexes_Sort(object sender, EventArgs e)
         {
             SiteAnalyzer.Project.Settings.UrlNormalizationDirectoryIndexes.SortAlphabetically();
             AppHub.ShowNotification(CommonResources.Notification_ItemsWereSorted);
         }
 
-        void TokenItemsControl_Sort_1(object sender, EventArgs e)
+        void RemovedVariables_Sort(object sender, EventArgs e)
         {
             SiteAnalyzer.Project.Settings.UrlNormalizationRemovedVariables.SortAlphabetically();
             AppHub.ShowNotification(CommonResources.Notification_ItemsWereSorted);

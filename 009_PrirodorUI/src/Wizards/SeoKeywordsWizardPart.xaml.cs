@@ -21,7 +21,7 @@ namespace Prirodor.UI.Wizards
 		}
 		#endregion
 
-		private void TokenItemsControl_Sort_1(object sender, EventArgs e)
+		private void TargetKeywords_Sort(object sender, EventArgs e)
 		{
 			// Target keywords are sorted by their Keyword text, while excluded keywords below go
 			// through AnalysisHelper.
@@ -29,7 +29,7 @@ namespace Prirodor.UI.Wizards
 			Locator.Instance.GetInstance<IAppHub>().ShowNotification(CommonResources.Notification_ItemsWereSorted);
 		}
 
-		private void TokenItemsControl_Sort_Excluded(object sender, EventArgs e)
+		private void ExcludedKeywords_Sort(object sender, EventArgs e)
 		{
 			// Sorting happens in the bound settings list itself, so the token control shows the
 			// new order with no rebinding.

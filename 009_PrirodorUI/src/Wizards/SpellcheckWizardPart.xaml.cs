@@ -67,7 +67,7 @@ namespace Prirodor.UI.Wizards
 		}
 		#endregion
 
-		private void TokenItemsControl_Sort_Excluded(object sender, EventArgs e)
+		private void ExcludedKeywords_Sort(object sender, EventArgs e)
 		{
 			AnalysisHelper.SortAlphabetically(Project.Settings.ExcludedKeywords);
 			Locator.Instance.GetInstance<IAppHub>().ShowNotification(CommonResources.Notification_ItemsWereSorted);
