@@ -73,7 +73,7 @@ namespace Prirodor.UI.Wizards
 			Locator.Instance.GetInstance<IAppHub>().ShowNotification(CommonResources.Notification_ItemsWereSorted);
 		}
 
-		private void InfoStackPanel_MouseDown(object sender, RoutedEventArgs e)
+		private void InstallDictionariesButton_OnMouseClick(object sender, RoutedEventArgs e)
 		{
 			// Opening dictionary settings leaves the wizard, so the user must confirm first;
 			// answering no keeps the wizard open.
