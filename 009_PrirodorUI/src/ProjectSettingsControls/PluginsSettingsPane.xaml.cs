@@ -139,12 +139,12 @@ namespace Prirodor.UI.ProjectSettingsControls
             }
         }
 
-        private void OnListBoxMouseDoubleClick(object sender, MouseButtonEventArgs e)
+        private void OnAvailablePluginMouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
             AddCommand.Execute();
         }
 
-        private void OnListBoxMouseDoubleClick2(object sender, MouseButtonEventArgs e)
+        private void OnIncludedPluginMouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
             RemoveCommand.Execute();
         }
