@@ -58,9 +58,7 @@ namespace Prirodor.UI.ProjectSettingsControls
                 entity.Add(CommonResources.Title_UrlNormalization, typeof(UrlNormalizationSettingsPane), null).SetTag(ProjectSettingsGroup.UrlNormalization).AddKeywords(GetUrlNormalizationKeywords()).SetCantOpenInWindow();
                 entity.Add(CommonResources.Title_HttpHeaders, typeof(HttpHeadersSettingsPane), null).SetTag(ProjectSettingsGroup.HttpHeaders).AddKeywords(GetHttpKeywords()).SetCantOpenInWindow();
                 entity.Add(CommonResources.Title_Features, typeof(FeaturesSettingsPane), null).SetTag(ProjectSettingsGroup.Features).AddKeywords(GetFeaturesKeywords()).SetCantOpenInWindow();
-                // The keyword helper is spelled GetWaringsKeywords; it is called under that name
-                // here, so renaming it means changing this call too.
-                entity.Add(CommonResources.Title_Warnings, typeof(WarningsSettingsPane), null).SetTag(ProjectSettingsGroup.Warnings).AddKeywords(GetWaringsKeywords()).SetCantOpenInWindow();
+                entity.Add(CommonResources.Title_Warnings, typeof(WarningsSettingsPane), null).SetTag(ProjectSettingsGroup.Warnings).AddKeywords(GetWarningsKeywords()).SetCantOpenInWindow();
                 entity.Add(CommonResources.Title_ContentTypes, typeof(ContentTypesSettingsPane), null).SetTag(ProjectSettingsGroup.ContentTypes).AddKeywords(GetContentTypesKeywords()).SetCantOpenInWindow();
                 entity.Add(CommonResources.Title_AnalyzerSetup, typeof(AnalyzerSetupSettingsPane), null).SetTag(ProjectSettingsGroup.AnalyzerSetup).AddKeywords(GetAnalyzerSetupKeywords()).SetCantOpenInWindow();
                 entity.Add(CommonResources.Title_Advanced, typeof(AdvancedSettingsPane), null).SetTag(ProjectSettingsGroup.Advanced).AddKeywords(GetAdvancedKeywords()).SetCantOpenInWindow();
@@ -199,7 +197,7 @@ namespace Prirodor.UI.ProjectSettingsControls
         /// Combines two enums with the constants declared on Codes through GetConstKeywords, so a
         /// new warning code or category becomes searchable once it is declared there.
         /// </summary>
-        private static string[] GetWaringsKeywords()
+        private static string[] GetWarningsKeywords()
         {
             var output = new List<string>();
             output.AddRange(GetKeywords<WarningCode>());
