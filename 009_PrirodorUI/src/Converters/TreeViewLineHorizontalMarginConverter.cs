@@ -22,9 +22,9 @@ namespace Prirodor.UI.Converters
 
             // From depth 3 up, 2 extra units per level above the first are added: depth 3 gives 42
             // + 4 = 46, depth 2 gives 28.
-            var magicFormulaItSaysNoMagic = depth > 2 ? (depth - 1) * 2 : 0;
+            var extraIndent = depth > 2 ? (depth - 1) * 2 : 0;
 
-            return new Thickness(14 * depth + magicFormulaItSaysNoMagic, 0, 0, 0);
+            return new Thickness(14 * depth + extraIndent, 0, 0, 0);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

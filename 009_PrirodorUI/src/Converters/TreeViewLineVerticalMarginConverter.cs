@@ -23,9 +23,9 @@ namespace Prirodor.UI.Converters
                 return new Thickness(0, 0, 0, margin);
 
             // Example: depth 3 gives 21 + 14 = 35; depth 2 gives 14 with no extra.
-            var magicFormulaItSaysNoMagic = depth > 2 ? (depth - 1) * 7 : 0;
+            var extraIndent = depth > 2 ? (depth - 1) * 7 : 0;
 
-            return new Thickness(7 * depth + magicFormulaItSaysNoMagic, 0, 0, margin);
+            return new Thickness(7 * depth + extraIndent, 0, 0, margin);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
