@@ -331,7 +331,7 @@ namespace Prirodor.UI.Controls
                         // Matches are ordered by rank (1 prefix, 2 near spelling, 3 substring)
                         // and, within one rank, alphabetically by display name. Items with no
                         // match are dropped.
-                        var search1 = source
+                        var matches = source
                             .Cast<DetailedViewInfo>()
                             .Select(item => Search(item, text))
                             .Where(i => i.Item2)
@@ -341,7 +341,7 @@ namespace Prirodor.UI.Controls
                             .Cast<object>()
                             .ToArray();
 
-                        return new Tuple<object[], object[]>(new object[0], search1);
+                        return new Tuple<object[], object[]>(new object[0], matches);
                     })
                 .OnFinish(a =>
                     {
