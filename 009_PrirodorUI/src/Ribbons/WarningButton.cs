@@ -41,9 +41,9 @@ namespace Prirodor.UI.Ribbons
 		    Click += OnButtonClick;
 		}
 
-        private static void OnWarningCodeChanged(DependencyObject a, DependencyPropertyChangedEventArgs d)
+        private static void OnWarningCodeChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            ((WarningButton)a).UpdateButton();
+            ((WarningButton)d).UpdateButton();
         }
 
         /// <summary>
@@ -55,31 +55,31 @@ namespace Prirodor.UI.Ribbons
             {
                 // The labels describe the action: an enabled warning shows "disable" with the
                 // closed-eye icon, and a disabled one shows "enable" with the open eye.
-                bool e = _siteAnalyzer.Project.Settings.IsEnabled(WarningCode.Value);
-                string f = e ? CommonResources.Title_DisableWarning : CommonResources.Title_EnableWarning;
+                bool enabled = _siteAnalyzer.Project.Settings.IsEnabled(WarningCode.Value);
+                string header = enabled ? CommonResources.Title_DisableWarning : CommonResources.Title_EnableWarning;
 
-                Header = f;
-                _toolTip.Header = f;
-                _toolTip.Text = e ? CommonResources.Help_DisableWarning : CommonResources.Help_EnableWarning;
-                Image = (e ? VectorIcon.HighlightOff : VectorIcon.Browser).ToImage(VectorIconSize.S32);
+                Header = header;
+                _toolTip.Header = header;
+                _toolTip.Text = enabled ? CommonResources.Help_DisableWarning : CommonResources.Help_EnableWarning;
+                Image = (enabled ? VectorIcon.HighlightOff : VectorIcon.Browser).ToImage(VectorIconSize.S32);
             }
         }
 
-        private void OnButtonClick(object a, RoutedEventArgs d)
+        private void OnButtonClick(object sender, RoutedEventArgs e)
         {
             if (WarningCode == null)
             {
                 return;
             }
 
-            // Flips the stored state; e is the new value, so the notification reports what the
+            // Flips the stored state; enabled is the new value, so the notification reports what the
             // click just did.
-            bool e = !_siteAnalyzer.Project.Settings.IsEnabled(WarningCode.Value);
+            bool enabled = !_siteAnalyzer.Project.Settings.IsEnabled(WarningCode.Value);
 
-            _siteAnalyzer.Project.Settings.SetEnabled(WarningCode.Value, e);
+            _siteAnalyzer.Project.Settings.SetEnabled(WarningCode.Value, enabled);
             // Called by hand because changing the setting does not raise OnWarningCodeChanged.
             UpdateButton();
-            _appHub.ShowNotification(e ? CommonResources.Notification_WarningEnabled : CommonResources.Notification_WarningDisabled);
+            _appHub.ShowNotification(enabled ? CommonResources.Notification_WarningEnabled : CommonResources.Notification_WarningDisabled);
         }
 	}
 }
