@@ -269,21 +269,21 @@ namespace Prirodor.UI.Controls
             return true;
         }
 
-        private static void OnPageChanged(DependencyObject a, DependencyPropertyChangedEventArgs d)
+        private static void OnPageChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            ((SitePageQuickAccessControl)a).Update();
+            ((SitePageQuickAccessControl)d).Update();
         }
 
-        private void OnPreviewMouseLeftButtonUp(object a, MouseButtonEventArgs d)
+        private void OnPreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             // A click is mapped to the ListBoxItem container that holds it. Clicks that land
             // outside any item are ignored and stay unhandled.
-            var item = ItemsControl.ContainerFromElement(_listBox, d.OriginalSource as DependencyObject) as ListBoxItem;
+            var item = ItemsControl.ContainerFromElement(_listBox, e.OriginalSource as DependencyObject) as ListBoxItem;
 
             if (item != null)
             {
                 EndSelect(item.DataContext);
-                d.Handled = true;
+                e.Handled = true;
             }
         }
 
@@ -427,9 +427,9 @@ namespace Prirodor.UI.Controls
                 });
         }
 
-        private void OnSortRadioButtonChecked(object a, RoutedEventArgs d)
+        private void OnSortRadioButtonChecked(object sender, RoutedEventArgs e)
         {
-            var method = (QuickAccessSortingMethod)((RadioButton)a).Tag;
+            var method = (QuickAccessSortingMethod)((RadioButton)sender).Tag;
             _options.SetEnum(ApplicationOptions.QuickAccessSortingMethodSettingKey, method);
 
             // Update reads Page, so a sort change before a page is set only saves the choice.

@@ -36,7 +36,7 @@ namespace Prirodor.UI.DetailedViews
 
         #region Private Methods
 
-        private void GoToPageMenuItem_OnClick(object a, RoutedEventArgs d)
+        private void GoToPageMenuItem_OnClick(object sender, RoutedEventArgs e)
         {
             // SelectedItem must be set when the menu opens; a null selection would throw here.
             Navigation.Open(AnalysisBase.DetailedView.Overview, SelectedItem.Page, SelectedItem.Page);
@@ -46,9 +46,9 @@ namespace Prirodor.UI.DetailedViews
         /// A double-click outside any row yields no data context, so the null check keeps empty
         /// clicks from navigating.
         /// </summary>
-        private void GoToPageRequestHandler(object a, MouseButtonEventArgs d)
+        private void GoToPageRequestHandler(object sender, MouseButtonEventArgs e)
         {
-            dynamic item = UIHelper.GetGridItemDataContext(d);
+            dynamic item = UIHelper.GetGridItemDataContext(e);
             if (item != null) AppHub.NavigateResult(item.Page.Id);
         }
 

@@ -114,7 +114,7 @@ namespace Prirodor.UI.DetailedViews
             }
         }
 
-        private void DetailsMenuItem_OnClick(object a, RoutedEventArgs d)
+        private void DetailsMenuItem_OnClick(object sender, RoutedEventArgs e)
         {
             ObjectExportDialog.Open(null, Page);
         }

@@ -105,9 +105,9 @@ namespace Prirodor.UI.Tools
         /// <summary>
         ///     Handles the finished event of the CodeMinifier control.
         /// </summary>
-        private void OnCodeMinifierWorkerFinished(object a, WorkerFinishEventArgs<NoWorkerType> e) => ClearBusy();
+        private void OnCodeMinifierWorkerFinished(object sender, WorkerFinishEventArgs<NoWorkerType> e) => ClearBusy();
 
-        private void CompressMenuItem_OnClick(object a, RoutedEventArgs d)
+        private void CompressMenuItem_OnClick(object sender, RoutedEventArgs e)
         {
             _taskFactory.Create(CommonResources.Title_CodeMinifier).BlockUI(this)
                 .SaveFileDialog(LocationGroup.Minifier, CommonResources.FileDialog_ExportToZip, DialogFilters.SaveZip).DoWork(action: delegate(ITaskWorker<NoWorkerType> w, string zipPath)
@@ -129,7 +129,7 @@ namespace Prirodor.UI.Tools
                 }).SelectInFileExplorer().Run();
         }
 
-        private void ExportMenuItem_OnClick(object a, RoutedEventArgs d)
+        private void ExportMenuItem_OnClick(object sender, RoutedEventArgs e)
         {
             _taskFactory.Create(CommonResources.Title_CodeMinifier).BlockUI(this)
                 .PickFolder(LocationGroup.Minifier, CommonResources.FileDialog_ExportToDirectory).DoWork(action: delegate(ITaskWorker<NoWorkerType> w, string directory)
@@ -158,7 +158,7 @@ namespace Prirodor.UI.Tools
         }
 
 
-        private void SaveInPlaceMenuItem_OnClick(object a, RoutedEventArgs d)
+        private void SaveInPlaceMenuItem_OnClick(object sender, RoutedEventArgs e)
         {
             _taskFactory.Create(CommonResources.Title_CodeMinifier).BlockUI(this).DoWork(action: delegate
             {
@@ -175,7 +175,7 @@ namespace Prirodor.UI.Tools
         /// <summary>
         ///     Handles the OnClick event of the SaveCopyMenuItem control.
         /// </summary>
-        private void SaveCopyMenuItem_OnClick(object a, RoutedEventArgs d)
+        private void SaveCopyMenuItem_OnClick(object sender, RoutedEventArgs e)
         {
             _taskFactory.Create(CommonResources.Title_CodeMinifier).BlockUI(this).DoWork(action: delegate(ITaskWorker<NoWorkerType> w, string folder)
             {

@@ -45,14 +45,14 @@ namespace Prirodor.UI.Tools
             _encodingComboBox.ItemsSource = Encoding.GetEncodings();
         }
 
-        void SaveCommand_CanExecute(object a, CanExecuteRoutedEventArgs d)
+        void SaveCommand_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
             // The null-conditional keeps Save disabled while no result exists, and also when the
             // result is empty or whitespace.
-            d.CanExecute = !string.IsNullOrWhiteSpace(_worker.Result?.Result);
+            e.CanExecute = !string.IsNullOrWhiteSpace(_worker.Result?.Result);
         }
 
-        void SaveCommand_Executed(object a, ExecutedRoutedEventArgs d)
+        void SaveCommand_Executed(object sender, ExecutedRoutedEventArgs e)
         {
             // Read once here so the text saved is the text shown when Save was pressed.
             string r = _worker.Result.Result;

@@ -52,14 +52,14 @@ namespace Prirodor.UI.Tools
 			InitializeComponent();
 		}
 
-		void Normalize_CanExecute(object a, CanExecuteRoutedEventArgs d)
+		void Normalize_CanExecute(object sender, CanExecuteRoutedEventArgs e)
 		{
 			// Only a cheap whitespace check here; real URL parsing waits for Execute.
-			d.CanExecute = !string.IsNullOrWhiteSpace(InputUrls);
+			e.CanExecute = !string.IsNullOrWhiteSpace(InputUrls);
 		}
 
 
-		void Normalize_Executed(object a, ExecutedRoutedEventArgs d)
+		void Normalize_Executed(object sender, ExecutedRoutedEventArgs args)
 		{
 			// Input may hold several URLs in free text; an empty result means nothing was usable,
 			// and the user is told so instead of starting a task.
@@ -100,9 +100,9 @@ namespace Prirodor.UI.Tools
         }
 		
 		
-		void _control_SizeChanged(object a, SizeChangedEventArgs d)
+		void _control_SizeChanged(object sender, SizeChangedEventArgs e)
 		{
-			Grid g = (Grid)a;
+			Grid g = (Grid)sender;
 			// Caps the input box at half the space left under the settings. Example: height 600
 			// with settings 200 gives 200. Max stops a negative cap when settings are taller than
 			// the control.

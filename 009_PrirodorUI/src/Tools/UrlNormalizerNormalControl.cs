@@ -39,14 +39,14 @@ namespace Prirodor.UI.Tools
 			InitializeComponent();
 		}
 
-		void Normalize_CanExecute(object a, CanExecuteRoutedEventArgs d)
+		void Normalize_CanExecute(object sender, CanExecuteRoutedEventArgs e)
 		{
 			// Enabled state follows the text box's own validity check.
-			d.CanExecute = _urlTextBox.IsValid;
+			e.CanExecute = _urlTextBox.IsValid;
 		}
 
 
-		void Normalize_Executed(object a, ExecutedRoutedEventArgs d)
+		void Normalize_Executed(object sender, ExecutedRoutedEventArgs args)
 		{
 			// Clipboard handling is cancelled so it cannot change the text after it is validated.
 			_urlTextBox.CancelClipboard();

@@ -71,10 +71,10 @@ namespace Prirodor.UI.Tools
         /// <summary>
         /// A busy event shows its BusyContent; a non-busy one clears the overlay.
         /// </summary>
-        private void HandleBusyEvent(BusyEventArgs a)
+        private void HandleBusyEvent(BusyEventArgs e)
         {
-            if (a.IsBusy)
-                SetBusy(a.BusyContent);
+            if (e.IsBusy)
+                SetBusy(e.BusyContent);
             else
                 ClearBusy();
         }
