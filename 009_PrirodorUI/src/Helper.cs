@@ -61,11 +61,11 @@ namespace Prirodor.UI
 			item.Header = link.SearchEngine.Name;
 			item.ToolTip = TextHelper.StringFormat(Common.Res.CommonResources.Help_SearchKeywordAt, link.SearchEngine.Name);
 			item.Tag = link;
-			item.Click += (a, d) =>
+			item.Click += (sender, e) =>
 			{
 				// The link is read back from the sender's Tag rather than captured, so a handler
 				// only depends on the item it is attached to.
-				var engine = ((GeneratedSearchLink)((MenuItem)a).Tag);
+				var engine = ((GeneratedSearchLink)((MenuItem)sender).Tag);
 				NetHelper.OpenUrl(engine.Url, null);
 			};
 			return item;

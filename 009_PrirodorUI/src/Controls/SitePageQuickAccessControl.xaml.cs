@@ -96,35 +96,35 @@ namespace Prirodor.UI.Controls
                     Update();
                 };
 
-            PreviewKeyDown += (a, d) =>
+            PreviewKeyDown += (sender, e) =>
                 {
                     // Return with nothing selected raises no event here, so key-up still closes.
-                    _endedOnKeyDown = d.Key == Key.Escape || (d.Key == Key.Return && _listBox.SelectedItem != null);
-                    d.Handled = Navigate(d.Key);
+                    _endedOnKeyDown = e.Key == Key.Escape || (e.Key == Key.Return && _listBox.SelectedItem != null);
+                    e.Handled = Navigate(e.Key);
 
                     // Data items are not ListBoxItem instances, so landing on one means the
                     // selection hit the separator. Stepping once more with the same key moves past
                     // it.
                     if (_listBox.SelectedItem is ListBoxItem)
                     {
-                        Navigate(d.Key);
+                        Navigate(e.Key);
                     }
                 };
 
-            PreviewKeyUp += (a, d) =>
+            PreviewKeyUp += (sender, e) =>
                 {
                     // Any key other than a navigation key may have changed the text, so the list
                     // is filtered again after the key is released.
-                    if (d.Key.In(Key.Return, Key.Return, Key.Escape))
+                    if (e.Key.In(Key.Return, Key.Return, Key.Escape))
                     {
                         if (!_endedOnKeyDown)
                         {
-                            EndSelect(_listBox.SelectedItem, d.Key == Key.Return);
+                            EndSelect(_listBox.SelectedItem, e.Key == Key.Return);
                         }
 
                         _endedOnKeyDown = false;
                     }
-                    else if (!d.Key.In(Key.Left, Key.Right, Key.Down, Key.Up, Key.Home, Key.End, Key.PageUp, Key.PageDown))
+                    else if (!e.Key.In(Key.Left, Key.Right, Key.Down, Key.Up, Key.Home, Key.End, Key.PageUp, Key.PageDown))
                     {
                         Filter();
                     }

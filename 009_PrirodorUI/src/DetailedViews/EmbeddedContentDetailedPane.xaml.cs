@@ -30,7 +30,7 @@ namespace Prirodor.UI.DetailedViews
             this.SummarizedView = Prirodor.Base.AnalysisBase.SummarizedView.EmbeddedContent;
 
 
-            this.LoadedFirstTime += (a, d) => {
+            this.LoadedFirstTime += (sender, e) => {
                 this.SelectedItemChanged(); };
 
             

@@ -28,7 +28,7 @@ namespace Prirodor.UI.DetailedViews
 
 			InitializeComponent();
 
-			LoadedFirstTime += (a, d) =>
+			LoadedFirstTime += (sender, e) =>
 			{
 				// Results are sorted by plugin name so the tabs appear in a stable order; a null
 				// result list yields no tabs.

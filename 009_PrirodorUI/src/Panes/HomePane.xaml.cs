@@ -44,7 +44,7 @@ namespace Prirodor.UI.Panes
 
 			// Runs once, on first load, so recent files and articles are filled only after the
 			// named controls exist.
-			this.LoadedFirstTime += (a, d) => {
+			this.LoadedFirstTime += (sender, e) => {
 				_recentFilesService.SetupRecentFiles(_recentFilesControl, this.Engine);
 				this.UpdateKBArticles();
 			};

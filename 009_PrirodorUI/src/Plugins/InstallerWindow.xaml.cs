@@ -48,7 +48,7 @@ namespace Prirodor.UI.Plugins
 
             // Any close without a successful install, including the window's close button, Cancel
             // or a declined licence, triggers the cancelled notification.
-            Closed += (a, d) =>
+            Closed += (sender, e) =>
                       {
                           if (DialogResult != true)
                           {

@@ -94,8 +94,8 @@ namespace Prirodor.UI.ProjectSettingsControls
 
                 // The Analyze column passes true so that changes here spread to the three collect
                 // lists.
-                downloadCheckBox.Checked += (a, d) => OnTypeChecked(a, SiteAnalyzer.Project.Settings.ContentTypes, true);
-                downloadCheckBox.Unchecked += (a, d) => OnTypeChecked(a, SiteAnalyzer.Project.Settings.ContentTypes, true);
+                downloadCheckBox.Checked += (sender, e) => OnTypeChecked(sender, SiteAnalyzer.Project.Settings.ContentTypes, true);
+                downloadCheckBox.Unchecked += (sender, e) => OnTypeChecked(sender, SiteAnalyzer.Project.Settings.ContentTypes, true);
 
                 _supportedTypesGrid.Add(
                         downloadCheckBox,
@@ -131,8 +131,8 @@ namespace Prirodor.UI.ProjectSettingsControls
 
                 // Collect columns pass false. They change only their own list and never touch
                 // ContentTypes.
-                followCheckbox.Checked += (a, d) => OnTypeChecked(a, SiteAnalyzer.Project.Settings.CollectLinksContentTypes, false);
-                followCheckbox.Unchecked += (a, d) => OnTypeChecked(a, SiteAnalyzer.Project.Settings.CollectLinksContentTypes, false);
+                followCheckbox.Checked += (sender, e) => OnTypeChecked(sender, SiteAnalyzer.Project.Settings.CollectLinksContentTypes, false);
+                followCheckbox.Unchecked += (sender, e) => OnTypeChecked(sender, SiteAnalyzer.Project.Settings.CollectLinksContentTypes, false);
 
                 _supportedTypesGrid.Add(
                         followCheckbox,
@@ -163,8 +163,8 @@ namespace Prirodor.UI.ProjectSettingsControls
                         ToggleButton.IsCheckedProperty,
                         ReflectionHelper<ISiteAnalyzer>.GetPath(i => i.Project.Settings.CollectKeywordsContentTypes), SiteAnalyzer, BindingMode.TwoWay, ContainsSupportedTypeConverter.Instance, type, UpdateSourceTrigger.Explicit);
 
-                collectKeywordsCheckbox.Checked += (a, d) => OnTypeChecked(a, SiteAnalyzer.Project.Settings.CollectKeywordsContentTypes, false);
-                collectKeywordsCheckbox.Unchecked += (a, d) => OnTypeChecked(a, SiteAnalyzer.Project.Settings.CollectKeywordsContentTypes, false);
+                collectKeywordsCheckbox.Checked += (sender, e) => OnTypeChecked(sender, SiteAnalyzer.Project.Settings.CollectKeywordsContentTypes, false);
+                collectKeywordsCheckbox.Unchecked += (sender, e) => OnTypeChecked(sender, SiteAnalyzer.Project.Settings.CollectKeywordsContentTypes, false);
 
                 _supportedTypesGrid.Add(
                         collectKeywordsCheckbox,
@@ -195,8 +195,8 @@ namespace Prirodor.UI.ProjectSettingsControls
                         ToggleButton.IsCheckedProperty,
                         ReflectionHelper<ISiteAnalyzer>.GetPath(i => i.Project.Settings.CollectSpellcheckContentTypes), SiteAnalyzer, BindingMode.TwoWay, ContainsSupportedTypeConverter.Instance, type, UpdateSourceTrigger.Explicit);
 
-                collectSpellcheckCheckbox.Checked += (a, d) => OnTypeChecked(a, SiteAnalyzer.Project.Settings.CollectSpellcheckContentTypes, false);
-                collectSpellcheckCheckbox.Unchecked += (a, d) => OnTypeChecked(a, SiteAnalyzer.Project.Settings.CollectSpellcheckContentTypes, false);
+                collectSpellcheckCheckbox.Checked += (sender, e) => OnTypeChecked(sender, SiteAnalyzer.Project.Settings.CollectSpellcheckContentTypes, false);
+                collectSpellcheckCheckbox.Unchecked += (sender, e) => OnTypeChecked(sender, SiteAnalyzer.Project.Settings.CollectSpellcheckContentTypes, false);
 
                 _supportedTypesGrid.Add(
                         collectSpellcheckCheckbox,

@@ -25,7 +25,7 @@ namespace Prirodor.UI.ResultControls
 
       // Source excerpts are rebuilt on every DataContext change, because the viewers are created
       // in code rather than bound.
-      DataContextChanged += (a, d) => ReloadSource();
+      DataContextChanged += (sender, e) => ReloadSource();
     }
 
     // Private methods

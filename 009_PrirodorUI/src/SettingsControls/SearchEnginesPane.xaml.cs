@@ -39,7 +39,7 @@ namespace Prirodor.UI.SettingsControls
 
          InitializeComponent();
 
-         LoadedFirstTime += (a, d) => Node.SetCount(_links, ReflectionHelper<ObservableCollection<SearchEngine>>.GetPath(c => c.Count));
+         LoadedFirstTime += (sender, e) => Node.SetCount(_links, ReflectionHelper<ObservableCollection<SearchEngine>>.GetPath(c => c.Count));
          
          Padding = new Thickness(0);
          // Routes Save's CanExecute to this pane whatever currently has keyboard focus.

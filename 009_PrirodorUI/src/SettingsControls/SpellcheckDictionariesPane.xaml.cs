@@ -38,7 +38,7 @@ namespace Prirodor.UI.SettingsControls
             _dataGrid.ItemsSource = _spellcheckManager.Dictionaries;
             // Binds the node's count to Dictionaries.Count through a property path, so the tree
             // badge follows installs and removals once the pane first loads.
-            LoadedFirstTime += (a, d) => Node.SetCount(_spellcheckManager, ReflectionHelper<ISpellcheckManager>.GetPath(i => i.Dictionaries.Count));
+            LoadedFirstTime += (sender, e) => Node.SetCount(_spellcheckManager, ReflectionHelper<ISpellcheckManager>.GetPath(i => i.Dictionaries.Count));
         }
 
         private void _installMenuItem_OnClick(object sender, RoutedEventArgs e)

@@ -28,7 +28,7 @@ namespace Prirodor.UI.SummarizedViews
 
             // The first load and any later arguments both go through OnLoadedFirstTime, so
             // arguments arriving before the first load wait for it.
-            LoadedFirstTime += (a, d) => OnLoadedFirstTime();
+            LoadedFirstTime += (sender, e) => OnLoadedFirstTime();
         }
 
         protected override void OnReceiveArguments(params object[] args)

@@ -79,7 +79,7 @@ namespace Prirodor.UI.Urls
             InitializeComponent();
             // The ScrollViewer exists only once the template is applied, so it is looked up on
             // Loaded; ScrollToUrl depends on it being set.
-            Loaded += (a, d) => _viewer = WpfHelper.FindVisualChild<ScrollViewer>(_itemsControl);
+            Loaded += (sender, e) => _viewer = WpfHelper.FindVisualChild<ScrollViewer>(_itemsControl);
         }
 
         private void _item_OnRemove(object sender, EventArgs e)

@@ -21,7 +21,7 @@ namespace Prirodor.UI.Wizards
 
             // Runs on Loaded because Project comes from DataContext, which is not available in the
             // constructor.
-            this.Loaded += (a, d) =>
+            this.Loaded += (sender, e) =>
             {
                 switch (Project.UrlSource.Type)
                 {
