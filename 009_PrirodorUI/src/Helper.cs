@@ -65,7 +65,7 @@ namespace Prirodor.UI
 			{
 				// The link is read back from the sender's Tag rather than captured, so a handler
 				// only depends on the item it is attached to.
-				var engine = ((GeneratedSearchLink)((MenuItem)sender).Tag);
+				var engine = (GeneratedSearchLink)((MenuItem)sender).Tag;
 				NetHelper.OpenUrl(engine.Url, null);
 			};
 			return item;
