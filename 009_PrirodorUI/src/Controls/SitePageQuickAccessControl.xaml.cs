@@ -287,23 +287,23 @@ namespace Prirodor.UI.Controls
             }
         }
 
-        private void EndSelect(object a)
+        private void EndSelect(object item)
         {
-            if (a == null)
+            if (item == null)
             {
                 return;
             }
 
-            Insert(a);
+            Insert(item);
         }
 
-        private void Insert(object a)
+        private void Insert(object item)
         {
             // The chosen item's text goes into the search box before the event is raised. A null
             // item leaves the box empty.
-            _textBox.Text = (a != null ? a.ToString() : null) ?? string.Empty;
+            _textBox.Text = (item != null ? item.ToString() : null) ?? string.Empty;
 
-            EndSelect(a, true);
+            EndSelect(item, true);
         }
 
         private void Filter()
@@ -409,14 +409,14 @@ namespace Prirodor.UI.Controls
             }
         }
 
-        private void EndSelect(object a, bool accept)
+        private void EndSelect(object item, bool accept)
         {
             Dispatcher.InvokeIfRequired(() =>
                 {
                     // Cancelling raises the event with no view, so listeners can tell cancel from
                     // accept. Accepting with an item that is not a DetailedViewInfo also sends
                     // null.
-                    var args = new QuickAccessRoutedEventArgs(QuickAccessEvent, accept ? (a as DetailedViewInfo) : null);
+                    var args = new QuickAccessRoutedEventArgs(QuickAccessEvent, accept ? (item as DetailedViewInfo) : null);
 
                     RaiseEvent(args);
 

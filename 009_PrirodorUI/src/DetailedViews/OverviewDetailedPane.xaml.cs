@@ -62,9 +62,9 @@ namespace Prirodor.UI.DetailedViews
         /// A Browser parameter opens the page in that browser only; no parameter, as from the "all
         /// browsers" entry, opens it in every installed browser in turn.
         /// </summary>
-        private void Open(object a)
+        private void Open(object parameter)
         {
-            if (a is Browser browser) NetHelper.OpenUrl(Page.Url, browser);
+            if (parameter is Browser browser) NetHelper.OpenUrl(Page.Url, browser);
             else
             {
                 foreach (var installedBrowser in AppHelper.InstalledBrowsers)
