@@ -82,8 +82,8 @@ namespace Prirodor.UI.SummarizedViews
         /// </summary>
         private RelayCommand SearchCommand => _searchCommand ?? (_searchCommand = new RelayCommand(p =>
                                                                    {
-                                                                       var group = ((SearchEngine)p);
-                                                                       var link = group.CreateLink(SelectedItem.Keyword);
+                                                                       var engine = ((SearchEngine)p);
+                                                                       var link = engine.CreateLink(SelectedItem.Keyword);
                                                                        NetHelper.OpenUrl(link.Url);
                                                                    }, p => SelectedItem != null));
 
