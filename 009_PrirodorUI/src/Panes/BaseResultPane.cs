@@ -94,7 +94,7 @@ namespace Prirodor.UI.Panes
         /// </summary>
         private static void OnSelectedItemChanged(DependencyObject sender, DependencyPropertyChangedEventArgs e)
         {
-            var pane = ((BaseResultPane)sender);
+            var pane = (BaseResultPane)sender;
 
             pane.SelectedItemChanged();
             pane.ScrollBottomContentToTop();

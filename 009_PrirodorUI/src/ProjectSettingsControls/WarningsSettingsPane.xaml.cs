@@ -712,7 +712,7 @@ namespace Prirodor.UI.ProjectSettingsControls
 		private static void ExceptionsEditor_MouseClick(object sender, RoutedEventArgs e)
 		{
 			var exceptionsEditor = (TextButton) sender;
-			var applyCheckBox = ((CheckBox) exceptionsEditor.Tag);
+			var applyCheckBox = (CheckBox) exceptionsEditor.Tag;
 			// Flips the hidden apply checkbox, which shows or hides this warning's exceptions
 			// list.
 			applyCheckBox.IsChecked = !applyCheckBox.IsChecked;

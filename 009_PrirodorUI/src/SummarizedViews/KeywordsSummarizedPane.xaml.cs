@@ -82,14 +82,14 @@ namespace Prirodor.UI.SummarizedViews
         /// </summary>
         private RelayCommand SearchCommand => _searchCommand ?? (_searchCommand = new RelayCommand(p =>
                                                                    {
-                                                                       var engine = ((SearchEngine)p);
+                                                                       var engine = (SearchEngine)p;
                                                                        var link = engine.CreateLink(SelectedItem.Keyword);
                                                                        NetHelper.OpenUrl(link.Url);
                                                                    }, p => SelectedItem != null));
 
 		private void SearchButton_OnPopupOpened(object sender, System.Windows.RoutedEventArgs e)
 		{
-			var menu = ((ButtonDropDown)sender);
+			var menu = (ButtonDropDown)sender;
 			Helper.InitializeSearchEngines(_searchEnginesManager, menu, SearchCommand);
 		}
 
