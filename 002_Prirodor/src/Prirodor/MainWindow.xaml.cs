@@ -1000,8 +1000,8 @@ namespace Prirodor
 			{
 				// A missing FileDrop payload yields null here and ends the drop. Only the first
 				// path is used, matching the single-file rule in OnWindowDragOver.
-				var path = (((string[])e.Data.GetData(
-					DataFormats.FileDrop)))?[0];
+				var path = ((string[])e.Data.GetData(
+					DataFormats.FileDrop))?[0];
 				if (path == null)
 				{
 					return;

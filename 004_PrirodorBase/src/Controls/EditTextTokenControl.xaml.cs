@@ -21,7 +21,7 @@ namespace Prirodor.Base.Controls
 			// once.
 			IsVisibleChanged += (c, d) =>
 			{
-				if (((bool) d.NewValue))
+				if ((bool) d.NewValue)
 				{
 					// Deferred to ContextIdle because focus set while layout is still pending may
 					// not take.

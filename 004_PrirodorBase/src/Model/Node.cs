@@ -828,7 +828,7 @@ namespace Prirodor.Base.Model
         /// <summary>When is group has changed</summary>
         private static void OnIsGroupChanged(DependencyObject dependencyObject, DependencyPropertyChangedEventArgs eventArgs)
         {
-            var node = ((Node) dependencyObject);
+            var node = (Node) dependencyObject;
             node.OnDockedChanged();
             node.ChangeCanClose();
         }
