@@ -58,7 +58,7 @@ namespace Common.WPF
             else
             {
                 // S is 0 for black, which avoids dividing by zero.
-                ret.S = (1 - ((double)min / max));
+                ret.S = (1 - (min / max));
             }
             ret.B = max;
 
@@ -78,7 +78,7 @@ namespace Common.WPF
             int hi = (int)Math.Floor(this.H / 60) % 6;
             // f is the position inside the 60-degree sector. For example, H=90 gives hi=1 and
             // f=0.5.
-            double f = (double)(this.H / 60) - (Math.Floor((double)this.H / 60));
+            double f = (this.H / 60) - (Math.Floor(this.H / 60));
 
             double p = B * (1 - S);
             double q = B * (1 - f * S);
