@@ -110,7 +110,7 @@ namespace Prirodor.Extensions.JsCssExport
                         && ((!Setup.InPageJs)
                         && !Setup.ImportedJs))
             {
-                Locator.Instance.GetInstance<IDialogHelper>().ShowError(CommonResources.DialogText_NoItemsSelected, CommonResources.JsCssExportExtension_Name, (Prirodor.Base.Options.OptionKey)null, (string)null);
+                Locator.Instance.GetInstance<IDialogHelper>().ShowError(CommonResources.DialogText_NoItemsSelected, CommonResources.JsCssExportExtension_Name);
                 return;
             }
             this.DialogResult = true;
