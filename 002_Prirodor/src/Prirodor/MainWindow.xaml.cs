@@ -57,20 +57,20 @@ namespace Prirodor
 		private bool requestAnimation;
 		private static readonly object syncErrors = new object();
 		private readonly IAnalysisStatsManager analysisStatsManager;
-		private readonly IPublicSuffixList publicSuffixListBuilder;
-		private readonly IOptionsManager optionsBuilder;
-		private readonly IDataRecovery dataRecoveryService;
+		private readonly IPublicSuffixList publicSuffixList;
+		private readonly IOptionsManager optionsManager;
+		private readonly IDataRecovery dataRecovery;
 		private readonly ILicensesManager licensesBuilder;
 		private readonly ISubscriptionHelper subscriptionHelpers;
-		private readonly IUpdateHelper updateHelpers;
-		private readonly IPluginsManager pluginsBuilder;
-		private readonly IRegistrySettings registrySettingsService;
-		private readonly IRunHelper runHelpers;
-		private readonly IDialogHelper dialogHelpers;
-		private readonly ISoftwareDefaults softwareDefaultSettings;
-		private readonly IUndoRedoManager undoRedoManagerService;
-		private readonly IRecentFiles recentFilesHelpers;
-		private readonly IKnowledgeBaseArticles knowledgeBaseArticlesHelper;
+		private readonly IUpdateHelper updateHelper;
+		private readonly IPluginsManager pluginsManager;
+		private readonly IRegistrySettings registrySettings;
+		private readonly IRunHelper runHelper;
+		private readonly IDialogHelper dialogHelper;
+		private readonly ISoftwareDefaults softwareDefaults;
+		private readonly IUndoRedoManager undoRedoManager;
+		private readonly IRecentFiles recentFiles;
+		private readonly IKnowledgeBaseArticles knowledgeBaseArticles;
 		private readonly IApplicationLog applicationLog;
 		private readonly IAppHub applicationHub;
 		private readonly IErrorsManager errorsManager;
@@ -104,33 +104,33 @@ namespace Prirodor
 				throw new ArgumentNullException("applicationLog");
 			analysisStatsManager = analysisStats ??
 				throw new ArgumentNullException("analysisStats");
-			publicSuffixListBuilder = publicSuffixList ??
+			this.publicSuffixList = publicSuffixList ??
 				throw new ArgumentNullException("publicSuffixList");
-			optionsBuilder = optionsManager ??
+			this.optionsManager = optionsManager ??
 				throw new ArgumentNullException("optionsManager");
-			dataRecoveryService = dataRecovery ??
+			this.dataRecovery = dataRecovery ??
 				throw new ArgumentNullException("dataRecovery");
 			licensesBuilder = licensesManager ??
 				throw new ArgumentNullException("licensesManager");
 			subscriptionHelpers = subscriptionHelper ??
 				throw new ArgumentNullException("subscriptionHelper");
-			updateHelpers = updateHelper ??
+			this.updateHelper = updateHelper ??
 				throw new ArgumentNullException("updateHelper");
-			pluginsBuilder = pluginsManager ??
+			this.pluginsManager = pluginsManager ??
 				throw new ArgumentNullException("pluginsManager");
-			registrySettingsService = registrySettings ??
+			this.registrySettings = registrySettings ??
 				throw new ArgumentNullException("registrySettings");
-			runHelpers = runHelper ??
+			this.runHelper = runHelper ??
 				throw new ArgumentNullException("runHelper");
-			dialogHelpers = dialogHelper ??
+			this.dialogHelper = dialogHelper ??
 				throw new ArgumentNullException("dialogHelper");
-			softwareDefaultSettings = softwareDefaults ??
+			this.softwareDefaults = softwareDefaults ??
 				throw new ArgumentNullException("softwareDefaults");
-			undoRedoManagerService = undoRedoManager ??
+			this.undoRedoManager = undoRedoManager ??
 				throw new ArgumentNullException("undoRedoManager");
-			recentFilesHelpers = recentFiles ??
+			this.recentFiles = recentFiles ??
 				throw new ArgumentNullException("recentFiles");
-			knowledgeBaseArticlesHelper = knowledgeBaseArticles ??
+			this.knowledgeBaseArticles = knowledgeBaseArticles ??
 				throw new ArgumentNullException("knowledgeBaseArticles");
 			this.errorsManager = errorsManager ??
 				throw new ArgumentNullException("errorsManager");
@@ -352,7 +352,7 @@ namespace Prirodor
 			UIHelper.ChangeWindowIcon(this, VectorIcon.LogoIcon);
 
 			// Setting the window size and position.
-			bool windowSizeSaved = MainWindowPosition.Setup(this, registrySettingsService);
+			bool windowSizeSaved = MainWindowPosition.Setup(this, registrySettings);
 			var screen = WpfScreen.GetScreenFrom(this);
 			// The default size is applied when no saved placement exists, or when the restored
 			// window would contain the whole working area.
@@ -400,8 +400,8 @@ namespace Prirodor
 			}
 
 			// Check plugins errors.
-			pluginsBuilder.PluginError += OnPluginError;
-			if (pluginsBuilder.Errors.Count > 0)
+			pluginsManager.PluginError += OnPluginError;
+			if (pluginsManager.Errors.Count > 0)
 			{
 				PluginErrorsWindow.Open();
 			}
@@ -413,25 +413,25 @@ namespace Prirodor
 			// After an update, the update notice is shown instead of running the automatic
 			// updates. On a first run, neither the notice nor any of the three auto-updates
 			// happens.
-			if (!runHelpers.IsFirstTimeRun && runHelpers.IsAfterUpdate)
+			if (!runHelper.IsFirstTimeRun && runHelper.IsAfterUpdate)
 			{
-				dialogHelpers.ShowInfo(CommonResources.DialogText_SoftwareUpdated,
+				dialogHelper.ShowInfo(CommonResources.DialogText_SoftwareUpdated,
 					CommonResources.Title_SoftwareUpdate, null, null);
 			}
 
-			if (!runHelpers.IsFirstTimeRun && !runHelpers.IsAfterUpdate)
+			if (!runHelper.IsFirstTimeRun && !runHelper.IsAfterUpdate)
 			{
-				updateHelpers.AutoUpdate();
+				updateHelper.AutoUpdate();
 			}
 
-			if (!runHelpers.IsFirstTimeRun && !runHelpers.IsAfterUpdate)
+			if (!runHelper.IsFirstTimeRun && !runHelper.IsAfterUpdate)
 			{
-				publicSuffixListBuilder.AutoUpdate();
+				publicSuffixList.AutoUpdate();
 			}
 
-			if (!runHelpers.IsFirstTimeRun)
+			if (!runHelper.IsFirstTimeRun)
 			{
-				knowledgeBaseArticlesHelper.AutoUpdate();
+				knowledgeBaseArticles.AutoUpdate();
 			}
 
 			if (licensesBuilder.SoftwareExpired())
@@ -440,7 +440,7 @@ namespace Prirodor
 			}
 
 			// Recover data.
-			if (dataRecoveryService.RecoveryRequired)
+			if (dataRecovery.RecoveryRequired)
 			{
 				taskWorkerFactory.
 					Create(CommonResources.Title_DataRecovery, TaskWorkerAction.None).
@@ -450,7 +450,7 @@ namespace Prirodor
 			}
 			else
 			{
-				dataRecoveryService.DeleteOldRecovery();
+				dataRecovery.DeleteOldRecovery();
 			}
 
 			// These bindings need Engine.Analyzer, which the project opening above has prepared.
@@ -582,37 +582,37 @@ namespace Prirodor
 			{
 				// Use the first argument only.
 				string arg = AppHelper.Args[0];
-				if (arg == softwareDefaultSettings.Arguments.AppLinksChecker)
+				if (arg == softwareDefaults.Arguments.AppLinksChecker)
 				{
 					ApplicationLinksCheckerWindow.Open();
 				}
-				else if (arg == softwareDefaultSettings.Arguments.CrashTest)
+				else if (arg == softwareDefaults.Arguments.CrashTest)
 				{
 					CrashHelperWindow.Open();
 				}
-				else if (arg == softwareDefaultSettings.Arguments.IconsLibrary)
+				else if (arg == softwareDefaults.Arguments.IconsLibrary)
 				{
 					IconLibraryWindow.Open();
 				}
-				else if (arg == softwareDefaultSettings.Arguments.BetaUpdate)
+				else if (arg == softwareDefaults.Arguments.BetaUpdate)
 				{
 					if (AppHelper.Args.Length == 1)
 					{
-						dialogHelpers.ShowError(
+						dialogHelper.ShowError(
 							"Invalid command line argument count!",
 							"Invalid arguments",
 							null, null);
 					}
 					else
 					{
-						updateHelpers.CheckForUpdates(
+						updateHelper.CheckForUpdates(
 							ApplicationLinks.GetBetaUrl(AppHelper.Args[1]));
 					}
 				}
-				else if (arg != softwareDefaultSettings.Arguments.Recovery)
+				else if (arg != softwareDefaults.Arguments.Recovery)
 				{
-					if (arg != softwareDefaultSettings.Arguments.Reset &&
-						arg != softwareDefaultSettings.Arguments.UninstallPlugins)
+					if (arg != softwareDefaults.Arguments.Reset &&
+						arg != softwareDefaults.Arguments.UninstallPlugins)
 					{
 						// A bare file name with no directory is resolved against the current
 						// directory, so a project given as "name.ext" can be found.
@@ -636,7 +636,7 @@ namespace Prirodor
 						}
 						else
 						{
-							dialogHelpers.ShowError(
+							dialogHelper.ShowError(
 								string.Format(CommonResources.DialogText_FileDoesntExists, arg),
 								CommonResources.Title_FileNotFound,
 								null, null);
@@ -648,13 +648,13 @@ namespace Prirodor
 			// Try to open project from most recent.
 			if (!projectOpened)
 			{
-				string path = recentFilesHelpers.GetMostRecentFile(
+				string path = recentFiles.GetMostRecentFile(
 					Logic.Implementations.RecentFilesType.ProjectsRecent);
 				// The most recent project is reopened only when one is recorded, the option is on
 				// and the file still exists. Otherwise a new empty project is created, so the
 				// engine always has a project after startup.
 				if (path != null &&
-					optionsBuilder.GetBool(
+					optionsManager.GetBool(
 						ApplicationOptions.OpenRecentOnStartSettingKey) &&
 					File.Exists(path))
 				{
@@ -693,10 +693,10 @@ namespace Prirodor
 			// The save prompt appears only when there are changes and auto-save is off. Cancel, or
 			// closing the dialog, maps to the default case and stops the exit.
 			if (Engine.Analyzer.Project.IsChanged &&
-				  !optionsBuilder.GetBool(
+				  !optionsManager.GetBool(
 					ApplicationOptions.AutoSaveProjectOnExitSettingKey))
 			{
-				var answer = (MessageBoxResult)dialogHelpers.ShowCustom(
+				var answer = (MessageBoxResult)dialogHelper.ShowCustom(
 					new DialogWindowParams(
 						CommonResources.DialogText_UnsavedProjectOnExit,
 						CommonResources.Title_ApplicationExit)
@@ -724,7 +724,7 @@ namespace Prirodor
 			}
 			else if (Engine.IsBusy)
 			{
-				if (dialogHelpers.ShowYesNo(
+				if (dialogHelper.ShowYesNo(
 					CommonResources.DialogText_KillApplication,
 					CommonResources.Title_ApplicationExit,
 					new DialogWindowImage(VectorIcon.Warning),
@@ -732,7 +732,7 @@ namespace Prirodor
 					null,
 					null))
 				{
-					if (optionsBuilder.GetBool(
+					if (optionsManager.GetBool(
 						ApplicationOptions.AutoSaveProjectOnExitSettingKey))
 					{
 						Engine.SaveProject();
@@ -740,7 +740,7 @@ namespace Prirodor
 
 					// Save window state and position.
 					MainWindowPosition.Save(
-						this, registrySettingsService);
+						this, registrySettings);
 					ExitCleanup.RunCleanup();
 					Environment.Exit(0);
 				}
@@ -749,9 +749,9 @@ namespace Prirodor
 					e.Cancel = true;
 				}
 			}
-			else if (!optionsBuilder.GetBool(
+			else if (!optionsManager.GetBool(
 						ApplicationOptions.NoConfirmExitSettingKey) &&
-				!dialogHelpers.ShowYesNo(
+				!dialogHelper.ShowYesNo(
 					CommonResources.DialogText_ExitApplication,
 					CommonResources.Title_ApplicationExit,
 					new DialogWindowImage(VectorIcon.Warning),
@@ -765,7 +765,7 @@ namespace Prirodor
 			// Auto-save happens only once the exit is certain, so a cancelled close never saves.
 			if (!e.Cancel)
 			{
-				if (optionsBuilder.GetBool(
+				if (optionsManager.GetBool(
 					ApplicationOptions.AutoSaveProjectOnExitSettingKey))
 				{
 					Engine.SaveProject();
@@ -776,7 +776,7 @@ namespace Prirodor
 			{
 				// Save window state and position.
 				MainWindowPosition.Save(
-					this, registrySettingsService);
+					this, registrySettings);
 				analysisStatsManager.AddFinish(false);
 			}
 		}
@@ -787,7 +787,7 @@ namespace Prirodor
 			// no file". The restart is suppressed after a patch or a reboot.
 			ApplicationRestartRecoveryManager.RegisterForApplicationRestart(
 				new RestartSettings(
-					softwareDefaultSettings.Arguments.Recovery,
+					softwareDefaults.Arguments.Recovery,
 					RestartRestrictions.NotOnPatch | RestartRestrictions.NotOnReboot));
 
 			var recoveryCallback = new RecoveryCallback(CrashRecoveryCallback);
@@ -810,7 +810,7 @@ namespace Prirodor
 			}
 
 			// Save recovery data for our application state information.
-			dataRecoveryService.SaveData(Engine);
+			dataRecovery.SaveData(Engine);
 
 			// Indicate that application recovery finished.
 			ApplicationRestartRecoveryManager.ApplicationRecoveryFinished(true);
@@ -820,22 +820,22 @@ namespace Prirodor
 		private void RecoverData(ITaskWorker<NoWorkerType> worker, string argument)
 		{
 			// Each recovery outcome maps to one dialog; an unknown status throws.
-			switch (dataRecoveryService.RecoverData(Engine))
+			switch (dataRecovery.RecoverData(Engine))
 			{
 				case DataRecoveryStatus.Success:
-					dialogHelpers.ShowInfo(
+					dialogHelper.ShowInfo(
 						CommonResources.DialogText_RecoverySuccess,
 						CommonResources.Title_DataRecovery,
 						null, null);
 					break;
 				case DataRecoveryStatus.Partly:
-					dialogHelpers.ShowWarning(
+					dialogHelper.ShowWarning(
 						CommonResources.DialogText_RecoveryPartly,
 						CommonResources.Title_DataRecovery,
 						null, null);
 					break;
 				case DataRecoveryStatus.Fail:
-					dialogHelpers.ShowError(
+					dialogHelper.ShowError(
 						CommonResources.DialogText_RecoveryFail,
 						CommonResources.Title_DataRecovery,
 						null, null);
@@ -1052,22 +1052,22 @@ namespace Prirodor
 
 		private void OnCommandUndoCanExecute(object sender, CanExecuteRoutedEventArgs e)
 		{
-			e.CanExecute = undoRedoManagerService.CanUndo;
+			e.CanExecute = undoRedoManager.CanUndo;
 		}
 
 		private void OnCommandUndoExecuted(object sender, ExecutedRoutedEventArgs e)
 		{
-			undoRedoManagerService.Undo();
+			undoRedoManager.Undo();
 		}
 
 		private void OnCommandRedoCanExecute(object sender, CanExecuteRoutedEventArgs e)
 		{
-			e.CanExecute = undoRedoManagerService.CanRedo;
+			e.CanExecute = undoRedoManager.CanRedo;
 		}
 
 		private void OnCommandRedoExecuted(object sender, ExecutedRoutedEventArgs e)
 		{
-			undoRedoManagerService.Redo();
+			undoRedoManager.Redo();
 		}
 
 		private void ExecuteSearch(object p)
@@ -1080,7 +1080,7 @@ namespace Prirodor
 			// With no recorded errors, an info dialog is shown instead of the error report.
 			if (!ErrorsManager.Errors.Any())
 			{
-				dialogHelpers.ShowInfo(
+				dialogHelper.ShowInfo(
 					CommonResources.DialogText_NoApplicationErrors,
 					CommonResources.Title_ApplicationErrorReport,
 					null, null);
