@@ -270,14 +270,14 @@ namespace Prirodor.Extensions.JsCssExport
 
     private void DataGrid_OnDoubleClick(object sender, MouseButtonEventArgs e)
     {
-      JsCssExportResult? hoveredRow = _dataGrid.SelectedItem as JsCssExportResult;
+      JsCssExportResult? selectedRow = _dataGrid.SelectedItem as JsCssExportResult;
 
-      if (hoveredRow is not null)
+      if (selectedRow is not null)
       {
         // The tick box is looked up in the first cell of the row's visual tree. A double-click
         // flips it, and an unset state counts as unticked.
-        var contentPresenter = _dataGrid.ContainerFromItem(hoveredRow).Cells.First().FindVisualChild<CheckBox>();
-        contentPresenter!.IsChecked = !contentPresenter.IsChecked.GetValueOrDefault();
+        var checkBox = _dataGrid.ContainerFromItem(selectedRow).Cells.First().FindVisualChild<CheckBox>();
+        checkBox!.IsChecked = !checkBox.IsChecked.GetValueOrDefault();
       }
     }
   }
