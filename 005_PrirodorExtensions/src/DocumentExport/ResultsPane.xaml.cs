@@ -227,9 +227,9 @@ namespace Prirodor.Extensions.DocumentExport
             {
                 // The first cell of the row is expected to hold the tick box; its container is
                 // looked up without generating it, so the row must already be realised.
-                var visual = WpfHelper.FindVisualChild<CheckBox>(_dataGrid.ContainerFromItem(item, false).Cells.First());
+                var checkBox = WpfHelper.FindVisualChild<CheckBox>(_dataGrid.ContainerFromItem(item, false).Cells.First());
                 // An unset tick counts as unticked, so a double-click on it sets it.
-                visual.IsChecked = !visual.IsChecked.GetValueOrDefault();
+                checkBox.IsChecked = !checkBox.IsChecked.GetValueOrDefault();
             }
         }
 

@@ -193,8 +193,8 @@ namespace Prirodor.Extensions.MediaExport
            if (selected == null)
                return;
 			var row = _dataGrid.ContainerFromItem(selected);
-			var cell1 = row.Cells.First();
-			var checkBox = WpfHelper.FindVisualChild<CheckBox>(cell1);
+			var firstCell = row.Cells.First();
+			var checkBox = WpfHelper.FindVisualChild<CheckBox>(firstCell);
 			// Double-clicking a row flips the checkbox in its first cell, and that box decides
 			// what "Export selected to zip" includes; an unset (null) box counts as unchecked and
 			// becomes checked.
