@@ -426,10 +426,10 @@ namespace Prirodor.Base.Export
 				// items.
 				if (atts.Length == 1)
 				{
-					var expBrowsable = ReflectionHelper.GetAttribute<DisplayAttribute>(property);
+					var display = ReflectionHelper.GetAttribute<DisplayAttribute>(property);
 					var att = atts.Cast<ExportPropertyAttribute>().First();
 					var download = ReflectionHelper.GetAttribute<DownloadAttribute>(property);
-					var item = new ExportProperty(property, expBrowsable.GetName(), att, ReflectionHelper.GetXmlName(property, false), parent, download);
+					var item = new ExportProperty(property, display.GetName(), att, ReflectionHelper.GetXmlName(property, false), parent, download);
 
 					// Identifiers must be unique within one level, ignoring case; a clash fails
 					// the whole type scan, and that type is not cached.
