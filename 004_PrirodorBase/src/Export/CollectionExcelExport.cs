@@ -15,7 +15,7 @@ namespace Prirodor.Base.Export
 	/// </summary>
 	internal sealed class CollectionExcelExport : ACollectionExport<CollectionExcelExportSettings>
 	{
-		private readonly string COLLECTION_EXCEL_FILE;
+		private readonly string _tempFilePath;
 
 		private WorksheetPart _worksheetPart;
 		private uint _rowCount;
@@ -26,7 +26,7 @@ namespace Prirodor.Base.Export
 		{
 			// GetTempFileName creates an empty file here. Generate deletes it in its finally
 			// block, so an instance that is never generated leaves the file behind.
-			COLLECTION_EXCEL_FILE = System.IO.Path.GetTempFileName();
+			_tempFilePath = System.IO.Path.GetTempFileName();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -34,7 +34,7 @@ namespace Prirodor.Base.Export
 		{
 			try
 			{
-				using (var document = SpreadsheetDocument.Create(this.COLLECTION_EXCEL_FILE, SpreadsheetDocumentType.Workbook))
+				using (var document = SpreadsheetDocument.Create(this._tempFilePath, SpreadsheetDocumentType.Workbook))
 				{
 					var workbookPart = document.AddWorkbookPart();
 					workbookPart.Workbook = new Workbook();
@@ -77,12 +77,12 @@ namespace Prirodor.Base.Export
 
 				// The file is read only after the document is disposed, so the package is complete
 				// on disk.
-				return System.IO.File.ReadAllBytes(this.COLLECTION_EXCEL_FILE);
+				return System.IO.File.ReadAllBytes(this._tempFilePath);
 			}
 			finally
 			{
-				if (System.IO.File.Exists(this.COLLECTION_EXCEL_FILE))
-					System.IO.File.Delete(this.COLLECTION_EXCEL_FILE);
+				if (System.IO.File.Exists(this._tempFilePath))
+					System.IO.File.Delete(this._tempFilePath);
 			}
 		}
 
