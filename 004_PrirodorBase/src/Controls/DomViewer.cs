@@ -505,13 +505,13 @@ namespace Prirodor.Base.Controls
 
 		private void CollapseParentMenuItem_Clicked(object sender, RoutedEventArgs e)
 		{
-			collapseNode((TreeViewItem) ((MenuItem) sender).GetMenuItemParent().Parent);
+			CollapseUpToRoot((TreeViewItem) ((MenuItem) sender).GetMenuItemParent().Parent);
 		}
 
 
 		private void CollapseAllMenuItem_Clicked(object sender, RoutedEventArgs e)
 		{
-			collapseNodes(new object[] {_treeView.Items[0]}, false);
+			SetIsExpandedRecursively(new object[] {_treeView.Items[0]}, false);
 		}
 
 
@@ -530,14 +530,14 @@ namespace Prirodor.Base.Controls
 
 		private void ExpandAllMenuItem_Clicked(object sender, RoutedEventArgs e)
 		{
-			collapseNodes(new object[] {_treeView.Items[0]}, true);
+			SetIsExpandedRecursively(new object[] {_treeView.Items[0]}, true);
 		}
 
 
 		private void Menu_Opened(object sender, RoutedEventArgs e)
 		{
 			FrameworkElement item = ((MenuItem) sender).GetMenuItemParent();
-			collapseNodes(new[] {item}, true);
+			SetIsExpandedRecursively(new[] {item}, true);
 		}
 
 
@@ -562,14 +562,14 @@ namespace Prirodor.Base.Controls
 
 
 		/// <summary>
-		/// Despite the name, this collapses the item and then every ancestor up to the root.
+		/// Collapses the item and then every ancestor up to the root.
 		/// </summary>
-		private static void collapseNode(TreeViewItem item)
+		private static void CollapseUpToRoot(TreeViewItem item)
 		{
 			item.IsExpanded = false;
 			var parent = item.Parent as TreeViewItem;
 			if (parent != null)
-				collapseNode(parent);
+				CollapseUpToRoot(parent);
 		}
 
 
@@ -578,7 +578,7 @@ namespace Prirodor.Base.Controls
 		/// children are copied to a list before recursing, because setting IsExpanded can replace
 		/// the item collection when a node loads lazily.
 		/// </summary>
-		private static void collapseNodes(IEnumerable<object> items, bool expand)
+		private static void SetIsExpandedRecursively(IEnumerable<object> items, bool expand)
 		{
 			foreach (object item in items)
 			{
@@ -591,7 +591,7 @@ namespace Prirodor.Base.Controls
 				var childs = new List<object>();
 				foreach (object child in viewItem.Items)
 					childs.Add(child);
-				collapseNodes(childs, expand);
+				SetIsExpandedRecursively(childs, expand);
 			}
 		}
 
