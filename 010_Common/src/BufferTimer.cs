@@ -25,10 +25,10 @@ namespace Common
         private readonly TimeSpan buffer;
 
         /// <summary>Called when the timer has elapsed </summary>
-        private EventHandler Elapsed_;
+        private EventHandler elapsed;
 
         /// <summary>Called when running has changed</summary>
-        private EventHandler RunningChanged_;
+        private EventHandler runningChanged;
 
         /// <summary>
         /// Get buffer
@@ -40,8 +40,8 @@ namespace Common
         /// </summary>
         public event EventHandler Elapsed
         {
-            add { this.Elapsed_ += value; }
-            remove { this.Elapsed_ -= value; }
+            add { this.elapsed += value; }
+            remove { this.elapsed -= value; }
         }
 
         /// <summary>
@@ -49,8 +49,8 @@ namespace Common
         /// </summary>
         public event EventHandler RunningChanged
         {
-            add { this.RunningChanged_ += value; }
-            remove { this.RunningChanged_ -= value; }
+            add { this.runningChanged += value; }
+            remove { this.runningChanged -= value; }
         }
 
         /// <summary>
@@ -153,8 +153,8 @@ namespace Common
             // IsRunning becomes false before Elapsed is raised, so an Elapsed handler may call Run
             // again to restart the timer.
             this.IsRunning = false;
-            if(!(this.Elapsed_ is null))
-                this.Elapsed_(this, EventArgs.Empty);
+            if(!(this.elapsed is null))
+                this.elapsed(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -180,8 +180,8 @@ namespace Common
         /// </summary>
         private void OnRunningChanged()
         {
-            if (!(this.RunningChanged_ is null))
-                this.RunningChanged_(this, EventArgs.Empty);
+            if (!(this.runningChanged is null))
+                this.runningChanged(this, EventArgs.Empty);
         }
     }
 }

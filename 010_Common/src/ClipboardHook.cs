@@ -25,15 +25,15 @@ namespace Common
         private static extern bool ChangeClipboardChain(IntPtr hWndRemove, IntPtr hWndNewNext);
 
         /// <summary>Called when the clipboard is changed</summary>
-        private EventHandler ClipboardChange_;
+        private EventHandler clipboardChange;
 
         /// <summary>
         /// Occurs when the clipboard is changed
         /// </summary>
         public event EventHandler ClipboardChange
         {
-            add { this.ClipboardChange_ += value; }
-            remove { this.ClipboardChange_ -= value; }
+            add { this.clipboardChange += value; }
+            remove { this.clipboardChange -= value; }
         }
 
         /// <summary>
@@ -120,8 +120,8 @@ namespace Common
         /// </summary>
         private void OnClipboardChange()
         {
-            if(!(this.ClipboardChange_ is null))
-                this.ClipboardChange_(this, EventArgs.Empty);
+            if(!(this.clipboardChange is null))
+                this.clipboardChange(this, EventArgs.Empty);
         }
     }
 }
