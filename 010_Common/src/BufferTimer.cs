@@ -10,16 +10,16 @@ namespace Common
     public sealed class BufferTimer
     {
         /// <summary>Thread safe object</summary>
-        private readonly object ThreadSafeObject;
+        private readonly object threadSafeObject;
 
         /// <summary>Task for running timer task</summary>
-        private Thread CancellableTimerTask;
+        private Thread timerThread;
 
         /// <summary>True if the running is running</summary>
         private bool isRunning;
 
-        /// <summary>True to run once</summary>
-        private bool RunOnce;
+        /// <summary>True while Run restarts the timer</summary>
+        private bool isRestarting;
 
         /// <summary>Get buffer</summary>
         private readonly TimeSpan buffer;
@@ -56,7 +56,7 @@ namespace Common
         /// <summary>
         /// Initialises a new instance of the <see cref="BufferTimer"/> class
         /// </summary>
-        public BufferTimer() { this.ThreadSafeObject = new object(); }
+        public BufferTimer() { this.threadSafeObject = new object(); }
 
         /// <summary>
         /// Initialises a new instance of the <see cref="BufferTimer"/> class
@@ -64,7 +64,7 @@ namespace Common
         /// <param name="buffer">Buffer to the next timer</param>
         public BufferTimer(TimeSpan buffer)
         {
-            this.ThreadSafeObject = new object();
+            this.threadSafeObject = new object();
             // Only zero is rejected here; a negative TimeSpan reaches Thread.Sleep, which accepts
             // only -1 ms (wait forever) and throws on any other negative value.
             if (buffer == TimeSpan.Zero)
@@ -79,7 +79,7 @@ namespace Common
         /// <param name="bufferMilliseconds">Buffer to the next timer</param>
         public BufferTimer(int bufferMilliseconds)
         {
-            this.ThreadSafeObject = new object();
+            this.threadSafeObject = new object();
             if (bufferMilliseconds <= 0)
                 throw new ArgumentOutOfRangeException(Properties.Resources.BufferMillisecondsMustBeGreaterZero);
 
@@ -96,21 +96,21 @@ namespace Common
             if (this.Buffer == TimeSpan.Zero)
                 throw new InvalidOperationException(Properties.Resources.BufferMustBeGreaterZero);
 
-            lock (this.ThreadSafeObject)
+            lock (this.threadSafeObject)
             {
-                // RunOnce keeps Cancel from setting IsRunning to false during a restart, so a
+                // isRestarting keeps Cancel from setting IsRunning to false during a restart, so a
                 // running timer that is restarted raises no RunningChanged pair for the restart.
-                this.RunOnce = true;
+                this.isRestarting = true;
                 this.Cancel();
-                this.RunOnce = false;
+                this.isRestarting = false;
 
                 // A new thread is created on every call; Thread instances cannot be restarted once
                 // aborted or finished.
-                this.CancellableTimerTask = new Thread(this.Task);
+                this.timerThread = new Thread(this.Task);
                 // As a background thread it does not keep the process alive while it sleeps.
-                this.CancellableTimerTask.IsBackground = true;
+                this.timerThread.IsBackground = true;
 
-                this.CancellableTimerTask.Start();
+                this.timerThread.Start();
             }
         }
 
@@ -119,16 +119,16 @@ namespace Common
         /// </summary>
         public void Cancel()
         {
-            lock (this.ThreadSafeObject)
-                if (this.CancellableTimerTask != null)
-                    if (this.CancellableTimerTask.IsAlive && this.CancellableTimerTask != Thread.CurrentThread)
+            lock (this.threadSafeObject)
+                if (this.timerThread != null)
+                    if (this.timerThread.IsAlive && this.timerThread != Thread.CurrentThread)
                     {
                         // Abort throws ThreadAbortException in the sleeping thread, so
                         // OnFinishesExecution is skipped and Elapsed is not raised for a cancelled
                         // run.
-                        this.CancellableTimerTask.Abort();
+                        this.timerThread.Abort();
 
-                        if (!this.RunOnce)
+                        if (!this.isRestarting)
                             this.IsRunning = false;
                     }
         }
