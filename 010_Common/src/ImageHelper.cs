@@ -70,12 +70,13 @@ namespace Common
 			throw new ArgumentException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3470), MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3540));
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static bool StartsWith(this byte[] a, byte[] b)
+		private static bool StartsWith(this byte[] thisBytes, byte[] thatBytes)
 		{
-			// a must be at least as long as b. Only b.Length bytes are compared.
-			for (int i = 0; i < b.Length; i++)
+			// thisBytes must be at least as long as thatBytes. Only thatBytes.Length bytes are
+			// compared.
+			for (int i = 0; i < thatBytes.Length; i++)
 			{
-				if (a[i] != b[i])
+				if (thisBytes[i] != thatBytes[i])
 				{
 					return false;
 				}
@@ -83,76 +84,76 @@ namespace Common
 			return true;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static short ReadBigEndianInt16(this BinaryReader a)
+		private static short ReadBigEndianInt16(this BinaryReader binaryReader)
 		{
 			byte[] bytes = new byte[2];
 			for (int i = 0; i < 2; i++)
 			{
 				// The bytes are stored in reverse, so a little-endian BitConverter reads them as
 				// big-endian. For example, 0x01 0x02 gives 258.
-				bytes[1 - i] = a.ReadByte();
+				bytes[1 - i] = binaryReader.ReadByte();
 			}
 			return System.BitConverter.ToInt16(bytes, 0);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static int ReadBigEndianInt32(this BinaryReader a)
+		private static int ReadBigEndianInt32(this BinaryReader binaryReader)
 		{
 			byte[] bytes = new byte[4];
 			for (int i = 0; i < 4; i++)
 			{
-				bytes[3 - i] = a.ReadByte();
+				bytes[3 - i] = binaryReader.ReadByte();
 			}
 			return System.BitConverter.ToInt32(bytes, 0);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static Size DecodeBitmap(BinaryReader a)
+		private static Size DecodeBitmap(BinaryReader binaryReader)
 		{
 			// The signature is 2 bytes, and 2 + 16 = 18 is the offset where width and then height
 			// are stored as little-endian 32-bit values.
-			a.ReadBytes(16);
-			int width = a.ReadInt32();
-			int height = a.ReadInt32();
+			binaryReader.ReadBytes(16);
+			int width = binaryReader.ReadInt32();
+			int height = binaryReader.ReadInt32();
 			return new Size(width, height);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static Size DecodeGif(BinaryReader a)
+		private static Size DecodeGif(BinaryReader binaryReader)
 		{
 			// Width and height are little-endian 16-bit values right after the 6-byte signature.
-			short width = a.ReadInt16();
-			int height = a.ReadInt16();
+			short width = binaryReader.ReadInt16();
+			int height = binaryReader.ReadInt16();
 			return new Size(width, height);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static Size DecodePng(BinaryReader a)
+		private static Size DecodePng(BinaryReader binaryReader)
 		{
 			// Skips the chunk length and type (8 bytes), so with the 8-byte signature the width is
 			// read at offset 16, as big-endian.
-			a.ReadBytes(8);
-			int width = a.ReadBigEndianInt32();
-			int height = a.ReadBigEndianInt32();
+			binaryReader.ReadBytes(8);
+			int width = binaryReader.ReadBigEndianInt32();
+			int height = binaryReader.ReadBigEndianInt32();
 			return new Size(width, height);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static Size DecodeJfif(BinaryReader a)
+		private static Size DecodeJfif(BinaryReader binaryReader)
 		{
 			// Walks the segments while each one starts with 0xFF. Reading stops at the first byte
 			// that is not a marker.
-			while (a.ReadByte() == 0xff)
+			while (binaryReader.ReadByte() == 0xff)
 			{
-				byte marker = a.ReadByte();
-				short chunkLength = a.ReadBigEndianInt16();
+				byte marker = binaryReader.ReadByte();
+				short chunkLength = binaryReader.ReadBigEndianInt16();
 				// Only marker 0xC0 is recognised. After its one-byte precision field, height comes
 				// before width.
 				if (marker == 0xc0)
 				{
-					a.ReadByte();
-					int height = a.ReadBigEndianInt16();
-					int width = a.ReadBigEndianInt16();
+					binaryReader.ReadByte();
+					int height = binaryReader.ReadBigEndianInt16();
+					int width = binaryReader.ReadBigEndianInt16();
 					return new Size(width, height);
 				}
 				// chunkLength includes its own two length bytes, which have already been read;
 				// hence the minus 2.
-				a.ReadBytes(chunkLength - 2);
+				binaryReader.ReadBytes(chunkLength - 2);
 			}
 			throw new ArgumentException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3470));
 		}
