@@ -51,9 +51,9 @@ namespace Prirodor.API.Analysis
 				return;
 			}
 
-			// Despite its name, this flag is true until the columns have been built; the first
+			// This flag is true until the columns have been built; the first
 			// item's runtime type fixes the columns for all rows.
-			bool headersCreated = true;
+			bool headersPending = true;
             PropertyInfo[] properties = null;
 			foreach (object item in items)
 			{
@@ -63,13 +63,13 @@ namespace Prirodor.API.Analysis
 					continue;
 				}
 
-				if (headersCreated)
+				if (headersPending)
 				{
 					// Null items are shown as empty rows. Later items whose type does not declare
 					// a stored property show that value as empty.
 					Type type = item.GetType();
 					properties = CreateHeaders(type);
-					headersCreated = false;
+					headersPending = false;
 				}
 
 				var rowData = new List<object>();
