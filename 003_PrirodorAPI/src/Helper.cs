@@ -10,7 +10,7 @@ namespace Prirodor.API
         /// Gets the display name of the enum field.
         /// </summary>
         /// <param name="value">The enum field.</param>
-        /// <returns>The value of the <copy>DisplayAttribute</copy> annotation or the field name, if the annotation is missing.</returns>
+        /// <returns>The value of the <c>DisplayAttribute</c> annotation or the field name, if the annotation is missing.</returns>
         public static string GetEnumDisplayName(this Enum value)
         {
             var type = value.GetType();

@@ -26,7 +26,7 @@ namespace Prirodor.API
         public Stream Stream => _stream;
 
         /// <summary>
-        /// Initializes a new instance of the <copy>PackageEula</copy> class with the specified format and data.
+        /// Initializes a new instance of the <c>PackageEula</c> class with the specified format and data.
         /// </summary>
         /// <param name="format">The EULA agreement format.</param>
         /// <param name="stream">The EULA agreement in stream form.</param>
@@ -40,10 +40,10 @@ namespace Prirodor.API
         }
 
         /// <summary>
-        /// Initializes a new instance of the <copy>PackageEula</copy> class from the specified plain text EULA string.
+        /// Initializes a new instance of the <c>PackageEula</c> class from the specified plain text EULA string.
         /// </summary>
         /// <param name="eula">The EULA string in plain text form.</param>
-        /// <returns>A new instance of the <copy>PackageEula</copy> class.</returns>
+        /// <returns>A new instance of the <c>PackageEula</c> class.</returns>
         public static PackageEula CreateFromText(string eula)
         {
             // Text is stored as UTF-16 little-endian with no byte order mark, so readers must
@@ -52,10 +52,10 @@ namespace Prirodor.API
         }
 
         /// <summary>
-        /// Initializes a new instance of the <copy>PackageEula</copy> class from the specified Windows RTF array of bytes.
+        /// Initializes a new instance of the <c>PackageEula</c> class from the specified Windows RTF array of bytes.
         /// </summary>
         /// <param name="eula">The EULA array of bytes in Windows RTF form.</param>
-        /// <returns>A new instance of the <copy>PackageEula</copy> class.</returns>
+        /// <returns>A new instance of the <c>PackageEula</c> class.</returns>
         public static PackageEula CreateFromRtf(byte[] eula)
         {
             // The stream wraps the caller's array without copying it, so later changes to that
