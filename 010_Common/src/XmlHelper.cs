@@ -167,12 +167,12 @@ namespace Common
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static string GetNodeName(XNode a)
+        private static string GetNodeName(XNode node)
         {
-            switch (a.NodeType)
+            switch (node.NodeType)
             {
                 case XmlNodeType.Element:
-                    return ((XElement)a).Name.LocalName;
+                    return ((XElement)node).Name.LocalName;
                 // CDATA shares text() with Text because XPath does not tell the two apart.
                 case XmlNodeType.Text:
                 case XmlNodeType.CDATA:
@@ -191,27 +191,27 @@ namespace Common
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static int GetNodePosition(XNode a)
+        private static int GetNodePosition(XNode element)
         {
-            if (a == null)
+            if (element == null)
             {
                 throw new ArgumentNullException("element");
             }
 
             // A node with no parent element, such as the root, gets -1 so its step carries no
             // index.
-            if (a.Parent == null)
+            if (element.Parent == null)
             {
                 return -1;
             }
 
             // Positions count only the siblings that the node's own step would also select.
             int position = 1;
-            string name = GetNodeName(a);
+            string name = GetNodeName(element);
 
-            foreach (XNode node in a.Parent.Nodes())
+            foreach (XNode node in element.Parent.Nodes())
             {
-                if (node == a)
+                if (node == element)
                 {
                     return position;
                 }
@@ -227,10 +227,10 @@ namespace Common
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static string GetNodeStep(XNode a)
+        internal static string GetNodeStep(XNode node)
         {
-            int position = GetNodePosition(a);
-            string name = GetNodeName(a);
+            int position = GetNodePosition(node);
+            string name = GetNodeName(node);
 
             if (position != -1)
             {
