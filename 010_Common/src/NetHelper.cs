@@ -719,37 +719,37 @@ namespace Common {
                 name = name.Trim(HttpTrimCharacters);
 
                 // VALIDATE: http://tools.ietf.org/html/rfc2616#section-4.2
-                int a = 0;
-                for (int b = 0; b < name.Length; b++) {
+                int state = 0;
+                for (int index = 0; index < name.Length; index++) {
                     // The mask keeps only the low byte of each character, so a character above
                     // 0xFF is judged by its low byte; for example U+010D is checked as 0x0D and
                     // starts a line break.
-                    char c = (char)(0xff & name[b]);
+                    char c = (char)(0xff & name[index]);
 
                     // A small state machine for folded header values: state 0 scans ordinary text,
                     // 1 has seen a carriage return and needs a line feed, 2 has seen a line feed
                     // and needs a space or tab to continue the fold. "a\r\n b" passes, "a\r\nb"
                     // and "a\rb" fail.
-                    switch (a) {
+                    switch (state) {
                         case 0: // VALIDATING
                             if (c == /*(015)*/ '\r') {
-                                a = 1;
+                                state = 1;
                             } else if (c == /*(012)*/ '\n') {
-                                a = 2;
+                                state = 2;
                             } else if (c == /*(177)*/ '\x7f' || (c < /*(040)*/ ' ' && c != /*(011)*/ '\t')) {
                                 return false;
                             }
                             break;
                         case 1: // LINE_FEED
                             if (c == /*(012)*/ '\n') {
-                                a = 2;
+                                state = 2;
                             } else {
                                 return false;
                             }
                             break;
                         case 2: // LINE_LWS
                             if (c == /*(040)*/ ' ' || c == /*(011)*/ '\t') {
-                                a = 0; // VALIDATING
+                                state = 0; // VALIDATING
                             } else {
                                 return false; // INVALIDATED
                             }
@@ -760,7 +760,7 @@ namespace Common {
                 // A value may not end inside a fold, so "a\r\n" fails. After the trim this can
                 // only happen through an embedded sequence, because trailing carriage returns and
                 // line feeds are trimmed away first.
-                if (a != 0) { // VALIDATING
+                if (state != 0) { // VALIDATING
                     return false; // INVALIDATED
                 }
             } else {
