@@ -99,11 +99,11 @@ namespace Prirodor.PluginPacker {
                 var optionsBaseManager = new OptionsBaseManager( optionsManager );
                 optionsBaseManager.Initialize();
                 // packs
-                string storadgeFilePath = PluginDeploy.GeneratePackage(
+                string packageFilePath = PluginDeploy.GeneratePackage(
                     new PluginsManager( softwareDefaults, storageProvider, appTemp, initManager, new AppHub( optionsManager ) ),
                     softwareDefaults, appTemp, m_packageInfo, Environment.CurrentDirectory, m_fileNames );
 
-                m_cmdArgumentParser.WriteLine( CommonResources.PluginPacker_Text_PackageCreated, storadgeFilePath );
+                m_cmdArgumentParser.WriteLine( CommonResources.PluginPacker_Text_PackageCreated, packageFilePath );
             }
             catch ( Exception ex ) {
                 m_cmdArgumentParser.WriteError( ex.Message );
