@@ -1344,10 +1344,10 @@ namespace DevComponents.WPF.Controls
                }
                else
                {
-                  int index1 = 0;
+                  int childAlternationIndex = 0;
                   height += UpdateLayoutRecure_Virtualizing(container,
                      childVerticalOffset, ref availableHeight, availableHeightChange, ref layoutVerticalOffset,
-                     ref currentVisibleFlattennedIndex, container.AlternationCount, ref index1, columns, stackingHeight);
+                     ref currentVisibleFlattennedIndex, container.AlternationCount, ref childAlternationIndex, columns, stackingHeight);
                }
 
                remainingVerticalOffset = 0;
@@ -1506,10 +1506,10 @@ namespace DevComponents.WPF.Controls
                }
                else
                {
-                  int index1 = 0;
+                  int childAlternationIndex = 0;
                   height += UpdateLayoutRecure_NonVirtualizing(container,
                      ref availableHeight, ref logicalVerticalOffset, ref layoutVerticalOffset, ref extent,
-                     ref sumContainerHeights, container.AlternationCount, ref index1, ref newItemCount, columns);
+                     ref sumContainerHeights, container.AlternationCount, ref childAlternationIndex, ref newItemCount, columns);
                }
 
                if (newItemCount < 0) // Bale
