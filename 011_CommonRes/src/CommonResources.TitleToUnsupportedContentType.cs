@@ -16,8 +16,8 @@ namespace Common.Res {
             get { return ResourceManager.GetString(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(146998), resourceCulture); }
         }
         /// <summary>
-        /// The integer passed to Decode alone selects the key. Copying a getter without changing
-        /// the number makes two properties return the same text.
+        /// The integer passed to the hidden-string routine alone selects the key. Copying a getter
+        /// without changing the number makes two properties return the same text.
         /// </summary>
         public static string Title_Undock {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
