@@ -26,7 +26,7 @@ namespace Prirodor.Base
 
     static BaseConverterExtension()
     {
-      Resources=new ResourceDictionary(){Source=new Uri(Constants.icon_IJ)};
+      Resources=new ResourceDictionary(){Source=new Uri(Constants.ConvertersUri)};
     }
     public BaseConverterExtension()
     {

@@ -8,17 +8,17 @@ namespace Prirodor.Base
     /// <summary>
     /// Vector icon library: DrawingBrushes keyed by VectorIcon (a blank placeholder here).
     /// </summary>
-    public const string icon_G="pack://application:,,,/Prirodor.Base;component/src/Resources/VectorIcons.xaml";
+    public const string VectorIconsUri="pack://application:,,,/Prirodor.Base;component/src/Resources/VectorIcons.xaml";
 
     /// <summary>
     /// Styles keyed by AppStyle (a blank placeholder here).
     /// </summary>
-    public const string icon_IV="pack://application:,,,/Prirodor.Base;component/src/Resources/Styles.xaml";
+    public const string StylesUri="pack://application:,,,/Prirodor.Base;component/src/Resources/Styles.xaml";
 
     /// <summary>
     /// Converters keyed by BaseConverter (a blank placeholder here).
     /// </summary>
-    public const string icon_IJ="pack://application:,,,/Prirodor.Base;component/src/Resources/Converters.xaml";
+    public const string ConvertersUri="pack://application:,,,/Prirodor.Base;component/src/Resources/Converters.xaml";
 
     public const string dllName_Base_200="Id";
     public const string dllName_Base_201="control";

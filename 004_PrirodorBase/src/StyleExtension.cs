@@ -27,7 +27,7 @@ namespace Prirodor.Base
 
     static StyleExtension()
     {
-      VectorIconLibrary=new ResourceDictionary(){Source=new Uri(Constants.icon_IV)};
+      VectorIconLibrary=new ResourceDictionary(){Source=new Uri(Constants.StylesUri)};
     }
     public StyleExtension()
     {

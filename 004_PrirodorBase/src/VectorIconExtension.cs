@@ -48,7 +48,7 @@ namespace Prirodor.Base
 
     static VectorIconExtension()
     {
-      VectorIconLibrary=new ResourceDictionary(){Source=new Uri(Constants.icon_G)};
+      VectorIconLibrary=new ResourceDictionary(){Source=new Uri(Constants.VectorIconsUri)};
     }
     public VectorIconExtension()
     {
