@@ -19,10 +19,5 @@ namespace Prirodor.Base
     /// Converters keyed by BaseConverter (a blank placeholder here).
     /// </summary>
     public const string ConvertersUri="pack://application:,,,/Prirodor.Base;component/src/Resources/Converters.xaml";
-
-    public const string dllName_Base_200="Id";
-    public const string dllName_Base_201="control";
-    public const string dllName_Base_202="viewerA";
-    public const string dllName_Base_203="viewerB";
   }
 }

@@ -21,7 +21,7 @@ namespace Prirodor.Base.Ribbons
 
     static RibbonTabs()
     {
-      IdProperty=DependencyProperty.RegisterAttached(Constants.dllName_Base_200,typeof(Guid?),typeof(RibbonTabs),new PropertyMetadata(null));
+      IdProperty=DependencyProperty.RegisterAttached("Id",typeof(Guid?),typeof(RibbonTabs),new PropertyMetadata(null));
     }
   }
 }

@@ -41,7 +41,7 @@ namespace Prirodor.Base.Scrolling
 
     public SourceCodeViewerScrollingWrapper(SourceCodeViewer control)
     {
-      _control=control??throw new ArgumentNullException(Constants.dllName_Base_201);
+      _control=control??throw new ArgumentNullException(nameof(control));
     }
 
     public override void ScrollToVerticalOffset(double offset)

@@ -27,11 +27,11 @@ namespace Prirodor.Base.Scrolling
 
     public SynchronizedScrolling(ScrollingWrapper viewerA,ScrollingWrapper viewerB)
     {
-      _viewerA=viewerA??throw new ArgumentNullException(Constants.dllName_Base_202);
+      _viewerA=viewerA??throw new ArgumentNullException(nameof(viewerA));
       // Both viewers share one handler; the sender decides which one is the source.
       _viewerA.ScrollChanged+=OnScrollChanged;
             
-      _viewerB=viewerB??throw new ArgumentNullException(Constants.dllName_Base_203);
+      _viewerB=viewerB??throw new ArgumentNullException(nameof(viewerB));
       _viewerB.ScrollChanged+=OnScrollChanged;
     }
     ~SynchronizedScrolling()

@@ -43,7 +43,7 @@ namespace Prirodor.Base.Scrolling
 
     public TextBoxScrollingWrapper(TextBox control)
     {
-      _control=control??throw new ArgumentNullException(Constants.dllName_Base_201);
+      _control=control??throw new ArgumentNullException(nameof(control));
       // Looked up once. If the template is not applied yet this stays null and is never refreshed.
       _viewer=WpfHelper.FindVisualChild<ScrollViewer>(_control);
     }
