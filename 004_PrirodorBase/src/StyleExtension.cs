@@ -9,10 +9,9 @@ namespace Prirodor.Base
   public sealed class StyleExtension : MarkupExtension
   {
     /// <summary>
-    /// Despite its name, this dictionary holds the application styles, loaded once from its own
-    /// resource URI.
+    /// The application styles, loaded once from their own resource URI.
     /// </summary>
-    private static readonly ResourceDictionary VectorIconLibrary;
+    private static readonly ResourceDictionary StyleLibrary;
 
     private readonly AppStyle _appStyle;
 
@@ -27,7 +26,7 @@ namespace Prirodor.Base
 
     static StyleExtension()
     {
-      VectorIconLibrary=new ResourceDictionary(){Source=new Uri(Constants.StylesUri)};
+      StyleLibrary=new ResourceDictionary(){Source=new Uri(Constants.StylesUri)};
     }
     public StyleExtension()
     {
@@ -40,7 +39,7 @@ namespace Prirodor.Base
     public override object ProvideValue(IServiceProvider serviceProvider)
     {
       // Returns null when no style is registered under this AppStyle key.
-      return VectorIconLibrary[AppStyle];
+      return StyleLibrary[AppStyle];
     }
   }
 }
