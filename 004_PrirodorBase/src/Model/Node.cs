@@ -705,7 +705,7 @@ namespace Prirodor.Base.Model
             }
             if (IsSelected)
             {
-                SelectAncestors();
+                ExpandAncestors();
             }
             SetIsActive();
             IsSelectedChanged?.Invoke(this, EventArgs.Empty);
@@ -807,11 +807,10 @@ namespace Prirodor.Base.Model
             HighlightBrush = new SolidColorBrush(HighlightColor);
         }
         /// <summary>Expands ancestors</summary>
-        private void SelectAncestors()
+        private void ExpandAncestors()
         {
             for (var parent=Parent;parent!=null;parent = parent.Parent)
             {
-                // Despite the name, this only expands every ancestor; it does not select them.
                 parent.IsExpanded = true;
             }
         }
@@ -955,7 +954,7 @@ namespace Prirodor.Base.Model
             // typing one or two letters does not unfold the whole tree.
             if (!SearchHide&&SearchText.Length>=MinSearchLength)
             {
-                SelectAncestors();
+                ExpandAncestors();
             }
         }
         /// <summary>Gets if node pass filter</summary>
