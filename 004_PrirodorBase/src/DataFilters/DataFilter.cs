@@ -155,7 +155,7 @@ namespace Prirodor.Base.DataFilters
         private readonly BufferTimer _quickSearchBufferTimer;
         private readonly IDataFilterManager _filterService;
         private readonly IDialogHelper _dialogHelper;
-        private readonly IAppHub _commandService;
+        private readonly IAppHub _appHub;
 
         /// <summary>
         /// Gets filters collection.
@@ -407,7 +407,7 @@ namespace Prirodor.Base.DataFilters
 
             _filterService = Locator.Instance.GetInstance<IDataFilterManager>();
             _dialogHelper = Locator.Instance.GetInstance<IDialogHelper>();
-            _commandService = Locator.Instance.GetInstance<IAppHub>();
+            _appHub = Locator.Instance.GetInstance<IAppHub>();
 
             // The control starts disabled. The IsActive coercion keys off IsEnabled until Loaded
             // finds an object type.
@@ -779,7 +779,7 @@ namespace Prirodor.Base.DataFilters
             // update state
             FilterFile = saved;
             SaveMode = false;
-            _commandService.ShowNotification(CommonResources.Notification_FilterSaved);
+            _appHub.ShowNotification(CommonResources.Notification_FilterSaved);
         }
 
         /// <summary>
@@ -874,7 +874,7 @@ namespace Prirodor.Base.DataFilters
                 DataFilterFile file = FilterFile;
                 FilterFile = null;
                 _filterService.Delete(file);
-                _commandService.ShowNotification(CommonResources.Notification_FilterDeleted);
+                _appHub.ShowNotification(CommonResources.Notification_FilterDeleted);
                 // Removing all filters applies the now-empty filter once, after the stored file is
                 // gone.
                 RemoveAllFilters();
