@@ -70,19 +70,19 @@ namespace Prirodor.Base.Export
                     // always come in that order whatever order the properties were given in.
                     foreach (var current in basic)
                     {
-                        var temp = GetValue(current, value);
+                        var content = GetValue(current, value);
 
                         // Root properties write only their children, with no element of their own
                         // around them.
                         if (current.IsRoot)
                         {
-                            AppendNode(temp, current.Children, current);
+                            AppendNode(content, current.Children, current);
                         }
                         else
                         {
                             // Spaces are removed from the identifier so that a label such as
                             // "First Name" becomes a usable tag name, "FirstName".
-                            _builder.AppendFormat("<{0}>{1}</{0}>", XmlEncode(current.Identifier), XmlStringEncode(current.ConvertValue(temp)));
+                            _builder.AppendFormat("<{0}>{1}</{0}>", XmlEncode(current.Identifier), XmlStringEncode(current.ConvertValue(content)));
                         }
                     }
                     foreach (var current in collection)
