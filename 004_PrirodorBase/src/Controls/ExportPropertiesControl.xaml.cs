@@ -256,14 +256,14 @@ namespace Prirodor.Base.Controls
                 root.IsExpanded = true;
                 _treeView.Items.Add(root);
 
-                _OnTypePropertyChanged(root, properties);
+                _AddPropertyItems(root, properties);
             }
         }
 
         /// <summary>
         /// Handles <see cref="ExportProperty"/>s recursively.
         /// </summary>
-        private void _OnTypePropertyChanged(
+        private void _AddPropertyItems(
             [NotNull] TreeViewItem parent,
             [NotNull] [ItemNotNull] IEnumerable<ExportProperty> properties)
         {
@@ -276,7 +276,7 @@ namespace Prirodor.Base.Controls
 
                 if (exportProperty.IsRoot)
                 {
-                    _OnTypePropertyChanged(viewItem, exportProperty.Children);
+                    _AddPropertyItems(viewItem, exportProperty.Children);
                     _treeCategoryViewItems.Add(viewItem);
                 }
             }
