@@ -384,10 +384,10 @@ namespace Prirodor.Base.Controls
                 }
             }
 
-            var f = checkBox.IsChecked.Value;
+            var isChecked = checkBox.IsChecked.Value;
             foreach (var pair in _itemToCheckBoxLookup)
             {
-                pair.Value.IsChecked = f;
+                pair.Value.IsChecked = isChecked;
             }
         }
 
