@@ -102,7 +102,7 @@ namespace Prirodor.Base.Export
                 var name = property != null ? XmlEncode(property.Identifier) : Settings.ItemName;
                 
                 _builder.AppendFormat("<{0}>", name);
-                foreach (var current in ((IEnumerable) value))
+                foreach (var current in (IEnumerable) value)
                 {
                     _builder.AppendFormat("<{0}>", Settings.ItemName);
                     AppendNode(current, properties);
