@@ -1544,30 +1544,30 @@ namespace Prirodor.Libraries.Analysis
             // no other thread replaced the field meanwhile; on a lost race CompareExchange returns
             // the newer value and the loop retries with it, so no concurrent subscription is
             // dropped.
-            PropertyChangedEventHandler i = this.propertyChanged;
-            PropertyChangedEventHandler j;
+            PropertyChangedEventHandler current = this.propertyChanged;
+            PropertyChangedEventHandler previous;
             do
             {
-               j = i;
-               PropertyChangedEventHandler k = Delegate.Combine(j, value) as PropertyChangedEventHandler;
-               i = Interlocked.CompareExchange(ref this.propertyChanged, k, j);
+               previous = current;
+               PropertyChangedEventHandler combined = Delegate.Combine(previous, value) as PropertyChangedEventHandler;
+               current = Interlocked.CompareExchange(ref this.propertyChanged, combined, previous);
             }
-            while ((object)i != (object)j);
+            while ((object)current != (object)previous);
          }
          [MethodImpl(MethodImplOptions.NoInlining)]
          remove
          {
             // Same compare-and-swap loop as add, using Delegate.Remove; removing a handler that is
             // not subscribed leaves the list unchanged and the loop ends on the first pass.
-            PropertyChangedEventHandler i = this.propertyChanged;
-            PropertyChangedEventHandler j;
+            PropertyChangedEventHandler current = this.propertyChanged;
+            PropertyChangedEventHandler previous;
             do
             {
-               j = i;
-               PropertyChangedEventHandler k = Delegate.Remove(j, value) as PropertyChangedEventHandler;
-               i = Interlocked.CompareExchange(ref this.propertyChanged, k, j);
+               previous = current;
+               PropertyChangedEventHandler removed = Delegate.Remove(previous, value) as PropertyChangedEventHandler;
+               current = Interlocked.CompareExchange(ref this.propertyChanged, removed, previous);
             }
-            while ((object)i != (object)j);
+            while ((object)current != (object)previous);
          }
       }
    }

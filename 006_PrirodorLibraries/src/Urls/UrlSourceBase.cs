@@ -101,25 +101,25 @@ namespace Prirodor.Libraries.Urls
             {
                 // Lock-free add: it retries until no other thread has swapped the handler list
                 // between reading it and writing it back.
-                System.ComponentModel.PropertyChangedEventHandler a = this._propertyChanged, b, c;
+                System.ComponentModel.PropertyChangedEventHandler current = this._propertyChanged, combined, previous;
                 do
                 {
-                    c = a;
-                    b = (System.ComponentModel.PropertyChangedEventHandler)System.Delegate.Combine(c, value);
-                    a = System.Threading.Interlocked.CompareExchange(ref this._propertyChanged, b, c);
-                } while ((object)a != (object)c);
+                    previous = current;
+                    combined = (System.ComponentModel.PropertyChangedEventHandler)System.Delegate.Combine(previous, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this._propertyChanged, combined, previous);
+                } while ((object)current != (object)previous);
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             remove
             {
                 // Same compare-and-swap retry as add, so a concurrent add or remove is never lost.
-                System.ComponentModel.PropertyChangedEventHandler a = this._propertyChanged, b, c;
+                System.ComponentModel.PropertyChangedEventHandler current = this._propertyChanged, removed, previous;
                 do
                 {
-                    c = a;
-                    b = (System.ComponentModel.PropertyChangedEventHandler)System.Delegate.Remove(c, value);
-                    a = System.Threading.Interlocked.CompareExchange(ref this._propertyChanged, b, c);
-                } while ((object)a != (object)c);
+                    previous = current;
+                    removed = (System.ComponentModel.PropertyChangedEventHandler)System.Delegate.Remove(previous, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this._propertyChanged, removed, previous);
+                } while ((object)current != (object)previous);
             }
         }
 
