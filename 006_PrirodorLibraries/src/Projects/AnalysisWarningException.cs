@@ -11,16 +11,16 @@ namespace Prirodor.Libraries.Projects
     /// </summary>
     public class AnalysisWarningException
     {
-        private string eUrl;
+        private string url;
 
         [Display(Name = nameof(CommonResources.AnalysisWarningException_Url), ResourceType = typeof(CommonResources))]
         [XmlAttribute("url")]
         public string Url
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => this.eUrl;
+            get => this.url;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set => this.eUrl = value;
+            set => this.url = value;
         }
 
         public AnalysisWarningException()
