@@ -1466,7 +1466,7 @@ namespace Prirodor.Libraries.Analysis
          }
       }
 
-      private Prirodor.Libraries.Projects.ProjectSettings settings;
+      private ProjectSettings settings;
       private Int32 urlsCount;
       private Int32 urlsTotalCount;
       private Int64 downloadedBytes;
