@@ -825,14 +825,14 @@ namespace Prirodor.Libraries.Analysis
 			{
 				throw new ArgumentNullException("data");
 			}
-			var arrayList = new List<string>();
-			arrayList.AddRange(data.Items.Where(i => i.SupportedContentType == type).Select(i => i.ResponseUrl).ToArray());
+			var urls = new List<string>();
+			urls.AddRange(data.Items.Where(i => i.SupportedContentType == type).Select(i => i.ResponseUrl).ToArray());
 			// Linked resources are classified by content type alone; no bytes or encoding are
 			// available here.
-			arrayList.AddRange(data.LinksChecker.Where(i => ContentTypesHelper.GetSupportedType(i.ContentType, null, null) == type).Select(i => i.Url).ToArray());
+			urls.AddRange(data.LinksChecker.Where(i => ContentTypesHelper.GetSupportedType(i.ContentType, null, null) == type).Select(i => i.Url).ToArray());
 			// The same URL can appear both as a crawled page and as a checked link; Distinct drops
 			// the second entry.
-			return arrayList.Distinct().ToArray();
+			return urls.Distinct().ToArray();
 		}
 
 		/// <summary>
@@ -848,10 +848,10 @@ namespace Prirodor.Libraries.Analysis
 			{
 				throw new ArgumentNullException("data");
 			}
-			var arrayList = new List<string>();
-			arrayList.AddRange(data.Items.Where(i => func(i.ContentType)).Select(i => i.ResponseUrl).ToArray());
-			arrayList.AddRange(data.LinksChecker.Where(i => func(i.ContentType)).Select(i => i.Url).ToArray());
-			return arrayList.Distinct().ToArray();
+			var urls = new List<string>();
+			urls.AddRange(data.Items.Where(i => func(i.ContentType)).Select(i => i.ResponseUrl).ToArray());
+			urls.AddRange(data.LinksChecker.Where(i => func(i.ContentType)).Select(i => i.Url).ToArray());
+			return urls.Distinct().ToArray();
 		}
 
 		/// <summary>
