@@ -2404,21 +2404,21 @@ namespace Prirodor.Libraries.Analysis
 		public static MinificationResult CreateMinificationResult(ICodeMinifier codeMinifier, string url, string sourceCode, CodeMinifyLanguage lang, Encoding encoding)
 		{
 			var result = new MinificationResult();
-			var resultCss = codeMinifier.Minify(url, CodeMinifierSourceType.Url, null, sourceCode, lang);
+			var minifierResult = codeMinifier.Minify(url, CodeMinifierSourceType.Url, null, sourceCode, lang);
 			// More than 90% of the code already minified counts as minified. A null percent with
 			// IsAlreadyMinified set is reported as 1.0.
-			if (resultCss.IsAlreadyMinified || resultCss.MinifiedPercent > 0.9)
+			if (minifierResult.IsAlreadyMinified || minifierResult.MinifiedPercent > 0.9)
 			{
 				result.IsMinified = true;
-				result.MinifiedPercent = resultCss.MinifiedPercent ?? 1.0;
+				result.MinifiedPercent = minifierResult.MinifiedPercent ?? 1.0;
 			}
-			else if (resultCss.Success)
+			else if (minifierResult.Success)
 			{
 				result.IsMinified = false;
 				// This assumes a successful result always carries a percent; a null would throw
 				// here.
-				result.MinifiedPercent = resultCss.MinifiedPercent.Value;
-				result.MinifiedLength = encoding.GetBytes(resultCss.Result).LongLength;
+				result.MinifiedPercent = minifierResult.MinifiedPercent.Value;
+				result.MinifiedLength = encoding.GetBytes(minifierResult.Result).LongLength;
 			}
 			return result;
 		}
