@@ -42,12 +42,12 @@ namespace Prirodor.Libraries.Projects
             // The full and partial passes act on different sets (DisabledByFeatures and
             // PartlyDisabledByFeatures) and different status flags, so their order does not change
             // the result.
-            EnableWarnings(combination.Item2, value, combination.Item3);
-            DisableWarnings(combination.Item2, value, combination.Item4);
+            UpdateDisabledWarnings(combination.Item2, value, combination.Item3);
+            UpdatePartlyDisabledWarnings(combination.Item2, value, combination.Item4);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        void EnableWarnings(string feature, bool value, AffectedWarningsAttribute a)
+        void UpdateDisabledWarnings(string feature, bool value, AffectedWarningsAttribute a)
         {
             // No attribute means the feature turns off no warnings completely.
             if (a == null)
@@ -80,7 +80,7 @@ namespace Prirodor.Libraries.Projects
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        void DisableWarnings(string feature, bool value, PartlyAffectedWarningsAttribute a)
+        void UpdatePartlyDisabledWarnings(string feature, bool value, PartlyAffectedWarningsAttribute a)
         {
             // No attribute means the feature turns off no warnings partly.
             if (a == null)
