@@ -44,7 +44,7 @@ namespace Prirodor.Libraries.Web.Sitemaps
 
             // GetElementsByTagName matches "sitemap" elements at any depth by their qualified
             // name. A document with none gives an empty index and raises no error.
-            foreach (XmlNode urlNode in doc.GetElementsByTagName("sitemap"))
+            foreach (XmlNode sitemapNode in doc.GetElementsByTagName("sitemap"))
             {
                 SitemapIndexItem item = new SitemapIndexItem();
 
@@ -52,16 +52,16 @@ namespace Prirodor.Libraries.Web.Sitemaps
                 // parsed into properties.
                 if (options.HasFlag(SitemapParsingOptions.IncludeOuterXml))
                 {
-                    item.OuterXml = urlNode.OuterXml;
+                    item.OuterXml = sitemapNode.OuterXml;
                 }
 
                 // Every child node reaches the switch. Any name other than loc or lastmod,
                 // including a comment node named "#comment", goes to default and throws. That one
                 // throw aborts the whole load.
-                foreach (XmlNode item1 in urlNode.ChildNodes)
+                foreach (XmlNode node in sitemapNode.ChildNodes)
                 {
-                    string value = item1.InnerText;
-                    switch (item1.Name)
+                    string value = node.InnerText;
+                    switch (node.Name)
                     {
                         // The text is stored as it stands (only lowercased with
                         // ConvertUriToLowerCase), without trimming or checks. A second loc in the
@@ -82,7 +82,7 @@ namespace Prirodor.Libraries.Web.Sitemaps
                                 }
                                 else if (strict)
                                 {
-                                    throw new FormatException(string.Format("Invalid value in strict mode. Element: {0}, Value: {1}", item1.Name, value));
+                                    throw new FormatException(string.Format("Invalid value in strict mode. Element: {0}, Value: {1}", node.Name, value));
                                 }
                             }
                             break;
@@ -90,7 +90,7 @@ namespace Prirodor.Libraries.Web.Sitemaps
                         // Unlike Sitemap, the index accepts no extensions. Any other child element
                         // stops the load.
                         default:
-                            throw new NotSupportedException(string.Format("Cannot handle sitemap extensions with namespaces or non XML names. Element: {0}", item1.Name));
+                            throw new NotSupportedException(string.Format("Cannot handle sitemap extensions with namespaces or non XML names. Element: {0}", node.Name));
                     }
                 }
 
