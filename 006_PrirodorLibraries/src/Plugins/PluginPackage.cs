@@ -37,7 +37,7 @@ namespace Prirodor.Libraries.Plugins
         /// Lowercase letters first, then letter or digit runs, each optionally joined by a single
         /// dot or underscore; "my.pkg_2" matches, "My..pkg" and "2pkg" do not.
         /// </summary>
-        private static readonly Regex regularExpressionTester = new Regex(@"^[a-z]+(?:[\._]?[a-z0-9]+)*$", RegexOptions.Compiled);
+        private static readonly Regex packageIdRegex = new Regex(@"^[a-z]+(?:[\._]?[a-z0-9]+)*$", RegexOptions.Compiled);
 
         /// <summary>
         /// File name of a generated package, with the extension the install dialog opens.
@@ -138,7 +138,7 @@ namespace Prirodor.Libraries.Plugins
 			if (string.IsNullOrWhiteSpace(id))
 				return false;
 
-			if (!regularExpressionTester.IsMatch(id))
+			if (!packageIdRegex.IsMatch(id))
 				return false;
 
 			return true;
