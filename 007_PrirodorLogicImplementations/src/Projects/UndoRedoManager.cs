@@ -144,7 +144,7 @@ namespace Prirodor.Logic.Implementations.Projects
                 throw new ArgumentNullOrEmptyException(nameof(propertyName));
             }
 
-            bool newItem = false;
+            bool merged = false;
 
             // Repeated changes to the same property of the same object merge into the top item:
             // the first old value is kept and only the new value is replaced. For example, typing
@@ -160,14 +160,12 @@ namespace Prirodor.Logic.Implementations.Projects
                     {
                         undoRedoItem.NewValue = newValue;
 
-                        // Despite its name, this flag is true when the change was merged and no
-                        // new item is needed.
-                        newItem = true;
+                        merged = true;
                     }
                 }
             }
 
-            if (!newItem)
+            if (!merged)
             {
                 var item = new PropertyChangedUndoRedoItem(this)
                 {
