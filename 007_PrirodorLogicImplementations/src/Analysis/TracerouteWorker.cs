@@ -29,7 +29,7 @@ namespace Prirodor.Logic.Implementations.Analysis
         private volatile bool _busy;
         private int _timeout;
         private int _maxHops;
-        private int _n;
+        private int _hopNumber;
 
         public TracerouteWorker(IAppHub appHub, IErrorsManager errorsManager, IDialogHelper dialogHelper, IApplicationLog applicationLog, IOptionsManager optionsManager, IFileManager fileManager, IDnsLookup dnsLookup)
             : base(appHub, errorsManager, dialogHelper, applicationLog, optionsManager, fileManager, CommonResources.Title_Traceroute, UrlInputType.HostnameOrIp)
@@ -96,7 +96,7 @@ namespace Prirodor.Logic.Implementations.Analysis
             }
             // Resets the pending lookup queue and hop counter so a new run numbers hops from 1.
             _items.Clear();
-            _n = 0;
+            _hopNumber = 0;
             return true;
         }
 
@@ -134,10 +134,10 @@ namespace Prirodor.Logic.Implementations.Analysis
                 reply = ping.Send(address, Timeout, Buffer, options);
                 sw.Stop();
 
-                _n++;
+                _hopNumber++;
 
                 var item = new TracerouteNode();
-                item.Number = _n;
+                item.Number = _hopNumber;
                 item.Address = reply.Address;
                 item.Time = sw.ElapsedMilliseconds;
                 item.Status = reply.Status;
