@@ -66,7 +66,7 @@ namespace Prirodor.Logic.Implementations.Html
       {
         if (string.IsNullOrWhiteSpace(source))
         {
-          codeMinifierResult.Result = (string) null;
+          codeMinifierResult.Result = null;
           codeMinifierResult.Error = CommonResources.CodeMinifier_Text_Empty;
         }
         else
@@ -95,7 +95,7 @@ namespace Prirodor.Logic.Implementations.Html
           }
           else
           {
-            codeMinifierResult.Result = (string) null;
+            codeMinifierResult.Result = null;
             // An error set earlier is kept, and the already-minified flag is raised only when no
             // error exists.
             if (string.IsNullOrEmpty(codeMinifierResult.Error))
@@ -128,13 +128,13 @@ namespace Prirodor.Logic.Implementations.Html
         Uri uri = new Uri(urlOrFile);
         // The cache is bypassed so the current remote content is minified.
         HttpWebRequest webRequest = this.netProvider.CreateWebRequest(uri, RequestCacheLevel.BypassCache);
-        string sourceCode = (string) null;
-        IWebResponse webResponse = (IWebResponse) null;
+        string sourceCode = null;
+        IWebResponse webResponse = null;
         string str = "";
         CodeMinifyLanguage language = CodeMinifyLanguage.Unknown;
         try
         {
-          webResponse = this.netProvider.GetWebResponse(UrlLogSource.Utilization, (WebRequest) webRequest);
+          webResponse = this.netProvider.GetWebResponse(UrlLogSource.Utilization, webRequest);
           str = webResponse.ContentType;
           // Language comes from the response content type, not the address extension.
           language = AnalysisHelper.GetLanguageByContentType(AnalysisHelper.ParseContentType(str), true);
@@ -170,7 +170,7 @@ namespace Prirodor.Logic.Implementations.Html
       {
         if (urlOrFile.IsFilePath(false))
         {
-          string sourceCode = (string) null;
+          string sourceCode = null;
           CodeMinifyLanguage language = CodeMinifyLanguage.Unknown;
           try
           {
@@ -211,7 +211,7 @@ namespace Prirodor.Logic.Implementations.Html
       // Two extensions map to HTML.
       if (extension == MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(8158) || extension == MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(8170))
         return CodeMinifyLanguage.Html;
-      throw new NotSupportedException(string.Format(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(8184), (object) extension));
+      throw new NotSupportedException(string.Format(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(8184), extension));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
