@@ -130,14 +130,14 @@ namespace Prirodor.Logic.Implementations.Html
         HttpWebRequest webRequest = this.netProvider.CreateWebRequest(uri, RequestCacheLevel.BypassCache);
         string sourceCode = null;
         IWebResponse webResponse = null;
-        string str = "";
+        string contentType = "";
         CodeMinifyLanguage language = CodeMinifyLanguage.Unknown;
         try
         {
           webResponse = this.netProvider.GetWebResponse(UrlLogSource.Utilization, webRequest);
-          str = webResponse.ContentType;
+          contentType = webResponse.ContentType;
           // Language comes from the response content type, not the address extension.
-          language = AnalysisHelper.GetLanguageByContentType(AnalysisHelper.ParseContentType(str), true);
+          language = AnalysisHelper.GetLanguageByContentType(AnalysisHelper.ParseContentType(contentType), true);
           TextData textData = AnalysisHelper.GetTextData(webResponse, null, null);
           // When text extraction fails, null is passed on and the inner Minify throws, which lands
           // in the catch below.
