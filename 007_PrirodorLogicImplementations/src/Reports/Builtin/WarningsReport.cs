@@ -27,7 +27,7 @@ namespace Prirodor.Logic.Implementations.Reports.Builtin
 
             // All widths below are in centimetres so they can be joined into MigraDoc unit strings
             // such as "3.2cm".
-            var ret = generator.GetPageInnerWidth( MigraDocCore.DocumentObjectModel.UnitType.Centimeter );
+            var pageWidth = generator.GetPageInnerWidth( MigraDocCore.DocumentObjectModel.UnitType.Centimeter );
             // The label column is sized to the "Warning:" label and assumed to fit the other
             // labels too, so a longer translated label may wrap.
             var labelSize = generator.MeasureText( CommonResources.AnalysisWarning_Warning + ":", MigraDocCore.DocumentObjectModel.UnitType.Centimeter, null );
@@ -45,7 +45,7 @@ namespace Prirodor.Logic.Implementations.Reports.Builtin
                 var table = generator.AddTable();
                 // Two columns, label and value, whose widths add up to the page's inner width.
                 table.AddColumn( labelWidth + @"cm" );
-                table.AddColumn( ( ret - labelWidth ) + @"cm" );
+                table.AddColumn( ( pageWidth - labelWidth ) + @"cm" );
 
                 var row0 = table.AddRow();
                 row0.Cells[0].Format.Font.Bold = true;
