@@ -81,12 +81,12 @@ namespace Prirodor.Logic.Implementations.Analysis
         {
             // Counts URLs handled so far, skipped ones included, so the pause happens before every
             // network request except the very first URL.
-            var lim = 0;
+            var handledCount = 0;
             foreach (var url in urls)
             {
                 if (res.Any(i => i.Url == url))
                 {
-                    lim++;
+                    handledCount++;
                     ReportExtensionProgress(url);
                     continue;
                 }
@@ -104,7 +104,7 @@ namespace Prirodor.Logic.Implementations.Analysis
                     var request = GetScreenshotWebRequest(url, settings);
                     // With systemIdleTime 500, three uncached URLs make the 2nd and 3rd requests
                     // wait 500 ms each.
-                    if (lim > 0)
+                    if (handledCount > 0)
                         Thread.Sleep(systemIdleTime);
                     IWebResponse response;
                     try
@@ -149,7 +149,7 @@ namespace Prirodor.Logic.Implementations.Analysis
                 // stored once.
                 if (res.All(i => !string.Equals(i.Checksum, item.Checksum, StringComparison.OrdinalIgnoreCase)) && item.Data != null && item.Data.Length != 0 && IncludeResult(item))
                     res.Add(item);
-                lim++;
+                handledCount++;
                 ReportExtensionProgress(url);
             }
         }
