@@ -101,10 +101,10 @@ namespace Prirodor.Logic.Implementations.Analysis
                 {
                     // Folders whose names are not file times are left alone; a name of
                     // 132000000000000000 would be compared as a date against now.
-                    if (long.TryParse(Path.GetFileName(dir), out long ft))
+                    if (long.TryParse(Path.GetFileName(dir), out long fileTime))
                     {
-                        var ut = DateTime.FromFileTime(ft);
-                        if (DateTime.Now - ut > TimeSpan.FromDays(7))
+                        var folderTime = DateTime.FromFileTime(fileTime);
+                        if (DateTime.Now - folderTime > TimeSpan.FromDays(7))
                             Directory.Delete(dir, true);
                     }
                 }
