@@ -372,13 +372,13 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 		{
 			// The cast truncates, so 3.2 s and 3.9 s both give 3. The change notification fires at
 			// most once per whole second, not on every tick.
-			int sd = (int)_summary.Stopwatch.Elapsed.TotalSeconds;
+			int seconds = (int)_summary.Stopwatch.Elapsed.TotalSeconds;
 			// The last reported second is stored only after the notification, so a repeated tick
 			// within the same second does nothing.
-			if (_counter != sd)
+			if (_lastReportedSecond != seconds)
 			{
 				_summary.OnPropertyChanged(Common.ReflectionHelper<AnalysisDataSummary>.GetPropertyName(item => item.Stopwatch));
-				_counter = sd;
+				_lastReportedSecond = seconds;
 			}
 		}
 	}

@@ -22,7 +22,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
         private readonly IOptionsManager _optionsManager;
         private readonly IHtmlDocumentService _htmlDocumentService;
         private readonly IAppHub _appHub;
-        private int _counter;
+        private int _lastReportedSecond;
         private readonly List<SitePage> _pages;
         private readonly DispatcherTimer _timer;
         private bool _continuousCounts;
