@@ -105,10 +105,10 @@ namespace Prirodor.Logic.Implementations.Reports.Builtin
                 if (page.SupportedContentType == Prirodor.Libraries.Parsing.SupportedContentType.None
                     && !string.IsNullOrEmpty(page.ContentType))
                     type += String.Format(" [{0}]", page.ContentType);
-                var tRep = table.AddRow();
-                tRep.Cells[0].Format.Font.Bold = true;
-                tRep.Cells[0].AddParagraph(CommonResources.SitePage_ContentType + Common.Constants.CharSemicolon);
-                tRep.Cells[1].AddParagraph(type);
+                var typeRow = table.AddRow();
+                typeRow.Cells[0].Format.Font.Bold = true;
+                typeRow.Cells[0].AddParagraph(CommonResources.SitePage_ContentType + Common.Constants.CharSemicolon);
+                typeRow.Cells[1].AddParagraph(type);
 
                 var cRow = table.AddRow();
                 cRow.Cells[0].Format.Font.Bold = true;
