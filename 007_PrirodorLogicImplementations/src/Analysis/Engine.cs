@@ -1447,8 +1447,8 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 
 	private void RunReportExecute(object? parameter)
 	{
-		string s = (string)parameter;
-		PluginWrapper<ReportPlugin> report = _pluginsManager.GetPlugin<ReportPlugin>(s);
+		string identifier = (string)parameter;
+		PluginWrapper<ReportPlugin> report = _pluginsManager.GetPlugin<ReportPlugin>(identifier);
 		_navigation.Open(ReportUI.Viewer, parameter, report);
 	}
 }
