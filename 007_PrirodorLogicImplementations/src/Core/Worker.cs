@@ -39,7 +39,7 @@ namespace Prirodor.Logic.Implementations.Core
 
         private int progress;
         private int progressCount;
-        private double tempPercent;
+        private double itemsPerPercent;
         private int count;
 
         public abstract string Title { get; }
@@ -209,7 +209,7 @@ namespace Prirodor.Logic.Implementations.Core
                 // Per-run counters are cleared so that change detection and percentages do not
                 // carry over from an earlier run.
                 progressCount = 0;
-                tempPercent = 0;
+                itemsPerPercent = 0;
                 count = 0;
                 lastProgressText = null;
                 lastResult = null;
@@ -292,7 +292,7 @@ namespace Prirodor.Logic.Implementations.Core
             // This is the number of items per percent point. For example, count 200 gives 2.0, and
             // 50 reported items give 50 / 2.0 = 25%. With count 0, ReportProgress skips the
             // division and reports 0 unless it is given an explicit percent.
-            tempPercent = count / 100.0;
+            itemsPerPercent = count / 100.0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -317,7 +317,7 @@ namespace Prirodor.Logic.Implementations.Core
             var workPercent = percent > 0
                 ? percent
                 : count > 0
-                    ? (int) (this.progressCount / tempPercent)
+                    ? (int) (this.progressCount / itemsPerPercent)
                     : 0;
 
             // Progress is reported only when the text, the percent or the result reference
