@@ -168,8 +168,7 @@ namespace Prirodor.Logic.Implementations.Core
             // same name never collide and ClearError can delete the whole folder.
             string rootDir = storageProvider.GetFolderPath(Constants.FolderInitError, id.ToString());
             string name = Path.GetFileName(filePath);
-            string result = Path.Combine(rootDir, name);
-            return result;
+            return Path.Combine(rootDir, name);
         }
 
         private string ErrorsFilePath
