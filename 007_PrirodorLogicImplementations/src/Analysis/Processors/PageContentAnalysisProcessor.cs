@@ -213,8 +213,8 @@ namespace Prirodor.Logic.Implementations.Analysis.Processors
 
             // With the nofollow exclusion on, rel="nofollow" links are not queued for checking,
             // but they are still reported in Links and checked for data URLs.
-            IEnumerable<PageLink> tmp = context.Settings.LinksCheckerExcludeNoFollowLinks ? links.Where(i => !string.Equals(i.Rel, "nofollow", StringComparison.OrdinalIgnoreCase)) : links;
-            context.LinkCheckManager.Add(tmp, context.Page);
+            IEnumerable<PageLink> linksToCheck = context.Settings.LinksCheckerExcludeNoFollowLinks ? links.Where(i => !string.Equals(i.Rel, "nofollow", StringComparison.OrdinalIgnoreCase)) : links;
+            context.LinkCheckManager.Add(linksToCheck, context.Page);
 
             CheckDataUrls(context, links);
             _pageContent.Links = links.ToArray();
