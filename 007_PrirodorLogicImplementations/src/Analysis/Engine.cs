@@ -516,7 +516,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 				data.MinVersion = info.MinVersion;
 			}
 
-			// If present, suggestions.xml holds SiteRestriction items. Each one is cast to
+			// If present, suggestions.xml holds SiteRestriction items. Each one is added as a
 			// SkippedUrl and merged with the entries from skipped.xml.
 			var suggestionsEntry = stream.Entries.SingleOrDefault(i => i.FullName == "suggestions.xml");
 			var restrictions = new List<SiteRestriction>();
@@ -646,7 +646,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 
 			foreach (var restriction in restrictions)
 			{
-				factory.AddSkippedUrl((SkippedUrl)restriction);
+				factory.AddSkippedUrl(restriction);
 			}
 
 			foreach (var skipped in skippedUrls)

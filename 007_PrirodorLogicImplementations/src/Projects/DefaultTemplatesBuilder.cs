@@ -71,7 +71,7 @@ namespace Prirodor.Logic.Implementations.Projects
             template.Description = CommonResources.DefaultProjectTemplates_Text_NoAnalysisDesc;
             // The template is marked frozen before any settings are assigned.
             template.IsFrozen = true;
-            ((AppXmlFile)template).Version = this.softwareDefaults.ProductVersion;
+            template.Version = this.softwareDefaults.ProductVersion;
 
             // Each setting is assigned and then its XML name is added to Properties. Properties
             // therefore lists exactly the settings this template sets. A setting assigned without
@@ -167,7 +167,7 @@ namespace Prirodor.Logic.Implementations.Projects
             template.Name = CommonResources.DefaultProjectTemplates_Text_FullAnalysisName;
             template.Description = CommonResources.DefaultProjectTemplates_Text_FullAnalysisDesc;
             template.IsFrozen = true;
-            ((AppXmlFile)template).Version = this.softwareDefaults.ProductVersion;
+            template.Version = this.softwareDefaults.ProductVersion;
 
             // Every Include flag is set to true here, the same set that NoAnalysis turns off.
             // Certificates sits earlier in this list than in NoAnalysis; the order of the pairs
@@ -259,7 +259,7 @@ namespace Prirodor.Logic.Implementations.Projects
             template.Name = CommonResources.DefaultProjectTemplates_Text_FullSeoName;
             template.Description = CommonResources.DefaultProjectTemplates_Text_FullSeoDesc;
             template.IsFrozen = true;
-            ((AppXmlFile)template).Version = this.softwareDefaults.ProductVersion;
+            template.Version = this.softwareDefaults.ProductVersion;
 
             // Only the SEO-related settings are assigned and listed in Properties. Every other
             // setting keeps its ProjectSettings default and is not named in Properties.
@@ -277,10 +277,9 @@ namespace Prirodor.Logic.Implementations.Projects
             settings.IncludeSeoTips = true;
             template.Properties.Add(ReflectionHelper<ProjectSettings>.GetXmlName(x => x.IncludeSeoTips));
             // Collects the metadata of the built-in SEO tip plugins that the plugins manager
-            // returns. Each result is cast to PluginWrapper, so a plugin of any other type throws
-            // InvalidCastException and stops Build. If no built-in tips are returned, SeoTips gets
-            // nothing added but is still listed in Properties.
-            settings.SeoTips.AddRange(this.pluginsManager.GetBuildinPlugins<SeoTipPlugin>(true).Select(x => ((PluginWrapper)x).Metadata));
+            // returns. If no built-in tips are returned, SeoTips gets nothing added but is still
+            // listed in Properties.
+            settings.SeoTips.AddRange(this.pluginsManager.GetBuildinPlugins<SeoTipPlugin>(true).Select(x => x.Metadata));
             template.Properties.Add(ReflectionHelper<ProjectSettings>.GetXmlName(x => x.SeoTips));
             // Semantic URL checking is turned on together with its list of disallowed statements
             // just below.
