@@ -52,7 +52,7 @@ namespace Prirodor.Base.Controls
         /// Represents the underlying dependency property for <see cref="SearchItems"/>.
         /// </summary>
         public static readonly DependencyProperty SearchItemsProperty = DependencyProperty.Register(
-            "SearchItems", typeof(List<HexSearch>), typeof(HexViewerLine), new PropertyMetadata(SearchText));
+            "SearchItems", typeof(List<HexSearch>), typeof(HexViewerLine), new PropertyMetadata(SearchItemsChanged));
 
         /// <summary>
         /// Represents the underlying dependency property for <see cref="Search"/>.
@@ -165,15 +165,15 @@ namespace Prirodor.Base.Controls
             // The viewer's settings may reach the line before its chunk: it is drawn and its
             // search match looked up again once the chunk is there.
             ((HexViewerLine)d).OnContentChanged();
-            ((HexViewerLine)d).SearchText();
+            ((HexViewerLine)d).UpdateSearch();
         }
 
-        private static void SearchText(DependencyObject c, DependencyPropertyChangedEventArgs d)
+        private static void SearchItemsChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            ((HexViewerLine)c).SearchText();
+            ((HexViewerLine)d).UpdateSearch();
         }
 
-        private void SearchText()
+        private void UpdateSearch()
         {
             var searchItems = SearchItems;
             // At most one search item may match this chunk, because SingleOrDefault throws on
