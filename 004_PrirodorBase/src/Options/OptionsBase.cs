@@ -186,9 +186,9 @@ namespace Prirodor.Base.Options
         public void SetHighlightedKeyword(string keyword)
         {
             keyword = keyword?.ToUpperInvariant();
-            var HB = HighlightBrush;
-            var FB = FontBrush;
-            bool kwIsNull = string.IsNullOrEmpty(keyword);
+            var highlightBrush = HighlightBrush;
+            var fontBrush = FontBrush;
+            bool keywordIsEmpty = string.IsNullOrEmpty(keyword);
             foreach (var obj in WpfHelper.GetChildrenRecursive(this))
             {
                 // if the object and all its parents don't have the disable flag
@@ -197,22 +197,22 @@ namespace Prirodor.Base.Options
                     var tb = obj as TextBlock;
                     if (tb != null)
                     {
-                        if (kwIsNull)
+                        if (keywordIsEmpty)
                         {
-                            tb.Foreground = FB;
+                            tb.Foreground = fontBrush;
                             continue;
                         }
                         string content = tb.Text;
                         tb.Foreground = (content.ToUpperInvariant().Contains(keyword))
-                            ? HB : FB;
+                            ? highlightBrush : fontBrush;
                         continue;
                     }
                     var label = obj as Label;
                     if (label != null)
                     {
-                        if (kwIsNull)
+                        if (keywordIsEmpty)
                         {
-                            label.Foreground = FB;
+                            label.Foreground = fontBrush;
                             continue;
                         }
                         // Label and CheckBox content may be a string or a TextBlock. Any other
@@ -228,28 +228,28 @@ namespace Prirodor.Base.Options
                             content = ltb.Text;
                         }
                         label.Foreground = (content.ToUpperInvariant().Contains(keyword))
-                            ? HB : FB;
+                            ? highlightBrush : fontBrush;
                         continue;
                     }
                     var textbox = obj as TextBox;
                     if (textbox != null)
                     {
-                        if (kwIsNull)
+                        if (keywordIsEmpty)
                         {
-                            textbox.Foreground = FB;
+                            textbox.Foreground = fontBrush;
                             continue;
                         }
                         string content = textbox.Text;
                         textbox.Foreground = (content.ToUpperInvariant().Contains(keyword))
-                            ? HB : FB;
+                            ? highlightBrush : fontBrush;
                         continue;
                     }
                     var checkbox = obj as CheckBox;
                     if (checkbox != null)
                     {
-                        if (kwIsNull)
+                        if (keywordIsEmpty)
                         {
-                            checkbox.Foreground = FB;
+                            checkbox.Foreground = fontBrush;
                             continue;
                         }
                         string content = checkbox.Content as string;
@@ -263,15 +263,15 @@ namespace Prirodor.Base.Options
                             content = ctb.Text;
                         }
                         checkbox.Foreground = (content.ToUpperInvariant().Contains(keyword))
-                            ? HB : FB;
+                            ? highlightBrush : fontBrush;
                         continue;
                     }
                     var groupbox = obj as GroupBox;
                     if (groupbox != null)
                     {
-                        if (kwIsNull)
+                        if (keywordIsEmpty)
                         {
-                            groupbox.Foreground = FB;
+                            groupbox.Foreground = fontBrush;
                         }
                         else
                         {
@@ -279,7 +279,7 @@ namespace Prirodor.Base.Options
                             // keyword, and that case is already handled above.
                             string content = groupbox.Header?.ToString() ?? string.Empty;
                             groupbox.Foreground = (content.ToUpperInvariant().Contains(keyword))
-                                ? HB : FB;
+                                ? highlightBrush : fontBrush;
                         }
                     }
                 }
