@@ -47,7 +47,7 @@ namespace Prirodor.Base.DataFilters
 		private RelayCommand selectNoneCommand;
 		private RelayCommand invertSelectionCommand;
 
-		private int longestDescriptionLength;
+		private int descriptionCount;
 
 		private CheckBoxList checkBoxList;
 		private Popup popup;
@@ -212,7 +212,7 @@ namespace Prirodor.Base.DataFilters
 
 			// Holds the number of descriptions, not a text length; the command checks compare it
 			// with the selected count.
-			this.longestDescriptionLength = orderedDescriptions.Length;
+			this.descriptionCount = orderedDescriptions.Length;
 			// Setting ItemsSource re-runs the selection merge in OnItemsSourceChanged, so
 			// descriptions must already be assigned here for Pass and Deserialize.
 			this.ItemsSource = orderedDescriptions;
@@ -325,7 +325,7 @@ namespace Prirodor.Base.DataFilters
 
 		private bool CanSelectAllDescriptions()
 		{
-			return this.longestDescriptionLength > this.SelectedItems.Count;
+			return this.descriptionCount > this.SelectedItems.Count;
 		}
 
 		private void SelectAllDescriptions()
@@ -345,7 +345,7 @@ namespace Prirodor.Base.DataFilters
 
 		private bool CanInvertSelection()
 		{
-			return this.longestDescriptionLength > 0;
+			return this.descriptionCount > 0;
 		}
 
 		private void InvertSelection()
