@@ -126,9 +126,9 @@ namespace Prirodor.Base.Model
             if (obj == null)
                 throw new ArgumentNullException(nameof(obj));
             // CreatePath returns the file path; a missing file is not an error.
-            var dir = CreatePath(obj);
-            if (File.Exists(dir))
-                File.Delete(dir);
+            var path = CreatePath(obj);
+            if (File.Exists(path))
+                File.Delete(path);
             if (Instances.Contains(obj))
                 Instances.Remove(obj);
         }
