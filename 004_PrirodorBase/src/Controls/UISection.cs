@@ -95,11 +95,11 @@ namespace Prirodor.Base.Controls
         {
             base.OnApplyTemplate();
 
-            Controls.VectorImage Image = (Controls.VectorImage)GetTemplateChild("PART_HelpImage");
+            Controls.VectorImage helpImage = (Controls.VectorImage)GetTemplateChild("PART_HelpImage");
             // Swallows mouse presses on the help icon so a click there to read the tooltip does
             // not reach the header beneath it.
-            Image.PreviewMouseDown += (sender, args) => { args.Handled = true; };
-            Image.PreviewMouseUp += (sender, args) => { args.Handled = true; };
+            helpImage.PreviewMouseDown += (sender, args) => { args.Handled = true; };
+            helpImage.PreviewMouseUp += (sender, args) => { args.Handled = true; };
 
             _contentRowDefinition = (RowDefinition)GetTemplateChild("PART_ContentRowDefinition");
             UpdateContentRowHeight();
