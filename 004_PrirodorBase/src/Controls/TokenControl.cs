@@ -16,7 +16,7 @@ namespace Prirodor.Base.Controls {
     public static readonly DependencyProperty ReadonlyItemTemplateProperty = DependencyProperty.Register(nameof(ReadonlyItemTemplate), typeof(DataTemplate), typeof(TokenControl), new FrameworkPropertyMetadata(null,OnItemTemplatePropertyChanged));
 
     private ImageButton _deleteButton;
-    private MenuItem _editMenutItem;
+    private MenuItem _editMenuItem;
     private MenuItem _deleteMenuItem;
 
     public bool EditMode {
@@ -55,20 +55,20 @@ namespace Prirodor.Base.Controls {
       _deleteButton = (ImageButton)GetTemplateChild("PART_DeleteButton");
       _deleteButton.PreviewMouseClick += DeleteButtonOnPreviewMouseClick;
 
-      _editMenutItem = new MenuItem {
+      _editMenuItem = new MenuItem {
         Icon = VectorIcons.ToImage(VectorIcon.Edit, VectorIconSize.S16), Header = CommonResources.Title_Edit
       };
-      _editMenutItem.Click += EditMenuItemOnClick;
+      _editMenuItem.Click += EditMenuItemOnClick;
       _deleteMenuItem = new MenuItem {
         Icon = VectorIcons.ToImage(VectorIcon.Remove, VectorIconSize.S16), Header = CommonResources.Title_Remove
       };
-      _deleteMenuItem.Click += _deleteMenuItemOnClick;
+      _deleteMenuItem.Click += DeleteMenuItemOnClick;
 
 
       // The context menu is rebuilt on each template application, replacing any menu set from
       // outside.
       ContextMenu = new ContextMenu();
-      ContextMenu.Items.Add(_editMenutItem);
+      ContextMenu.Items.Add(_editMenuItem);
       ContextMenu.Items.Add(_deleteMenuItem);
     }
 
@@ -128,7 +128,7 @@ namespace Prirodor.Base.Controls {
       Remove?.Invoke(this, EventArgs.Empty);
     }
 
-    private void _deleteMenuItemOnClick(object sender, RoutedEventArgs routedEventArgs) {
+    private void DeleteMenuItemOnClick(object sender, RoutedEventArgs routedEventArgs) {
       OnRemove();
     }
 
