@@ -284,12 +284,12 @@ namespace Prirodor.Base.Controls
             StringsImportExport.Import(
                 _taskWorkerFactory,
                 CommonResources.Title_Text,
-                importAvailable =>
+                importedItems =>
                 {
                     // A null result means the import produced nothing to handle, while an empty
                     // array means the file parsed but held no entries and warrants a warning.
-                    if (importAvailable == null) return;
-                    if (importAvailable.Length == 0)
+                    if (importedItems == null) return;
+                    if (importedItems.Length == 0)
                     {
                         _dialogHelper.ShowWarning(
                             CommonResources.DialogText_NoItemsParsedFromFile,
@@ -299,8 +299,8 @@ namespace Prirodor.Base.Controls
 
                     // Imported entries are added without entering edit mode, so a large file does
                     // not focus and pump events for each entry.
-                    if (importAvailable.Length > 0)
-                        foreach (string item in importAvailable)
+                    if (importedItems.Length > 0)
+                        foreach (string item in importedItems)
                             AddItem(item, false);
                 });
         }
