@@ -31,8 +31,7 @@ namespace Prirodor.Base.Support
         /// </summary>
         private static readonly XmlSerializer _serializer;
         /// <summary>
-        /// These names match the literal entry names used in Send, so a change here has to be made
-        /// there too.
+        /// The entry names inside the feedback archive; Send writes each entry under these names.
         /// </summary>
         public const string ScreenshotImageName = "screenshot.png";
         public const string AttachedFileName = "file.zip";
@@ -314,7 +313,7 @@ namespace Prirodor.Base.Support
                         {
                             // Add screenshot
                             if (IncludeScreenshot)
-                                FileSystemHelper.CreateEntry(archive, "screenshot.png", Screenshot);
+                                FileSystemHelper.CreateEntry(archive, ScreenshotImageName, Screenshot);
 
                             // Add file
                             if (IncludeFile && File != null && File.Length > 0)
@@ -326,7 +325,7 @@ namespace Prirodor.Base.Support
                                 // The attached file is zipped on its own first and then stored
                                 // whole as file.zip, so the server receives it under its original
                                 // FileName inside a nested archive.
-                                FileSystemHelper.CreateEntry(archive, "file.zip", System.IO.File.ReadAllBytes(fileZipFile));
+                                FileSystemHelper.CreateEntry(archive, AttachedFileName, System.IO.File.ReadAllBytes(fileZipFile));
                             }
 
                             // Remove email if no need to include
@@ -344,7 +343,7 @@ namespace Prirodor.Base.Support
                                 // Rewinds the stream to the start so CreateEntry reads the whole
                                 // XML rather than nothing.
                                 stream.ResetStream();
-                                FileSystemHelper.CreateEntry(archive, "data.xml", stream);
+                                FileSystemHelper.CreateEntry(archive, FeedbackFileName, stream);
                             }
                         }
 
