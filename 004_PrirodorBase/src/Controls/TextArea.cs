@@ -121,11 +121,11 @@ namespace Prirodor.Base.Controls
 			// -1 means no current match. With no match the search starts at 0. With a match it
 			// moves one past the match so the same hit is not found again. On running off the end
 			// it reports end of document, resets to -1 and wraps to the first match.
-			CommandBindings.Add(new CommandBinding(SearchCommands.FindNext,		(c, d) => { if(LastLocationInText == -1) { if(FindNext1() == -1) { dialogHelper.ShowInfo(CommonResources.DialogText_TextNotFound, CommonResources.Title_Search); } else { ScrollNCenterOnTextIndex(); } } else { LastLocationInText++; if(FindNext1() == -1) { dialogHelper.ShowInfo(CommonResources.DialogText_EndOfDocument, CommonResources.Title_Search); LastLocationInText = -1; FindNext1();} ScrollNCenterOnTextIndex(); } }, (c, d) => d.CanExecute = !string.IsNullOrEmpty(SearchText)));
+			CommandBindings.Add(new CommandBinding(SearchCommands.FindNext,		(c, d) => { if(LastLocationInText == -1) { if(FindNextMatch() == -1) { dialogHelper.ShowInfo(CommonResources.DialogText_TextNotFound, CommonResources.Title_Search); } else { ScrollNCenterOnTextIndex(); } } else { LastLocationInText++; if(FindNextMatch() == -1) { dialogHelper.ShowInfo(CommonResources.DialogText_EndOfDocument, CommonResources.Title_Search); LastLocationInText = -1; FindNextMatch();} ScrollNCenterOnTextIndex(); } }, (c, d) => d.CanExecute = !string.IsNullOrEmpty(SearchText)));
 			// Mirror of FindNext. If stepping back lands on -1, the user was at index 0 and is
 			// told about the start. A failed search wraps to the last match, because
-			// LastLocationInText -1 makes FindPrevious1 search from the end.
-			CommandBindings.Add(new CommandBinding(SearchCommands.FindPrevious, (c, d) => { if(LastLocationInText == -1) { if(FindPrevious1() == -1) { dialogHelper.ShowInfo(CommonResources.DialogText_TextNotFound, CommonResources.Title_Search); }  else { ScrollNCenterOnTextIndex(); } } else { LastLocationInText--; if(LastLocationInText == -1) { dialogHelper.ShowInfo(CommonResources.DialogText_StartOfDocument, CommonResources.Title_Search); } if(FindPrevious1() == -1) { dialogHelper.ShowInfo(CommonResources.DialogText_StartOfDocument, CommonResources.Title_Search); LastLocationInText = -1; FindPrevious1();} ScrollNCenterOnTextIndex(); } }, (c, d) => d.CanExecute = !string.IsNullOrEmpty(SearchText)));
+			// LastLocationInText -1 makes FindPreviousMatch search from the end.
+			CommandBindings.Add(new CommandBinding(SearchCommands.FindPrevious, (c, d) => { if(LastLocationInText == -1) { if(FindPreviousMatch() == -1) { dialogHelper.ShowInfo(CommonResources.DialogText_TextNotFound, CommonResources.Title_Search); }  else { ScrollNCenterOnTextIndex(); } } else { LastLocationInText--; if(LastLocationInText == -1) { dialogHelper.ShowInfo(CommonResources.DialogText_StartOfDocument, CommonResources.Title_Search); } if(FindPreviousMatch() == -1) { dialogHelper.ShowInfo(CommonResources.DialogText_StartOfDocument, CommonResources.Title_Search); LastLocationInText = -1; FindPreviousMatch();} ScrollNCenterOnTextIndex(); } }, (c, d) => d.CanExecute = !string.IsNullOrEmpty(SearchText)));
 			CommandBindings.Add(new CommandBinding(SearchCommands.CloseSearchPanel, (c, d) => { SearchActive = false; }, (c, d) => d.CanExecute = SearchActive));
 		}
 
@@ -165,8 +165,8 @@ namespace Prirodor.Base.Controls
 		void UpdateSearchResults()
 		{
 			ResultIndices.Clear();
-			// Match offsets are computed ignoring case, the same comparison FindNext1 and
-			// FindPrevious1 use, so ScrollNCenterOnTextIndex can find the current offset in this
+			// Match offsets are computed ignoring case, the same comparison FindNextMatch and
+			// FindPreviousMatch use, so ScrollNCenterOnTextIndex can find the current offset in this
 			// list.
 			if(!string.IsNullOrEmpty(SearchText)) { ResultIndices.AddRange(Text.GetIndexesOf(SearchText, -1, StringComparison.OrdinalIgnoreCase)); }
 			ResultsCount = ResultIndices.Count;
@@ -194,12 +194,12 @@ namespace Prirodor.Base.Controls
 		/// from a match at 10 to 9 still finds an earlier match that begins at 9. The result,
 		/// including -1, becomes the new current position.
 		/// </summary>
-		int FindPrevious1() { var idx = Text.LastIndexOf(SearchText, LastLocationInText != -1 ? LastLocationInText + 1 : Text.Length, StringComparison.OrdinalIgnoreCase); LastLocationInText = idx; return idx; }
+		int FindPreviousMatch() { var idx = Text.LastIndexOf(SearchText, LastLocationInText != -1 ? LastLocationInText + 1 : Text.Length, StringComparison.OrdinalIgnoreCase); LastLocationInText = idx; return idx; }
 		/// <summary>
 		/// The result, including -1 when nothing is found, becomes the new current position that
 		/// the command handlers test.
 		/// </summary>
-		int FindNext1()     { var idx = Text.IndexOf(SearchText, LastLocationInText != -1 ? LastLocationInText : 0, StringComparison.OrdinalIgnoreCase); LastLocationInText = idx; return idx; }
+		int FindNextMatch()     { var idx = Text.IndexOf(SearchText, LastLocationInText != -1 ? LastLocationInText : 0, StringComparison.OrdinalIgnoreCase); LastLocationInText = idx; return idx; }
 
 		void ScrollNCenterOnTextIndex()
 		{
