@@ -91,9 +91,9 @@ namespace Prirodor.Base.Controls
 			}
 		}
 
-		private void PopupListBox_PreviewMouseDown(object sender, MouseButtonEventArgs _)
+		private void PopupListBox_PreviewMouseDown(object sender, MouseButtonEventArgs e)
 		{
-			var listBoxItem = ItemsControl.ContainerFromElement(sender as ListBox, (DependencyObject)_.OriginalSource) as ListBoxItem;
+			var listBoxItem = ItemsControl.ContainerFromElement(sender as ListBox, (DependencyObject)e.OriginalSource) as ListBoxItem;
 			if (listBoxItem != null)
 			{
 				var node = (Node)listBoxItem.DataContext;
@@ -113,12 +113,12 @@ namespace Prirodor.Base.Controls
 			ReleaseMouseCapture();
 		}
 
-		private void PopupListBox_PreviewKeyDown(object sender, KeyEventArgs _)
+		private void PopupListBox_PreviewKeyDown(object sender, KeyEventArgs e)
 		{
-			if (_.Key.In(Key.Return, Key.Space))
+			if (e.Key.In(Key.Return, Key.Space))
 			{
 				((Node)_popupListBox.SelectedItem).IsSelected = true;
-				_.Handled = true;
+				e.Handled = true;
 				ClosePopup();
 			}
 		}
