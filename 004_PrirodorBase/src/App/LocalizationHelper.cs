@@ -30,7 +30,7 @@ namespace Prirodor.Base.App
                 default:
                     throw new ArgumentOutOfRangeException("status", status, null);
             }
-            return Common.TextHelper.StringFormat(str, new object[] { name });
+            return Common.TextHelper.StringFormat(str, name);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -40,7 +40,7 @@ namespace Prirodor.Base.App
             {
                 throw new Common.ArgumentNullOrWhiteSpaceException("name");
             }
-            return Common.TextHelper.StringFormat(Common.Res.CommonResources.Error_IsRequired, new object[] { name });
+            return Common.TextHelper.StringFormat(Common.Res.CommonResources.Error_IsRequired, name);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -50,7 +50,7 @@ namespace Prirodor.Base.App
             {
                 throw new Common.ArgumentNullOrWhiteSpaceException("name");
             }
-            return Common.TextHelper.StringFormat(Common.Res.CommonResources.Error_AreRequired, new object[] { name });
+            return Common.TextHelper.StringFormat(Common.Res.CommonResources.Error_AreRequired, name);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -60,7 +60,7 @@ namespace Prirodor.Base.App
             {
                 throw new Common.ArgumentNullOrWhiteSpaceException("name");
             }
-            return Common.TextHelper.StringFormat(Common.Res.CommonResources.Error_InvalidUrl, new object[] { name });
+            return Common.TextHelper.StringFormat(Common.Res.CommonResources.Error_InvalidUrl, name);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -70,7 +70,7 @@ namespace Prirodor.Base.App
             {
                 throw new Common.ArgumentNullOrWhiteSpaceException("name");
             }
-            return Common.TextHelper.StringFormat(Common.Res.CommonResources.Error_InvalidUrlOrFilePath, new object[] { name });
+            return Common.TextHelper.StringFormat(Common.Res.CommonResources.Error_InvalidUrlOrFilePath, name);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -80,7 +80,7 @@ namespace Prirodor.Base.App
             {
                 throw new Common.ArgumentNullOrWhiteSpaceException("name");
             }
-            return Common.TextHelper.StringFormat(Common.Res.CommonResources.Error_InvalidFilePath, new object[] { name });
+            return Common.TextHelper.StringFormat(Common.Res.CommonResources.Error_InvalidFilePath, name);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -90,7 +90,7 @@ namespace Prirodor.Base.App
             {
                 throw new Common.ArgumentNullOrWhiteSpaceException("name");
             }
-            return Common.TextHelper.StringFormat(Common.Res.CommonResources.Error_InvalidHostnameOrIp, new object[] { name });
+            return Common.TextHelper.StringFormat(Common.Res.CommonResources.Error_InvalidHostnameOrIp, name);
         }
     }
 }
