@@ -143,7 +143,7 @@ namespace Prirodor.Libraries.Web.Minification
 			[MethodImpl (MethodImplOptions.NoInlining)]
 			get
 			{
-				double? sum;
+				double? minifiedLength;
 				int originalLength;
 
 				if (!Success)
@@ -151,13 +151,13 @@ namespace Prirodor.Libraries.Web.Minification
 					return null;
 				}
 
-				sum = MinifiedLength;
+				minifiedLength = MinifiedLength;
 				originalLength = OriginalLength.Value;
 
-				// sum is a nullable double, so the division is done in floating point and a null
+				// minifiedLength is a nullable double, so the division is done in floating point and a null
 				// Result yields null. When Success is true, Original must be non-null because
 				// OriginalLength.Value is read.
-				return sum / originalLength;
+				return minifiedLength / originalLength;
 			}
 		}
 
