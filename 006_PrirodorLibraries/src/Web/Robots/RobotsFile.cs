@@ -276,7 +276,7 @@ namespace Prirodor.Libraries.Web.Robots {
         private static bool IsMatchInner(string urlPath, string path) {
             // A trailing '$' anchors the pattern to the end of the url path. Without it the
             // pattern is only anchored at the start, so it works as a prefix match.
-            bool checkFullMath = TextHelper.EndsWith(path, '$');
+            bool checkFullMatch = TextHelper.EndsWith(path, '$');
             StringBuilder regexPath = new StringBuilder();
             regexPath.Append("^");
             if (TextHelper.EndsWith(path, '$'))
@@ -285,7 +285,7 @@ namespace Prirodor.Libraries.Web.Robots {
             // "/a*.php$" becomes "/a.*\.php$".
             string[] pathParts = path.Split(new Char[] { '*' }, StringSplitOptions.None);
             regexPath.Append(string.Join(".*", pathParts.Select(Regex.Escape)));
-            if (checkFullMath)
+            if (checkFullMatch)
                 regexPath.Append("$");
             Regex regex = new Regex(regexPath.ToString());
             return regex.IsMatch(urlPath);
