@@ -258,9 +258,9 @@ namespace Prirodor.Libraries.Warnings
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnPropertyChanged<T>(System.Linq.Expressions.Expression<Func<T>> propertyName)
+        private void OnPropertyChanged<T>(System.Linq.Expressions.Expression<Func<T>> propertyExpression)
         {
-            OnPropertyChanged(ReflectionHelper.GetPropertyName(propertyName));
+            OnPropertyChanged(ReflectionHelper.GetPropertyName(propertyExpression));
         }
 
         #endregion
