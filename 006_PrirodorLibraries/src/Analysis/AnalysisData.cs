@@ -167,7 +167,7 @@ namespace Prirodor.Libraries.Analysis
         /// </summary>
         ~AnalysisData()
         {
-            DispoeGc(false);
+            Dispose(false);
         }
 
         /// <summary>
@@ -193,7 +193,7 @@ namespace Prirodor.Libraries.Analysis
         /// </summary>
         public void Dispose()
         {
-            DispoeGc();
+            Dispose(true);
             GC.SuppressFinalize(this);
         }
 
@@ -201,7 +201,7 @@ namespace Prirodor.Libraries.Analysis
         /// Clear memory
         /// </summary>
         /// <param name="disposing">TRUE is explicitly</param>
-        private void DispoeGc(bool disposing = true)
+        private void Dispose(bool disposing = true)
         {
             if (Disposed) return;
 
