@@ -144,51 +144,51 @@ namespace Prirodor.Libraries.Reports
             if (source == null)
                 throw new ArgumentNullException(Resources.ExceptionSettings);
             ReportPageSize pageSize;
-            ReportPageSize pageSizes;
+            ReportPageSize customPageSize;
             // Known names select the shared predefined instance and seed the list with Custom; an
             // unknown name keeps the loaded size itself and seeds the list with it.
             if (source.PageSize == null)
             {
                 pageSize = ReportPageSizes.A4;
-                pageSizes = ReportPageSizes.Custom;
+                customPageSize = ReportPageSizes.Custom;
             }
             else if (source.PageSize.Name.Equals(ReportPageSizes.A4.Name))
             {
                 pageSize = ReportPageSizes.A4;
-                pageSizes = ReportPageSizes.Custom;
+                customPageSize = ReportPageSizes.Custom;
             }
             else if (source.PageSize.Name.Equals(ReportPageSizes.A3.Name))
             {
                 pageSize = ReportPageSizes.A3;
-                pageSizes = ReportPageSizes.Custom;
+                customPageSize = ReportPageSizes.Custom;
             }
             else if (source.PageSize.Name.Equals(ReportPageSizes.Letter.Name))
             {
                 pageSize = ReportPageSizes.Letter;
-                pageSizes = ReportPageSizes.Custom;
+                customPageSize = ReportPageSizes.Custom;
             }
             else if (source.PageSize.Name.Equals(ReportPageSizes.Legal.Name))
             {
                 pageSize = ReportPageSizes.Legal;
-                pageSizes = ReportPageSizes.Custom;
+                customPageSize = ReportPageSizes.Custom;
             }
             else if (source.PageSize.Name.Equals(ReportPageSizes.Statement.Name))
             {
                 pageSize = ReportPageSizes.Statement;
-                pageSizes = ReportPageSizes.Custom;
+                customPageSize = ReportPageSizes.Custom;
             }
             else if (source.PageSize.Name.Equals(ReportPageSizes.Tabloid.Name))
             {
                 pageSize = ReportPageSizes.Tabloid;
-                pageSizes = ReportPageSizes.Custom;
+                customPageSize = ReportPageSizes.Custom;
             }
             else
             {
                 pageSize = source.PageSize;
-                pageSizes = pageSize;
+                customPageSize = pageSize;
             }
             source.PageSize = pageSize;
-            source.PageSizes = ReportPageSizes.Create(pageSizes);
+            source.PageSizes = ReportPageSizes.Create(customPageSize);
             // Normalising is not a user edit, so the changed flag is cleared after the assignments
             // above.
             source.IsChanged = false;
