@@ -109,7 +109,7 @@ namespace Prirodor.Libraries.Warnings
 		/// </summary>
 		public static WarningCodeInfo Get(WarningCode code)
 		{
-			return All.FirstOrDefault((WarningCodeInfo i) => i.WarningCode == code);
+			return All.FirstOrDefault(i => i.WarningCode == code);
 		}
 
 		public BasicAnalysisWarningSetting CreateSettings()
