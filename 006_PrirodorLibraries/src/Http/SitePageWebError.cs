@@ -31,7 +31,7 @@ namespace Prirodor.Libraries.Http
 			{
 				// Codes with no named StatusCode member, such as 599, read back as UNKNOWN, while
 				// the raw number stays in StatusCode.
-				if (!Enum.IsDefined(typeof(StatusCode), (object)StatusCode))
+				if (!Enum.IsDefined(typeof(StatusCode), StatusCode))
 				{
 					return Prirodor.API.Http.StatusCode.Undefined;
 				}
@@ -91,7 +91,7 @@ namespace Prirodor.Libraries.Http
 		{
 			// The exception message wins; when the exception is null the page load's own error
 			// message is used, so page.Load must not be null.
-			ErrorText = ((exception?.Message) ?? page.Load.ErrorMessage);
+			ErrorText = exception?.Message ?? page.Load.ErrorMessage;
 			StatusDescription = page.StatusDescription;
 			ExceptionStatus = page.Load.ExceptionStatus;
 		}
