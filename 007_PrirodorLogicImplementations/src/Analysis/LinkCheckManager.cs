@@ -684,7 +684,7 @@ namespace Prirodor.Logic.Implementations.Analysis
 			{
 				token.Value.ThrowIfCancellationRequested();
 			}
-			var oRequest = CreateWebRequestForLinkCheck(netProvider, item.Url, settings);
+			var request = CreateWebRequestForLinkCheck(netProvider, item.Url, settings);
 			IWebResponse response = null;
 
 			var stopwatch = Stopwatch.StartNew();
@@ -694,7 +694,7 @@ namespace Prirodor.Logic.Implementations.Analysis
 				// Get response
 				try
 				{
-					response = netProvider.GetWebResponse(UrlLogSource.Analyzer, oRequest);
+					response = netProvider.GetWebResponse(UrlLogSource.Analyzer, request);
 					item.ContentBytes = GetAndReadBodyContentFromWebResponseAndLogIfNeeded(response, settings, out contentLength);
 					stopwatch.Stop();
 					item.CalculateChecksum();
