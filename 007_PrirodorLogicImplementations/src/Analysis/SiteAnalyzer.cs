@@ -510,9 +510,9 @@ namespace Prirodor.Logic.Implementations.Analysis
                 // disallowed for "PrirodorBrokenLinks" gives RobotsTxtThis. Any other combination
                 // throws.
                 var option = robotsFile.GetOption(url, "PrirodorBrokenLinks");
-                bool isException = (robotsFile.GetOption(url, softwareDefaults.UserAgentRead) == RobotCrawlingOption.Disallow);
+                bool disallowedForReadAgent = (robotsFile.GetOption(url, softwareDefaults.UserAgentRead) == RobotCrawlingOption.Disallow);
 
-                if (isException)
+                if (disallowedForReadAgent)
                     return IndexRestriction.RobotsTxtAll;
                 if (option == RobotCrawlingOption.Disallow)
                     return IndexRestriction.RobotsTxtThis;
