@@ -804,7 +804,7 @@ namespace Prirodor.Logic.Implementations.Analysis
                     }
 
                     // Check sitemap
-                    DowloadSitemapIfRobotsTxtDoesntExist(uri);
+                    DownloadSitemapOnce(uri);
 
                     // Process
                     SitePage site = new SitePage(IncrementProgressCount(), uri);
@@ -884,7 +884,7 @@ namespace Prirodor.Logic.Implementations.Analysis
         /// Downloads the sitemap of the URL's site once and reports its problems.
         /// </summary>
         /// <param name="uri">URI</param>
-        private void DowloadSitemapIfRobotsTxtDoesntExist(Uri uri)
+        private void DownloadSitemapOnce(Uri uri)
         {
             // The sitemap URL is built from the page URL, and each distinct sitemap URL is fetched
             // only once per run. A failed download is recorded too, so it is not tried again for
