@@ -483,7 +483,7 @@ namespace Prirodor.Logic.Implementations.Reports
             var first = true;
             // An empty array leaves only the heading or an empty paragraph; a null or empty entry
             // throws in CreateLink.
-            foreach (var receipt in urls)
+            foreach (var url in urls)
             {
                 // A line break goes before every link except the first one when there is no title,
                 // so the links never start with a blank line; with a title the first link goes on
@@ -491,7 +491,7 @@ namespace Prirodor.Logic.Implementations.Reports
                 if (!first || !string.IsNullOrEmpty(title))
                     tableParagraph.AddLineBreak();
 
-                tableParagraph.Add(CreateLink(receipt));
+                tableParagraph.Add(CreateLink(url));
                 first = false;
             }
         }
