@@ -411,7 +411,7 @@ namespace Prirodor.Logic.Implementations.Reports
             var image = new System.Drawing.Bitmap(logoPath);
             // Aspect ratio of the source bitmap, width over height; a 300x100 logo gives 3, so a 3
             // cm high image becomes 9 cm wide.
-            var kf = image.Width / (double)image.Height;
+            var aspectRatio = image.Width / (double)image.Height;
             if (Convert.ToDouble(image.Width) > width)
                 headerImage.Width = Unit.FromCentimeter(headerTableCellWidth);
             // Logos taller than 3 cm at 96 DPI (about 113 pixels) are clamped to 3 cm high, and
@@ -420,11 +420,11 @@ namespace Prirodor.Logic.Implementations.Reports
             if (Convert.ToDouble(image.Height) > 3 / 0.02646)
             {
                 headerImage.Height = Unit.FromCentimeter(3);
-                headerImage.Width = new Unit((double)headerImage.Height * kf);
+                headerImage.Width = new Unit((double)headerImage.Height * aspectRatio);
                 if (headerImage.Width.Centimeter > headerTableCellWidth)
                 {
                     headerImage.Width = Unit.FromCentimeter(headerTableCellWidth);
-                    headerImage.Height = Unit.FromCentimeter(headerTableCellWidth / kf);
+                    headerImage.Height = Unit.FromCentimeter(headerTableCellWidth / aspectRatio);
                 }
             }
         }
