@@ -348,10 +348,10 @@ namespace Prirodor.Logic.Implementations.Reports
                 // The title takes two thirds of the inner width and the logo the remaining third;
                 // the column widths are given in centimetres because the width was measured in
                 // centimetres.
-                var mini = width / 3 * 2;
+                var titleWidth = width / 3 * 2;
                 // The widths are passed as numbers, so the current culture does not affect them.
-                table.AddColumn(Unit.FromCentimeter(mini));
-                table.AddColumn(Unit.FromCentimeter(width - mini));
+                table.AddColumn(Unit.FromCentimeter(titleWidth));
+                table.AddColumn(Unit.FromCentimeter(width - titleWidth));
                 var row = table.AddRow();
                 row.HeadingFormat = false;
                 row.Format.Alignment = ParagraphAlignment.Right;
