@@ -431,8 +431,7 @@ namespace Prirodor.Logic.Implementations.Analysis {
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ResolveIpAddresses(IPInfo[] addresses, CancellationToken token) {
             foreach (var ip in addresses) {
-                var revName = _dnsLookup.ResolvePtr(ip.IPAddress);
-                ip.ReverseName = revName;
+                ip.ReverseName = _dnsLookup.ResolvePtr(ip.IPAddress);
 
                 // Cancellation is checked between addresses, so at most one PTR lookup runs after
                 // a cancel request.
