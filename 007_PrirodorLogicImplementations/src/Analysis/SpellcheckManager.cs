@@ -159,13 +159,13 @@ namespace Prirodor.Logic.Implementations.Analysis
                         Directory.Delete(dirToCopyFrom, true);
                         return;
                     }
-                    string tempDirPath = Path.Combine(dictionariesFolderPath, identifier);
+                    string installDirPath = Path.Combine(dictionariesFolderPath, identifier);
                     // Any existing folder is removed first, so no files from an earlier version
                     // are mixed into the new one.
-                    if (Directory.Exists(tempDirPath))
-                        Directory.Delete(tempDirPath, true);
-                    Directory.CreateDirectory(tempDirPath);
-                    FileSystemHelper.CopyDirectory(dirToCopyFrom, tempDirPath);
+                    if (Directory.Exists(installDirPath))
+                        Directory.Delete(installDirPath, true);
+                    Directory.CreateDirectory(installDirPath);
+                    FileSystemHelper.CopyDirectory(dirToCopyFrom, installDirPath);
                     // The temporary extraction folder is removed on every path that returns
                     // normally. If an exception is thrown before this point, it is left behind.
                     Directory.Delete(dirToCopyFrom, true);
@@ -175,7 +175,7 @@ namespace Prirodor.Logic.Implementations.Analysis
                             foreach (var old in dictionaries.Where(i => i.Identifier.Equals(identifier)).ToList())
                                 dictionaries.Remove(old);
                         }, System.Windows.Threading.DispatcherPriority.Normal);
-                    var dict = LoadDict(tempDirPath);
+                    var dict = LoadDict(installDirPath);
                     // On a reinstall the old entry is removed from the collection before the new
                     // one is added, so the dictionary appears only once.
                     if (dict != null)
