@@ -32,9 +32,9 @@ namespace Prirodor.Logic.Implementations.Analysis.Urls
         public CrawlerUrlSourceWorker(INetProvider netProvider, IApplicationLog applicationLog, IDialogHelper dialogHelper, INavigation navigation, IAppHub appHub, IOptionsManager optionsManager, IErrorsManager errorsManager, ISoftwareDefaults softwareDefaults, IDomainHelper domainHelper, IHtmlDocumentService htmlDocumentService)
             : base(netProvider, applicationLog, dialogHelper, navigation, appHub, optionsManager, errorsManager, UrlSourceType.Crawler.GetDisplayName())
         {
-            DefaultSoftware = softwareDefaults;
-            DomainHelper = domainHelper;
-            HtmlDocumentService = htmlDocumentService;
+            _softwareDefaults = softwareDefaults;
+            _domainHelper = domainHelper;
+            _htmlDocumentService = htmlDocumentService;
             _robotsFiles = new Dictionary<string, RobotsFile>();
         }
 
@@ -208,14 +208,14 @@ namespace Prirodor.Logic.Implementations.Analysis.Urls
                     response.Dispose();
             }
 
-            var document = HtmlDocumentService.Create(sourceCode);
+            var document = _htmlDocumentService.Create(sourceCode);
 
             #region Stop if meta robots restrictions are detected.
             // Both the generic robots meta tag and the one for this crawler's own user agent are
             // checked.
             if (MetaRobotsIndicatesNoIndexAndOrNoFollow(AnalysisHelper.GetMetaRobots(document)) ||
                 MetaRobotsIndicatesNoIndexAndOrNoFollow(
-                    AnalysisHelper.GetMetaRobots(document, DefaultSoftware.UserAgentRead)))
+                    AnalysisHelper.GetMetaRobots(document, _softwareDefaults.UserAgentRead)))
                 return;
             #endregion
 
@@ -285,7 +285,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Urls
                 _robotsFiles.Add(url.Host, file); //Add even if null to not load robots.txt multiple times on each failed attempt.
             }
 
-            return file == null || file.IsAllowed(url, DefaultSoftware.UserAgentRead);
+            return file == null || file.IsAllowed(url, _softwareDefaults.UserAgentRead);
         }
 
         private string[] GetNextUrls(Uri baseUri, IHtmlDocument document)
@@ -305,7 +305,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Urls
                             StringComparison.OrdinalIgnoreCase))
                     {
                         string tag = NetHelper.DecodeHtmlLink(node.GetAttributeValue(HtmlAttributes.Href, null));
-                        Link link = Link.Create(baseUri, UrlNormalizer, DomainHelper, ResourceType.Link, tag);
+                        Link link = Link.Create(baseUri, UrlNormalizer, _domainHelper, ResourceType.Link, tag);
 
                         if (link == null || link.IsDataUrl)
                             continue;
@@ -336,9 +336,9 @@ namespace Prirodor.Logic.Implementations.Analysis.Urls
             return links.Select(q => q.AbsoluteUrl).Distinct().ToArray();
         }
 
-        private readonly ISoftwareDefaults DefaultSoftware;
-        private readonly IDomainHelper DomainHelper;
-        private readonly IHtmlDocumentService HtmlDocumentService;
+        private readonly ISoftwareDefaults _softwareDefaults;
+        private readonly IDomainHelper _domainHelper;
+        private readonly IHtmlDocumentService _htmlDocumentService;
         private readonly Dictionary<string, RobotsFile> _robotsFiles;
 
         private static readonly string[] CommonCrawlerUnsupportedExtensions = new[]
