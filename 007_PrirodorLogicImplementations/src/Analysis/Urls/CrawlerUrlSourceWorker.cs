@@ -245,8 +245,8 @@ namespace Prirodor.Logic.Implementations.Analysis.Urls
             // other's links at a deeper depth.
             currentBatch.ForEach(i => pending[i] = depth + 1);
 
-            foreach (string type in currentBatch)
-                GetUrls(type, urls, pending, depth + 1, false);
+            foreach (string nextUrl in currentBatch)
+                GetUrls(nextUrl, urls, pending, depth + 1, false);
         }
 
         /// <summary>
