@@ -304,8 +304,8 @@ namespace Prirodor.Logic.Implementations.Analysis.Urls
                         !string.Equals(node.GetAttributeValue(HtmlAttributes.Rel, null), "nofollow",
                             StringComparison.OrdinalIgnoreCase))
                     {
-                        string tag = NetHelper.DecodeHtmlLink(node.GetAttributeValue(HtmlAttributes.Href, null));
-                        Link link = Link.Create(baseUri, UrlNormalizer, _domainHelper, ResourceType.Link, tag);
+                        string href = NetHelper.DecodeHtmlLink(node.GetAttributeValue(HtmlAttributes.Href, null));
+                        Link link = Link.Create(baseUri, UrlNormalizer, _domainHelper, ResourceType.Link, href);
 
                         if (link == null || link.IsDataUrl)
                             continue;
