@@ -44,8 +44,7 @@ namespace Prirodor.Logic.Implementations.Base
                 {
                     using (TextReader reader = new StreamReader(File.Open(fileManagerFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                     {
-                        FileManagerLocations locations = (FileManagerLocations)SerializerFileManager.Deserialize(reader);
-                        fileManagerLocations = locations;
+                        fileManagerLocations = (FileManagerLocations)SerializerFileManager.Deserialize(reader);
                     }
                 }
                 catch
