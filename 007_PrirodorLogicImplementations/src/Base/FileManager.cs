@@ -19,7 +19,7 @@ namespace Prirodor.Logic.Implementations.Base
         private readonly IInitializationManager initializationManager;
 
         private static readonly XmlSerializer SerializerFileManager;
-        private static readonly string DESKTOP_DIRECTORY;
+        private static readonly string DesktopDirectory;
 
         private readonly string fileManagerFilePath;
         private FileManagerLocations fileManagerLocations;
@@ -243,7 +243,7 @@ namespace Prirodor.Logic.Implementations.Base
                 return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), softwareDefaults.ProductName, "Data");
             }
 
-            return DESKTOP_DIRECTORY;
+            return DesktopDirectory;
         }
 
         private string FindExistingDirectoryUpward(LocationGroup group, string originalDirectory)
@@ -308,7 +308,7 @@ namespace Prirodor.Logic.Implementations.Base
             // XmlSerializer builds a serialization assembly on construction, so one shared
             // instance is created once per type.
             SerializerFileManager = new XmlSerializer(typeof(FileManagerLocations));
-            DESKTOP_DIRECTORY = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+            DesktopDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
         }
 
         private void OnRememberDirectoryLocationsSettingChanged(OptionKey key)
