@@ -80,17 +80,17 @@ namespace Prirodor.Logic.Implementations.Tools
 	    /// </summary>
 	    public void AddKeyword(bool defined, string keyword = null)
         {
-            var status = new KeywordStatistics
+            var record = new KeywordStatistics
             {
                 Defined = defined
             };
-            status.PropertyChanged += Keyword_PropertyChanged;
+            record.PropertyChanged += Keyword_PropertyChanged;
             if (keyword != null)
-                status.Keyword = keyword;
+                record.Keyword = keyword;
 
             if (defined)
-                _keywords.Insert(0, status);
-            else _keywords.Add(status);
+                _keywords.Insert(0, record);
+            else _keywords.Add(record);
         }
 
 	    public void SetValidKeywords()
