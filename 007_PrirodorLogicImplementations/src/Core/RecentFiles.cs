@@ -24,7 +24,7 @@ namespace Prirodor.Logic.Implementations.Core
         #region Fields
 
         private readonly EventHandlerList m_Events;
-        private readonly List<string> m_EqualedIds;
+        private readonly List<string> m_RegisteredIds;
         private readonly List<RecentFileId> m_FileIds;
 
         #endregion
@@ -145,7 +145,7 @@ namespace Prirodor.Logic.Implementations.Core
 
             // Only ids that registered a listener are notified, because the hashed file names
             // cannot be mapped back to ids.
-            foreach (var id in m_EqualedIds)
+            foreach (var id in m_RegisteredIds)
                 RaiseInvokeChanged(id);
         }
 
@@ -273,8 +273,8 @@ namespace Prirodor.Logic.Implementations.Core
             // delegate.
             m_Events.AddHandler(GetFileId(id), invokeMethod);
 
-            if (!m_EqualedIds.Contains(id))
-                m_EqualedIds.Add(id);
+            if (!m_RegisteredIds.Contains(id))
+                m_RegisteredIds.Add(id);
         }
 
         #endregion
@@ -285,7 +285,7 @@ namespace Prirodor.Logic.Implementations.Core
         public RecentFiles()
         {
             m_Events = new EventHandlerList();
-            m_EqualedIds = new List<string>();
+            m_RegisteredIds = new List<string>();
             m_FileIds = new List<RecentFileId>();
         }
         #endregion
