@@ -116,7 +116,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Urls
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected UrlSourceWorker(INetProvider netProvider, IApplicationLog applicationLog, IDialogHelper dialogHelper, INavigation navigation, IAppHub appHub, IOptionsManager optionsManager, IErrorsManager errorsManager, string sourceName) : base(appHub, errorsManager, dialogHelper, applicationLog)
         {
-            if ((optionsManager == null))
+            if (optionsManager == null)
             {
                 throw (new ArgumentNullException("optionsManager"));
             }
@@ -140,13 +140,13 @@ namespace Prirodor.Logic.Implementations.Analysis.Urls
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void ValidateStart(WorkerStart<UrlSourceStart, string[]> start)
         {
-            if ((start.Parameter.Project == null))
+            if (start.Parameter.Project == null)
             {
                 throw (new ArgumentNullException("Project"));
             }
 
             // Throws InvalidCastException if the project's source type does not match T.
-            Model = (T)(start.Parameter.Project.UrlSource);
+            Model = (T)start.Parameter.Project.UrlSource;
             ReflectionHelper.ThrowOnErrors(Model);
         }
 
