@@ -177,7 +177,7 @@ namespace Prirodor.Logic.Implementations.Domains
                     {
                         // TXT records are fetched once and shared by all matching codes. Unlike
                         // LookupServer, this path does not check AllowsTxtRecord.
-                        var text = this.GetTxtRecords(query);
+                        var txtRecords = this.GetTxtRecords(query);
                         foreach (var code in list.ReturnCodes)
                         {
                             if (ReturnCodeMatchesIpAddresses(code, ipAddresses))
@@ -193,7 +193,7 @@ namespace Prirodor.Logic.Implementations.Domains
                                 }
                                 else
                                 {
-                                    result.Add(new DnsListLookupResult { List = code.CloneForResult(), IsListed = true, QueryTime = time, TxtRecordData = text, Query = query, QueryType = type, Input = input });
+                                    result.Add(new DnsListLookupResult { List = code.CloneForResult(), IsListed = true, QueryTime = time, TxtRecordData = txtRecords, Query = query, QueryType = type, Input = input });
                                 }
                             }
                             else
