@@ -83,16 +83,16 @@ namespace Prirodor.Logic.Implementations.Plugins
 				throw new ArgumentException(CommonResources.PluginDeploy_Text_NotInputFiles, "pathsToFiles");
 			}
 
-			foreach (string pathsToFile in pathsToFiles)
+			foreach (string pathToFile in pathsToFiles)
 			{
-				if (!File.Exists(pathsToFile))
+				if (!File.Exists(pathToFile))
 				{
-					throw new FileNotFoundException(CommonResources.PluginDeploy_Text_FileNotFound, pathsToFile);
+					throw new FileNotFoundException(CommonResources.PluginDeploy_Text_FileNotFound, pathToFile);
 				}
 
 				// The info record is written into the archive under this name, so an input file
 				// with the same name, in any letter case, would clash with it.
-				if (string.Equals(Path.GetFileName(pathsToFile), PluginPackageInfo.FileName, StringComparison.OrdinalIgnoreCase))
+				if (string.Equals(Path.GetFileName(pathToFile), PluginPackageInfo.FileName, StringComparison.OrdinalIgnoreCase))
 				{
 					throw new ArgumentException(string.Format(CommonResources.PluginDeploy_Text_CantContainFile, PluginPackageInfo.FileName));
 				}
