@@ -107,15 +107,15 @@ namespace Prirodor.Logic.Implementations.Base
             if (targetType == null)
                 throw new ArgumentNullException(nameof(targetType));
 
-            var base_ = BaseHistory(exportType).ToArray();
-            var existing = base_.SingleOrDefault(i => i.TargetType == targetType);
+            var history = BaseHistory(exportType).ToArray();
+            var existing = history.SingleOrDefault(i => i.TargetType == targetType);
             // A clone is returned so callers can change the settings without altering the stored
             // entry until they call Save.
             if (existing != null) return existing.Clone();
 
             // With no entry for this target type, the newest entry of the same format is reused as
             // a template, with its columns replaced by those of the new target type.
-            var otherTypes = base_
+            var otherTypes = history
                 .Where(i => i.Format == format)
                 .OrderByDescending(i => i.LastUpdate)
                 .FirstOrDefault();
