@@ -115,21 +115,21 @@ namespace Prirodor.Logic.Implementations.Base
 
             // With no entry for this target type, the newest entry of the same format is reused as
             // a template, with its columns replaced by those of the new target type.
-            var otherTypes = history
+            var latestOfFormat = history
                 .Where(i => i.Format == format)
                 .OrderByDescending(i => i.LastUpdate)
                 .FirstOrDefault();
 
-            if (otherTypes != null)
+            if (latestOfFormat != null)
             {
-                otherTypes = otherTypes.Clone();
+                latestOfFormat = latestOfFormat.Clone();
                 // Format settings from another export type do not fit, so fresh ones are taken for
                 // the requested type.
-                if (otherTypes.ExportType != exportType)
-                    otherTypes.FormatSettings = GetSettings(exportType, format);
-                otherTypes.TargetType = targetType;
-                otherTypes.Properties = ExportPropertiesHelper.GetByType(targetType);
-                return otherTypes;
+                if (latestOfFormat.ExportType != exportType)
+                    latestOfFormat.FormatSettings = GetSettings(exportType, format);
+                latestOfFormat.TargetType = targetType;
+                latestOfFormat.Properties = ExportPropertiesHelper.GetByType(targetType);
+                return latestOfFormat;
             }
 
 
@@ -150,14 +150,14 @@ namespace Prirodor.Logic.Implementations.Base
 
         public ExportFormatSettings GetSettings(ExportType exportType, ExportFormat format)
         {
-            var otherTypes = BaseHistory(exportType)
+            var latestOfFormat = BaseHistory(exportType)
                 .Where(i => i.Format == format)
                 .OrderByDescending(i => i.LastUpdate)
                 .FirstOrDefault();
 
             // Reuses the newest settings for this export type and format, falling back to new
             // defaults when none are stored.
-            return otherTypes != null ? otherTypes.FormatSettings.Clone() : CreateSettings(exportType, format);
+            return latestOfFormat != null ? latestOfFormat.FormatSettings.Clone() : CreateSettings(exportType, format);
         }
 
         public ExportFormatSettings CreateSettings(ExportType exportType, ExportFormat format)
