@@ -175,7 +175,7 @@ namespace Prirodor.Logic.Implementations.Analysis.Urls
         {
             // Local paths are read from disk and typed by their bytes; anything else is treated as
             // an absolute URI, and new Uri throws for text that is neither.
-            if ((TextHelper.IsFilePath(target, false)))
+            if (TextHelper.IsFilePath(target, false))
             {
                 if (!(File.Exists(target)))
                 {
