@@ -71,14 +71,14 @@ namespace Prirodor.Logic.Implementations.Reports.Builtin
                 {
                     count += 1;
 
-                    Row row1 = table.AddRow();
-                    row1.Cells[0].AddParagraph(statusCode.StatusCode.ToString(CultureInfo.InvariantCulture));
-                    row1.Cells[1].AddParagraph(statusCode.StatusDescription.GetDisplayName());
+                    Row statusCodeRow = table.AddRow();
+                    statusCodeRow.Cells[0].AddParagraph(statusCode.StatusCode.ToString(CultureInfo.InvariantCulture));
+                    statusCodeRow.Cells[1].AddParagraph(statusCode.StatusDescription.GetDisplayName());
 
                     para = new Paragraph();
                     para.Format.Alignment = ParagraphAlignment.Center;
                     para.AddText(statusCode.Count.ToString(CultureInfo.InvariantCulture));
-                    row1.Cells[2].Add(para);
+                    statusCodeRow.Cells[2].Add(para);
                 }
             }
 
