@@ -133,10 +133,10 @@ namespace Prirodor.Logic.Implementations.Core
             {
                 // Like DownloadBytes, an unsuccessful read returns null and transport errors still
                 // throw.
-                TextData htmlDocument = AnalysisHelper.GetTextData(httpResponse, null, null);
-                if (htmlDocument.Success)
+                TextData textData = AnalysisHelper.GetTextData(httpResponse, null, null);
+                if (textData.Success)
                 {
-                    return new DownloadResult<string>(htmlDocument.SourceCode, httpResponse.ResponseUri, httpResponse.ContentType);
+                    return new DownloadResult<string>(textData.SourceCode, httpResponse.ResponseUri, httpResponse.ContentType);
                 }
             }
             return null;
