@@ -17,10 +17,10 @@ namespace Prirodor.Logic.Implementations.Xsd
     public sealed class XsdValidator
     {
         private readonly byte[] sourceCode;
-        private readonly List<XsdValidationResult> list;
+        private readonly List<XsdValidationResult> results;
         private readonly XsdSchemaSet schemaSet;
         
-        public XsdValidationResult[] Results { get { return this.list.ToArray(); } }
+        public XsdValidationResult[] Results { get { return this.results.ToArray(); } }
         
         public XsdValidator(byte[] sourceCode, XsdSchemaSet schemaSet)
         {
@@ -29,7 +29,7 @@ namespace Prirodor.Logic.Implementations.Xsd
             // load error later.
             if (sourceCode.Length == 0) throw new ArgumentEmptyException(nameof(sourceCode));
             this.sourceCode = sourceCode;
-            this.list = new List<XsdValidationResult>();
+            this.results = new List<XsdValidationResult>();
             this.schemaSet = schemaSet ?? throw new ArgumentNullException(nameof(schemaSet));
         }
         /// <summary>
@@ -58,7 +58,7 @@ namespace Prirodor.Logic.Implementations.Xsd
                 var document = XDocument.Load(new MemoryStream(this.sourceCode), LoadOptions.PreserveWhitespace | LoadOptions.SetBaseUri | LoadOptions.SetLineInfo);
                 // The handler records every message, so validation keeps going past errors instead
                 // of throwing.
-                document.Validate(set, (a, b) => this.list.Add(new XsdValidationResult(b)));
+                document.Validate(set, (a, b) => this.results.Add(new XsdValidationResult(b)));
             }
             catch (Exception e)
             {
