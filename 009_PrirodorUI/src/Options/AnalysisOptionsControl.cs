@@ -11,6 +11,7 @@ using Prirodor.Base.UI;
 using Common;
 using Prirodor.Base;
 using Prirodor.Base.IO;
+using Prirodor.Libraries.Analysis;
 using Common.Res;
 
 namespace Prirodor.UI.Options
@@ -140,8 +141,8 @@ namespace Prirodor.UI.Options
 				// can never be stored below 300. Typing 120 stores 300, and typing 50 while the
 				// value is already 300 changes nothing and raises no notification. The box binds
 				// on LostFocus, so the clamp runs only once the user leaves the field.
-				if (value < 300)
-					value = 300;
+				if (value < AnalysisHelper.MinimumIdleTime)
+					value = AnalysisHelper.MinimumIdleTime;
 				if (value != requestIdleTime)
 				{
 					requestIdleTime = value;
