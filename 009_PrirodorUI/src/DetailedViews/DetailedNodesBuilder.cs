@@ -303,16 +303,16 @@ namespace Prirodor.UI.DetailedViews {
 							htmlGroup.SetDetailedCount(_ => _.HtmlCount);
 							// Every HTML child reads its count from the page's Html section and
 							// uses its own tag value for visibility.
-							htmlGroup.AddChildren(u => {
+							htmlGroup.AddChildren(htmlChildren => {
 								// dtd
-								u.Add(CommonResources.DetailedView_Dtd, typeof(DtdDetailedPane), VectorIcon.Html5)
+								htmlChildren.Add(CommonResources.DetailedView_Dtd, typeof(DtdDetailedPane), VectorIcon.Html5)
 									.SetTag(AnalysisBase.DetailedView.Dtd)
 									.SetDetailedCount(_ => _.Html.DtdCount)
 									.SetDetailedViewVisibility(
 										AnalysisBase.DetailedView.Dtd,
 										analyzer, _detailedViewManager);
 								// embedded content
-								u.Add(CommonResources.DetailedView_EmbeddedContent, typeof(EmbeddedContentDetailedPane),
+								htmlChildren.Add(CommonResources.DetailedView_EmbeddedContent, typeof(EmbeddedContentDetailedPane),
 										VectorIcon.Open)
 									.SetTag(AnalysisBase.DetailedView.EmbeddedContent)
 									.SetDetailedCount(_ =>
@@ -321,21 +321,21 @@ namespace Prirodor.UI.DetailedViews {
 										AnalysisBase.DetailedView.EmbeddedContent,
 										analyzer, _detailedViewManager);
 								// forms
-								u.Add(CommonResources.DetailedView_Forms, typeof(FormsDetailedPane), VectorIcon.Edit)
+								htmlChildren.Add(CommonResources.DetailedView_Forms, typeof(FormsDetailedPane), VectorIcon.Edit)
 									.SetTag(AnalysisBase.DetailedView.Forms)
 									.SetDetailedCount(_ => _.Html.FormsCount)
 									.SetDetailedViewVisibility(
 										AnalysisBase.DetailedView.Forms,
 										analyzer, _detailedViewManager);
 								// meta tags
-								u.Add(CommonResources.DetailedView_MetaTags, typeof(MetaDetailedPane), VectorIcon.Html5)
+								htmlChildren.Add(CommonResources.DetailedView_MetaTags, typeof(MetaDetailedPane), VectorIcon.Html5)
 									.SetTag(AnalysisBase.DetailedView.MetaTags)
 									.SetDetailedCount(_ => _.Html.MetaTagsCount)
 									.SetDetailedViewVisibility(
 										AnalysisBase.DetailedView.MetaTags,
 										analyzer, _detailedViewManager);
 								// resource links
-								u.Add(CommonResources.DetailedView_ResourceLinks, typeof(ResourceLinksDetailedPane),
+								htmlChildren.Add(CommonResources.DetailedView_ResourceLinks, typeof(ResourceLinksDetailedPane),
 										VectorIcon.Load)
 									.SetTag(AnalysisBase.DetailedView.ResourceLinks)
 									.SetDetailedCount(_ =>
@@ -344,7 +344,7 @@ namespace Prirodor.UI.DetailedViews {
 										AnalysisBase.DetailedView.ResourceLinks,
 										analyzer, _detailedViewManager);
 								// scripts
-								u.Add(CommonResources.DetailedView_Scripts, typeof(ScriptsDetailedPane),
+								htmlChildren.Add(CommonResources.DetailedView_Scripts, typeof(ScriptsDetailedPane),
 										VectorIcon.JsCssExport)
 									.SetTag(AnalysisBase.DetailedView.Scripts)
 									.SetDetailedCount(_ => _.Html.ScriptsCount)
@@ -352,7 +352,7 @@ namespace Prirodor.UI.DetailedViews {
 										AnalysisBase.DetailedView.Scripts,
 										analyzer, _detailedViewManager);
 								// styles
-								u.Add(CommonResources.DetailedView_Styles, typeof(StylesDetailedPane),
+								htmlChildren.Add(CommonResources.DetailedView_Styles, typeof(StylesDetailedPane),
 										VectorIcon.ExportCss)
 									.SetTag(AnalysisBase.DetailedView.Styles)
 									.SetDetailedCount(_ => _.Html.StylesCount)
