@@ -195,7 +195,7 @@ namespace Prirodor.UI.Reports
         /// busy overlay is cleared; otherwise the saved file is opened with its default
         /// application.
         /// </summary>
-        private void ClosePath(string filePath)
+        private void FinishExport(string filePath)
         {
             WpfHelper.InvokeIfRequired(this, () =>
             {
@@ -327,7 +327,7 @@ namespace Prirodor.UI.Reports
                 })
                 .OnFinish(args =>
                 {
-                    ClosePath(args.Result);
+                    FinishExport(args.Result);
                 })
                 .Run();
         }
