@@ -365,7 +365,7 @@ namespace Prirodor.UI.Tools
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void SplitButton_OnClick(object sender, RoutedEventArgs e)
+        private void ApplyButton_OnClick(object sender, RoutedEventArgs e)
         {
             foreach (var model in _sitemapItems)
             {
