@@ -16,7 +16,7 @@ namespace Prirodor.UI.ProjectSettingsControls
         private readonly Dictionary<FeatureGroup, Action<ProjectSettings, bool>[]> _groupToProjectAction = 
             new Dictionary<FeatureGroup, Action<ProjectSettings, bool>[]>();
 
-        private readonly Dictionary<FeatureGroup, Func<ProjectSettings, bool>[]> _groupTogetProjectFunc =
+        private readonly Dictionary<FeatureGroup, Func<ProjectSettings, bool>[]> _groupToProjectFunc =
             new Dictionary<FeatureGroup, Func<ProjectSettings, bool>[]>();
 
         private readonly Dictionary<FeatureGroup, CheckBox> _groupToCheckBoxDictionary = 
@@ -45,7 +45,7 @@ namespace Prirodor.UI.ProjectSettingsControls
                 (p, v) => p.IncludeContentTypes = v
             });
 
-            _groupTogetProjectFunc.Add(FeatureGroup.Http, new Func<ProjectSettings, bool>[]
+            _groupToProjectFunc.Add(FeatureGroup.Http, new Func<ProjectSettings, bool>[]
             {
                 p => p.IncludeHeaders,
                 p => p.IncludeCookies,
@@ -64,7 +64,7 @@ namespace Prirodor.UI.ProjectSettingsControls
                 (p, v) => p.IncludeMinification = v
             });
 
-            _groupTogetProjectFunc.Add(FeatureGroup.Load, new Func<ProjectSettings, bool>[]
+            _groupToProjectFunc.Add(FeatureGroup.Load, new Func<ProjectSettings, bool>[]
             {
                 p => p.IncludeContentSize,
                 p => p.IncludeChecksum,
@@ -83,7 +83,7 @@ namespace Prirodor.UI.ProjectSettingsControls
                 (p, v) => p.IncludeDuplicateContent = v
             });
 
-            _groupTogetProjectFunc.Add(FeatureGroup.Seo, new Func<ProjectSettings, bool>[]
+            _groupToProjectFunc.Add(FeatureGroup.Seo, new Func<ProjectSettings, bool>[]
             {
                 p => p.IncludeKeywords,
                 p => p.IncludeTargetKeywords,
@@ -103,7 +103,7 @@ namespace Prirodor.UI.ProjectSettingsControls
                 (p, v) => p.IncludeDoctypes = v
             });
 
-            _groupTogetProjectFunc.Add(FeatureGroup.Content, new Func<ProjectSettings, bool>[]
+            _groupToProjectFunc.Add(FeatureGroup.Content, new Func<ProjectSettings, bool>[]
             {
                 p => p.IncludeLinks,
                 p => p.IncludeImages,
@@ -127,7 +127,7 @@ namespace Prirodor.UI.ProjectSettingsControls
                 (p, v) => p.IncludeDtd = v
             });
 
-            _groupTogetProjectFunc.Add(FeatureGroup.Html, new Func<ProjectSettings, bool>[]
+            _groupToProjectFunc.Add(FeatureGroup.Html, new Func<ProjectSettings, bool>[]
             {
                 p => p.IncludeHtmlSource,
                 p => p.IncludeMetaTags,
@@ -147,7 +147,7 @@ namespace Prirodor.UI.ProjectSettingsControls
                 (p, v) => p.IncludePlugins = v
             });
 
-            _groupTogetProjectFunc.Add(FeatureGroup.Plugins, new Func<ProjectSettings, bool>[]
+            _groupToProjectFunc.Add(FeatureGroup.Plugins, new Func<ProjectSettings, bool>[]
             {
                 p => p.IncludePlugins
             });
@@ -161,7 +161,7 @@ namespace Prirodor.UI.ProjectSettingsControls
                 (p, v) => p.IncludeDns = v
             });
 
-            _groupTogetProjectFunc.Add(FeatureGroup.Miscellaneous, new Func<ProjectSettings, bool>[]
+            _groupToProjectFunc.Add(FeatureGroup.Miscellaneous, new Func<ProjectSettings, bool>[]
             {
                 p => p.IncludeWarnings,
                 p => p.IncludeLinksChecker,
@@ -177,7 +177,7 @@ namespace Prirodor.UI.ProjectSettingsControls
                 (p, v) => p.IncludeWhois = v
             });
 
-            _groupTogetProjectFunc.Add(FeatureGroup.Domains, new Func<ProjectSettings, bool>[]
+            _groupToProjectFunc.Add(FeatureGroup.Domains, new Func<ProjectSettings, bool>[]
             {
                 p => p.IncludeDns,
                 p => p.IncludeDnsLists,
@@ -193,7 +193,7 @@ namespace Prirodor.UI.ProjectSettingsControls
                 (p, v) => p.IncludeXPathDataExtraction = v
             });
 
-            _groupTogetProjectFunc.Add(FeatureGroup.DataExtraction, new Func<ProjectSettings, bool>[]
+            _groupToProjectFunc.Add(FeatureGroup.DataExtraction, new Func<ProjectSettings, bool>[]
             {
                 p => p.IncludeRegexDataExtraction,
                 p => p.IncludeTagDataExtraction,
@@ -381,7 +381,7 @@ namespace Prirodor.UI.ProjectSettingsControls
 
         private void Update(FeatureGroup feature)
         {
-            var dependendFeaturesProps = _groupTogetProjectFunc[feature];
+            var dependendFeaturesProps = _groupToProjectFunc[feature];
             var featureActiveCount = dependendFeaturesProps.Select(f => f(SiteAnalyzer.Project.Settings))
                 .Where(i => i).ToArray().Length;
 
