@@ -150,9 +150,7 @@ namespace Prirodor.UI.Tools
 
         private void TargetKeyword_OnRemove(object sender, EventArgs e)
         {
-            var tg = ((Controls.KeywordStatisticsControl)sender).Keyword;
-
-            RemoveKeyword(tg);
+            RemoveKeyword(((Controls.KeywordStatisticsControl)sender).Keyword);
         }
 
         private void AddKeywordButton_OnMouseClick(object sender, RoutedEventArgs e)
@@ -181,9 +179,7 @@ namespace Prirodor.UI.Tools
 
         private void SortButton_OnMouseClick(object sender, RoutedEventArgs e)
         {
-            var t = (TextButton)sender;
-
-            _worker.SortKeywords((KeywordsSortMember)t.Tag);
+            _worker.SortKeywords((KeywordsSortMember)((TextButton)sender).Tag);
         }
 
         private void FilterTimer_OnElapsed(object sender, EventArgs e)
