@@ -276,9 +276,9 @@ namespace Prirodor.UI.Tools
                         }
                     }
 
-                    foreach (var newsKeyword in keywords)
+                    foreach (var newKeyword in keywords)
                     {
-                        _worker.AddKeyword(true, newsKeyword);
+                        _worker.AddKeyword(true, newKeyword);
                     }
                 }
 
