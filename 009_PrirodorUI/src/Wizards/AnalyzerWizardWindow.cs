@@ -112,11 +112,11 @@ namespace Prirodor.UI.Wizards
             window.ShowDialog();
             // DialogResult is null when the window closes through Cancel or a close request, so
             // only an explicit true counts as finished.
-            bool @true = window.DialogResult == true;
-            run = @true && window.ShouldRun();
+            bool accepted = window.DialogResult == true;
+            run = accepted && window.ShouldRun();
             // `run` is true only for a finished wizard whose final page asked to run; a canceled
             // wizard returns null and run false.
-            return @true ? window.Project : null;
+            return accepted ? window.Project : null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
