@@ -35,7 +35,7 @@ namespace Prirodor.UI.DetailedViews
         {
 
             var item = SelectedItem;
-            if (item == null || item.Page == null || (object)item.SourcePosition == null)
+            if (item == null || item.Page == null || item.SourcePosition == null)
             {
                 _sourceCodeViewer.SourceCode = string.Empty;
                 return;
