@@ -117,8 +117,7 @@ namespace Prirodor.UI.Controls
             }
             else
             {
-                string displayValue = GetDisplayValue(propertyValue);
-                textBox.Text = displayValue;
+                textBox.Text = GetDisplayValue(propertyValue);
             }
 
             return textBox;
