@@ -75,7 +75,7 @@ namespace Prirodor.UI.DetailedViews
 
 
 		#region Form Event Handlers
-		private void Button_OnClick(object sender, RoutedEventArgs e)
+		private void DetailedViewButton_OnClick(object sender, RoutedEventArgs e)
 		{
 			// Each detail button carries its target view in Tag, so the Tag must hold an
 			// AnalysisBase.DetailedView or this cast throws.
@@ -149,7 +149,7 @@ namespace Prirodor.UI.DetailedViews
 			_navigation.Open(e.Result.DetailedView, Page, Page);
 		}
 
-		private void ExecutedRoutedEventHandler(object sender, ExecutedRoutedEventArgs e)
+		private void OpenUrlCommand_OnExecuted(object sender, ExecutedRoutedEventArgs e)
 		{
 			// A command parameter naming a browser opens only that one; any other parameter opens
 			// the page in every installed browser.
@@ -184,7 +184,7 @@ namespace Prirodor.UI.DetailedViews
 			_navigation.Open(Tool.UrlInfo, null, Page.Uri);
 		}
 
-		private void MenuItem_Click(object sender, RoutedEventArgs e)
+		private void MenuItem_Open(object sender, RoutedEventArgs e)
 		{
 			OpenDetailsView();
 		}
