@@ -50,7 +50,7 @@ namespace Prirodor.UI.SummarizedViews
             dynamic item = UIHelper.GetGridItemDataContext(sender);
 
             // A click outside any row gives null and does nothing.
-            if ((item != null))
+            if (item != null)
             {
 
                 string url = GetUrl(item);
@@ -63,7 +63,7 @@ namespace Prirodor.UI.SummarizedViews
         {
             dynamic item = UIHelper.GetGridItemDataContext(sender);
 
-            if ((item != null))
+            if (item != null)
             {
 
                 string url = GetUrl(item);
@@ -77,7 +77,7 @@ namespace Prirodor.UI.SummarizedViews
         {
             dynamic item = UIHelper.GetGridItemDataContext(sender);
 
-            if ((item != null))
+            if (item != null)
             {
 
                 string text = GetText(item);
@@ -91,7 +91,7 @@ namespace Prirodor.UI.SummarizedViews
         {
             dynamic item = UIHelper.GetGridItemDataContext(sender);
 
-            if ((item != null))
+            if (item != null)
             {
 
                 OnViewDom(item);
@@ -102,7 +102,7 @@ namespace Prirodor.UI.SummarizedViews
         {
             dynamic item = UIHelper.GetGridItemDataContext(sender);
 
-            if ((item != null))
+            if (item != null)
             {
 
                 OnViewHex(item);
@@ -113,7 +113,7 @@ namespace Prirodor.UI.SummarizedViews
         {
             dynamic item = UIHelper.GetGridItemDataContext(sender);
 
-            if ((item != null))
+            if (item != null)
             {
 
                 OnViewSource(item);
@@ -124,7 +124,7 @@ namespace Prirodor.UI.SummarizedViews
         {
             dynamic item = UIHelper.GetGridItemDataContext(sender);
 
-            if ((item != null))
+            if (item != null)
             {
 
                 // Page.Id is resolved at run time, so every row type reaching this handler must
@@ -140,7 +140,7 @@ namespace Prirodor.UI.SummarizedViews
             // double-click hits the grid, not a menu item.
             dynamic item = UIHelper.GetGridItemDataContext(e);
 
-            if ((item != null))
+            if (item != null)
             {
                 OnNavigateUrl(item.Page.Id, DetailedView);
 
