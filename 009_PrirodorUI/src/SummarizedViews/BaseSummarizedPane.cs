@@ -152,11 +152,11 @@ namespace Prirodor.UI.SummarizedViews
         {
             // Rows must implement both IPageItem and IHasSourcePositions. Any other row throws
             // InvalidCastException on these casts.
-            var iPageItem = (IPageItem)obj;
+            var pageItem = (IPageItem)obj;
             var sourcePosition = Helper.GetSourcePosition((IHasSourcePositions)obj);
             // With no source position, null is passed and the view opens without moving to a
             // location.
-            OnViewDom(iPageItem.Page.Id, sourcePosition?.StreamPosition);
+            OnViewDom(pageItem.Page.Id, sourcePosition?.StreamPosition);
 
         }
         /// <summary>
@@ -172,11 +172,11 @@ namespace Prirodor.UI.SummarizedViews
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual void OnViewSource(object obj)
         {
-            var iPageItem = (IPageItem)obj;
+            var pageItem = (IPageItem)obj;
             var sourcePosition = Helper.GetSourcePosition((IHasSourcePositions)obj);
             // With no source position, null is passed and the source view opens without moving to
             // a location.
-            OnViewSource(iPageItem.Page.Id, sourcePosition?.StreamPosition);
+            OnViewSource(pageItem.Page.Id, sourcePosition?.StreamPosition);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual void OnViewSource(int pageId, StreamPosition position)
@@ -187,11 +187,11 @@ namespace Prirodor.UI.SummarizedViews
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual void OnViewHex(object obj)
         {
-            var iPageItem = (IPageItem)obj;
+            var pageItem = (IPageItem)obj;
             var sourcePosition = Helper.GetSourcePosition((IHasSourcePositions)obj);
             // With no source position, null is passed and the hex view opens without moving to a
             // location.
-            OnViewHex(iPageItem.Page.Id, sourcePosition?.StreamPosition);
+            OnViewHex(pageItem.Page.Id, sourcePosition?.StreamPosition);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual void OnViewHex(int pageId, StreamPosition position)
