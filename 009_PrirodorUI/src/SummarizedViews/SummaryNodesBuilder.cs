@@ -140,26 +140,24 @@ namespace Prirodor.UI.SummarizedViews
 						);
 						
 						var htmlGroups = root.AddGroup(CommonResources.SitePage_Html);
-						// The lambda parameter is named http here as in the HTTP section, but
-						// these children belong to the HTML group.
 						htmlGroups.SetSummaryCount(s => s.HtmlGroupCount, _engine).AddChildren(
-							http =>
+							html =>
 							{
-								http.Add(CommonResources.SummarizedView_DataUrls, typeof(DataUrlsSummarizedPane)).SetTag(AnalysisBase.SummarizedView.DataUrls)
+								html.Add(CommonResources.SummarizedView_DataUrls, typeof(DataUrlsSummarizedPane)).SetTag(AnalysisBase.SummarizedView.DataUrls)
 									.SetSummaryCount(s => s.DataUrlsCount, _engine);
-								http.Add(CommonResources.SummarizedView_Dtd, typeof(DtdSummarizedPane)).SetTag(AnalysisBase.SummarizedView.Dtd)
+								html.Add(CommonResources.SummarizedView_Dtd, typeof(DtdSummarizedPane)).SetTag(AnalysisBase.SummarizedView.Dtd)
 									.SetSummaryCount(s => s.DtdCount, _engine);
-								http.Add(CommonResources.SummarizedView_EmbeddedContent, typeof(EmbeddedContentSummarizedPane)).SetTag(AnalysisBase.SummarizedView.EmbeddedContent)
+								html.Add(CommonResources.SummarizedView_EmbeddedContent, typeof(EmbeddedContentSummarizedPane)).SetTag(AnalysisBase.SummarizedView.EmbeddedContent)
 									.SetSummaryCount(s => s.EmbeddedContentCount, _engine);
-								http.Add(CommonResources.SummarizedView_Forms, typeof(FormsSummarizedPane)).SetTag(AnalysisBase.SummarizedView.Forms)
+								html.Add(CommonResources.SummarizedView_Forms, typeof(FormsSummarizedPane)).SetTag(AnalysisBase.SummarizedView.Forms)
 									.SetSummaryCount(s => s.FormsCount, _engine);
-								http.Add(CommonResources.SummarizedView_MetaTags, typeof(MetaSummarizedPane)).SetTag(AnalysisBase.SummarizedView.MetaTags)
+								html.Add(CommonResources.SummarizedView_MetaTags, typeof(MetaSummarizedPane)).SetTag(AnalysisBase.SummarizedView.MetaTags)
 									.SetSummaryCount(s => s.MetaTagsCount, _engine);
-								http.Add(CommonResources.SummarizedView_ResourceLinks, typeof(ResourceLinksSummarizedPane)).SetTag(AnalysisBase.SummarizedView.ResourceLinks)
+								html.Add(CommonResources.SummarizedView_ResourceLinks, typeof(ResourceLinksSummarizedPane)).SetTag(AnalysisBase.SummarizedView.ResourceLinks)
 									.SetSummaryCount(s => s.ResourceLinksCount, _engine);
-								http.Add(CommonResources.SummarizedView_Scripts, typeof(ScriptsSummarizedPane)).SetTag(AnalysisBase.SummarizedView.Scripts)
+								html.Add(CommonResources.SummarizedView_Scripts, typeof(ScriptsSummarizedPane)).SetTag(AnalysisBase.SummarizedView.Scripts)
 									.SetSummaryCount(s => s.ScriptsCount, _engine);
-								http.Add(CommonResources.SummarizedView_Styles, typeof(StylesSummarizedPane)).SetTag(AnalysisBase.SummarizedView.Styles)
+								html.Add(CommonResources.SummarizedView_Styles, typeof(StylesSummarizedPane)).SetTag(AnalysisBase.SummarizedView.Styles)
 									.SetSummaryCount(s => s.StylesCount, _engine);
 							}
 						);
