@@ -81,10 +81,10 @@ namespace Prirodor.UI.Urls {
 
       /// <summary>
       /// The order matters. Control input is validated first, then SetupBeforeRun may cancel, then
-      /// the source's own errors are checked. Only after all three is loading started. _append is
+      /// the source's own errors are checked. Only after all three is loading started. append is
       /// passed through to UrlSourceStart.
       /// </summary>
-      void Run(bool _append) {
+      void Run(bool append) {
          string error;
          if (!ValidateInput(out error)) {
             DialogHelper.ShowStop(error, CommonResources.Title_Errors, null, null);
@@ -99,9 +99,9 @@ namespace Prirodor.UI.Urls {
             return;
          }
 
-         WorkerStart<UrlSourceStart, string[]> o = new WorkerStart<UrlSourceStart, string[]>(new UrlSourceStart(_siteAnalyzer.Project, _append));
-         o.Callback = Urls_Loaded;
-         _siteAnalyzer.LoadUrls(o);
+         WorkerStart<UrlSourceStart, string[]> workerStart = new WorkerStart<UrlSourceStart, string[]>(new UrlSourceStart(_siteAnalyzer.Project, append));
+         workerStart.Callback = Urls_Loaded;
+         _siteAnalyzer.LoadUrls(workerStart);
       }
 
       /// <summary>
