@@ -34,14 +34,14 @@ namespace Prirodor.UI.Tools
             InitializeComponent();
 
             Settings = new UrlNormalizationSetup();
-            var pm = Locator.Instance.GetInstance<IPluginsManager>();
-            var oom = Locator.Instance.GetInstance<Base.Options.IOptionsManager>();
-            var s = ProjectSettings.CreateNew(pm, oom);
-            Settings.Settings = s.UrlNormalizationSettings;
+            var pluginsManager = Locator.Instance.GetInstance<IPluginsManager>();
+            var optionsManager = Locator.Instance.GetInstance<Base.Options.IOptionsManager>();
+            var projectSettings = ProjectSettings.CreateNew(pluginsManager, optionsManager);
+            Settings.Settings = projectSettings.UrlNormalizationSettings;
             // Directory indexes and removed variables are held as lists in project settings and
             // turned into strings for editing here.
-            Settings.DirectoryIndexes = AnalysisHelper.GenerateString(s.UrlNormalizationDirectoryIndexes);
-            Settings.ExcludeParameters = AnalysisHelper.GenerateString(s.UrlNormalizationRemovedVariables);
+            Settings.DirectoryIndexes = AnalysisHelper.GenerateString(projectSettings.UrlNormalizationDirectoryIndexes);
+            Settings.ExcludeParameters = AnalysisHelper.GenerateString(projectSettings.UrlNormalizationRemovedVariables);
         }
 
         /// <summary>
