@@ -210,8 +210,7 @@ namespace Prirodor.Base.DataFilters
 
 			var orderedDescriptions = descriptions.OrderBy(i => i.DisplayName).ToArray();
 
-			// Holds the number of descriptions, not a text length; the command checks compare it
-			// with the selected count.
+			// The command checks compare the number of descriptions with the selected count.
 			this.descriptionCount = orderedDescriptions.Length;
 			// Setting ItemsSource re-runs the selection merge in OnItemsSourceChanged, so
 			// descriptions must already be assigned here for Pass and Deserialize.
