@@ -9,16 +9,16 @@ namespace Prirodor.UI.Tools
     /// </summary>
     public partial class DomViewerPane : ContentPane
     {
-        private readonly IDomViewerWorker _pnl;
+        private readonly IDomViewerWorker _toolWorker;
 
         public DomViewerPane()
         {
             // The worker becomes the DataContext before InitializeComponent so bindings find it.
-            _pnl = Common.Locator.Instance.GetInstance<IDomViewerWorker>();
-            DataContext = _pnl;
+            _toolWorker = Common.Locator.Instance.GetInstance<IDomViewerWorker>();
+            DataContext = _toolWorker;
             InitializeComponent();
             // This needs _urlTextBox, which InitializeComponent creates.
-            _pnl.Connect(_urlTextBox);
+            _toolWorker.Connect(_urlTextBox);
             Padding = new Thickness(0);
         }
     }
