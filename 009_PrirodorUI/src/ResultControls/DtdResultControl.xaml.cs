@@ -20,7 +20,7 @@ namespace Prirodor.UI.ResultControls
         {
             // A null context, or one that is not a validation result, clears the viewer. Otherwise
             // it shows the page source for the recorded error position.
-            _sourceCodeViewer.SourceCode = Item != null ? ((PageItem)Item).Page.GetSourceCode(Item.SourcePosition) : string.Empty;
+            _sourceCodeViewer.SourceCode = Item != null ? Item.Page.GetSourceCode(Item.SourcePosition) : string.Empty;
         }
 
     }

@@ -31,8 +31,7 @@ namespace Prirodor.UI.SummarizedViews
 
         protected override string GetUrl(object item)
         {
-            var page = (PageItem)(DtdValidationResult)item;
-            return page.PageUrl;
+            return ((DtdValidationResult)item).PageUrl;
         }
 
         protected override void OnNavigateUrl(int pageId, DetailedView? control)
