@@ -9,11 +9,11 @@ using Common;
 namespace Prirodor.UI.Urls {
    public partial class SitemapUrlSourceControl : UrlSourceControl {
       /// <summary>
-      /// Sitemap_UrlSource casts InputUrl directly, so a mismatched source type fails with
+      /// SitemapSource casts InputUrl directly, so a mismatched source type fails with
       /// InvalidCastException.
       /// </summary>
       public override UrlSourceType Type { get { return UrlSourceType.Sitemap; } }
-      SitemapUrlSource Sitemap_UrlSource { get { return (SitemapUrlSource)InputUrl; } }
+      SitemapUrlSource SitemapSource { get { return (SitemapUrlSource)InputUrl; } }
 
       public SitemapUrlSourceControl() {
          InitializeComponent();
@@ -34,8 +34,8 @@ namespace Prirodor.UI.Urls {
       /// Accepts either a web address or a local file path.
       /// </summary>
       protected override bool ValidateInput(out string error) {
-         if (!TextHelper.IsUrl(Sitemap_UrlSource.SitemapUrl) && !TextHelper.IsFilePath(Sitemap_UrlSource.SitemapUrl)) {
-            error = LocalizationHelper.InvalidUrlOrFilePath(Sitemap_UrlSource.SitemapUrl);
+         if (!TextHelper.IsUrl(SitemapSource.SitemapUrl) && !TextHelper.IsFilePath(SitemapSource.SitemapUrl)) {
+            error = LocalizationHelper.InvalidUrlOrFilePath(SitemapSource.SitemapUrl);
             return false;
          }
 
