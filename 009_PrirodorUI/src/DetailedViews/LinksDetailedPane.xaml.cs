@@ -29,7 +29,7 @@ namespace Prirodor.UI.DetailedViews
     {
       this.InitializeComponent();
       this.SetRibbonBinding<PageLink>(this._ribbon, () => this.SelectedItem, this._grid);
-      this.SummarizedView = new SummarizedView?(Prirodor.Base.AnalysisBase.SummarizedView.Links);
+      this.SummarizedView = Prirodor.Base.AnalysisBase.SummarizedView.Links;
     }
 
     protected override string GetUrl(object item)

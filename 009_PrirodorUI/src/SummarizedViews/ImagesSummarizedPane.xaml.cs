@@ -34,7 +34,7 @@ namespace Prirodor.UI.SummarizedViews
 		private void ViewerClick(object sender, MouseButtonEventArgs e)
 		{
 			if (SelectedItem == null) return;
-			NetHelper.OpenUrl(((SiteLinkItem)SelectedItem).Url);
+			NetHelper.OpenUrl(SelectedItem.Url);
 		}
 
 		protected override void SelectedItemChanged()
@@ -46,8 +46,8 @@ namespace Prirodor.UI.SummarizedViews
 				return;
 			}
 
-			_viewer.SourceBytes = ((SiteLinkItem)SelectedItem).LinkCheck?.ContentBytes;
-			_viewer.Source = ((SiteLinkItem)SelectedItem).Url;
+			_viewer.SourceBytes = SelectedItem.LinkCheck?.ContentBytes;
+			_viewer.Source = SelectedItem.Url;
 		}
 
 		protected override void OnBottomContentChanged()
