@@ -38,8 +38,7 @@ namespace Prirodor.UI.DetailedViews
 		protected override string GetUrl(object item)
 		{
 			// The cast throws if the grid hands over anything but a SitemapItem.
-			var s = (SitemapItem)item;
-			return s.Location;
+			return ((SitemapItem)item).Location;
 		}
 
 		protected override void SelectedItemChanged()

@@ -51,10 +51,9 @@ namespace Prirodor.UI.Ribbons
 			string message = CommonResources.DialogText_AddWarningException;
 			if (this.WarningCount > 1)
 			{
-				string text = message;
 				// The count includes the warning being confirmed, so three matches report two
 				// others.
-				message = text + "\n\n" + TextHelper.StringFormat(CommonResources.DialogText_AddWarningException2, this.WarningCount - 1);
+				message = message + "\n\n" + TextHelper.StringFormat(CommonResources.DialogText_AddWarningException2, this.WarningCount - 1);
 			}
 			if (Locator.Instance.GetInstance<IDialogHelper>().ShowYesNo(message, CommonResources.Title_ConfirmException))
 			{

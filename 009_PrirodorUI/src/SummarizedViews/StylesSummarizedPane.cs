@@ -44,8 +44,7 @@ namespace Prirodor.UI.SummarizedViews
 
         protected override string GetUrl(object item)
         {
-            var i = (SiteStyle) item;
-            return i.Url;
+            return ((SiteStyle) item).Url;
         }
 
         protected override void OnBottomContentChanged()
