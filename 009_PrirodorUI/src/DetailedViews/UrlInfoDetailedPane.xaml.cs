@@ -23,7 +23,7 @@ namespace Prirodor.UI.DetailedViews
 
 		#region Methods
 
-		private void DataContextOnDataContextChanged(object o, DependencyPropertyChangedEventArgs d)
+		private void DataContextOnDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
 		{
 			// A null DataContext clears the ribbon's item instead of throwing; a non-SitePage
 			// context throws on the cast.

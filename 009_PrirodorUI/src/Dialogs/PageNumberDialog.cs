@@ -47,28 +47,28 @@ public partial class PageNumberDialog
 		return d.DialogResult == true ? d.PageNumber : (int?)null;
 	}
 
-	private void OnDeferLoaded( object a, RoutedEventArgs d )
+	private void OnDeferLoaded( object sender, RoutedEventArgs e )
 	{
 		_integerUpDown.Focus();
 	}
 
-	private void IntegerUpDown_OnKeyDown( object a, KeyEventArgs d )
+	private void IntegerUpDown_OnKeyDown( object sender, KeyEventArgs e )
 	{
-		if( d.Key == Key.Return )
+		if( e.Key == Key.Return )
 		{
 			// Handled stops Return from reaching other handlers after the dialog has been
 			// accepted.
-			d.Handled = true;
+			e.Handled = true;
 			DialogResult = true;
 			Close();
 		}
-		if( d.Key == Key.Escape )
+		if( e.Key == Key.Escape )
 		{
 			Close();
 		}
 	}
 
-	private void OnOk( object a, RoutedEventArgs d )
+	private void OnOk( object sender, RoutedEventArgs e )
 	{
 		DialogResult = true;
 		Close();

@@ -55,7 +55,7 @@ namespace Prirodor.UI.SummarizedViews
         /// the old position. The event may be raised off the UI thread, so the scroll is dispatched
         /// with InvokeIfRequired.
         /// </summary>
-        private void SiteAnalyzerOnDataChanged(object s, AnalysisDataChangedEventArgs a)
+        private void SiteAnalyzerOnDataChanged(object sender, AnalysisDataChangedEventArgs e)
         {
             _verticalOffsetSave = 0;
             this.InvokeIfRequired(() => _viewer.ScrollToTop());

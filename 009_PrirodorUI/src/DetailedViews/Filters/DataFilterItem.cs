@@ -55,12 +55,12 @@ namespace Prirodor.UI.DetailedViews.Filters
 		/// <summary>
 		/// Checking and unchecking add or remove this item's view in the shared filter.
 		/// </summary>
-		private void UncheckedHandler(object sender, RoutedEventArgs r)
+		private void UncheckedHandler(object sender, RoutedEventArgs e)
 		{
 			SiteAnalyzer.Data.FilteredItems.DataFilters.Remove(Type);
 		}
 
-		private void CheckedHandler(object sender, RoutedEventArgs r)
+		private void CheckedHandler(object sender, RoutedEventArgs e)
 		{
 			// The box is also ticked by its binding when the filter already holds the view.
 			if (!SiteAnalyzer.Data.FilteredItems.DataFilters.Contains(Type))
