@@ -65,11 +65,11 @@ namespace Prirodor.UI.Tools
         /// </summary>
         private void OnSave(object sender, ExecutedRoutedEventArgs e)
         {
-            string t = GetSelectedWhoisRequest().Response;
+            string response = GetSelectedWhoisRequest().Response;
             _taskWorkerFactory.Create(CommonResources.Title_Whois, TaskWorkerAction.Export)
                 .BlockUI(this)
                 .SaveFileDialog(LocationGroup.Whois, CommonResources.FileDialog_SaveAs, DialogFilters.SaveText)
-                .DoSaveWork(t)
+                .DoSaveWork(response)
                 .ShowExportedDialog(CommonResources.DialogText_WhoisRecordExported)
                 .Run();
         }
