@@ -44,7 +44,7 @@ namespace Prirodor.UI.Urls
 			window.ShowDialog();
 
 			// Only an accepted dialog yields text; Escape or closing the window returns null.
-			return window.DialogResult == true ? (string)window.SearchText : null;
+			return window.DialogResult == true ? window.SearchText : null;
 		}
 
 		private void Window_Loaded(object sender, RoutedEventArgs e)
