@@ -59,8 +59,7 @@ namespace Prirodor.UI.Controls {
 			// A null Result closes the popup without re-raising; the new event bubbles from this
 			// button so the surrounding screen sees the choice.
 			if (e.Result != null) WpfHelper.InvokeIfRequired(Dispatcher, () => {
-				var ne = new QuickAccessRoutedEventArgs(QuickAccessEvent, e.Result);
-				RaiseEvent(ne);
+				RaiseEvent(new QuickAccessRoutedEventArgs(QuickAccessEvent, e.Result));
 			});
 		}
 

@@ -32,8 +32,7 @@ namespace Prirodor.UI.DetailedViews
 
 		public CertificateDetailedPane() : base()
 		{
-			var locator = Locator.Instance;
-			_taskWorkerFactory = locator.GetInstance<ITaskWorkerFactory>();
+			_taskWorkerFactory = Locator.Instance.GetInstance<ITaskWorkerFactory>();
 
 			InitializeComponent();
 			DataContextChanged += OnDataContextChanged;
