@@ -79,12 +79,12 @@ namespace Prirodor.UI.DetailedViews
 
         protected override void OnBottomContentChanged()
         {
-            var dockpanel = BottomContent;
-            if (dockpanel == null)
+            var bottomContent = BottomContent;
+            if (bottomContent == null)
             {
                 return;
             }
-            dockpanel.SetupBinding(FrameworkElement.DataContextProperty, ReflectionHelper.GetPropertyName(() => SelectedItem));
+            bottomContent.SetupBinding(FrameworkElement.DataContextProperty, ReflectionHelper.GetPropertyName(() => SelectedItem));
         }
     }
 }
