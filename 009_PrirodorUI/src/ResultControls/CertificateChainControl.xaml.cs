@@ -56,12 +56,12 @@ namespace Prirodor.UI.ResultControls
 		/// <summary>
 		/// Exports the tree as a table through the shared helper; sender is the menu item clicked.
 		/// </summary>
-		private void TableResult(object sender, RoutedEventArgs e)
+		private void ExportTable(object sender, RoutedEventArgs e)
 		{
 			UIHelper.ExportTabularControlTable(sender);
 		}
 
-		private void Result(object sender, RoutedEventArgs e)
+		private void ExportResults(object sender, RoutedEventArgs e)
 		{
 			UIHelper.ExportTabularControlResult(sender);
 		}
