@@ -61,7 +61,7 @@ namespace Prirodor.UI.ProjectSettingsControls
             // A project change raises both InitializeProject and ProjectChanged, in that order of
             // subscription.
             SiteAnalyzer.ProjectChanged += SiteAnalyzer_ProjectChanged;
-            SiteAnalyzer.ProjectChanged += SiteAnalyzer_ProjectChanged1;
+            SiteAnalyzer.ProjectChanged += SiteAnalyzer_ProjectChangedNotify;
             SiteAnalyzer.ProjectTemplateApplied += SiteAnalyzer_ProjectTemplateApplied;
             // Runs once here for the current project, since the events only cover later changes.
             InitializeProject();
@@ -85,7 +85,7 @@ namespace Prirodor.UI.ProjectSettingsControls
         
         void SiteAnalyzer_ProjectChanged(object sender, ProjectEventArgs e) => InitializeProject();
 
-        void SiteAnalyzer_ProjectChanged1(object sender, ProjectEventArgs e) => ProjectChanged();
+        void SiteAnalyzer_ProjectChangedNotify(object sender, ProjectEventArgs e) => ProjectChanged();
 
         void SiteAnalyzer_ProjectTemplateApplied(object sender, EventArgs e) => InitializeProject();
     }
