@@ -65,8 +65,7 @@ namespace Prirodor.UI.DetailedViews {
 
 		protected override string GetText(object item) {
 			// A direct cast, so an item of any other type throws InvalidCastException.
-			Libraries.Content.PageSpellcheck s = (Libraries.Content.PageSpellcheck)item;
-			return s.Text;
+			return ((Libraries.Content.PageSpellcheck)item).Text;
 		}
 
 		private void Ignore_OnExecuted(object sender, ExecutedRoutedEventArgs e) {
