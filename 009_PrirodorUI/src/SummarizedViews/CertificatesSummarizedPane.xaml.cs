@@ -72,7 +72,7 @@ namespace Prirodor.UI.SummarizedViews
         /// </summary>
         private void ShowButton_OnClick(object sender, RoutedEventArgs e)
         {
-            AnalysisHelper.ShowCertificate(NetProvider, _workerFactory, new Uri(((SiteItem)SelectedItem).Urls.First()), SiteAnalyzer.Data.Summary.Settings);
+            AnalysisHelper.ShowCertificate(NetProvider, _workerFactory, new Uri(SelectedItem.Urls.First()), SiteAnalyzer.Data.Summary.Settings);
         }
 
         /// <summary>
@@ -81,7 +81,7 @@ namespace Prirodor.UI.SummarizedViews
         /// </summary>
         private void _ribbon_OnCustomDownload(object sender, EventArgs e)
         {
-            AnalysisHelper.SaveCertificate(NetProvider, FileManager, _workerFactory, AppHub, OptionsManager, DialogHelper, new Uri(((SiteItem)SelectedItem).Urls.First()), SiteAnalyzer.Data.Summary.Settings);
+            AnalysisHelper.SaveCertificate(NetProvider, FileManager, _workerFactory, AppHub, OptionsManager, DialogHelper, new Uri(SelectedItem.Urls.First()), SiteAnalyzer.Data.Summary.Settings);
         }
 
         #endregion
