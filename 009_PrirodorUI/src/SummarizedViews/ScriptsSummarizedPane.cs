@@ -46,8 +46,7 @@ namespace Prirodor.UI.SummarizedViews
 
         protected override string GetUrl(object item)
         {
-            var i = (SiteScript) item;
-            return i.Url;
+            return ((SiteScript) item).Url;
         }
 
         protected override void SelectedItemChanged()
