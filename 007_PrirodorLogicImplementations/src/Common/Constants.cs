@@ -8,7 +8,7 @@ namespace Common
         /// <summary>
         /// The separator written after a label in the reports.
         /// </summary>
-        public const string CharSemicolon = ":";
+        public const string CharColon = ":";
 
         /// <summary>
         /// The unit suffix of a MigraDoc length in centimetres.

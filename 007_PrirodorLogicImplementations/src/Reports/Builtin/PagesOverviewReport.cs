@@ -36,7 +36,7 @@ namespace Prirodor.Logic.Implementations.Reports.Builtin
             // The label column is sized to the longest expected label, the downloaded content
             // length text with its separator, plus 0.5 cm. The value column gets the remaining
             // inner width.
-            var columnWidth = generator.MeasureText(CommonResources.SitePage_DownloadedContentLength + Common.Constants.CharSemicolon, UnitType.Centimeter).Width + 0.5;
+            var columnWidth = generator.MeasureText(CommonResources.SitePage_DownloadedContentLength + Common.Constants.CharColon, UnitType.Centimeter).Width + 0.5;
 
             foreach (SitePage page in context.Data.Pages)
             {
@@ -48,7 +48,7 @@ namespace Prirodor.Logic.Implementations.Reports.Builtin
 
                 var row = table.AddRow();
                 row.Cells[0].Format.Font.Bold = true;
-                row.Cells[0].AddParagraph(CommonResources.SitePage_Url + Common.Constants.CharSemicolon);
+                row.Cells[0].AddParagraph(CommonResources.SitePage_Url + Common.Constants.CharColon);
                 var para = new Paragraph();
                 para.Add(generator.CreateLink(page.Url));
                 row.Cells[1].Add(para);
@@ -59,7 +59,7 @@ namespace Prirodor.Logic.Implementations.Reports.Builtin
                 {
                     var rRow = table.AddRow();
                     rRow.Cells[0].Format.Font.Bold = true;
-                    rRow.Cells[0].AddParagraph(CommonResources.SitePage_ResponseUrl + Common.Constants.CharSemicolon);
+                    rRow.Cells[0].AddParagraph(CommonResources.SitePage_ResponseUrl + Common.Constants.CharColon);
                     para = new Paragraph();
                     para.Add(generator.CreateLink(page.ResponseUrl));
                     rRow.Cells[1].Add(para);
@@ -69,7 +69,7 @@ namespace Prirodor.Logic.Implementations.Reports.Builtin
                 {
                     var tRow = table.AddRow();
                     tRow.Cells[0].Format.Font.Bold = true;
-                    tRow.Cells[0].AddParagraph(CommonResources.SitePage_Title + Common.Constants.CharSemicolon);
+                    tRow.Cells[0].AddParagraph(CommonResources.SitePage_Title + Common.Constants.CharColon);
                     tRow.Cells[1].AddParagraph(page.Title);
                 }
 
@@ -79,7 +79,7 @@ namespace Prirodor.Logic.Implementations.Reports.Builtin
                 {
                     var sRow = table.AddRow();
                     sRow.Cells[0].Format.Font.Bold = true;
-                    sRow.Cells[0].AddParagraph(CommonResources.SitePage_StatusCode + Common.Constants.CharSemicolon);
+                    sRow.Cells[0].AddParagraph(CommonResources.SitePage_StatusCode + Common.Constants.CharColon);
                     sRow.Cells[1].AddParagraph(String.Format("[{0}] {1}", page.StatusCode, page.StatusDescription.GetDisplayName()));
                 }
 
@@ -87,7 +87,7 @@ namespace Prirodor.Logic.Implementations.Reports.Builtin
                 {
                     var mRow = table.AddRow();
                     mRow.Cells[0].Format.Font.Bold = true;
-                    mRow.Cells[0].AddParagraph(CommonResources.PageLoad_ErrorMessage + Common.Constants.CharSemicolon);
+                    mRow.Cells[0].AddParagraph(CommonResources.PageLoad_ErrorMessage + Common.Constants.CharColon);
                     mRow.Cells[1].AddParagraph(page.Load.ErrorMessage);
                 }
 
@@ -95,7 +95,7 @@ namespace Prirodor.Logic.Implementations.Reports.Builtin
                 {
                     var mRow = table.AddRow();
                     mRow.Cells[0].Format.Font.Bold = true;
-                    mRow.Cells[0].AddParagraph(CommonResources.PageLoad_ExceptionStatus + Common.Constants.CharSemicolon);
+                    mRow.Cells[0].AddParagraph(CommonResources.PageLoad_ExceptionStatus + Common.Constants.CharColon);
                     mRow.Cells[1].AddParagraph(page.Load.ExceptionStatus.GetDisplayName());
                 }
 
@@ -107,12 +107,12 @@ namespace Prirodor.Logic.Implementations.Reports.Builtin
                     type += String.Format(" [{0}]", page.ContentType);
                 var typeRow = table.AddRow();
                 typeRow.Cells[0].Format.Font.Bold = true;
-                typeRow.Cells[0].AddParagraph(CommonResources.SitePage_ContentType + Common.Constants.CharSemicolon);
+                typeRow.Cells[0].AddParagraph(CommonResources.SitePage_ContentType + Common.Constants.CharColon);
                 typeRow.Cells[1].AddParagraph(type);
 
                 var cRow = table.AddRow();
                 cRow.Cells[0].Format.Font.Bold = true;
-                cRow.Cells[0].AddParagraph(CommonResources.SitePage_DownloadedContentLength + Common.Constants.CharSemicolon);
+                cRow.Cells[0].AddParagraph(CommonResources.SitePage_DownloadedContentLength + Common.Constants.CharColon);
                 cRow.Cells[1].AddParagraph(page.DownloadedContentLength.ToSizeString());
 
                 if (page.Errors.Count > 0)

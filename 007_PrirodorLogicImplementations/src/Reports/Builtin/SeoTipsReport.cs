@@ -30,7 +30,7 @@ namespace Prirodor.Logic.Implementations.Reports.Builtin
             var pageWidth = generator.GetPageInnerWidth(UnitType.Centimeter);
             // The label column is measured from the category label plus separator and 0.5 cm
             // padding. Source and details labels share this column width.
-            var columnWidth = generator.MeasureText(ApiResources.SeoTipResult_Category + Common.Constants.CharSemicolon, UnitType.Centimeter).Width + 0.5;
+            var columnWidth = generator.MeasureText(ApiResources.SeoTipResult_Category + Common.Constants.CharColon, UnitType.Centimeter).Width + 0.5;
             foreach (IPageSeoTip seoTip in context.Data.Summary.SeoTips)
             {
                 // The cast requires every summary tip to be a PageSeoTip. Any other IPageSeoTip
@@ -47,12 +47,12 @@ namespace Prirodor.Logic.Implementations.Reports.Builtin
 
                 var row = table.AddRow();
                 row.Cells[0].Format.Font.Bold = true;
-                row.Cells[0].AddParagraph(ApiResources.SeoTipResult_Category + Common.Constants.CharSemicolon);
+                row.Cells[0].AddParagraph(ApiResources.SeoTipResult_Category + Common.Constants.CharColon);
                 row.Cells[1].AddParagraph(tip.Category.ToString());
 
                 var pluginRow = table.AddRow();
                 pluginRow.Cells[0].Format.Font.Bold = true;
-                pluginRow.Cells[0].AddParagraph(CommonResources.Title_Plugin + Common.Constants.CharSemicolon);
+                pluginRow.Cells[0].AddParagraph(CommonResources.Title_Plugin + Common.Constants.CharColon);
                 pluginRow.Cells[1].AddParagraph(tip.Plugin.Name);
 
                 // Source and details rows appear only when non-empty, so a tip's table has between
@@ -61,7 +61,7 @@ namespace Prirodor.Logic.Implementations.Reports.Builtin
                 {
                     var sourceRow = table.AddRow();
                     sourceRow.Cells[0].Format.Font.Bold = true;
-                    sourceRow.Cells[0].AddParagraph(ApiResources.SeoTipResult_Source + Common.Constants.CharSemicolon);
+                    sourceRow.Cells[0].AddParagraph(ApiResources.SeoTipResult_Source + Common.Constants.CharColon);
                     sourceRow.Cells[1].AddParagraph(tip.Source);
                 }
 
@@ -69,7 +69,7 @@ namespace Prirodor.Logic.Implementations.Reports.Builtin
                 {
                     var detailsRow = table.AddRow();
                     detailsRow.Cells[0].Format.Font.Bold = true;
-                    detailsRow.Cells[0].AddParagraph(ApiResources.SeoTipResult_Details + Common.Constants.CharSemicolon);
+                    detailsRow.Cells[0].AddParagraph(ApiResources.SeoTipResult_Details + Common.Constants.CharColon);
                     detailsRow.Cells[1].AddParagraph(tip.Details);
                 }
             }
