@@ -14,7 +14,7 @@ namespace Prirodor.Logic.Implementations.Base
 	{
 		#region Fields
 
-        private bool enabled;
+        private bool useDefaultProxy;
         private string host;
         private int port;
         private bool bypassProxyOnLocal;
@@ -36,7 +36,7 @@ namespace Prirodor.Logic.Implementations.Base
             if(optionsManager == null)
                 throw new ArgumentNullException("optionsManager");
 
-            optionsManager.RegisterSettingChanged(ApplicationOptions.UseDefaultProxySettingKey, key => { enabled = optionsManager.GetBool(key); }, true);
+            optionsManager.RegisterSettingChanged(ApplicationOptions.UseDefaultProxySettingKey, key => { useDefaultProxy = optionsManager.GetBool(key); }, true);
             optionsManager.RegisterSettingChanged(ApplicationOptions.WebProxyHostSettingKey, key => { host = optionsManager.GetString(key); }, true);
             optionsManager.RegisterSettingChanged(ApplicationOptions.WebProxyPortSettingKey, key => { port = optionsManager.GetInt(key); }, true);
             optionsManager.RegisterSettingChanged(ApplicationOptions.WebProxyBypassOnLocalSettingKey, key => { bypassProxyOnLocal = optionsManager.GetBool(key); }, true);
@@ -59,7 +59,7 @@ namespace Prirodor.Logic.Implementations.Base
 		public IWebProxy CreateProxy()
 		{
             // The default-proxy option wins over any host and port that are also set.
-            if (enabled)
+            if (useDefaultProxy)
                 return WebRequest.DefaultWebProxy;
 
 		    // A blank or whitespace host means no explicit proxy, so null is returned even if a
