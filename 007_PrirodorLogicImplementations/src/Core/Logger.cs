@@ -29,7 +29,7 @@ namespace Prirodor.Logic.Implementations.Core
             }
             // The name is stamped to the second, so two crashes within one second map to the same
             // path and the later write replaces the earlier.
-            string text = _storageProvider.GetFilePath(string.Format("CrashReport_{0}.txt", DateTime.Now.ToString("yy-MM-dd___HH-mm-ss")), new string[]
+            string filePath = _storageProvider.GetFilePath(string.Format("CrashReport_{0}.txt", DateTime.Now.ToString("yy-MM-dd___HH-mm-ss")), new string[]
             {
                 "logs"
             });
@@ -38,7 +38,7 @@ namespace Prirodor.Logic.Implementations.Core
             {
                 // A failed write is swallowed so that logging a crash can never raise a second
                 // error.
-                File.WriteAllText(text, contents);
+                File.WriteAllText(filePath, contents);
             }
             catch
             {
