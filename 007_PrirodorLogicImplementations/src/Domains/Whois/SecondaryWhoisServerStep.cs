@@ -35,8 +35,7 @@ namespace Prirodor.Logic.Implementations.Domains.Whois
                 var match = WhoisServerRegex.Match(lastResponse);
                 if (match.Success)
                 {
-                    var server = match.Groups[1].Value;
-                    whoisServer = server;
+                    whoisServer = match.Groups[1].Value;
                     return true;
                 }
             }
