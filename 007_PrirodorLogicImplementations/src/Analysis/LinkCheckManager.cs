@@ -157,7 +157,7 @@ namespace Prirodor.Logic.Implementations.Analysis
 		#region  Constructors
 
 		/// <summary>
-		/// Creates a new instance of the stuff class.
+		/// Creates a new instance of the LinkCheckManager class.
 		/// </summary>
 		public LinkCheckManager(ISiteAnalyzer analyzer, INetProvider netProvider, IAppHub appHub, IErrorsManager errorsManager, ICodeMinifier codeMinifier, Action<AnalysisWarning> warningsMethod, Action<int, int> progressMethod)
 		{
