@@ -6,7 +6,6 @@ using System.Runtime.CompilerServices;
 
 using Prirodor.Libraries.Settings;
 using Prirodor.API.Domains;
-using System.Collections.ObjectModel;
 
 namespace Prirodor.Logic.Implementations.Domains
 {
@@ -42,14 +41,14 @@ namespace Prirodor.Logic.Implementations.Domains
 			// check.
 			this.CreateList(new Guid("be8df4b1-4076-4a66-8b70-792829b737c5"), "ipv6.all.s5h.net", "Streamlined 5-listing History Database (IPv6 for BL.SPAMCOP.NET)", DnsListInputType.IPv6).SetOperator("127.0.0.2", spamRangesNote);
 			this.CreateList(new Guid("c15a9f0f-5b0c-4e81-9ff9-24bed799d50a"), "bl.spamcop.net", "SpamCop", DnsListInputType.IPv4).SetOperator("127.0.0.2", spamRangesNote)
-				.AddReturnCodes(new Action<ObservableCollection<DnsList>>(d =>
+				.AddReturnCodes(d =>
 				{
 					d.Add("SpamCop Blocking List", "127.0.0.2", "SpamCop Blocking List");
-				}));
+				});
 
 			var operatorText = "https://www.sorbs.net/";
 			var operatorUrlText = "Please see: http://help.sorbs.net/sorbs-dnsbl-spamsources-policy";
-			this.CreateList(new Guid("122fb9d7-6a06-435b-9b9b-fabe5fab7720"), "dnsbl.sorbs.net", "The Sorbs DNSBL Service", DnsListInputType.IPv4).SetOperator(operatorText, operatorUrlText).AddReturnCodes(new Action<ObservableCollection<DnsList>>(d =>
+			this.CreateList(new Guid("122fb9d7-6a06-435b-9b9b-fabe5fab7720"), "dnsbl.sorbs.net", "The Sorbs DNSBL Service", DnsListInputType.IPv4).SetOperator(operatorText, operatorUrlText).AddReturnCodes(d =>
 			{
 				d.Add("SAPMR - Spam Received", "127.0.0.2", "Spam Received See: http://www.sorbs.net/using.shtml");
 				d.Add("HTTP - Open HTTP Proxy Server", "127.0.0.3", "Open HTTP Proxy Server See: http://www.sorbs.net/using.shtml");
@@ -64,18 +63,18 @@ namespace Prirodor.Logic.Implementations.Domains
 				d.Add("NOMAIL - No Email", "127.0.0.12", "No-email abuse contact reported");
 				d.Add("DNSBL Operational Test", "127.0.0.14", "This combination of A and TXT records are returned for operational tests of the DNSBL .");
 				d.Add("Test Record", "127.0.0.15", "Test A Record");
-			}));
+			});
 
 			// operatorText and operatorUrlText are reused for each group of entries below; each new
 			// assignment only affects the CreateList calls after it.
 			operatorText = "http://www.spfbl.net/";
-			this.CreateList(new Guid("f1cacdba-e532-433b-9df3-37b325549e88"), "block.spfbl.net", "SPFBL Block", DnsListInputType.IPv4).SetOperator(operatorText, operatorText).AddReturnCodes(new Action<ObservableCollection<DnsList>>(d =>
+			this.CreateList(new Guid("f1cacdba-e532-433b-9df3-37b325549e88"), "block.spfbl.net", "SPFBL Block", DnsListInputType.IPv4).SetOperator(operatorText, operatorText).AddReturnCodes(d =>
 			{
 				// These return codes are given an empty description.
 				d.Add("Is whitelisted, not blacklisted", "127.0.0.2", "");
 				d.Add("Is blacklisted", "127.0.0.3", "");
 				d.Add("Is in black CIDR block", "127.0.0.6", "");
-			}));
+			});
 
 			this.CreateList(new Guid("755c1d3d-f4db-4275-9cfc-0160e7f4c75c"), "list.blogspambl.com", "BlogSpam.net DNSBL", DnsListInputType.IPv4).SetOperator("This zone is used to flag IP addresses that have been causing the wiki spam. ", "To get delisted read http://blogspam.net/delist.html");
 
