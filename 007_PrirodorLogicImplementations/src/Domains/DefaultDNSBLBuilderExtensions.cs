@@ -49,9 +49,9 @@ namespace Prirodor.Logic.Implementations.Domains
         /// The callback fills the item's own ReturnCodes, then every entry gets this item as
         /// Parent; codes added to the collection later are not linked.
         /// </summary>
-        public static DnsList AddReturnCodes(this DnsList item, Action<ObservableCollection<DnsList>> collection)
+        public static DnsList AddReturnCodes(this DnsList item, Action<ObservableCollection<DnsList>> fillReturnCodes)
         {
-            collection(item.ReturnCodes);
+            fillReturnCodes(item.ReturnCodes);
 
             foreach (var rc in item.ReturnCodes)
                 rc.Parent = item;
