@@ -65,16 +65,16 @@ namespace Prirodor.Logic.Implementations.Domains
         /// </summary>
         public static DnsList Add(this ObservableCollection<DnsList> collection, string server, string returnCode, string name)
         {
-            var returnCodes = new DnsList()
+            var entry = new DnsList()
             {
                 Hostname = server,
                 ReturnCode = returnCode,
                 Name = name
             };
 
-            collection.Add(returnCodes);
+            collection.Add(entry);
 
-            return returnCodes;
+            return entry;
         }
 
         #endregion
