@@ -28,7 +28,7 @@ namespace Prirodor.Libraries.Web.Html {
         }
 
         /// <summary>
-        /// Adds define.
+        /// Adds an attribute definition.
         /// </summary>
         /// <param name="name">Name.</param>
         /// <param name="browserSupport">Browser support.</param>
@@ -41,15 +41,15 @@ namespace Prirodor.Libraries.Web.Html {
                 throw new ArgumentException(string.Format(@"Atribute ""{0}"" is already added.", name));
             // The owner passed to the constructor is used here without a null check, so a null
             // owner throws when an attribute is added.
-            HtmlAttributeDefinition define = new HtmlAttributeDefinition(this.owner, name, browserSupport, helpLink);
+            HtmlAttributeDefinition definition = new HtmlAttributeDefinition(this.owner, name, browserSupport, helpLink);
             // The attribute inherits the owner's HTML5 flags. These lines only ever set the flags,
             // never clear them, and they read the owner as it is at the time of the call.
             if (this.owner.NewInHtml5)
-                define.NewInHtml5 = true;
+                definition.NewInHtml5 = true;
             if (this.owner.NotSupportedInHtml5)
-                define.NotSupportedInHtml5 = true;
-            this.attributes.Add(define);
-            return define;
+                definition.NotSupportedInHtml5 = true;
+            this.attributes.Add(definition);
+            return definition;
         }
 
         /// <summary>
