@@ -82,13 +82,13 @@ namespace Prirodor.Libraries.Content
 			// here, and an empty one yields no entries.
 			foreach (var config in item.Configs)
 			{
-				var i = new SpellcheckDictionaryInfo();
-				i.Identifier = config.LanguageCode;
+				var info = new SpellcheckDictionaryInfo();
+				info.Identifier = config.LanguageCode;
 				// Each config becomes one entry: a dictionary named "English" with configs "US"
 				// and "GB" yields two entries with the name followed by " (" and the config name,
 				// keyed by the config's language code. The closing parenthesis is not appended.
-				i.DisplayName = item.DisplayName + " (" + config.Name;
-				dest.Add(i);
+				info.DisplayName = item.DisplayName + " (" + config.Name;
+				dest.Add(info);
 			}
 
 			return dest.ToArray();
