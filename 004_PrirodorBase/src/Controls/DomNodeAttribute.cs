@@ -8,8 +8,8 @@ namespace Prirodor.Base.Controls
     /// </summary>
     public sealed class DomNodeAttribute
     {
-        private readonly string key;
         private readonly string name;
+        private readonly string value;
         private readonly bool minimizationAllowed;    
 
         private int lineNumber;
@@ -17,18 +17,14 @@ namespace Prirodor.Base.Controls
         private StreamPosition streamPosition;
         private string xPath;
 
-        /// <summary>
-        /// Name is backed by the field key and Value by the field name, following the constructor's
-        /// parameter order.
-        /// </summary>
         public string Name
         {
-            get { return key; }
+            get { return name; }
         }
 
         public string Value
         {
-            get { return name; }
+            get { return value; }
         }
 
         public bool MinimizationAllowed
@@ -72,10 +68,10 @@ namespace Prirodor.Base.Controls
             }
         }
 
-        public DomNodeAttribute(string key, string name, bool minimizationAllowed)
+        public DomNodeAttribute(string name, string value, bool minimizationAllowed)
         {
-            this.key = key;
             this.name = name;
+            this.value = value;
             this.minimizationAllowed = minimizationAllowed;
         }
     }
