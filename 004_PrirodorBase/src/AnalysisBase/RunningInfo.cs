@@ -12,11 +12,11 @@ namespace Prirodor.Base.AnalysisBase {
         }
 
         /// <summary>
-        /// Running is derived from the source: a zero source means idle, and any nonzero source
-        /// means running.
+        /// Running is derived from the source: None means idle, and any other source means
+        /// running.
         /// </summary>
         public RunningInfo(RunningSource source) {
-            this.isRunning = source != 0;
+            this.isRunning = source != RunningSource.None;
             this.source = source;
         }
     }
