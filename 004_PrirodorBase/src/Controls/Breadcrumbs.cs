@@ -44,9 +44,9 @@ namespace Prirodor.Base.Controls
 		/// Static callback required by PropertyMetadata; it forwards to the instance that owns the
 		/// changed property.
 		/// </summary>
-		private static void OnNodeChanged(DependencyObject _, DependencyPropertyChangedEventArgs __)
+		private static void OnNodeChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
 		{
-			((Breadcrumbs)_).SetNodesHierarchy();
+			((Breadcrumbs)d).SetNodesHierarchy();
 		}
 	}
 }
