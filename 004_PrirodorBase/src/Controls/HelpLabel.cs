@@ -32,7 +32,7 @@ namespace Prirodor.Base.Controls
 
             // The cast and event hookups throw if a template omits PART_HelpImage or gives it
             // another type.
-            var image = ((VectorImage) GetTemplateChild("PART_HelpImage"));
+            var image = (VectorImage) GetTemplateChild("PART_HelpImage");
 
             // Swallow mouse presses on the help icon so clicking it does not reach the label, for
             // example focusing its Target; both down and up are marked handled.
