@@ -44,10 +44,10 @@ namespace Prirodor.Base.Controls
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void OnHelpToolTipPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            var showHelper = (HelpLabel) d;
+            var helpLabel = (HelpLabel) d;
             // HasHelpToolTip is derived here only: null clears it, any other value, even an empty
             // string, sets it.
-            showHelper.HasHelpToolTip = showHelper.HelpToolTip != null;
+            helpLabel.HasHelpToolTip = helpLabel.HelpToolTip != null;
         }
 
         public object HelpToolTip
