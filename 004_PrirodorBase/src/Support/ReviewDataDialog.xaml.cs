@@ -13,7 +13,7 @@ namespace Prirodor.Base.Support {
         public string Data { get { return _Data; } }
 
         readonly string _Data;
-        readonly IAppHub HUB;
+        readonly IAppHub _Hub;
 
         /// <summary>
         /// Parameterless constructor for the XAML designer and loader; it leaves Data null.
@@ -27,7 +27,7 @@ namespace Prirodor.Base.Support {
         /// copy handler rely on fields set here.
         /// </summary>
         ReviewDataDialog(string data) {
-            HUB = Locator.Instance.GetInstance<IAppHub>();
+            _Hub = Locator.Instance.GetInstance<IAppHub>();
             _Data = data;
             InitializeComponent();
             KeyUp += ElementOnKeyUp;
@@ -54,9 +54,9 @@ namespace Prirodor.Base.Support {
         /// its own copy; the scope ends after the notification.
         /// </summary>
         void OnCopy(Object sender, RoutedEventArgs e) {
-            using (HUB.SuspendClipboardChange()) {
+            using (_Hub.SuspendClipboardChange()) {
                 Clipboard.SetText(Data);
-                HUB.ShowNotification(CommonResources.Notification_TextCopiedToClipboard);
+                _Hub.ShowNotification(CommonResources.Notification_TextCopiedToClipboard);
             }
         }
 
