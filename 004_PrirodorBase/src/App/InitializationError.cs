@@ -57,12 +57,12 @@ namespace Prirodor.Base.App
             }
             try
             {
-                string[] strArray = line.Split(new[] { '|' });
-                if (strArray.Length == 0)
+                string[] fields = line.Split(new[] { '|' });
+                if (fields.Length == 0)
                 {
                     return null;
                 }
-                return new InitializationError { Id = new Guid(strArray[0]), Source = (InitializationSource) MathHelper.IntParse(strArray[1]), Message = strArray[2], FilePath = strArray[3], Created = DateTime.FromFileTime(long.Parse(strArray[4], CultureInfo.InvariantCulture)) };
+                return new InitializationError { Id = new Guid(fields[0]), Source = (InitializationSource) MathHelper.IntParse(fields[1]), Message = fields[2], FilePath = fields[3], Created = DateTime.FromFileTime(long.Parse(fields[4], CultureInfo.InvariantCulture)) };
             }
             catch
             {
