@@ -30,9 +30,9 @@ namespace Prirodor.Base.UI
                     {
                         // The window list is copied first, so changes to the hub's collection
                         // during the loop cannot break the enumeration.
-                        foreach (var me in Locator.Instance.GetInstance<IAppHub>().Windows.ToArray())
+                        foreach (var window in Locator.Instance.GetInstance<IAppHub>().Windows.ToArray())
                         {
-                            me.WindowState = WindowState.Minimized;
+                            window.WindowState = WindowState.Minimized;
                         }
                     }, c =>
                     {
@@ -50,9 +50,9 @@ namespace Prirodor.Base.UI
                     {
                         // The list is copied because closing a window may remove it from the hub's
                         // collection mid-loop.
-                        foreach (var me in Locator.Instance.GetInstance<IAppHub>().Windows.ToArray())
+                        foreach (var window in Locator.Instance.GetInstance<IAppHub>().Windows.ToArray())
                         {
-                            me.Close();
+                            window.Close();
                         }
                     }, c =>
                     {
@@ -68,8 +68,8 @@ namespace Prirodor.Base.UI
                 return activateWindow ?? (activateWindow = new RelayCommand(c =>
                     {
                         // The parameter must be a Window; any other value makes the cast throw.
-                        var me = (Window)c;
-                        Locator.Instance.GetInstance<IAppHub>().Activate(me);
+                        var window = (Window)c;
+                        Locator.Instance.GetInstance<IAppHub>().Activate(window);
                     }));
             }
         }
