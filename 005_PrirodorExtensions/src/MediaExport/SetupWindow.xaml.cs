@@ -20,11 +20,11 @@ namespace Prirodor.Extensions.MediaExport
 	/// </summary>
 	public partial class SetupWindow
 	{
-		private readonly MediaExportSetup _settings;
+		private readonly MediaExportSetup _setup;
 		public static readonly DependencyProperty SettingsProperty = DependencyProperty.Register("Settings", typeof (ProjectSettings), typeof (SetupWindow));
 		private AnalysisData _data;
 
-		public MediaExportSetup Setup => _settings;
+		public MediaExportSetup Setup => _setup;
 
 		public ProjectSettings Settings
 		{
@@ -42,7 +42,7 @@ namespace Prirodor.Extensions.MediaExport
 			if (s != null)
 				_continue = true;
 
-			_settings = s ?? new MediaExportSetup();
+			_setup = s ?? new MediaExportSetup();
 
 			InitializeComponent();
 
@@ -59,7 +59,7 @@ namespace Prirodor.Extensions.MediaExport
 			// Closing the window without a button leaves DialogResult null, which counts as
 			// canceled.
 			canceled = !dialog.DialogResult.GetValueOrDefault();
-			return dialog._settings;
+			return dialog._setup;
 		}
 
 		void OnLoaded(object sender, RoutedEventArgs e)
@@ -75,7 +75,7 @@ namespace Prirodor.Extensions.MediaExport
 
 			totalAvailableItemCound += imageUrls.Length;
 
-			SetupCheckBoxList(imageUrls, _imagesCheckBoxList, _settings.ImageUrls, _imagesGrid, _noImagesLabel, _allImagesCheckBox);
+			SetupCheckBoxList(imageUrls, _imagesCheckBoxList, _setup.ImageUrls, _imagesGrid, _noImagesLabel, _allImagesCheckBox);
 
 			var soundUrlsList = new List<string>();
 			soundUrlsList.AddRange(_data.Summary.EmbeddedContent.Where(x => x.Tag == EmbeddedContentTag.Embed).Select(x => x.Url).ToArray());
@@ -83,7 +83,7 @@ namespace Prirodor.Extensions.MediaExport
 			var soundUrls = soundUrlsList.Distinct().ToArray();
 
 			totalAvailableItemCound += soundUrls.Length;
-			SetupCheckBoxList(soundUrls, _soundsCheckBoxList, _settings.SoundUrls, _soundsGrid, _noSoundsLabel, _allSoundsCheckBox);
+			SetupCheckBoxList(soundUrls, _soundsCheckBoxList, _setup.SoundUrls, _soundsGrid, _noSoundsLabel, _allSoundsCheckBox);
 
 			var videoUrlsList = new List<string>();
 			videoUrlsList.AddRange(_data.Summary.EmbeddedContent.Where(x => x.Tag == EmbeddedContentTag.Iframe).Select(x => x.Url).ToArray());
@@ -91,7 +91,7 @@ namespace Prirodor.Extensions.MediaExport
 			var videoUrls = videoUrlsList.Distinct().ToArray();
 
 			totalAvailableItemCound += videoUrls.Length;
-			SetupCheckBoxList(videoUrls, _videosCheckBoxList, _settings.VideoUrls, _videosGrid, _noVideosLabel, _allVideosCheckBox);
+			SetupCheckBoxList(videoUrls, _videosCheckBoxList, _setup.VideoUrls, _videosGrid, _noVideosLabel, _allVideosCheckBox);
 
 			// With no media in any category OK is disabled, so the dialog can only be canceled.
 			if (totalAvailableItemCound == 0)
