@@ -27,7 +27,7 @@ namespace Prirodor.Extensions.DocumentExport
 
         private AnalysisData data;
 
-        private bool withinNotChanged;
+        private bool isUpdatingAllCheckBox;
 
         #endregion
 
@@ -130,9 +130,9 @@ namespace Prirodor.Extensions.DocumentExport
             allDataCheckBox.IsChecked = true;
         }
 
-        private void SetWithinNotChanged(bool value)
+        private void SetIsUpdatingAllCheckBox(bool value)
         {
-            this.withinNotChanged = value;
+            this.isUpdatingAllCheckBox = value;
         }
 
         #endregion
@@ -212,9 +212,9 @@ namespace Prirodor.Extensions.DocumentExport
         {
             var list = (CheckBoxList)sender;
 
-            // SetWithinNotChanged is passed to Suspend so AllChecked leaves the state written by
+            // SetIsUpdatingAllCheckBox is passed to Suspend so AllChecked leaves the state written by
             // UpdateAllCheckBox alone.
-            using (new Suspend(this.SetWithinNotChanged))
+            using (new Suspend(this.SetIsUpdatingAllCheckBox))
             {
                 list.UpdateAllCheckBox(allDataCheckBox);
             }
@@ -223,11 +223,11 @@ namespace Prirodor.Extensions.DocumentExport
         /// <summary>
         /// A user click on a three-state box cycles it into Indeterminate. This resets it to
         /// unchecked, so the user only toggles between checked and unchecked. The reset is skipped
-        /// while withinNotChanged is set, when the list is updating the box state itself.
+        /// while isUpdatingAllCheckBox is set, when the list is updating the box state itself.
         /// </summary>
         private void AllChecked(object sender, RoutedEventArgs e)
         {
-            if (this.withinNotChanged)
+            if (this.isUpdatingAllCheckBox)
             {
                 return;
             }
