@@ -868,31 +868,31 @@ namespace DevComponents.WPF.Controls
                 // over the indexes of the items already selected
                 if (_Table.MaintainOrderOfSelectedItems)
                 {
-                    var need = selectedItems.Count;
+                    var top = selectedItems.Count;
                     int bottom = 0;
-                    int nope = need;
-                    int picky = selectedItems.Count - 1;
+                    int insertIndex = top;
+                    int probe = selectedItems.Count - 1;
 
-                    int want = _Table.IndexFromItem(item);
+                    int itemIndex = _Table.IndexFromItem(item);
 
-                    // need and bottom bound the search window, picky is the probe position, and
-                    // nope holds the insert position found so far.
-                    while (need > bottom)
+                    // top and bottom bound the search window, probe is the index compared next, and
+                    // insertIndex holds the insert position found so far.
+                    while (top > bottom)
                     {
-                        if (want > _Table.IndexFromItem(selectedItems[picky]))
+                        if (itemIndex > _Table.IndexFromItem(selectedItems[probe]))
                         {
-                            bottom = picky + 1;
-                            nope = need;
+                            bottom = probe + 1;
+                            insertIndex = top;
                         }
                         else
                         {
-                            need = picky;
-                            nope = bottom;
+                            top = probe;
+                            insertIndex = bottom;
                         }
 
-                        picky = (int)Math.Floor((double)bottom + ((need - bottom) / 2));
+                        probe = (int)Math.Floor((double)bottom + ((top - bottom) / 2));
                     }
-                    selectedItems.Insert(nope, item);
+                    selectedItems.Insert(insertIndex, item);
                 }
                 else
                     selectedItems.Add(item);
