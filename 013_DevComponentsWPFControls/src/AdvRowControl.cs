@@ -3040,8 +3040,8 @@ namespace DevComponents.WPF.Controls
 
             private static void AutoScrollForExtendedSelection(Point pos)
             {
-                var inst = _PivotRow.ParentTable.ScrollViewer;
-                if (inst == null)
+                var scrollViewer = _PivotRow.ParentTable.ScrollViewer;
+                if (scrollViewer == null)
                     return;
                 var result = 0d;
                 var halfRowHeight = _PivotRow.StackingHeight / 2;
@@ -3062,11 +3062,11 @@ namespace DevComponents.WPF.Controls
                 // viewer's units. For example, 8 pixels × (10 items / 200 pixels) = 0.4 of an
                 // item.
                 if (_PivotRow.ParentTable.VerticalScrollUnitsAreLogical)
-                    result *= inst.ViewportHeight / viewportHeight;
+                    result *= scrollViewer.ViewportHeight / viewportHeight;
 
                 // Scrolling is scheduled 40 ms later, which slows auto-scroll to mouse-move
                 // frequency.
-                _PivotRow.Dispatcher.ScheduleInvoke(TimeSpan.FromMilliseconds(40), new Action<double>(inst.ScrollToVerticalOffset), inst.VerticalOffset + result);
+                _PivotRow.Dispatcher.ScheduleInvoke(TimeSpan.FromMilliseconds(40), new Action<double>(scrollViewer.ScrollToVerticalOffset), scrollViewer.VerticalOffset + result);
             }
         }
 
