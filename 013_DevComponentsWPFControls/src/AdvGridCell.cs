@@ -501,7 +501,7 @@ namespace DevComponents.WPF.Controls
                 IsFirstVisibleColumnRealized = true;
                 var columnIndex = -1;
                 var realizedCount = 0;
-                var colideRealized = 0;
+                var collapsedRealized = 0;
                 foreach (var column in panel.ParentRow.CellDefinitions.PinOrderedColumns)
                 {
                     columnIndex++;
@@ -517,14 +517,14 @@ namespace DevComponents.WPF.Controls
                         // realized cells are subtracted, so if every earlier realized cell is
                         // collapsed, the first visible column is treated as not realized. The
                         // grouping indent in AdvGridCellPanel depends on this flag.
-                        if (realizedCount - colideRealized <= 0)
+                        if (realizedCount - collapsedRealized <= 0)
                             IsFirstVisibleColumnRealized = false;
                     }
                     else
                     {
                         realizedCount += 1;
                         if (column.Visibility == Visibility.Collapsed)
-                            colideRealized++;
+                            collapsedRealized++;
                     }
 
                 }
