@@ -1477,9 +1477,9 @@ namespace DevComponents.WPF.Controls
                      _UpdatingFlag = 0;
                   }
 
-                  var mcollectionChanged = _Columns.ColumnSortChanged;
-                  if (mcollectionChanged != null)
-                     mcollectionChanged(s, e);
+                  var handler = _Columns.ColumnSortChanged;
+                  if (handler != null)
+                     handler(s, e);
                };
 
                return _SortDescriptions;
