@@ -140,7 +140,7 @@ namespace DevComponents.WPF.Controls
         public static readonly DependencyProperty ActiveColorProperty =
             DependencyProperty.Register("ActiveColor", typeof(Color), typeof(BrushControl),
                 new PropertyMetadata(Colors.Black,
-                    (s1, e1) => ((BrushControl)s1).HandleActiveColorChanged((Color)e1.OldValue, (Color)e1.NewValue)));
+                    (s, e) => ((BrushControl)s).HandleActiveColorChanged((Color)e.OldValue, (Color)e.NewValue)));
 
         /// <summary>
         /// Gets or sets the color selected by the internal ColorControl.
@@ -165,7 +165,7 @@ namespace DevComponents.WPF.Controls
         public static readonly DependencyProperty BrushProperty =
             DependencyProperty.Register("Brush", typeof(Brush), typeof(BrushControl),
                 new PropertyMetadata(null,
-                    (s2, e2) => ((BrushControl)s2).HandleBrushChanged((Brush)e2.OldValue, (Brush)e2.NewValue)));
+                    (s, e) => ((BrushControl)s).HandleBrushChanged((Brush)e.OldValue, (Brush)e.NewValue)));
 
         /// <summary>
         /// Gets or sets the brush being modified.
@@ -230,7 +230,7 @@ namespace DevComponents.WPF.Controls
         private static readonly DependencyProperty ModeProperty =
             DependencyProperty.Register("Mode", typeof(ControlMode), typeof(BrushControl),
                 new PropertyMetadata(ControlMode.Unset,
-                    (s3, e3) => ((BrushControl)s3).HandleModeChanged((ControlMode)e3.OldValue, (ControlMode)e3.NewValue)));
+                    (s, e) => ((BrushControl)s).HandleModeChanged((ControlMode)e.OldValue, (ControlMode)e.NewValue)));
 
         /// <summary>
         /// Gets or sets which control mode the brush control is currently operating under.
@@ -251,10 +251,10 @@ namespace DevComponents.WPF.Controls
         internal static readonly DependencyProperty GradientStopOffsetProperty =
             DependencyProperty.RegisterAttached("GradientStopOffset", typeof(double), typeof(BrushControl),
                 new PropertyMetadata(0d,
-                    (s4, e4) =>
+                    (s, e) =>
                     {
-                        double newValue = (double)e4.NewValue;
-                        FrameworkElement d = (FrameworkElement)s4;
+                        double newValue = (double)e.NewValue;
+                        FrameworkElement d = (FrameworkElement)s;
 
                         // DesiredSize is used below, so the element is measured first if it has
                         // not been measured yet. An unconstrained size gives its natural width.
