@@ -212,27 +212,27 @@ namespace DevComponents.WPF.Controls
         private void MoveDataWithinTree(ItemsCollection destinationItems, int beginingDestinationIndex, IList<object> data)
         {
             AdvTree sourceTree = (AdvTree)ActiveDragHandler.DragSource;
-            // index1 tracks where items already in the collection are moved to. index2 tracks
+            // moveIndex tracks where items already in the collection are moved to. insertIndex tracks
             // where items from other parents are inserted. Both advance only when a moved item
             // came from below the target, so the dropped items stay in their original order.
-            int index1 = beginingDestinationIndex, index2 = beginingDestinationIndex;
+            int moveIndex = beginingDestinationIndex, insertIndex = beginingDestinationIndex;
 
             foreach (object dataItem in data)
             {
                 int currentIndex = destinationItems.IndexOf(dataItem);
                 if (currentIndex >= 0)
                 {
-                    destinationItems.Move(dataItem, index1);
-                    if (currentIndex > index1)
+                    destinationItems.Move(dataItem, moveIndex);
+                    if (currentIndex > moveIndex)
                     {
-                        index1++;
-                        index2++;
+                        moveIndex++;
+                        insertIndex++;
                     }
                 }
                 else
                 {
                     ((AdvTabularControl)sourceTree).Remove(dataItem);
-                    destinationItems.Insert(index2++, dataItem);
+                    destinationItems.Insert(insertIndex++, dataItem);
                 }
             }
         }
