@@ -33,7 +33,7 @@ namespace DevComponents.WPF.Controls
             private set
             {
                 // The old value is kept so GroupedColumnChanged receives both old and new columns.
-                var oldVale = _GroupedColumn;
+                var oldValue = _GroupedColumn;
                 // Nothing else is raised when the column is unchanged.
                 if (!SetPropertyValue(value, ref _GroupedColumn, "GroupedColumn"))
                 {
@@ -43,7 +43,7 @@ namespace DevComponents.WPF.Controls
                 var handler = GroupedColumnChanged;
                 if (handler != null)
                 {
-                    handler(this, new PropertyValueChangedEventArgs<ColumnDefinition>(oldVale, value));
+                    handler(this, new PropertyValueChangedEventArgs<ColumnDefinition>(oldValue, value));
                 }
                 // GroupedColumnHeader and DisplayName derive from GroupedColumn and need their own
                 // notification.
