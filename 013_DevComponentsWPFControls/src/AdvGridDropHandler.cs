@@ -15,9 +15,8 @@ namespace DevComponents.WPF.Controls
         {
             get
             {
-                // The DropTarget is cast through object, so the cast throws if the handler is
-                // attached to anything other than an AdvGrid.
-                return (AdvGrid)(object)DropTarget;
+                // The cast throws if the handler is attached to anything other than an AdvGrid.
+                return (AdvGrid)DropTarget;
             }
         }
 

@@ -92,7 +92,7 @@ namespace DevComponents.WPF.Controls
         {
             // Only the source property's name becomes the path, so an attached property is
             // resolved by its plain name.
-            return Bind(target, targetProperty, (object)source, sourceProperty.Name, mode, converter, converterParameter, updateSourceTrigger,
+            return Bind(target, targetProperty, source, sourceProperty.Name, mode, converter, converterParameter, updateSourceTrigger,
                         validatesOnDataErrors, validatesOnExceptions, notifyOnValidationError, validationRules);
         }
 
