@@ -789,12 +789,12 @@ namespace DevComponents.WPF.Controls
 
       private AdvTreeNode FindContainerForItemInternal(object item, bool create, bool ensureConnected, bool? searchCollapsed)
       {
-         AdvTreeNode found = FindContainerForItem_BreathFirst(item, create, searchCollapsed ?? false);
+         AdvTreeNode found = FindContainerForItem_BreadthFirst(item, create, searchCollapsed ?? false);
          // At first try we only search only through expanded nodes, there is a chance that item may not have been expanded yet, we respect
          // the use of intent in searchCollapsed option but we do have second change to find it if they don't.
          if (found == null && !searchCollapsed.HasValue)
          {
-            found = FindContainerForItem_BreathFirst(item, create, true);
+            found = FindContainerForItem_BreadthFirst(item, create, true);
          }
 
          if (found != null && create && ensureConnected)
@@ -846,7 +846,7 @@ namespace DevComponents.WPF.Controls
 
          return found;
       }
-      private AdvTreeNode FindContainerForItem_BreathFirst(object itemToFind, bool createTempNodes, bool searchCollapsed)
+      private AdvTreeNode FindContainerForItem_BreadthFirst(object itemToFind, bool createTempNodes, bool searchCollapsed)
       {
          ItemContainerManager manager = this;
          Queue<AdvTreeNode> queue = new Queue<AdvTreeNode>();

@@ -454,7 +454,7 @@ namespace DevComponents.WPF.Controls
                     // An in-window adorner is only possible when the target contains the drag
                     // source. Any other window or popup switches the drag to the full-screen
                     // adorner window.
-                    if (IsWindowOpPopupAncestorOfDragSource(target))
+                    if (IsWindowOrPopupAncestorOfDragSource(target))
                     {
                         _CurrentDragHandler.ShowAdorner(e);
                     }
@@ -463,7 +463,7 @@ namespace DevComponents.WPF.Controls
                 }
             }
 
-            private static bool IsWindowOpPopupAncestorOfDragSource(FrameworkElement windowOrPopup)
+            private static bool IsWindowOrPopupAncestorOfDragSource(FrameworkElement windowOrPopup)
             {
                 if (windowOrPopup is Window)
                     return windowOrPopup.IsAncestorOf(_CurrentDragHandler.DragSource);
