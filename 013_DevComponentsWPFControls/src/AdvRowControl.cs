@@ -2721,7 +2721,7 @@ namespace DevComponents.WPF.Controls
 
         private void HandleEditorDialogWindowClosedForEditingItem(object sender, EventArgs e)
         {
-            var window = ((Window)sender);
+            var window = (Window)sender;
             window.Closed -= HandleEditorDialogWindowClosedForEditingItem;
 
             if (window.DialogResult == true)

@@ -85,7 +85,7 @@ namespace DevComponents.WPF.Controls
 
             // If the tree allows multiple selection and items are selected, return the entire set of selected items
             if (SourceNode.ParentTree.SelectionMode != System.Windows.Controls.SelectionMode.Single && SourceNode.ParentTree.SelectedItems.Count > 0)
-                return ((IEnumerable<object>)SourceNode.ParentTree.SelectedItems).ToList();
+                return SourceNode.ParentTree.SelectedItems.ToList();
 
             return SourceNode.Item;
         }

@@ -754,7 +754,7 @@ namespace DevComponents.WPF.Controls
             // Only run more than once if we have an error and need to check if we can clear it
             if (HasError)
             {
-                HasError = ((IEnumerable<DataFormField>)GetFields(true)).Any(f => f.HasError);
+                HasError = GetFields(true).Any(f => f.HasError);
             }
         }
 
