@@ -234,8 +234,8 @@ namespace DevComponents.WPF.Controls
     {
       TimeOfDaySpinner.ValueChangedEvent = EventManager.RegisterRoutedEvent("ValueChanged", RoutingStrategy.Bubble, typeof (RoutedEventHandler), typeof (TimeOfDaySpinner));
       // The default AmPm is the AM designator of the culture current when the type is first used.
-      TimeOfDaySpinner.AmPmProperty = DependencyProperty.Register("AmPm", typeof (string), typeof (TimeOfDaySpinner), (PropertyMetadata) new UIPropertyMetadata((object) CultureInfo.CurrentUICulture.DateTimeFormat.AMDesignator));
-      TimeOfDaySpinner.ButtonVisibilityProperty = DependencyProperty.Register("ButtonVisibility", typeof (Visibility), typeof (TimeOfDaySpinner), new PropertyMetadata((object) Visibility.Visible));
+      TimeOfDaySpinner.AmPmProperty = DependencyProperty.Register("AmPm", typeof (string), typeof (TimeOfDaySpinner), new UIPropertyMetadata(CultureInfo.CurrentUICulture.DateTimeFormat.AMDesignator));
+      TimeOfDaySpinner.ButtonVisibilityProperty = DependencyProperty.Register("ButtonVisibility", typeof (Visibility), typeof (TimeOfDaySpinner), new PropertyMetadata(Visibility.Visible));
       // Coercion clamps Hours to 0..23 in 24-hour mode and 0..12 otherwise. It reads Is24Hour at
       // the time of the set only and is not re-run when Is24Hour changes.
       CoerceValueCallback valueCallback = (DependencyObject s, object v) =>
@@ -252,20 +252,20 @@ namespace DevComponents.WPF.Controls
             return 12;
           return hours;
         };
-      TimeOfDaySpinner.HoursProperty = DependencyProperty.Register("Hours", typeof (int), typeof (TimeOfDaySpinner), (PropertyMetadata) new UIPropertyMetadata((object) 0, (PropertyChangedCallback) null, valueCallback));
-      TimeOfDaySpinner.IsReadOnlyProperty = DependencyProperty.Register("IsReadOnly", typeof (bool), typeof (TimeOfDaySpinner), (PropertyMetadata) new UIPropertyMetadata((object) false));
-      TimeOfDaySpinner.Is24HourProperty = DependencyProperty.Register("Is24Hour", typeof (bool), typeof (TimeOfDaySpinner), (PropertyMetadata) new UIPropertyMetadata((object) false));
-      TimeOfDaySpinner.MinutesProperty = DependencyProperty.Register("Minutes", typeof (int), typeof (TimeOfDaySpinner), (PropertyMetadata) new UIPropertyMetadata((object) 0));
-      TimeOfDaySpinner.RepeatButtonStyleProperty = DependencyProperty.Register("RepeatButtonStyle", typeof (Style), typeof (TimeOfDaySpinner), (PropertyMetadata) new UIPropertyMetadata((PropertyChangedCallback) null));
-      TimeOfDaySpinner.SecondsProperty = DependencyProperty.Register("Seconds", typeof (int), typeof (TimeOfDaySpinner), (PropertyMetadata) new UIPropertyMetadata((object) 0));
-      TimeOfDaySpinner.ShowSecondsProperty = DependencyProperty.Register("ShowSeconds", typeof (bool), typeof (TimeOfDaySpinner), new PropertyMetadata((object) true));
+      TimeOfDaySpinner.HoursProperty = DependencyProperty.Register("Hours", typeof (int), typeof (TimeOfDaySpinner), new UIPropertyMetadata(0, null, valueCallback));
+      TimeOfDaySpinner.IsReadOnlyProperty = DependencyProperty.Register("IsReadOnly", typeof (bool), typeof (TimeOfDaySpinner), new UIPropertyMetadata(false));
+      TimeOfDaySpinner.Is24HourProperty = DependencyProperty.Register("Is24Hour", typeof (bool), typeof (TimeOfDaySpinner), new UIPropertyMetadata(false));
+      TimeOfDaySpinner.MinutesProperty = DependencyProperty.Register("Minutes", typeof (int), typeof (TimeOfDaySpinner), new UIPropertyMetadata(0));
+      TimeOfDaySpinner.RepeatButtonStyleProperty = DependencyProperty.Register("RepeatButtonStyle", typeof (Style), typeof (TimeOfDaySpinner), new UIPropertyMetadata((PropertyChangedCallback) null));
+      TimeOfDaySpinner.SecondsProperty = DependencyProperty.Register("Seconds", typeof (int), typeof (TimeOfDaySpinner), new UIPropertyMetadata(0));
+      TimeOfDaySpinner.ShowSecondsProperty = DependencyProperty.Register("ShowSeconds", typeof (bool), typeof (TimeOfDaySpinner), new PropertyMetadata(true));
       object defaultValue = null;
       // The metadata callback runs HandleValueChanged on every Value change, and OnPropertyChanged
       // calls it again for the same change. ValueChanged can therefore be raised more than once
       // per change.
       PropertyChangedCallback propertyChangedCallback = (DependencyObject s, DependencyPropertyChangedEventArgs e) => ((TimeOfDaySpinner) s).HandleValueChanged(e.OldValue, e.NewValue);
-      TimeOfDaySpinner.ValueProperty = DependencyProperty.Register("Value", typeof (object), typeof (TimeOfDaySpinner), (PropertyMetadata) new UIPropertyMetadata(defaultValue, propertyChangedCallback));
-      FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof (TimeOfDaySpinner), (PropertyMetadata) new FrameworkPropertyMetadata((object) typeof (TimeOfDaySpinner)));
+      TimeOfDaySpinner.ValueProperty = DependencyProperty.Register("Value", typeof (object), typeof (TimeOfDaySpinner), new UIPropertyMetadata(defaultValue, propertyChangedCallback));
+      FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof (TimeOfDaySpinner), new FrameworkPropertyMetadata(typeof (TimeOfDaySpinner)));
     }
 
     /// <summary>
