@@ -259,12 +259,11 @@ namespace DevComponents.WPF.Controls
       TimeOfDaySpinner.RepeatButtonStyleProperty = DependencyProperty.Register("RepeatButtonStyle", typeof (Style), typeof (TimeOfDaySpinner), new UIPropertyMetadata((PropertyChangedCallback) null));
       TimeOfDaySpinner.SecondsProperty = DependencyProperty.Register("Seconds", typeof (int), typeof (TimeOfDaySpinner), new UIPropertyMetadata(0));
       TimeOfDaySpinner.ShowSecondsProperty = DependencyProperty.Register("ShowSeconds", typeof (bool), typeof (TimeOfDaySpinner), new PropertyMetadata(true));
-      object defaultValue = null;
       // The metadata callback runs HandleValueChanged on every Value change, and OnPropertyChanged
       // calls it again for the same change. ValueChanged can therefore be raised more than once
       // per change.
       PropertyChangedCallback propertyChangedCallback = (DependencyObject s, DependencyPropertyChangedEventArgs e) => ((TimeOfDaySpinner) s).HandleValueChanged(e.OldValue, e.NewValue);
-      TimeOfDaySpinner.ValueProperty = DependencyProperty.Register("Value", typeof (object), typeof (TimeOfDaySpinner), new UIPropertyMetadata(defaultValue, propertyChangedCallback));
+      TimeOfDaySpinner.ValueProperty = DependencyProperty.Register("Value", typeof (object), typeof (TimeOfDaySpinner), new UIPropertyMetadata(null, propertyChangedCallback));
       FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof (TimeOfDaySpinner), new FrameworkPropertyMetadata(typeof (TimeOfDaySpinner)));
     }
 
