@@ -33,8 +33,8 @@ namespace DevComponents.WPF.Controls
 
             HslColor hslColor = HslColor.FromRgb(color);
 
-            this.CanvasToolTip = string.Format("Hue: {0:N0}  Sat: {1:N2}", (object)hslColor.H, (object)hslColor.S);
-            this.SliderToolTip = string.Format("Lum: {0:N2}", (object)hslColor.L);
+            this.CanvasToolTip = string.Format("Hue: {0:N0}  Sat: {1:N2}", hslColor.H, hslColor.S);
+            this.SliderToolTip = string.Format("Lum: {0:N2}", hslColor.L);
         }
 
         public override Color GetColor(Point position, double sliderValue)

@@ -36,8 +36,8 @@ namespace DevComponents.WPF.Controls
 
             HsvColor hsvColor = HsvColor.FromRgb(color);
 
-            this.CanvasToolTip = string.Format("Hue: {0:N0}  S: {1:N2}", (object)hsvColor.H, (object)hsvColor.S);
-            this.SliderToolTip = string.Format("V: {0:N2}", (object)hsvColor.V);
+            this.CanvasToolTip = string.Format("Hue: {0:N0}  S: {1:N2}", hsvColor.H, hsvColor.S);
+            this.SliderToolTip = string.Format("V: {0:N2}", hsvColor.V);
         }
 
         public override Color GetColor(Point position, double sliderValue)
