@@ -175,18 +175,18 @@ namespace DevComponents.WPF.Controls
                 // Star-sized columns with the same pin share the change in proportion to their
                 // star values. For example, a change of 30 over stars 1 and 2 adds 10 and 20
                 // pixels.
-                var disableFillToBounds = AdjacentPinnedColumn.ParentCollection.PinOrderedColumns;
+                var pinOrderedColumns = AdjacentPinnedColumn.ParentCollection.PinOrderedColumns;
                 //do an adornment change per each column will raise big performance issues when there
                 //are many columns. do it manually.
                 var availabeCols =
-                    disableFillToBounds.Where(c => (c.Pin == Pin && (c.Width.IsStar && c.Visibility == Visibility.Visible) && c.AllowColumnResize)).ToArray
+                    pinOrderedColumns.Where(c => (c.Pin == Pin && (c.Width.IsStar && c.Visibility == Visibility.Visible) && c.AllowColumnResize)).ToArray
                         ();
                 var sumW = availabeCols.Sum(c => c.Width.Value);
                 foreach (var c in availabeCols)
                 {
-                    double cc = change * (c.Width.Value / sumW);
+                    double columnChange = change * (c.Width.Value / sumW);
                     // Widths never go below zero.
-                    c.UserSetPixelWidth(Math.Max(0, c.PixelWidth + cc));
+                    c.UserSetPixelWidth(Math.Max(0, c.PixelWidth + columnChange));
                 }
             }
             else
