@@ -192,8 +192,7 @@ namespace DevComponents.WPF.Controls
             else
             {
                 // A fixed-size column takes the whole change, clamped at zero.
-                double width1 = Math.Max(0, AdjacentPinnedColumn.PixelWidth + change);
-                AdjacentPinnedColumn.UserSetPixelWidth(width1);
+                AdjacentPinnedColumn.UserSetPixelWidth(Math.Max(0, AdjacentPinnedColumn.PixelWidth + change));
             }
 
             
