@@ -44,11 +44,11 @@ namespace DevComponents.WPF.Controls
 			// The figure starts at top centre (radius, 0), so the circle fills a
 			// Diameter-by-Diameter box from the origin.
 			var radius = Diameter / 2;
-			var z = new PathFigure { StartPoint = new Point(radius, 0) };
+			var figure = new PathFigure { StartPoint = new Point(radius, 0) };
 			// The end point is 0.001 short of the start because an arc whose end equals its start
 			// draws nothing; the large clockwise arc closes the full circle.
-			z.Segments.Add(new ArcSegment { Point = new Point(radius - 0.001, 0), Size = new Size(radius, radius), SweepDirection = SweepDirection.Clockwise, IsLargeArc = true });
-			return new PathGeometry { Figures = new PathFigureCollection { z } };
+			figure.Segments.Add(new ArcSegment { Point = new Point(radius - 0.001, 0), Size = new Size(radius, radius), SweepDirection = SweepDirection.Clockwise, IsLargeArc = true });
+			return new PathGeometry { Figures = new PathFigureCollection { figure } };
 		}
 	}
 }
