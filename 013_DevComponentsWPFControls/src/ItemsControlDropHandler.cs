@@ -285,9 +285,9 @@ namespace DevComponents.WPF.Controls
             // 300 ms at maxDistance. Example: distance 8 with max 16 gives 150 ms. The result is
             // floored at 25 ms, so scrolling is fastest near the edge. maxDistance of 0 yields
             // NaN.
-            double so = 300.0 * (1.0 - ((maxDistance - distanceFromEdge) / maxDistance));
+            double interval = 300.0 * (1.0 - ((maxDistance - distanceFromEdge) / maxDistance));
 
-            return (int)Math.Max(so, 25.0);
+            return (int)Math.Max(interval, 25.0);
         }
 
         /// <inheritdoc/>
