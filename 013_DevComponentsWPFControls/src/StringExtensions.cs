@@ -115,9 +115,9 @@ namespace DevComponents.WPF.Controls
         public static T ToNumber<T>(this string str, string format = null)
         {
             // convert to base from nullable data types like double?, int?, etc.
-            var nam = ToNumber(str, typeof (T), format);
+            var number = ToNumber(str, typeof (T), format);
             // A failed parse returns null, so this unboxing cast throws for non-nullable T.
-            return (T) nam;
+            return (T) number;
         }
 
         public static object ToNumber(this string str, Type numberType, string format = null)
