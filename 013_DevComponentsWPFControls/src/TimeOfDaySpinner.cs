@@ -295,17 +295,17 @@ namespace DevComponents.WPF.Controls
     public override void OnApplyTemplate()
     {
       base.OnApplyTemplate();
-      RepeatButton templateChild1 = this.GetTemplateChild("UpButton") as RepeatButton;
-      RepeatButton templateChild2 = this.GetTemplateChild("DownButton") as RepeatButton;
-      if (templateChild1 != null)
+      RepeatButton upButton = this.GetTemplateChild("UpButton") as RepeatButton;
+      RepeatButton downButton = this.GetTemplateChild("DownButton") as RepeatButton;
+      if (upButton != null)
       {
-        templateChild1.Command = (ICommand) new RelayCommand(new Action<object>(this.IncrementFocused), new Predicate<object>(this.CanIncrementFocused), (object) null);
-        templateChild1.PreviewMouseDoubleClick += new MouseButtonEventHandler(TimeOfDaySpinner.HandleButtonDoubleClick);
+        upButton.Command = (ICommand) new RelayCommand(new Action<object>(this.IncrementFocused), new Predicate<object>(this.CanIncrementFocused), (object) null);
+        upButton.PreviewMouseDoubleClick += new MouseButtonEventHandler(TimeOfDaySpinner.HandleButtonDoubleClick);
       }
-      if (templateChild2 != null)
+      if (downButton != null)
       {
-        templateChild2.Command = (ICommand) new RelayCommand(new Action<object>(this.DecrementFocused), new Predicate<object>(this.CanDecrementFocused), (object) null);
-        templateChild2.PreviewMouseDoubleClick += new MouseButtonEventHandler(TimeOfDaySpinner.HandleButtonDoubleClick);
+        downButton.Command = (ICommand) new RelayCommand(new Action<object>(this.DecrementFocused), new Predicate<object>(this.CanDecrementFocused), (object) null);
+        downButton.PreviewMouseDoubleClick += new MouseButtonEventHandler(TimeOfDaySpinner.HandleButtonDoubleClick);
       }
       this.AddHandler(TextBoxBase.TextChangedEvent, (Delegate) new TextChangedEventHandler(this.HandleTextChanged));
       this.AddHandler(UIElement.PreviewKeyDownEvent, (Delegate) new KeyEventHandler(this.HandlePreviewKeyDown));
@@ -313,15 +313,15 @@ namespace DevComponents.WPF.Controls
       // so all fields stay the same size as their text changes.
       this.Loaded += (RoutedEventHandler) ((s, e) =>
       {
-        FrameworkElement frameworkElement1 = this.GetTemplateChild("Minutes") as FrameworkElement;
-        if (frameworkElement1 != null && frameworkElement1.ActualWidth > 0.0)
-          frameworkElement1.Width = frameworkElement1.ActualWidth;
-        FrameworkElement frameworkElement2 = this.GetTemplateChild("Seconds") as FrameworkElement;
-        if (frameworkElement2 != null)
-          frameworkElement2.Width = frameworkElement1.Width;
-        FrameworkElement frameworkElement3 = this.GetTemplateChild("Hours") as FrameworkElement;
-        if (frameworkElement3 != null)
-          frameworkElement3.Width = frameworkElement1.Width;
+        FrameworkElement minutesElement = this.GetTemplateChild("Minutes") as FrameworkElement;
+        if (minutesElement != null && minutesElement.ActualWidth > 0.0)
+          minutesElement.Width = minutesElement.ActualWidth;
+        FrameworkElement secondsElement = this.GetTemplateChild("Seconds") as FrameworkElement;
+        if (secondsElement != null)
+          secondsElement.Width = minutesElement.Width;
+        FrameworkElement hoursElement = this.GetTemplateChild("Hours") as FrameworkElement;
+        if (hoursElement != null)
+          hoursElement.Width = minutesElement.Width;
       });
     }
 
