@@ -299,19 +299,19 @@ namespace DevComponents.WPF.Controls
       RepeatButton downButton = this.GetTemplateChild("DownButton") as RepeatButton;
       if (upButton != null)
       {
-        upButton.Command = (ICommand) new RelayCommand(new Action<object>(this.IncrementFocused), new Predicate<object>(this.CanIncrementFocused), (object) null);
+        upButton.Command = new RelayCommand(new Action<object>(this.IncrementFocused), new Predicate<object>(this.CanIncrementFocused), null);
         upButton.PreviewMouseDoubleClick += new MouseButtonEventHandler(TimeOfDaySpinner.HandleButtonDoubleClick);
       }
       if (downButton != null)
       {
-        downButton.Command = (ICommand) new RelayCommand(new Action<object>(this.DecrementFocused), new Predicate<object>(this.CanDecrementFocused), (object) null);
+        downButton.Command = new RelayCommand(new Action<object>(this.DecrementFocused), new Predicate<object>(this.CanDecrementFocused), null);
         downButton.PreviewMouseDoubleClick += new MouseButtonEventHandler(TimeOfDaySpinner.HandleButtonDoubleClick);
       }
-      this.AddHandler(TextBoxBase.TextChangedEvent, (Delegate) new TextChangedEventHandler(this.HandleTextChanged));
-      this.AddHandler(UIElement.PreviewKeyDownEvent, (Delegate) new KeyEventHandler(this.HandlePreviewKeyDown));
+      this.AddHandler(TextBoxBase.TextChangedEvent, new TextChangedEventHandler(this.HandleTextChanged));
+      this.AddHandler(UIElement.PreviewKeyDownEvent, new KeyEventHandler(this.HandlePreviewKeyDown));
       // After layout, the Seconds and Hours boxes are given the measured width of the Minutes box,
       // so all fields stay the same size as their text changes.
-      this.Loaded += (RoutedEventHandler) ((s, e) =>
+      this.Loaded += (s, e) =>
       {
         FrameworkElement minutesElement = this.GetTemplateChild("Minutes") as FrameworkElement;
         if (minutesElement != null && minutesElement.ActualWidth > 0.0)
@@ -322,7 +322,7 @@ namespace DevComponents.WPF.Controls
         FrameworkElement hoursElement = this.GetTemplateChild("Hours") as FrameworkElement;
         if (hoursElement != null)
           hoursElement.Width = minutesElement.Width;
-      });
+      };
     }
 
     /// <summary>
@@ -435,7 +435,7 @@ namespace DevComponents.WPF.Controls
         switch (textBox.Name)
         {
           case "Hours":
-            if (!text.IsNumber(true, (string) null))
+            if (!text.IsNumber(true, null))
             {
               this.UndoTextBoxChange(textBox, false);
               break;
@@ -447,7 +447,7 @@ namespace DevComponents.WPF.Controls
               this.UndoTextBoxChange(textBox, true);
               break;
             }
-            int typedHours = text.ToNumber<int>((string) null);
+            int typedHours = text.ToNumber<int>(null);
             if (this.Is24Hour)
             {
               if (typedHours > 23)
@@ -464,7 +464,7 @@ namespace DevComponents.WPF.Controls
             }
             break;
           case "Minutes":
-            if (!text.IsNumber(true, (string) null))
+            if (!text.IsNumber(true, null))
             {
               this.UndoTextBoxChange(textBox, false);
               break;
@@ -474,12 +474,12 @@ namespace DevComponents.WPF.Controls
               this.UndoTextBoxChange(textBox, true);
               break;
             }
-            int typedMinutes = text.ToNumber<int>((string) null);
+            int typedMinutes = text.ToNumber<int>(null);
             if (typedMinutes > 59)
               this.UndoTextBoxChange(textBox, false);
             break;
           case "Seconds":
-            if (!text.IsNumber(true, (string) null))
+            if (!text.IsNumber(true, null))
             {
               this.UndoTextBoxChange(textBox, false);
               break;
@@ -489,7 +489,7 @@ namespace DevComponents.WPF.Controls
               this.UndoTextBoxChange(textBox, true);
               break;
             }
-            int typedSeconds = text.ToNumber<int>((string) null);
+            int typedSeconds = text.ToNumber<int>(null);
             if (typedSeconds > 59)
             {
               this.UndoTextBoxChange(textBox, false);
@@ -690,7 +690,7 @@ namespace DevComponents.WPF.Controls
     {
       e.Handled = true;
       RepeatButton repeatButton = (RepeatButton) sender;
-      VisualStateManager.GoToState((FrameworkElement) repeatButton, "MouseDown", true);
+      VisualStateManager.GoToState(repeatButton, "MouseDown", true);
       ICommand command = repeatButton.Command;
       if (!command.CanExecute(repeatButton.CommandParameter))
         return;
@@ -718,7 +718,7 @@ namespace DevComponents.WPF.Controls
             return TimeOfDaySpinner.AmPmProperty;
         }
       }
-      return (DependencyProperty) null;
+      return null;
     }
   }
 }
