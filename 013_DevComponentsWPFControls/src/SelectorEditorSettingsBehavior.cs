@@ -17,7 +17,7 @@ namespace DevComponents.WPF.Controls
         }
         
         // Using a DependencyProperty as the backing store for PossibleValuesBinding.  This enables animation, styling, binding, etc…
-        public static readonly DependencyProperty PossibleValuesBindingProperty = DependencyProperty.RegisterAttached("PossibleValuesBinding", typeof(object), typeof(SelectorEditorSettingsBehavior), new UIPropertyMetadata((object)null, (s, e) =>
+        public static readonly DependencyProperty PossibleValuesBindingProperty = DependencyProperty.RegisterAttached("PossibleValuesBinding", typeof(object), typeof(SelectorEditorSettingsBehavior), new UIPropertyMetadata(null, (s, e) =>
         {
             var binding = e.NewValue as Binding;
             if (binding == null) return;
