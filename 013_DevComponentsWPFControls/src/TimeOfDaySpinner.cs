@@ -65,11 +65,11 @@ namespace DevComponents.WPF.Controls
     {
       add
       {
-        this.AddHandler(TimeOfDaySpinner.ValueChangedEvent, (Delegate) value);
+        this.AddHandler(TimeOfDaySpinner.ValueChangedEvent, value);
       }
       remove
       {
-        this.RemoveHandler(TimeOfDaySpinner.ValueChangedEvent, (Delegate) value);
+        this.RemoveHandler(TimeOfDaySpinner.ValueChangedEvent, value);
       }
     }
 
