@@ -169,18 +169,18 @@ public class StretchingStackPanel : StackPanel
 
             foreach (var child in children)
             {
-                double numberable = child.DesiredSize.Width;
+                double childWidth = child.DesiredSize.Width;
                 if (child.DesiredSize.Width < idealWidth && CanResetWidth(child))
                 {
                     // This uses the same rule as measure, so a stretched child gets the ideal
                     // width. Others keep their desired width even if they overflow.
-                    numberable = Math.Max(child.DesiredSize.Width, Math.Min(idealWidth, remainingSize));
+                    childWidth = Math.Max(child.DesiredSize.Width, Math.Min(idealWidth, remainingSize));
                 }
 
-                childSize.Width = numberable;
+                childSize.Width = childWidth;
                 child.Arrange(childSize);
-                childSize.X += numberable;
-                remainingSize -= numberable;
+                childSize.X += childWidth;
+                remainingSize -= childWidth;
             }
 
             // The panel always reports the full final size when stretching, even if the children
@@ -210,16 +210,16 @@ public class StretchingStackPanel : StackPanel
 
             foreach(var child in children)
             {
-                double numberable = child.DesiredSize.Height;
+                double childHeight = child.DesiredSize.Height;
                 if (child.DesiredSize.Height < idealHeight && CanResetHeight(child))
                 {
-                    numberable = Math.Max(child.DesiredSize.Height, Math.Min(idealHeight, remainingSize));
+                    childHeight = Math.Max(child.DesiredSize.Height, Math.Min(idealHeight, remainingSize));
                 }
 
-                childSize.Height = numberable;
+                childSize.Height = childHeight;
                 child.Arrange(childSize);
-                childSize.Y += numberable;
-                remainingSize -= numberable;
+                childSize.Y += childHeight;
+                remainingSize -= childHeight;
             }
 
             return finalSize;
