@@ -700,8 +700,8 @@ namespace DevComponents.WPF.Controls
                 if (_TextBox.SelectionLength > 0)
                 {
                     // Replace whole selection
-                    string so = _TextBox.Text;
-                    string s = so.Remove(selectionStart, Math.Min(_TextBox.SelectionLength, so.Length - selectionStart));
+                    string originalText = _TextBox.Text;
+                    string s = originalText.Remove(selectionStart, Math.Min(_TextBox.SelectionLength, originalText.Length - selectionStart));
                     s = s.Insert(selectionStart, e.Text);
                     if (_MaskProvider.Set(s))
                         selectionStart++;
