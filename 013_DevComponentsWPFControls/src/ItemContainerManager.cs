@@ -683,8 +683,7 @@ namespace DevComponents.WPF.Controls
 
         internal bool ContainsContainer(FrameworkElement container)
         {
-            bool ret = Panel.Children.Contains(container);
-            return ret;
+            return Panel.Children.Contains(container);
         }
 
 

@@ -311,8 +311,7 @@ public class RatingControl : ItemsControl
         {
             // Mouse.DirectlyOver can be an element outside this control, or a content element such
             // as a Run, whose logical parent leads to the item.
-            RatingItem ri = VisualTreeExtensions.GetVisualParent<RatingItem>((DependencyObject) Mouse.DirectlyOver, null, true, false);
-            return ri;
+            return VisualTreeExtensions.GetVisualParent<RatingItem>((DependencyObject) Mouse.DirectlyOver, null, true, false);
         }
 
         private void HandleRatingItemSelected(object sender, System.EventArgs e)
