@@ -227,9 +227,9 @@ namespace DevComponents.WPF.Controls
 
       // Each item's IsSelected change drives Value, so the handler is attached per container and
       // detached in ClearContainerForItemOverride to avoid duplicate subscriptions.
-      var checkListItem = item as EnumPickerValue;
-      if (checkListItem != null)
-        checkListItem.PropertyChanged += HandleEnumItemValuePropertyChanged;
+      var enumPickerValue = item as EnumPickerValue;
+      if (enumPickerValue != null)
+        enumPickerValue.PropertyChanged += HandleEnumItemValuePropertyChanged;
     }
 
     /// <summary>
@@ -240,9 +240,9 @@ namespace DevComponents.WPF.Controls
     {
       base.ClearContainerForItemOverride(element, item);
 
-      var checkListItem = item as EnumPickerValue;
-      if (checkListItem != null)
-        checkListItem.PropertyChanged -= HandleEnumItemValuePropertyChanged;
+      var enumPickerValue = item as EnumPickerValue;
+      if (enumPickerValue != null)
+        enumPickerValue.PropertyChanged -= HandleEnumItemValuePropertyChanged;
     }
 
     /// <summary>
