@@ -132,7 +132,7 @@ namespace DevComponents.WPF.Controls {
         }
 
         public object DescriptionOverride {
-            get { return (object)this.GetValue(DescriptionOverrideProperty); }
+            get { return this.GetValue(DescriptionOverrideProperty); }
             set { this.SetValue(DescriptionOverrideProperty, value); }
         }
 

@@ -500,7 +500,7 @@ namespace DevComponents.WPF.Controls {
         /// indicates the editor's property value.
         /// </summary>
         public object Value {
-            get { return (object)GetValue(ValueProperty); }
+            get { return GetValue(ValueProperty); }
             set { SetCurrentValue(ValueProperty, value); }
         }
         #endregion

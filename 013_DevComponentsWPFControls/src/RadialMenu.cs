@@ -141,7 +141,7 @@ namespace DevComponents.WPF.Controls
             }
         }
 
-        public object CenterIcon { get { return (object)GetValue(CenterIconProperty); } set { this.SetCurrentValue(CenterIconProperty, value); } }
+        public object CenterIcon { get { return GetValue(CenterIconProperty); } set { this.SetCurrentValue(CenterIconProperty, value); } }
         public RadialMenuColorTheme ColorTheme { get { return (RadialMenuColorTheme)GetValue(ColorThemeProperty); } set { SetValue(ColorThemeProperty, value); } }
         public DataTemplate IconTemplate { get { return (DataTemplate)GetValue(IconTemplateProperty); } set { this.SetCurrentValue(IconTemplateProperty, value); } }
         public double InnerRadius { get { return (double)GetValue(InnerRadiusProperty); } set { SetValue(InnerRadiusProperty, value); } }

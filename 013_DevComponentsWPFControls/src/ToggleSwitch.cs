@@ -249,7 +249,7 @@ namespace DevComponents.WPF.Controls
         /// </remarks>
         public object Header
         {
-            get { return (object)GetValue(HeaderProperty); }
+            get { return GetValue(HeaderProperty); }
             set { SetValue(HeaderProperty, value); }
         }
 
@@ -392,7 +392,7 @@ namespace DevComponents.WPF.Controls
         /// </remarks>
         public object OffContent
         {
-            get { return (object)GetValue(OffContentProperty); }
+            get { return GetValue(OffContentProperty); }
             set { SetCurrentValue(OffContentProperty, value); }
         }
 
@@ -440,7 +440,7 @@ namespace DevComponents.WPF.Controls
         /// </remarks>
         public object OnContent
         {
-            get { return (object)GetValue(OnContentProperty); }
+            get { return GetValue(OnContentProperty); }
             set { SetCurrentValue(OnContentProperty, value); }
         }
 
