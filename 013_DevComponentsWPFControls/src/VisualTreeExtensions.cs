@@ -194,7 +194,7 @@ namespace DevComponents.WPF.Controls
 
             // The name is compared with the ordinal == on FullName, so the names of generic or
             // nested types must match exactly.
-            var o = includeSelf ? element : (DependencyObject)GetParent(element, false);
+            var o = includeSelf ? element : GetParent(element, false);
 
             while (null != o)
             {
