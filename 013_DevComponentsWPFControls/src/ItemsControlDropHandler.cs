@@ -609,7 +609,7 @@ namespace DevComponents.WPF.Controls
             // a hit test returns nothing.
             while (retElement == null && Math.Abs(off) < 20)
             {
-                var result = System.Windows.Media.VisualTreeHelper.HitTest((System.Windows.Media.Visual)DropTarget, probePoint);
+                var result = System.Windows.Media.VisualTreeHelper.HitTest(DropTarget, probePoint);
                 if (result == null)
                     break;
 

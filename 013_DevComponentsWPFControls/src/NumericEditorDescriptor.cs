@@ -23,7 +23,7 @@ namespace DevComponents.WPF.Controls
 			MaxValue = Double.MaxValue;
 			// KeyboardDelay runs 0 to 3, giving 250 to 1000 ms; KeyboardSpeed runs 0 to 31, so the
 			// interval runs from 1000/2.5 = 400 ms down to floor(1000/33.5) = 29 ms.
-			RepeatDelay = (Int32)SystemParameters.KeyboardDelay * 250 + 250;
+			RepeatDelay = SystemParameters.KeyboardDelay * 250 + 250;
 			RepeatInterval = (Int32)Math.Floor( 1000 / (SystemParameters.KeyboardSpeed + 2.5) );
 			EnableInCellEditing = true;
 			EnforceMinMax = true;

@@ -157,7 +157,7 @@ namespace DevComponents.WPF.Controls
 				return null;
 
 			if (source.RootVisual is Window)
-				return (Visual)source.RootVisual;
+				return source.RootVisual;
 			else
 				return source.RootVisual.GetVisualParent<Popup>(null, true, false);
 		}
