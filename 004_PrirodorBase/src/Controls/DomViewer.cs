@@ -76,7 +76,7 @@ namespace Prirodor.Base.Controls
 			// returned.
 			DomNode node = position != null
 				? Root.SearchByPosition(position.Position)
-				: ReasearchByXPath(Root, xpath);
+				: SearchByXPath(Root, xpath);
 			if (node == null)
 			{
 				mDialogHelper.ShowWarning(CommonResources.DialogText_NodeNotFound, CommonResources.Title_DomViewer);
@@ -144,7 +144,7 @@ namespace Prirodor.Base.Controls
 		}
 
 
-		private static DomNode ReasearchByXPath(DomNode node, string xpath)
+		private static DomNode SearchByXPath(DomNode node, string xpath)
 		{
 			if (node == null)
 				throw new ArgumentNullException("node");
@@ -156,7 +156,7 @@ namespace Prirodor.Base.Controls
 
 			foreach (DomNode child in node.Children)
 			{
-				DomNode result = ReasearchByXPath(child, xpath);
+				DomNode result = SearchByXPath(child, xpath);
 				if (result != null)
 					return result;
 			}
