@@ -45,7 +45,7 @@ namespace Prirodor.Base.Controls
 			// Adds the editor's search panel, which only covers text shown in the editor, not the
 			// plain text box.
 			ICSharpCode.AvalonEdit.Search.SearchPanel.Install(_textEditor);
-			_textEditor.ContextMenuOpening += _control_ContextMenuOpening;
+			_textEditor.ContextMenuOpening += _textEditor_ContextMenuOpening;
 			Loaded += SourceCodeViewer_Loaded;
 			// Keeps ShowLineNumbers in step with the application option. The passed true flag is
 			// part of that registration.
@@ -311,7 +311,7 @@ namespace Prirodor.Base.Controls
 			_appHub.ShowNotification(CommonResources.Notification_CodeCopiedToClipboard);
 		}
 
-		void _control_ContextMenuOpening(object sender, ContextMenuEventArgs e)
+		void _textEditor_ContextMenuOpening(object sender, ContextMenuEventArgs e)
 		{
 			// Copy needs a selection in the editor; selections in the plain text box are not
 			// copied.
