@@ -462,7 +462,7 @@ namespace Prirodor.Base.Controls
                 _NotifyPropertiesChanged();
             }
 
-            _OnCheckBoxCheckedState_ChangedRecursive(item);
+            _UpdateParentCheckBoxStates(item);
 
             //
             // Set state of the select all indicator.
@@ -474,7 +474,7 @@ namespace Prirodor.Base.Controls
         /// Updates the check box state of the specified parent item
         /// from the states of its direct children.
         /// </summary>
-        private void _OnCheckBoxCheckedState_Changed([NotNull] ExportProperty item)
+        private void _UpdateCheckBoxStateFromChildren([NotNull] ExportProperty item)
         {
             var checkBox = _itemToCheckBoxLookup[item];
             var checkedChildrenCount = Properties.Count(i => ReferenceEquals(i.Parent, item));
@@ -515,18 +515,18 @@ namespace Prirodor.Base.Controls
                 _NotifyPropertiesChanged();
             }
 
-            _OnCheckBoxCheckedState_ChangedRecursive(item);
+            _UpdateParentCheckBoxStates(item);
         }
 
         /// <summary>
         /// Updates UI (check boxes state).
         /// </summary>
         /// <param name="item"></param>
-        private void _OnCheckBoxCheckedState_ChangedRecursive([NotNull] ExportProperty item)
+        private void _UpdateParentCheckBoxStates([NotNull] ExportProperty item)
         {
             if (item.Parent != null)
             {
-                _OnCheckBoxCheckedState_Changed(item.Parent);
+                _UpdateCheckBoxStateFromChildren(item.Parent);
             }
         }
 
