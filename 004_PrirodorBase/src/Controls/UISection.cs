@@ -249,10 +249,10 @@ namespace Prirodor.Base.Controls
         }
         private void OnThumbDoubleClick(object sender, MouseButtonEventArgs e)
         {
-            double add = _contentRowDefinition.ActualHeight - MinScrollContentHeight;
+            double excessHeight = _contentRowDefinition.ActualHeight - MinScrollContentHeight;
             // Short distances are snapped directly instead of animated, since an animation under
             // 20 milliseconds would not be visible.
-            if (add < 20)
+            if (excessHeight < 20)
             {
                 ScrollContentHeight = MinScrollContentHeight;
             }
@@ -263,7 +263,7 @@ namespace Prirodor.Base.Controls
                 _collapseAnimation.To = MinScrollContentHeight;
                 // The duration scales with the distance to shrink, one millisecond per pixel:
                 // shrinking from 260 to a minimum of 60 takes 0.2 seconds.
-                _collapseAnimation.Duration = TimeSpan.FromSeconds(add * 0.001);
+                _collapseAnimation.Duration = TimeSpan.FromSeconds(excessHeight * 0.001);
                 // FillBehavior.Stop releases the property once the animation ends, so the
                 // completion handler's local value takes over; with HoldEnd the animated value
                 // would keep masking any later set of ScrollContentHeight.
