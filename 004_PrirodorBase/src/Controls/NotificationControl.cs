@@ -70,7 +70,7 @@ namespace Prirodor.Base.Controls
         static NotificationControl()
         {
             IsShowingChangedEvent = EventManager.RegisterRoutedEvent("IsShowingChanged", RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(NotificationControl));
-            GlowColorProperty = DependencyProperty.Register(nameof(GlowColor), typeof(ToastNotificationGlowColor), typeof(NotificationControl), new PropertyMetadata(ToastNotificationGlowColor.Default, (s, e) => ((NotificationControl)s).BorderBrushChanged((ToastNotificationGlowColor)e.NewValue)));
+            GlowColorProperty = DependencyProperty.Register(nameof(GlowColor), typeof(ToastNotificationGlowColor), typeof(NotificationControl), new PropertyMetadata(ToastNotificationGlowColor.Default, (s, e) => ((NotificationControl)s).UpdateBorderBrush((ToastNotificationGlowColor)e.NewValue)));
             ImageSourceProperty = DependencyProperty.Register(nameof(ImageSource), typeof(ImageSource), typeof(NotificationControl), new PropertyMetadata(null));
             IsShowingProperty = DependencyProperty.Register(nameof(IsShowing), typeof(bool), typeof(NotificationControl), new PropertyMetadata(false, (s, e) => ((NotificationControl)s).OnIsShowingChanged((bool)e.NewValue)));
             ShowDurationProperty = DependencyProperty.Register(nameof(ShowDuration), typeof(Duration), typeof(NotificationControl), new PropertyMetadata(Duration.Forever));
@@ -285,7 +285,7 @@ namespace Prirodor.Base.Controls
         }
 
 
-        private void BorderBrushChanged(ToastNotificationGlowColor newValue)
+        private void UpdateBorderBrush(ToastNotificationGlowColor newValue)
         {
             // Default clears the local value so the template or style brush applies again, rather
             // than a copy of whatever brush is current.
