@@ -930,7 +930,7 @@ namespace Prirodor.Base.Controls
 			_textBox.Text = selectedItem?.ToString() ?? string.Empty;
 			SelectedItem = selectedItem;
 			ClosePopup(StayFocused);
-			FilterChanged();
+			RaiseAutoCompleted();
 			_textBox.CaretIndex = _textBox.Text.Length;
 			// A chosen history entry is added again, which refreshes the items.
 			if (selectedItem != null) AddToHistory();
@@ -1063,9 +1063,9 @@ namespace Prirodor.Base.Controls
 		/// <summary>
 		/// Notify that an autocompletion has occurred.
 		/// </summary>
-		private void FilterChanged()
+		private void RaiseAutoCompleted()
 		{
-			Dispatcher.InvokeIfRequired(DoFilterChanged);
+			Dispatcher.InvokeIfRequired(DoRaiseAutoCompleted);
 		}
 
 		/// <summary>
@@ -1078,7 +1078,7 @@ namespace Prirodor.Base.Controls
 			_offerAutoComplete = _optionsManager.GetBool(key);
 		}
 
-		private void DoFilterChanged()
+		private void DoRaiseAutoCompleted()
 		{
 			var eventArgs = new RoutedEventArgs(AutoCompletedEvent);
 			RaiseEvent(eventArgs);
