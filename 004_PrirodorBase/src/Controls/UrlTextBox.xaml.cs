@@ -741,8 +741,7 @@ namespace Prirodor.Base.Controls
 			string errorMessage;
 			// Text equal to the current input, compared by case, is never valid to paste.
 			// Otherwise the same rule as typed input applies.
-			var resultIfSubclassNotImplementingTextPaste = !e.Text.Equals(Text) && UIHelper.ValidateUrlInput(InputType, e.Text, out errorMessage);
-			e.IsValid = resultIfSubclassNotImplementingTextPaste;
+			e.IsValid = !e.Text.Equals(Text) && UIHelper.ValidateUrlInput(InputType, e.Text, out errorMessage);
 		}
 
 		/// <summary>
