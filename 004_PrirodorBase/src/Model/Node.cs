@@ -735,11 +735,11 @@ namespace Prirodor.Base.Model
             return value;
         }
         /// <summary>Gets if any descendant is selected</summary>
-        private bool IsSelectedOrHasSelectedAncestor()
+        private bool HasSelectedDescendant()
         {
             foreach (var child in Children)
             {
-                if (child.IsSelected || child.IsSelectedOrHasSelectedAncestor())
+                if (child.IsSelected || child.HasSelectedDescendant())
                 {
                     return true;
                 }
@@ -756,7 +756,7 @@ namespace Prirodor.Base.Model
         {
             // Active means this node is selected, or any descendant is selected or active. The
             // state is pushed up the tree through the child IsActiveChanged handlers.
-            SetValue(IsActiveProperty, IsSelected || IsSelectedOrHasSelectedAncestor() || IsChildActive());
+            SetValue(IsActiveProperty, IsSelected || HasSelectedDescendant() || IsChildActive());
         }
         /// <summary> Sets the update path property</summary>
         internal void UpdateIsInPath()
