@@ -104,7 +104,7 @@ namespace Prirodor.Base.UI
         public static void ChangeWindowIcon([NotNull] RibbonWindow window, VectorIcon newIcon)
         {
 			// First throws if the window template has no Image named "Icon".
-			var image = (Image)window.FindVisualChildren<Image>().First(i => i.Name == "Icon");
+			var image = window.FindVisualChildren<Image>().First(i => i.Name == "Icon");
 			image.Source = newIcon.ToImageSource();
 		}
 
@@ -112,7 +112,7 @@ namespace Prirodor.Base.UI
         public static void WindowTitleLabelToLeft([NotNull] RibbonWindow window)
         {
 			// First throws if the window template has no Label named "Title".
-			var label = (Label)window.FindVisualChildren<Label>().First(i => i.Name == "Title");
+			var label = window.FindVisualChildren<Label>().First(i => i.Name == "Title");
 			label.HorizontalAlignment = HorizontalAlignment.Left;
 			// Only the left padding is cleared so the title sits flush left; the other sides keep
 			// their values.
