@@ -157,7 +157,7 @@ namespace Prirodor.Base.DataFilters
 		{
 			var list = new List<DataFilterValue>();
 
-			list.Add(new DataFilterValue(ReflectionHelper.GetXmlName(() => this.SelectedItems), this.GetDisplayName()));
+			list.Add(new DataFilterValue(ReflectionHelper.GetXmlName(() => this.SelectedItems), this.JoinSelectedValues()));
 
 			obj.Values = list.ToArray();
 		}
@@ -246,7 +246,7 @@ namespace Prirodor.Base.DataFilters
 		/// Stores the underlying integer of each selected member joined by commas, e.g. values 1
 		/// and 4 give "1,4".
 		/// </summary>
-		private string GetDisplayName()
+		private string JoinSelectedValues()
 		{
 			var values = this.SelectedItems.Select(i => Convert.ToInt32(((EnumDescription)i).Value)).ToArray();
 
