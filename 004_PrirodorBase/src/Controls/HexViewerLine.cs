@@ -178,8 +178,7 @@ namespace Prirodor.Base.Controls
             var searchItems = SearchItems;
             // At most one search item may match this chunk, because SingleOrDefault throws on
             // duplicates. Search becomes null when there is no list or no match.
-            var s = searchItems == null ? null : searchItems.SingleOrDefault(x => x.Chunk == Chunk);
-            Search = s;
+            Search = searchItems == null ? null : searchItems.SingleOrDefault(x => x.Chunk == Chunk);
         }
 
         private void OnContentChanged()
