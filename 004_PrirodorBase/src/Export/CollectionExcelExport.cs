@@ -60,7 +60,7 @@ namespace Prirodor.Base.Export
 					{
 						// The header row uses the same column walk as the data rows, so the
 						// headers line up with the values below them.
-						this.GenerateData(this.ExportInfo.Properties);
+						this.GenerateHeaders(this.ExportInfo.Properties);
 						++this._rowCount;
 					}
 
@@ -92,7 +92,7 @@ namespace Prirodor.Base.Export
 		/// column, because their items go on rows below.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private int GenerateData(ExportProperty[] properties, int columnIndex = 1, ExportProperty parent = null)
+		private int GenerateHeaders(ExportProperty[] properties, int columnIndex = 1, ExportProperty parent = null)
 		{
 			foreach (var property in properties)
 			{
@@ -106,7 +106,7 @@ namespace Prirodor.Base.Export
 					columnIndex++;
 				}
 				else if (!property.IsCollection)
-					columnIndex = this.GenerateData(property.Children, columnIndex, property);
+					columnIndex = this.GenerateHeaders(property.Children, columnIndex, property);
 			}
 
 			return columnIndex;
@@ -176,7 +176,7 @@ namespace Prirodor.Base.Export
 
 				if (this.Settings.GenerateHeaders && properties.Length > 0)
 				{
-					this.GenerateData(properties, 2);
+					this.GenerateHeaders(properties, 2);
 					++this._rowCount;
 				}
 
