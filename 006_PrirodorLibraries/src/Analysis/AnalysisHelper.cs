@@ -678,30 +678,30 @@ namespace Prirodor.Libraries.Analysis
 			}
 			// Re-parsing from the string gives a separate instance to rewrite without touching the
 			// caller's Uri.
-			var o = new Uri(url.ToString());
+			var uri = new Uri(url.ToString());
 			if (scheme != SchemeType.NotSpecified)
 			{
-				if (scheme == SchemeType.Http && !o.GetLeftPart(UriPartial.Scheme).StartsWith(Resources.Text_Http, StringComparison.Ordinal))
+				if (scheme == SchemeType.Http && !uri.GetLeftPart(UriPartial.Scheme).StartsWith(Resources.Text_Http, StringComparison.Ordinal))
 				{
 					// Replace swaps every occurrence of the scheme prefix in the string, not only
 					// the leading one.
-					o = new Uri(o.ToString().Replace(o.GetLeftPart(UriPartial.Scheme), Resources.Text_Http));
+					uri = new Uri(uri.ToString().Replace(uri.GetLeftPart(UriPartial.Scheme), Resources.Text_Http));
 				}
-				else if (scheme == SchemeType.Https && !o.GetLeftPart(UriPartial.Scheme).StartsWith(Resources.Text_Https, StringComparison.Ordinal))
+				else if (scheme == SchemeType.Https && !uri.GetLeftPart(UriPartial.Scheme).StartsWith(Resources.Text_Https, StringComparison.Ordinal))
 				{
-					o = new Uri(o.ToString().Replace(o.GetLeftPart(UriPartial.Scheme), Resources.Text_Https));
+					uri = new Uri(uri.ToString().Replace(uri.GetLeftPart(UriPartial.Scheme), Resources.Text_Https));
 				}
 			}
 			if (!string.IsNullOrWhiteSpace(query))
 			{
-				var path = o.GetLeftPart(UriPartial.Path);
-				var oldQuery = o.Query;
+				var path = uri.GetLeftPart(UriPartial.Path);
+				var oldQuery = uri.Query;
 				// A lone "?" counts as no query, so append mode does not produce "?&x".
 				if (string.Equals(oldQuery, Resources.Text_Question, StringComparison.Ordinal))
 				{
 					oldQuery = string.Empty;
 				}
-				var frag = o.Fragment;
+				var frag = uri.Fragment;
 				if (!appendQuery || string.IsNullOrEmpty(oldQuery))
 				{
 					// One leading "&" or "?" is stripped so the separator is added only once.
@@ -710,7 +710,7 @@ namespace Prirodor.Libraries.Analysis
 					{
 						query = query.Substring(1, query.Length - 1);
 					}
-					o = new Uri(path + Resources.Text_Question + query + frag);
+					uri = new Uri(path + Resources.Text_Question + query + frag);
 				}
 				else
 				{
@@ -718,12 +718,12 @@ namespace Prirodor.Libraries.Analysis
 					{
 						query = query.Substring(1, query.Length - 1);
 					}
-					// o.Query already starts with "?", so the old and new queries are joined with
+					// uri.Query already starts with "?", so the old and new queries are joined with
 					// "&" directly after the path.
-					o = new Uri(path + oldQuery + "&" + query + frag);
+					uri = new Uri(path + oldQuery + "&" + query + frag);
 				}
 			}
-			return o;
+			return uri;
 		}
 
 		/// <summary>
@@ -1004,9 +1004,9 @@ namespace Prirodor.Libraries.Analysis
 				}
 				// Only cookies sent to plain http at the root path are returned; Secure cookies
 				// and cookies with narrower paths are left out.
-				foreach (Cookie kvc in container.GetCookies(new Uri(string.Format("http://{0}", domain))))
+				foreach (Cookie cookie in container.GetCookies(new Uri(string.Format("http://{0}", domain))))
 				{
-					list.Add(kvc);
+					list.Add(cookie);
 				}
 			}
 			return list.ToArray();
@@ -1126,11 +1126,11 @@ namespace Prirodor.Libraries.Analysis
 				throw new ArgumentNullException("headers");
 			}
 			var dict = new Dictionary<string, string>();
-			foreach (var kvc in headers)
+			foreach (var header in headers)
 			{
 				// Add throws on a repeated key, and keys are compared case-sensitively, so "ETag"
 				// and "etag" both survive.
-				dict.Add(kvc.Key, kvc.Value);
+				dict.Add(header.Key, header.Value);
 			}
 			return dict;
 		}
