@@ -389,7 +389,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 			if (File.Exists(tempPath))
 				File.Delete(tempPath);
 
-			using (ZipArchive stream = ZipFile.Open(tempPath, ZipArchiveMode.Create))
+			using (ZipArchive archive = ZipFile.Open(tempPath, ZipArchiveMode.Create))
 			{
 				// Page entries are named by page id, and LoadData uses those ids to match
 				// warnings, link checks and backlinks. Warnings, domains and link checks use a
@@ -400,7 +400,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 					{
 						PageSerializer.Serialize(mem, page);
 						mem.ResetStream();
-						stream.CreateEntry("Pages/" + page.Id, mem);
+						archive.CreateEntry("Pages/" + page.Id, mem);
 					}
 				}
 
@@ -411,7 +411,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 					{
 						WarningSerializer.Serialize(mem, warning);
 						mem.ResetStream();
-						stream.CreateEntry("Warnings/" + i, mem);
+						archive.CreateEntry("Warnings/" + i, mem);
 					}
 					i++;
 				}
@@ -423,7 +423,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 					{
 						DomainSerializer.Serialize(mem, domain);
 						mem.ResetStream();
-						stream.CreateEntry("Domains/" + i, mem);
+						archive.CreateEntry("Domains/" + i, mem);
 					}
 					i++;
 				}
@@ -435,7 +435,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 					{
 						LinkCheckSerializer.Serialize(mem, check);
 						mem.ResetStream();
-						stream.CreateEntry("LinksChecker/" + i, mem);
+						archive.CreateEntry("LinksChecker/" + i, mem);
 					}
 					i++;
 				}
@@ -444,7 +444,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 				{
 					SettingsSerializer.Serialize(mem, data.Summary.Settings);
 					mem.ResetStream();
-					stream.CreateEntry("settings.xml", mem);
+					archive.CreateEntry("settings.xml", mem);
 				}
 
 				// skipped.xml is written only when there are skipped URLs. LoadData treats it as
@@ -455,7 +455,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 					{
 						SkippedUrlsSerializer.Serialize(mem, data.SkippedUrls.ToArray());
 						mem.ResetStream();
-						stream.CreateEntry("skipped.xml", mem);
+						archive.CreateEntry("skipped.xml", mem);
 					}
 				}
 
@@ -469,7 +469,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 						MinVersion = _softwareDefaults.DataMinVersion
 					});
 					mem.ResetStream();
-					stream.CreateEntry("data.xml", mem);
+					archive.CreateEntry("data.xml", mem);
 				}
 			}
 
@@ -496,19 +496,19 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 		data.Loaded = true;
 		data.Path = path;
 
-		using (ZipArchive stream = ZipFile.OpenRead(path))
+		using (ZipArchive archive = ZipFile.OpenRead(path))
 		{
 			ProjectSettings settings;
 			TimeSpan elapsed;
 			using (MemoryStream mem = new MemoryStream())
 			{
-				stream.Entries.Single(i => i.FullName == "settings.xml").Extract(mem);
+				archive.Entries.Single(i => i.FullName == "settings.xml").Extract(mem);
 				settings = (ProjectSettings)SettingsSerializer.Deserialize(mem);
 			}
 
 			using (MemoryStream mem = new MemoryStream())
 			{
-				stream.Entries.Single(i => i.FullName == "data.xml").Extract(mem);
+				archive.Entries.Single(i => i.FullName == "data.xml").Extract(mem);
 				AnalysisDataInfo info = (AnalysisDataInfo)DataInfoSerializer.Deserialize(mem);
 				data.Created = info.Created;
 				elapsed = TimeSpan.FromMilliseconds(info.Elapsed);
@@ -518,7 +518,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 
 			// If present, suggestions.xml holds SiteRestriction items. Each one is added as a
 			// SkippedUrl and merged with the entries from skipped.xml.
-			var suggestionsEntry = stream.Entries.SingleOrDefault(i => i.FullName == "suggestions.xml");
+			var suggestionsEntry = archive.Entries.SingleOrDefault(i => i.FullName == "suggestions.xml");
 			var restrictions = new List<SiteRestriction>();
 			if (suggestionsEntry != null)
 			{
@@ -529,7 +529,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 				}
 			}
 
-			var skippedEntry = stream.Entries.SingleOrDefault(i => i.FullName == "skipped.xml");
+			var skippedEntry = archive.Entries.SingleOrDefault(i => i.FullName == "skipped.xml");
 			var skippedUrls = new List<SkippedUrl>();
 			if (skippedEntry != null)
 			{
@@ -540,7 +540,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 				}
 			}
 
-			var warningEntries = stream.Entries.Where(i => i.FullName.StartsWith("Warnings/")).ToArray();
+			var warningEntries = archive.Entries.Where(i => i.FullName.StartsWith("Warnings/")).ToArray();
 			var warnings = new List<AnalysisWarning>();
 			foreach (var entry in warningEntries)
 			{
@@ -552,7 +552,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 				}
 			}
 
-			var domainEntries = stream.Entries.Where(i => i.FullName.StartsWith("Domains/")).ToArray();
+			var domainEntries = archive.Entries.Where(i => i.FullName.StartsWith("Domains/")).ToArray();
 			var domains = new List<DomainInfo>();
 			foreach (var entry in domainEntries)
 			{
@@ -571,7 +571,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 			}
 
 			var linkChecks = new List<LinkCheck>();
-			var linkCheckEntries = stream.Entries.Where(i => i.FullName.StartsWith("LinksChecker/")).ToArray();
+			var linkCheckEntries = archive.Entries.Where(i => i.FullName.StartsWith("LinksChecker/")).ToArray();
 			foreach (var entry in linkCheckEntries)
 			{
 				using (MemoryStream mem = new MemoryStream())
@@ -583,12 +583,12 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 			}
 			// The processor must be initialised and its summary begun before any page, warning,
 			// link check, domain or skipped URL is added. FinishSummary closes it off at the end.
-			var factory = _analysisProcessorFactory.GetProcessor<IAnalysisDataProcessor>();
-			factory.Initialize(data);
-			factory.BeginSummary(settings, data.UrlsTotalCount, false);
+			var processor = _analysisProcessorFactory.GetProcessor<IAnalysisDataProcessor>();
+			processor.Initialize(data);
+			processor.BeginSummary(settings, data.UrlsTotalCount, false);
 
 			var hosts = domains.SelectMany(i => i.Hosts).ToArray();
-			var pageEntries = stream.Entries.Where(i => i.FullName.StartsWith("Pages/")).ToArray();
+			var pageEntries = archive.Entries.Where(i => i.FullName.StartsWith("Pages/")).ToArray();
 			foreach (var entry in pageEntries)
 			{
 				using (MemoryStream mem = new MemoryStream())
@@ -611,7 +611,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 					// Runs after the joins above, so the page sees its complete related data along
 					// with the saved settings.
 					page.OnDeserialization(settings);
-					factory.Add(page);
+					processor.Add(page);
 				}
 			}
 
@@ -631,30 +631,30 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 				{
 					warning.Page = data.GetById(warning.PageId);
 				}
-				factory.AddWarning(warning);
+				processor.AddWarning(warning);
 			}
 
 			foreach (var check in linkChecks)
 			{
-				factory.AddLinkCheck(check);
+				processor.AddLinkCheck(check);
 			}
 
 			foreach (var domain in domains)
 			{
-				factory.AddDomain(domain);
+				processor.AddDomain(domain);
 			}
 
 			foreach (var restriction in restrictions)
 			{
-				factory.AddSkippedUrl(restriction);
+				processor.AddSkippedUrl(restriction);
 			}
 
 			foreach (var skipped in skippedUrls)
 			{
-				factory.AddSkippedUrl(skipped);
+				processor.AddSkippedUrl(skipped);
 			}
 
-			factory.FinishSummary();
+			processor.FinishSummary();
 			// Each Add above sets Elapsed from the import's own stopwatch; the analysis and its
 			// summary keep the saved duration.
 			data.Summary.Stopwatch = new System.Diagnostics.Stopwatch();
@@ -814,7 +814,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 					for (int i = 0; i < analysisPlugins.Length; i++)
 					{
 						var plugin = analysisPlugins[i];
-						if (plugins.Any(i2 => i2.Identifier == plugin.Identifier))
+						if (plugins.Any(missing => missing.Identifier == plugin.Identifier))
 						{
 							project.Settings.Plugins.Remove(plugin);
 						}
@@ -827,7 +827,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 					for (int i = 0; i < seoTipsPlugins.Length; i++)
 					{
 						var seoTip = seoTipsPlugins[i];
-						if (seoTips.Any(i2 => i2.Identifier == seoTip.Identifier))
+						if (seoTips.Any(missing => missing.Identifier == seoTip.Identifier))
 						{
 							project.Settings.SeoTips.Remove(seoTip);
 						}
@@ -840,7 +840,7 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 					for (int i = 0; i < dictionaries.Length; i++)
 					{
 						var dictionary = dictionaries[i];
-						if (spellcheckDictionaries.Any(i2 => i2.Identifier == dictionary.Identifier))
+						if (spellcheckDictionaries.Any(missing => missing.Identifier == dictionary.Identifier))
 						{
 							project.Settings.SpellcheckDictionaries.Remove(dictionary);
 						}
@@ -1325,16 +1325,16 @@ public sealed class Engine : IEngine, INotifyPropertyChanged
 		}
 
 		bool canceled;
-		IAnalyzerExtensionSetup setup2 = extension.Setup(Analyzer.Data, setup, out canceled);
+		IAnalyzerExtensionSetup chosenSetup = extension.Setup(Analyzer.Data, setup, out canceled);
 		if (canceled)
 		{
 			return;
 		}
 
-		// A clone is cached for the next run. setup2 itself goes to the running extension.
-		_extensionSetups[type] = setup2.Clone();
+		// A clone is cached for the next run. chosenSetup itself goes to the running extension.
+		_extensionSetups[type] = chosenSetup.Clone();
 		extension.WorkerFinish += OnExtensionWorkerFinish;
-		extension.Start(new WorkerStart<AnalyzerExtensionRun, IAnalyzerExtensionResult[]>(new AnalyzerExtensionRun(setup2, Analyzer.Data, Analyzer.Project.Settings)));
+		extension.Start(new WorkerStart<AnalyzerExtensionRun, IAnalyzerExtensionResult[]>(new AnalyzerExtensionRun(chosenSetup, Analyzer.Data, Analyzer.Project.Settings)));
 
 		_runningExtension = extension;
 	}
