@@ -807,7 +807,7 @@ namespace Prirodor.Logic.Implementations.Analysis
                     DownloadSitemapOnce(uri);
 
                     // Process
-                    SitePage site = new SitePage(IncrementProgressCount(), uri);
+                    SitePage page = new SitePage(IncrementProgressCount(), uri);
                     SkippedUrl skipped = null;
                     ISitePageAnalysisProcessor processor = analysisProcessorFactory.GetProcessor<ISitePageAnalysisProcessor>();
 
@@ -815,20 +815,20 @@ namespace Prirodor.Logic.Implementations.Analysis
                     // the loop, and the page is still handled as finished.
                     try
                     {
-                        skipped = processor.Process(site, data.Summary.Settings, spellcheckCache, linkCheckManager, AddGlobalWarning, this, domainsManager, data.Summary.UrlsCollection);
+                        skipped = processor.Process(page, data.Summary.Settings, spellcheckCache, linkCheckManager, AddGlobalWarning, this, domainsManager, data.Summary.UrlsCollection);
                     }
                     catch (Exception ex)
                     {
-                        site.Errors.Add(new AnalysisExceptionError(site, ex));
+                        page.Errors.Add(new AnalysisExceptionError(page, ex));
                         errorsManager.AddHandled(ex, CommonResources.HandledErrorSection_SiteAnalyzer, uri.ToString());
                     }
 
                     if (skipped == null)
-                        HandleFinishedSite(site);
+                        HandleFinishedSite(page);
                     else
                     {
                         analysisDataProcessor.AddSkippedUrl(skipped);
-                        ReportLoadProgress(site.Url, false);
+                        ReportLoadProgress(page.Url, false);
                     }
                 });
 
