@@ -1900,7 +1900,7 @@ namespace DevComponents.WPF.Controls
             if (ItemsHost == null)
                 return Math.Max(height, MinHeight);
 
-            var itemsHeight = (double)ItemsHost.DesiredSize.Height;
+            var itemsHeight = ItemsHost.DesiredSize.Height;
             if (itemsHeight > 1)
             {
                 height -= itemsHeight - ItemsHost.Margin.Top - ItemsHost.Margin.Bottom;
