@@ -1462,7 +1462,7 @@ namespace DevComponents.WPF.Controls
                 return;
 
             // Focus moving to another element inside this row does not count as leaving the row.
-            if (VisualTreeExtensions.GetVisualParent<AdvRowControl>(newFocus, null, true, false) == this)
+            if (VisualTreeExtensions.GetVisualParent<AdvRowControl>(newFocus) == this)
                 return;
 
             // Focus moving into a context menu opened from the row keeps the edit open.
@@ -2018,7 +2018,7 @@ namespace DevComponents.WPF.Controls
             // The binding to the table is set only when the property has no value of its own.
             // Values set locally or in a style take priority over the table's value.
             if (DependencyExtensions.IsUnsetValue(property, this, true))
-                BindingExtension.Bind(this, property, parent, parentProperty, BindingMode.OneWay, (IValueConverter)null, null, UpdateSourceTrigger.Default, false, false, false, (IEnumerable<ValidationRule>)null);
+                BindingExtension.Bind(this, property, parent, parentProperty);
         }
 
         protected virtual void EnsureInheritedProperties()
@@ -2426,7 +2426,7 @@ namespace DevComponents.WPF.Controls
             var row = (AdvRowControl)sender;
             // Clicks inside a nested row belong to that row. The class handler fires for every row
             // on the route.
-            if (VisualTreeExtensions.GetVisualParent<AdvRowControl>((DependencyObject)e.OriginalSource, null, true, false) != row)
+            if (VisualTreeExtensions.GetVisualParent<AdvRowControl>((DependencyObject)e.OriginalSource) != row)
                 return;
             // On a selected row the selection is held until mouse up when the table can be
             // dragged. This lets a drag start without collapsing a multi-selection.
@@ -3030,7 +3030,7 @@ namespace DevComponents.WPF.Controls
                     mousePos.X = 5;
                 else if (mousePos.X > _PivotRow.ParentTable.ViewportWidth)
                     mousePos.X = _PivotRow.ParentTable.ViewportWidth;
-                var row = new HitTestHelper<AdvRowControl>().FindOne(relativeElement, mousePos, null);
+                var row = new HitTestHelper<AdvRowControl>().FindOne(relativeElement, mousePos);
                 // ReSharper disable PossibleUnintendedReferenceComparison
                 if (row != null && row.Pin == RowPin.NotPinned)
                     _PivotRow.ParentTable.ExtendSelection(row);
