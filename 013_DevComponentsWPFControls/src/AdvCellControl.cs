@@ -65,9 +65,9 @@ namespace DevComponents.WPF.Controls
                 // drag tracking follows.
                 if (pivotCell.CaptureMouse())
                 {
-                    pivotCell.MouseMove += pivotRow_MouseMove;
-                    pivotCell.MouseUp += pivotRow_MouseUp;
-                    pivotCell.LostMouseCapture += pivotRow_LostMouseCapture;
+                    pivotCell.MouseMove += pivotCell_MouseMove;
+                    pivotCell.MouseUp += pivotCell_MouseUp;
+                    pivotCell.LostMouseCapture += pivotCell_LostMouseCapture;
                     // _PivotCell is set last, and only together with the handlers, so it being
                     // non-null always means the handlers are attached.
                     _PivotCell = pivotCell;
@@ -78,7 +78,7 @@ namespace DevComponents.WPF.Controls
             /// <summary>
             /// Each mouse move while captured extends the selection to the cell under the pointer.
             /// </summary>
-            static void pivotRow_MouseMove(object sender, MouseEventArgs e)
+            static void pivotCell_MouseMove(object sender, MouseEventArgs e)
             {
                 AdvCellControl.SelectionExtenderHelper.ExtendSelection(e);
             }
@@ -87,7 +87,7 @@ namespace DevComponents.WPF.Controls
             /// Releasing capture raises LostMouseCapture, which does the cleanup. A drag ends the
             /// same way whether it ends by button release or by capture being taken away.
             /// </summary>
-            static void pivotRow_MouseUp(object sender, MouseEventArgs e)
+            static void pivotCell_MouseUp(object sender, MouseEventArgs e)
             {
                 UIElement snd = (UIElement)sender;
                 snd.ReleaseMouseCapture();
@@ -97,12 +97,12 @@ namespace DevComponents.WPF.Controls
             /// Detaches all three handlers and clears the pivot so a new drag can start. This is
             /// the single exit point for a drag.
             /// </summary>
-            static void pivotRow_LostMouseCapture(object sender, MouseEventArgs e)
+            static void pivotCell_LostMouseCapture(object sender, MouseEventArgs e)
             {
                 UIElement snd = (UIElement)sender;
-                snd.MouseMove -= pivotRow_MouseMove;
-                snd.MouseUp -= pivotRow_MouseUp;
-                snd.LostMouseCapture -= pivotRow_LostMouseCapture;
+                snd.MouseMove -= pivotCell_MouseMove;
+                snd.MouseUp -= pivotCell_MouseUp;
+                snd.LostMouseCapture -= pivotCell_LostMouseCapture;
                 _PivotCell = null;
             }
 
