@@ -744,7 +744,7 @@ namespace DevComponents.WPF.Controls
             throw new InvalidOperationException("Operation using data traversal is not supported when grouping.");
          }
 
-         EnsureAccurateExtent_Recure(null, (ICollection)_Tree.Items, itemsSourcePropertyPath, isExpandedPropertyPath);
+         EnsureAccurateExtent_Recurse(null, (ICollection)_Tree.Items, itemsSourcePropertyPath, isExpandedPropertyPath);
          _IsFullExtentKnown = true;
 
          AdvTabularControlPanel tabularPanel = Panel as AdvTabularControlPanel;
@@ -761,7 +761,7 @@ namespace DevComponents.WPF.Controls
          int count = 0;
          // Traversal restarts from zero whenever a child changes the column definitions, since
          // counts taken before the change are no longer valid.
-         while (!EnsureAccurateExtent_Recure((ITreedItemsControl)_Tree, maxHierarchyLevel, maxCount, ref count)) // Start over when column definitions changed during traversal
+         while (!EnsureAccurateExtent_Recurse((ITreedItemsControl)_Tree, maxHierarchyLevel, maxCount, ref count)) // Start over when column definitions changed during traversal
          {
             count = 0;
          }
@@ -975,7 +975,7 @@ namespace DevComponents.WPF.Controls
          return count;
       }
 
-      private void EnsureAccurateExtent_Recure(object parentItem, ICollection items, string itemsSourcePropertyPath,
+      private void EnsureAccurateExtent_Recurse(object parentItem, ICollection items, string itemsSourcePropertyPath,
          string isExpandedPropertyPath)
       {
          if (items == null || items.Count == 0)
@@ -1000,11 +1000,11 @@ namespace DevComponents.WPF.Controls
             }
 
             _ExtentMap.RegisterExpanded(item, parentItem, children.Count);
-            EnsureAccurateExtent_Recure(item, children, itemsSourcePropertyPath, isExpandedPropertyPath);
+            EnsureAccurateExtent_Recurse(item, children, itemsSourcePropertyPath, isExpandedPropertyPath);
          }
       }
 
-      private bool EnsureAccurateExtent_Recure(ITreedItemsControl parent, int maxHierarchyLevel, int maxCount,
+      private bool EnsureAccurateExtent_Recurse(ITreedItemsControl parent, int maxHierarchyLevel, int maxCount,
          ref int count, ColumnDefinitionCollection columns = null)
       {
          using (IDisposable sequence = AdvRowControl.BeginTemporaryConnectionSequence())
@@ -1051,7 +1051,7 @@ namespace DevComponents.WPF.Controls
                if (tempNode.IsExpanded && tempNode.Items.HasItems)
                {
                   _ExtentMap.RegisterExpanded(tempNode);
-                  if (!EnsureAccurateExtent_Recure(tempNode, maxHierarchyLevel, maxCount, ref count, columns))
+                  if (!EnsureAccurateExtent_Recurse(tempNode, maxHierarchyLevel, maxCount, ref count, columns))
                   {
                      return false;
                   }
@@ -1119,7 +1119,7 @@ namespace DevComponents.WPF.Controls
             _VisibleContainerToIndexMap.Clear();
 
             logicalExtent =
-               UpdateLayoutRecure_Virtualizing(_Tree, logicalVerticalOffset, ref initHeight,
+               UpdateLayoutRecurse_Virtualizing(_Tree, logicalVerticalOffset, ref initHeight,
                   availableHeightChange, ref displayOffsetToHost, ref currentVisibleFlattennedIndex, alternationCount, ref alternationIndex);
             // Ensure that full extent has been calculated and that we know the extent
             if (!_IsFullExtentKnown && _Tree.CalculateFullExtentOnLoad)
@@ -1138,7 +1138,7 @@ namespace DevComponents.WPF.Controls
             int newItemCount = 0;
             double parentLogicalVerticalOffset = logicalVerticalOffset;
             logicalExtent =
-               UpdateLayoutRecure_NonVirtualizing(_Tree, ref initHeight, ref parentLogicalVerticalOffset,
+               UpdateLayoutRecurse_NonVirtualizing(_Tree, ref initHeight, ref parentLogicalVerticalOffset,
                   ref displayOffsetToHost, ref height, ref sumContainerHeights, alternationCount, ref alternationIndex,
                   ref newItemCount);
             if (!ScrollByItem)
@@ -1202,7 +1202,7 @@ namespace DevComponents.WPF.Controls
          OnLayoutUpdated(logicalExtent, height, displayOffsetToHost, updatedVerticalOffset, LayoutUnit.Logical);
          return true;
       }
-      private double UpdateLayoutRecure_Virtualizing(ITreedItemsControl parent, double logicalVerticalOffset, ref double availableHeight,
+      private double UpdateLayoutRecurse_Virtualizing(ITreedItemsControl parent, double logicalVerticalOffset, ref double availableHeight,
          double availableHeightChange, ref double layoutVerticalOffset, ref int currentVisibleFlattennedIndex,
          int alternationCount, ref int alternationIndex, ColumnDefinitionCollection columns = null, double stackingHeight = -1)
       {
@@ -1338,14 +1338,14 @@ namespace DevComponents.WPF.Controls
                // Recusively update node children - flattening pattern
                if (DependencyExtensions.IsUnsetValue(AdvTreeNode.AlternationCountProperty, container, true))
                {
-                  height += UpdateLayoutRecure_Virtualizing(container,
+                  height += UpdateLayoutRecurse_Virtualizing(container,
                      childVerticalOffset, ref availableHeight, availableHeightChange, ref layoutVerticalOffset,
                      ref currentVisibleFlattennedIndex, alternationCount, ref alternationIndex, columns, stackingHeight);
                }
                else
                {
                   int childAlternationIndex = 0;
-                  height += UpdateLayoutRecure_Virtualizing(container,
+                  height += UpdateLayoutRecurse_Virtualizing(container,
                      childVerticalOffset, ref availableHeight, availableHeightChange, ref layoutVerticalOffset,
                      ref currentVisibleFlattennedIndex, container.AlternationCount, ref childAlternationIndex, columns, stackingHeight);
                }
@@ -1389,7 +1389,7 @@ namespace DevComponents.WPF.Controls
          return null;
       }
 
-      private double UpdateLayoutRecure_NonVirtualizing(ITreedItemsControl parent, ref double availableHeight,
+      private double UpdateLayoutRecurse_NonVirtualizing(ITreedItemsControl parent, ref double availableHeight,
          ref double logicalVerticalOffset, ref double layoutVerticalOffset, ref int extent,
          ref double sumContainerHeights, int alternationCount, ref int alternationIndex, ref int newItemCount,
          ColumnDefinitionCollection columns = null)
@@ -1500,14 +1500,14 @@ namespace DevComponents.WPF.Controls
                // Recurse into childnodes
                if (DependencyExtensions.IsUnsetValue(AdvTreeNode.AlternationCountProperty, container, true))
                {
-                  height += UpdateLayoutRecure_NonVirtualizing(container,
+                  height += UpdateLayoutRecurse_NonVirtualizing(container,
                      ref availableHeight, ref logicalVerticalOffset, ref layoutVerticalOffset, ref extent,
                      ref sumContainerHeights, alternationCount, ref alternationIndex, ref newItemCount, columns);
                }
                else
                {
                   int childAlternationIndex = 0;
-                  height += UpdateLayoutRecure_NonVirtualizing(container,
+                  height += UpdateLayoutRecurse_NonVirtualizing(container,
                      ref availableHeight, ref logicalVerticalOffset, ref layoutVerticalOffset, ref extent,
                      ref sumContainerHeights, container.AlternationCount, ref childAlternationIndex, ref newItemCount, columns);
                }
