@@ -1090,8 +1090,7 @@ namespace DevComponents.WPF.Controls
          }
 
          tempNode.ConnectInternalTemporary(_Tree, parentNode, item);
-         node = tempNode;
-         return node;
+         return tempNode;
       }
 
       #endregion
