@@ -54,7 +54,7 @@ namespace DevComponents.WPF.Controls
 
     static CustomChrome()
     {
-      DefaultStyleKeyProperty.OverrideMetadata( typeof( CustomChrome ), ( ( PropertyMetadata ) new FrameworkPropertyMetadata( typeof( CustomChrome ) ) ) );
+      DefaultStyleKeyProperty.OverrideMetadata( typeof( CustomChrome ), new FrameworkPropertyMetadata( typeof( CustomChrome ) ) );
     }
 
     public CustomChromeStyle ChromeStyle
