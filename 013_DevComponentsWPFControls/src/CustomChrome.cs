@@ -368,8 +368,8 @@ namespace DevComponents.WPF.Controls
     {
       // DateTime ticks are 100 ns, so TotalMilliseconds can be compared straight with the
       // millisecond value from GetDoubleClickTime.
-      TimeSpan now = TimeSpan.FromTicks( DateTime.Now.Ticks - ticksStart );
-      return now.TotalMilliseconds < GetDoubleClickTime();
+      TimeSpan elapsed = TimeSpan.FromTicks( DateTime.Now.Ticks - ticksStart );
+      return elapsed.TotalMilliseconds < GetDoubleClickTime();
     }
 
     /// <summary>
