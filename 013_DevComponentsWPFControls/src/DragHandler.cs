@@ -528,7 +528,7 @@ namespace DevComponents.WPF.Controls
             {
                 // A drop on the window itself only removes the source data for Move. Copy leaves
                 // the source untouched.
-                if ((_CurrentDragHandler.DropAction) != DropAction.Move)
+                if (_CurrentDragHandler.DropAction != DropAction.Move)
                     return;
 
                 _CurrentDragHandler.RemoveDataFromSource();
