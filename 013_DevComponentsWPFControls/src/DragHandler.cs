@@ -545,11 +545,11 @@ namespace DevComponents.WPF.Controls
                     activeWindowOrPopup.DragLeave += ActiveWindowOrPopup_DragLeave;
                 }
 
-                activeWindowOrPopup.DragEnter += new DragEventHandler(ActiveWindowOrPopup_DragEnterOrOver);
-                activeWindowOrPopup.DragOver += new DragEventHandler(ActiveWindowOrPopup_DragEnterOrOver);
+                activeWindowOrPopup.DragEnter += ActiveWindowOrPopup_DragEnterOrOver;
+                activeWindowOrPopup.DragOver += ActiveWindowOrPopup_DragEnterOrOver;
 
                 if (DragDrop.GetRemoveItemWhenDroppedOutsideDragSource(_CurrentDragHandler.DragSource))
-                    activeWindowOrPopup.Drop += new DragEventHandler(ActiveWindowOrPopup_Drop);
+                    activeWindowOrPopup.Drop += ActiveWindowOrPopup_Drop;
             }
 
             private static void RemoveActiveWindowOrPopupEventHandlers(FrameworkElement activeWindowOrPopup)
