@@ -301,7 +301,7 @@ namespace DevComponents.WPF.Controls
 		/// <summary>Identifies the CellSelect dependency property.</summary>
 		public static readonly DependencyProperty CellSelectProperty =
 			DependencyProperty.Register("CellSelect", typeof(bool), typeof(AdvTree),
-			new UIPropertyMetadata((bool)false,
+			new UIPropertyMetadata(false,
 			delegate(DependencyObject s, DependencyPropertyChangedEventArgs e)
 			{
 				((AdvTree)s).HandleCellSelectChanged();
@@ -320,7 +320,7 @@ namespace DevComponents.WPF.Controls
 		/// <summary>Identifies the DoubleClickExpandsNode dependency property.</summary>
 		public static readonly DependencyProperty DoubleClickExpandsNodeProperty =
 			DependencyProperty.Register("DoubleClickExpandsNode", typeof(bool), typeof(AdvTree),
-			new UIPropertyMetadata((bool)true));
+			new UIPropertyMetadata(true));
 		/// <summary>
 		/// Gets or sets a value that indicates whether double clicking a node toggles its expanded state. (This is a dependency property.)
 		/// </summary>
