@@ -353,7 +353,7 @@ namespace DevComponents.WPF.Controls
 		protected override void OnKeyDown(KeyEventArgs e)
 		{
 			if (ScrollViewer == null) return;
-			if ((e.Key == Key.Next))
+			if (e.Key == Key.Next)
 			{
 				// Move view down the height of the viewable area.
 				e.Handled = true;
@@ -372,7 +372,7 @@ namespace DevComponents.WPF.Controls
 					// divided by the full logical extent. For example, 2000 pixels over 100 rows
 					// gives 20 pixels, so the view overlaps by one row.
 					double onePixelOfPhysical = ScrollViewer.ExtentHeight / ((AdvTreeItemContainerManager)ItemContainerManager).GetFullExtent(null);
-					vertOffset -= (onePixelOfPhysical);
+					vertOffset -= onePixelOfPhysical;
 				}
 				// Clamp so the offset never goes past the last full viewport.
 				if (vertOffset > ScrollViewer.ExtentHeight - ScrollViewer.ViewportHeight)
@@ -381,7 +381,7 @@ namespace DevComponents.WPF.Controls
 				}
 				ScrollViewer.ScrollToVerticalOffset(vertOffset);
 			}
-			else if ((e.Key == Key.Prior))
+			else if (e.Key == Key.Prior)
 			{
 				// Move view up the height of the viewable area.
 				e.Handled = true;
@@ -395,7 +395,7 @@ namespace DevComponents.WPF.Controls
 				else
 				{
 					double onePixelOfPhysical = ScrollViewer.ExtentHeight / ((AdvTreeItemContainerManager)ItemContainerManager).GetFullExtent(null);
-					vertOffset += (onePixelOfPhysical);
+					vertOffset += onePixelOfPhysical;
 				}
 				// Offsets below zero are clamped to the top.
 				if (vertOffset < 0.0)
