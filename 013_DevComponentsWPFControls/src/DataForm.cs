@@ -896,11 +896,11 @@ namespace DevComponents.WPF.Controls
             EditorSettings settings = EditorSettingsFactory.GetSettings(property);
 
             // Determine if we create a sub field for this property
-            bool hasSubFields = false;
+            bool createField = false;
             // List-typed properties count as editable even without a setter, since their contents
             // can still change.
             bool isReadOnly = property.IsReadOnly && !property.PropertyType.IsList();
-            bool canEditInCell = false;
+            bool hasSubFields = false;
 
             bool canHaveSubFields = ShouldHaveSubFieldsByDefault(property.PropertyType);
             if (canHaveSubFields)
@@ -909,8 +909,8 @@ namespace DevComponents.WPF.Controls
                 if (showSubFields)
                 {
                     // Yes, create a sub field instead of this field.
+                    createField = true;
                     hasSubFields = true;
-                    canEditInCell = true;
                     isReadOnly = false;
                     // When showing sub fields, default-for-type settings have in-cell editing
                     // turned off so the value is edited through the sub fields.
@@ -923,27 +923,27 @@ namespace DevComponents.WPF.Controls
 
             // If we still don't have a field, let's see if we should create
             // a string based converted field.
-            if (!hasSubFields && property.Converter != null)
+            if (!createField && property.Converter != null)
             {
                 // A converter-based field is made for writable properties, and for read-only ones
                 // only when ShowReadOnlyFields is set.
-                hasSubFields = !isReadOnly ? true : showReadOnlyFields;
-                if (hasSubFields)
+                createField = !isReadOnly ? true : showReadOnlyFields;
+                if (createField)
                 {
                     // For complex types shown as text, a read-only property needs conversion to
                     // string for display and a writable one needs conversion from string for
                     // editing.
                     if (canHaveSubFields)
-                        hasSubFields = property.IsReadOnly ? property.Converter.CanConvertTo(typeof(string)) : property.Converter.CanConvertFrom(typeof(string));
+                        createField = property.IsReadOnly ? property.Converter.CanConvertTo(typeof(string)) : property.Converter.CanConvertFrom(typeof(string));
                 }
             }
 
             // Create our field
-            if (hasSubFields)
+            if (createField)
             {
                 return new DataFormFieldDescriptor
                 {
-                    HasSubFields = canEditInCell,
+                    HasSubFields = hasSubFields,
                     IsReadOnly = isReadOnly,
                     EditorSettings = settings,
                     DisplayName = property.DisplayName,
