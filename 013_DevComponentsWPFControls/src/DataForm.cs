@@ -555,22 +555,22 @@ namespace DevComponents.WPF.Controls
             else
                 propertyName = "Header";
 
-            SortDescription? eventSort;
+            SortDescription? sortDescription;
             switch (sorting)
             {
                 case PropertySorting.Ascending:
-                    eventSort = new SortDescription(propertyName, ListSortDirection.Ascending);
+                    sortDescription = new SortDescription(propertyName, ListSortDirection.Ascending);
                     break;
                 case PropertySorting.Descending:
-                    eventSort = new SortDescription(propertyName, ListSortDirection.Descending);
+                    sortDescription = new SortDescription(propertyName, ListSortDirection.Descending);
                     break;
                 default:
-                    eventSort = null;
+                    sortDescription = null;
                     break;
             }
 
-            if (eventSort != null)
-                items.SortDescriptions.Add(eventSort.Value);
+            if (sortDescription != null)
+                items.SortDescriptions.Add(sortDescription.Value);
         }
 
         private void HandleDataChanged(object oldData, object newData)
