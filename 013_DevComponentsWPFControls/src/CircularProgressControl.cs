@@ -37,14 +37,14 @@ namespace DevComponents.WPF.Controls
             new UIPropertyMetadata(true,
                                    (s, e) =>
                                    {
-                                       CircularProgressControl newValue = (CircularProgressControl)s;
+                                       CircularProgressControl ctl = (CircularProgressControl)s;
                                        if ((bool)e.NewValue)
                                        {
                                            // When DisplayValue is turned on, an existing non-zero
                                            // inner radius that is too small for the text is raised
                                            // to the text minimum. Zero is left alone.
-                                           if (newValue.InnerRadius < newValue._MinInnerRadius && newValue.InnerRadius > 0)
-                                               newValue.InnerRadius = newValue._MinInnerRadius;
+                                           if (ctl.InnerRadius < ctl._MinInnerRadius && ctl.InnerRadius > 0)
+                                               ctl.InnerRadius = ctl._MinInnerRadius;
                                        }
                                        else
                                        {
@@ -53,13 +53,13 @@ namespace DevComponents.WPF.Controls
                                            // of the clamp. Invalidating the property re-runs
                                            // coercion without DisplayValue, so the base value can
                                            // come back.
-                                           if (newValue.InnerRadius == newValue._MinInnerRadius)
-                                               newValue.InvalidateProperty(CircularProgressControl.InnerRadiusProperty);
+                                           if (ctl.InnerRadius == ctl._MinInnerRadius)
+                                               ctl.InvalidateProperty(CircularProgressControl.InnerRadiusProperty);
                                        }
                                        // The inner radius may have changed, so Radius, the
                                        // relative inner radius and the square grid size are
                                        // re-derived from the current render size.
-                                       newValue.SetDimensions(newValue.RenderSize);
+                                       ctl.SetDimensions(ctl.RenderSize);
                                    }));
             InnerRadiusProperty = DependencyProperty.Register("InnerRadius", typeof(double), typeof(CircularProgressControl),
                 new UIPropertyMetadata(0.0, null, (s, v) =>
