@@ -178,7 +178,7 @@ namespace DevComponents.WPF.Controls
 
             Rect arrangeRect = new Rect(0, 0, 0, height);
             double leftArrangeExtent = 0;
-            double rightArrangeSemiperimiter = finalSize.Width;
+            double rightArrangeExtent = finalSize.Width;
             // double.MinValue marks that the viewport width has not been computed yet; it stays
             // that way when there are no right pinned columns, so the right separator is not
             // placed and right clipping is skipped.
@@ -195,9 +195,9 @@ namespace DevComponents.WPF.Controls
                 arrangeRect.Width = GetArrangeWidth(col);
                 arrangeRect.X -= arrangeRect.Width;
                 col.Arrange(arrangeRect);
-                // After this loop rightArrangeSemiperimiter holds the left edge of the right
+                // After this loop rightArrangeExtent holds the left edge of the right
                 // pinned group; scrolling columns are clipped at this edge.
-                rightArrangeSemiperimiter = arrangeRect.X;
+                rightArrangeExtent = arrangeRect.X;
             }
             if (viewportWidth != double.MinValue && _RightPinSeparator != null)
             {
@@ -208,7 +208,7 @@ namespace DevComponents.WPF.Controls
                 // with a translate transform rather than by Arrange.
                 _RightPinSeparator.GetTransform<TranslateTransform>(true).X = arrangeRect.X;
                 _RightPinSeparator.Height = height;
-                rightArrangeSemiperimiter = arrangeRect.X;
+                rightArrangeExtent = arrangeRect.X;
             }
 
             // Left pinned columns start at zero and are never scrolled, so their clip is cleared.
@@ -248,10 +248,10 @@ namespace DevComponents.WPF.Controls
                 Rect r = new Rect(0, 0, arrangeRect.Width, arrangeRect.Height);
                 // True only when right pinned columns were placed, because viewportWidth is
                 // otherwise double.MinValue.
-                if (rightArrangeSemiperimiter < viewportWidth) // Clip out right pin override the width of the control.
+                if (rightArrangeExtent < viewportWidth) // Clip out right pin override the width of the control.
                 {
-                    if (arrangeRect.X + arrangeRect.Width > rightArrangeSemiperimiter)
-                        r.Width = Math.Max(0, rightArrangeSemiperimiter - arrangeRect.X);
+                    if (arrangeRect.X + arrangeRect.Width > rightArrangeExtent)
+                        r.Width = Math.Max(0, rightArrangeExtent - arrangeRect.X);
                 }
                 if (leftArrangeExtent > 0) // clip out the region in end of left pin part
                 {
