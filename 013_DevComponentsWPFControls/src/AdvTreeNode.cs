@@ -3422,7 +3422,7 @@ namespace DevComponents.WPF.Controls
             if (_HighlightsMarginBinding != null)
                 return _HighlightsMarginBinding;
 
-            var widthBinding = new Binding
+            var indentBinding = new Binding
             {
                 Source = this,
                 Path = new PropertyPath("Indent")
@@ -3435,7 +3435,7 @@ namespace DevComponents.WPF.Controls
             };
 
             _HighlightsMarginBinding = new MultiBinding();
-            _HighlightsMarginBinding.Bindings.Add(widthBinding);
+            _HighlightsMarginBinding.Bindings.Add(indentBinding);
             _HighlightsMarginBinding.Bindings.Add(clipBinding);
             if (_HighlightsMarginConverter == null)
                 _HighlightsMarginConverter = new HighlightsMarginConverter();
