@@ -642,7 +642,7 @@ namespace DevComponents.WPF.Controls
       private void PopupChild_KeyDown(object sender, KeyEventArgs e)
       {
         bool closePopup =
-            CloseOnEnterKey && (e.Key == Key.Return || e.Key == Key.Return) ||
+            CloseOnEnterKey && (e.Key == Key.Enter || e.Key == Key.Return) ||
             CloseOnEscapeKey && e.Key == Key.Escape;
 
         // A key that the child already handled does not close the popup. The exception is a
