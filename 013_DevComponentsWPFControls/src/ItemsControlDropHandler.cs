@@ -155,7 +155,7 @@ namespace DevComponents.WPF.Controls
             bool sameComponentDrag = ActiveDragHandler.DragSource == DropTarget;
 
             dynamic targetList = null;    
-            var itemsControl = ((System.Windows.Controls.ItemsControl)DropTarget);
+            var itemsControl = (System.Windows.Controls.ItemsControl)DropTarget;
 
             // if itemsource is null then you are binding against a BindingListCollectionView such as a datagrid.
             // so we've reverted to the logic that was used originally without direct reference to itemsource or individual items. 

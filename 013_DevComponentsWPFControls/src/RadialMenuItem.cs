@@ -430,7 +430,7 @@ namespace DevComponents.WPF.Controls
         {
             base.PrepareContainerForItemOverride(element, item);
 
-            var menuItem = ((RadialMenuItem)element);
+            var menuItem = (RadialMenuItem)element;
             menuItem.ParentMenu = this.ParentMenu;
             menuItem.ParentMenuItem = this;
         }
@@ -650,7 +650,7 @@ namespace DevComponents.WPF.Controls
 
         private static void Path_ArcPropertyChanged(DependencyObject s, DependencyPropertyChangedEventArgs e)
         {
-            var path = ((Path)s);
+            var path = (Path)s;
 
             // The arc properties are set on paths inside the item template. Paths outside a
             // templated RadialMenuItem, or before ParentMenu is known, are ignored.
