@@ -360,7 +360,7 @@ namespace DevComponents.WPF.Controls
             LinearGradientBrush brush = new LinearGradientBrush(new HsvColor(hue, 1.0, 1.0).ToRgb(), Colors.Black, 90);
             // Binding the hue stop to the slider value keeps the square's hue in sync without
             // calling this method again.
-            brush.GradientStops[0].Bind(GradientStop.ColorProperty, slider, RangeBase.ValueProperty, BindingMode.OneWay, ValueConverterBase<HueToColorValueConverter>.Default, null, UpdateSourceTrigger.Default, false, false, false, null);
+            brush.GradientStops[0].Bind(GradientStop.ColorProperty, slider, RangeBase.ValueProperty, BindingMode.OneWay, ValueConverterBase<HueToColorValueConverter>.Default);
             mainDrawing.Brush = brush;
 
             // create second drawing

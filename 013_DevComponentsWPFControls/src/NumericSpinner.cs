@@ -550,14 +550,14 @@ namespace DevComponents.WPF.Controls
             {
                 // Each template application creates new commands and adds handlers on the parts it
                 // finds. Parts that are missing from the template are simply skipped.
-                _UpButton.Command = new RelayCommand(IncreaseCommandExecuted, IncreaseCommandCanExecute, null);
+                _UpButton.Command = new RelayCommand(IncreaseCommandExecuted, IncreaseCommandCanExecute);
                 _UpButton.PreviewMouseLeftButtonDown += new MouseButtonEventHandler(HandleButtonPreviewMouseLeftButtonDown);
                 _UpButton.PreviewMouseLeftButtonUp += new MouseButtonEventHandler(HandleButtonMouseLeftButtonUp);
             }
 
             if (_DownButton != null)
             {
-                _DownButton.Command = new RelayCommand(DecreaseCommandExecuted, DecreaseCommandCanExecute, null);
+                _DownButton.Command = new RelayCommand(DecreaseCommandExecuted, DecreaseCommandCanExecute);
                 _DownButton.PreviewMouseLeftButtonDown += new MouseButtonEventHandler(HandleButtonPreviewMouseLeftButtonDown);
                 _DownButton.PreviewMouseLeftButtonUp += new MouseButtonEventHandler(HandleButtonMouseLeftButtonUp);
             }

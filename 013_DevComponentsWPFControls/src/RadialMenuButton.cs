@@ -309,7 +309,7 @@ namespace DevComponents.WPF.Controls
 			if (DependencyExtensions.IsUnsetValue(ContentTemplateProperty, this, true))
 			{
 				BindingExtension.Bind(this, ContentTemplateProperty, radialMenu, RadialMenu.IconTemplateProperty,
-					BindingMode.OneWay, null, null, UpdateSourceTrigger.Default, false, false, false, null);
+					BindingMode.OneWay);
 			}
 		}
 

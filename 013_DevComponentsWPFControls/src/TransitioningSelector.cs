@@ -512,7 +512,7 @@ namespace DevComponents.WPF.Controls
             // local value, so an explicit Duration on the animator wins.
             if (TransitionAnimationProvider.DurationProperty.IsUnsetValue(animator, true))
             {
-                animator.Bind(TransitionAnimationProvider.DurationProperty, this, AnimationDurationProperty, BindingMode.OneWay, null, null, UpdateSourceTrigger.Default, false, false, false, null);
+                animator.Bind(TransitionAnimationProvider.DurationProperty, this, AnimationDurationProperty, BindingMode.OneWay);
             }
 
             // Initialize runs after Container is set; a changed animator is set up again on the
@@ -667,8 +667,8 @@ namespace DevComponents.WPF.Controls
                 ContentPresenter cp = new ContentPresenter();
                 // OneWay bindings let later changes to the item's Content or ContentTemplate show
                 // in the panel without rebuilding the visual.
-                cp.Bind(ContentPresenter.ContentProperty, incomingContainer, ContentControl.ContentProperty, BindingMode.OneWay, null, null, UpdateSourceTrigger.Default, false, false, false, null);
-                cp.Bind(ContentPresenter.ContentTemplateProperty, incomingContainer, ContentControl.ContentTemplateProperty, BindingMode.OneWay, null, null, UpdateSourceTrigger.Default, false, false, false, null);
+                cp.Bind(ContentPresenter.ContentProperty, incomingContainer, ContentControl.ContentProperty, BindingMode.OneWay);
+                cp.Bind(ContentPresenter.ContentTemplateProperty, incomingContainer, ContentControl.ContentTemplateProperty, BindingMode.OneWay);
 
                 visual = new Border
                     {
@@ -676,7 +676,7 @@ namespace DevComponents.WPF.Controls
                     };
 
                 // Bind background color from the selected content presenter
-                visual.Bind(Control.BackgroundProperty, this, TransitioningSelector.SelectedContentBackgroundProperty, BindingMode.OneWay, null, null, UpdateSourceTrigger.Default, false, false, false, null);
+                visual.Bind(Control.BackgroundProperty, this, TransitioningSelector.SelectedContentBackgroundProperty, BindingMode.OneWay);
 
                 _SelectedContentPanel.Children.Add(visual);
             }
