@@ -661,9 +661,9 @@ namespace DevComponents.WPF.Controls
             var x = point.X - renderSize.Width / 2;
             var y = point.Y - renderSize.Height / 2;
 
-            var radiusSq = Math.Sqrt(Math.Pow(x, 2) + Math.Pow(y, 2));
+            var distance = Math.Sqrt(Math.Pow(x, 2) + Math.Pow(y, 2));
 
-            return radiusSq <= radius;
+            return distance <= radius;
         }
 
         /// <summary>
