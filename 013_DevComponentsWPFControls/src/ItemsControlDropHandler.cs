@@ -646,8 +646,8 @@ namespace DevComponents.WPF.Controls
         /// </summary>
         private void MoveItemWithin(dynamic targetList, int insertIndex, dynamic data)
         {
-            dynamic item = targetList.IndexOf(data);
-            if (item == insertIndex)
+            dynamic currentIndex = targetList.IndexOf(data);
+            if (currentIndex == insertIndex)
             {
                 return;
             }
@@ -656,14 +656,14 @@ namespace DevComponents.WPF.Controls
             if (method != null)
             {
                 // move. nice.
-                method.Invoke(targetList, new object[] { item, insertIndex });
+                method.Invoke(targetList, new object[] { currentIndex, insertIndex });
             }
             else
             {
                 // Removal happens before Insert, so insertIndex must already be expressed in
                 // post-removal terms, which the same-list correction in GetInsertionIndex
                 // provides.
-                targetList.RemoveAt(item);
+                targetList.RemoveAt(currentIndex);
                 targetList.Insert(insertIndex, data);
             }
         }
