@@ -373,7 +373,7 @@ namespace DevComponents.WPF.Controls
 				if(duration == Duration.Automatic)
 					duration = new Duration(TimeSpan.FromSeconds(0.5));
 
-				var storyboards = new Storyboard();
+				var storyboard = new Storyboard();
 				foreach(var bar in _ScrollBars)
 				{
 					DoubleAnimation da = new DoubleAnimation
@@ -383,10 +383,10 @@ namespace DevComponents.WPF.Controls
 						};
 					Storyboard.SetTarget(da, bar);
 					Storyboard.SetTargetProperty(da, new PropertyPath(ScrollBar.OpacityProperty));
-					storyboards.Children.Add(da);
+					storyboard.Children.Add(da);
 				}
 
-				return storyboards;
+				return storyboard;
 			}
 		}
 
