@@ -252,8 +252,8 @@ namespace Common
 
             var xmlSerializer = new XmlSerializer(typeof (T));
 
-            using (var textWriter = new StringReader(serializedString))
-                return (T) xmlSerializer.Deserialize(textWriter);
+            using (var textReader = new StringReader(serializedString))
+                return (T) xmlSerializer.Deserialize(textReader);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
