@@ -179,12 +179,12 @@ namespace Common
         }
 
         [DllImport("user32.dll", EntryPoint = "FlashWindow")]
-        private static extern bool FlashWindowNoLongerBroken(IntPtr windowHandle, bool invert);
+        private static extern bool NativeFlashWindow(IntPtr windowHandle, bool invert);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void FlashWindow(Window window)
         {
-            FlashWindowNoLongerBroken(new WindowInteropHelper(window).Handle, false);
+            NativeFlashWindow(new WindowInteropHelper(window).Handle, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
