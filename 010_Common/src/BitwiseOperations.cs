@@ -199,10 +199,10 @@ namespace Common {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string[] GetNames<T>(this Enum type) {
             var returnList = new List<string>();
-            foreach (var name in type.GetValues<T>()) {
+            foreach (var value in type.GetValues<T>()) {
                 // Names come from the enum's ToString, so a value with several names resolves to
                 // just one of them.
-                returnList.Add(name.ToString());
+                returnList.Add(value.ToString());
             }
             return returnList.ToArray();
         }
