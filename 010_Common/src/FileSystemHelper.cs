@@ -105,10 +105,10 @@ namespace Common
       IntPtr ppwzMimeOut;
       // The file path is passed as the URL hint so urlmon can weigh the extension with the sniffed
       // bytes; a nonzero HRESULT is turned into the matching managed exception.
-      int exceptionForHR = FileSystemHelper.FindMimeFromData(IntPtr.Zero, file, buffer, byteCount, null, 0, out ppwzMimeOut, 0);
-      if (exceptionForHR != 0)
+      int hresult = FileSystemHelper.FindMimeFromData(IntPtr.Zero, file, buffer, byteCount, null, 0, out ppwzMimeOut, 0);
+      if (hresult != 0)
       {
-        throw Marshal.GetExceptionForHR(exceptionForHR);
+        throw Marshal.GetExceptionForHR(hresult);
       }
       string mimeType = Marshal.PtrToStringUni(ppwzMimeOut);
       // The output string is allocated by urlmon with CoTaskMemAlloc, so it must be freed here
@@ -138,10 +138,10 @@ namespace Common
       IntPtr ppwzMimeOut;
       // No URL hint is passed here, so the result rests only on the first 4096 bytes of data,
       // copied into a buffer of exactly that size.
-      int exceptionForHR = FileSystemHelper.FindMimeFromData(IntPtr.Zero, null, buffer, byteCount, null, 0, out ppwzMimeOut, 0);
-      if (exceptionForHR != 0)
+      int hresult = FileSystemHelper.FindMimeFromData(IntPtr.Zero, null, buffer, byteCount, null, 0, out ppwzMimeOut, 0);
+      if (hresult != 0)
       {
-        throw Marshal.GetExceptionForHR(exceptionForHR);
+        throw Marshal.GetExceptionForHR(hresult);
       }
       string mimeType = Marshal.PtrToStringUni(ppwzMimeOut);
       Marshal.FreeCoTaskMem(ppwzMimeOut);
@@ -311,24 +311,24 @@ namespace Common
       int i = 0;
       while (i < extensions.Length)
       {
-        string text = extensions[i];
-        if (string.IsNullOrWhiteSpace(text))
+        string extension = extensions[i];
+        if (string.IsNullOrWhiteSpace(extension))
         {
           throw new ArgumentNullOrWhiteSpaceException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2878));
         }
-        if (text.StartsWith(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2902)))
+        if (extension.StartsWith(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2902)))
         {
           // A leading marker character is stripped so that extensions given with or without it
           // give the same pattern.
-          extensions[i] = text.Substring(1, text.Length - 1);
+          extensions[i] = extension.Substring(1, extension.Length - 1);
         }
         // The array passed in is rewritten in place, so a caller reusing its own array sees the
         // prefixed values afterwards.
         extensions[i] = MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2908) + extensions[i];
         i++;
       }
-      string arg = string.Join(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2916), extensions);
-      return string.Format(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2922), name, arg);
+      string patterns = string.Join(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2916), extensions);
+      return string.Format(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(2922), name, patterns);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -353,15 +353,15 @@ namespace Common
         throw new ArgumentNullException(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3002));
       }
       desiredName = desiredName.Trim();
-      string text = desiredName;
+      string fileName = desiredName;
       int i = 1;
       // Tries the name itself, then appends a counter starting at 1 before the extension until no
       // entry in names matches; the comparison is exact and case-sensitive.
-      while (names.Contains(text))
+      while (names.Contains(fileName))
       {
         string extension = Path.GetExtension(desiredName);
         string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(desiredName);
-        text = string.Concat(new object[]
+        fileName = string.Concat(new object[]
         {
           fileNameWithoutExtension,
           MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3016),
@@ -372,8 +372,8 @@ namespace Common
       }
       // The chosen name is added to names so later calls with the same list never hand it out
       // again.
-      names.Add(text);
-      return text;
+      names.Add(fileName);
+      return fileName;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -507,24 +507,24 @@ namespace Common
       string addressWithQuery = uri.GetLeftPart(UriPartial.Query);
       // Takes the part of the address after the scheme up to and including the query, lowercased,
       // with the fragment left out.
-      string text = uri.Scheme + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3016) + addressWithQuery.Substring(schemePrefix.Length, addressWithQuery.Length - schemePrefix.Length).ToLowerInvariant();
+      string fileName = uri.Scheme + MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3016) + addressWithQuery.Substring(schemePrefix.Length, addressWithQuery.Length - schemePrefix.Length).ToLowerInvariant();
       // Dots and slashes are replaced first so dots become underscores and path separators become
       // dashes before the remaining reserved characters are cleared.
-      text = text.Replace('.', '_');
-      text = text.Replace('/', '-');
+      fileName = fileName.Replace('.', '_');
+      fileName = fileName.Replace('/', '-');
       char[] reservedCharacters = FileSystemHelper.ReservedCharacters;
       for (int i = 0; i < reservedCharacters.Length; i++)
       {
         char reservedChar = reservedCharacters[i];
-        text = text.Replace(reservedChar, '_');
+        fileName = fileName.Replace(reservedChar, '_');
       }
       // Trailing characters are trimmed until the last one matches TextWithoutUnderscoreRegex;
-      // text.Last throws if every character is removed.
-      while (!TextHelper.TextWithoutUnderscoreRegex.IsMatch(text.Last<char>().ToString(CultureInfo.InvariantCulture)))
+      // fileName.Last throws if every character is removed.
+      while (!TextHelper.TextWithoutUnderscoreRegex.IsMatch(fileName.Last<char>().ToString(CultureInfo.InvariantCulture)))
       {
-        text = text.Substring(0, text.Length - 1);
+        fileName = fileName.Substring(0, fileName.Length - 1);
       }
-      return string.Format(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3194), text, extension);
+      return string.Format(MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL.OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE.DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(3194), fileName, extension);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -583,9 +583,9 @@ namespace Common
       }
       // The entry stream is disposed before returning, which completes the entry; the source
       // stream is left open and read from its current position.
-      using (Stream stream2 = zip.CreateEntry(entryName).Open())
+      using (Stream entryStream = zip.CreateEntry(entryName).Open())
       {
-        stream.CopyStream(stream2);
+        stream.CopyStream(entryStream);
       }
     }
 
