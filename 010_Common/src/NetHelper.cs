@@ -449,9 +449,9 @@ namespace Common {
                     list.Add(result);
                 } catch { }
             }
-            string defaultBrowserName = GetDefaultBrowserPath();
+            string defaultBrowserPath = GetDefaultBrowserPath();
             // SingleOrDefault throws if two entries share the default browser path.
-            var def = list.SingleOrDefault(i => string.Equals(i.Path, defaultBrowserName, StringComparison.OrdinalIgnoreCase));
+            var def = list.SingleOrDefault(i => string.Equals(i.Path, defaultBrowserPath, StringComparison.OrdinalIgnoreCase));
             if (def != null) {
                 def.IsDefault = true;
             }
