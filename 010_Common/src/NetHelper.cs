@@ -612,8 +612,7 @@ namespace Common {
         public static Version GetInternetExplorerVersion() {
 
             try {
-                Version v = new Version((string)Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Internet Explorer").GetValue("Version"));
-                return v;
+                return new Version((string)Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Internet Explorer").GetValue("Version"));
             } catch {
                 return null;
             }
