@@ -151,12 +151,12 @@ namespace Prirodor.UI.Tools
             foreach (var tag in HtmlDefinitions.Tags)
             {
                 // Generate tag label
-                var tag1 = new TextBlock();
-                tag1.Style = UIHelper.GetStyle(AppStyle.Default);
-                tag1.Inlines.Add(new Run("<") { Foreground = AppColors.SourceCodeSpecialCharsBrush });
-                tag1.Inlines.Add(new Run(tag.Name) { Foreground = AppColors.SourceCodeTagNamesBrush });
-                tag1.Inlines.Add(new Run(">") { Foreground = AppColors.SourceCodeSpecialCharsBrush });
-                var bTag = CreateItem(tag1, tag);
+                var tagLabel = new TextBlock();
+                tagLabel.Style = UIHelper.GetStyle(AppStyle.Default);
+                tagLabel.Inlines.Add(new Run("<") { Foreground = AppColors.SourceCodeSpecialCharsBrush });
+                tagLabel.Inlines.Add(new Run(tag.Name) { Foreground = AppColors.SourceCodeTagNamesBrush });
+                tagLabel.Inlines.Add(new Run(">") { Foreground = AppColors.SourceCodeSpecialCharsBrush });
+                var bTag = CreateItem(tagLabel, tag);
                 bTags.Items.Add(bTag);
 
                 // Add events
@@ -166,10 +166,10 @@ namespace Prirodor.UI.Tools
                     bTag.Items.Add(bEvents);
                     foreach (var i in tag.Events)
                     {
-                        var tag2 = new TextBlock();
-                        tag2.Style = UIHelper.GetStyle(AppStyle.Default);
-                        tag2.Inlines.Add(new Run(i.Name) { Foreground = AppColors.SourceCodeAttributeNamesBrush });
-                        var bEvent = CreateItem(tag2, i);
+                        var eventLabel = new TextBlock();
+                        eventLabel.Style = UIHelper.GetStyle(AppStyle.Default);
+                        eventLabel.Inlines.Add(new Run(i.Name) { Foreground = AppColors.SourceCodeAttributeNamesBrush });
+                        var bEvent = CreateItem(eventLabel, i);
                         bEvents.Items.Add(bEvent);
                     }
                 }
@@ -177,10 +177,10 @@ namespace Prirodor.UI.Tools
                 // Add attributes
                 foreach (var i in tag.Attributes)
                 {
-                    var tag2 = new TextBlock();
-                    tag2.Style = UIHelper.GetStyle(AppStyle.Default);
-                    tag2.Inlines.Add(new Run(i.Name) { Foreground = AppColors.SourceCodeAttributeNamesBrush });
-                    var bAttrib = CreateItem(tag2, i);
+                    var attributeLabel = new TextBlock();
+                    attributeLabel.Style = UIHelper.GetStyle(AppStyle.Default);
+                    attributeLabel.Inlines.Add(new Run(i.Name) { Foreground = AppColors.SourceCodeAttributeNamesBrush });
+                    var bAttrib = CreateItem(attributeLabel, i);
                     bTag.Items.Add(bAttrib);
                 }
             }
@@ -191,10 +191,10 @@ namespace Prirodor.UI.Tools
             _treeView.Items.Add(bTags);
             foreach (var i in HtmlDefinitions.GlobalAttributes)
             {
-                var tag = new TextBlock();
-                tag.Style = UIHelper.GetStyle(AppStyle.Default);
-                tag.Inlines.Add(new Run(i.Name) { Foreground = AppColors.SourceCodeAttributeNamesBrush });
-                var bAttrib = CreateItem(tag, i);
+                var attributeLabel = new TextBlock();
+                attributeLabel.Style = UIHelper.GetStyle(AppStyle.Default);
+                attributeLabel.Inlines.Add(new Run(i.Name) { Foreground = AppColors.SourceCodeAttributeNamesBrush });
+                var bAttrib = CreateItem(attributeLabel, i);
                 bTags.Items.Add(bAttrib);
             }
 
