@@ -291,7 +291,7 @@ namespace Prirodor.Base.Controls
 			UpdateHighlightCurrentLine();
 		}
 
-		void _copySelectedMenuItem_Click(object sender, RoutedEventArgs e)
+		void _copyAllMenuItem_Click(object sender, RoutedEventArgs e)
 		{
 			// Suspends the clipboard-change notification while this control writes the clipboard
 			// itself.
