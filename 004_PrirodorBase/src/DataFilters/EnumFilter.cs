@@ -243,7 +243,7 @@ namespace Prirodor.Base.DataFilters
 		}
 
 		/// <summary>
-		/// Stores the underlying integer of each selected member joined by commas, e.g. values 1
+		/// Returns the underlying integer of each selected member joined by commas, e.g. values 1
 		/// and 4 give "1,4".
 		/// </summary>
 		private string JoinSelectedValues()
