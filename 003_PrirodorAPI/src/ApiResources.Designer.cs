@@ -195,7 +195,7 @@ namespace Prirodor.API {
         }
         
         /// <summary>
-        ///   Бял списък
+        ///   Сив списък
         /// </summary>
         public static string DnsListType_Greylist {
             get {
@@ -213,7 +213,7 @@ namespace Prirodor.API {
         }
         
         /// <summary>
-        ///   Сив списък
+        ///   Бял списък
         /// </summary>
         public static string DnsListType_Whitelist {
             get {

@@ -11,6 +11,7 @@ using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using Prirodor.API.Analysis;
 using Prirodor.API.Content;
+using Prirodor.API.Domains;
 using Prirodor.API.Http;
 using Prirodor.API.SEO;
 using Xunit;
@@ -126,6 +127,14 @@ namespace Prirodor.API.Tests
 
             Assert.Throws<ArgumentNullException>(() => new SeoTipResult(SeoTipCategory.Tip, null));
             Assert.Throws<ArgumentException>(() => new SeoTipResult(SeoTipCategory.Tip, " "));
+        }
+
+        [Fact]
+        public void DnsListTypesShowTheirOwnNames()
+        {
+            Func<DnsListType, string> label = t => typeof(DnsListType).GetField(t.ToString()).GetCustomAttribute<DisplayAttribute>().GetName();
+            Assert.Equal("Бял списък", label(DnsListType.Whitelist));
+            Assert.Equal("Сив списък", label(DnsListType.Greylist));
         }
     }
 
