@@ -152,7 +152,7 @@ namespace Prirodor.Base.Controls
                                           throw new FileNotFoundException("Graphics file does not exists", source);
 
                                       _currentPath = source;
-                                      _currentFileName = Path.GetFileName(this.Source);
+                                      _currentFileName = Path.GetFileName(source);
                                       var info = new FileInfo(_currentPath);
                                       // A zero-length file leaves contentLength at 0, and OnFinish
                                       // then shows the error view.
