@@ -91,7 +91,7 @@ namespace Prirodor.Base.Controls
                               .SaveFileDialog(LocationGroup.Image, CommonResources.FileDialog_SaveAs, DialogFilters.All, _currentFileName)
                               .DoWork((w, p) =>
                               {
-                                  File.Copy(_currentPath, p);
+                                  File.Copy(_currentPath, p, true);
                               })
                               .SelectInFileExplorer()
                               .Run();
