@@ -260,7 +260,7 @@ namespace Prirodor.Base.Export
                                 currentRowIndex++;
                             }
 
-                            column = WriteItem(value, property.Children, startColumn);
+                            WriteItem(value, property.Children, startColumn);
                         }
                     }
                 }
