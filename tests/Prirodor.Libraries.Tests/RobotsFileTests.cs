@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Specialized;
+using Prirodor.API.Load;
+using Prirodor.Libraries.Analysis;
 using Prirodor.Libraries.Web.Robots;
 using Xunit;
 
@@ -29,6 +32,15 @@ namespace Prirodor.Libraries.Tests
             Assert.Empty(errors);
             Assert.False(robots.IsAllowed(new Uri("http://example.com/private/x.html"), "A"));
             Assert.False(robots.IsAllowed(new Uri("http://example.com/private/x.html"), "B"));
+        }
+
+        [Fact]
+        public void RobotsMetaAndHeaderDirectivesAreRecognised()
+        {
+            Assert.Equal(RobotContent.NoIndex | RobotContent.NoFollow | RobotContent.UnavailableAfter,
+                AnalysisHelper.ParseRobotsContent("noindex, nofollow, unavailable_after: 2030-01-01", out var date));
+            Assert.Equal("2030-01-01", date);
+            Assert.Equal(IndexRestriction.HttpHeaderAll, AnalysisHelper.IsDisallowedHeader(new NameValueCollection { { "X-Robots-Tag", "noindex" } }));
         }
 
         [Fact]

@@ -116,7 +116,7 @@ namespace Prirodor.Libraries.Analysis
 					HtmlElements.Style,
 					HtmlElements.Script
 				};
-			SubtagRegex = new Regex(@"<\S+", RegexOptions.IgnoreCase);
+			SubtagRegex = new Regex(@"^(?<key>[^:\s]+)\s*(:\s*(?<content>.*))?", RegexOptions.IgnoreCase);
 			RobotsBotContentRegex = new Regex(@"(?<key>(\S+?)):(?<content>(.*))", RegexOptions.IgnoreCase);
 			InlineHtmlTags = Enum.GetNames(typeof(InlineElements));
 			UrlProtocols = new[]
@@ -288,8 +288,8 @@ namespace Prirodor.Libraries.Analysis
 			var botsContent = RobotContent.All;
 			foreach (var value in values)
 			{
-				// SubtagRegex has no named groups, so "key" is always empty here and the
-				// dictionary lookup only succeeds if some RobotContent description is empty.
+				// The directive is the key; text after a colon, such as the unavailable_after
+				// date, is its content.
 				var match = SubtagRegex.Match(value.Trim());
 				if (match.Success)
 				{
