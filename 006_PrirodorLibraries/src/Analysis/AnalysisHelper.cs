@@ -376,7 +376,7 @@ namespace Prirodor.Libraries.Analysis
 			{
 				throw new ArgumentNullException("document");
 			}
-			userAgent = !string.IsNullOrWhiteSpace(userAgent) ? userAgent : "*";
+			userAgent = !string.IsNullOrWhiteSpace(userAgent) ? userAgent : "robots";
 			// The user agent goes into the XPath unescaped, so a value containing an apostrophe
 			// produces an invalid expression.
 			var metaRobotsNode = document.DocumentNode.SelectSingleNode(string.Format("//meta[@name='{0}']", userAgent));
