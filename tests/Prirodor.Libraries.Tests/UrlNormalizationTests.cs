@@ -46,6 +46,18 @@ namespace Prirodor.Libraries.Tests
         }
 
         [Fact]
+        public void ConcurrentCallsForOneNonHttpAddressDoNotThrow()
+        {
+            var normalization = new UrlNormalization(UrlNormalizationSettings.RemoveTheFragment, null);
+
+            var next = 0;
+
+            // Consecutive numbers go to whichever threads ask, so each address is normalized by
+            // several threads at nearly the same time.
+            System.Threading.Tasks.Parallel.For(0, 40000, _ => normalization.NormalizeUrl(new Uri("ftp://example.com/" + System.Threading.Interlocked.Increment(ref next) / 4)));
+        }
+
+        [Fact]
         public void MalformedUrlIsRejected()
         {
             Assert.Throws<UriFormatException>(() => Settings().InputUrlNormalizer.NormalizeUrl("http//example com"));

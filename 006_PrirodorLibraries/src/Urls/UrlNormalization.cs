@@ -86,9 +86,11 @@ namespace Prirodor.Libraries.Urls
             {
                 lock (_cacheSync)
                 {
-                    // Add throws on a duplicate key, so a second thread caching the same non-http
-                    // address between the lookup and here would raise an exception.
-                    _cache.Add(absUrl, absUrl);
+                    // Another thread may have cached this address since the lookup.
+                    if (!_cache.ContainsKey(absUrl))
+                    {
+                        _cache.Add(absUrl, absUrl);
+                    }
                     return absUrl;
                 }
             }
