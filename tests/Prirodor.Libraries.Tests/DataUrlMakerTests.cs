@@ -18,5 +18,17 @@ namespace Prirodor.Libraries.Tests
             maker.Source = Encoding.ASCII.GetBytes("a b");
             Assert.Equal("data:text/plain,a%20b", maker.Result);
         }
+
+        [Fact]
+        public void ParametersKeepTheirSemicolonWithoutAMediaType()
+        {
+            var maker = new DataUrlMaker { MediaType = "text/plain", ShowMediaType = false, Source = Encoding.ASCII.GetBytes("a b") };
+
+            Assert.Equal("data:;base64,YSBi", maker.Result);
+
+            maker.Base64 = false;
+            maker.Encoding = Encoding.UTF8.CodePage;
+            Assert.Equal("data:;charset=utf-8,a%20b", maker.Result);
+        }
     }
 }

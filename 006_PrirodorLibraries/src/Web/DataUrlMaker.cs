@@ -234,34 +234,23 @@ namespace Prirodor.Libraries.Web
       {
         sb.Append(@"data:");
 
-        var hasMediaType = false;
         // Add media type if needed
         if ((ShowMediaType) && !String.IsNullOrEmpty(MediaType))
         {
           sb.Append(MediaType);
-          hasMediaType = true;
         }
 
-        // The charset is added even when there is no media type; hasMediaType then becomes true so
-        // base64 gets its ";" separator, for example "data:charset=utf-8;base64,".
+        // The charset and base64 keep their ";" separators even when there is no media type, for
+        // example "data:;charset=utf-8;base64,".
         if (!Equals(Encoding, System.Text.Encoding.ASCII.CodePage))
         {
-          if (hasMediaType)
-          {
-            sb.Append(@";");
-          }
-
+          sb.Append(@";");
           sb.AppendFormat("charset={0}", System.Text.Encoding.GetEncoding(Encoding).WebName);
-          hasMediaType = true;
         }
 
         if (Base64)
         {
-          if (hasMediaType)
-          {
-            sb.Append(@";");
-          }
-
+          sb.Append(@";");
           sb.Append(@"base64");
         }
 
