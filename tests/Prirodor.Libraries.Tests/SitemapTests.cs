@@ -43,6 +43,17 @@ namespace Prirodor.Libraries.Tests
         }
 
         [Fact]
+        public void CommentsAndUnknownElementsAreSkippedOutsideStrictMode()
+        {
+            var sitemap = Sitemap.LoadFromXml("<urlset><url><loc>http://example.com/</loc><!-- home --><note>x</note></url></urlset>", SitemapParsingOptions.None);
+            var index = SitemapIndex.LoadFromXml("<sitemapindex><sitemap><loc>http://example.com/a.xml</loc><!-- a --></sitemap></sitemapindex>", SitemapParsingOptions.None);
+
+            Assert.Equal("http://example.com/", sitemap.Items.Single().Location);
+            Assert.Empty(sitemap.Items.Single().Extensions);
+            Assert.Equal("http://example.com/a.xml", index.Items.Single().Location);
+        }
+
+        [Fact]
         public void MalformedXmlAndStrictValuesAreRejected()
         {
             Assert.Throws<XmlException>(() => Sitemap.LoadFromXml("<urlset><url><loc>http://example.com/</url>", SitemapParsingOptions.None));

@@ -171,9 +171,10 @@ namespace Prirodor.Libraries.Web.Sitemaps
                             break;
 
                         default:
-                            // Every element other than the four known ones becomes an extension,
-                            // unless OnlyLocation is set.
-                            if (!onlyLocation)
+                            // Every prefixed element other than the four known ones becomes an
+                            // extension, unless OnlyLocation is set. Unprefixed elements and
+                            // comments are skipped, or throw in strict mode.
+                            if (!onlyLocation && (strict || !node.Name.Equals(node.LocalName)))
                             {
                                 item.Extensions.Add(ParseExtension(node));
                             }
@@ -200,7 +201,7 @@ namespace Prirodor.Libraries.Web.Sitemaps
             // "image".
             if (element.Name.Equals(element.LocalName))
             {
-                throw new NotSupportedException(string.Format("Cannot handle sitemap extensions with namespaces or non XML names. Element: {0}", element.Name));
+                throw new NotSupportedException(string.Format("Cannot handle sitemap extensions without a namespace prefix or non XML names. Element: {0}", element.Name));
             }
             else
             {

@@ -56,8 +56,8 @@ namespace Prirodor.Libraries.Web.Sitemaps
                 }
 
                 // Every child node reaches the switch. Any name other than loc or lastmod,
-                // including a comment node named "#comment", goes to default and throws. That one
-                // throw aborts the whole load.
+                // including a comment node named "#comment", goes to default and is skipped; in
+                // strict mode it throws, and that one throw aborts the whole load.
                 foreach (XmlNode node in sitemapNode.ChildNodes)
                 {
                     string value = node.InnerText;
@@ -88,9 +88,13 @@ namespace Prirodor.Libraries.Web.Sitemaps
                             break;
 
                         // Unlike Sitemap, the index accepts no extensions. Any other child element
-                        // stops the load.
+                        // stops the load in strict mode.
                         default:
-                            throw new NotSupportedException(string.Format("Cannot handle sitemap extensions with namespaces or non XML names. Element: {0}", node.Name));
+                            if (strict)
+                            {
+                                throw new NotSupportedException(string.Format("Cannot handle sitemap extensions with namespaces or non XML names. Element: {0}", node.Name));
+                            }
+                            break;
                     }
                 }
 
