@@ -267,11 +267,11 @@ namespace Prirodor.Logic.Implementations.Analysis
 				var link = (Link)item;
 				if (!this.ValidateLinkForChecking(link))
 				{
-					return;
+					continue;
 				}
 				if (link.Uri == null)
 				{
-					return;
+					continue;
 				}
 				var url = link.Uri.ToString();
 				// A trailing slash is dropped so that the URL can match the source URL list.
@@ -284,7 +284,7 @@ namespace Prirodor.Logic.Implementations.Analysis
 				// again.
 				if (this.analyzer.Project.Settings.LinksCheckerSkipSourceUrls && this.analyzer.Project.UrlSource.ResultUrls.Contains(url, normalizer))
 				{
-					return;
+					continue;
 				}
 				LinkCheck check;
 				lock (this.linkChecksLock)
