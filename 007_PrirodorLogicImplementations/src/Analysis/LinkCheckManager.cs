@@ -740,7 +740,7 @@ namespace Prirodor.Logic.Implementations.Analysis
 					var language = GetLanguageForCodeMinify(item, item.ContentType);
 					// Only non-empty text content is decoded. The encoding found here is reused
 					// for minification.
-					if (item.IsTextType && item.ContentBytes.Length != 0)
+					if (item.IsTextType && item.ContentBytes != null && item.ContentBytes.Length != 0)
 					{
 						// Check encodings
 						var textContent = AnalysisHelper.GetTextData(item.ContentBytes, item.ContentType);
