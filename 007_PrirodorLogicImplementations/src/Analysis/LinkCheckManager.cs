@@ -711,6 +711,11 @@ namespace Prirodor.Logic.Implementations.Analysis
 					item.CalculateChecksum();
 					item.ErrorMessage = ex.Message;
 					item.ExceptionStatus = (ExceptionStatus)ex.Status;
+					if (response == null)
+					{
+						// No response, so no status code: a recheck must not keep the last one.
+						item.StatusDescription = StatusCode.None;
+					}
 					// Stops a retry loop quickly when cancellation arrives after an error
 					// response.
 					if (token.HasValue)
