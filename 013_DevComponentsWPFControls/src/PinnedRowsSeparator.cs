@@ -72,9 +72,9 @@ namespace DevComponents.WPF.Controls
                 if (_AdjacentPinnedRow is AdvGridRow)
                 {
                     // The local value is cleared first so the binding is the only source of the
-                    // value.
+                    // value. A locked height turns resizing off.
                     ClearValue(IsResizeEnabledProperty);
-                    this.Bind(IsResizeEnabledProperty, _AdjacentPinnedRow, AdvGridRow.LockHeightProperty, BindingMode.OneWay);
+                    this.Bind(IsResizeEnabledProperty, _AdjacentPinnedRow, AdvGridRow.LockHeightProperty, BindingMode.OneWay, ReverseBooleanConverter.Default);
                 }
                 else
                 {
