@@ -75,6 +75,9 @@ namespace DevComponents.WPF.Controls
 
             public void Detach()
             {
+                // An adorner that never found a layer added nothing, so there is nothing to undo.
+                if (!IsAttached)
+                    return;
                 AdornerLayer layer = GetAdornerLayer();
                 if (layer != null)
                     layer.Remove(this);
