@@ -24,6 +24,7 @@ namespace DevComponents.WPF.Controls
 
         private Panel _SelectedContentPanel = null;
         private Object _LastSelectedItem = null;
+        private Window _CommandWindow = null;
 
         #endregion
 
@@ -52,11 +53,26 @@ namespace DevComponents.WPF.Controls
             CommandBinding unselectCommandBinding = new CommandBinding(UnselectCommand, UnselectCommandExecuted, UnselectCommandCanExecute);
             this.CommandBindings.Add(selectCommandBinding);
             this.CommandBindings.Add(unselectCommandBinding);
-            // These bindings are also registered as class handlers on Window, so the commands can
-            // be invoked from elements outside this selector. Each new instance registers another
-            // pair, and a command reaching the Window is handled by these class bindings.
-            CommandManager.RegisterClassCommandBinding(typeof(Window), selectCommandBinding);
-            CommandManager.RegisterClassCommandBinding(typeof(Window), unselectCommandBinding);
+            // While loaded, these bindings are also added to the hosting window, so the commands
+            // can be invoked from elements outside this selector; Unloaded takes them off again.
+            Loaded += (sender, e) =>
+            {
+                if (_CommandWindow != null)
+                    return;
+                _CommandWindow = Window.GetWindow(this);
+                if (_CommandWindow == null)
+                    return;
+                _CommandWindow.CommandBindings.Add(selectCommandBinding);
+                _CommandWindow.CommandBindings.Add(unselectCommandBinding);
+            };
+            Unloaded += (sender, e) =>
+            {
+                if (_CommandWindow == null)
+                    return;
+                _CommandWindow.CommandBindings.Remove(selectCommandBinding);
+                _CommandWindow.CommandBindings.Remove(unselectCommandBinding);
+                _CommandWindow = null;
+            };
 
             // Items raise Selected and Unselected as bubbling events; catching them here turns a
             // header click into a change of SelectedItem or SelectedItems.
