@@ -70,10 +70,11 @@ namespace DevComponents.WPF.Controls
 
         private static void RemoveItemFromSource(ItemsControl itemsControl, object data)
         {
-            // When a bound ItemsSource is a list, items are removed from that list. Otherwise they
-            // come from Items; an ItemsSource that is not a list falls back to Items as well.
-            IList itemsList = (itemsControl.ItemsSource as IList) ?? itemsControl.Items;
-            if (itemsList.Contains(data))
+            // When a bound ItemsSource is a list, items are removed from that list. Without an
+            // ItemsSource they come from Items; an ItemsSource that is not a list cannot be changed,
+            // so nothing is removed.
+            IList itemsList = itemsControl.ItemsSource == null ? itemsControl.Items : itemsControl.ItemsSource as IList;
+            if (itemsList != null && itemsList.Contains(data))
                 itemsList.Remove(data);
         }
 
