@@ -1593,9 +1593,12 @@ namespace DevComponents.WPF.Controls
             var eventArgs = new RoutedEventArgs(DialogWindowOpeningEvent, window);
             this.RaiseEvent(eventArgs);
             // A handler marking the event Handled cancels the dialog before editing begins, and
-            // IsDialogWindowOpen stays true.
+            // IsDialogWindowOpen goes back to false so the dialog can be opened again.
             if (eventArgs.Handled)
+            {
+                this.IsDialogWindowOpen = false;
                 return;
+            }
 
             this.IsEditing = true;
 
