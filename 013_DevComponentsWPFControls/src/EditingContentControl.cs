@@ -1040,12 +1040,13 @@ namespace DevComponents.WPF.Controls
         public void ClearPendingChanges()
         {
             // Reloads Content from the source, then rebuilds ContentString from it, so both drop
-            // the edit. IsDirty itself is not reset here; it follows from the later change
-            // handlers.
+            // the edit. IsDirty is reset here, since neither reload marks a change when the
+            // Content itself did not change.
             BindingExpression sourceBinding = GetBindingExpression(ContentControl.ContentProperty);
             if (sourceBinding != null)
                 sourceBinding.UpdateTarget();
             UpdateContentStringFromContent();
+            IsDirty = false;
         }
 
         public void InvalidateContentString()
