@@ -106,10 +106,13 @@ namespace DevComponents.WPF.Controls
                 else
                 {
                     // With no selection, the item under the original drag point is dragged, found
-                    // through its container.
+                    // through its container. An item that is itself a collection is wrapped like a
+                    // selection, so it moves as one item and not as its elements.
                     DataContainer = itemsControl.ContainerFromElement(OriginalDragSource) as UIElement;
                     if (DataContainer != null)
                         _Data = itemsControl.ItemContainerGenerator.ItemFromContainer(DataContainer);
+                    if (_Data is IEnumerable && !(_Data is string))
+                        _Data = new[] { _Data };
                 }
             }
         }
