@@ -512,13 +512,15 @@ namespace Common
 
 			// The runtime type's generic argument is used, so a List<T> reports T even when empty,
 			// without enumerating it. A type with more than one generic argument, such as
-			// Dictionary<TKey, TValue>, makes SingleOrDefault throw InvalidOperationException.
-			Type item = collection.GetType().GetGenericArguments().SingleOrDefault();
+			// Dictionary<TKey, TValue>, is read like a non-generic collection below.
+			Type[] arguments = collection.GetType().GetGenericArguments();
+			Type item = arguments.Length == 1 ? arguments[0] : null;
 			if (item != null)
 				return item;
 
-			// Arrays and non-generic collections reach this loop. The runtime type of the first
-			// non-null item is returned, which may be more derived than the declared element type.
+			// Arrays, non-generic collections and those types reach this loop. The runtime type of
+			// the first non-null item is returned, which may be more derived than the declared
+			// element type.
 			foreach (object obj in collection)
 			{
 				if (obj != null)
