@@ -25,10 +25,10 @@ namespace ProxyRuntime
             {
                 // Each field's row number is reused as a MethodDef row, so field and method order
                 // must stay aligned.
-                MethodInfo method = (MethodInfo)resolvedModule.ResolveMethod(field.MetadataToken + 0x06000000);
-                // Fields are static; the field type must match the delegate type, or
+                MethodInfo method = (MethodInfo)resolvedModule.ResolveMethod((field.MetadataToken & 0x00FFFFFF) + 0x06000000);
+                // Fields are static; the method must match the field's delegate type, or
                 // CreateDelegate throws.
-                field.SetValue(null, Delegate.CreateDelegate(type, method));
+                field.SetValue(null, Delegate.CreateDelegate(field.FieldType, method));
             }
         }
 
