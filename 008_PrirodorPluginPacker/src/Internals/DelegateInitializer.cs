@@ -13,8 +13,8 @@ namespace Prirodor.PluginPacker.Internals {
             foreach (FieldInfo info in type.GetFields()) {
                 // A field's row number with the 0x06 MethodDef prefix selects the method bound to
                 // that field.
-                MethodInfo method = (MethodInfo)TargetModule.ResolveMethod(info.MetadataToken + 0x6000000);
-                info.SetValue(null, Delegate.CreateDelegate(type, method));
+                MethodInfo method = (MethodInfo)TargetModule.ResolveMethod((info.MetadataToken & 0x00FFFFFF) + 0x6000000);
+                info.SetValue(null, Delegate.CreateDelegate(info.FieldType, method));
             }
         }
 
