@@ -45,6 +45,16 @@ namespace Prirodor.Libraries.Tests
                 normalization.NormalizeUrl("HTTP://Shop.Example.ORG:80//a//b/index.html?z=2&sessionid=77&a=1#top"));
         }
 
+        // A rebuilt query keeps what the parameters meant: encoded characters stay encoded, a
+        // parameter without '=' stays bare and a repeated name keeps each of its values.
+        [Theory]
+        [InlineData(UrlNormalizationSettings.SortTheQueryParameters,
+            "http://example.com/?d=1&b=1%262&c&a%26=x%3Dy%20z&d=2", "http://example.com/?c&a%26=x%3dy+z&b=1%262&d=1&d=2")]
+        public void RebuiltQueryKeepsItsParameters(UrlNormalizationSettings flags, string url, string expected)
+        {
+            Assert.Equal(expected, new UrlNormalization(flags, new[] { "sid" }).NormalizeUrl(url));
+        }
+
         [Fact]
         public void ConcurrentCallsForOneNonHttpAddressDoNotThrow()
         {

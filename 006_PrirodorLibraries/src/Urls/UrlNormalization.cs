@@ -469,11 +469,14 @@ namespace Prirodor.Libraries.Urls
         {
             var stringBuilder = new StringBuilder("?");
 
-            // Values are written unencoded, and a repeated key appears once with its values joined
-            // by commas, as ParseQueryString's collection returns them.
+            // Names and values are encoded again; a repeated key writes each of its values, and the
+            // null key (parameters without '=') writes its values bare.
             foreach (var key in parameters.AllKeys.OrderBy(i => i))
             {
-                stringBuilder.AppendFormat("{0}={1}&", key, parameters[key]);
+                foreach (var value in parameters.GetValues(key))
+                {
+                    stringBuilder.AppendFormat("{0}{1}&", key == null ? null : HttpUtility.UrlEncode(key) + "=", HttpUtility.UrlEncode(value));
+                }
             }
 
             // Drops the trailing '&', or the lone '?' when no keys exist.
