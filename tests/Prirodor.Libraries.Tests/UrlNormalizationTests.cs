@@ -50,6 +50,8 @@ namespace Prirodor.Libraries.Tests
         [Theory]
         [InlineData(UrlNormalizationSettings.SortTheQueryParameters,
             "http://example.com/?d=1&b=1%262&c&a%26=x%3Dy%20z&d=2", "http://example.com/?c&a%26=x%3dy+z&b=1%262&d=1&d=2")]
+        [InlineData(UrlNormalizationSettings.RemoveUnusedQueryVariables,
+            "http://example.com/?d=1&c&sid=5&a%26=1&d=2", "http://example.com/?d=1&d=2&c&a%26=1")]
         public void RebuiltQueryKeepsItsParameters(UrlNormalizationSettings flags, string url, string expected)
         {
             Assert.Equal(expected, new UrlNormalization(flags, new[] { "sid" }).NormalizeUrl(url));

@@ -506,12 +506,16 @@ namespace Prirodor.Libraries.Urls
         {
             var stringBuilder = new StringBuilder("?");
 
-            // Keeps the original key order; excluded names match case-insensitively.
+            // Keeps the original key order; excluded names match case-insensitively. Each value of a
+            // key is written, and those of the null key (parameters without '=') bare.
             foreach (var key in parameters.AllKeys)
             {
                 if (!excludeParameters.Contains(key, StringComparer.OrdinalIgnoreCase))
                 {
-                    stringBuilder.AppendFormat("{0}={1}&", key, HttpUtility.UrlEncode(parameters[key]));
+                    foreach (var value in parameters.GetValues(key))
+                    {
+                        stringBuilder.AppendFormat("{0}{1}&", key == null ? null : HttpUtility.UrlEncode(key) + "=", HttpUtility.UrlEncode(value));
+                    }
                 }
             }
 
