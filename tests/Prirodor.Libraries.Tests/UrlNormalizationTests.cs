@@ -57,6 +57,15 @@ namespace Prirodor.Libraries.Tests
             Assert.Equal(expected, new UrlNormalization(flags, new[] { "sid" }).NormalizeUrl(url));
         }
 
+        // Each step changes only its own part of the address.
+        [Theory]
+        [InlineData(UrlNormalizationSettings.RemoveDirectoryIndex, "http://example.com/myindex.html", "http://example.com/myindex.html")]
+        [InlineData(UrlNormalizationSettings.RemoveDirectoryIndex, "http://example.com/docs/index.html?a=1", "http://example.com/docs/?a=1")]
+        public void StepChangesOnlyItsPart(UrlNormalizationSettings flags, string url, string expected)
+        {
+            Assert.Equal(expected, new UrlNormalization(flags, null, new[] { "index.html" }).NormalizeUrl(url));
+        }
+
         [Fact]
         public void ConcurrentCallsForOneNonHttpAddressDoNotThrow()
         {

@@ -327,12 +327,11 @@ namespace Prirodor.Libraries.Urls
                 // The same for every index name; it does not depend on the loop variable.
                 var path = uri.GetLeftPart(UriPartial.Path);
 
-                if (path.EndsWith(index, StringComparison.Ordinal))
+                if (path.EndsWith("/" + index, StringComparison.Ordinal))
                 {
-                    // TrimEnd strips any trailing run of the index's characters, not the exact
-                    // suffix. For example, "/x/index.html" becomes "/x/", but "/mix/index.html"
-                    // also loses the "x" of "mix" because 'x' is in "index.html".
-                    url = path.TrimEnd(index.ToCharArray())
+                    // Only a whole last segment equal to the index name is cut: "/x/index.html"
+                    // becomes "/x/", while "/myindex.html" stays.
+                    url = path.Substring(0, path.Length - index.Length)
                         + uri.Query
                         + UrlNormalization.PickTheFragment(uri);
 
