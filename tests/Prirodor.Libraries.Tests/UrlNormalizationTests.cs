@@ -61,6 +61,9 @@ namespace Prirodor.Libraries.Tests
         [Theory]
         [InlineData(UrlNormalizationSettings.RemoveDirectoryIndex, "http://example.com/myindex.html", "http://example.com/myindex.html")]
         [InlineData(UrlNormalizationSettings.RemoveDirectoryIndex, "http://example.com/docs/index.html?a=1", "http://example.com/docs/?a=1")]
+        [InlineData(UrlNormalizationSettings.AddWwwAsTheFirstDomainLabel, "http://example.com/go?u=http://a.org/", "http://www.example.com/go?u=http://a.org/")]
+        [InlineData(UrlNormalizationSettings.AddWwwAsTheFirstDomainLabel, "https://example.com/?r=www.a.org", "https://www.example.com/?r=www.a.org")]
+        [InlineData(UrlNormalizationSettings.AddWwwAsTheFirstDomainLabel, "http://user@example.com/p", "http://user@www.example.com/p")]
         public void StepChangesOnlyItsPart(UrlNormalizationSettings flags, string url, string expected)
         {
             Assert.Equal(expected, new UrlNormalization(flags, null, new[] { "index.html" }).NormalizeUrl(url));

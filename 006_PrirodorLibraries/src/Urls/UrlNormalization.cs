@@ -422,10 +422,11 @@ namespace Prirodor.Libraries.Urls
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static string AddWwwAsTheFirstDomainLabel(string url)
         {
-            if (url.IndexOf("www.", StringComparison.Ordinal) == -1 && new Uri(url).Host.Split('.').Length == 2)
+            var uri = new Uri(url);
+            var host = uri.Host;
+            if (!host.StartsWith("www.", StringComparison.Ordinal) && host.Split('.').Length == 2)
             {
-                url = url.Replace("https://", "https://www.");
-                url = url.Replace("http://", "http://www.");
+                url = url.Insert(url.IndexOf(host, url.IndexOf(Uri.SchemeDelimiter, StringComparison.Ordinal) + Uri.SchemeDelimiter.Length + uri.UserInfo.Length, StringComparison.OrdinalIgnoreCase), "www.");
             }
 
             return url;
