@@ -64,6 +64,7 @@ namespace Prirodor.Libraries.Tests
         [InlineData(UrlNormalizationSettings.AddWwwAsTheFirstDomainLabel, "http://example.com/go?u=http://a.org/", "http://www.example.com/go?u=http://a.org/")]
         [InlineData(UrlNormalizationSettings.AddWwwAsTheFirstDomainLabel, "https://example.com/?r=www.a.org", "https://www.example.com/?r=www.a.org")]
         [InlineData(UrlNormalizationSettings.AddWwwAsTheFirstDomainLabel, "http://user@example.com/p", "http://user@www.example.com/p")]
+        [InlineData(UrlNormalizationSettings.RemoveTheQuestionMarkWhenTheQueryIsEmpty, "http://example.com/?q=what?", "http://example.com/?q=what?")]
         public void StepChangesOnlyItsPart(UrlNormalizationSettings flags, string url, string expected)
         {
             Assert.Equal(expected, new UrlNormalization(flags, null, new[] { "index.html" }).NormalizeUrl(url));

@@ -530,7 +530,7 @@ namespace Prirodor.Libraries.Urls
         {
             var uri = new Uri(url);
 
-            if (uri.Query.EndsWith("?"))
+            if (string.Equals(uri.Query, "?", StringComparison.Ordinal))
             {
                 url = uri.GetLeftPart(UriPartial.Query).TrimEnd('?') + uri.Fragment;
             }
