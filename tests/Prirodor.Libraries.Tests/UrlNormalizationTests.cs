@@ -65,6 +65,8 @@ namespace Prirodor.Libraries.Tests
         [InlineData(UrlNormalizationSettings.AddWwwAsTheFirstDomainLabel, "https://example.com/?r=www.a.org", "https://www.example.com/?r=www.a.org")]
         [InlineData(UrlNormalizationSettings.AddWwwAsTheFirstDomainLabel, "http://user@example.com/p", "http://user@www.example.com/p")]
         [InlineData(UrlNormalizationSettings.RemoveTheQuestionMarkWhenTheQueryIsEmpty, "http://example.com/?q=what?", "http://example.com/?q=what?")]
+        [InlineData(UrlNormalizationSettings.AddTrailingSlash, "http://example.com/docs#top", "http://example.com/docs/#top")]
+        [InlineData(UrlNormalizationSettings.AddTrailingSlash, "http://example.com/docs/#top", "http://example.com/docs/#top")]
         public void StepChangesOnlyItsPart(UrlNormalizationSettings flags, string url, string expected)
         {
             Assert.Equal(expected, new UrlNormalization(flags, null, new[] { "index.html" }).NormalizeUrl(url));

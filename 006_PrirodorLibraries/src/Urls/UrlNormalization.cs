@@ -305,13 +305,14 @@ namespace Prirodor.Libraries.Urls
             var uri = new Uri(url);
 
             // Only query-less paths whose last segment has no dot get a slash: "/docs" becomes
-            // "/docs/", while "/a.html" and "/docs?x=1" stay unchanged.
+            // "/docs/", while "/a.html" and "/docs?x=1" stay unchanged. The slash goes before any
+            // fragment: "/docs#top" becomes "/docs/#top".
             if (string.IsNullOrEmpty(uri.Query)
                 && uri.Segments.Length > 0
-                && !url.EndsWith("/")
+                && !uri.AbsolutePath.EndsWith("/")
                 && uri.Segments.Last().IndexOf('.') == -1)
             {
-                url += "/";
+                url = uri.GetLeftPart(UriPartial.Path) + "/" + UrlNormalization.PickTheFragment(uri);
             }
 
             return url;
