@@ -67,6 +67,7 @@ namespace Prirodor.Libraries.Tests
         [InlineData(UrlNormalizationSettings.RemoveTheQuestionMarkWhenTheQueryIsEmpty, "http://example.com/?q=what?", "http://example.com/?q=what?")]
         [InlineData(UrlNormalizationSettings.AddTrailingSlash, "http://example.com/docs#top", "http://example.com/docs/#top")]
         [InlineData(UrlNormalizationSettings.AddTrailingSlash, "http://example.com/docs/#top", "http://example.com/docs/#top")]
+        [InlineData(UrlNormalizationSettings.RemoveDuplicateSlashes, "http://example.com/a///b", "http://example.com/a/b")]
         public void StepChangesOnlyItsPart(UrlNormalizationSettings flags, string url, string expected)
         {
             Assert.Equal(expected, new UrlNormalization(flags, null, new[] { "index.html" }).NormalizeUrl(url));

@@ -8,6 +8,7 @@ namespace Prirodor.Libraries.Urls
     using System.Net;
     using System.Runtime.CompilerServices;
     using System.Text;
+    using System.Text.RegularExpressions;
     using System.Web;
     using Common;
     using Common.Res;
@@ -408,9 +409,8 @@ namespace Prirodor.Libraries.Urls
 
             if (path.IndexOf("//", StringComparison.Ordinal) >= 0)
             {
-                var newPath = path.Replace("//", "/");
-                // The query and fragment follow the cleaned path unchanged. A single Replace turns
-                // "///" into "//" rather than "/".
+                var newPath = Regex.Replace(path, "/{2,}", "/");
+                // The query and fragment follow the cleaned path unchanged.
                 url = uri.GetLeftPart(UriPartial.Authority)
                     + newPath
                     + uri.Query
