@@ -2266,16 +2266,19 @@ namespace Prirodor.Libraries.Analysis
 			{
 				if (string.Equals(ext.Oid.FriendlyName, Resources.CertificateExtension_AuthorityId, StringComparison.Ordinal))
 				{
-					authorityKeyIdentifierHash = SecurityHelper.CreateChecksum(ext.RawData, HashAlgorithms.SHA256);
+					// The key identifier is the optional [0] field right after the SEQUENCE header.
+					var raw = ext.RawData;
+					var at = raw[1] > 0x80 ? 2 + (raw[1] & 0x7F) : 2;
+					authorityKeyIdentifierHash = raw.Length > at + 1 && raw[at] == 0x80 ? SecurityHelper.CreateChecksum(raw.Skip(at + 2).Take(raw[at + 1]).ToArray(), HashAlgorithms.SHA256) : null;
 				}
 				else if (string.Equals(ext.Oid.FriendlyName, Resources.CertificateExtension_SubjectIdentifier, StringComparison.Ordinal))
 				{
-					subjectKeyIdentifierHash = SecurityHelper.CreateChecksum(ext.RawData, HashAlgorithms.SHA256);
+					// The key identifier is the OCTET STRING's content, after its two header bytes.
+					subjectKeyIdentifierHash = SecurityHelper.CreateChecksum(ext.RawData.Skip(2).ToArray(), HashAlgorithms.SHA256);
 				}
 			}
-			// When both key identifiers exist, their equality decides the result. The raw
-			// extension bytes are hashed whole, so the encoding differences between the two
-			// extension types take part in the comparison.
+			// When both key identifiers exist, their equality decides the result. Only the
+			// identifier values are hashed, not the two extensions' differing encodings.
 			if (authorityKeyIdentifierHash != null && subjectKeyIdentifierHash != null)
 			{
 				return string.Equals(authorityKeyIdentifierHash, subjectKeyIdentifierHash, StringComparison.Ordinal);
