@@ -431,15 +431,19 @@ namespace Prirodor.Logic.Implementations.Analysis
 						}
 						CalculatePagesSizes(item);
 						// Cleared and timestamped before the next item is dequeued, so the next
-						// idle delay is measured from this finish.
-						isBusy = false;
-						lastTime = DateTime.Now;
-						if (this.linkChecksQueue.Count > 0)
+						// idle delay is measured from this finish. Under the lock that Add holds,
+						// so a check added meanwhile is either queued here or starts its own chain.
+						lock (this.linkChecksLock)
 						{
-							// Continues the chain with the next queued check. Each item schedules
-							// its successor, so only one background chain runs outside Forced
-							// mode.
-							this.LauchNextLinkCheckBackgroundAsync(this.linkChecksQueue.Dequeue());
+							isBusy = false;
+							lastTime = DateTime.Now;
+							if (this.linkChecksQueue.Count > 0)
+							{
+								// Continues the chain with the next queued check. Each item schedules
+								// its successor, so only one background chain runs outside Forced
+								// mode.
+								this.LauchNextLinkCheckBackgroundAsync(this.linkChecksQueue.Dequeue());
+							}
 						}
 					}
 				});
@@ -469,14 +473,17 @@ namespace Prirodor.Logic.Implementations.Analysis
 					item.Status = LinkCheckStatus.Canceled;
 					// Drains the whole queue and marks each item Canceled. Otherwise those items
 					// would stay NotChecked and keep IsRunning true.
-					while (this.linkChecksQueue.Count > 0)
+					lock (this.linkChecksLock)
 					{
-						item = this.linkChecksQueue.Dequeue();
-						if (item == null)
+						while (this.linkChecksQueue.Count > 0)
 						{
-							break;
+							item = this.linkChecksQueue.Dequeue();
+							if (item == null)
+							{
+								break;
+							}
+							item.Status = LinkCheckStatus.Canceled;
 						}
-						item.Status = LinkCheckStatus.Canceled;
 					}
 					return true;
 				}
