@@ -121,8 +121,11 @@ namespace Prirodor.Logic.Implementations.Analysis
 			{
 				// Running while any check is still pending or in progress, or while the background
 				// chain is between items. After a cancel, queued items are marked Canceled so this
-				// can turn false.
-				return this.linkChecks.Any(x => x.Status.In(LinkCheckStatus.InProgress, LinkCheckStatus.Pending)) || this.isBusy;
+				// can turn false. Read under the lock, because Add grows the list meanwhile.
+				lock (this.linkChecksLock)
+				{
+					return this.linkChecks.Any(x => x.Status.In(LinkCheckStatus.InProgress, LinkCheckStatus.Pending)) || this.isBusy;
+				}
 			}
 		}
 
