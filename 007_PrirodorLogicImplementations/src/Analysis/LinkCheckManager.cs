@@ -219,8 +219,8 @@ namespace Prirodor.Logic.Implementations.Analysis
 			{
 				var item = (LinkCheck)linkItem;
 				// Falls back to the current project settings when none are given. Each check runs
-				// in its own task and shows a notification when it finishes.
-				LauchLinkCheckBackground(this.appHub, this.netProvider, this.codeMinifier, item, settings ?? this.analyzer.Project.Settings);
+				// in its own task and shows a notification when it finishes without error.
+				LauchLinkCheckBackground(this.appHub, this.netProvider, this.codeMinifier, this.errorsManager, item, settings ?? this.analyzer.Project.Settings);
 			}
 		}
 
@@ -312,7 +312,7 @@ namespace Prirodor.Logic.Implementations.Analysis
 		/// <summary>
 		/// Launches link check in background.
 		/// </summary>
-		private static void LauchLinkCheckBackground(IAppHub appHub, INetProvider netProvider, ICodeMinifier codeMinifier, LinkCheck item, ProjectSettings settings)
+		private static void LauchLinkCheckBackground(IAppHub appHub, INetProvider netProvider, ICodeMinifier codeMinifier, IErrorsManager errorsManager, LinkCheck item, ProjectSettings settings)
 		{
 			if (appHub == null)
 			{
@@ -329,8 +329,27 @@ namespace Prirodor.Logic.Implementations.Analysis
 			var repeat = settings.LinksCheckerRepeatCount;
 			Task.Factory.StartNew(() =>
 				{
-					PerformLinkCheck(netProvider, codeMinifier, item, settings, repeat, null, null);
-					appHub.ShowNotification(CommonResources.Notification_UrlRechecked);
+					// A failed check is logged and settled like one in the analysis chain, so it
+					// does not stay InProgress.
+					try
+					{
+						PerformLinkCheck(netProvider, codeMinifier, item, settings, repeat, null, null);
+						appHub.ShowNotification(CommonResources.Notification_UrlRechecked);
+					}
+					catch (Exception ex)
+					{
+						if (errorsManager.LogException(ex))
+						{
+							errorsManager.AddHandled(ex, CommonResources.HandledErrorSection_LinksChecker, item.Url);
+						}
+					}
+					finally
+					{
+						if (!item.Status.In(LinkCheckStatus.Finished, LinkCheckStatus.Canceled))
+						{
+							item.Status = LinkCheckStatus.Canceled;
+						}
+					}
 				});
 		}
 
