@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
@@ -13,10 +14,10 @@ namespace DevComponents.WPF.Controls
     public static class ValidationErrorAdorner
     {
         /// <summary>
-        /// Keyed by element, so each element has at most one adorner; entries stay until a Removed
-        /// event leaves no errors on the element.
+        /// Keyed by element, so each element has at most one adorner; entries go when a Removed
+        /// event leaves no errors on the element, or with the element once nothing else holds it.
         /// </summary>
-        private static readonly Dictionary<UIElement, ErrorAdorner> _Adorners = new Dictionary<UIElement, ErrorAdorner>();
+        private static readonly ConditionalWeakTable<UIElement, ErrorAdorner> _Adorners = new ConditionalWeakTable<UIElement, ErrorAdorner>();
 
         /// <summary>
         /// Registers the error adorner for the specified class type. The error adorner is displayed automatically
@@ -37,14 +38,15 @@ namespace DevComponents.WPF.Controls
                 return;
             // After the check above, sender and OriginalSource are the same element.
             UIElement elem =(UIElement)e.OriginalSource;
+            ErrorAdorner adorner;
             if (e.Action == ValidationErrorEventAction.Added)
             {
                 // A second error on an element that already has an adorner only remeasures it, so
                 // no duplicate adorner is created.
-                if (!_Adorners.ContainsKey(elem))
-                    _Adorners[elem] = new ErrorAdorner(elem);
+                if (!_Adorners.TryGetValue(elem, out adorner))
+                    _Adorners.Add(elem, new ErrorAdorner(elem));
                 else
-                    _Adorners[elem].InvalidateMeasure();
+                    adorner.InvalidateMeasure();
             }
             else if (e.Action == ValidationErrorEventAction.Removed)
             {
@@ -52,9 +54,9 @@ namespace DevComponents.WPF.Controls
                 // has no errors left.
                 if (!Validation.GetHasError(elem))
                 {
-                    if (_Adorners.ContainsKey(elem))
+                    if (_Adorners.TryGetValue(elem, out adorner))
                     {
-                        _Adorners[elem].Detach();
+                        adorner.Detach();
                         _Adorners.Remove(elem);
                     }
                 }
