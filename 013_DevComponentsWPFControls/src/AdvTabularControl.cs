@@ -374,7 +374,7 @@ namespace DevComponents.WPF.Controls
         private sealed class SelectionChangeManager : IDisposable
         {
             private readonly AdvTabularControl _Table;
-            private bool _SelectionChanged;
+            internal bool _SelectionChanged;
 
             public SelectionChangeManager(AdvTabularControl table)
             {
@@ -1967,8 +1967,13 @@ namespace DevComponents.WPF.Controls
 
                 // ensure we have a clean slate and nothing else happens to mess us up
                 manager.ClearSelection(true, true, true);
+                // The columns' own notifications find this manager live and do nothing, so the
+                // change is recorded here.
                 foreach (var column in ColumnDefinitions.Where(column => column.IsSelectable))
+                {
                     column.IsSelected = true;
+                    manager._SelectionChanged = true;
+                }
             }
         }
 
