@@ -118,6 +118,9 @@ namespace Prirodor.Base.Controls
 
             string error = null;
             long contentLength = 0;
+            // The worker fills these locals, not the shared fields, because a later load may
+            // overlap this one; OnFinish copies them to the fields only for a current load.
+            string path = null, fileName = null;
             // Both values are read here on the UI thread and captured, so the worker uses the
             // values from when this load started.
             var bytes = this.SourceBytes;
@@ -134,12 +137,12 @@ namespace Prirodor.Base.Controls
                                   if (bytes != null && bytes.Any())
                                   {
                                       var url = new Uri(source);
-                                      _currentFileName = url.GetFileName();
-                                      var extension = Path.GetExtension(_currentFileName);
+                                      fileName = url.GetFileName();
+                                      var extension = Path.GetExtension(fileName);
                                       // The temporary file keeps the source's extension. For
                                       // example, ".png" yields a temporary path ending in ".png".
-                                      _currentPath = _appTemp.GetFileName(extension);
-                                      File.WriteAllBytes(_currentPath, bytes.ToArray());
+                                      path = _appTemp.GetFileName(extension);
+                                      File.WriteAllBytes(path, bytes.ToArray());
                                       // For example, 2048 supplied bytes give a content length of
                                       // 2048.
                                       contentLength = bytes.Count();
@@ -151,9 +154,9 @@ namespace Prirodor.Base.Controls
                                       if (!File.Exists(source))
                                           throw new FileNotFoundException("Graphics file does not exists", source);
 
-                                      _currentPath = source;
-                                      _currentFileName = Path.GetFileName(source);
-                                      var info = new FileInfo(_currentPath);
+                                      path = source;
+                                      fileName = Path.GetFileName(source);
+                                      var info = new FileInfo(path);
                                       // A zero-length file leaves contentLength at 0, and OnFinish
                                       // then shows the error view.
                                       contentLength = info.Length;
@@ -174,14 +177,22 @@ namespace Prirodor.Base.Controls
                                       _resourceCache.AddContentBytes(uri.ToString(), data);
                                   }
 
-                                  _currentFileName = uri.GetFileName();
-                                  var ext = Path.GetExtension(_currentFileName);
-                                  _currentPath = _appTemp.GetFileName(ext);
-                                  File.WriteAllBytes(_currentPath, data);
+                                  fileName = uri.GetFileName();
+                                  var ext = Path.GetExtension(fileName);
+                                  path = _appTemp.GetFileName(ext);
+                                  File.WriteAllBytes(path, data);
                                   contentLength = data.Length;
                               })
                               .OnFinish(args => 
                               {
+                                  // A load overtaken by a later Source or SourceBytes is dropped, so
+                                  // it neither shows its picture nor deletes the current file. An
+                                  // empty Source starts no load and leaves this one to finish.
+                                  if (!string.IsNullOrEmpty(this.Source) && (source != this.Source || bytes != this.SourceBytes))
+                                      return;
+
+                                  _currentPath = path;
+                                  _currentFileName = fileName;
                                   // When the length is zero, TryLoadImage is skipped and error
                                   // stays null, so the message has no detail suffix.
                                   if (contentLength <= 0 || !this.TryLoadImage(out error))
