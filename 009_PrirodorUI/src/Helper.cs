@@ -282,8 +282,9 @@ namespace Prirodor.UI
 		/// <param name="viewer">The viewer.</param>
 		/// <param name="section">The section.</param>
 		/// <param name="dialogHelper">The dialog helper.</param>
+		/// <param name="isCurrent">Tells, on the UI thread, whether the content is still wanted; when it returns false the viewer is left alone.</param>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void DisplaySourceCode(Func<string> getContent, Base.Controls.SourceCodeViewer viewer, Base.Controls.UISection section, Base.UI.IDialogHelper dialogHelper)
+		public static void DisplaySourceCode(Func<string> getContent, Base.Controls.SourceCodeViewer viewer, Base.Controls.UISection section, Base.UI.IDialogHelper dialogHelper, Func<bool> isCurrent = null)
 		{
 			// The content getter runs off the UI thread; on failure the error is shown and the
 			// viewer still gets an empty string.
@@ -302,6 +303,9 @@ namespace Prirodor.UI
 				{
 					WpfHelper.InvokeIfRequired(Application.Current.Dispatcher, () =>
 					{
+						if (isCurrent != null && !isCurrent())
+							return;
+
 						section.ShowLoading = false;
 						viewer.Visibility = Visibility.Visible;
 						viewer.SourceCode = content;

@@ -56,6 +56,11 @@ namespace Prirodor.UI.DetailedViews
 
 		protected override void SelectedItemChanged()
 		{
+			// A download still pending for an earlier selection no longer ends the loading state,
+			// so it is ended here; the download branch below starts it again.
+			_sourceSection.ShowLoading = false;
+			_sourceCodeViewer.Visibility = Visibility.Visible;
+
 			if (SelectedItem == null)
 				return;
 
@@ -111,7 +116,7 @@ namespace Prirodor.UI.DetailedViews
 
 				return srcCode;
 			}
-			, _sourceCodeViewer, _sourceSection, DialogHelper);
+			, _sourceCodeViewer, _sourceSection, DialogHelper, () => item == SelectedItem);
 		}
 
 		protected override void OnBottomContentChanged()
