@@ -51,6 +51,11 @@ namespace Prirodor.UI.SummarizedViews
 
         protected override void SelectedItemChanged()
         {
+            // A download still pending for an earlier selection no longer ends the loading state,
+            // so it is ended here; the download branch below starts it again.
+            _sourceSection.ShowLoading = false;
+            _sourceCodeViewer.Visibility = Visibility.Visible;
+
             if (SelectedItem != null)
             {
                 var item = SelectedItem;
@@ -80,7 +85,7 @@ namespace Prirodor.UI.SummarizedViews
                             _resCache.AddSourceCode(item.Url, sourceCode);
                         }
                         return sourceCode;
-                    }, _sourceCodeViewer, _sourceSection, DialogHelper);
+                    }, _sourceCodeViewer, _sourceSection, DialogHelper, () => item == SelectedItem);
                 }
             }
             else
